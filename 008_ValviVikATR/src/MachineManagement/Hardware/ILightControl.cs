@@ -1,0 +1,17 @@
+using System;
+
+namespace ValviVik.ATR.MachineManagement.Hardware
+{
+    public enum LightState {
+        On,
+        Off
+    }
+
+    public interface ILightControl
+    {
+        /// <summary>
+        /// Returns an untyped result whose meaning is up to the implementation.
+        /// </summary>
+        Object ControlLight(LightState state);
+    }
+}

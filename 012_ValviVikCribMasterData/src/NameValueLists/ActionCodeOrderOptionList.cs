@@ -1,0 +1,20 @@
+using System;
+using Csla;
+using ValviVik.CribMaster.Data.NameValueLists;
+using ValviVik.CribMaster.Data.Criteria;
+using ValviVik.CribMaster.Data.Util;
+using CribMaster;
+using Csla.WORMapper;
+using CMUtil;
+
+namespace ValviVik.CribMaster.Data.NameValueLists
+{
+    /// <summary>
+    /// Pick list of action code order options, keyed by byte; marked obsolete, so uses raise
+    /// warnings.
+    /// </summary>
+    [Serializable]
+    [Obsolete]
+    public class ActionCodeOrderOptionList : Csla.WORMapper.EnumNameValueListBase<ActionCode.OrderOptions, byte, ActionCodeOrderOptionList>
+    {}
+}

@@ -1,0 +1,16 @@
+using System;
+
+namespace ValviVik.CribMaster.Data.NameValueLists
+{
+    /// <summary>
+    /// Read-only list of system values whose type is assembly status.
+    /// </summary>
+    [Serializable]
+    public class AssemblyStatusList : SystemValueList<AssemblyStatusList>
+    {
+        /// <summary>
+        /// Selects which system-value rows the shared base fetch loads.
+        /// </summary>
+        protected override int SVType { get { return (int)SystemValue.SVTypes.AssemblyStatus; } }
+    }
+}

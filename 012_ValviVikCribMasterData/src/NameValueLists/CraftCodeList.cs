@@ -1,0 +1,22 @@
+using System;
+using Csla;
+using ValviVik.CribMaster.Data.NameValueLists;
+using ValviVik.CribMaster.Data.Criteria;
+using ValviVik.CribMaster.Data.Util;
+using CribMaster;
+using Csla.WORMapper;
+using Csla.WORMapper.Util;
+using CMUtil;
+using ValviVik.CribMaster.Data.Base;
+
+namespace ValviVik.CribMaster.Data.NameValueLists
+{
+    /// <summary>
+    /// Craft codes keyed by string, each value the whole CraftCode object; reset with the Base
+    /// database.
+    /// </summary>
+    [DatabaseReset("OnDatabaseReset", "Base", ResetPriority.Normal)]
+    [Serializable()]
+    public class CraftCodeList : Csla.WORMapper.WORMapperNameValueListBase<string, Base.CraftCode, Base.CraftCode, CraftCodeList>
+    {}
+}

@@ -1,0 +1,15 @@
+using System;
+namespace ValviVik.CribMaster.Data.NameValueLists
+{
+    /// <summary>
+    /// Read-only list of system values whose type is event log type.
+    /// </summary>
+    [Serializable]
+    public class EventLogTypeList : SystemValueList<EventLogTypeList>
+    {
+        /// <summary>
+        /// Selects which system-value rows the shared base fetch loads.
+        /// </summary>
+        protected override int SVType { get { return (int)SystemValue.SVTypes.EventLogType; } }
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+using Csla;
+using ValviVik.CribMaster.Data.NameValueLists;
+using ValviVik.CribMaster.Data.Criteria;
+using ValviVik.CribMaster.Data.Util;
+using CribMaster;
+using Csla.WORMapper;
+using CMUtil;
+
+namespace ValviVik.CribMaster.Data.NameValueLists
+{
+    /// <summary>
+    /// Pick list of license types, keyed by int, loaded through the mapper.
+    /// </summary>
+    [Serializable()]
+    public class LicenseTypeList : Csla.WORMapper.WORMapperNameValueListBase<int, string, LicenseType, LicenseTypeList>
+    {
+    }
+}

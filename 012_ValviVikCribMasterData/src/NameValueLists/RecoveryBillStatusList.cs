@@ -1,0 +1,15 @@
+using System;
+namespace ValviVik.CribMaster.Data.NameValueLists
+{
+    /// <summary>
+    /// Read-only list of system values whose type is recovery bill status.
+    /// </summary>
+    [Serializable]
+    public class RecoveryBillStatusList : SystemValueList<RecoveryBillStatusList>
+    {
+        /// <summary>
+        /// Selects which system-value rows the shared base fetch loads.
+        /// </summary>
+        protected override int SVType { get { return (int)SystemValue.SVTypes.RecoveryBillStatus; } }
+    }
+}

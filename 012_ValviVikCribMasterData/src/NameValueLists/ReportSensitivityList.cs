@@ -1,0 +1,24 @@
+using System;
+using Csla;
+using ValviVik.CribMaster.Data.NameValueLists;
+using ValviVik.CribMaster.Data.Criteria;
+using ValviVik.CribMaster.Data.Util;
+using CribMaster;
+using Csla.WORMapper;
+using CMUtil;
+
+namespace ValviVik.CribMaster.Data.NameValueLists
+{
+    /// <summary>
+    /// Read-only list of system values whose type is report sensitivity, used for report
+    /// sensitivity pick lists.
+    /// </summary>
+    [Serializable()]
+    public class ReportSensitivityList : SystemValueList<ReportSensitivityList>
+    {
+        /// <summary>
+        /// Selects which system-value rows the shared base fetch loads.
+        /// </summary>
+        protected override int SVType { get { return (int)SystemValue.SVTypes.ReportSensitivity; } }
+    }
+}

@@ -1,0 +1,15 @@
+using System;
+namespace ValviVik.CribMaster.Data.NameValueLists
+{
+    /// <summary>
+    /// Read-only list of system values whose type is request status.
+    /// </summary>
+    [Serializable]
+    public class RequestStatusList : SystemValueList<RequestStatusList>
+    {
+        /// <summary>
+        /// Selects which system-value rows the shared base fetch loads.
+        /// </summary>
+        protected override int SVType { get { return (int)SystemValue.SVTypes.RequestStatus; } }
+    }
+}

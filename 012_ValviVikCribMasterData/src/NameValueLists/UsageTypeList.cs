@@ -1,0 +1,23 @@
+using System;
+using Csla;
+using ValviVik.CribMaster.Data.NameValueLists;
+using ValviVik.CribMaster.Data.Criteria;
+using ValviVik.CribMaster.Data.Util;
+using CribMaster;
+using Csla.WORMapper;
+using CMUtil;
+
+namespace ValviVik.CribMaster.Data.NameValueLists
+{
+    /// <summary>
+    /// Read-only list of system values whose type is usage type, used for usage type pick lists.
+    /// </summary>
+    [Serializable]
+    public class UsageTypeList : SystemValueList<UsageTypeList>
+    {
+        /// <summary>
+        /// Selects which system-value rows the shared base fetch loads.
+        /// </summary>
+        protected override int SVType { get { return (int)SystemValue.SVTypes.UsageType; } }
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+using Csla;
+using ValviVik.CribMaster.Data.NameValueLists;
+using ValviVik.CribMaster.Data.Criteria;
+using ValviVik.CribMaster.Data.Util;
+using CribMaster;
+using Csla.WORMapper;
+using CMUtil;
+
+namespace ValviVik.CribMaster.Data.NameValueLists
+{
+    /// <summary>
+    /// Pick list of work order statuses, keyed by short, loaded through the mapper.
+    /// </summary>
+    [Serializable()]
+    public class WOStatusList : Csla.WORMapper.WORMapperNameValueListBase<short, string, WOStatus, WOStatusList>
+    {}
+}

@@ -1,0 +1,4 @@
+namespace ValviVik.CribMaster.App.Properties {
+    public partial class Resources {
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace CCHandling
+{
+    public interface ICardSwipe : IDisposable
+    {
+        event EventHandler<SwipeEventArgs> CardSwipe;
+    }
+}

@@ -1,0 +1,7 @@
+namespace CCHandling
+{
+    public interface ITokenizer
+    {
+        string GetToken(CardInfo card);
+    }
+}

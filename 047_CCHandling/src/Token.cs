@@ -1,0 +1,8 @@
+using System.Security.Cryptography;
+
+namespace CCHandling
+{
+    public class Token
+    {
+    }
+}
