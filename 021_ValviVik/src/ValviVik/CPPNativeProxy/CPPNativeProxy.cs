@@ -2,8 +2,6 @@
 using System;
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using ValviVik.DataBaseUtil;
-using ValviVik.IO;
 #endregion
 
 

@@ -2,7 +2,7 @@ using System;
 using System.Runtime.ExceptionServices;
 namespace ValviVik.CPPNativeProxy
 {
-  public class CrxBase : IDisposable
+  public partial class CrxBase : IDisposable
   {
     private ICRXClient _client;
     private unsafe CRX* _pCRX;

@@ -3,8 +3,6 @@ using System.Security.Permissions;
 using System.Windows.Forms;
 using Microsoft.Win32.SafeHandles;
 using ValviVik.CPPNativeProxy;
-using ValviVik.DataBaseUtil;
-using ValviVik.IO;
 
 namespace ValviVik.CPPNativeProxy
 {

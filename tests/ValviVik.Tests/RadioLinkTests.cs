@@ -1,0 +1,52 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using ValviVik.CPPNativeProxy;
+using Xunit;
+
+namespace ValviVik.Tests
+{
+    // J070: the radio link object the mobile server puts every packet through, and the password
+    // option rule.
+    public class RadioLinkTests
+    {
+        private class Client : ICRXClient
+        {
+            public readonly List<byte[]> Sent = new List<byte[]>();
+            public void Write(byte[] pData, int nBytes) { Sent.Add(pData); }
+        }
+
+        [Fact]
+        public void ARadioWithoutEncryptionIsAcceptedAndItsTextPassesUnchanged()
+        {
+            using (var crx = new CrxBase(new Client()))
+            {
+                Assert.NotEqual(5, crx.AcceptanceState);
+                byte[] packet = new byte[64];
+                byte[] text = Encoding.ASCII.GetBytes("L001 USER\r\n");
+                Array.Copy(text, packet, text.Length);
+                int count = text.Length;
+
+                Assert.NotEqual(0, crx.AutoCryptServer(packet, ref count, packet.Length));
+                Assert.Equal(5, crx.AcceptanceState);
+                Assert.Equal(0, crx.fDynaCrypt);
+                Assert.Equal(text.Length, count);
+                Assert.Equal("L001 USER\r\n", Encoding.ASCII.GetString(packet, 0, count));
+
+                int tooMany = 65;
+                Assert.Equal(0, crx.AutoCryptServer(packet, ref tooMany, packet.Length));
+            }
+        }
+
+        private class Passwords : PasswordManagerBase
+        {
+            public Passwords(EncryptionOption option) { _encrypt = option; }
+        }
+
+        [Fact]
+        public void PasswordsStayAsTypedWhenTheOptionIsNone()
+        {
+            Assert.Equal("Secret", new Passwords(PasswordManagerBase.EncryptionOption.None).EncryptPassword("E1", "Secret"));
+        }
+    }
+}
