@@ -9,7 +9,6 @@ using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 using Sylvan.Data.Csv;
-using Utf8Json;
 using TalleNor.Protocol;
 using MathNet.Numerics;
 

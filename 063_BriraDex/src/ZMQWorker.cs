@@ -7,7 +7,7 @@ using System.Runtime.Serialization.Json;
 using NetMQ.Sockets;
 using NetMQ;
 using NLog;
-using Utf8Json;
+using Newtonsoft.Json;
 
 namespace BriraDex
 {
@@ -100,7 +100,7 @@ namespace BriraDex
             
             try
             {
-                byte[] json = JsonSerializer.Serialize(json_tag);
+                byte[] json = System.Text.Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(json_tag));
 
                 tags_socket.SendMoreFrame("tag_reads/" + header.HwaddrAsString).SendFrame(json);
                 // Counted only after the send returns, so the count in status leaves out tags that
@@ -329,9 +329,8 @@ namespace BriraDex
         public InventorySettings GetSettings(string filename)
         {
             Directory.CreateDirectory(settings.settings_path);
-            // settings_path is joined without a separator, so it must end with one. Only a missing
-            // file is handled by the caller, and malformed JSON throws here.
-            using (var file = File.OpenRead(settings.settings_path + filename + ".json"))
+            // Only a missing file is handled by the caller, and malformed JSON throws here.
+            using (var file = File.OpenRead(Path.Combine(settings.settings_path, filename + ".json")))
             {
                 var result = new DataContractJsonSerializer(typeof(InventorySettings)).
                     ReadObject(file) as InventorySettings;
@@ -377,9 +376,8 @@ namespace BriraDex
         {
             try
             {
-                // The path follows the same rule as GetSettings. Write errors are logged, not
-                // thrown.
-                using (var file = File.OpenWrite(settings.settings_path + header.getHwaddr() + ".json"))
+                // Write errors are logged, not thrown.
+                using (var file = File.OpenWrite(Path.Combine(settings.settings_path, header.getHwaddr() + ".json")))
                 {
                     var serializer = new DataContractJsonSerializer(typeof(InventorySettings));
                     serializer.WriteObject(file, settings.DefaultSettings);

@@ -216,7 +216,7 @@ namespace VelneTor
                     //make directories if needed
                     if (!Directory.Exists(Path.GetDirectoryName(ApplicationPath)))
                         Directory.CreateDirectory(Path.GetDirectoryName(ApplicationPath));
-                    if (!PatchRequired && row.FileName.ToUpper().Contains(@"PATCH\"))
+                    if (!PatchRequired && row.FileName.ToUpper().Contains("PATCH" + Path.DirectorySeparatorChar))
                     {
                         OnInfoMessage(string.Format("Patch file found in version file: {0}", row.FileName));
                         PatchRequired = true;
@@ -279,6 +279,14 @@ namespace VelneTor
                 UpdateReady(this, EventArgs.Empty);
         }
 
+        public static byte[] DownloadFile(string Url)
+        {
+            using (var client = new WebClient())
+            {
+                return client.DownloadData(Url);
+            }
+        }
+
         public byte[] FetchFileFromServer(string Url)
         {
             byte[] tempBuffer = new byte[4096];
@@ -320,7 +328,7 @@ namespace VelneTor
                 =>
             {
                 string ApplicationDirectoy =Path.GetDirectoryName(Application.ExecutablePath);
-                string UpdateDirectory = string.Format(@"{0}\Update\", ApplicationDirectoy);
+                string UpdateDirectory = Path.Combine(ApplicationDirectoy, "Update") + Path.DirectorySeparatorChar;
                 UpdateApplication(ApplicationDirectoy, UpdateDirectory);
             });
         }
@@ -329,7 +337,7 @@ namespace VelneTor
             //I am applying the appdirectory/update files to appdirectory/update/patchfiles
             //checking hashes when implemented so that there is minimal disruption            
             string ApplicationDirectoy = Path.GetDirectoryName(Application.ExecutablePath);
-            string UpdateDirectory = string.Format(@"{0}\Update\", ApplicationDirectoy);
+            string UpdateDirectory = Path.Combine(ApplicationDirectoy, "Update") + Path.DirectorySeparatorChar;
             UpdateApplication(ApplicationDirectoy, UpdateDirectory);
         }
 
@@ -430,7 +438,7 @@ namespace VelneTor
             var PatherMD5Sum = md5HashForFile(PatcherPath);
             var UpdatePatcherExecutablePath = string.Format(@"new.{0}", PatcherFileName);
             OnInfoMessage(string.Format("Updating Updater: Copying {0} to {1}", UpdatePatcherExecutablePath, PatcherPath));
-            var PatcherBuffer = FetchFileFromServer(string.Format(@"{0}\{1}", UpdateDirectory, PatcherFileName));
+            var PatcherBuffer = FetchFileFromServer(Path.Combine(UpdateDirectory, PatcherFileName));
 
             if (PatcherBuffer == null)
             {
