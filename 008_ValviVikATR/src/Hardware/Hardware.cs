@@ -24,7 +24,20 @@ namespace ValviVik.ATR.Hardware
         Type ControlType { get; }
     }
 
-    public enum IssueMode { Interactive, Passive, Mixed }
+    public enum IssueMode
+    {
+        Interactive, Passive, Mixed,
+        Mass, ReturnOnly, SingleItem, Box, Kiosk, UserChoosesIssueQuantity, ActiveIssue, PickUpFromBin, Vend,
+        StandardIssue, KeyedIssue, RFID, Lock, Optional, PassiveSingleIssue, PostTransaction, QuantityAndBin,
+        Sync, TakeForPick
+    }
+
+    /// <summary>
+    /// Marks a self-service kiosk machine, which has its own screen flow.
+    /// </summary>
+    public interface IKiosk
+    {
+    }
 
     public interface INeedATRSettings
     {

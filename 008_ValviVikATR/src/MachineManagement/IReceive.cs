@@ -11,7 +11,11 @@ namespace ValviVik.ATR.MachineManagement
     public enum ReceiveModes
     {
         Receive,
-        CompleteTransfer
+        CompleteTransfer,
+        CompleteTransfers,
+        Transfers,
+        LocationsSpecified,
+        NoReport
     }
 
     /// <summary>

@@ -33,6 +33,9 @@ namespace ValviVik.ATR.Hardware.MachineSpecificBL
     {
         Entering,
         Exiting,
-        Idle
+        Idle,
+        Arriving,
+        Arrived,
+        Departing
     }
 }

@@ -31,6 +31,11 @@ namespace ValviVik.ATR.MachineManagement.Hardware
     public enum SwitchState
     {
         Open,
-        Closed
+        Closed,
+        OPEN,
+        CLOSED,
+        DoorOpen,
+        DoorClosed,
+        Shut
     }
 }

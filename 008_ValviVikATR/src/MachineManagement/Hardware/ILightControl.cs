@@ -4,7 +4,10 @@ namespace ValviVik.ATR.MachineManagement.Hardware
 {
     public enum LightState {
         On,
-        Off
+        Off,
+        GreenLed,
+        GreenLedOff,
+        LightOn
     }
 
     public interface ILightControl

@@ -3,11 +3,14 @@ using ValviVik.ATR.MachineManagement.Hardware;
 namespace ValviVik.ATR.MachineManagement.Hardware
 {
     /// <summary>
-    /// Two states only, Locked and Unlocked.
+    /// Locked and Unlocked; some locks also report the door Open or Closed.
     /// </summary>
     public enum LockState
     {
         Locked,
-        Unlocked
+        Unlocked,
+        Open,
+        Closed,
+        LOCKED
     }
 }
