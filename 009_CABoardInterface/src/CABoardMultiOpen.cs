@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using ATR.CommunicationControl;
 
 namespace CABoardInterface
 {
