@@ -9,7 +9,6 @@ using ValviVik.ATR.Hardware.MachineSpecificBL;
 using ValviVik.ATR.MachineManagement;
 using ValviVik.ATR.MachineManagement.Hardware;
 using ValviVik.ATR.MachineManagement.MachineSpecificBL;
-using ValviVik.ATR.MachineManagement.Services;
 
 namespace ToolCubeMachine
 {

@@ -2,12 +2,8 @@ using ValviVik.ATR.MachineManagement;
 using Csla.WORMapper;
 using ValviVik.ATR.Data;
 using ValviVik.ATR.BOL;
-using ValviVik.ATR.Resources;
 using ValviVik.ATR.MachineManagement.Hardware;
-using ValviVik.ATR.MachineManagement.Hardware.Drivers.TCP;
 using ValviVik.ATR.MachineManagement.MachineSpecificBL;
-using CommonResources.SetupData;
-using ValviVik.ATR.MachineManagement.Hardware.Devices.Thermostats.ComputerESPrime;
 using System.Windows.Forms;
 using ValviVik.ATR.Hardware.MachineSpecificBL;
 

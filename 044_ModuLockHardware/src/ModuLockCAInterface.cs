@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using CABoardInterface;
 using System.IO.Ports;
-using ValviVik.ATR.MachineManagement.Devices;
 using ValviVik.ATR.MachineManagement.Hardware;
-using ValviVik.ATR.Resources;
-using ValviVik.ATR.Hardware.MachineManager;
+using static ValviVik.ATR.Hardware.MachineManager;
 
 namespace ModuLockHardware
 {

@@ -3,13 +3,10 @@ using ValviVik.ATR.MachineManagement;
 using Csla.WORMapper;
 using ValviVik.ATR.Data;
 using ValviVik.ATR.BOL;
-using ValviVik.ATR.Resources;
 using ValviVik.ATR.Hardware;
 using ValviVik.ATR.Hardware.MachineSpecificBL;
 using ValviVik.ATR.MachineManagement.Hardware;
-using ValviVik.ATR.MachineManagement.Hardware.Drivers.TCP;
 using ValviVik.ATR.MachineManagement.MachineSpecificBL;
-using CommonResources.SetupData;
 using System.IO.Ports;
 
 namespace ModuLockHardware

@@ -5,13 +5,11 @@ using System.Text;
 using System.IO.Ports;
 using System.Threading;
 using CommonResources;
-using CommonResources.SetupData;
 using ValviVik.ATR.MachineManagement;
 using ValviVik.ATR.MachineManagement.Hardware;
-using ValviVik.ATR.Hardware.MachineManager;
+using static ValviVik.ATR.Hardware.MachineManager;
 using ValviVik.ATR.BOL;
 using ValviVik.ATR.Data;
-using ValviVik.ATR.Resources;
 
 namespace ModuLockHardware
 {

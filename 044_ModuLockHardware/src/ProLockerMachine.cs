@@ -5,14 +5,10 @@ using ValviVik.ATR.MachineManagement;
 using Csla.WORMapper;
 using ValviVik.ATR.Data;
 using ValviVik.ATR.BOL;
-using ValviVik.ATR.Resources;
 using ValviVik.ATR.Hardware;
-using ValviVik.ATR.Hardware.MachineManager;
+using static ValviVik.ATR.Hardware.MachineManager;
 using ValviVik.ATR.MachineManagement.Hardware;
-using ValviVik.ATR.MachineManagement.Hardware.Drivers.TCP;
 using ValviVik.ATR.MachineManagement.MachineSpecificBL;
-using CommonResources.SetupData;
-using ValviVik.ATR.MachineManagement.Hardware.Devices.Thermostats.ComputerESPrime;
 using ValviVik.ATR.Controls.Interfaces;
 using ValviVik.ATR.Hardware.MachineSpecificBL;
 

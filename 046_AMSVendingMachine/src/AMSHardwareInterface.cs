@@ -7,7 +7,6 @@ using ValviVik.ATR.BOL;
 using ValviVik.ATR.Hardware;
 using ValviVik.ATR.MachineManagement;
 using ValviVik.ATR.MachineManagement.Hardware;
-using ValviVik.CribMaster.BOL;
 
 namespace AMSVendingMachine
 {

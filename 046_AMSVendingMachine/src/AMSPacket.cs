@@ -7,7 +7,6 @@ using System.Text;
 using ValviVik.ATR.BOL;
 using ValviVik.ATR.Hardware;
 using ValviVik.ATR.MachineManagement;
-using ValviVik.CribMaster.BOL;
 using ValviVik.CribMaster.Data;
 
 namespace AMSVendingMachine
@@ -318,7 +317,7 @@ namespace AMSVendingMachine
             }
 
             if (sesOK && logNoDrop && noDropDetected)
-                EventLogger.Log($"Product Drop was not detected for Employee {ATRLiteManager.Global.CurrentEmployee} and CribBin {cribBin}", EventLogTypes.Informational, ValviVik.CribMaster.BOL.Properties.Resources.IDS_ATR);
+                EventLogger.Log($"Product Drop was not detected for Employee {ATRLiteManager.Global.CurrentEmployee} and CribBin {cribBin}", EventLogTypes.Informational, ValviVik.CribMaster.BOL.Properties.Resources.IDS_ATR, "");
 
             return sesOK;
         }

@@ -24,6 +24,17 @@ namespace ValviVik.ATR.Hardware
         Type ControlType { get; }
     }
 
+    /// <summary>
+    /// The crib type that a machine plug-in reports for its crib (IMachine.CribType).
+    /// </summary>
+    public enum CribType
+    {
+        ProLocker = 13,
+        ModuLock = 14,
+        MultiStoreElectronicLock = 19,
+        DevLocker = 30
+    }
+
     public enum IssueMode
     {
         Interactive, Passive, Mixed,

@@ -140,9 +140,9 @@ namespace ModuLockHardware.Properties {
             }
             var settings = _cribSettings[crib];
             settings._machineType = machineType;
-            if (machineType == typeof(ValviVik.ATR.Hardware.ProLockerMachine)
-                || machineType == typeof(ValviVik.ATR.Hardware.DevLockerMachine)
-                || machineType == typeof(ValviVik.ATR.Hardware.MultiStoreElectronicLockMachine))
+            if (machineType == typeof(ProLockerMachine)
+                || machineType == typeof(DevLockerMachine)
+                || machineType == typeof(MultiStoreElectronicLockMachine))
             {
                 settings.CABoard = true;
                 settings.Properties["LockBurst"].DefaultValue = 1000;
@@ -153,7 +153,7 @@ namespace ModuLockHardware.Properties {
         public bool IsBrowsable(string propertyName)
         {
             var result = new List<string>(BrowsableProperties());
-            if (_machineType == typeof(ValviVik.ATR.Hardware.MultiStoreElectronicLockMachine))
+            if (_machineType == typeof(MultiStoreElectronicLockMachine))
             {
                 result.Remove("SmartLockers");
             }
@@ -226,19 +226,19 @@ namespace ModuLockHardware.Properties {
 
         public int? GetCribType()
         {
-            if(_machineType == typeof(ValviVik.ATR.Hardware.ModuLockMachine))
+            if(_machineType == typeof(ModuLockMachine))
             {
                 return (int)ValviVik.ATR.Hardware.CribType.ModuLock;
             }
-            if (_machineType == typeof(ValviVik.ATR.Hardware.MultiStoreElectronicLockMachine))
+            if (_machineType == typeof(MultiStoreElectronicLockMachine))
             {
                 return (int)ValviVik.ATR.Hardware.CribType.MultiStoreElectronicLock;
             }
-            if(_machineType == typeof(ValviVik.ATR.Hardware.ProLockerMachine))
+            if(_machineType == typeof(ProLockerMachine))
             {
                 return (int)ValviVik.ATR.Hardware.CribType.ProLocker;
             }
-            if(_machineType == typeof(ValviVik.ATR.Hardware.DevLockerMachine))
+            if(_machineType == typeof(DevLockerMachine))
             {
                 return (int)ValviVik.ATR.Hardware.CribType.DevLocker;
             }
