@@ -9,98 +9,6 @@ using System.Threading;
 
 namespace DummyReader
 {
-    public class MyDummyReaderMonitor : DevExpress.XtraEditors.XtraForm
-    {
-        DummyReader _state;
-        DevExpress.XtraEditors.SimpleButton btnAdd;
-        DevExpress.XtraEditors.SimpleButton btnRemove;
-        DevExpress.XtraEditors.CheckButton btnHarvesting;
-        System.ComponentModel.IContainer components = null;
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
-        private void btnHarvesting_CheckedChanged(object sender, EventArgs e)
-        {
-            if (btnHarvesting.Checked)
-                _state.ResumeHarvesting();
-            else
-                _state.SuspendHarvesting();
-
-            btnHarvesting.Text = btnHarvesting.Checked ? "Stop Harvesting" : "Start Harvesting";
-        }
-
-
-
-        public MyDummyReaderMonitor(DummyReader state)
-        {
-            _state = state;
-            InitializeComponent();
-        }
-
-        void InitializeComponent()
-        {
-            DevExpress.XtraEditors.XtraForm form = this;
-            this.btnAdd = new DevExpress.XtraEditors.SimpleButton();
-            this.btnRemove = new DevExpress.XtraEditors.SimpleButton();
-            this.btnHarvesting = new DevExpress.XtraEditors.CheckButton();
-
-
-            ((System.ComponentModel.ISupportInitialize)(this.btnHarvesting)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.btnAdd)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.btnRemove)).BeginInit();
-            this.SuspendLayout();
-
-            this.btnHarvesting.Size = new System.Drawing.Size(121, 30);
-            this.btnHarvesting.Location = new System.Drawing.Point(5, 5);
-
-            this.btnHarvesting.Text = "Start Harvesting";
-            this.btnHarvesting.CheckedChanged += new System.EventHandler(this.btnHarvesting_CheckedChanged);
-
-
-            this.btnAdd.Location = new System.Drawing.Point(5, 40);
-            this.btnAdd.Size = new System.Drawing.Size(80, 30);
-            this.btnAdd.Text = "Add 3";
-            this.btnAdd.Click += new System.EventHandler(this.btnAdd_Click);
-
-            this.btnRemove.Location = new System.Drawing.Point(5, 80);
-            this.btnRemove.Size = new System.Drawing.Size(80, 30);
-            this.btnRemove.Text = "Remove 1";
-            this.btnRemove.Click += new System.EventHandler(this.btnRemove_Click);
-
-            form.Text = "Dummy Reader Testing";
-
-            form.Controls.Add(this.btnRemove);
-            form.Controls.Add(this.btnAdd);
-            form.Controls.Add(this.btnHarvesting);
-            ((System.ComponentModel.ISupportInitialize)(this.btnHarvesting)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.btnAdd)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.btnRemove)).EndInit();
-
-            ((ValviVik.DevExpress.Helpers.ISetControlMinimum)(form)).SetControlMinimum(btnHarvesting.Bottom
-                + 5);
-            ((ValviVik.DevExpress.Helpers.ISetControlMinimum)(form)).SetControlMinimum(btnAdd.Right
-                + 5);
-            this.ResumeLayout(false);
-        }
-
-        private void btnRemove_Click(object sender, EventArgs e)
-        {
-            _state.RemoveItems(1);
-        }
-
-        private void btnAdd_Click(object sender, EventArgs e)
-        {
-            _state.AddItems(3);
-        }
-    }
-
     public class DummyReader : IRFIDTagReader, IDisposable
     {
         List<RFIDTagInfo> _tags = new List<RFIDTagInfo>();
@@ -314,5 +222,10 @@ namespace DummyReader
         }
 
         public string ReaderName { get; set; }
+
+        public bool SinglePassRead
+        {
+            get { return true; }
+        }
     }
 }

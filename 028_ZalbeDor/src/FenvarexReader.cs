@@ -37,7 +37,7 @@ namespace ZalbeDor
       // ReaderOk is set before the reader is created; only the return value reflects whether the
       // reader exists.
       ReaderOk = true;
-      this._reader = new SingleRFIDTagReader();
+      this._reader = string.IsNullOrEmpty(Properties.Settings.Default.PortName) ? new SingleRFIDTagReader() : new SingleRFIDTagReader(Properties.Settings.Default.PortName);
       _tagTimer = new System.Timers.Timer(100);
       _tagTimer.Elapsed += new ElapsedEventHandler(_tagTimer_Elapsed);
       return _reader.ReaderExists;

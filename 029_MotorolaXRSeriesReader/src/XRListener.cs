@@ -53,7 +53,7 @@ namespace MotorolaXRSeriesReader
         {
             _readers[reader.IpAddress] = reader;
 
-            foreach (var a in Dns.GetHostAddresses(Dns.GetHostName()))
+            foreach (var a in (String.IsNullOrEmpty(Properties.Settings.Default.ListenerAddress) ? Dns.GetHostAddresses(Dns.GetHostName()) : new[] { IPAddress.Parse(Properties.Settings.Default.ListenerAddress) }))
             {
                 if (a.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork)
                 {

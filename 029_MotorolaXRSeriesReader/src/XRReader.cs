@@ -40,7 +40,7 @@ namespace MotorolaXRSeriesReader
 
         public XRReader()
         {
-            Port = 722;
+            Port = Settings.Default.ListenerPort;
 
         }
         public string ReaderName { get; set; }
@@ -117,7 +117,7 @@ namespace MotorolaXRSeriesReader
 
         private void PurgeReaderTags()
         {
-            string query = String.Format("http://{0}/cgi_bin/dataProxy?oper=purgeAllTags&clean=1&events=1", IpAddress);
+            string query = String.Format("http://{0}/cgi-bin/dataProxy?oper=purgeAllTags&clean=1&events=1", IpAddress);
             HttpSend(query);
         }
 
@@ -128,7 +128,7 @@ namespace MotorolaXRSeriesReader
             if (LogInFirst(out error))
             {
                 MachineManager.OnDebugLogEvent(this, "ATTEMPTING READER REBOOT");
-                string query = String.Format("http://{0}/cgi_bin/coreProxy?oper=shutdown&confirm=1&choice=1", IpAddress);
+                string query = String.Format("http://{0}/cgi-bin/coreProxy?oper=shutdown&confirm=1&choice=1", IpAddress);
                 HttpSend(query);
                 Initialize();
                 
@@ -520,7 +520,7 @@ namespace MotorolaXRSeriesReader
 
         internal IPAddress GetMyIp()
         {
-            return (from o in Dns.GetHostAddresses(Dns.GetHostName())
+            return (from o in (String.IsNullOrEmpty(Properties.Settings.Default.ListenerAddress) ? Dns.GetHostAddresses(Dns.GetHostName()) : new[] { IPAddress.Parse(Properties.Settings.Default.ListenerAddress) })
                        where o.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork
                        orderby HowAlikeAreThey(o.ToString(), IpAddress) descending
                        select o

@@ -151,6 +151,27 @@ namespace ValviVik.CribMaster.Util.Communication
         }
 
         /// <summary>
+        /// Initializes a new instance of the <see cref="SingleRFIDTagReader"/> class on the named
+        /// port (a device path where the system knows no COMn names), probed once like an override.
+        /// </summary>
+        /// <param name="portName">The port name.</param>
+        public SingleRFIDTagReader(string portName)
+        {
+            this.SensorEnabled  = false;
+            this.GenTopSerial   = null;
+            this.FQ             = new Queue<Fragment>();
+
+            SerialPort hCom = this.OpenCommPort(portName);
+            if (hCom != null)
+            {
+                if (this.GetGenTopVersion(hCom))
+                    this.GenTopSerial = hCom;
+                else
+                    this.CloseCommPort(hCom);
+            }
+        }
+
+        /// <summary>
         /// Open communications with the reader on the USB bus
         /// </summary>
         /// <returns></returns>
@@ -518,6 +539,18 @@ namespace ValviVik.CribMaster.Util.Communication
             {
                 return hCom;
             }
+
+            return this.OpenCommPort(Port);
+        }
+
+        /// <summary>
+        /// Open a connection to the named port
+        /// </summary>
+        /// <param name="Port">The port name.</param>
+        /// <returns>SerialPort</returns>
+        private SerialPort OpenCommPort(string Port)
+        {
+            SerialPort hCom = null;
 
             try
             {

@@ -58,6 +58,36 @@ namespace MotorolaXRSeriesReader.Properties {
             }
         }
         
+        /// <summary>
+        /// Port of the HTTP listener that takes the readers' push notifications (the host link).
+        /// </summary>
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("722")]
+        public int ListenerPort {
+            get {
+                return ((int)(this["ListenerPort"]));
+            }
+            set {
+                this["ListenerPort"] = value;
+            }
+        }
+        
+        /// <summary>
+        /// Address the push listener takes; empty for every IPv4 address of this host.
+        /// </summary>
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string ListenerAddress {
+            get {
+                return ((string)(this["ListenerAddress"]));
+            }
+            set {
+                this["ListenerAddress"] = value;
+            }
+        }
+        
         private void SettingChangingEventHandler(object sender, global::System.Configuration.SettingChangingEventArgs e) {
         }
         
