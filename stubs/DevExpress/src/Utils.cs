@@ -204,7 +204,7 @@ namespace DevExpress.Utils
     }
     public class ToolTipTitleItem : ToolTipItem { }
     public class ToolTipSeparatorItem : ToolTipItem { }
-    public class ToolTipItemCollection : List<ToolTipItem> { }
+    public class ToolTipItemCollection : List<ToolTipItem> { public ToolTipItem Add(string text) { var i = new ToolTipItem { Text = text }; Add(i); return i; } }
 
     public class SuperToolTip
     {
@@ -390,14 +390,17 @@ namespace DevExpress.Utils.Controls
     {
         /// <summary>No image resources ship with the stand-in: an empty collection of the size asked.</summary>
         public static DevExpress.Utils.ImageCollection CreateImageCollectionFromResources(string name, System.Reflection.Assembly asm, Size size) { return new DevExpress.Utils.ImageCollection { ImageSize = size }; }
+        public static DevExpress.Utils.ImageCollection CreateImageCollectionFromResources(string name, System.Reflection.Assembly asm, Size size, Color transparent) { return CreateImageCollectionFromResources(name, asm, size); }
     }
 }
 
 namespace DevExpress.Utils.Behaviors
 {
-    public class BehaviorManager : Component
+    public class BehaviorManager : Component, ISupportInitialize
     {
         public BehaviorManager() { }
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
         public BehaviorManager(IContainer container) { if (container != null) container.Add(this); }
         public void Attach<T>(Control control, Action<T> setup) where T : new() { }
         public void Detach(Control control) { }
@@ -567,7 +570,7 @@ namespace DevExpress.Utils.Menu
         public bool Visible { get; set; } = true;
         public bool BeginGroup { get; set; }
         public object Tag { get; set; }
-        public Keys Shortcut { get; set; }
+        public Shortcut Shortcut { get; set; }
         public DXMenuItemPriority Priority { get; set; }
         public DefaultBoolean AllowHtmlText { get; set; }
         public SuperToolTip SuperTip { get; set; }

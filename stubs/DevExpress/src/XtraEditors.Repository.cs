@@ -526,7 +526,7 @@ namespace DevExpress.XtraEditors.Repository
         public bool ShowMenu { get; set; } = true;
         public bool ShowZoomSubMenu { get; set; }
         public double ZoomPercent { get; set; } = 100;
-        public int ZoomAccelerationFactor { get; set; } = 1;
+        public double ZoomAccelerationFactor { get; set; } = 1;
         public bool ShowScrollBars { get; set; }
         public CameraMenuItemVisibility ShowCameraMenuItem { get; set; }
         public bool ShowEditMenuItem { get; set; }

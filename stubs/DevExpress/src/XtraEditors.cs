@@ -224,6 +224,7 @@ namespace DevExpress.XtraEditors
         public virtual void Reset() { EditValue = null; IsModified = false; }
         public virtual void SelectAll() { }
         public virtual void SendKey(object message, KeyPressEventArgs e) { OnKeyPress(e); }
+        public void SendKey(KeyEventArgs e) { OnKeyDown(e); }
         public virtual void SendMouse(MouseEventArgs e) { }
         public void CancelPopup() { var p = this as PopupBaseEdit; if (p != null) p.ClosePopup(); }
         public void RefreshEditValue() { UpdateDisplay(); }

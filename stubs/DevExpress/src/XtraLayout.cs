@@ -800,12 +800,12 @@ namespace DevExpress.XtraLayout.Tab
     /// <summary>The tab strip object of a tabbed group. headerOrientation holds the orientation that screens set by reflection.</summary>
     public class LayoutTabObject
     {
-        object headerOrientation;
+        DevExpress.XtraTab.TabOrientation headerOrientation;
         public LayoutTabViewInfo ViewInfo { get; } = new LayoutTabViewInfo();
         public Rectangle Bounds { get; set; }
         public void Populate() { }
         public void LayoutChanged() { }
-        public object HeaderOrientation { get { return headerOrientation; } }
+        public DevExpress.XtraTab.TabOrientation HeaderOrientation { get { return headerOrientation; } }
     }
     public class LayoutTabViewInfo
     {
