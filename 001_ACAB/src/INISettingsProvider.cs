@@ -27,6 +27,12 @@ namespace ACAB
             }
         }
 
+        public override void Initialize(string name, System.Collections.Specialized.NameValueCollection config)
+        {
+            // The settings class passes no name; the provider goes by its own.
+            base.Initialize(name ?? Name, config);
+        }
+
         public INISettingsProvider()
         {
             // Throws if the file is missing, so the provider cannot be built without it.

@@ -1,0 +1,51 @@
+using System;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+using log4net;
+using ValviVik.ATR.Hardware;
+
+namespace ACAB
+{
+    /// <summary>
+    /// ACAB.NET: bridges the RFID cabinet's machines to the ATR Classic host. Settings come from
+    /// ACAB.ini beside the program; without that file the setup wizard runs first.
+    /// </summary>
+    public static class Program
+    {
+        public static readonly ILog Logger = LogManager.GetLogger(typeof(Program));
+
+        [STAThread]
+        public static void Main(string[] args)
+        {
+            log4net.Config.BasicConfigurator.Configure();
+            MachineManager.LogEvent += (sender, message) => Logger.Info(message);
+
+            if (!File.Exists(INISettingsProvider.SettingsFilename()))
+            {
+                Application.Run(new ACABSetupWizard());
+                if (!File.Exists(INISettingsProvider.SettingsFilename()))
+                    return;
+            }
+
+            Properties.Settings settings = Properties.Settings.Default;
+            Logger.Info(string.Format("ATR Classic host {0}:{1}", settings.ATRIPAddress, settings.ATRPortTalking));
+
+            MachineManager.GlobalManager.Initialize();
+            ATRSocket atrSocket = new ATRSocket();
+            atrSocket.Initialize();
+
+            ManualResetEvent stop = new ManualResetEvent(false);
+            Console.CancelKeyPress += (sender, e) =>
+            {
+                e.Cancel = true;
+                stop.Set();
+            };
+            stop.WaitOne();
+
+            atrSocket.Dispose();
+            atrSocket.CloseATRSocket();
+            MachineManager.GlobalManager.Dispose();
+        }
+    }
+}
