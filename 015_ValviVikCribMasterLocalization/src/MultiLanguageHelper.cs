@@ -704,7 +704,7 @@ namespace ValviVik.CribMaster.Localization
                                      if (tp == typeof(XtraTabPage))
                     TextControl((Control)obj, ((Control)obj).Text);
                 else
-                    TextControl((Control)obj, ((Control)obj).Text);
+                    TextControl((Control)obj);
 
             }
             catch (Exception)
@@ -956,6 +956,7 @@ namespace ValviVik.CribMaster.Localization
         /// <param name="addToResource">should ad to resource, if possible</param>
         private static void NotFound(string keyword, bool addToResource)
         {
+            System.Diagnostics.Trace.WriteLine(keyword, "Localization not found");
         }
 
 

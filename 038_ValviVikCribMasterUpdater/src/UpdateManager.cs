@@ -20,7 +20,7 @@ namespace ValviVik.CribMaster.Updater
             "9.1",
             "9.2"
         };
-        string LOCALUPDATESPATH = string.Format("{0}\\updates", System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location));
+        string LOCALUPDATESPATH = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location), "updates");
 
         // information about the current updates to apply
         // CribMaster version, Current Version#, update server URL
@@ -333,7 +333,7 @@ namespace ValviVik.CribMaster.Updater
         {
             FileInfo updatesFile = null;
 
-            string localFile = string.Format("{0}\\{1}", LOCALUPDATESPATH, UpdatesFilename);
+            string localFile = Path.Combine(LOCALUPDATESPATH, UpdatesFilename);
 
             try
             {
@@ -913,7 +913,7 @@ namespace ValviVik.CribMaster.Updater
                 foreach (SoftwareUpdateInfo item in filteredList
                                         .OrderBy(u=>new Version(u.Version)))
                 {
-                    string localupdatesFilename = string.Format("{0}\\{1}\\{2}\\{3}",
+                    string localupdatesFilename = Path.Combine(
                                                                 LOCALUPDATESPATH,
                                                                 CMVersion,
                                                                 item.UpdateID,
