@@ -16,8 +16,6 @@ using CrystalDecisions.Shared;
 
 using ValviVik.Crystal.Interface;
 
-using ParameterValues = CrystalDecisions.Shared.ParameterValues;
-
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.ReportAppServer.Controllers;
 using DataDefinition = CrystalDecisions.ReportAppServer.DataDefModel.DataDefinition;
