@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using ValviVik.ATR.Hardware;
-using ValviVik.ATR.Hardware.Settings;
 using ValviVik.ATR.MachineManagement.Hardware;
 using AccuDrawerCAHardware.Properties;
 using System.Diagnostics;

@@ -14,6 +14,7 @@ using ValviVik.ATR.Hardware.Hardware;
 using ValviVik.ATR.MachineManagement;
 using ValviVik.ATR.MachineManagement.Hardware;
 using ValviVik.ATR.MachineManagement.MachineSpecificBL;
+using ValviVik.ATR.Hardware.MachineSpecificBL;
 using Timer = System.Threading.Timer;
 using ValviVik.ATR.BOL;
 

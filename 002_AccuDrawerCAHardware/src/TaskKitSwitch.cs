@@ -2,8 +2,6 @@ using System;
 using System.IO.Ports;
 using System.Threading;
 using CommonResources;
-using ValviVik.ATR.BusinessObject.Lite;
-using ValviVik.ATR.ControlBoards;
 using ValviVik.ATR.Data;
 using ValviVik.ATR.Hardware;
 using ValviVik.ATR.MachineManagement;

@@ -65,7 +65,7 @@ namespace AccuDrawerCAHardware.Properties {
             // reapplying the change. It alters the shared property metadata, so every later reader
             // of Default sees relay 7 as the default value. Any value already stored for
             // AlarmRelay is not touched.
-            if (machineType == typeof(ValviVik.ATR.Hardware.TaskKitMachine) && !Default.Properties["AlarmRelay"].IsReadOnly) {
+            if (machineType != null && machineType.FullName == "AccuDrawerCAHardware.TaskKitMachine" && !Default.Properties["AlarmRelay"].IsReadOnly) {
                 Default.Properties["AlarmRelay"].DefaultValue = 7;
                 Default.Properties["AlarmRelay"].IsReadOnly = true;
             }
