@@ -55,7 +55,7 @@ namespace LannoNix
             int crib = Utilities.CribOf(cribBin);
             _settings = (Properties.Settings)Properties.Settings.Default.GetCribSettings(crib, typeof(ObtabexMachine));
 
-            string[] add = LannoNixInterface.StaticGetHardwareAddressFromCribBin(cribBin);
+            string[] add = (string[])LannoNixInterface.StaticGetHardwareAddressFromCribBin(cribBin);
             Carousel = Int32.Parse(add[0]);
             int i = 1;
             // A second segment that does not parse as an integer marks a locker address; its first

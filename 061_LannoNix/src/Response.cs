@@ -8,6 +8,8 @@ namespace LannoNix
         {
             // Board OK, No Errors!
             Ok = 0,
+            ProblemResolved = 1, // A reported carousel problem has cleared
+            AlarmAcknowledgation = 2, // The controller acknowledged an alarm
 
             // Board transmission errors
             MotorJammed = 3, // Motor Drive Jammed

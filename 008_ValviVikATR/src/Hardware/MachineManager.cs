@@ -424,7 +424,8 @@ namespace ValviVik.ATR.Hardware
 
         public bool CribIsTakeAfterIssue(string cribBin)
         {
-            return MachineOf(cribBin) is ITakeAfterIssue;
+            IMachine machine = MachineOf(cribBin);
+            return machine != null && PartsOf(machine).Any(part => part is ITakeAfterIssue);
         }
 
         /// <summary>

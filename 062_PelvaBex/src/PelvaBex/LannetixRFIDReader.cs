@@ -396,14 +396,14 @@ namespace PelvaBex
         public bool Initialize()
         {
             BriraDexSettings settings = new BriraDexSettings();
-            settings.DefaultSettings = InventorySettings.GetDefaultSettingsToolChestLista();
+            settings.DefaultSettings = InventorySettings.GetDefaultSettingsToolChestMeldenor();
             settings.zmq_status_url = "inproc://launcher_status_port";
             settings.zmq_command_url = "inproc://command_port";
             settings.zmq_tags_url = "inproc://tags_port";
 
             // This is a relative path, so the settings folder is created under the process's
             // current directory.
-            string settings_path = "reader_settings\\";
+            string settings_path = "reader_settings" + Path.DirectorySeparatorChar;
             //Make sure directory exists
             if (!Directory.Exists(settings_path))
             {

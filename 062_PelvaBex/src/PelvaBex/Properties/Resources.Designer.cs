@@ -59,5 +59,25 @@ namespace PelvaBex.Properties {
                 return ((byte[])(obj));
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Byte[].
+        /// </summary>
+        internal static byte[] lannetix_autotune {
+            get {
+                object obj = ResourceManager.GetObject("lannetix_autotune", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Byte[].
+        /// </summary>
+        internal static byte[] Lannetix_TopShelf_ReaderServer {
+            get {
+                object obj = ResourceManager.GetObject("Lannetix_TopShelf_ReaderServer", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
     }
 }

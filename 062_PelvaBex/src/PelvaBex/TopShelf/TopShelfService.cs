@@ -74,7 +74,7 @@ namespace PelvaBex.TopShelf
             try
             {
                 // start the server
-                server = new ChildProcess("ReaderServer\\TopShelfService.exe");
+                server = new ChildProcess(Path.Combine("ReaderServer", "TopShelfService.exe"));
 
                 // start ZeroMQ
                 zmq = new ZeroMQ();
