@@ -12,6 +12,7 @@ using ValviVik.CribMaster.Util;
 using Csla.Validation;
 using Csla.WORMapper.Util;
 using System.Runtime.Serialization;
+using Utilities = ValviVik.CribMaster.Data.Util.Utilities;
 
 namespace ValviVik.CribMaster.Data
 {

@@ -5,7 +5,6 @@ using System.IO;
 using Csla;
 using Csla.Validation;
 using Csla.WORMapper;
-using Csla.WORMapper.Extensions;
 using Csla.WORMapper.Util;
 
 using Wilson.ORMapper;

@@ -10,6 +10,7 @@ using Csla.WORMapper.Util;
 using ValviVik.CribMaster.Data.Util;
 using ValviVik.CribMaster.Util;
 using System.Linq;
+using Utilities = ValviVik.CribMaster.Data.Util.Utilities;
 
 namespace ValviVik.CribMaster.Data
 {
@@ -35,11 +36,11 @@ namespace ValviVik.CribMaster.Data
         // Need DependencyProperty to help having the correct ClassDef when
         // user changes the value in AttributeClassNo.
         static DependencyPropertyInfo<ClassDef, int> ClassDefObjectProperty =
-            RegisterProperty<ClassDef>(new DependencyPropertyInfo<ClassDef, int>("ClassDefObject", "AttributeClassNo"));
+            (DependencyPropertyInfo<ClassDef, int>)RegisterProperty<ClassDef>(new DependencyPropertyInfo<ClassDef, int>("ClassDefObject", "AttributeClassNo"));
 
         static PropertyInfo<int> MajorClassNoProperty = RegisterProperty(new PropertyInfo<int>("MajorClassNo"));
         static DependencyPropertyInfo<ClassDef, int> MajorClassDefObjectProperty =
-            RegisterProperty<ClassDef>(new DependencyPropertyInfo<ClassDef, int>("MajorClassDef", "MajorClassNo"));
+            (DependencyPropertyInfo<ClassDef, int>)RegisterProperty<ClassDef>(new DependencyPropertyInfo<ClassDef, int>("MajorClassDef", "MajorClassNo"));
 
         static PropertyInfo<string> FromValueProperty = RegisterProperty(new PropertyInfo<string>("FromValue"));
         static PropertyInfo<string> ToValueProperty = RegisterProperty(new PropertyInfo<string>("ToValue"));

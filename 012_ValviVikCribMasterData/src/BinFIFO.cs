@@ -8,6 +8,7 @@ using ValviVik.CribMaster.Data.Util;
 using Csla.Validation;
 using ValviVik.CribMaster.Util;
 using System.ComponentModel;
+using Utilities = ValviVik.CribMaster.Data.Util.Utilities;
 
 namespace ValviVik.CribMaster.Data
 {

@@ -9,10 +9,9 @@ using Csla.WORMapper.Util;
 using Csla.Validation;
 using Csla.Core;
 using Wilson.ORMapper;
-using ValviVik.CribMaster.Common;
 using ValviVik.CribMaster.Util;
 using ValviVik.CribMaster.Data.Util;
-using ValviVik.CribMaster.Data.Rules;
+using Utilities = ValviVik.CribMaster.Data.Util.Utilities;
 
 namespace ValviVik.CribMaster.Data
 {

@@ -3,7 +3,6 @@ using System.ComponentModel;
 
 using Wilson.ORMapper;
 using ValviVik.CribMaster.Data.Util;
-using CribMaster.Util;
 
 namespace ValviVik.CribMaster.Data
 {

@@ -9,6 +9,7 @@ using Csla.Reflection;
 using Csla.WORMapper;
 using ValviVik.CribMaster.Util;
 using ValviVik.CribMaster.Data.Util;
+using Utilities = ValviVik.CribMaster.Data.Util.Utilities;
 
 namespace ValviVik.CribMaster.Data
 {

@@ -1,7 +1,6 @@
 using System;
 using Csla;
 using Csla.Core;
-using Csla.Rules; 
 using Csla.DataPortalClient;
 using Wilson.ORMapper; 
 using Csla.WORMapper;

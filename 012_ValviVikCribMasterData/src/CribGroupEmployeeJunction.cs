@@ -3,7 +3,6 @@ using System.ComponentModel.DataAnnotations;
 using Wilson.ORMapper;
 using Csla;
 using Csla.Core; 
-using Csla.Rules; 
 using Csla.DataPortalClient;
 using Csla.WORMapper.Util;
 using Csla.WORMapper;

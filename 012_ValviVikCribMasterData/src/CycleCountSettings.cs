@@ -11,6 +11,7 @@ using Csla.WORMapper;
 using Csla.WORMapper.Util;
 using Wilson.ORMapper;
 using ValviVik.CribMaster.Data.Util;
+using Utilities = ValviVik.CribMaster.Data.Util.Utilities;
 
 namespace ValviVik.CribMaster.Data
 {
@@ -144,7 +145,7 @@ namespace ValviVik.CribMaster.Data
         #endregion
 
         #region Business Properties and Methods
-        private static DependencyPropertyInfo<CycleCountClass, int> CycleCountClassObjectProperty = RegisterProperty<CycleCountClass>(new DependencyPropertyInfo<CycleCountClass, int>("CycleCountClassObject", "CycleCountClassNo"));
+        private static DependencyPropertyInfo<CycleCountClass, int> CycleCountClassObjectProperty = (DependencyPropertyInfo<CycleCountClass, int>)RegisterProperty<CycleCountClass>(new DependencyPropertyInfo<CycleCountClass, int>("CycleCountClassObject", "CycleCountClassNo"));
         [System.ComponentModel.Browsable(false)]
         public CycleCountClass CycleCountClassObject
         {

@@ -17,14 +17,14 @@ namespace ValviVik.CribMaster.Data {
         /// <summary>
         /// Database events need no handling for this record, so these are left empty.
         /// </summary>
-        void IObjectNotification.OnCreated(Transaction transaction) { }
-        void IObjectNotification.OnCreating(Transaction transaction) { }
-        void IObjectNotification.OnDeleted(Transaction transaction) { }
-        void IObjectNotification.OnDeleting(Transaction transaction) { }
+        void IObjectNotification.OnCreated(Wilson.ORMapper.Transaction transaction) { }
+        void IObjectNotification.OnCreating(Wilson.ORMapper.Transaction transaction) { }
+        void IObjectNotification.OnDeleted(Wilson.ORMapper.Transaction transaction) { }
+        void IObjectNotification.OnDeleting(Wilson.ORMapper.Transaction transaction) { }
         void IObjectNotification.OnMaterialized(IDataRecord dataRecord) { }
-        void IObjectNotification.OnPersistError(Transaction transaction, Exception exception) { }
-        void IObjectNotification.OnUpdated(Transaction transaction) { }
-        void IObjectNotification.OnUpdating(Transaction transaction) { }
+        void IObjectNotification.OnPersistError(Wilson.ORMapper.Transaction transaction, Exception exception) { }
+        void IObjectNotification.OnUpdated(Wilson.ORMapper.Transaction transaction) { }
+        void IObjectNotification.OnUpdating(Wilson.ORMapper.Transaction transaction) { }
 
         /// <summary>
         /// Marks IDData as the key and not an identity column for data-source binding.

@@ -16,7 +16,6 @@ using ValviVik.CribMaster.Data.Schema;
 using ValviVik.CribMaster.Data.Security;
 using ValviVik.CribMaster.Data.Properties;
 using ValviVik.CribMaster.Util;
-using Csla.WORMapper.Rules;
 using Logger = ValviVik.CribMaster.Data.Util.Utilities.Logger;
 using ValviVik.CribMaster.Data.Custom;
 namespace ValviVik.CribMaster.Data
@@ -264,7 +263,7 @@ namespace ValviVik.CribMaster.Data
 
         #endregion
 
-        public static DataDictionary CreateCustomField(string baseTable, string suffix, string label, int length, bool bEnforceSecurity, bool bShowInGrid, string category, string srcTable, short? dataType)
+        public static DataDictionary CreateCustomField(string baseTable, string suffix, string label, int length, bool bEnforceSecurity, bool bShowInGrid, string category, string srcTable, short? dataType = null)
         {
             // Looks up an existing definition first, so calling again with the same table and
             // suffix updates its label, security, display and category. Table, suffix, length,
@@ -674,7 +673,7 @@ namespace ValviVik.CribMaster.Data
                         string tableName = (!string.IsNullOrEmpty(item.JoinedTable)) ? item.JoinedTable : item.DataSrcTable;
                         // Foreign column does not appear to align with the foreign type (e.g. BUS passes a UDFColor value and expects a ColorInfo select)
                         r.SetPrimaryColumnName(GetUDTTableKeyColumn(tableName));
-                        ReferentialIntegrityRules.GetManager(tableName, true).AddRule(r);
+                        Csla.WORMapper.Util.ReferentialIntegrityRules.GetManager(tableName, true).AddRule(r);
                         // Column info is checked only for mapped classes. The generic
                         // CustomTableData type has no fixed columns to check.
                         if (r.ForeignType != typeof(CustomTableData))   // Don't check for hard-coded classes
@@ -690,7 +689,7 @@ namespace ValviVik.CribMaster.Data
                         Type foreignType = DataHelper.Global.GetEntityType(item.BaseTable);
                         if (foreignType != null)
                         {
-                            ReferentialIntegrityRules
+                            Csla.WORMapper.Util.ReferentialIntegrityRules
                                 .GetManager(item.DataSrcTable, true)
                                 .AddRule(new CustomToBuiltInTableReferentialIntegrityRule(primaryType, foreignType, item.ColumnName, IntegrityRule.Restrict));
                         }
@@ -1000,7 +999,7 @@ namespace ValviVik.CribMaster.Data
                     {
                         // The key field is always taken from the chosen table's primary key, never
                         // entered directly, which keeps DataSrcField in step with DataSrcTable.
-                        target.DataSrcField = DataHelper.Global.GetPrimaryKey(target.DataSrcTable);
+                        target.DataSrcField = DataHelper.Global.GetPrimaryKey(target.DataSrcTable).FirstOrDefault();
                     }
                     else
                     {

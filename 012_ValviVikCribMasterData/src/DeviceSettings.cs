@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel.DataAnnotations;
 using Csla;
 using Csla.Core;
-using Csla.Rules; 
 using Csla.DataPortalClient;
 using Wilson.ORMapper;
 using Csla.WORMapper.Util;

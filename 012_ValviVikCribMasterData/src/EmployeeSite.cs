@@ -3,7 +3,6 @@ using System.ComponentModel.DataAnnotations;
 using System.Reflection;
 using Csla;
 using Csla.Core;
-using Csla.Rules; 
 using Csla.DataPortalClient;
 using Wilson.ORMapper;
 using Csla.WORMapper.Util;

@@ -398,10 +398,10 @@ namespace ValviVik.CribMaster.Data {
 
       return string.Format("SERIALID IN (SELECT SERIALID FROM GAUGE WHERE NEXTCERTIFYDATE < {0}) AND STATUS NOT IN ({1},{2},{3},{4}){5}",
                            DatabaseHelper.GetDateTimeString(refTime),
-                           (int)ItemSerial.SerialStatus.Lost,
-                           (int)ItemSerial.SerialStatus.Scrapped,
-                           (int)ItemSerial.SerialStatus.Salvaged,
-                           (int)ItemSerial.SerialStatus.Missing,
+                           (int)GaugeStatuses.Lost,
+                           (int)GaugeStatuses.Scrapped,
+                           (int)GaugeStatuses.Salvaged,
+                           (int)GaugeStatuses.Missing,
                            stationFilter);
     }
 

@@ -11,7 +11,7 @@ using ValviVik.CribMaster.Data.Security;
 using ValviVik.CribMaster.Data.Util;
 using ValviVik.CribMaster.Data.Properties;
 using ValviVik.CribMaster.Util;
-using ValviVik.CribMaster.Data.DataSets;
+using CommonRules = Csla.Validation.CommonRules;
 
 namespace ValviVik.CribMaster.Data
 {

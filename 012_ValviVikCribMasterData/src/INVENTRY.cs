@@ -22,11 +22,11 @@ using Csla.WORMapper.Util;
 using Csla.WORMapper.Validation;
 
 using ValviVik.CribMaster.Data.NameValueLists;
-using ValviVik.CribMaster.Data.Query;
 using ValviVik.CribMaster.Data.Util;
 using ValviVik.CribMaster.Util;
 
 using ItemTypeList = ValviVik.CribMaster.Data.NameValueLists.ItemTypeList;
+using Utilities = ValviVik.CribMaster.Data.Util.Utilities;
 
 #pragma warning disable 1591 // Ignore XML-Documentation warnings
 namespace ValviVik.CribMaster.Data
@@ -359,7 +359,7 @@ namespace ValviVik.CribMaster.Data
                     {
                         if (kitItem.IsChangeVerificationRequired())
                         {
-                            KIT.SetAssemblyStatusForKit(transaction, ItemNumber, ItemSerial.AssemblyStatuses.PendingVerification);
+                            KIT.SetAssemblyStatusForKit(transaction, ItemNumber, ItemSerial.AssemblyStatuses.VerifyRequired);
                             // One status change covers the whole kit, so the loop stops after the
                             // first match.
                             break;
@@ -648,7 +648,7 @@ namespace ValviVik.CribMaster.Data
 		{
 			return (ItemSerial.ReturnOptions)GlobalSettingsCache.Get("Options",
 											(itemType == ItemTypes.Gauge) ? "GaugeReturnState" : "SIDReturnState",
-											(int)ItemSerial.ReturnOptions.DefaultToSameBinIfPossible);
+											(int)ItemSerial.ReturnOptions.Default);
 		}
 
 		public ItemSerial.ReturnOptions GetSerialIdReturnOption()

@@ -3,7 +3,6 @@ using Csla;
 using System.ComponentModel;
 using System.Collections.Generic;
 using System.Data.SqlClient;
-using Csla.ADO;
 using System.Data.Common;
 
 using System.Xml.Schema;

@@ -61,7 +61,7 @@ namespace ValviVik.CribMaster.Data
 
 		#region CalibrationReference Property
 
-		private static DependencyPropertyInfo<CalibrationReference, Nullable<int>> CalibrationReferenceObjectProperty = RegisterProperty<CalibrationReference>(
+		private static DependencyPropertyInfo<CalibrationReference, Nullable<int>> CalibrationReferenceObjectProperty = (DependencyPropertyInfo<CalibrationReference, Nullable<int>>)RegisterProperty<CalibrationReference>(
 			new DependencyPropertyInfo<CalibrationReference, Nullable<int>>("CalibrationReferenceObject", "CalibrationReferenceID"));
 
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Advanced)]

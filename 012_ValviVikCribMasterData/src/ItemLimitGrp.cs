@@ -84,7 +84,7 @@ namespace ValviVik.CribMaster.Data {
         /// Primary key. The second flag marks it as an identity value, so it is not user-entered.
         /// </summary>
         [DataObjectField(true, true)]
-        [DisplayColumn("No.", column:5)]
+        [DisplayColumn("No.", 5)]
 		public int ItemLimitGrpNo { 
 			get {
 				return _itemLimitGrpNo;
@@ -102,7 +102,7 @@ namespace ValviVik.CribMaster.Data {
 			}
 		}
 
-        [DisplayColumn("Site ID", column:1)]
+        [DisplayColumn("Site ID", 1)]
 		public string SiteID { 
 			get {
 				return _siteID;
@@ -116,7 +116,7 @@ namespace ValviVik.CribMaster.Data {
 			}
 		}
 
-        [DisplayColumn("Name", column:0)]
+        [DisplayColumn("Name", 0)]
 		public string GrpName { 
 			get {
 				return _grpName;
@@ -130,7 +130,7 @@ namespace ValviVik.CribMaster.Data {
 			}
 		}
 
-        [DisplayColumn("Description", column:2)]
+        [DisplayColumn("Description", 2)]
 		public string GrpDescription { 
 			get {
 				return _grpDescription;
@@ -144,7 +144,7 @@ namespace ValviVik.CribMaster.Data {
 			}
 		}
 
-        [DisplayColumn("Comments", column:3)]
+        [DisplayColumn("Comments", 3)]
 		public string GrpComments { 
 			get {
 				return _grpComments;
@@ -161,7 +161,7 @@ namespace ValviVik.CribMaster.Data {
         /// <summary>
         /// Nullable, so a group may have no active or inactive state stored at all.
         /// </summary>
-        [DisplayColumn("Inactive", column:4)]
+        [DisplayColumn("Inactive", 4)]
 		public bool? GrpInactive { 
 			get {
 				return _grpInactive;

@@ -75,7 +75,7 @@ namespace ValviVik.CribMaster.Data
                 /// The related stocked item is looked up through RelatedItemNumber, and the lookup
                 /// is registered as depending on that property.
                 /// </summary>
-                private static DependencyPropertyInfo<INVENTRY, string> RelatedItemObjectProperty = RegisterProperty(new DependencyPropertyInfo<INVENTRY, string>("RelatedItemObject", "RelatedItemNumber"));
+                private static DependencyPropertyInfo<INVENTRY, string> RelatedItemObjectProperty = (DependencyPropertyInfo<INVENTRY, string>)RegisterProperty(new DependencyPropertyInfo<INVENTRY, string>("RelatedItemObject", "RelatedItemNumber"));
 		[Browsable(false)]
 		public INVENTRY RelatedItemObject
 		{
@@ -122,7 +122,7 @@ namespace ValviVik.CribMaster.Data
                                 /// The linked stocked item is looked up through ItemNumber, and the
                                 /// lookup is registered as depending on that property.
                                 /// </summary>
-                                private static DependencyPropertyInfo<INVENTRY, string> ItemObjectProperty = RegisterProperty(new DependencyPropertyInfo<INVENTRY,string>("ItemObject", "ItemNumber"));
+                                private static DependencyPropertyInfo<INVENTRY, string> ItemObjectProperty = (DependencyPropertyInfo<INVENTRY, string>)RegisterProperty(new DependencyPropertyInfo<INVENTRY,string>("ItemObject", "ItemNumber"));
 		[Browsable(false)]
         	public INVENTRY ItemObject { 
 		    get { 
@@ -135,7 +135,7 @@ namespace ValviVik.CribMaster.Data
                     get { return ItemObject != null ? ItemObject.Description1 : string.Empty; }
                 }
 
-                private static DependencyPropertyInfo<RelationshipType, int?> RelationshipTypeObjectProperty = RegisterProperty(new DependencyPropertyInfo<RelationshipType, int?>("RelationshipType"));
+                private static DependencyPropertyInfo<RelationshipType, int?> RelationshipTypeObjectProperty = (DependencyPropertyInfo<RelationshipType, int?>)RegisterProperty(new DependencyPropertyInfo<RelationshipType, int?>("RelationshipType"));
 		[EditorBrowsable(EditorBrowsableState.Advanced)]
 		public RelationshipType RelationshipTypeObject
 		{

@@ -14,13 +14,13 @@ using Csla;
 using Csla.Validation;
 using Csla.Core;
 using Csla.Serialization;
-using Csla.Serialization.Mobile;
 using Csla.WORMapper;
 
 using Wilson.ORMapper;
 
 using ValviVik.CribMaster.Util;
 using ValviVik.CribMaster.Data.Util;
+using ImportContext = ValviVik.CribMaster.Data.Util.ImportContext;
 
 namespace ValviVik.CribMaster.Data
 {

@@ -8,11 +8,11 @@ using Csla;
 using Csla.Validation;
 using Csla.Core;
 using Csla.Serialization;
-using Csla.Serialization.Mobile;
 using Csla.WORMapper;
 using Wilson.ORMapper;
 using ValviVik.CribMaster.Util;
 using ValviVik.CribMaster.Data.Util;
+using Utilities = ValviVik.CribMaster.Data.Util.Utilities;
 
 namespace ValviVik.CribMaster.Data
 {

@@ -4,7 +4,6 @@ using Csla;
 using Csla.WORMapper;
 using Csla.WORMapper.Util;
 using Wilson.ORMapper;
-using Wilson.ORMapper.Criteria;
 using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.Util;
 

@@ -75,7 +75,7 @@ namespace ValviVik.CribMaster.Data {
         /// <summary>
         /// Stored as a plain int. The type codes are not checked here.
         /// </summary>
-        [DisplayColumn("Type", column: 2)]
+        [DisplayColumn("Type", 2)]
         public int ObjectType {
             get {
                 return _objectType;
@@ -89,7 +89,7 @@ namespace ValviVik.CribMaster.Data {
             }
         }
 
-        [DisplayColumn("Value", column: 1)]
+        [DisplayColumn("Value", 1)]
         public string KeywordValue {
             get {
                 return _keywordValue;

@@ -1,7 +1,6 @@
 using System;
 using Csla;
 using Wilson.ORMapper;
-using ValviVik.CribMaster.Data.Mapping;
 
 namespace ValviVik.CribMaster.Data
 {

@@ -1,8 +1,8 @@
 using System;
 using Csla;
 using Wilson.ORMapper;
-using ValviVik.CribMaster.Data.Mapping;
 using ValviVik.CribMaster.Data.Util;
+using Utilities = ValviVik.CribMaster.Data.Util.Utilities;
 
 namespace ValviVik.CribMaster.Data
 {

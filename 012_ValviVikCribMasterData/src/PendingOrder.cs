@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using Csla;
-using Csla.Serialization.Mobile;
 using Csla.WORMapper;
 using Csla.Core;
 using System.Runtime;
@@ -15,16 +14,12 @@ using Wilson.ORMapper;
 
 using Csla.WORMapper.Util;
 using ValviVik.CribMaster;
-using Wilson.ORMapper.Util;
-using KeyValueConverter = Csla.WORMapper.Util.KeyValueConverter;
-using SQLFilter = Csla.WORMapper.SQLFilter;
-using RowActiveFlags = Csla.WORMapper.RowActiveFlags;
 
 
 using ValviVik.CribMaster.Data.Util;
 using ValviVik.CribMaster.Data.Validation;
 using ValviVik.CribMaster.Data;
-using ValviVik.CribMaster.Data.Security.SecurityMgrProxy;
+using static ValviVik.CribMaster.Data.Security.SecurityMgrProxy;
 using ValviVik.CribMaster.Util;
 using Csla.Validation;
 using CommonRules = Csla.Validation.CommonRules;
@@ -357,7 +352,7 @@ namespace ValviVik.CribMaster.Data
     {
       SQLFilterBuilder filter = new SQLFilterBuilder();
 
-      filter.AppendFormat("NOT WO.WOStatusNo = {0}", (int)WOStatus.Types.Completed);
+      filter.AppendFormat("NOT WO.WOStatusNo = {0}", (int)WOStatus.Statuses.Closed);
 
       return filter;
     }

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using Csla;
-using Csla.Serialization.Mobile;
 using Csla.WORMapper;
 using Csla.Core;
 using System.Runtime;
@@ -15,10 +14,6 @@ using Csla.WORMapper.Util;
 using Wilson.ORMapper;
 using ValviVik.CribMaster;
 using ValviVik.CribMaster.Util;
-using Wilson.ORMapper.Util;
-using KeyValueConverter = Csla.WORMapper.Util.KeyValueConverter;
-using SQLFilter = Csla.WORMapper.SQLFilter;
-using RowActiveFlags = Csla.WORMapper.RowActiveFlags;
 
 
 namespace ValviVik.CribMaster.Data

@@ -47,7 +47,9 @@ namespace ValviVik.CribMaster.Data
 			Temp = 2,
 			OffSiteAvailable = 3,
 			NoMoreTransfers = 4,
-			OpenTransfer = 5
+			OpenTransfer = 5,
+			Pending = 6,
+			PendingOrder = 7
 		}
 
 		private static void AddClassReferentialIntegrityRules()

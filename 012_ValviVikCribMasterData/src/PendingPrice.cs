@@ -6,6 +6,7 @@ using Csla.WORMapper.Util;
 using Csla.Validation;
 using Wilson.ORMapper;
 using ValviVik.CribMaster.Data.Util;
+using Utilities = ValviVik.CribMaster.Data.Util.Utilities;
 
 namespace ValviVik.CribMaster.Data
 {

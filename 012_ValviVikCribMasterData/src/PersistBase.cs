@@ -109,6 +109,11 @@ namespace ValviVik.CribMaster.Data
 			}
 			return returnValue;
 		}
+		object IAuditRecordLevelDetail.this[string memberName]
+		{
+			get { return ((IObjectHelper)this)[memberName]; }
+		}
+
 		#region IAuditableTable Implementation
 
 
@@ -171,9 +176,9 @@ namespace ValviVik.CribMaster.Data
 							maximumFieldAuditType = tableAuditType;
 						}
 
-						// History rows are written only at Modifications level, and not when the
+						// History rows are written only at FieldLevel, and not when the
 						// change counts as a null-only update.
-						if (maximumFieldAuditType == DataAuditType.Modifications)
+						if (maximumFieldAuditType == DataAuditType.FieldLevel)
 						{
 							TableAuditHistory history = TableAuditHistory.Create();
 							history.TableName = AuditTableName.ToUpperInvariant();

@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 using Wilson.ORMapper;
-using ValviVik.CribMaster.Data.Security.SecurityMgrProxy;
+using static ValviVik.CribMaster.Data.Security.SecurityMgrProxy;
 
 namespace ValviVik.CribMaster.Data
 {

@@ -7,7 +7,6 @@ using Csla;
 using Csla.WORMapper;
 using Csla.Core;
 using Csla.Validation;
-using Csla.WORMapper.SqlServerMapping;
 using Csla.WORMapper.Util;
 using System.Text;
 using System.Data;
@@ -16,6 +15,7 @@ using System.Reflection;
 using ValviVik.CribMaster.Util;
 using ValviVik.CribMaster.Data.Ranger;
 using System.Linq;
+using ValviVik.CribMaster.Data.Util;
 
 namespace ValviVik.CribMaster.Data
 {

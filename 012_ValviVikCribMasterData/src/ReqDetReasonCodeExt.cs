@@ -6,15 +6,10 @@ using System.Data.SqlTypes;
 using Csla;
 using Csla.Serialization;
 using Wilson.ORMapper;
-using ValviVik.Enterprise.Util;
 using Csla.Validation;
 using Csla.WORMapper;
 using Csla.WORMapper.Util;
 using ValviVik.CribMaster.Util;
-using ValviVik.CribMaster.SpellCheck;
-using ValviVik.CribMaster.Data.EF;
-using ValviVik.CribMaster.Interfaces;
-using ValviVik.CribMaster.Security;
 
 namespace ValviVik.CribMaster.Data
 {

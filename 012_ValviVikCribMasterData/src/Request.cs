@@ -4,19 +4,18 @@ using System.ComponentModel;
 using System.Linq;
 using Csla;
 using Csla.WORMapper;
-using Csla.WORMapper.Filters;
-using Csla.WORMapper.SuperDAO;
 using Csla.WORMapper.Util;
 using Csla.Validation;
 using Csla.WORMapper.Validation;
 using Csla.Core;
 using ValviVik.CribMaster.Util;
-using ValviVik.CribMaster.Data.Populator;
 using ValviVik.CribMaster.Data.Security;
 using ValviVik.CribMaster.Data.Util;
 using ValviVik.CribMaster.Data.Validation;
 using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.Data.Properties;
+using CommonRules = Csla.Validation.CommonRules;
+using Utilities = ValviVik.CribMaster.Data.Util.Utilities;
 
 namespace ValviVik.CribMaster.Data
 {
@@ -29,6 +28,14 @@ namespace ValviVik.CribMaster.Data
 	[DataObject(true)]
 	public class Request : PersistBase<Request>, ISupportCustomFields, IUserValuePrefix, IPrimaryDescription, IUserTableDataCache, ICheckDeleteConstraint, IActiveRecord, Wilson.ORMapper.IObjectHelper, IComparable<Request>
 	{
+		/// <summary>
+		/// The generated setters pass the new value along; the change is raised by name.
+		/// </summary>
+		private void PropertyHasChanged(string propertyName, object value)
+		{
+			PropertyHasChanged(propertyName);
+		}
+
 		public enum Status : byte
 		{
 			New					=	0,
@@ -1716,7 +1723,7 @@ namespace ValviVik.CribMaster.Data
 						// purchase order being created.
 						if (detail.ReqDetOrderType.GetValueOrDefault () != (byte)1)
 						{
-							PO po = detail.CreatePendingOrder ();
+							var po = detail.CreatePendingOrder ();
 							po.Update (context);
 						}
 						detail.Update (context);

@@ -14,14 +14,13 @@ namespace ValviVik.CribMaster.Data
 	using Csla.Core;
 	using Csla.WORMapper;
 	using Csla.WORMapper.Validation;
-	using Csla.WORMapper.FilterOperatorHelpers;
 
 	using ValviVik.CribMaster.Util;
-	using ValviVik.CribMaster.Util.ExceptionManagement;
 	using ValviVik.CribMaster.Data.Util;
 	using ValviVik.CribMaster.Data.Validation;
 	using ValviVik.CribMaster.Data.Schema;
 	using ValviVik.CribMaster.Data.NameValueLists;
+using Utilities = ValviVik.CribMaster.Data.Util.Utilities;
 
 	[Serializable()]
 	[DefaultSort("ReqDetSequence")]
@@ -234,7 +233,7 @@ namespace ValviVik.CribMaster.Data
         #endregion
         #region AltVendor Object
         private static DependencyPropertyInfo<AltVendor, int?> AltVendorObjectProperty =
-                RegisterProperty<AltVendor>(new DependencyPropertyInfo<AltVendor, int?>("AltVendor", "ReqDetAltVendorNo"));
+                (DependencyPropertyInfo<AltVendor, int?>)RegisterProperty<AltVendor>(new DependencyPropertyInfo<AltVendor, int?>("AltVendor", "ReqDetAltVendorNo"));
         [Browsable(false)]
         public AltVendor AltVendor
         {
@@ -263,7 +262,7 @@ namespace ValviVik.CribMaster.Data
         #endregion
         #region INVENTRY Object
         private static DependencyPropertyInfo<INVENTRY, string> INVENTRYObjectProperty =
-            RegisterProperty<INVENTRY>(new DependencyPropertyInfo<INVENTRY, string>("ItemObject", "ReqDetItemNumber"));
+            (DependencyPropertyInfo<INVENTRY, string>)RegisterProperty<INVENTRY>(new DependencyPropertyInfo<INVENTRY, string>("ItemObject", "ReqDetItemNumber"));
         [Browsable(false)]
         public INVENTRY ItemObject
         {
@@ -307,7 +306,7 @@ namespace ValviVik.CribMaster.Data
         #endregion
         #region Request Object        
         private static DependencyPropertyInfo<Request, int> RequestObjectProperty =
-            RegisterProperty<Request>(new DependencyPropertyInfo<Request, int>("RequestObject", "ReqNo"));
+            (DependencyPropertyInfo<Request, int>)RegisterProperty<Request>(new DependencyPropertyInfo<Request, int>("RequestObject", "ReqNo"));
         [Browsable(false)]
         public Request RequestObject
         {

@@ -15,6 +15,7 @@ using ValviVik.CribMaster.Data.Util;
 using ValviVik.CribMaster.Data.Security;
 using ValviVik.CribMaster.Data.NameValueLists;
 using ValviVik.CribMaster.Data.Validation;
+using Utilities = ValviVik.CribMaster.Data.Util.Utilities;
 
 namespace ValviVik.CribMaster.Data
 {
@@ -45,7 +46,11 @@ namespace ValviVik.CribMaster.Data
             Default = 0x01,
             Additional = 0x02,
             Minimum = 0x04,
-            None = 0x08
+            None = 0x08,
+            Min = Minimum,
+            AddInflight = 0x10,
+            AddMinimum = 0x20,
+            FillWithStock = 0x40
         }
 
         public enum ReservationTypes : int
@@ -53,7 +58,8 @@ namespace ValviVik.CribMaster.Data
             Regular = 0,
             WalkIn = 1,
             System = 2,
-            Broker = 3
+            Broker = 3,
+            Issue = 4
         }
         #endregion
 

@@ -7,11 +7,10 @@ using ValviVik.CribMaster.Data.Util;
 using System.Collections.Generic;
 using Csla.WORMapper;
 using Wilson.ORMapper;
-using Wilson.ORMapper.Interfaces;
 using Csla.Core;
 using ValviVik.CribMaster.Util;
-using ValviVik.CribMaster.Data.Exceptions;
 using System.Transactions;
+using Utilities = ValviVik.CribMaster.Data.Util.Utilities;
 
 namespace ValviVik.CribMaster.Data
 {
@@ -32,6 +31,9 @@ namespace ValviVik.CribMaster.Data
             Short = 2,
             Complete = 3,
             Deferred = 4,
+            Open = Unfilled,
+            Filled = Complete,
+            CheckedIn = 5,
         }
         #endregion
 

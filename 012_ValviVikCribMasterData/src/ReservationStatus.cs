@@ -38,6 +38,7 @@ namespace ValviVik.CribMaster.Data
             Closed = 3,
             Rejected = 4,
             Deferred = 5,
+            Filling = Partial,
         }
 
 

@@ -8,13 +8,9 @@ using System.Linq.Expressions;
 using System.Linq;
 using System.Xml.Schema;
 using System.Xml.Serialization;
-using ValviVik.CribMaster.Data.Filter;
-using ValviVik.CribMaster.Data.Globalization;
 using ValviVik.CribMaster.Data.Util;
 using ValviVik.CribMaster.Data.Security;
 using ValviVik.CribMaster.Data.Validation;
-using ValviVik.CribMaster.Data.Validation.Result;
-using ValviVik.CribMaster.Data.Transactions;
 using System.ComponentModel;
 using Assembly=System.Reflection.Assembly;
 using SecurityException=System.Security.SecurityException;
@@ -23,9 +19,7 @@ using Csla;
 using Csla.Core;
 using Csla.Validation;
 using Csla.WORMapper;
-using Csla.WORMapper.Core;
 using Csla.WORMapper.Util;
-using Csla.WORMapper.Util.ServerCommands;
 
 using Wilson.ORMapper;
 

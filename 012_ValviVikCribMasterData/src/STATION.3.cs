@@ -10,7 +10,7 @@ using UTIL = ValviVik.CribMaster.Data.Util;
 namespace ValviVik.CribMaster.Data
 {
 	public partial class STATION: 
-		PersistBase<STATION>, Csla.Core.ICloneable, ISupportCustomFields, 
+		PersistBase<STATION>, System.ICloneable, ISupportCustomFields, 
 		UTIL.ICribContext, UTIL.IPrimaryDescription, ORM.IObjectSetKey, 
 		UTIL.IAcceptRfidAssignment, CSLA.Validation.ICheckDeleteConstraint, 
 		UTIL.IActiveRecord, UTIL.ISiteIDContext, UTIL.ILinkedFiles,

@@ -11,8 +11,6 @@ using ValviVik.CribMaster.Data.Util;
 
 using Csla;
 using Csla.WORMapper;
-using Csla.WORMapper.Criteria;
-using Csla.WORMapper.PropertyTypes;
 using Csla.WORMapper.Util;
 
 using ValviVik.CribMaster.Util;
@@ -69,9 +67,9 @@ namespace ValviVik.CribMaster.Data
                 // are counted. A closed reservation with stale detail lines does not block the
                 // delete.
                 whereFilter.AppendFormat(" AND EXISTS (SELECT ReservationNo FROM Reservation WHERE Reservation.ReservationNo=ReservationDetail.ReservationNo AND ReservationStatus IN ({0},{1},{2}))",
-                    (short)ReservationStatus.Open,
-                    (short)ReservationStatus.BackOrdered,
-                    (short)ReservationStatus.Issued);
+                    (short)ReservationStatus.Statuses.Open,
+                    (short)ReservationStatus.Statuses.Approved,
+                    (short)ReservationStatus.Statuses.Filling);
 
                 // rdCount is the number of matching detail lines, not the number of reservations.
                 // It goes into the message as is.

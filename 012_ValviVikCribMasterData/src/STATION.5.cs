@@ -4,14 +4,11 @@ using System.Data.SqlClient;
 using Csla.WORMapper;
 using Csla.WORMapper.Util;
 using Csla.WORMapper.Validation;
-using Csla.WORMapper.Query;
-using Csla.WORMapper.Data;
 using Wilson.ORMapper;
 using ValviVik.CribMaster;
 using ValviVik.CribMaster.Util;
 using ValviVik.CribMaster.Data.Util;
 using ValviVik.CribMaster.Data.Validation;
-using ValviVik.CribMaster.Data.Query;
 using DevExpress.Data.Printing;
 
 namespace ValviVik.CribMaster.Data

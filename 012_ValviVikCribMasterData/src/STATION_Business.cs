@@ -1,15 +1,11 @@
 using System;
 using Csla.WORMapper;
 using Csla.WORMapper.Validation;
-using Wilson.Binding;
 using Wilson.ORMapper;
-using Wilson.ORMapper.Criteria;
 using Csla.WORMapper.Util;
 using Csla.Core;
 using ValviVik.CribMaster.Data.Util;
-using ValviVik.CribMaster.Data.Validator;
 using ValviVik.CribMaster.Data.Properties;
-using ValviVik.CribMaster.Data.Services;
 using System.Linq;
 using System.Collections.Generic;
 using Csla;

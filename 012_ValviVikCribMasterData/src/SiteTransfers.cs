@@ -12,6 +12,7 @@ namespace ValviVik.CribMaster.Data
    using ValviVik.CribMaster.Util;
    using ValviVik.CribMaster.Data.Util;
    using ValviVik.CribMaster.Data.DW;
+using Utilities = ValviVik.CribMaster.Data.Util.Utilities;
 
    /// <summary>
    /// Transfer record stored in the warehouse schema; the static constructor sets the schema
@@ -83,7 +84,7 @@ namespace ValviVik.CribMaster.Data
             {
                 // Existence is checked against the cached site profiles, not the database, so a
                 // site missing from the cache fails even if its row exists.
-                if (SiteProfile.SiteProfileCache.ReadCache((int)nCurrentValue) == null)
+                if (SiteProfile.SiteProfileCache.ReadCache(nCurrentValue.ToString()) == null)
                 {
                     // The message names the entity type, the property and the rejected number, for
                     // example a FromSiteNo of 42 with no cached profile.

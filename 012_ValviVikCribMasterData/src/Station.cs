@@ -50,8 +50,7 @@ namespace ValviVik.CribMaster.Data
 		private int? _quantityCalcedForOrderCheck;
 		private double? _computedAverageMonthlyUsage;
 
-		private static QuantityChangeFactory _QuantityChangeFactory =
-			new QuantityChangeFactory();
+		private static QuantityChangeFactory _QuantityChangeFactory;
 		#endregion
 
 		#region Fields

@@ -4,14 +4,12 @@ using System.Runtime;
 using System.Xml.Serialization;
 using Csla;
 using Csla.Core;
-using Csla.Configuration;
 using Csla.Data;
 using Csla.Validation;
 using Wilson.ORMapper;
 using Csla.WORMapper;
 using ValviVik.CribMaster.Data;
 
-using ValviVik.CribMaster.Crystal;
 using ValviVik.CribMaster.Util;
 
 namespace ValviVik.CribMaster.Data
@@ -22,7 +20,7 @@ namespace ValviVik.CribMaster.Data
 	/// </summary>
 	[Serializable()]
 	[System.ComponentModel.DataObject(true)]    
-	public class SystemValue : PersistBase<SystemValue>, INameValueBase<int, string>, IObjectHelper, IComparable<SystemValue>
+	public partial class SystemValue : PersistBase<SystemValue>, INameValueBase<int, string>, IObjectHelper, IComparable<SystemValue>
   {   
 
     private int _sVNumber;

@@ -3,7 +3,6 @@ using System.Data;
 using System.ComponentModel;
 using System.Collections.Generic;
 using ValviVik.CribMaster.Data;
-using ValviVik.CribMaster.Utility;
 using ValviVik.CribMaster.Data.Util;
 using Wilson.ORMapper;
 using Csla;
@@ -14,6 +13,7 @@ using ValviVik.CribMaster.Data.Validation;
 using ValviVik.CribMaster.Data.Security;
 using ValviVik.CribMaster.Util;
 using Csla.WORMapper.Util;
+using CommonRules = Csla.Validation.CommonRules;
 
 namespace ValviVik.CribMaster.Data
 {

@@ -6,6 +6,7 @@ using Csla.WORMapper;
 using Wilson.ORMapper;
 using ValviVik.CribMaster.Data.Util;
 using ValviVik.CribMaster.Data.Validation;
+using Utilities = ValviVik.CribMaster.Data.Util.Utilities;
 
 namespace ValviVik.CribMaster.Data
 {

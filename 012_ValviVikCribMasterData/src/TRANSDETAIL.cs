@@ -6,10 +6,9 @@ using Csla.Data;
 using System.ComponentModel;
 using Csla;
 using Csla.Validation;
-using Csla.Rules;
 using Csla.WORMapper;
-using CribMaster2;
 using ValviVik.CribMaster.Data.Util;
+using Utilities = ValviVik.CribMaster.Data.Util.Utilities;
 
 namespace ValviVik.CribMaster.Data
 {

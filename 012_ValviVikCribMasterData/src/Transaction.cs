@@ -6,8 +6,6 @@ using Csla.Data;
 using System.ComponentModel;
 using Csla;
 using Csla.Validation;
-using Csla.Rules;
-using CribMaster2;
 using ValviVik.CribMaster.Data.Util;
 
 namespace ValviVik.CribMaster.Data

@@ -16,7 +16,7 @@ namespace ValviVik.CribMaster.Data
     /// </summary>
     [Serializable]
     [DataObject(true)]
-    public class TransferStatus
+    public partial class TransferStatus
         : PersistBase<TransferStatus>, INameValueBase<int, string>, Wilson.ORMapper.IObjectHelper, IComparable<TransferStatus>
     {
         /// <summary>

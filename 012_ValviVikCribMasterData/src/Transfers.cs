@@ -10,13 +10,14 @@ using System.Runtime.Serialization;
 using Wilson.ORMapper;
 using ValviVik.CribMaster.Data.Util;
 using ValviVik.CribMaster.Util;
+using Utilities = ValviVik.CribMaster.Data.Util.Utilities;
 
 namespace ValviVik.CribMaster.Data
 {
 	[Serializable()]
 	[DataContract]
 	[DataObject(true)]
-	public class Transfers : PersistBase<Transfers>, IBatchId, IObjectHelper, IComparable<Transfers>
+	public partial class Transfers : PersistBase<Transfers>, IBatchId, IObjectHelper, IComparable<Transfers>
 	{
 		#region Inner Class
 		public enum TransferTypes
@@ -123,28 +124,28 @@ namespace ValviVik.CribMaster.Data
 		[Browsable(false)]
 		public INVENTRY InventoryItem
 		{
-			get { return GetDependencyProperty<INVENTRY, string>( INVENTRYObjectProperty, ref _item, _itemNumber ); }
+			get { return GetDependencyProperty<INVENTRY, string>( INVENTRYObjectProperty, _itemNumber ); }
 		}
 		
 		// This property gets Station object of CribBinFrom
 		[Browsable(false)]
 		public STATION FromStation
 		{
-			get { return GetDependencyProperty<STATION, string>(FromBinObjectProperty, ref _fromBinObject, _cribBinFrom); }
+			get { return GetDependencyProperty<STATION, string>( FromBinObjectProperty, _cribBinFrom); }
 		}
 
 		// This property gets Station object of CribBinTo
 		[Browsable(false)]
 		public STATION ToStation
 		{
-			get { return GetDependencyProperty<STATION, string>(ToBinObjectProperty, ref _ToBinObject, _cribBinTo); }
+			get { return GetDependencyProperty<STATION, string>( ToBinObjectProperty, _cribBinTo); }
 		}
 		
 		// This property gets Podetail object of PODetailID
 		[Browsable(false)]
 		public PODETAIL PODetailObject
 		{
-			get { return GetDependencyProperty<PODETAIL, int?>(PODETAILObjectProperty, ref _podetailObject, PODetailID); }
+			get { return GetDependencyProperty<PODETAIL, int?>( PODETAILObjectProperty, PODetailID); }
 		}
 
 		[Browsable(false)]
@@ -227,7 +228,7 @@ namespace ValviVik.CribMaster.Data
 			// New transfers start unallocated, with status New, the current user, a quantity of 0
 			// and no order set.
 			TransferType = (int)TransferTypes.TransferNotAllocated;
-			TransferStatus = (byte)global::ValviVik.CribMaster.Data.TransferStatus.New;
+			TransferStatus = (byte)global::ValviVik.CribMaster.Data.TransferStatus.TransferStatusValues.Open;
 			// The setter strips milliseconds from the stored date, and TimeOrdered is then
 			// formatted from that stored value.
 			DateOrdered = DateTimeHelper.CurrentTime;
@@ -254,9 +255,9 @@ namespace ValviVik.CribMaster.Data
 			// The date is stamped only when the status has just changed to Delete and none is set
 			// yet, so a later save keeps the first stamp. Putting a record back to New clears the
 			// stamp, so it is set again at the next change to Delete.
-			if (TransferStatus == (byte)global::ValviVik.CribMaster.Data.TransferStatus.Delete && DateInitiated == null && IsDirtyField("_transferStatus"))
+			if (TransferStatus == (byte)global::ValviVik.CribMaster.Data.TransferStatus.TransferStatusValues.Delete && DateInitiated == null && IsDirtyField("_transferStatus"))
 				DateInitiated = DateTimeHelper.Now;
-			else if (DateInitiated != null && TransferStatus == (byte)global::ValviVik.CribMaster.Data.TransferStatus.New)
+			else if (DateInitiated != null && TransferStatus == (byte)global::ValviVik.CribMaster.Data.TransferStatus.TransferStatusValues.Open)
 				DateInitiated = null;
 		}
 

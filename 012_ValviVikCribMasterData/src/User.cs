@@ -5,7 +5,6 @@ using Csla;
 using Csla.WORMapper;
 using Csla.WORMapper.Util;
 using ValviVik.CribMaster.Data.Util;
-using ValviVik.CribMaster.Security;
 using ValviVik.CribMaster.Util;
 
 namespace ValviVik.CribMaster.Data

@@ -8,9 +8,8 @@ using System.ComponentModel;
 using Csla;
 using Csla.WORMapper;
 using Csla.WORMapper.Util;
-using Csla.ComponentModel;
 using Csla.Validation;
-using Csla.Validation.CommonRules;
+using static Csla.Validation.CommonRules;
 
 using Wilson.ORMapper;
 
@@ -48,6 +47,14 @@ namespace ValviVik.CribMaster.Data {
         private System.Collections.Hashtable _itemNumberHashTable;
         private System.Collections.Hashtable _UserXRefNumberHashTable;
         private WORMapperBusinessListBase<TableAuditHistory> _auditHistory;
+
+        /// <summary>
+        /// The fields of a user table are named after their properties ("Name" is kept in _name).
+        /// </summary>
+        protected void OnPropertyChanging(string propertyName, object oldValue)
+        {
+            OnPropertyChanging(propertyName, oldValue, "_" + char.ToLowerInvariant(propertyName[0]) + propertyName.Substring(1));
+        }
 
         #region Local Data
 

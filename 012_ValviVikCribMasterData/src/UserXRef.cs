@@ -9,7 +9,6 @@ using Csla.WORMapper.Util;
 using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.Data.Properties;
 using ValviVik.CribMaster.Data.Util;
-using ValviVik.CribMaster.Security;
 
 
 namespace ValviVik.CribMaster.Data

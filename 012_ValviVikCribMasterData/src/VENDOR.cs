@@ -7,13 +7,11 @@ using Csla.WORMapper.Util;
 using Wilson.ORMapper;
 using System.Data.SqlTypes;
 using ValviVik.CribMaster.Data.Util;
-using ValviVik.CribMaster.Data.Util.CompoundKey;
-using ValviVik.CribMaster.Util.ReportEx;
 using System.Linq;
-using ValviVik.Crystal.Interface;
 using System;
 using ValviVik.CribMaster.Util;
 using ValviVik.CribMaster.Data;
+using Utilities = ValviVik.CribMaster.Data.Util.Utilities;
 
 namespace ValviVik.CribMaster.Data
 {

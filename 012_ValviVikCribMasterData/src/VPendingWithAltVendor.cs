@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Data.SqlClient;
 using Wilson.ORMapper;
-using LagacyLib=ValviVikII.Lib;
 using ValviVik.CribMaster.Data.Util;
 
 namespace ValviVik.CribMaster.Data

@@ -15,10 +15,10 @@ using Csla.Validation;
 using Csla.WORMapper;
 using Csla.WORMapper.Validation;
 using Csla.WORMapper.Util;
-using Csla.WORMapper.SchemaEntityInfo;
 using Wilson.ORMapper;
 using ValviVik.CribMaster.Util;
 using ValviVik.CribMaster.Data.Util;
+using CommonRules = Csla.Validation.CommonRules;
 
 namespace ValviVik.CribMaster.Data
 {
@@ -2335,7 +2335,7 @@ namespace ValviVik.CribMaster.Data
       {
         issueCost = TRANS.Sum<global::System.Decimal>("COST", "WONO = {0} AND TRANS.TYPEDESCRIPTION IN ('ISSRT', 'ISSUE', 'CANCL', 'RETN')", wo.WONo);
         laborCost = WOLabor.Sum<global::System.Decimal>("WOLABORCOST", "WONO = {0}", wo.WONo);
-        backorderCost = PODETAIL.Sum<global::System.Decimal>("COST * QUANTITY", "CRIBBIN IS NULL AND WONO = {0} AND TYPE = {1}", wo.WONo, (int)ReservationTypes.Issue);
+        backorderCost = PODETAIL.Sum<global::System.Decimal>("COST * QUANTITY", "CRIBBIN IS NULL AND WONO = {0} AND TYPE = {1}", wo.WONo, (int)Reservation.ReservationTypes.Issue);
         totalCost = issueCost + laborCost + backorderCost + wo.WOAdditionalCost.GetValueOrDefault(0.0m);
       }
       if (update)

@@ -7,6 +7,7 @@ using Csla.WORMapper;
 using Wilson.ORMapper;
 using ValviVik.CribMaster.Util;
 using ValviVik.CribMaster.Data.Util;
+using Utilities = ValviVik.CribMaster.Data.Util.Utilities;
 
 namespace ValviVik.CribMaster.Data {
 	[Serializable]

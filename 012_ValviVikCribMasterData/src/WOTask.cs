@@ -11,6 +11,7 @@ using Csla.Validation;
 using Wilson.ORMapper;
 using ValviVik.CribMaster.Data.Util;
 using ValviVik.CribMaster.Util;
+using Utilities = ValviVik.CribMaster.Data.Util.Utilities;
 
 
 namespace ValviVik.CribMaster.Data

@@ -11,6 +11,8 @@ using Csla.Validation;
 using Wilson.ORMapper;
 using ValviVik.CribMaster.Data.Util;
 using ValviVik.CribMaster.Util;
+using CommonRules = Csla.Validation.CommonRules;
+using Utilities = ValviVik.CribMaster.Data.Util.Utilities;
 
 
 namespace ValviVik.CribMaster.Data

@@ -7,7 +7,6 @@ using Wilson.ORMapper;
 using ValviVik.CribMaster.Data.Ranger;
 using ValviVik.CribMaster.Data.Util;
 using ValviVik.CribMaster.Util;
-using ValviVik.CribMaster.Data.cbsRptV2;
 
 namespace ValviVik.CribMaster.Data
 {
@@ -1131,7 +1130,7 @@ namespace ValviVik.CribMaster.Data
 						// Delete schedules whose report parameters could not be processed
 						if (r.RangerBO != null && r.RangerBO.BinaryImageObject != null && r.RangerBO.BinaryImageObject.ImageSourceType == 11)
 						{
-							ValviVik.CribMaster.Util.EventLog.LogAnEvent("Report Sechedule Deleted - Could not Process report parameters", EventLogTypes.Medium,
+							ValviVik.CribMaster.Data.EventLog.LogAnEvent("Report Sechedule Deleted - Could not Process report parameters", EventLogTypes.Medium,
 								"Schedule-Bad Deleted", r.ReportDescription);
 							r.Delete();
 							r.Save();

@@ -23,7 +23,7 @@ namespace ValviVik.CribMaster.Data.Custom
 	/// </remarks>
    [Serializable]
    [DatabaseKey( "Base" )]
-   public class CustomTableData : TransactionableObject<CustomTableData>, IForeignKeyRules, IPrimaryKey
+   public partial class CustomTableData : TransactionableObject<CustomTableData>, IForeignKeyRules, IPrimaryKey
          , ICustomTypeDescriptor, IWxCustomFields, IPersist, ICustomTableDataCriteria, IMergable
 	{
       static private PropertyDescriptorCollection _propCache;

@@ -6,7 +6,7 @@ using System.Reflection;
 using Csla.Core.FieldManager;
 using Csla.WORMapper;
 using Csla.WORMapper.Util;
-using ValviVik.CribMaster.Data.Util.Utilities;
+using static ValviVik.CribMaster.Data.Util.Utilities;
 using Wilson.ORMapper;
 using Wilson.ORMapper.Internals;
 using ValviVik.CribMaster.Util;

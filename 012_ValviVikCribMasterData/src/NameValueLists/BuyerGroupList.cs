@@ -1,13 +1,9 @@
 using System;
 using Csla;
 using ValviVik.CribMaster.Data.NameValueLists;
-using ValviVik.CribMaster.Data.Criteria;
 using ValviVik.CribMaster.Data.Util;
-using CribMaster;
 using Csla.WORMapper;
 using Csla.WORMapper.Util;
-using CMUtil;
-using ValviVik.CribMaster.Data.Base;
 
 namespace ValviVik.CribMaster.Data.NameValueLists
 {

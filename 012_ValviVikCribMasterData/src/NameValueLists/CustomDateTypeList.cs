@@ -1,6 +1,5 @@
 using System;
 using Csla.WORMapper.Util;
-using ValviVik.CribMaster.Data.Base;
 
 namespace ValviVik.CribMaster.Data.NameValueLists
 {
@@ -10,7 +9,7 @@ namespace ValviVik.CribMaster.Data.NameValueLists
     /// </summary>
     [DatabaseReset("OnDatabaseReset", "Base", ResetPriority.Normal)]
     [Serializable()]
-    public class CustomDateTypeList : /* note this comparing against itself */ Csla.WORMapper.WORMapperNameValueListBase<int, Data.Base.CustomDateType, Data.Base.CustomDateType, CustomDateTypeList>
+    public class CustomDateTypeList : /* note this comparing against itself */ Csla.WORMapper.WORMapperNameValueListBase<int, CustomDateType, CustomDateType, CustomDateTypeList>
     {
     }
 }

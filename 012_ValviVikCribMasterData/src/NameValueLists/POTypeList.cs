@@ -1,5 +1,4 @@
 using System;
-using ValviVik.CribMaster.Data.Base;
 
 namespace ValviVik.CribMaster.Data.NameValueLists
 {

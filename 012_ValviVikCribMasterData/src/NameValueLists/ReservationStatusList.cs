@@ -1,11 +1,8 @@
 using System;
 using Csla;
 using ValviVik.CribMaster.Data.NameValueLists;
-using ValviVik.CribMaster.Data.Criteria;
 using ValviVik.CribMaster.Data.Util;
-using CribMaster;
 using Csla.WORMapper;
-using CMUtil;
 
 namespace ValviVik.CribMaster.Data.NameValueLists
 {

@@ -1,12 +1,9 @@
 using System;
 using Csla;
 using ValviVik.CribMaster.Data.NameValueLists;
-using ValviVik.CribMaster.Data.Criteria;
 using ValviVik.CribMaster.Data.Util;
-using CribMaster;
 using Csla.WORMapper;
 using Wilson.ORMapper.Internals;
-using CMUtil;
 
 namespace ValviVik.CribMaster.Data.NameValueLists
 {

@@ -22,7 +22,7 @@ namespace ValviVik.CribMaster.Data.NameValueLists
             var os = Cfg.GetObjectSpace(DatabaseKey);
             Criteria crit = new Criteria(this.SVType);
             Wilson.ORMapper.Internals.Parameter[] param = null;
-            Wilson.ORMapper.ObjectQuery q = crit.GetParameterizedObjectQuery(ref param);
+            Wilson.ORMapper.ObjectQuery q = crit.GetParameterizedObjectQuery(out param);
             // The reader is disposed once its rows are added, even if adding throws.
             using (var reader = os.GetObjectReader(q, param))
             {

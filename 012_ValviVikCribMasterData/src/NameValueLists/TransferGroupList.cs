@@ -2,12 +2,9 @@ using System;
 using Csla;
 using System.Data;
 using ValviVik.CribMaster.Data.NameValueLists;
-using ValviVik.CribMaster.Data.Criteria;
 using ValviVik.CribMaster.Data.Util;
 using System.Text;
-using CribMaster;
 using Csla.WORMapper;
-using CMUtil;
 using ValviVik.CribMaster.Data.Properties;
 
 namespace ValviVik.CribMaster.Data.NameValueLists

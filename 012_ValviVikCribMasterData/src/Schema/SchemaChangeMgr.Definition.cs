@@ -1,5 +1,3 @@
-using ValviVik.CribMaster.Data.Mapping;
-using ValviVik.CribMaster.Data.Util.ORM;
 
 namespace ValviVik.CribMaster.Data.Schema
 {

@@ -16,17 +16,12 @@ namespace ValviVik.CribMaster.Data.Schema
 
     using Csla;
     using Csla.WORMapper;
-    using Csla.WORMapper.SQL;
-    using Csla.WORMapper.Performance;
     using Csla.WORMapper.Util;
 
     using Wilson.ORMapper;
 
-	using ValviVik.CribMaster.Data.Mapping;
 	using ValviVik.CribMaster.Data.Util;
-	using ValviVik.CribMaster.Util.Attributes;
 
-    using ValviVik.CribMaster.Data.Util.ORM;
 
     [DatabaseReset("OnDatabaseReset", null, 1)]
     public partial class SchemaChangeMgr : TransactionableObject<SchemaChangeMgr>, ISimpleTransaction

@@ -1,7 +1,6 @@
 using Csla;
 using Csla.WORMapper;
 using Csla.WORMapper.Util;
-using CMData;
 using System;
 using System.Collections.Generic;
 using System.Data;

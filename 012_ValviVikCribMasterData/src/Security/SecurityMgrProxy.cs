@@ -3,7 +3,6 @@ using Csla.WORMapper;
 using ValviVik.CribMaster.Util;
 using ValviVik.CribMaster.Data.Util;
 using Csla.WORMapper.Util;
-using ValviVik.CribMaster.Data.Session;
 
 namespace ValviVik.CribMaster.Data.Security
 {
@@ -67,11 +66,11 @@ namespace ValviVik.CribMaster.Data.Security
         #endregion
 
         #region AppendCribAccessFilterEx
-        public void AppendCribAccessFilterEx(ref string strFilter, string pFieldName, string[] PrivilegeList)
+        public void AppendCribAccessFilterEx(ref string strFilter, string pFieldName, params string[] PrivilegeList)
         {
             _securityMgr.AppendCribAccessFilterEx(ref strFilter, pFieldName, PrivilegeList);
         }
-        public void AppendCribAccessFilterEx(SQLFilterBuilder strFilter, string pFieldName, string[] PrivilegeList)
+        public void AppendCribAccessFilterEx(SQLFilterBuilder strFilter, string pFieldName, params string[] PrivilegeList)
         {
             _securityMgr.AppendCribAccessFilterEx(strFilter, pFieldName, PrivilegeList);
         }

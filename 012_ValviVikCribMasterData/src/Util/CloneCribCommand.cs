@@ -7,6 +7,7 @@ using Csla;
 using Csla.Validation;
 using Csla.WORMapper;
 using ValviVik.CribMaster.Util;
+using BinTypes = ValviVik.CribMaster.Data.STATION.BinTypes;
 
 namespace ValviVik.CribMaster.Data.Util
 {

@@ -79,7 +79,7 @@ namespace ValviVik.CribMaster.Data.Validation
         /// <param name="rules">Standard parameter</param>
         /// <param name="context">Standard parameter</param>
         public static void AddDynamicFilteringValidationRules(IUserValuePrefix target, ValidationRules rules, 
-            UserTableInfo.context context, string EmployeeIDProperty)
+            UserTableInfo.context context, string EmployeeIDProperty = "")
         {
             string prefix = UserTableInfo.GetUserFieldPrefix(target);
             for (int i = 0; i < 6; i++)

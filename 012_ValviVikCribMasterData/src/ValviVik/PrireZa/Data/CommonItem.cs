@@ -6,19 +6,19 @@ using Csla;
 using Csla.WORMapper;
 using Csla.WORMapper.Util;
 using Csla.Validation;
-using ValviVik.PrireZa.Util;
+using ValviVik.CribMaster.Util;
 using DevExpress.XtraExport;
-using ValviVik.PrireZa.Data.Util;
+using ValviVik.CribMaster.Data.Util;
 using System.IO;
 using System.Reflection;
-using ValviVik.PrireZa.Data.Properties;
+using ValviVik.CribMaster.Data.Properties;
 
 
 
 
 
 
-namespace ValviVik.PrireZa.Data
+namespace ValviVik.CribMaster.Data
 {
   [System.ComponentModel.DataObject(true)]
   [Serializable]
@@ -790,17 +790,17 @@ namespace ValviVik.PrireZa.Data
       // Referential integrity is then not enforced on a database the application does not own.
       if (Data.Util.GlobalSettingsCache.Get("CNS", "Enable", false))
       {
-        ValviVik.PrireZa.Util.ConnectionDescriptor descriptor = Cfg.GetConnectionDescriptor(SchemaCategory.CNS.ToString()); 
-        if (descriptor != null && descriptor.DescriptorType != ValviVik.PrireZa.Util.ConnectionDescriptor.DescriptorTypeEnum.ttExternalConnection) 
+        ValviVik.CribMaster.Util.ConnectionDescriptor descriptor = Cfg.GetConnectionDescriptor(SchemaCategory.CNS.ToString()); 
+        if (descriptor != null && descriptor.DescriptorType != ValviVik.CribMaster.Util.ConnectionDescriptor.DescriptorTypeEnum.ttExternalConnection) 
         { 
-          ReferentialIntegrityRules.AddClassReferentialIntegrityRules(typeof(AttributeDef));
-          ReferentialIntegrityRules.AddClassReferentialIntegrityRules(typeof(AttributeType));
-          ReferentialIntegrityRules.AddClassReferentialIntegrityRules(typeof(ClassDef));
-          ReferentialIntegrityRules.AddClassReferentialIntegrityRules(typeof(CommonItem));
-          ReferentialIntegrityRules.AddClassReferentialIntegrityRules(typeof(AttributeValue));
-          ReferentialIntegrityRules.AddClassReferentialIntegrityRules(typeof(AttributeValue));
-          ReferentialIntegrityRules.AddClassReferentialIntegrityRules(typeof(AttributeValueList));
-          ReferentialIntegrityRules.AddClassReferentialIntegrityRules(typeof(ClassKeyword));
+          Csla.WORMapper.Util.ReferentialIntegrityRules.AddClassReferentialIntegrityRules(typeof(AttributeDef));
+          Csla.WORMapper.Util.ReferentialIntegrityRules.AddClassReferentialIntegrityRules(typeof(AttributeType));
+          Csla.WORMapper.Util.ReferentialIntegrityRules.AddClassReferentialIntegrityRules(typeof(ClassDef));
+          Csla.WORMapper.Util.ReferentialIntegrityRules.AddClassReferentialIntegrityRules(typeof(CommonItem));
+          Csla.WORMapper.Util.ReferentialIntegrityRules.AddClassReferentialIntegrityRules(typeof(AttributeValue));
+          Csla.WORMapper.Util.ReferentialIntegrityRules.AddClassReferentialIntegrityRules(typeof(AttributeValue));
+          Csla.WORMapper.Util.ReferentialIntegrityRules.AddClassReferentialIntegrityRules(typeof(AttributeValueList));
+          Csla.WORMapper.Util.ReferentialIntegrityRules.AddClassReferentialIntegrityRules(typeof(ClassKeyword));
         }
       }
     }
@@ -931,7 +931,7 @@ namespace ValviVik.PrireZa.Data
           this._cIDateCreated = value;
           // Milliseconds are stripped, presumably so the value compares equal after a round trip
           // through a datetime column with less precision.
-          ValviVik.PrireZa.Data.Util.Utilities.StripMilliseconds(ref _cIDateCreated);
+          ValviVik.CribMaster.Data.Util.Utilities.StripMilliseconds(ref _cIDateCreated);
           OnPropertyChanged("CIDateCreated");
         }
       }
@@ -952,7 +952,7 @@ namespace ValviVik.PrireZa.Data
         {
           OnPropertyChanging("CIDateLastModified", _cIDateLastModified, "_cIDateLastModified");
           this._cIDateLastModified = value;
-          ValviVik.PrireZa.Data.Util.Utilities.StripMilliseconds(ref _cIDateLastModified);
+          ValviVik.CribMaster.Data.Util.Utilities.StripMilliseconds(ref _cIDateLastModified);
           OnPropertyChanged("CIDateLastModified");
         }
       }
@@ -1087,7 +1087,7 @@ namespace ValviVik.PrireZa.Data
         {
           OnPropertyChanging("CommonitemAdddate", _commonitemAdddate, "_commonitemAdddate");
           this._commonitemAdddate = value;
-          ValviVik.PrireZa.Data.Util.Utilities.StripMilliseconds(ref _commonitemAdddate);
+          ValviVik.CribMaster.Data.Util.Utilities.StripMilliseconds(ref _commonitemAdddate);
           OnPropertyChanged("CommonitemAdddate");
         }
       }
@@ -1128,7 +1128,7 @@ namespace ValviVik.PrireZa.Data
         {
           OnPropertyChanging("CommonitemUpdatedate", _commonitemUpdatedate, "_commonitemUpdatedate");
           this._commonitemUpdatedate = value;
-          ValviVik.PrireZa.Data.Util.Utilities.StripMilliseconds(ref _commonitemUpdatedate);
+          ValviVik.CribMaster.Data.Util.Utilities.StripMilliseconds(ref _commonitemUpdatedate);
           OnPropertyChanged("CommonitemUpdatedate");
         }
       }

@@ -13,22 +13,20 @@ using Csla.WORMapper;
 using Csla.WORMapper.Util;
 using Csla.Security;
 using Csla.Validation;
-using NWOptions = ValviVik.PrireZa.Data.Options.NWOptions;
-using OptionValueList = ValviVik.PrireZa.Data.Options.OptionValueList;
-using ValviVik.PrireZa.Util;
-using ValviVik.PrireZa.Data.Options;
-using ValviVik.PrireZa.Data.NameValueLists;
+using OptionValueList = ValviVik.CribMaster.Data.Options.OptionValueList;
+using ValviVik.CribMaster.Util;
+using ValviVik.CribMaster.Data.Options;
+using ValviVik.CribMaster.Data.NameValueLists;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Configuration;
-using ValviVik.PrireZa.Data.DataProc;
 using System.Linq;
-using ValviVik.PrireZa.Data.Util;
-using CribTypeList = ValviVik.PrireZa.Data.NameValueLists.CribTypeList;
-using Validator = Csla.WORMapper.Validator;
+using ValviVik.CribMaster.Data.Util;
+using CribTypeList = ValviVik.CribMaster.Data.NameValueLists.CribTypeList;
 using System.Threading;
+using Utilities = ValviVik.CribMaster.Data.Util.Utilities;
 
-namespace ValviVik.PrireZa.Data
+namespace ValviVik.CribMaster.Data
 {
 	/// <summary>
 	/// Crib object.
@@ -1557,9 +1555,9 @@ namespace ValviVik.PrireZa.Data
                         {
                             // Each type is inserted only if it has no row yet. Existing
                             // descriptions are never overwritten.
-                            if (ValviVik.PrireZa.Data.CribType.Get((int)kvp.Key) == null)
+                            if (ValviVik.CribMaster.Data.CribType.Get((int)kvp.Key) == null)
                             {
-                                var type = ValviVik.PrireZa.Data.CribType.Create();
+                                var type = ValviVik.CribMaster.Data.CribType.Create();
                                 type.CribTypeMember = (int)kvp.Key;
                                 type.Description = kvp.Value;
                                 type.Update(context);

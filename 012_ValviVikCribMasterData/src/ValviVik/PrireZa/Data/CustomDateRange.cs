@@ -3,13 +3,11 @@ using System.ComponentModel;
 
 using Csla;
 using Csla.Validation;
-using ValviVik.PrireZa.CMMessages;
-using ValviVik.PrireZa.CMMessages.Exceptions;
-using ValviVik.PrireZa.Util;
-using ValviVik.PrireZa.Data.NameValueLists;
+using ValviVik.CribMaster.Util;
+using ValviVik.CribMaster.Data.NameValueLists;
 using Csla.WORMapper;
 
-namespace ValviVik.PrireZa.Data
+namespace ValviVik.CribMaster.Data
 {
 	/// <summary>
 	/// A named period of one range type, such as a week, with begin and end dates. Validation keeps
@@ -133,7 +131,7 @@ namespace ValviVik.PrireZa.Data
                     _beginDate = value;
                     // Milliseconds are dropped so stored values and the boundary comparisons in
                     // the overlap queries agree to the second.
-                    ValviVik.PrireZa.Data.Util.Utilities.StripMilliseconds(ref _beginDate);
+                    ValviVik.CribMaster.Data.Util.Utilities.StripMilliseconds(ref _beginDate);
                     this.OnPropertyChanged("BeginDate");
                     // Runs after the change is raised so a type 20 range gets its end date from
                     // the new begin date.
@@ -154,7 +152,7 @@ namespace ValviVik.PrireZa.Data
                 {
                     OnPropertyChanging("EndDate", _endDate, "_endDate");
                     _endDate = value;
-                    ValviVik.PrireZa.Data.Util.Utilities.StripMilliseconds(ref _endDate);
+                    ValviVik.CribMaster.Data.Util.Utilities.StripMilliseconds(ref _endDate);
                     this.OnPropertyChanged("EndDate");
                 }
             }

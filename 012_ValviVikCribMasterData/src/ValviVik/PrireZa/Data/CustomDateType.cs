@@ -3,12 +3,10 @@ using System.ComponentModel;
 
 using Csla;
 using Csla.Validation;
-using ValviVik.PrireZa.CMMessages;
-using ValviVik.PrireZa.Util;
-using ValviVik.PrireZa.CMMessages.Exceptions;
+using ValviVik.CribMaster.Util;
 using Csla.WORMapper;
 
-namespace ValviVik.PrireZa.Data
+namespace ValviVik.CribMaster.Data
 {
 	/// <summary>
 	/// A kind of custom period. Its key is stored as RangeType on each CustomDateRange and as

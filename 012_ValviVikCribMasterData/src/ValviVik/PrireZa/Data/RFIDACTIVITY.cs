@@ -1,8 +1,8 @@
 using System;
 using Wilson.ORMapper;
-using ValviVik.PrireZa.Data.Util;
+using ValviVik.CribMaster.Data.Util;
 
-namespace ValviVik.PrireZa.Data
+namespace ValviVik.CribMaster.Data
 {
     #region Main Class
 
@@ -11,7 +11,7 @@ namespace ValviVik.PrireZa.Data
     /// </summary>
     [Serializable()]
     [System.ComponentModel.DataObject(true)]
-    public class RFIDACTIVITY: PersistBase<ValviVik.PrireZa.Data.RFIDACTIVITY>, IObjectHelper, IComparable<ValviVik.PrireZa.Data.RFIDACTIVITY>
+    public class RFIDACTIVITY: PersistBase<ValviVik.CribMaster.Data.RFIDACTIVITY>, IObjectHelper, IComparable<ValviVik.CribMaster.Data.RFIDACTIVITY>
     {
 		#region Private Fields
 		
@@ -138,7 +138,7 @@ namespace ValviVik.PrireZa.Data
         /// Orders by key alone. Explicit comparisons avoid subtraction, where int.MinValue minus 1
         /// would wrap to int.MaxValue. A null other throws.
         /// </summary>
-        public int CompareTo(ValviVik.PrireZa.Data.RFIDACTIVITY other)
+        public int CompareTo(ValviVik.CribMaster.Data.RFIDACTIVITY other)
         {
             if (this._rFIDActivityNo == other._rFIDActivityNo)
             {

@@ -1,8 +1,8 @@
 using System;
 using Wilson.ORMapper;
-using ValviVik.PrireZa.Data.Util;
+using ValviVik.CribMaster.Data.Util;
 
-namespace ValviVik.PrireZa.Data
+namespace ValviVik.CribMaster.Data
 {
     #region Main Class
 
@@ -11,7 +11,7 @@ namespace ValviVik.PrireZa.Data
     /// </summary>
     [Serializable()]
     [System.ComponentModel.DataObject(true)]
-    public class RFIDCountDetail : PersistBase<ValviVik.PrireZa.Data.RFIDCountDetail>, IObjectHelper, IComparable<ValviVik.PrireZa.Data.RFIDCountDetail>
+    public class RFIDCountDetail : PersistBase<ValviVik.CribMaster.Data.RFIDCountDetail>, IObjectHelper, IComparable<ValviVik.CribMaster.Data.RFIDCountDetail>
     {
 		#region Private Fields
 		
@@ -184,7 +184,7 @@ namespace ValviVik.PrireZa.Data
         /// details with the same key compare equal whatever their hits or times. A null other
         /// throws.
         /// </summary>
-        public int CompareTo(ValviVik.PrireZa.Data.RFIDCountDetail other)
+        public int CompareTo(ValviVik.CribMaster.Data.RFIDCountDetail other)
         {
             if(this._rFIDCountDetailNo == other._rFIDCountDetailNo)
             {

@@ -1,8 +1,8 @@
 using System;
 using Wilson.ORMapper;
-using ValviVik.PrireZa.Data.Util;
+using ValviVik.CribMaster.Data.Util;
 
-namespace ValviVik.PrireZa.Data
+namespace ValviVik.CribMaster.Data
 {
     #region Main Class
 
@@ -11,7 +11,7 @@ namespace ValviVik.PrireZa.Data
     /// </summary>
     [Serializable()]
     [System.ComponentModel.DataObject(true)]
-    public class RFIDCountSession : PersistBase<ValviVik.PrireZa.Data.RFIDCountSession>, IObjectHelper, IComparable<ValviVik.PrireZa.Data.RFIDCountSession>
+    public class RFIDCountSession : PersistBase<ValviVik.CribMaster.Data.RFIDCountSession>, IObjectHelper, IComparable<ValviVik.CribMaster.Data.RFIDCountSession>
     {
 		#region Private Fields
 		
@@ -147,7 +147,7 @@ namespace ValviVik.PrireZa.Data
         /// Orders by session key only, returning -1, 0 or 1, so extreme keys cannot overflow as
         /// subtraction would. A null other throws.
         /// </summary>
-        public int CompareTo(ValviVik.PrireZa.Data.RFIDCountSession other)
+        public int CompareTo(ValviVik.CribMaster.Data.RFIDCountSession other)
         {
             if(this._rFIDCountSessionNo == other._rFIDCountSessionNo)
             {

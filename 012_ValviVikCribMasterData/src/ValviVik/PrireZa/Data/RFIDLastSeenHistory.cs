@@ -1,9 +1,9 @@
 using System;
 using Wilson.ORMapper;
-using ValviVik.PrireZa.Data.Util;
-using ValviVik.PrireZa.Util;
+using ValviVik.CribMaster.Data.Util;
+using ValviVik.CribMaster.Util;
 
-namespace ValviVik.PrireZa.Data
+namespace ValviVik.CribMaster.Data
 {
     #region Main Class
 
@@ -12,7 +12,7 @@ namespace ValviVik.PrireZa.Data
     /// </summary>
     [Serializable()]
     [System.ComponentModel.DataObject(true)]
-    public class RFIDLastSeenHistory : PersistBase<ValviVik.PrireZa.Data.RFIDLastSeenHistory>, ISupportCustomFields, IObjectHelper, IComparable<ValviVik.PrireZa.Data.RFIDLastSeenHistory>
+    public class RFIDLastSeenHistory : PersistBase<ValviVik.CribMaster.Data.RFIDLastSeenHistory>, ISupportCustomFields, IObjectHelper, IComparable<ValviVik.CribMaster.Data.RFIDLastSeenHistory>
     {
 			public const int TRACKING_DISABLED = 0;
 			public const int TRACKING_SERIALIZED = 1;
@@ -37,7 +37,7 @@ namespace ValviVik.PrireZa.Data
 		/// </summary>
 		public static string[] GetCustomFieldNames()
 		{
-			return RetrieveBase<ValviVik.PrireZa.Data.RFIDLastSeenHistory>._CustomFieldNames;
+			return RetrieveBase<ValviVik.CribMaster.Data.RFIDLastSeenHistory>._CustomFieldNames;
 		}
 		
 		#endregion
@@ -211,7 +211,7 @@ namespace ValviVik.PrireZa.Data
         /// Orders by key only; equal keys give 0 whatever the reader name or dates. Explicit
         /// comparisons avoid overflow at int.MinValue or int.MaxValue. A null other throws.
         /// </summary>
-        public int CompareTo(ValviVik.PrireZa.Data.RFIDLastSeenHistory other)
+        public int CompareTo(ValviVik.CribMaster.Data.RFIDLastSeenHistory other)
         {
             if (this._rFIDLastSeenHistoryNo == other._rFIDLastSeenHistoryNo)
             {

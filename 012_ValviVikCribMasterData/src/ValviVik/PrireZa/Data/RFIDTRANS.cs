@@ -1,8 +1,8 @@
 using System;
 using Wilson.ORMapper;
-using ValviVik.PrireZa.Data.Util;
+using ValviVik.CribMaster.Data.Util;
 
-namespace ValviVik.PrireZa.Data
+namespace ValviVik.CribMaster.Data
 {
     #region Main Class
 
@@ -11,7 +11,7 @@ namespace ValviVik.PrireZa.Data
     /// </summary>
     [Serializable()]
     [System.ComponentModel.DataObject(true)]
-    public class RFIDTRANS: PersistBase<ValviVik.PrireZa.Data.RFIDTRANS>, IObjectHelper, IComparable<ValviVik.PrireZa.Data.RFIDTRANS>
+    public class RFIDTRANS: PersistBase<ValviVik.CribMaster.Data.RFIDTRANS>, IObjectHelper, IComparable<ValviVik.CribMaster.Data.RFIDTRANS>
     {
 		#region Private Fields
 		
@@ -265,7 +265,7 @@ namespace ValviVik.PrireZa.Data
         /// Orders by transaction key only, giving -1, 0 or 1. Using comparisons instead of
         /// subtraction avoids wraparound at the int limits. A null other throws.
         /// </summary>
-        public int CompareTo(ValviVik.PrireZa.Data.RFIDTRANS other)
+        public int CompareTo(ValviVik.CribMaster.Data.RFIDTRANS other)
         {
             if(this._rFIDTransNo == other._rFIDTransNo)
             {

@@ -1,6 +1,6 @@
-using ValviVik.PrireZa.Util;
+using ValviVik.CribMaster.Util;
 
-namespace ValviVik.PrireZa.Data
+namespace ValviVik.CribMaster.Data
 {
 	/// <summary>
 	/// Contains the Summary Data for a particular Item accross all the Cribs.

@@ -1,7 +1,7 @@
-using ValviVik.PrireZa.Util;
-using ValviVik.PrireZa.Data.Util;
+using ValviVik.CribMaster.Util;
+using ValviVik.CribMaster.Data.Util;
 
-namespace ValviVik.PrireZa.Data
+namespace ValviVik.CribMaster.Data
 {
 	/// <summary>
 	/// Contains the Summary Data for a particular Item in a view of cribs.

@@ -5,11 +5,11 @@ using Csla;
 using Csla.Validation;
 using Csla.WORMapper;
 using System.Linq.Expressions;
-using ValviVik.PrireZa.Util;
-using ValviVik.PrireZa.Data.Properties;
-using ValviVik.PrireZa.Data.NameValueLists;
+using ValviVik.CribMaster.Util;
+using ValviVik.CribMaster.Data.Properties;
+using ValviVik.CribMaster.Data.NameValueLists;
 
-namespace ValviVik.PrireZa.Data.Util
+namespace ValviVik.CribMaster.Data.Util
 {
 	/// <summary>
 	/// CommonItemAttributeValue is a class that combines AttributeDef and AttributeValue into a
@@ -337,7 +337,7 @@ namespace ValviVik.PrireZa.Data.Util
 				if (avl != null)
 					return avl.AVLAbbreviation;
 				else
-					ValviVik.PrireZa.Util.WxException.Throw(string.Format("Value '{0}' does not appear to be a valid list entry for attribute '{1}'", this.Value, this.AttributeDefNo));
+					ValviVik.CribMaster.Util.WxException.Throw(string.Format("Value '{0}' does not appear to be a valid list entry for attribute '{1}'", this.Value, this.AttributeDefNo));
 			}
 			return "";
 		}

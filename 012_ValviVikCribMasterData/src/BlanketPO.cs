@@ -1,0 +1,143 @@
+using System;
+using System.ComponentModel;
+using Csla.WORMapper;
+using ValviVik.CribMaster.Data.Util;
+
+namespace ValviVik.CribMaster.Data
+{
+    /// <summary>
+    /// A blanket purchase order of a supplier.
+    /// </summary>
+    [Serializable()]
+    [DataObject(true)]
+    public partial class BlanketPO : PersistBase<BlanketPO>, Wilson.ORMapper.IObjectHelper, IComparable<BlanketPO>
+    {
+        #region fields
+        private int _blanketPONo;
+        private string _blanketNumber;
+        private string _vendorNumber;
+        private DateTime? _expirationDate;
+        private bool _inactiveBlanketPO;
+        #endregion
+
+        #region Public Properties
+        [DataObjectField(true, true)]
+        public int BlanketPONo
+        {
+            get { return _blanketPONo; }
+            set
+            {
+                if (!(_blanketPONo == value))
+                {
+                    OnPropertyChanging("BlanketPONo", _blanketPONo, "_blanketPONo");
+                    _blanketPONo = value;
+                    OnPropertyChanged("BlanketPONo");
+                }
+            }
+        }
+
+        public string BlanketNumber
+        {
+            get { return _blanketNumber; }
+            set
+            {
+                if (!(_blanketNumber == value))
+                {
+                    OnPropertyChanging("BlanketNumber", _blanketNumber, "_blanketNumber");
+                    _blanketNumber = value;
+                    OnPropertyChanged("BlanketNumber");
+                }
+            }
+        }
+
+        public string VendorNumber
+        {
+            get { return _vendorNumber; }
+            set
+            {
+                if (!(_vendorNumber == value))
+                {
+                    OnPropertyChanging("VendorNumber", _vendorNumber, "_vendorNumber");
+                    _vendorNumber = value;
+                    OnPropertyChanged("VendorNumber");
+                }
+            }
+        }
+
+        public DateTime? ExpirationDate
+        {
+            get { return _expirationDate; }
+            set
+            {
+                if (!(System.Object.Equals(_expirationDate, value)))
+                {
+                    OnPropertyChanging("ExpirationDate", _expirationDate, "_expirationDate");
+                    _expirationDate = value;
+                    OnPropertyChanged("ExpirationDate");
+                }
+            }
+        }
+
+        public bool InactiveBlanketPO
+        {
+            get { return _inactiveBlanketPO; }
+            set
+            {
+                if (!(_inactiveBlanketPO == value))
+                {
+                    OnPropertyChanging("InactiveBlanketPO", _inactiveBlanketPO, "_inactiveBlanketPO");
+                    _inactiveBlanketPO = value;
+                    OnPropertyChanged("InactiveBlanketPO");
+                }
+            }
+        }
+
+        #endregion
+
+        protected BlanketPO() { /* require use of factory methods */ }
+
+        public override object GetPrimaryKeyValue()
+        {
+            return _blanketPONo;
+        }
+
+        protected override string GetPrimaryKeyMember()
+        {
+            return "_blanketPONo";
+        }
+
+        object Wilson.ORMapper.IObjectHelper.this[string memberName]
+        {
+            get
+            {
+                switch (memberName)
+                {
+                    case "_blanketPONo": return _blanketPONo;
+                    case "_blanketNumber": return _blanketNumber;
+                    case "_vendorNumber": return _vendorNumber;
+                    case "_expirationDate": return _expirationDate;
+                    case "_inactiveBlanketPO": return _inactiveBlanketPO;
+                    default: throw new Exception(string.Format("Mapping: IObjectHelper Get is missing member case {0}", memberName));
+                }
+            }
+            set
+            {
+                if (value == null && IsLoading) return;
+                switch (memberName)
+                {
+                    case "_blanketPONo": _blanketPONo = (int)value; break;
+                    case "_blanketNumber": _blanketNumber = (string)value; break;
+                    case "_vendorNumber": _vendorNumber = (string)value; break;
+                    case "_expirationDate": _expirationDate = (DateTime?)value; break;
+                    case "_inactiveBlanketPO": _inactiveBlanketPO = (bool)value; break;
+                    default: throw new Exception(string.Format("Mapping: IObjectHelper Set is missing member case {0}", memberName));
+                }
+            }
+        }
+
+        public int CompareTo(BlanketPO other)
+        {
+            return System.Collections.Generic.Comparer<int>.Default.Compare(_blanketPONo, other._blanketPONo);
+        }
+    }
+}

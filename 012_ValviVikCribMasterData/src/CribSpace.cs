@@ -1,0 +1,119 @@
+using System;
+using System.ComponentModel;
+using Csla.WORMapper;
+using ValviVik.CribMaster.Data.Util;
+
+namespace ValviVik.CribMaster.Data
+{
+    /// <summary>
+    /// A storage space of a crib that holds bins.
+    /// </summary>
+    [Serializable()]
+    [DataObject(true)]
+    public partial class CribSpace : PersistBase<CribSpace>, Wilson.ORMapper.IObjectHelper, IComparable<CribSpace>
+    {
+        #region fields
+        private int _cribSpaceNo;
+        private short? _crib;
+        private string _cribSpaceDescription;
+        #endregion
+
+        #region Public Properties
+        [DataObjectField(true, true)]
+        public int CribSpaceNo
+        {
+            get { return _cribSpaceNo; }
+            set
+            {
+                if (!(_cribSpaceNo == value))
+                {
+                    OnPropertyChanging("CribSpaceNo", _cribSpaceNo, "_cribSpaceNo");
+                    _cribSpaceNo = value;
+                    OnPropertyChanged("CribSpaceNo");
+                }
+            }
+        }
+
+        public short? Crib
+        {
+            get { return _crib; }
+            set
+            {
+                if (!(System.Object.Equals(_crib, value)))
+                {
+                    OnPropertyChanging("Crib", _crib, "_crib");
+                    _crib = value;
+                    OnPropertyChanged("Crib");
+                }
+            }
+        }
+
+        public string CribSpaceDescription
+        {
+            get { return _cribSpaceDescription; }
+            set
+            {
+                if (!(_cribSpaceDescription == value))
+                {
+                    OnPropertyChanging("CribSpaceDescription", _cribSpaceDescription, "_cribSpaceDescription");
+                    _cribSpaceDescription = value;
+                    OnPropertyChanged("CribSpaceDescription");
+                }
+            }
+        }
+
+        #endregion
+
+        protected CribSpace() { /* require use of factory methods */ }
+
+        /// <summary>
+        /// A bin added under the space belongs to the space's crib and to the space.
+        /// </summary>
+        public void InitializeNewBin(STATION bin)
+        {
+            if (Crib.HasValue)
+                bin.Crib = Crib.Value;
+            bin.CribSpaceId = CribSpaceNo;
+        }
+
+        public override object GetPrimaryKeyValue()
+        {
+            return _cribSpaceNo;
+        }
+
+        protected override string GetPrimaryKeyMember()
+        {
+            return "_cribSpaceNo";
+        }
+
+        object Wilson.ORMapper.IObjectHelper.this[string memberName]
+        {
+            get
+            {
+                switch (memberName)
+                {
+                    case "_cribSpaceNo": return _cribSpaceNo;
+                    case "_crib": return _crib;
+                    case "_cribSpaceDescription": return _cribSpaceDescription;
+                    default: throw new Exception(string.Format("Mapping: IObjectHelper Get is missing member case {0}", memberName));
+                }
+            }
+            set
+            {
+                if (value == null && IsLoading) return;
+                switch (memberName)
+                {
+                    case "_cribSpaceNo": _cribSpaceNo = (int)value; break;
+                    case "_crib": _crib = (short?)value; break;
+                    case "_cribSpaceDescription": _cribSpaceDescription = (string)value; break;
+                    default: throw new Exception(string.Format("Mapping: IObjectHelper Set is missing member case {0}", memberName));
+                }
+            }
+        }
+
+        public int CompareTo(CribSpace other)
+        {
+            return System.Collections.Generic.Comparer<int>.Default.Compare(_cribSpaceNo, other._cribSpaceNo);
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace ValviVik.CribMaster.Data.Custom
+{
+    public interface ICustomTableDataCriteria
+    {
+        CustomTableData.Criteria GetCustomCriteria();
+    }
+}

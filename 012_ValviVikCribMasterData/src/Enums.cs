@@ -1,0 +1,393 @@
+using System;
+
+// Enumerations of the data layer, written from the members that their callers use. Values that
+// the code stores in a column keep the order of first use; flag sets are bits.
+namespace ValviVik.CribMaster.Data
+{
+    /// <summary>
+    /// The database keys the entities are registered under (Cfg.RegisterMappingAssembly).
+    /// </summary>
+    public enum SchemaCategory
+    {
+        Base = 0,
+        CNS = 1,
+        WH = 2,
+        Pending = 3,
+        WebDshBrd = 4,
+        WebDshBrdExt = 5,
+    }
+
+    public enum ItemTypes
+    {
+        Expendable = 0,
+        Durable = 1,
+        Reworkable = 2,
+        Gauge = 3,
+        Kit = 4,
+    }
+
+    public enum GaugeStatuses
+    {
+        Unassigned = 0,
+        CheckedIn = 1,
+        CheckedOut = 2,
+        InCalibration = 3,
+        InRepair = 4,
+        Lost = 5,
+        Scrapped = 6,
+        Inactive = 7,
+        Unusable = 8,
+        OutOfService = 9,
+        OffSite = 10,
+        Assembled = 11,
+        AssemblyCheckout = 12,
+        Available = 13,
+        Active = 14,
+        Salvaged = 15,
+        Missing = 16,
+        Repair = InRepair,
+    }
+
+    [Flags]
+    public enum SerialStatusTransitionFlags
+    {
+        Null = 0,
+        Serial = 0x1,
+        Gauge = 0x2,
+        Remove = 0x4,
+        StartClock = 0x8,
+        StopClock = 0x10,
+        Privileged = 0x20,
+        BinRequired = 0x40,
+        CheckCalibration = 0x80,
+        RetainParent = 0x100,
+        ExcludeIfParent = 0x200,
+        ReplenishParent = 0x400,
+        RetainEmployee = 0x800,
+        ParentRequired = 0x1000,
+        NoBinChange = 0x2000,
+        FillFormData = 0x4000,
+        AllowStatusOverride = 0x8000,
+        Internal = 0x10000,
+        ForceTransfer = 0x20000,
+        ForceHistory = 0x40000,
+        NoConfirm = 0x80000,
+        BIN_CLEAR = 0x100000,
+        BIN_REQUIRED = 0x200000,
+        BIN_LOCKOUT = 0x400000,
+    }
+
+    public enum POStatuses
+    {
+        Requested = 0,
+        Quote = 1,
+        Approved = 2,
+        Ordered = 3,
+        Partial = 4,
+        Closed = 5,
+        Rejected = 6,
+        Error = 7,
+    }
+
+    [Flags]
+    public enum POStatusTransitionFlags
+    {
+        NONE = 0,
+        RECALC_OPEN = 0x1,
+        CHECKAPPROVALLIMIT = 0x2,
+        RECEIPTS_NONE = 0x4,
+        RECEIPTS_PARTIAL = 0x8,
+    }
+
+    public enum CribTypes
+    {
+        Standard = 0,
+        ProLock = 1,
+        ModuLock = 2,
+        CabLock = 3,
+        AMSToolbox = 4,
+        Hybrid = 5,
+        MagLockOne = 6,
+        MultiStoreEL = 7,
+        ToolCube = 8,
+        FlexSense = 9,
+        IssueReceiveStocker = 10,
+        RFIDKiosk = 11,
+        PointOfUse = 12,
+        eDrawerGen2 = 13,
+        RFIDKanban = 14,
+        FreeStock = 15,
+        WalkInWeighStation = 16,
+        ExpressToolbox = 17,
+        eCab = 18,
+        DevLock = 19,
+        FlipTop = 20,
+        ProLockScales = 21,
+    }
+
+    [Flags]
+    public enum DelayedUpdateFlags
+    {
+        None = 0,
+        ComputeOrderNeed = 0x1,
+        ResetPlantQuantity = 0x2,
+        UpdateNewStockOf = 0x4,
+        RebuildLeadTime = 0x8,
+    }
+
+    public enum PriceTypes
+    {
+        Fixed = 0,
+        AverageCost = 1,
+        FIFO = 2,
+        CostRatio = 3,
+        Surcharge = 4,
+    }
+
+    [Flags]
+    public enum PriceFlags
+    {
+        fItem = 0x1,
+    }
+
+    public enum PrintJobType
+    {
+        PJT_PrintAReport = 1,
+        PJT_PrintOneReport = 2,
+        PJT_PrintOnePO = 3,
+    }
+
+    public enum OrderType
+    {
+        None = 0,
+        All = 1,
+        Cost = 2,
+        Oldest = 3,
+        Fewest = 4,
+        Proximity = 5,
+    }
+
+    public enum AreaOption
+    {
+        CribOnly = 0,
+        Area = 1,
+        CribThenArea = 2,
+    }
+
+    public enum CribVendorOptions
+    {
+        Any = 0,
+        HasNoVendor = 1,
+        Consignment = 2,
+    }
+
+    public enum CribOrderTypes
+    {
+        NormalOrdering = 0,
+    }
+
+    public enum RFIDTransType
+    {
+        Issue = 1,
+        Return = 2,
+        Batch = 3,
+    }
+
+    public enum TransferStatuses
+    {
+        Initiated = 0,
+        Unsatisfied = 1,
+        Complete = 2,
+    }
+
+    public enum WOTypes
+    {
+        User = 0,
+        ScheduledMaintenance = 1,
+        ServiceRequest = 2,
+        Manufacturing = 3,
+        EmergencyRepair = 4,
+    }
+
+    public enum RFIDStatus
+    {
+        Unassigned = 0,
+        Stock = 1,
+        Issued = 2,
+        Returned = 3,
+        InUse = 4,
+        Any = 99,
+    }
+
+    public enum BatchStatusCode
+    {
+        Pending = 0,
+        Completed = 1,
+    }
+
+    public enum enumListKeyType
+    {
+        ktString = 0,
+        ktEnum = 1,
+    }
+
+    public enum enumKVUse
+    {
+        None = 0,
+        Value = 1,
+    }
+
+    public enum OrderMethodType
+    {
+        None = 0,
+    }
+
+    public enum EdiFormatType
+    {
+        None = 0,
+    }
+}
+
+namespace ValviVik.CribMaster.Data
+{
+    public enum valueGenTypes : byte
+    {
+        None = 0,
+    }
+
+    public enum WODefSchedulePriority
+    {
+        Normal = 0,
+    }
+
+    public enum SerializableItemTypes : short
+    {
+        Durable = 1,
+        Reworkable = 2,
+        Gauge = 3,
+    }
+}
+
+namespace ValviVik.CribMaster.Data
+{
+    /// <summary>
+    /// Importance of an event log row (EventLog.EventLogType).
+    /// </summary>
+    public enum EventLogTypes : byte
+    {
+        Information = 0,
+        Low = 1,
+        Medium = 2,
+        High = 3,
+        Deletes = 4,
+        DATADICTIONARY = 5,
+        Warning = 6,
+        Error = 7,
+        Important = 8,
+    }
+}
+
+namespace ValviVik.CribMaster.Data
+{
+    /// <summary>
+    /// Who is checked for foreign-object damage before an issue (Crib.CribFODOption).
+    /// </summary>
+    public enum CribFODOptions : byte
+    {
+        Disable = 0,
+        Item = 1,
+        Employee = 2,
+        ItemAndEmployee = 3,
+        All = 4,
+    }
+
+    public enum AssetTypes
+    {
+        Tool = 8,
+    }
+
+    public enum ReceiveAsReworkOptions
+    {
+        OnePart = 0,
+    }
+
+    public enum CertifiedSystemOptions
+    {
+        None = 0,
+        Normal = 1,
+    }
+
+    /// <summary>
+    /// The table a linked file or note belongs to (LinkedFiles.TableType).
+    /// </summary>
+    public enum TableTypes
+    {
+        ITEMSERIAL = 2,
+    }
+
+    public enum NotesTableTypes
+    {
+        ttWO = 1,
+        ttWODef = 2,
+    }
+
+    public enum SearchTables
+    {
+        Inventory = 0,
+    }
+
+    /// <summary>
+    /// The kind of location a bin search may return.
+    /// </summary>
+    public enum LocationType
+    {
+        DefaultUsage = 0,
+        TemporaryLocation = 2,
+    }
+
+    public enum SiteAccessType
+    {
+        NoAccess = 0,
+        ReadOnly = 1,
+        FullAccess = 2,
+    }
+
+    /// <summary>
+    /// Referential-integrity rules of the common numbering system: rows that reference a common
+    /// item block its deletion (Block_All) or the change of its key (Block_Update).
+    /// </summary>
+    public static class CMDALRules
+    {
+        public const Csla.WORMapper.Util.IntegrityRule Block_All = Csla.WORMapper.Util.IntegrityRule.Restrict;
+        public const Csla.WORMapper.Util.IntegrityRule Block_Update = Csla.WORMapper.Util.IntegrityRule.Restrict;
+    }
+
+    public enum IncreaseOption : short
+    {
+        None = 0,
+        Bin = 1,
+    }
+
+    /// <summary>
+    /// The source of a binary image row (BinaryImage.ImageSourceType).
+    /// </summary>
+    public enum ImageSource
+    {
+        Inventory = 1,
+    }
+
+    public enum WWImageSourceTypes
+    {
+        ImageSourceMPN = 1,
+    }
+
+    /// <summary>
+    /// PriceType.PriceTypeMember values.
+    /// </summary>
+    public enum PriceTypeID : short
+    {
+        Fixed = 0,
+        AverageCost = 1,
+        FIFO = 2,
+    }
+}

@@ -1,0 +1,171 @@
+using System;
+using System.ComponentModel;
+using Csla.WORMapper;
+using ValviVik.CribMaster.Data.Util;
+
+namespace ValviVik.CribMaster.Data
+{
+    /// <summary>
+    /// A component of a kit (table KIT: the kit item, a component item and its quantity).
+    /// </summary>
+    [Serializable()]
+    [DataObject(true)]
+    public partial class KIT : PersistBase<KIT>, ValviVik.CribMaster.Util.ISequence, Wilson.ORMapper.IObjectHelper, IComparable<KIT>
+    {
+        #region fields
+        private int _kITSEQUENCE;
+        private string _kITNUMBER;
+        private string _iTEMNUMBER;
+        private short? _qUANTITY;
+        #endregion
+
+        #region Public Properties
+        [DataObjectField(true, false)]
+        public int KITSEQUENCE
+        {
+            get { return _kITSEQUENCE; }
+            set
+            {
+                if (!(_kITSEQUENCE == value))
+                {
+                    OnPropertyChanging("KITSEQUENCE", _kITSEQUENCE, "_kITSEQUENCE");
+                    _kITSEQUENCE = value;
+                    OnPropertyChanged("KITSEQUENCE");
+                }
+            }
+        }
+
+        public string KITNUMBER
+        {
+            get { return _kITNUMBER; }
+            set
+            {
+                if (!(_kITNUMBER == value))
+                {
+                    OnPropertyChanging("KITNUMBER", _kITNUMBER, "_kITNUMBER");
+                    _kITNUMBER = value;
+                    OnPropertyChanged("KITNUMBER");
+                }
+            }
+        }
+
+        public string ITEMNUMBER
+        {
+            get { return _iTEMNUMBER; }
+            set
+            {
+                if (!(_iTEMNUMBER == value))
+                {
+                    OnPropertyChanging("ITEMNUMBER", _iTEMNUMBER, "_iTEMNUMBER");
+                    _iTEMNUMBER = value;
+                    OnPropertyChanged("ITEMNUMBER");
+                }
+            }
+        }
+
+        public short? QUANTITY
+        {
+            get { return _qUANTITY; }
+            set
+            {
+                if (!(System.Object.Equals(_qUANTITY, value)))
+                {
+                    OnPropertyChanging("QUANTITY", _qUANTITY, "_qUANTITY");
+                    _qUANTITY = value;
+                    OnPropertyChanged("QUANTITY");
+                }
+            }
+        }
+
+        #endregion
+
+        protected KIT() { /* require use of factory methods */ }
+
+        public string ItemNumber
+        {
+            get { return ITEMNUMBER; }
+            set { ITEMNUMBER = value; }
+        }
+
+        public short? Quantity
+        {
+            get { return QUANTITY; }
+            set { QUANTITY = value; }
+        }
+
+        int ValviVik.CribMaster.Util.ISequence.Sequence
+        {
+            get { return KITSEQUENCE; }
+            set { KITSEQUENCE = value; }
+        }
+
+        /// <summary>
+        /// A new component with this one's item and quantity.
+        /// </summary>
+        public KIT GetCopy()
+        {
+            KIT copy = CreateChild();
+            copy.ITEMNUMBER = ITEMNUMBER;
+            copy.QUANTITY = QUANTITY;
+            return copy;
+        }
+
+        /// <summary>
+        /// A changed component of a kit makes the assembled kits need verification.
+        /// </summary>
+        public bool IsChangeVerificationRequired()
+        {
+            return IsNew || IsDeleted || IsDirty;
+        }
+
+        /// <summary>
+        /// Sets the assembly status of every serial of the kit item.
+        /// </summary>
+        public static void SetAssemblyStatusForKit(TransactionContext transaction, string kitItemNumber, ItemSerial.AssemblyStatuses status)
+        {
+            transaction.ExecuteCommand("UPDATE ITEMSERIAL SET ASSEMBLYSTATUS = {0} WHERE ITEMNUMBER = {1}", (byte)status, kitItemNumber);
+        }
+
+        public override object GetPrimaryKeyValue()
+        {
+            return _kITSEQUENCE;
+        }
+
+        protected override string GetPrimaryKeyMember()
+        {
+            return "_kITSEQUENCE";
+        }
+
+        object Wilson.ORMapper.IObjectHelper.this[string memberName]
+        {
+            get
+            {
+                switch (memberName)
+                {
+                    case "_kITSEQUENCE": return _kITSEQUENCE;
+                    case "_kITNUMBER": return _kITNUMBER;
+                    case "_iTEMNUMBER": return _iTEMNUMBER;
+                    case "_qUANTITY": return _qUANTITY;
+                    default: throw new Exception(string.Format("Mapping: IObjectHelper Get is missing member case {0}", memberName));
+                }
+            }
+            set
+            {
+                if (value == null && IsLoading) return;
+                switch (memberName)
+                {
+                    case "_kITSEQUENCE": _kITSEQUENCE = (int)value; break;
+                    case "_kITNUMBER": _kITNUMBER = (string)value; break;
+                    case "_iTEMNUMBER": _iTEMNUMBER = (string)value; break;
+                    case "_qUANTITY": _qUANTITY = (short?)value; break;
+                    default: throw new Exception(string.Format("Mapping: IObjectHelper Set is missing member case {0}", memberName));
+                }
+            }
+        }
+
+        public int CompareTo(KIT other)
+        {
+            return System.Collections.Generic.Comparer<int>.Default.Compare(_kITSEQUENCE, other._kITSEQUENCE);
+        }
+    }
+}

@@ -1,0 +1,143 @@
+using System;
+using System.ComponentModel;
+using Csla.WORMapper;
+using ValviVik.CribMaster.Data.Util;
+
+namespace ValviVik.CribMaster.Data
+{
+    /// <summary>
+    /// A file linked to a record (by table type and key).
+    /// </summary>
+    [Serializable()]
+    [DataObject(true)]
+    public partial class LinkedFiles : PersistBase<LinkedFiles>, Wilson.ORMapper.IObjectHelper, IComparable<LinkedFiles>
+    {
+        #region fields
+        private int _linkedFilesNo;
+        private int? _tableType;
+        private string _keyName;
+        private string _description;
+        private string _fileName;
+        #endregion
+
+        #region Public Properties
+        [DataObjectField(true, true)]
+        public int LinkedFilesNo
+        {
+            get { return _linkedFilesNo; }
+            set
+            {
+                if (!(_linkedFilesNo == value))
+                {
+                    OnPropertyChanging("LinkedFilesNo", _linkedFilesNo, "_linkedFilesNo");
+                    _linkedFilesNo = value;
+                    OnPropertyChanged("LinkedFilesNo");
+                }
+            }
+        }
+
+        public int? TableType
+        {
+            get { return _tableType; }
+            set
+            {
+                if (!(System.Object.Equals(_tableType, value)))
+                {
+                    OnPropertyChanging("TableType", _tableType, "_tableType");
+                    _tableType = value;
+                    OnPropertyChanged("TableType");
+                }
+            }
+        }
+
+        public string KeyName
+        {
+            get { return _keyName; }
+            set
+            {
+                if (!(_keyName == value))
+                {
+                    OnPropertyChanging("KeyName", _keyName, "_keyName");
+                    _keyName = value;
+                    OnPropertyChanged("KeyName");
+                }
+            }
+        }
+
+        public string Description
+        {
+            get { return _description; }
+            set
+            {
+                if (!(_description == value))
+                {
+                    OnPropertyChanging("Description", _description, "_description");
+                    _description = value;
+                    OnPropertyChanged("Description");
+                }
+            }
+        }
+
+        public string FileName
+        {
+            get { return _fileName; }
+            set
+            {
+                if (!(_fileName == value))
+                {
+                    OnPropertyChanging("FileName", _fileName, "_fileName");
+                    _fileName = value;
+                    OnPropertyChanged("FileName");
+                }
+            }
+        }
+
+        #endregion
+
+        protected LinkedFiles() { /* require use of factory methods */ }
+
+        public override object GetPrimaryKeyValue()
+        {
+            return _linkedFilesNo;
+        }
+
+        protected override string GetPrimaryKeyMember()
+        {
+            return "_linkedFilesNo";
+        }
+
+        object Wilson.ORMapper.IObjectHelper.this[string memberName]
+        {
+            get
+            {
+                switch (memberName)
+                {
+                    case "_linkedFilesNo": return _linkedFilesNo;
+                    case "_tableType": return _tableType;
+                    case "_keyName": return _keyName;
+                    case "_description": return _description;
+                    case "_fileName": return _fileName;
+                    default: throw new Exception(string.Format("Mapping: IObjectHelper Get is missing member case {0}", memberName));
+                }
+            }
+            set
+            {
+                if (value == null && IsLoading) return;
+                switch (memberName)
+                {
+                    case "_linkedFilesNo": _linkedFilesNo = (int)value; break;
+                    case "_tableType": _tableType = (int?)value; break;
+                    case "_keyName": _keyName = (string)value; break;
+                    case "_description": _description = (string)value; break;
+                    case "_fileName": _fileName = (string)value; break;
+                    default: throw new Exception(string.Format("Mapping: IObjectHelper Set is missing member case {0}", memberName));
+                }
+            }
+        }
+
+        public int CompareTo(LinkedFiles other)
+        {
+            return System.Collections.Generic.Comparer<int>.Default.Compare(_linkedFilesNo, other._linkedFilesNo);
+        }
+    }
+}

@@ -1,0 +1,533 @@
+using System;
+using System.ComponentModel;
+using Csla.WORMapper;
+using ValviVik.CribMaster.Data.Util;
+
+namespace ValviVik.CribMaster.Data
+{
+    /// <summary>
+    /// A line of a purchase order (table PODETAIL).
+    /// </summary>
+    [Serializable()]
+    [DataObject(true)]
+    public partial class PODETAIL : PersistBase<PODETAIL>, Wilson.ORMapper.IObjectHelper, IComparable<PODETAIL>
+    {
+        #region fields
+        private int _iD;
+        private int? _pONumber;
+        private string _item;
+        private string _itemDescription;
+        private string _description2;
+        private int? _quantity;
+        private DateTime? _received;
+        private decimal? _cost;
+        private string _cribBin;
+        private string _vendorNumber;
+        private string _vendorItemNumber;
+        private int? _altVendorNo;
+        private string _comments;
+        private string _confirmNumber;
+        private DateTime? _promisedDate;
+        private DateTime? _requiredDate;
+        private DateTime? _toInspectionDate;
+        private byte? _requiresInspection;
+        private string _special;
+        private short? _type;
+        private int? _reqDetNo;
+        private string _user1;
+        private string _user2;
+        private string _user3;
+        private string _user4;
+        private string _user5;
+        private string _user6;
+        #endregion
+
+        #region Public Properties
+        [DataObjectField(true, true)]
+        public int ID
+        {
+            get { return _iD; }
+            set
+            {
+                if (!(_iD == value))
+                {
+                    OnPropertyChanging("ID", _iD, "_iD");
+                    _iD = value;
+                    OnPropertyChanged("ID");
+                }
+            }
+        }
+
+        public int? PONumber
+        {
+            get { return _pONumber; }
+            set
+            {
+                if (!(System.Object.Equals(_pONumber, value)))
+                {
+                    OnPropertyChanging("PONumber", _pONumber, "_pONumber");
+                    _pONumber = value;
+                    OnPropertyChanged("PONumber");
+                }
+            }
+        }
+
+        public string Item
+        {
+            get { return _item; }
+            set
+            {
+                if (!(_item == value))
+                {
+                    OnPropertyChanging("Item", _item, "_item");
+                    _item = value;
+                    OnPropertyChanged("Item");
+                }
+            }
+        }
+
+        public string ItemDescription
+        {
+            get { return _itemDescription; }
+            set
+            {
+                if (!(_itemDescription == value))
+                {
+                    OnPropertyChanging("ItemDescription", _itemDescription, "_itemDescription");
+                    _itemDescription = value;
+                    OnPropertyChanged("ItemDescription");
+                }
+            }
+        }
+
+        public string Description2
+        {
+            get { return _description2; }
+            set
+            {
+                if (!(_description2 == value))
+                {
+                    OnPropertyChanging("Description2", _description2, "_description2");
+                    _description2 = value;
+                    OnPropertyChanged("Description2");
+                }
+            }
+        }
+
+        public int? Quantity
+        {
+            get { return _quantity; }
+            set
+            {
+                if (!(System.Object.Equals(_quantity, value)))
+                {
+                    OnPropertyChanging("Quantity", _quantity, "_quantity");
+                    _quantity = value;
+                    OnPropertyChanged("Quantity");
+                }
+            }
+        }
+
+        public DateTime? Received
+        {
+            get { return _received; }
+            set
+            {
+                if (!(System.Object.Equals(_received, value)))
+                {
+                    OnPropertyChanging("Received", _received, "_received");
+                    _received = value;
+                    OnPropertyChanged("Received");
+                }
+            }
+        }
+
+        public decimal? Cost
+        {
+            get { return _cost; }
+            set
+            {
+                if (!(System.Object.Equals(_cost, value)))
+                {
+                    OnPropertyChanging("Cost", _cost, "_cost");
+                    _cost = value;
+                    OnPropertyChanged("Cost");
+                }
+            }
+        }
+
+        public string CribBin
+        {
+            get { return _cribBin; }
+            set
+            {
+                if (!(_cribBin == value))
+                {
+                    OnPropertyChanging("CribBin", _cribBin, "_cribBin");
+                    _cribBin = value;
+                    OnPropertyChanged("CribBin");
+                }
+            }
+        }
+
+        public string VendorNumber
+        {
+            get { return _vendorNumber; }
+            set
+            {
+                if (!(_vendorNumber == value))
+                {
+                    OnPropertyChanging("VendorNumber", _vendorNumber, "_vendorNumber");
+                    _vendorNumber = value;
+                    OnPropertyChanged("VendorNumber");
+                }
+            }
+        }
+
+        public string VendorItemNumber
+        {
+            get { return _vendorItemNumber; }
+            set
+            {
+                if (!(_vendorItemNumber == value))
+                {
+                    OnPropertyChanging("VendorItemNumber", _vendorItemNumber, "_vendorItemNumber");
+                    _vendorItemNumber = value;
+                    OnPropertyChanged("VendorItemNumber");
+                }
+            }
+        }
+
+        public int? AltVendorNo
+        {
+            get { return _altVendorNo; }
+            set
+            {
+                if (!(System.Object.Equals(_altVendorNo, value)))
+                {
+                    OnPropertyChanging("AltVendorNo", _altVendorNo, "_altVendorNo");
+                    _altVendorNo = value;
+                    OnPropertyChanged("AltVendorNo");
+                }
+            }
+        }
+
+        public string Comments
+        {
+            get { return _comments; }
+            set
+            {
+                if (!(_comments == value))
+                {
+                    OnPropertyChanging("Comments", _comments, "_comments");
+                    _comments = value;
+                    OnPropertyChanged("Comments");
+                }
+            }
+        }
+
+        public string ConfirmNumber
+        {
+            get { return _confirmNumber; }
+            set
+            {
+                if (!(_confirmNumber == value))
+                {
+                    OnPropertyChanging("ConfirmNumber", _confirmNumber, "_confirmNumber");
+                    _confirmNumber = value;
+                    OnPropertyChanged("ConfirmNumber");
+                }
+            }
+        }
+
+        public DateTime? PromisedDate
+        {
+            get { return _promisedDate; }
+            set
+            {
+                if (!(System.Object.Equals(_promisedDate, value)))
+                {
+                    OnPropertyChanging("PromisedDate", _promisedDate, "_promisedDate");
+                    _promisedDate = value;
+                    OnPropertyChanged("PromisedDate");
+                }
+            }
+        }
+
+        public DateTime? RequiredDate
+        {
+            get { return _requiredDate; }
+            set
+            {
+                if (!(System.Object.Equals(_requiredDate, value)))
+                {
+                    OnPropertyChanging("RequiredDate", _requiredDate, "_requiredDate");
+                    _requiredDate = value;
+                    OnPropertyChanged("RequiredDate");
+                }
+            }
+        }
+
+        public DateTime? ToInspectionDate
+        {
+            get { return _toInspectionDate; }
+            set
+            {
+                if (!(System.Object.Equals(_toInspectionDate, value)))
+                {
+                    OnPropertyChanging("ToInspectionDate", _toInspectionDate, "_toInspectionDate");
+                    _toInspectionDate = value;
+                    OnPropertyChanged("ToInspectionDate");
+                }
+            }
+        }
+
+        public byte? RequiresInspection
+        {
+            get { return _requiresInspection; }
+            set
+            {
+                if (!(System.Object.Equals(_requiresInspection, value)))
+                {
+                    OnPropertyChanging("RequiresInspection", _requiresInspection, "_requiresInspection");
+                    _requiresInspection = value;
+                    OnPropertyChanged("RequiresInspection");
+                }
+            }
+        }
+
+        public string Special
+        {
+            get { return _special; }
+            set
+            {
+                if (!(_special == value))
+                {
+                    OnPropertyChanging("Special", _special, "_special");
+                    _special = value;
+                    OnPropertyChanged("Special");
+                }
+            }
+        }
+
+        public short? Type
+        {
+            get { return _type; }
+            set
+            {
+                if (!(System.Object.Equals(_type, value)))
+                {
+                    OnPropertyChanging("Type", _type, "_type");
+                    _type = value;
+                    OnPropertyChanged("Type");
+                }
+            }
+        }
+
+        public int? ReqDetNo
+        {
+            get { return _reqDetNo; }
+            set
+            {
+                if (!(System.Object.Equals(_reqDetNo, value)))
+                {
+                    OnPropertyChanging("ReqDetNo", _reqDetNo, "_reqDetNo");
+                    _reqDetNo = value;
+                    OnPropertyChanged("ReqDetNo");
+                }
+            }
+        }
+
+        public string User1
+        {
+            get { return _user1; }
+            set
+            {
+                if (!(_user1 == value))
+                {
+                    OnPropertyChanging("User1", _user1, "_user1");
+                    _user1 = value;
+                    OnPropertyChanged("User1");
+                }
+            }
+        }
+
+        public string User2
+        {
+            get { return _user2; }
+            set
+            {
+                if (!(_user2 == value))
+                {
+                    OnPropertyChanging("User2", _user2, "_user2");
+                    _user2 = value;
+                    OnPropertyChanged("User2");
+                }
+            }
+        }
+
+        public string User3
+        {
+            get { return _user3; }
+            set
+            {
+                if (!(_user3 == value))
+                {
+                    OnPropertyChanging("User3", _user3, "_user3");
+                    _user3 = value;
+                    OnPropertyChanged("User3");
+                }
+            }
+        }
+
+        public string User4
+        {
+            get { return _user4; }
+            set
+            {
+                if (!(_user4 == value))
+                {
+                    OnPropertyChanging("User4", _user4, "_user4");
+                    _user4 = value;
+                    OnPropertyChanged("User4");
+                }
+            }
+        }
+
+        public string User5
+        {
+            get { return _user5; }
+            set
+            {
+                if (!(_user5 == value))
+                {
+                    OnPropertyChanging("User5", _user5, "_user5");
+                    _user5 = value;
+                    OnPropertyChanged("User5");
+                }
+            }
+        }
+
+        public string User6
+        {
+            get { return _user6; }
+            set
+            {
+                if (!(_user6 == value))
+                {
+                    OnPropertyChanging("User6", _user6, "_user6");
+                    _user6 = value;
+                    OnPropertyChanged("User6");
+                }
+            }
+        }
+
+        #endregion
+
+        protected PODETAIL() { /* require use of factory methods */ }
+
+        /// <summary>
+        /// The line's ID (the key).
+        /// </summary>
+        public int Id
+        {
+            get { return ID; }
+        }
+
+        /// <summary>
+        /// The order the line belongs to.
+        /// </summary>
+        public PO PO
+        {
+            get { return PONumber.HasValue ? PO.Get(PONumber.Value) : null; }
+        }
+
+        public override object GetPrimaryKeyValue()
+        {
+            return _iD;
+        }
+
+        protected override string GetPrimaryKeyMember()
+        {
+            return "_iD";
+        }
+
+        object Wilson.ORMapper.IObjectHelper.this[string memberName]
+        {
+            get
+            {
+                switch (memberName)
+                {
+                    case "_iD": return _iD;
+                    case "_pONumber": return _pONumber;
+                    case "_item": return _item;
+                    case "_itemDescription": return _itemDescription;
+                    case "_description2": return _description2;
+                    case "_quantity": return _quantity;
+                    case "_received": return _received;
+                    case "_cost": return _cost;
+                    case "_cribBin": return _cribBin;
+                    case "_vendorNumber": return _vendorNumber;
+                    case "_vendorItemNumber": return _vendorItemNumber;
+                    case "_altVendorNo": return _altVendorNo;
+                    case "_comments": return _comments;
+                    case "_confirmNumber": return _confirmNumber;
+                    case "_promisedDate": return _promisedDate;
+                    case "_requiredDate": return _requiredDate;
+                    case "_toInspectionDate": return _toInspectionDate;
+                    case "_requiresInspection": return _requiresInspection;
+                    case "_special": return _special;
+                    case "_type": return _type;
+                    case "_reqDetNo": return _reqDetNo;
+                    case "_user1": return _user1;
+                    case "_user2": return _user2;
+                    case "_user3": return _user3;
+                    case "_user4": return _user4;
+                    case "_user5": return _user5;
+                    case "_user6": return _user6;
+                    default: throw new Exception(string.Format("Mapping: IObjectHelper Get is missing member case {0}", memberName));
+                }
+            }
+            set
+            {
+                if (value == null && IsLoading) return;
+                switch (memberName)
+                {
+                    case "_iD": _iD = (int)value; break;
+                    case "_pONumber": _pONumber = (int?)value; break;
+                    case "_item": _item = (string)value; break;
+                    case "_itemDescription": _itemDescription = (string)value; break;
+                    case "_description2": _description2 = (string)value; break;
+                    case "_quantity": _quantity = (int?)value; break;
+                    case "_received": _received = (DateTime?)value; break;
+                    case "_cost": _cost = (decimal?)value; break;
+                    case "_cribBin": _cribBin = (string)value; break;
+                    case "_vendorNumber": _vendorNumber = (string)value; break;
+                    case "_vendorItemNumber": _vendorItemNumber = (string)value; break;
+                    case "_altVendorNo": _altVendorNo = (int?)value; break;
+                    case "_comments": _comments = (string)value; break;
+                    case "_confirmNumber": _confirmNumber = (string)value; break;
+                    case "_promisedDate": _promisedDate = (DateTime?)value; break;
+                    case "_requiredDate": _requiredDate = (DateTime?)value; break;
+                    case "_toInspectionDate": _toInspectionDate = (DateTime?)value; break;
+                    case "_requiresInspection": _requiresInspection = (byte?)value; break;
+                    case "_special": _special = (string)value; break;
+                    case "_type": _type = (short?)value; break;
+                    case "_reqDetNo": _reqDetNo = (int?)value; break;
+                    case "_user1": _user1 = (string)value; break;
+                    case "_user2": _user2 = (string)value; break;
+                    case "_user3": _user3 = (string)value; break;
+                    case "_user4": _user4 = (string)value; break;
+                    case "_user5": _user5 = (string)value; break;
+                    case "_user6": _user6 = (string)value; break;
+                    default: throw new Exception(string.Format("Mapping: IObjectHelper Set is missing member case {0}", memberName));
+                }
+            }
+        }
+
+        public int CompareTo(PODETAIL other)
+        {
+            return System.Collections.Generic.Comparer<int>.Default.Compare(_iD, other._iD);
+        }
+    }
+}

@@ -1,0 +1,2157 @@
+-- Tables of the data layer's entities for the SQLite stand-in database (one column per mapped member).
+CREATE TABLE IF NOT EXISTS "ACCESSCODE" (
+  "AccessCode" TEXT PRIMARY KEY,
+  "AccessCodeDescription" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "ACCESSCODEEX" (
+  "AccessCode" TEXT PRIMARY KEY,
+  "AccessCodeDescription" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "ATRSettings" (
+  "ATRSettingsNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "SettingsTemplateNo" INTEGER,
+  "SiteID" TEXT,
+  "Crib" INTEGER,
+  "KeyName" TEXT,
+  "Int" INTEGER,
+  "String" TEXT,
+  "LockOption" INTEGER
+);
+
+CREATE TABLE IF NOT EXISTS "ActionCode" (
+  "AccessCode" TEXT PRIMARY KEY,
+  "AccessCodeDescription" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "AltVendor" (
+  "RecNumber" INTEGER PRIMARY KEY,
+  "ItemNumber" TEXT,
+  "VendorNumber" TEXT,
+  "Comments" TEXT,
+  "VendorItemNumber" TEXT,
+  "MinOrder" INTEGER,
+  "CaseSize" INTEGER,
+  "PriceExpiration" DATETIME,
+  "Cost" NUMERIC,
+  "BreakQuantity1" INTEGER,
+  "Cost1" NUMERIC,
+  "BreakQuantity2" INTEGER,
+  "Cost2" NUMERIC,
+  "BreakQuantity3" INTEGER,
+  "Cost3" NUMERIC,
+  "BreakQuantity4" INTEGER,
+  "Cost4" NUMERIC,
+  "BreakQuantity5" INTEGER,
+  "Cost5" NUMERIC,
+  "BreakQuantity6" INTEGER,
+  "Cost6" NUMERIC,
+  "SalesTaxable" INTEGER,
+  "AutoPurchase" INTEGER,
+  "DistCost" NUMERIC,
+  "UnitOfMeasure" TEXT,
+  "AltvendorAdddate" DATETIME,
+  "AltvendorAdduid" TEXT,
+  "AltvendorUpdatedate" DATETIME,
+  "AltvendorUpdateuid" TEXT,
+  "BlanketPONo" INTEGER,
+  "AllowAsSubstitute" INTEGER
+);
+
+CREATE TABLE IF NOT EXISTS "Asset" (
+  "AssetNo" INTEGER PRIMARY KEY,
+  "AssetID" TEXT,
+  "AssetTypeNo" INTEGER,
+  "AssetDescription" TEXT,
+  "AssetLocation" TEXT,
+  "AssetUser1" TEXT,
+  "AssetUser2" TEXT,
+  "AssetUser3" TEXT,
+  "AssetUser4" TEXT,
+  "AssetUser5" TEXT,
+  "AssetUser6" TEXT,
+  "AssetModelNumber" TEXT,
+  "AssetSerialNumber" TEXT,
+  "AssetInactive" INTEGER,
+  "AssetManufacturer" TEXT,
+  "AssetRunUnits" INTEGER,
+  "LockOutTagOut" TEXT,
+  "AssetDateInService" DATETIME,
+  "AssetWarrantyDate" DATETIME,
+  "AssetMaxRunUnits" INTEGER,
+  "AssetMTBF" NUMERIC,
+  "AssetAdddate" DATETIME,
+  "AssetAdduid" TEXT,
+  "AssetUpdatedate" DATETIME,
+  "AssetUpdateuid" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "AttributeDef" (
+  "AttributeDefNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "AttributeClassNo" INTEGER,
+  "AttributeName" TEXT,
+  "AttributeTypeNo" INTEGER,
+  "AttributeIDCode" TEXT,
+  "AttributeSequence" INTEGER,
+  "AttributeDesc1Code" TEXT,
+  "AttributeDesc2Code" TEXT,
+  "ValueIDGenType" INTEGER,
+  "ValueIDLen" INTEGER,
+  "ValueDesc1GenType" INTEGER,
+  "ValueDesc1Len" INTEGER,
+  "ValueDesc2GenType" INTEGER,
+  "ValueDesc2Len" INTEGER,
+  "AttributeComments" TEXT,
+  "AttributeDefinition" TEXT,
+  "ValueOptional" INTEGER,
+  "UseValueList" INTEGER,
+  "AttributeMinValue" NUMERIC,
+  "AttributeMaxValue" NUMERIC,
+  "OvrAVLAttributeDefNo" INTEGER,
+  "AttributedefAdddate" DATETIME,
+  "AttributedefAdduid" TEXT,
+  "AttributedefUpdatedate" DATETIME,
+  "AttributedefUpdateuid" TEXT,
+  "NonUnique" INTEGER
+);
+
+CREATE TABLE IF NOT EXISTS "AttributeType" (
+  "AttributeTypeNo" INTEGER PRIMARY KEY,
+  "AttributeTypeName" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "AttributeValue" (
+  "AttributeValueNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "AttributeDefNo" INTEGER,
+  "AttributeCINo" INTEGER,
+  "CValue" TEXT,
+  "FValue" NUMERIC,
+  "OvrFValue" INTEGER
+);
+
+CREATE TABLE IF NOT EXISTS "AttributeValueList" (
+  "AttributeValueListNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "AVLAttributeDefNo" INTEGER,
+  "AVLText" TEXT,
+  "AVLAbbreviation" TEXT,
+  "AVLSequence" INTEGER,
+  "AVLFValue" NUMERIC,
+  "AVLOvrFValue" INTEGER
+);
+
+CREATE TABLE IF NOT EXISTS "BINFIFO" (
+  "BinFIFOTransNo" INTEGER,
+  "BinFIFOCribBin" TEXT,
+  "BinFIFOType" INTEGER,
+  "BinFIFOQuantity" INTEGER,
+  "BinFIFODate" DATETIME,
+  "BinFIFOStatus" INTEGER,
+  "BinFIFOCost" NUMERIC,
+  "BinFIFONo" INTEGER PRIMARY KEY AUTOINCREMENT
+);
+
+CREATE TABLE IF NOT EXISTS "BINFIFOTYPE" (
+  "BinFIFOType" INTEGER PRIMARY KEY,
+  "BinFIFOTypeDescription" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "BarCodeMapping" (
+  "BarCodeMappingNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "SourceMask" TEXT,
+  "DestinationMask" TEXT,
+  "Sequence" INTEGER,
+  "MappingType" INTEGER,
+  "SiteID" TEXT,
+  "ScanFilter" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "BatchLog" (
+  "BatchLogNo" INTEGER PRIMARY KEY,
+  "BatchDeviceId" TEXT,
+  "BatchSequenceNo" INTEGER,
+  "BatchEmployee" TEXT,
+  "BatchMode" TEXT,
+  "BatchIssuedTo" TEXT,
+  "BatchWOID" TEXT,
+  "BatchUser1" TEXT,
+  "BatchUser2" TEXT,
+  "BatchUser3" TEXT,
+  "BatchUser4" TEXT,
+  "BatchUser5" TEXT,
+  "BatchUser6" TEXT,
+  "BatchItemQualifier" TEXT,
+  "BatchQuantity" INTEGER,
+  "BatchStatusCode" INTEGER,
+  "BatchStatusDate" DATETIME,
+  "BatchTransDate" DATETIME,
+  "BatchPONumber" INTEGER,
+  "BatchLogMsg" TEXT,
+  "BatchLogBatchId" INTEGER,
+  "BatchCrib" INTEGER,
+  "BatchReasonCode" TEXT,
+  "BatchTransferID" TEXT,
+  "BatchHomeCrib" INTEGER,
+  "BatchRFIDTransNo" INTEGER,
+  "BatchRFIDNo" INTEGER,
+  "BatchLogAdddate" DATETIME,
+  "BatchLogAdduid" TEXT,
+  "BatchLogUpdatedate" DATETIME,
+  "BatchLogUpdateuid" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "BinLabel" (
+  "BinLabelNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "CribBin" TEXT,
+  "DateOfRun" DATETIME,
+  "BatchId" INTEGER
+);
+
+CREATE TABLE IF NOT EXISTS "BinaryImage" (
+  "BinaryImageNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "ImageSourceType" INTEGER,
+  "RetentionType" INTEGER,
+  "ImageSize" INTEGER,
+  "ImageDataCRC" INTEGER,
+  "FileName" TEXT,
+  "FileExt" TEXT,
+  "ImageDescription" TEXT,
+  "DateCreated" DATETIME,
+  "ImageData" BLOB,
+  "EmployeeID" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "BlanketPO" (
+  "BlanketPONo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "BlanketNumber" TEXT,
+  "VendorNumber" TEXT,
+  "ExpirationDate" DATETIME,
+  "InactiveBlanketPO" INTEGER
+);
+
+CREATE TABLE IF NOT EXISTS "BuyerGroup" (
+  "BuyerGroupID" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "BuyerGroupDescription" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "CHECKOUT" (
+  "Id" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "Employee" TEXT,
+  "Item" TEXT,
+  "Quantity" INTEGER,
+  "CribBin" TEXT,
+  "SerialID" TEXT,
+  "User1" TEXT,
+  "User3" TEXT,
+  "User4" TEXT,
+  "Cost" NUMERIC,
+  "User5" TEXT,
+  "DateIssued" DATETIME,
+  "User2" TEXT,
+  "User6" TEXT,
+  "Consignment" INTEGER,
+  "DATEDUE" DATETIME,
+  "LotNo" INTEGER,
+  "CheckoutFODControl" INTEGER,
+  "CheckOutRFIDNo" INTEGER,
+  "Description1" TEXT,
+  "Description2" TEXT,
+  "ItemType" INTEGER,
+  "Serialized" INTEGER
+);
+
+CREATE TABLE IF NOT EXISTS "CMAXREQUESTS" (
+  "Id" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "Status" INTEGER,
+  "ComputerName" TEXT,
+  "RequestDate" DATETIME,
+  "Requestor" TEXT,
+  "Action" TEXT,
+  "CribBin" TEXT,
+  "Quantity" INTEGER,
+  "BinQuantity" INTEGER,
+  "BatchID" INTEGER,
+  "Instructions" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "CalibrationReference" (
+  "CalibrationReferenceID" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "Revision" INTEGER,
+  "CreationDate" DATETIME
+);
+
+CREATE TABLE IF NOT EXISTS "Check" (
+  "CheckNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "Key" TEXT,
+  "Value" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "CheckList" (
+  "CheckListNo" INTEGER PRIMARY KEY AUTOINCREMENT
+);
+
+CREATE TABLE IF NOT EXISTS "ClassDef" (
+  "ClassNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "ParentClassNo" INTEGER,
+  "ClassIDCode" TEXT,
+  "ClassDesc1Code" TEXT,
+  "ClassDesc2Code" TEXT,
+  "DefaultItemTypeNo" INTEGER,
+  "DefaultSerialized" INTEGER,
+  "UseSeqID" INTEGER,
+  "NextSeqID" INTEGER,
+  "MinSeqDigits" INTEGER
+);
+
+CREATE TABLE IF NOT EXISTS "ClassKeyword" (
+  "ClassKeywordNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "ClassNo" INTEGER,
+  "KeywordNo" INTEGER
+);
+
+CREATE TABLE IF NOT EXISTS "CommonItem" (
+  "CINo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "CINumber" TEXT,
+  "CIDescription1" TEXT,
+  "CIDescription2" TEXT,
+  "ClassNo" INTEGER,
+  "CIDateCreated" DATETIME,
+  "CIDateLastModified" DATETIME,
+  "CIRevision" INTEGER,
+  "CILocked" INTEGER,
+  "CINumberOvr" INTEGER,
+  "CIDescription1Ovr" INTEGER,
+  "CIDescription2Ovr" INTEGER,
+  "CIGenSequence" INTEGER,
+  "CommonitemAdddate" DATETIME,
+  "CommonitemAdduid" TEXT,
+  "CommonitemUpdatedate" DATETIME,
+  "CommonitemUpdateuid" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "CraftCode" (
+  "CraftCode" TEXT PRIMARY KEY,
+  "CraftDescription" TEXT,
+  "CraftHourlyRate" NUMERIC,
+  "CraftCodeSiteID" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "Crib" (
+  "Crib" INTEGER PRIMARY KEY,
+  "Name" TEXT,
+  "CribType" INTEGER,
+  "Comments" TEXT,
+  "User1" INTEGER,
+  "User2" INTEGER,
+  "LabelPrinterName" TEXT,
+  "CribArea" TEXT,
+  "SiteID" TEXT,
+  "ReturnToCrib" INTEGER,
+  "AlertEMailAddress" TEXT,
+  "CribOrderType" INTEGER,
+  "CribStockFromCrib" INTEGER,
+  "CribTelephone" TEXT,
+  "TransferInPackageSize" INTEGER,
+  "RequireWOForIssue" INTEGER,
+  "EnableSiteTransfers" INTEGER,
+  "CribCheckOutTimeLimit" INTEGER,
+  "OrderReviewOption" INTEGER,
+  "TrackSpaceOption" INTEGER,
+  "PrimaryCrib" INTEGER,
+  "ItemCentricOption" INTEGER,
+  "BinTypeOption" INTEGER,
+  "AutoDeleteOption" INTEGER,
+  "CribVendorNumber" TEXT,
+  "CribVendorOption" INTEGER,
+  "CribAdddate" DATETIME,
+  "CribAdduid" TEXT,
+  "CribUpdatedate" DATETIME,
+  "CribUpdateuid" TEXT,
+  "CribFODOption" INTEGER,
+  "NextSeqBin" TEXT,
+  "DeviceComputerName" TEXT,
+  "CribUserOverrideNo" INTEGER,
+  "CribSettingsTemplateNo" INTEGER,
+  "DeviceCrib" INTEGER,
+  "ATRAlertEmailAddress" TEXT,
+  "ReturnOption" INTEGER,
+  "CribStopOrdering" INTEGER,
+  "RestrictQtyChangeToATR" INTEGER
+);
+
+CREATE TABLE IF NOT EXISTS "CribGroup" (
+  "Name" TEXT,
+  "GroupId" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "Description" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "CribGroupCribJunction" (
+  "CribId" INTEGER,
+  "GroupId" INTEGER,
+  "Id" INTEGER PRIMARY KEY AUTOINCREMENT
+);
+
+CREATE TABLE IF NOT EXISTS "CribGroupEmployeeJunction" (
+  "EmployeeId" TEXT,
+  "GroupId" INTEGER,
+  "Id" INTEGER PRIMARY KEY AUTOINCREMENT
+);
+
+CREATE TABLE IF NOT EXISTS "CribSpace" (
+  "CribSpaceNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "Crib" INTEGER,
+  "CribSpaceDescription" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "CribType" (
+  "CribType" INTEGER PRIMARY KEY,
+  "Description" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "CustomDateRange" (
+  "CustomDateRangeNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "RangeType" INTEGER,
+  "RangeName" TEXT,
+  "BeginDate" DATETIME,
+  "EndDate" DATETIME
+);
+
+CREATE TABLE IF NOT EXISTS "CustomDateType" (
+  "CustomDateTypeNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "TypeDescription" TEXT,
+  "AllowRptScheduling" INTEGER
+);
+
+CREATE TABLE IF NOT EXISTS "CycleCountClass" (
+  "CycleCountClassNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "CycleCountClassID" TEXT,
+  "Description" TEXT,
+  "Comments" TEXT,
+  "CyclecountclassAdddate" DATETIME,
+  "CyclecountclassAdduid" TEXT,
+  "CyclecountclassUpdatedate" DATETIME,
+  "CyclecountclassUpdateuid" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "CycleCountDetail" (
+  "CycleCountDetailNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "CribBin" TEXT,
+  "SerialID" TEXT,
+  "DateCounted" DATETIME
+);
+
+CREATE TABLE IF NOT EXISTS "CycleCountSettings" (
+  "CycleCountSettingsNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "CycleCountClassNo" TEXT,
+  "Crib" TEXT,
+  "CycleDuration" TEXT,
+  "CycleEndDate" TEXT,
+  "OvrCycleStartDate" TEXT,
+  "CycleEndDay" TEXT,
+  "SubCycleType" TEXT,
+  "BinSequenceOption" TEXT,
+  "ExpectedAccuracy" TEXT,
+  "AutoScheduleOption" TEXT,
+  "AutoUpdateSerialIDOption" TEXT,
+  "AutoCountSerialIDBinOption" TEXT,
+  "HideExpectedCountOption" TEXT,
+  "CyclecountsettingsAdddate" TEXT,
+  "CyclecountsettingsAdduid" TEXT,
+  "CyclecountsettingsUpdatedate" TEXT,
+  "CyclecountsettingsUpdateuid" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "DataDef" (
+  "IDData" TEXT PRIMARY KEY,
+  "Type" TEXT,
+  "Minimum" INTEGER,
+  "Maximum" INTEGER
+);
+
+CREATE TABLE IF NOT EXISTS "DataDictionary" (
+  "DictionaryID" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "BaseTable" TEXT,
+  "JoinedTable" TEXT,
+  "ColumnName" TEXT,
+  "ColumnDataType" INTEGER,
+  "ColumnLabel" TEXT,
+  "ColumnSequence" INTEGER,
+  "DataSrcTable" TEXT,
+  "DataSrcField" TEXT,
+  "FieldSecEnforced" INTEGER,
+  "DisplayOption" INTEGER,
+  "Category" TEXT,
+  "LookupField" TEXT,
+  "LookupTable" TEXT,
+  "LookupKey" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "DeviceRouting" (
+  "DeviceID" TEXT PRIMARY KEY,
+  "HostID" TEXT,
+  "DeviceInactive" INTEGER,
+  "HostPortNumber" INTEGER,
+  "Comments" TEXT,
+  "DeviceCrib" INTEGER,
+  "DeviceType" INTEGER,
+  "Status" INTEGER
+);
+
+CREATE TABLE IF NOT EXISTS "DeviceSettings" (
+  "DeviceSettingsNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "DeviceID" TEXT,
+  "KeyName" TEXT,
+  "Int" INTEGER,
+  "String" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "DeviceStatus" (
+  "HostName" TEXT,
+  "Status" INTEGER,
+  "LastCheckIn" DATETIME,
+  "Comments" TEXT,
+  "DeviceType" TEXT,
+  "DeviceStatusNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "NotifyStatus" INTEGER,
+  "NotifyStatusDate" DATETIME
+);
+
+CREATE TABLE IF NOT EXISTS "EMPLOYEE" (
+  "ID" TEXT PRIMARY KEY,
+  "Name" TEXT,
+  "EmployeeSiteID" TEXT,
+  "Supervisor" TEXT,
+  "EmployeeAccessLevel" INTEGER,
+  "EmployeeFODControl" INTEGER,
+  "EmployeeLaborRate" NUMERIC,
+  "BadgeNumber" TEXT,
+  "User1" TEXT,
+  "User2" TEXT,
+  "User3" TEXT,
+  "User4" TEXT,
+  "User5" TEXT,
+  "User6" TEXT,
+  "MonthToDate" NUMERIC,
+  "WeekToDate" NUMERIC,
+  "YearToDate" NUMERIC
+);
+
+CREATE TABLE IF NOT EXISTS "EmployeeCraft" (
+  "EmployeeCraftNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "EmployeeID" TEXT,
+  "CraftCode" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "EmployeeCrib" (
+  "EmployeeCribNo" INTEGER PRIMARY KEY AUTOINCREMENT
+);
+
+CREATE TABLE IF NOT EXISTS "EmployeeSecurityExt" (
+  "EmployeeSecurityExtNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "EmployeeID" TEXT,
+  "FunctionID" INTEGER,
+  "Crib" INTEGER,
+  "SiteID" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "EmployeeSite" (
+  "EmployeeSiteNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "EmployeeID" TEXT,
+  "SiteID" TEXT,
+  "SiteAccessOption" INTEGER,
+  "CribAccessOption" INTEGER
+);
+
+CREATE TABLE IF NOT EXISTS "EmployeeSiteEx" (
+  "ID" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "SiteID" TEXT,
+  "SiteName" TEXT,
+  "ParentID" INTEGER,
+  "ParentSiteID" TEXT,
+  "Crib" INTEGER
+);
+
+CREATE TABLE IF NOT EXISTS "EventLog" (
+  "EventLogNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "EventLogDate" DATETIME,
+  "EventLogType" INTEGER,
+  "EventLogMessage" TEXT,
+  "EventLogComputerName" TEXT,
+  "EventLogKey" TEXT,
+  "EventLogProgramName" TEXT,
+  "EventLogAction" TEXT,
+  "EventLogUserID" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "FunctionNames" (
+  "FunctionId" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "FunctionGrpName" TEXT,
+  "FunctionName" TEXT,
+  "FunctionType" INTEGER
+);
+
+CREATE TABLE IF NOT EXISTS "Gauge" (
+  "SerialId" TEXT PRIMARY KEY,
+  "RecType" INTEGER,
+  "LastCertifyDate" DATETIME,
+  "NextCertifyDate" DATETIME,
+  "SpecialCertifyDate" DATETIME,
+  "DateOutOfService" DATETIME,
+  "CertifyIntervalBaseDate" DATETIME,
+  "OvrCertifyInterval" INTEGER,
+  "OvrUsageBeforeNextCertify" INTEGER,
+  "UsageSinceLastCertify" INTEGER,
+  "OvrReminderDays" INTEGER,
+  "CertifyPending" INTEGER,
+  "DateClockStart" DATETIME,
+  "GeneralNote" TEXT,
+  "DateClockStop" DATETIME,
+  "InactiveDays" INTEGER,
+  "OvrCertifyIntervalType" INTEGER,
+  "OvrMaxInactiveDays" INTEGER,
+  "GaugeAdddate" DATETIME,
+  "GaugeAdduid" TEXT,
+  "GaugeUpdatedate" DATETIME,
+  "GaugeUpdateuid" TEXT,
+  "DelayedDatingOption" INTEGER
+);
+
+CREATE TABLE IF NOT EXISTS "GaugeCertify" (
+  "SerialID" TEXT,
+  "Id" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "CertifyDate" TEXT,
+  "CertifiedBy" TEXT,
+  "ReviewedBy" TEXT,
+  "CertifyReason" TEXT,
+  "OpeningStatus" TEXT,
+  "EndingStatus" TEXT,
+  "GeneralNotes" TEXT,
+  "PreviousInactiveDays" TEXT,
+  "PreviousUsage" TEXT,
+  "CalibrationReferenceID" TEXT,
+  "MasterGaugeID" TEXT,
+  "DateRecorded" TEXT,
+  "AltMasterGaugeID" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "GaugeCertifyDetail" (
+  "GaugeCertifyDetailNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "CertifyNo" INTEGER,
+  "MinValue" NUMERIC,
+  "MaxValue" NUMERIC,
+  "PreMeasurement" NUMERIC,
+  "PostMeasurement" NUMERIC
+);
+
+CREATE TABLE IF NOT EXISTS "GaugeMeasurement" (
+  "GaugeMeasurementNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "CalibrationReferenceID" INTEGER,
+  "MinValue" NUMERIC,
+  "MaxValue" NUMERIC
+);
+
+CREATE TABLE IF NOT EXISTS "GlobalSettings" (
+  "KeyName" TEXT PRIMARY KEY,
+  "Int" INTEGER,
+  "Text" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "INVENTRY" (
+  "ItemNumber" TEXT PRIMARY KEY,
+  "Description1" TEXT,
+  "Description2" TEXT,
+  "Price" NUMERIC,
+  "MonthToDate" NUMERIC,
+  "YearToDate" NUMERIC,
+  "WeekToDate" NUMERIC,
+  "MonthlyRedFlag" NUMERIC,
+  "YearlyRedFlag" NUMERIC,
+  "WeeklyRedFlag" NUMERIC,
+  "LastYear" NUMERIC,
+  "ShortDesc" TEXT,
+  "AccessCode" TEXT,
+  "VendorNumber" TEXT,
+  "ItemType" INTEGER,
+  "ItemClass" TEXT,
+  "ReworkedItemNumber" TEXT,
+  "UPCCode" TEXT,
+  "Comments" TEXT,
+  "Serialized" INTEGER,
+  "PriceType" INTEGER,
+  "Manufacturer" TEXT,
+  "MfrNumber" TEXT,
+  "DefaultQty" INTEGER,
+  "UseInPlantQuantity" INTEGER,
+  "IncludeReworked" INTEGER,
+  "Special" TEXT,
+  "Restricted" INTEGER,
+  "ReceiveNewAsRework" INTEGER,
+  "AllowMaintenance" INTEGER,
+  "TrackUsage" INTEGER,
+  "ItemStatusCode" TEXT,
+  "CheckOutTimeLimit" INTEGER,
+  "AllowOvrTimeLimit" INTEGER,
+  "TrackLotNumber" INTEGER,
+  "CINo" INTEGER,
+  "ClassNo" INTEGER,
+  "CIRevision" INTEGER,
+  "CINumber" TEXT,
+  "LinkCINumber" INTEGER,
+  "LinkCIDescription1" INTEGER,
+  "LinkCIDescription2" INTEGER,
+  "NoInterSiteTransfers" INTEGER,
+  "ItemStockFromCrib" INTEGER,
+  "UseCheckList" INTEGER,
+  "BuyerGroupID" TEXT,
+  "InventryAdddate" DATETIME,
+  "InventryAdduid" TEXT,
+  "InventryUpdatedate" DATETIME,
+  "InventryUpdateuid" TEXT,
+  "ItemFODControl" INTEGER,
+  "AltVendorNo" INTEGER,
+  "RequiresInspection" INTEGER,
+  "CertifiedSystem" INTEGER,
+  "CriticalItemOption" INTEGER,
+  "Locked" INTEGER,
+  "InactiveItem" INTEGER,
+  "CycleCountClassNo" INTEGER,
+  "IssueUnitOfMeasure" TEXT,
+  "AutoScrapOption" INTEGER,
+  "DelayedIssueInterval" INTEGER,
+  "AccessCodeEx" TEXT,
+  "LockKitBOM" INTEGER
+);
+
+CREATE TABLE IF NOT EXISTS "ITEMCLASS" (
+  "ItemClassNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "ItemClass" TEXT,
+  "ItemClassDescription" TEXT,
+  "DefaultBuyerGroupID" TEXT,
+  "ItemRestrictionOption" INTEGER
+);
+
+CREATE TABLE IF NOT EXISTS "ITEMLIMIT" (
+  "ItemLimitNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "CraftCode" TEXT,
+  "ItemNumber" TEXT,
+  "ItemLimit" INTEGER,
+  "ItemLimitInterval" INTEGER,
+  "ItemLimitIntervalType" INTEGER,
+  "ItemLimitOption" INTEGER
+);
+
+CREATE TABLE IF NOT EXISTS "IntervalType" (
+  "IntervalTypeNo" INTEGER PRIMARY KEY,
+  "IntervalTypeDescription" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "InventryGauge" (
+  "ItemNumber" TEXT PRIMARY KEY,
+  "GaugeType" TEXT,
+  "Manufacturer" TEXT,
+  "Model" TEXT,
+  "CertifyInterval" INTEGER,
+  "UsageBeforeNextCertify" INTEGER,
+  "ReminderDays" INTEGER,
+  "CertifyCost" NUMERIC,
+  "CertifyAverageTime" INTEGER,
+  "CertifyStandards" TEXT,
+  "CertifyNotes" TEXT,
+  "CalibrationReferenceID" INTEGER,
+  "CertifyIntervalType" INTEGER,
+  "MaxInactiveDays" INTEGER
+);
+
+CREATE TABLE IF NOT EXISTS "ItemInventory" (
+  "CribBin" TEXT PRIMARY KEY,
+  "ItemNumber" TEXT,
+  "DateRequested" DATETIME,
+  "DateCounted" DATETIME,
+  "BinCount" INTEGER,
+  "BinQuantity" INTEGER,
+  "EmployeeNumber" TEXT,
+  "DateReconciled" DATETIME,
+  "Crib" INTEGER,
+  "DateDue" DATETIME,
+  "CycleCountSettingsNo" INTEGER,
+  "Description1" TEXT,
+  "Description2" TEXT,
+  "ItemType" INTEGER,
+  "Serialized" INTEGER,
+  "DateLastCount" DATETIME,
+  "CurrentBinQuantity" INTEGER
+);
+
+CREATE TABLE IF NOT EXISTS "ItemLimitGrp" (
+  "ItemLimitGrpNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "SiteID" TEXT,
+  "GrpName" TEXT,
+  "GrpDescription" TEXT,
+  "GrpComments" TEXT,
+  "GrpInactive" INTEGER
+);
+
+CREATE TABLE IF NOT EXISTS "ItemLimitGrpExt" (
+  "ItemLimitGrpExtNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "ItemLimitGrpNo" INTEGER,
+  "ItemNumber" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "ItemLimitGrpLimit" (
+  "ItemLimitGrpLimitNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "CraftCode" TEXT,
+  "ItemLimitGrpNo" INTEGER,
+  "ItemLimit" INTEGER,
+  "ItemLimitInterval" INTEGER,
+  "ItemLimitIntervalType" INTEGER,
+  "ItemLimitOption" INTEGER
+);
+
+CREATE TABLE IF NOT EXISTS "ItemRelationship" (
+  "ItemRelationshipId" INTEGER PRIMARY KEY,
+  "ItemNumber" TEXT,
+  "RelatedItemNumber" TEXT,
+  "RelatedQuantity" INTEGER,
+  "Precedence" INTEGER,
+  "RelationshipTypeId" INTEGER,
+  "RelationshipCode" TEXT,
+  "Comments" TEXT,
+  "SpecialInstructions" TEXT,
+  "RelationshipWODefNo" INTEGER,
+  "Description1" TEXT,
+  "Description2" TEXT,
+  "MfrNumber" TEXT,
+  "Serialized" INTEGER,
+  "Manufacturer" TEXT,
+  "DefaultQty" INTEGER,
+  "ReworkedItemNumber" TEXT,
+  "ItemType" INTEGER,
+  "ItemClass" TEXT,
+  "InvComments" TEXT,
+  "InactiveItem" INTEGER,
+  "IssueUnitOfMeasure" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "ItemSerial" (
+  "SerialID" TEXT PRIMARY KEY,
+  "ItemNumber" TEXT,
+  "CribBin" TEXT,
+  "Sequence" INTEGER,
+  "SerialNumber" TEXT,
+  "Status" INTEGER,
+  "ParentID" TEXT,
+  "Comments" TEXT,
+  "StatusDate" DATETIME,
+  "DateInService" DATETIME,
+  "ExpirationDate" DATETIME,
+  "DateLastCount" DATETIME,
+  "RunUnits" INTEGER,
+  "RepairCalCycle" INTEGER,
+  "SerialIDEmployee" TEXT,
+  "LotNo" INTEGER,
+  "ItemSerialCost" NUMERIC,
+  "StatusReasonCode" TEXT,
+  "Manufacturer" TEXT,
+  "MfrNumber" TEXT,
+  "AltScanCode" TEXT,
+  "ItemserialAdddate" DATETIME,
+  "ItemserialAdduid" TEXT,
+  "ItemserialUpdatedate" DATETIME,
+  "ItemserialUpdateuid" TEXT,
+  "HomeCrib" INTEGER,
+  "ReturnOption" INTEGER,
+  "AssemblyStatus" INTEGER,
+  "Locked" INTEGER,
+  "DateLastIssue" DATETIME,
+  "AssetNo" INTEGER,
+  "Description1" TEXT,
+  "Description2" TEXT,
+  "ItemType" INTEGER,
+  "ItemClass" TEXT,
+  "InvComments" TEXT,
+  "CertifiedSystem" INTEGER
+);
+
+CREATE TABLE IF NOT EXISTS "ItemStatus" (
+  "ItemStatusCode" TEXT PRIMARY KEY,
+  "ItemStatusDescription" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "ItemType" (
+  "ItemType" INTEGER PRIMARY KEY,
+  "ItemTypeDesc" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "KIT" (
+  "KITSEQUENCE" INTEGER PRIMARY KEY,
+  "KITNUMBER" TEXT,
+  "ITEMNUMBER" TEXT,
+  "QUANTITY" INTEGER
+);
+
+CREATE TABLE IF NOT EXISTS "Keyword" (
+  "KeywordNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "ObjectType" INTEGER,
+  "KeywordValue" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "LicenseType" (
+  "LicenseType" INTEGER PRIMARY KEY,
+  "Description" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "LinkedFiles" (
+  "LinkedFilesNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "TableType" INTEGER,
+  "KeyName" TEXT,
+  "Description" TEXT,
+  "FileName" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "LinkedKeyword" (
+  "LinkedKeywordNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "KeywordNo" INTEGER,
+  "KeyName" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "LotNumber" (
+  "LotNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "LotNumber" TEXT,
+  "LotInactive" INTEGER
+);
+
+CREATE TABLE IF NOT EXISTS "NamedSearchTBFilter" (
+  "NamedSearchTBFilterNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "Status" INTEGER,
+  "NamedSearchNo" INTEGER,
+  "ToolbarFilterButtonId" INTEGER
+);
+
+CREATE TABLE IF NOT EXISTS "NetStat" (
+  "StationName" TEXT PRIMARY KEY,
+  "LogTime" DATETIME,
+  "Action" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "NetStatX" (
+  "StationNumber" INTEGER PRIMARY KEY,
+  "StationOwner" INTEGER,
+  "MachineType" INTEGER
+);
+
+CREATE TABLE IF NOT EXISTS "PO" (
+  "PONumber" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "VendorPO" TEXT,
+  "VendorNumber" TEXT,
+  "POStatusNo" INTEGER,
+  "Type" INTEGER
+);
+
+CREATE TABLE IF NOT EXISTS "PODETAIL" (
+  "ID" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "PONumber" INTEGER,
+  "Item" TEXT,
+  "ItemDescription" TEXT,
+  "Description2" TEXT,
+  "Quantity" INTEGER,
+  "Received" DATETIME,
+  "Cost" NUMERIC,
+  "CribBin" TEXT,
+  "VendorNumber" TEXT,
+  "VendorItemNumber" TEXT,
+  "AltVendorNo" INTEGER,
+  "Comments" TEXT,
+  "ConfirmNumber" TEXT,
+  "PromisedDate" DATETIME,
+  "RequiredDate" DATETIME,
+  "ToInspectionDate" DATETIME,
+  "RequiresInspection" INTEGER,
+  "Special" TEXT,
+  "Type" INTEGER,
+  "ReqDetNo" INTEGER,
+  "User1" TEXT,
+  "User2" TEXT,
+  "User3" TEXT,
+  "User4" TEXT,
+  "User5" TEXT,
+  "User6" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "POStatus" (
+  "POStatusNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "POStatusDescription" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "PendingOrder" (
+  "Id" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "VendorNumber" TEXT,
+  "ItemNumber" TEXT,
+  "CribBin" TEXT,
+  "VendorItemNumber" TEXT,
+  "Cost" NUMERIC,
+  "Type" INTEGER,
+  "NeedQuantity" INTEGER,
+  "Quantity" INTEGER,
+  "Description1" TEXT,
+  "Description2" TEXT,
+  "Comments" TEXT,
+  "Special" TEXT,
+  "DatePromised" DATETIME,
+  "DateRequired" DATETIME,
+  "OriginalPODetail" INTEGER,
+  "ConfirmNumber" TEXT,
+  "CostFlag" INTEGER,
+  "WONo" INTEGER,
+  "DistCost" NUMERIC,
+  "SalesTaxable" INTEGER,
+  "PendingOrderType" INTEGER,
+  "User1" TEXT,
+  "User2" TEXT,
+  "User3" TEXT,
+  "User4" TEXT,
+  "User5" TEXT,
+  "User6" TEXT,
+  "Crib" INTEGER,
+  "PendingOrderUPCCode" TEXT,
+  "PendingOrderBatchID" INTEGER,
+  "MinOrderQuantity" INTEGER,
+  "AltVendorNo" INTEGER,
+  "SuggestedQuantity" INTEGER,
+  "RequiresInspection" INTEGER,
+  "ItemWithOrder" INTEGER,
+  "ReqDetNo" INTEGER,
+  "PendingOrderDate" DATETIME
+);
+
+CREATE TABLE IF NOT EXISTS "PendingOrderType" (
+  "PendingOrderTypeNo" INTEGER PRIMARY KEY,
+  "PendingOrderTypeDescription" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "PendingPrice" (
+  "PendingPriceID" INTEGER PRIMARY KEY,
+  "CribBin" TEXT,
+  "Quantity" INTEGER,
+  "Consignment" INTEGER,
+  "PriceType" INTEGER,
+  "DateCreated" DATETIME,
+  "EmployeeID" TEXT,
+  "IssuePrice" NUMERIC
+);
+
+CREATE TABLE IF NOT EXISTS "PickList" (
+  "Id" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "CribEmplNumber" TEXT,
+  "CribEmplName" TEXT,
+  "EmployeeNumber" TEXT,
+  "EmployeeName" TEXT,
+  "User1" TEXT,
+  "User1Desc" TEXT,
+  "User4" TEXT,
+  "User4Desc" TEXT,
+  "User5" TEXT,
+  "User3" TEXT,
+  "User3Desc" TEXT,
+  "CribBin" TEXT,
+  "ItemNumber" TEXT,
+  "ItemName" TEXT,
+  "Quantity" INTEGER,
+  "User2" TEXT,
+  "User2Desc" TEXT,
+  "User5Desc" TEXT,
+  "User6" TEXT,
+  "User6Desc" TEXT,
+  "KitItemNumber" TEXT,
+  "PickListBatchID" INTEGER,
+  "SerialID" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "PoType" (
+  "POTypeNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "POTypeDescription" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "PriceType" (
+  "PriceType" INTEGER PRIMARY KEY,
+  "PriceTypeDesc" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "RFID" (
+  "RFIDNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "RFID" TEXT,
+  "EmployeeID" TEXT,
+  "ItemNumber" TEXT,
+  "SerialID" TEXT,
+  "LotNo" INTEGER,
+  "CribBin" TEXT,
+  "LastEmployee" TEXT,
+  "LastTransaction" DATETIME,
+  "LastCrib" INTEGER,
+  "Status" INTEGER,
+  "ReadCount" INTEGER,
+  "OverrideCrib" INTEGER,
+  "ParentRFIDNo" INTEGER,
+  "RfidAdddate" DATETIME,
+  "RfidAdduid" TEXT,
+  "RfidUpdatedate" DATETIME,
+  "RfidUpdateuid" TEXT,
+  "TID" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "ReasonCode" (
+  "ReasonCodeNo" INTEGER PRIMARY KEY AUTOINCREMENT
+);
+
+CREATE TABLE IF NOT EXISTS "RelationshipType" (
+  "RelationshipTypeNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "RelationshipTypeDescription" TEXT,
+  "Predefined" INTEGER,
+  "UsageType" INTEGER
+);
+
+CREATE TABLE IF NOT EXISTS "ReportSchedule" (
+  "ReportScheduleNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "ExecuteInterval" INTEGER,
+  "ExecuteTime" TEXT,
+  "ParameterFileName" TEXT,
+  "PrinterName" TEXT,
+  "ServerPrint" INTEGER,
+  "FaxPhone" TEXT,
+  "EmailAddress" TEXT,
+  "LastExecuteDate" DATETIME,
+  "NextExecuteDate" DATETIME,
+  "EmployeeID" TEXT,
+  "ReportDescription" TEXT,
+  "CustomDateType" INTEGER,
+  "BinaryImageNo" INTEGER,
+  "CreationDate" DATETIME
+);
+
+CREATE TABLE IF NOT EXISTS "ReportScheduleInterval" (
+  "ReportScheduleIntervalNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "IntervalDescription" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "ReportSection" (
+  "ReportSectionId" INTEGER PRIMARY KEY,
+  "ReportSectionName" TEXT,
+  "ReportSectionSchemaId" INTEGER
+);
+
+CREATE TABLE IF NOT EXISTS "ReportSecurity" (
+  "ReportSecurityId" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "ReportId" INTEGER,
+  "FunctionId" INTEGER
+);
+
+CREATE TABLE IF NOT EXISTS "ReportSite" (
+  "ReportSiteNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "ReportId" INTEGER,
+  "SiteID" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "Reports" (
+  "ReportId" TEXT PRIMARY KEY,
+  "ReportSectionId" TEXT,
+  "ReportName" TEXT,
+  "ReportFilename" TEXT,
+  "ReportSequence" TEXT,
+  "ReportAutoSelect" TEXT,
+  "ReportDisableSort" TEXT,
+  "ReportHeader" TEXT,
+  "ReportFooter" TEXT,
+  "SensitivityLevel" TEXT,
+  "ReportDescription" TEXT,
+  "InteractiveOption" TEXT,
+  "ReportSiteOption" TEXT,
+  "ReportInactive" TEXT,
+  "RenderCount" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "ReqDetReasonCode" (
+  "ReqDetReasonCode" TEXT PRIMARY KEY,
+  "ReqDetReasonDescription" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "ReqDetReasonCodeExt" (
+  "ReqDetReasonCode" TEXT PRIMARY KEY,
+  "ReqDetStatusNo" INTEGER
+);
+
+CREATE TABLE IF NOT EXISTS "Request" (
+  "ReqNo" TEXT PRIMARY KEY,
+  "ReqCreatedDate" TEXT,
+  "ReqCreatedByID" TEXT,
+  "ReqStatusNo" TEXT,
+  "ReqStatusDate" TEXT,
+  "ReqRequestorID" TEXT,
+  "ReqApproverID" TEXT,
+  "ReqResearcherID" TEXT,
+  "ReqAssignedToID" TEXT,
+  "ReqDeliverTo" TEXT,
+  "ReqComments" TEXT,
+  "ReqCrib" TEXT,
+  "ReqRequiredDate" TEXT,
+  "ReqUser1" TEXT,
+  "ReqUser2" TEXT,
+  "ReqUser3" TEXT,
+  "ReqUser4" TEXT,
+  "ReqUser5" TEXT,
+  "ReqUser6" TEXT,
+  "ReqOriginalReqNo" TEXT,
+  "ReqAllowChangeOption" TEXT,
+  "RequestAdddate" TEXT,
+  "RequestAdduid" TEXT,
+  "RequestUpdatedate" TEXT,
+  "RequestUpdateuid" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "RequestDetail" (
+  "ReqDetAltVendorNo" INTEGER,
+  "ReqDetCost" NUMERIC,
+  "ReqDetComments" TEXT,
+  "ReqDetDescription1" TEXT,
+  "ReqDetDescription2" TEXT,
+  "ReqDetItemNumber" TEXT,
+  "ReqDetOrderQty" INTEGER,
+  "ReqDetOrderUOM" TEXT,
+  "ReqDetPromiseDate" DATETIME,
+  "ReqDetQuantity" INTEGER,
+  "ReqDetReceiveQty" INTEGER,
+  "ReqDetRequiredDate" DATETIME,
+  "ReqDetSequence" INTEGER,
+  "ReqDetStatusDate" DATETIME,
+  "ReqDetOrderType" INTEGER,
+  "ReqDetManufacturer" TEXT,
+  "ReqDetMfrNumber" TEXT,
+  "ReqDetReasonCode" TEXT,
+  "ReqDetNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "ReqNo" INTEGER,
+  "ReqDetUOM" TEXT,
+  "ReqDetVendorItemNumber" TEXT,
+  "ReqDetVendorNumber" TEXT,
+  "ReqDetStatusNo" INTEGER,
+  "RequestdetailAdddate" DATETIME,
+  "RequestdetailAdduid" TEXT,
+  "RequestdetailUpdatedate" DATETIME,
+  "RequestdetailUpdateuid" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "RequestRemarkHistory" (
+  "ReqRemHistoryNo" INTEGER PRIMARY KEY,
+  "ReqNo" INTEGER,
+  "ReqDetNo" INTEGER,
+  "ReqRemEmployeeID" TEXT,
+  "ReqRemarkText" TEXT,
+  "ReqRemPrivateOption" INTEGER,
+  "ReqRemDate" DATETIME,
+  "ReqRemEmployeeName" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "RequestStatusHistory" (
+  "ReqStatHistoryNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "ReqNo" INTEGER,
+  "ReqDetNo" INTEGER,
+  "ReqStatusNo" INTEGER,
+  "ReqDetStatusNo" INTEGER,
+  "ReqDetStatusReasonCode" TEXT,
+  "ReqStatusDate" DATETIME,
+  "ReqStatEmployeeID" TEXT,
+  "ReqStatEmployeeName" TEXT,
+  "ReqStatAssignedToID" TEXT,
+  "ReqStatApprovalOption" INTEGER
+);
+
+CREATE TABLE IF NOT EXISTS "Reservation" (
+  "ReservationNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "CreatedByEmployee" TEXT,
+  "ReservedForEmployee" TEXT,
+  "ApprovedByEmployee" TEXT,
+  "DateCreated" TEXT,
+  "DateRequired" TEXT,
+  "ReservationType" TEXT,
+  "ReservationStatus" TEXT,
+  "ReservationUser1" TEXT,
+  "ReservationUser3" TEXT,
+  "ReservationUser2" TEXT,
+  "ReservationUser4" TEXT,
+  "ReservationUser5" TEXT,
+  "ReservationUser6" TEXT,
+  "ReservationWONo" TEXT,
+  "ReservationPriority" TEXT,
+  "ReservationComments" TEXT,
+  "ReservationSpecialInstructions" TEXT,
+  "ReservationWOCreateOption" INTEGER,
+  "ReservationOrderOption" INTEGER,
+  "ReservationWODefScheduleNo" TEXT,
+  "ExpirationDate" DATETIME,
+  "ExternalID" TEXT,
+  "ExternalSyncDate" DATETIME,
+  "ReservationStatusDate" DATETIME,
+  "ReservedForEmployeeName" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "ReservationDetail" (
+  "ReservationDetailNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "ReservationNo" INTEGER,
+  "ReservationCribBin" TEXT,
+  "ReservationCrib" INTEGER,
+  "ReservationItemNumber" TEXT,
+  "ReservationQuantity" INTEGER,
+  "ReservationActualQuantity" INTEGER,
+  "ReservationSerialID" TEXT,
+  "ReservationPriority" INTEGER,
+  "OriginalItemNumber" TEXT,
+  "UsageType" INTEGER,
+  "UsageCribBin" TEXT,
+  "UsageItemNumber" TEXT,
+  "ReservationDetailStatus" INTEGER,
+  "ReservationDetailComments" TEXT,
+  "OvrOrderOption" INTEGER,
+  "Description1" TEXT,
+  "Description2" TEXT,
+  "Serialized" INTEGER,
+  "ItemType" INTEGER,
+  "ItemClass" TEXT,
+  "BinQuantity" INTEGER,
+  "OnOrder" INTEGER,
+  "ReservedFromDate" DATETIME,
+  "ReservedToDate" DATETIME,
+  "WarnIfIssuedDays" INTEGER
+);
+
+CREATE TABLE IF NOT EXISTS "ReservationHistory" (
+  "ReservationHistoryNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "ReservationNo" INTEGER,
+  "ReservationEmployeeId" TEXT,
+  "ReservationStatusDate" DATETIME,
+  "ReservationStatusNo" INTEGER,
+  "ReservationEmployeeName" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "ReservationStatus" (
+  "ReservationStatus" INTEGER PRIMARY KEY,
+  "ReservationStatusDesc" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "RunUnitsHistory" (
+  "RunUnitsHistoryNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "AssetNo" INTEGER,
+  "RunUnits" INTEGER,
+  "MeterRunUnits" INTEGER,
+  "RunUnitsDate" DATETIME,
+  "RunUnitsEmployeeID" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "STATION" (
+  "ApproximateQuantity" INTEGER,
+  "AutoDelete" INTEGER,
+  "AvgBinQuantity" NUMERIC,
+  "AvgLeadTime" INTEGER,
+  "Bin" TEXT,
+  "BinCapacity" INTEGER,
+  "BinQuantity" INTEGER,
+  "BinType" INTEGER,
+  "BurnQuantity" INTEGER,
+  "Comments" TEXT,
+  "ConsignedPrice" NUMERIC,
+  "ConsignedQuantity" INTEGER,
+  "Consignment" INTEGER,
+  "ConsignmentOption" INTEGER,
+  "CountType" INTEGER,
+  "Crib" INTEGER,
+  "CribBin" TEXT PRIMARY KEY,
+  "CribSpaceId" INTEGER,
+  "CriticalPoint" INTEGER,
+  "DateLastCount" DATETIME,
+  "DateLastIssue" DATETIME,
+  "DateLastRecalculated" DATETIME,
+  "DateLastReceipt" DATETIME,
+  "DelayedIssueInterval" INTEGER,
+  "ExcessFloor" INTEGER,
+  "ExcessQuantity" INTEGER,
+  "FIFOTrackingOption" INTEGER,
+  "ForceOrder" INTEGER,
+  "IsSurplus" INTEGER,
+  "Item" TEXT,
+  "MaxLeadTime" INTEGER,
+  "Maximum" INTEGER,
+  "MinOrder" INTEGER,
+  "MonthlyUsage" INTEGER,
+  "OnOrder" INTEGER,
+  "OrderNowQuantity" INTEGER,
+  "OrderPoint" INTEGER,
+  "OrderQuantity" INTEGER,
+  "OverrideAvgLeadTime" INTEGER,
+  "OverrideDefaultQty" INTEGER,
+  "OverrideExcessFloor" INTEGER,
+  "OverrideIssuePrice" NUMERIC,
+  "OverrideMaxLeadTime" INTEGER,
+  "OverrideMonthlyUsage" INTEGER,
+  "OverrideOrderPoint" INTEGER,
+  "OverrideOrderQuantity" INTEGER,
+  "OverrideSafetyStock" INTEGER,
+  "OvrAltVendorNo" INTEGER,
+  "OvrCycleCountClassNo" INTEGER,
+  "PendingRework" INTEGER,
+  "PriceType" INTEGER,
+  "PrimaryCribBin" TEXT,
+  "Quantity" INTEGER,
+  "ReservationAddQty" INTEGER,
+  "ReservationMinQty" INTEGER,
+  "SafetyStock" INTEGER,
+  "StationAdddate" DATETIME,
+  "StationAdduid" TEXT,
+  "StationAutoPurchase" INTEGER,
+  "StationCheckOutTimeLimit" INTEGER,
+  "StationLotNo" INTEGER,
+  "StationUpdatedate" DATETIME,
+  "StationUpdateuid" TEXT,
+  "StockFromCribBin" TEXT,
+  "StopIssue" INTEGER,
+  "StopOrdering" INTEGER,
+  "StorageSpace" INTEGER,
+  "TotalPrice" NUMERIC,
+  "TotalValue" NUMERIC,
+  "TransfersIn" INTEGER,
+  "TransfersOut" INTEGER,
+  "UnitWeight" NUMERIC,
+  "UsageThisMonth" INTEGER
+);
+
+CREATE TABLE IF NOT EXISTS "SecurityGrpAccess" (
+  "SecurityGrpAccessNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "SecurityGrpId" INTEGER,
+  "FunctionID" INTEGER
+);
+
+CREATE TABLE IF NOT EXISTS "SerialStatus" (
+  "Status" INTEGER PRIMARY KEY,
+  "StatusDescription" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "SerialStatusHistory" (
+  "SerialStatusHistoryNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "SerialId" TEXT,
+  "ParentId" TEXT,
+  "SerialIDEmployee" TEXT,
+  "EmployeeId" TEXT,
+  "CribBin" TEXT,
+  "Status" INTEGER,
+  "StatusReasonCode" TEXT,
+  "StatusDate" DATETIME
+);
+
+CREATE TABLE IF NOT EXISTS "SettingsTemplate" (
+  "SettingsTemplateNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "TemplateID" TEXT,
+  "TemplateDescription" TEXT,
+  "TemplateComments" TEXT,
+  "TemplateInactive" INTEGER
+);
+
+CREATE TABLE IF NOT EXISTS "SiteProfile" (
+  "SiteID" TEXT PRIMARY KEY,
+  "SiteDescription" TEXT,
+  "SiteBuyerID" TEXT,
+  "SitePOComment" TEXT,
+  "SiteShipping" TEXT,
+  "SiteBillTo1" TEXT,
+  "SiteBillTo2" TEXT,
+  "SiteBillTo3" TEXT,
+  "SiteBillTo4" TEXT,
+  "SiteShipTo1" TEXT,
+  "SiteShipTo2" TEXT,
+  "SiteShipTo3" TEXT,
+  "SiteShipTo4" TEXT,
+  "SitePhone" TEXT,
+  "SiteFaxPhone" TEXT,
+  "SiteCompanyName" TEXT,
+  "SiteName" TEXT,
+  "RecoveryVendorNumber" TEXT,
+  "NextRecoveryBillNumber" TEXT,
+  "SiteOvrAutoPurchaseDays" INTEGER,
+  "SitePOApprovalOption" INTEGER,
+  "SitePOApproverID" TEXT,
+  "SitePOEMailAddress" TEXT,
+  "SiteWebLicenseCount" INTEGER,
+  "SitePrefix" TEXT,
+  "SiteGroupID" TEXT,
+  "SiteInactive" INTEGER,
+  "SiteDefaultLocale" TEXT,
+  "SiteCribAccessOption" INTEGER,
+  "ParentSiteID" TEXT,
+  "SiteOvrBroadcastMsg" TEXT,
+  "SiteTimeZoneID" TEXT,
+  "SiteUserOverrideNo" INTEGER,
+  "SiteSettingsTemplateNo" INTEGER,
+  "BarCodeMappingOption" INTEGER,
+  "DefaultTheme" TEXT,
+  "Latitude" NUMERIC,
+  "Longitude" NUMERIC
+);
+
+CREATE TABLE IF NOT EXISTS "StationHistory" (
+  "CribBin" TEXT PRIMARY KEY,
+  "Prev1" INTEGER,
+  "Prev2" INTEGER,
+  "Prev3" INTEGER,
+  "Prev4" INTEGER,
+  "Prev5" INTEGER,
+  "Prev6" INTEGER,
+  "Prev7" INTEGER,
+  "Prev8" INTEGER,
+  "Prev9" INTEGER,
+  "Prev10" INTEGER,
+  "Prev11" INTEGER,
+  "Prev12" INTEGER,
+  "Prev13" INTEGER,
+  "Prev14" INTEGER,
+  "Prev15" INTEGER,
+  "Prev16" INTEGER,
+  "Prev17" INTEGER,
+  "Prev18" INTEGER,
+  "Prev19" INTEGER,
+  "Prev20" INTEGER,
+  "Prev21" INTEGER,
+  "Prev22" INTEGER,
+  "Prev23" INTEGER,
+  "Prev24" INTEGER
+);
+
+CREATE TABLE IF NOT EXISTS "StatusReasonCode" (
+  "StatusReasonCode" TEXT PRIMARY KEY,
+  "StatusReasonDescription" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "StatusReasonCodeExt" (
+  "StatusReasonCode" TEXT PRIMARY KEY,
+  "SerialStatusNo" INTEGER
+);
+
+CREATE TABLE IF NOT EXISTS "SystemValue" (
+  "SVNumber" INTEGER PRIMARY KEY,
+  "SVType" INTEGER,
+  "SVName" TEXT,
+  "SVDescription" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "TRANS" (
+  "Transnumber" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "Station" TEXT,
+  "Bin" TEXT,
+  "Item" TEXT,
+  "OldItem" TEXT,
+  "Employee" TEXT,
+  "User1" TEXT,
+  "User3" TEXT,
+  "User2" TEXT,
+  "User4" TEXT,
+  "Cost" NUMERIC,
+  "Quantity" INTEGER,
+  "Transdate" DATETIME,
+  "Transtime" TEXT,
+  "Type" TEXT,
+  "TypeDescription" TEXT,
+  "Binqty" INTEGER,
+  "User5" TEXT,
+  "SerialID" TEXT,
+  "User6" TEXT,
+  "RelatedKey" TEXT,
+  "Status" INTEGER,
+  "CribBin" TEXT,
+  "BatchId" INTEGER,
+  "IssuedTo" TEXT,
+  "Consignment" INTEGER,
+  "OtherCribBin" TEXT,
+  "WONo" INTEGER,
+  "TransUsage" INTEGER,
+  "RepairCalCycle" INTEGER,
+  "Crib" INTEGER,
+  "LotNo" INTEGER,
+  "UsageType" INTEGER,
+  "UsageCribBin" TEXT,
+  "UsageItemNumber" TEXT,
+  "ReservationNo" INTEGER,
+  "SubType" INTEGER,
+  "OtherSiteNo" INTEGER,
+  "CycleCountClassNo" INTEGER,
+  "ExpectedAccuracy" INTEGER,
+  "TransRFIDNo" INTEGER,
+  "LocalTransDate" DATETIME,
+  "CribOutOfStock" INTEGER,
+  "Description1" TEXT,
+  "Description2" TEXT,
+  "ItemClass" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "TRANSDETAIL" (
+  "TransDetailNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "TransNo" INTEGER,
+  "TransComment" TEXT,
+  "TransDetailDate" DATETIME,
+  "TransDetailEmployeeID" TEXT,
+  "TransReasonCode" TEXT,
+  "ConfirmationNumber" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "TableAudit" (
+  "TableName" TEXT PRIMARY KEY,
+  "TableAuditType" INTEGER,
+  "TableAuditSchemaID" INTEGER
+);
+
+CREATE TABLE IF NOT EXISTS "TableAuditHistory" (
+  "AuditHistoryNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "TableName" TEXT,
+  "FieldName" TEXT,
+  "KeyValue" TEXT,
+  "CurrentValue" TEXT,
+  "PreviousValue" TEXT,
+  "AuditDate" DATETIME,
+  "AuditUID" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "Task" (
+  "TaskNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "TaskID" TEXT,
+  "TaskDescription" TEXT,
+  "TaskComment" TEXT,
+  "TaskInactive" INTEGER,
+  "TaskCraftCode" TEXT,
+  "TaskEstimatedDuration" NUMERIC,
+  "TaskEstimatedCost" NUMERIC
+);
+
+CREATE TABLE IF NOT EXISTS "TaskItem" (
+  "TaskItemNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "TaskNo" INTEGER,
+  "ItemNumber" TEXT,
+  "TaskQuantity" INTEGER
+);
+
+CREATE TABLE IF NOT EXISTS "ToolbarFilterButton" (
+  "ToolbarFilterButtonId" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "ToolbarName" TEXT,
+  "ViewPaneClassId" INTEGER
+);
+
+CREATE TABLE IF NOT EXISTS "TransReason" (
+  "TransReasonCode" TEXT PRIMARY KEY,
+  "TransReasonDescription" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "TransType" (
+  "TransType" TEXT PRIMARY KEY,
+  "TypeDescription" TEXT,
+  "QuantityFactor" INTEGER,
+  "BinQuantityFactor" INTEGER
+);
+
+CREATE TABLE IF NOT EXISTS "Transaction" (
+  "Id" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "TSet" TEXT,
+  "Table" TEXT,
+  "Position" TEXT,
+  "IDSeg" TEXT,
+  "Required" TEXT,
+  "MaxUse" INTEGER,
+  "Loop" INTEGER
+);
+
+CREATE TABLE IF NOT EXISTS "Transfer" (
+  "Id" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "CribEmplNumber" TEXT,
+  "CribEmplName" TEXT,
+  "ItemNumber" TEXT,
+  "ItemName" TEXT,
+  "FromBin" TEXT,
+  "ToBin" TEXT,
+  "Quantity" INTEGER
+);
+
+CREATE TABLE IF NOT EXISTS "TransferStatus" (
+  "TransferStatusNo" INTEGER PRIMARY KEY,
+  "TransferStatusDescription" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "Transfers" (
+  "Counter" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "DateOrdered" DATETIME,
+  "TimeOrdered" TEXT,
+  "ItemNumber" TEXT,
+  "Quantity" INTEGER,
+  "CribBinFrom" TEXT,
+  "CribBinTo" TEXT,
+  "Why" TEXT,
+  "TransferType" INTEGER,
+  "OnOrderSet" INTEGER,
+  "OrderingEmployee" TEXT,
+  "KitSerialId" TEXT,
+  "SerialId" TEXT,
+  "TransferBatchId" INTEGER,
+  "TransferStatus" INTEGER,
+  "LotNo" INTEGER,
+  "SiteTransferNo" INTEGER,
+  "CINo" INTEGER,
+  "FromSiteNo" INTEGER,
+  "ToSiteNo" INTEGER,
+  "TrackingCrib" INTEGER,
+  "TrackingCribBin" TEXT,
+  "CribFrom" INTEGER,
+  "CribTo" INTEGER,
+  "PODetailID" INTEGER,
+  "SiteTransferSyncTime" DATETIME,
+  "LastModifiedTime" DATETIME,
+  "SyncGeneration" INTEGER,
+  "SiteTransferBatchID" INTEGER,
+  "SaveForceOrder" INTEGER,
+  "PendingOrderID" INTEGER,
+  "OriginalItemNumber" TEXT,
+  "UnitCost" NUMERIC,
+  "UsageType" INTEGER,
+  "UsageCribBin" TEXT,
+  "UsageItemNumber" TEXT,
+  "DateInitiated" DATETIME,
+  "Description1" TEXT,
+  "Description2" TEXT,
+  "Serialized" INTEGER,
+  "ItemType" INTEGER,
+  "TrackLotNumber" INTEGER,
+  "BinQuantity" INTEGER
+);
+
+CREATE TABLE IF NOT EXISTS "User1" (
+  "Name" TEXT,
+  "Comments" TEXT,
+  "MonthToDate" NUMERIC,
+  "YearToDate" NUMERIC,
+  "WeekToDate" NUMERIC,
+  "MonthlyRedFlag" NUMERIC,
+  "YearlyRedFlag" NUMERIC,
+  "WeeklyRedFlag" NUMERIC,
+  "LastYear" NUMERIC,
+  "ExcludeUnrestricted" INTEGER,
+  "Id" TEXT PRIMARY KEY,
+  "AssetNo" INTEGER,
+  "UserInactive" INTEGER,
+  "DynamicFilterOption" INTEGER,
+  "UserSiteID" TEXT,
+  "UserLocalID" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "User2" (
+  "Name" TEXT,
+  "Comments" TEXT,
+  "MonthToDate" NUMERIC,
+  "YearToDate" NUMERIC,
+  "WeekToDate" NUMERIC,
+  "MonthlyRedFlag" NUMERIC,
+  "YearlyRedFlag" NUMERIC,
+  "WeeklyRedFlag" NUMERIC,
+  "LastYear" NUMERIC,
+  "ExcludeUnrestricted" INTEGER,
+  "Id" TEXT PRIMARY KEY,
+  "AssetNo" INTEGER,
+  "UserInactive" INTEGER,
+  "DynamicFilterOption" INTEGER,
+  "UserSiteID" TEXT,
+  "UserLocalID" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "User3" (
+  "Name" TEXT,
+  "Comments" TEXT,
+  "MonthToDate" NUMERIC,
+  "YearToDate" NUMERIC,
+  "WeekToDate" NUMERIC,
+  "MonthlyRedFlag" NUMERIC,
+  "YearlyRedFlag" NUMERIC,
+  "WeeklyRedFlag" NUMERIC,
+  "LastYear" NUMERIC,
+  "ExcludeUnrestricted" INTEGER,
+  "Id" TEXT PRIMARY KEY,
+  "AssetNo" INTEGER,
+  "UserInactive" INTEGER,
+  "DynamicFilterOption" INTEGER,
+  "UserSiteID" TEXT,
+  "UserLocalID" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "User4" (
+  "Name" TEXT,
+  "Comments" TEXT,
+  "MonthToDate" NUMERIC,
+  "YearToDate" NUMERIC,
+  "WeekToDate" NUMERIC,
+  "MonthlyRedFlag" NUMERIC,
+  "YearlyRedFlag" NUMERIC,
+  "WeeklyRedFlag" NUMERIC,
+  "LastYear" NUMERIC,
+  "ExcludeUnrestricted" INTEGER,
+  "Id" TEXT PRIMARY KEY,
+  "AssetNo" INTEGER,
+  "UserInactive" INTEGER,
+  "DynamicFilterOption" INTEGER,
+  "UserSiteID" TEXT,
+  "UserLocalID" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "User5" (
+  "Name" TEXT,
+  "Comments" TEXT,
+  "MonthToDate" NUMERIC,
+  "YearToDate" NUMERIC,
+  "WeekToDate" NUMERIC,
+  "MonthlyRedFlag" NUMERIC,
+  "YearlyRedFlag" NUMERIC,
+  "WeeklyRedFlag" NUMERIC,
+  "LastYear" NUMERIC,
+  "ExcludeUnrestricted" INTEGER,
+  "Id" TEXT PRIMARY KEY,
+  "AssetNo" INTEGER,
+  "UserInactive" INTEGER,
+  "DynamicFilterOption" INTEGER,
+  "UserSiteID" TEXT,
+  "UserLocalID" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "User6" (
+  "Name" TEXT,
+  "Comments" TEXT,
+  "MonthToDate" NUMERIC,
+  "YearToDate" NUMERIC,
+  "WeekToDate" NUMERIC,
+  "MonthlyRedFlag" NUMERIC,
+  "YearlyRedFlag" NUMERIC,
+  "WeeklyRedFlag" NUMERIC,
+  "LastYear" NUMERIC,
+  "ExcludeUnrestricted" INTEGER,
+  "Id" TEXT PRIMARY KEY,
+  "AssetNo" INTEGER,
+  "UserInactive" INTEGER,
+  "DynamicFilterOption" INTEGER,
+  "UserSiteID" TEXT,
+  "UserLocalID" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "UserItem1" (
+  "UserItemNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "ID" TEXT,
+  "ItemNumber" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "UserItem2" (
+  "UserItemNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "ID" TEXT,
+  "ItemNumber" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "UserItem3" (
+  "UserItemNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "ID" TEXT,
+  "ItemNumber" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "UserItem4" (
+  "UserItemNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "ID" TEXT,
+  "ItemNumber" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "UserItem5" (
+  "UserItemNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "ID" TEXT,
+  "ItemNumber" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "UserItem6" (
+  "UserItemNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "ID" TEXT,
+  "ItemNumber" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "UserOverride" (
+  "UserOverrideNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "Crib" INTEGER,
+  "SiteID" TEXT,
+  "User1Name" TEXT,
+  "User1TableEntry" INTEGER,
+  "User2Name" TEXT,
+  "User2TableEntry" INTEGER,
+  "User3Name" TEXT,
+  "User3TableEntry" INTEGER,
+  "User4Name" TEXT,
+  "User4TableEntry" INTEGER,
+  "User5Name" TEXT,
+  "User5TableEntry" INTEGER,
+  "User6Name" TEXT,
+  "User6TableEntry" INTEGER
+);
+
+CREATE TABLE IF NOT EXISTS "UserXRef" (
+  "UserXRefNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "FromID" TEXT,
+  "FromIDType" INTEGER,
+  "ToID" TEXT,
+  "ToIDType" INTEGER
+);
+
+CREATE TABLE IF NOT EXISTS "VENDOR" (
+  "VendorNumber" TEXT PRIMARY KEY,
+  "VendorName" TEXT,
+  "PurchaseAddress1" TEXT,
+  "PurchaseAddress2" TEXT,
+  "PurchaseCity" TEXT,
+  "PurchaseState" TEXT,
+  "PurchaseZip" TEXT,
+  "Phone" TEXT,
+  "FaxPhone" TEXT,
+  "EDIPhone" TEXT,
+  "MinAmount" NUMERIC,
+  "OrderMethod" INTEGER,
+  "Terms" TEXT,
+  "VendorPO" TEXT,
+  "POReleaseNumber" INTEGER,
+  "POExpiration" DATETIME,
+  "POComment" TEXT,
+  "Shipping" TEXT,
+  "Daterequired" TEXT,
+  "AvgBuildTime" INTEGER,
+  "OverrideBuildTime" INTEGER,
+  "ContactInfo" TEXT,
+  "Comments" TEXT,
+  "EMailAddress" TEXT,
+  "AlertEMailAddress" TEXT,
+  "EDIFormat" INTEGER,
+  "TPName" TEXT,
+  "OvrAutoPurchaseDays" INTEGER,
+  "POPrinterName" TEXT,
+  "VendorInactive" INTEGER,
+  "OverrideRptRexPO" TEXT,
+  "VendorAdddate" DATETIME,
+  "VendorAdduid" TEXT,
+  "VendorUpdatedate" DATETIME,
+  "VendorUpdateuid" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "ViewPaneClass" (
+  "ViewPaneClassId" INTEGER PRIMARY KEY,
+  "ViewName" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "WO" (
+  "WONo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "WOID" TEXT,
+  "WODefNo" INTEGER,
+  "AssetNo" INTEGER,
+  "WODescription" TEXT,
+  "DateCreated" DATETIME,
+  "DateAssigned" DATETIME,
+  "DateRequired" DATETIME,
+  "WOStatusNo" INTEGER,
+  "CreatedByEmployee" TEXT,
+  "AssignedToEmployee" TEXT,
+  "DownTime" NUMERIC,
+  "RunUnits" INTEGER,
+  "ReasonCode" TEXT,
+  "WOComment" TEXT,
+  "DateClosed" DATETIME,
+  "WOCraftCode" TEXT,
+  "WOCloseComment" TEXT,
+  "WOCost" NUMERIC,
+  "WOTypeNo" INTEGER,
+  "WOUser1" TEXT,
+  "WOUser2" TEXT,
+  "WOUser3" TEXT,
+  "WOUser4" TEXT,
+  "WOUser5" TEXT,
+  "WOUser6" TEXT,
+  "WOBatchId" INTEGER,
+  "WOAdditionalCost" NUMERIC,
+  "OutputItemNumber" TEXT,
+  "DrawingNumber" TEXT,
+  "SpecialInstructions" TEXT,
+  "RequestedQuantity" INTEGER,
+  "ActualQuantity" INTEGER,
+  "WOCostOvr" NUMERIC,
+  "WOLocationID" TEXT,
+  "ReservationNo" INTEGER,
+  "PartsCrib" INTEGER,
+  "WOPriority" INTEGER,
+  "WoAdddate" DATETIME,
+  "WoAdduid" TEXT,
+  "WoUpdatedate" DATETIME,
+  "WoUpdateuid" TEXT,
+  "AssetID" TEXT,
+  "AssetDescription" TEXT,
+  "AssetLocation" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "WODef" (
+  "WODefNo" INTEGER PRIMARY KEY,
+  "WODefID" TEXT,
+  "WODefDescription" TEXT,
+  "DateCreated" DATETIME,
+  "WODefOwner" TEXT,
+  "WODefComment" TEXT,
+  "WODefRevision" INTEGER,
+  "WODefInactive" INTEGER,
+  "WODefEstimatedCost" NUMERIC,
+  "WODefUser1" TEXT,
+  "WODefUser2" TEXT,
+  "WODefUser3" TEXT,
+  "WODefUser4" TEXT,
+  "WODefUser5" TEXT,
+  "WODefUser6" TEXT,
+  "WOTypeNo" INTEGER,
+  "OutputItemNumber" TEXT,
+  "DrawingNumber" TEXT,
+  "SpecialInstructions" TEXT,
+  "WodefAdddate" DATETIME,
+  "WodefAdduid" TEXT,
+  "WodefUpdatedate" DATETIME,
+  "WodefUpdateuid" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "WODefSchedule" (
+  "WODefScheduleNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "WODefNo" TEXT,
+  "AssetNo" TEXT,
+  "EquipmentType" TEXT,
+  "LastWODate" TEXT,
+  "BaseDate" TEXT,
+  "NextWODate" TEXT,
+  "OverrideNextWODate" TEXT,
+  "Interval" TEXT,
+  "IntervalType" TEXT,
+  "PreferredDay" TEXT,
+  "Priority" TEXT,
+  "WONo" TEXT,
+  "FloatSchedule" TEXT,
+  "LastRunUnits" TEXT,
+  "BaseRunUnits" TEXT,
+  "NextRunUnits" TEXT,
+  "OverrideNextRunUnits" TEXT,
+  "WODefScheduleInactive" TEXT,
+  "RunUnitsInterval" TEXT,
+  "ReasonCode" TEXT,
+  "PartsCrib" TEXT,
+  "WodefscheduleAdddate" TEXT,
+  "WodefscheduleAdduid" TEXT,
+  "WodefscheduleUpdatedate" TEXT,
+  "WodefscheduleUpdateuid" TEXT,
+  "OvrWODueDays" TEXT,
+  "WODefID" TEXT,
+  "WODefDescription" TEXT,
+  "WODefOwner" TEXT,
+  "AssetID" TEXT,
+  "AssetDescription" TEXT,
+  "AssetLocation" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "WODefTask" (
+  "WODefTaskNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "WODefNo" INTEGER,
+  "TaskNo" INTEGER,
+  "TaskSequence" INTEGER
+);
+
+CREATE TABLE IF NOT EXISTS "WOLabor" (
+  "WOLaborNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "WONo" INTEGER,
+  "WOTaskNo" INTEGER,
+  "WOLaborDate" DATETIME,
+  "WOLaborEmployeeID" TEXT,
+  "WOLaborCraftCode" TEXT,
+  "WOLaborDuration" NUMERIC,
+  "WOLaborRate" NUMERIC,
+  "WOLaborUser1" TEXT,
+  "WOLaborUser2" TEXT,
+  "WOLaborUser3" TEXT,
+  "WOLaborUser4" TEXT,
+  "WOLaborUser5" TEXT,
+  "WOLaborUser6" TEXT,
+  "WOLaborStartTime" DATETIME,
+  "WOLaborEndTime" DATETIME,
+  "WOLaborEstDuration" NUMERIC,
+  "WOLaborCost" NUMERIC,
+  "WOLaborCostOvr" NUMERIC,
+  "WOLaborPayType" INTEGER,
+  "WOLaborComment" TEXT,
+  "WOLaborEmployeeName" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "WOLocation" (
+  "WOLocationId" TEXT PRIMARY KEY,
+  "Description" TEXT,
+  "Comments" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "WOLocationHistory" (
+  "WOLocationHistoryNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "WONo" INTEGER,
+  "WOLocationId" TEXT,
+  "WOEmployeeId" TEXT,
+  "WOLocationStartTime" DATETIME,
+  "WOLocationEndTime" DATETIME,
+  "Description" TEXT,
+  "WOEmployeeName" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "WOStatus" (
+  "WOStatusNo" INTEGER PRIMARY KEY,
+  "WOStatusDescription" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "WOStatusHistory" (
+  "WOStatusHistoryNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "WONo" INTEGER,
+  "WOStatusDate" DATETIME,
+  "WOStatusNo" INTEGER,
+  "WOEmployeeID" TEXT,
+  "WOEmployeeName" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "WOTask" (
+  "WOTaskNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "WONo" INTEGER,
+  "TaskNo" INTEGER,
+  "DateCompleted" DATETIME,
+  "WOTaskSequence" INTEGER,
+  "WOTaskComplete" INTEGER,
+  "WOTaskCloseComment" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "WOTaskItem" (
+  "WOTaskItemNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "WOTaskNo" INTEGER,
+  "WONo" INTEGER,
+  "TaskItemNo" INTEGER,
+  "ItemNumber" TEXT,
+  "TaskQuantity" INTEGER,
+  "TaskActionCode" TEXT,
+  "ActualQuantity" INTEGER,
+  "ActualActionCode" TEXT,
+  "WOTIStatusDate" DATETIME,
+  "WOTIComplete" INTEGER,
+  "Description1" TEXT,
+  "TaskNo" INTEGER
+);
+
+CREATE TABLE IF NOT EXISTS "WOType" (
+  "WOTypeNo" INTEGER PRIMARY KEY,
+  "WOTypeDescription" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "_SessionData" (
+  "SessionDataKey" TEXT PRIMARY KEY,
+  "SessionDataValue" TEXT
+);
+
+-- The tables above are the current ones, so the database is marked as being at the newest revision
+-- of the change lists (SchemaChangeMgr.Definition.cs: Base ends at 932, CNS at 8); the upgrade check
+-- then finds nothing pending.
+INSERT OR IGNORE INTO "GlobalSettings" ("KeyName", "Int") VALUES ('Database_UpdateRevision2', 932);
+INSERT OR IGNORE INTO "GlobalSettings" ("KeyName", "Int") VALUES ('Database_Revision', 932);
+INSERT OR IGNORE INTO "GlobalSettings" ("KeyName", "Int") VALUES ('CNSDatabase_UpdateRevision', 8);

@@ -1,0 +1,20 @@
+namespace ValviVik.CribMaster.Data
+{
+    public partial class STATION
+    {
+        /// <summary>
+        /// The BinType column: 0 is an ordinary bin; values 1..Max are the special kinds.
+        /// </summary>
+        public enum BinTypes : byte
+        {
+            Normal = 0,
+            Standard = 0,
+            Primary = 1,
+            Secondary = 3,
+            Temporary = 2,
+            Beacon = 4,
+            Container = 5,
+            Max = 5,
+        }
+    }
+}

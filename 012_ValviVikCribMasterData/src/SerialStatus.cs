@@ -1,0 +1,114 @@
+using System;
+using System.ComponentModel;
+using Csla.WORMapper;
+using ValviVik.CribMaster.Data.Util;
+
+namespace ValviVik.CribMaster.Data
+{
+    /// <summary>
+    /// A status a serial can be in (table SERIALSTATUS; Status is a GaugeStatuses value).
+    /// </summary>
+    [Serializable()]
+    [DataObject(true)]
+    public partial class SerialStatus : PersistBase<SerialStatus>, INameValueBase<int, string>, Wilson.ORMapper.IObjectHelper, IComparable<SerialStatus>
+    {
+        #region fields
+        private int _status;
+        private string _statusDescription;
+        #endregion
+
+        public Csla.NameValueListBase<int, string>.NameValuePair ToNameValuePair()
+        {
+            return new Csla.NameValueListBase<int, string>.NameValuePair(_status, _statusDescription);
+        }
+
+        #region Public Properties
+        [DataObjectField(true, false)]
+        public int Status
+        {
+            get { return _status; }
+            set
+            {
+                if (!(_status == value))
+                {
+                    OnPropertyChanging("Status", _status, "_status");
+                    _status = value;
+                    OnPropertyChanged("Status");
+                }
+            }
+        }
+
+        public string StatusDescription
+        {
+            get { return _statusDescription; }
+            set
+            {
+                if (!(_statusDescription == value))
+                {
+                    OnPropertyChanging("StatusDescription", _statusDescription, "_statusDescription");
+                    _statusDescription = value;
+                    OnPropertyChanged("StatusDescription");
+                }
+            }
+        }
+
+        #endregion
+
+        protected SerialStatus() { /* require use of factory methods */ }
+
+        /// <summary>
+        /// The status of a serial that sits in a bin.
+        /// </summary>
+        public const GaugeStatuses Assigned = GaugeStatuses.CheckedIn;
+
+        private static Csla.WORMapper.Util.ObjectCache<SerialStatus, int> _serialStatusCache;
+
+        public static Csla.WORMapper.Util.ObjectCache<SerialStatus, int> SerialStatusCache
+        {
+            get
+            {
+                if (_serialStatusCache == null)
+                    _serialStatusCache = new Csla.WORMapper.Util.ObjectCache<SerialStatus, int>();
+                return _serialStatusCache;
+            }
+        }
+
+        public override object GetPrimaryKeyValue()
+        {
+            return _status;
+        }
+
+        protected override string GetPrimaryKeyMember()
+        {
+            return "_status";
+        }
+
+        object Wilson.ORMapper.IObjectHelper.this[string memberName]
+        {
+            get
+            {
+                switch (memberName)
+                {
+                    case "_status": return _status;
+                    case "_statusDescription": return _statusDescription;
+                    default: throw new Exception(string.Format("Mapping: IObjectHelper Get is missing member case {0}", memberName));
+                }
+            }
+            set
+            {
+                if (value == null && IsLoading) return;
+                switch (memberName)
+                {
+                    case "_status": _status = (int)value; break;
+                    case "_statusDescription": _statusDescription = (string)value; break;
+                    default: throw new Exception(string.Format("Mapping: IObjectHelper Set is missing member case {0}", memberName));
+                }
+            }
+        }
+
+        public int CompareTo(SerialStatus other)
+        {
+            return System.Collections.Generic.Comparer<int>.Default.Compare(_status, other._status);
+        }
+    }
+}

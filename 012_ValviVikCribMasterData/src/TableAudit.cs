@@ -1,0 +1,133 @@
+using System;
+using System.ComponentModel;
+using Csla.WORMapper;
+using ValviVik.CribMaster.Data.Util;
+
+namespace ValviVik.CribMaster.Data
+{
+    /// <summary>
+    /// Whether changes of a table are audited (table TABLEAUDIT).
+    /// </summary>
+    [Serializable()]
+    [DataObject(true)]
+    public partial class TableAudit : PersistBase<TableAudit>, Wilson.ORMapper.IObjectHelper, IComparable<TableAudit>
+    {
+        #region fields
+        private string _tableName;
+        private byte? _tableAuditType;
+        private int? _tableAuditSchemaID;
+        #endregion
+
+        #region Public Properties
+        [DataObjectField(true, false)]
+        public string TableName
+        {
+            get { return _tableName; }
+            set
+            {
+                if (!(_tableName == value))
+                {
+                    OnPropertyChanging("TableName", _tableName, "_tableName");
+                    _tableName = value;
+                    OnPropertyChanged("TableName");
+                }
+            }
+        }
+
+        public byte? TableAuditType
+        {
+            get { return _tableAuditType; }
+            set
+            {
+                if (!(System.Object.Equals(_tableAuditType, value)))
+                {
+                    OnPropertyChanging("TableAuditType", _tableAuditType, "_tableAuditType");
+                    _tableAuditType = value;
+                    OnPropertyChanged("TableAuditType");
+                }
+            }
+        }
+
+        public int? TableAuditSchemaID
+        {
+            get { return _tableAuditSchemaID; }
+            set
+            {
+                if (!(System.Object.Equals(_tableAuditSchemaID, value)))
+                {
+                    OnPropertyChanging("TableAuditSchemaID", _tableAuditSchemaID, "_tableAuditSchemaID");
+                    _tableAuditSchemaID = value;
+                    OnPropertyChanged("TableAuditSchemaID");
+                }
+            }
+        }
+
+        #endregion
+
+        protected TableAudit() { /* require use of factory methods */ }
+
+        /// <summary>
+        /// Raised after the audit settings are read, so entities can narrow the audit-history
+        /// rules that depend on them.
+        /// </summary>
+        public static event EventHandler OnAuditRulesLoaded;
+
+        private string _overrideDatabaseKey;
+
+        /// <summary>
+        /// The database key the row is saved under when it is not the default one.
+        /// </summary>
+        public string OverrideDatabaseKey
+        {
+            get { return _overrideDatabaseKey; }
+            set { _overrideDatabaseKey = value; }
+        }
+
+        public static void RaiseAuditRulesLoaded()
+        {
+            EventHandler handler = OnAuditRulesLoaded;
+            if (handler != null)
+                handler(null, EventArgs.Empty);
+        }
+
+        public override object GetPrimaryKeyValue()
+        {
+            return _tableName;
+        }
+
+        protected override string GetPrimaryKeyMember()
+        {
+            return "_tableName";
+        }
+
+        object Wilson.ORMapper.IObjectHelper.this[string memberName]
+        {
+            get
+            {
+                switch (memberName)
+                {
+                    case "_tableName": return _tableName;
+                    case "_tableAuditType": return _tableAuditType;
+                    case "_tableAuditSchemaID": return _tableAuditSchemaID;
+                    default: throw new Exception(string.Format("Mapping: IObjectHelper Get is missing member case {0}", memberName));
+                }
+            }
+            set
+            {
+                if (value == null && IsLoading) return;
+                switch (memberName)
+                {
+                    case "_tableName": _tableName = (string)value; break;
+                    case "_tableAuditType": _tableAuditType = (byte?)value; break;
+                    case "_tableAuditSchemaID": _tableAuditSchemaID = (int?)value; break;
+                    default: throw new Exception(string.Format("Mapping: IObjectHelper Set is missing member case {0}", memberName));
+                }
+            }
+        }
+
+        public int CompareTo(TableAudit other)
+        {
+            return System.Collections.Generic.Comparer<string>.Default.Compare(_tableName, other._tableName);
+        }
+    }
+}

@@ -1,0 +1,426 @@
+using System;
+using System.Collections.Generic;
+using Csla.Core;
+using Csla.WORMapper;
+
+// Interfaces of the data layer, written from the members that their implementers and callers use.
+namespace ValviVik.CribMaster.Data.Util
+{
+    public interface IActiveRecord
+    {
+        bool IsActiveRecord { get; }
+    }
+
+    public interface IPrimaryDescription
+    {
+        string PrimaryDescription { get; }
+    }
+
+    public interface IUserTableDataCache
+    {
+        bool IsCacheLoaded { get; }
+        UserTableDataCache UserTableDataCache { get; }
+    }
+
+    public interface ILinkedFiles
+    {
+    }
+
+    public interface ILinkToAsset
+    {
+        string AssetID { get; }
+        bool EnablePreventiveMaintenance { get; set; }
+        Asset AssetObject { get; set; }
+        bool UnlinkPending { get; set; }
+        Asset CreateLinkedAsset();
+        void InitializeLinkedAsset(Asset candidate);
+    }
+
+    public interface ICribContext
+    {
+        int GetCrib();
+    }
+
+    public interface ISiteIDContext
+    {
+        string GetSiteID();
+    }
+
+    public interface IAltVendorData
+    {
+        Nullable<decimal> Cost { get; }
+        int? BreakQuantity1 { get; }
+        int? BreakQuantity2 { get; }
+        int? BreakQuantity3 { get; }
+        int? BreakQuantity4 { get; }
+        int? BreakQuantity5 { get; }
+        int? BreakQuantity6 { get; }
+        decimal? Cost1 { get; }
+        decimal? Cost2 { get; }
+        decimal? Cost3 { get; }
+        decimal? Cost4 { get; }
+        decimal? Cost5 { get; }
+        decimal? Cost6 { get; }
+        int? CaseSize { get; }
+        int? MinOrder { get; }
+        short? SalesTaxable { get; }
+        short? AutoPurchase { get; }
+        string VendorItemNumber { get; }
+        decimal? DistCost { get; }
+        DateTime? PriceExpiration { get; }
+    }
+
+    public interface IUserTableContext
+    {
+        UserTableInfo.context UserTableContext { get; }
+    }
+
+    public interface IAcceptRfidAssignment
+    {
+    }
+
+    public interface IExtendedDescription
+    {
+    }
+}
+
+namespace ValviVik.CribMaster.Data
+{
+    using ValviVik.CribMaster.Data.Util;
+
+    /// <summary>
+    /// Marks an entity whose table carries user-defined fields.
+    /// </summary>
+    public interface ISupportCustomFields
+    {
+    }
+
+    public interface IItemLimit : Csla.WORMapper.Util.IDeferredDelete
+    {
+        string CraftCode { get; }
+        int ItemLimitNo { get; }
+        int? Limit { get; set; }
+        int? Days { get; set; }
+        bool HaveData { get; }
+        bool ItemLimitOption { get; set; }
+        WORMapperBusinessListBase<EmployeeCraft> EmployeeCraftList { get; }
+    }
+
+    public interface IItemLimitParent
+    {
+        bool IsGroup { get; }
+        IEnumerable<IItemLimit> GetLimitList();
+        IItemLimit AddLimit(string CraftCode);
+        void ResetLimitList();
+    }
+
+    public interface IUserValuePrefix
+    {
+        string UserValuePrefix { get; }
+    }
+
+    public interface IBatchId
+    {
+        int? BatchId { get; set; }
+    }
+
+    public interface ISettingsTemplate
+    {
+        int? SettingsTemplateNo { get; set; }
+        void AttachOption(ATRSettings value);
+    }
+
+    public interface IPODeliveryInfo
+    {
+        OrderMethodType OrderMethod { get; }
+        EdiFormatType EDIFormatType { get; }
+        string EdiPhone { get; }
+    }
+
+    public interface IXRefUsage
+    {
+        string CribBin { get; }
+    }
+
+    public interface IManagedProperty
+    {
+        object GetProperty(IPropertyInfo propertyInfo);
+        void SetProperty(IPropertyInfo propertyInfo, object value);
+    }
+
+    public interface ILocalID
+    {
+        string LocalOrGlobalID { get; }
+    }
+
+    public interface ILocalSettingProvider
+    {
+        void Write(string section, string key, int value);
+        void Write(string section, string key, string value);
+        void Write(string section, string key, bool value);
+        string Get(string section, string key, string defaultValue);
+        int Get(string section, string key, int defaultValue);
+        bool Get(string section, string key, bool defaultValue);
+        void Reset();
+    }
+
+    public interface ISerialized
+    {
+    }
+
+    public interface IStatusDate
+    {
+    }
+
+    public interface IUserOverride
+    {
+    }
+
+    /// <summary>
+    /// The report-scheduling object of the business layer that a report schedule runs.
+    /// </summary>
+    public interface IRangerBO
+    {
+        BinaryImage BinaryImageObject { get; }
+        Ranger.ChosenReportsList ReportsChoosen { get; }
+        string ReportRptName { get; }
+        void ModifyChosenReportPath(string oldPath, string newPath);
+        void Update(Csla.WORMapper.TransactionContext transaction);
+    }
+
+    public interface IExcludePrimaryKeyOnSort
+    {
+    }
+
+    public interface IWxCustomFields
+    {
+        string this[string aliasName] { get; set; }
+
+        void SetCustomField(int nIndex, string fieldValue);
+    }
+
+    public interface IPersist
+    {
+    }
+
+    public interface IAuditRecordLevelDetail
+    {
+        object this[string memberName] { get; }
+        string AddUIDMemberName { get; }
+        string UpdateUIDMemberName { get; }
+        string AddDateMemberName { get; }
+        string UpdateDateMemberName { get; }
+    }
+}
+
+namespace ValviVik.CribMaster.Data
+{
+    using ValviVik.CribMaster.Data.Util;
+
+    /// <summary>
+    /// Moves a serial through a status transition (set by the business layer through
+    /// ItemSerial.StatusSetterFactory).
+    /// </summary>
+    public interface IItemSerialStatusSetter
+    {
+        SerialStatusTransitionFlags Flags { get; set; }
+        GaugeStatuses Status { get; set; }
+        string CribBin { get; set; }
+        string SerialId { get; set; }
+        string StatusReasonCode { get; set; }
+        string ErrorMessage { get; set; }
+        ItemSerial ItemSerialObject { get; set; }
+        bool IsValid { get; }
+        bool IsDirty { get; }
+        Csla.Validation.BrokenRulesCollection BrokenRulesCollection { get; }
+        void Update(TransactionContext transaction);
+    }
+
+    public interface IGaugeDateCalculator
+    {
+        int RecalcGaugeDates(Gauge g);
+    }
+
+    public interface ICurrentCribProvider
+    {
+        int CurrentCrib { get; }
+        event EventHandler CribChanged;
+    }
+
+    public interface IAddBusinessRulesProxy
+    {
+        void AddBusinessRules(Csla.Validation.ValidationRules rules);
+    }
+
+    public interface ICustomFieldProvider
+    {
+        List<DataDictionary> GetFieldList(string tableName);
+    }
+
+    public interface IContainsComponent<T>
+    {
+        T GetComponent();
+    }
+
+    public interface IAttributeValue
+    {
+        int AttributeDefNo { get; }
+        string FromValue { get; }
+        string ToValue { get; }
+        bool? NonUnique { get; }
+    }
+
+    public interface ISessionData
+    {
+    }
+
+    public interface IRedFlagTotals
+    {
+    }
+
+    public interface IUserTableData
+    {
+    }
+
+    public interface IUserItemData : Csla.WORMapper.Util.IDeferredDelete
+    {
+        string ItemNumber { get; set; }
+    }
+
+    public delegate IBinQuantityChange QuantityChangeFactory(STATION station);
+}
+
+namespace ValviVik.CribMaster.Data.Util
+{
+    public interface IBinQuantityChange
+    {
+        int NewBinQuantity { get; set; }
+        int AdjustmentAmount { get; }
+    }
+}
+
+namespace ValviVik.CribMaster.Data.Util
+{
+    /// <summary>
+    /// Work the agent is asked to do for a record (MarkProcessingNeededFunctions).
+    /// </summary>
+    public enum ProcessingCodes
+    {
+        UPDATE_BIN_ASYNCH = 1,
+        Costing = 2,
+        VendorLeadTime = 3,
+        CalibrationSchedule = 4,
+        RequestSentToMobile = 5,
+        RequestStatusChange = 6,
+        RequestDetailStatusChange = 7,
+    }
+}
+
+namespace ValviVik.CribMaster.Data.Util
+{
+    /// <summary>
+    /// The kind of value an attribute text holds (AttributeValueParser's guess).
+    /// </summary>
+    public static class AttributeValueDataType
+    {
+        public const int NOVALUE = 0;
+        public const int INTVALUE = 1;
+        public const int DECIMALVALUE = 2;
+        public const int FRACTIONALVALUE = 3;
+    }
+}
+
+namespace ValviVik.CribMaster.Data
+{
+    using ValviVik.CribMaster.Data.Util;
+
+    /// <summary>
+    /// An object that knows the employee it is about.
+    /// </summary>
+    public interface IEmployeeIDContext
+    {
+        string GetEmployeeID();
+    }
+
+    /// <summary>
+    /// Options of the common numbering system (setting CNS/LinkItemNumberOption).
+    /// </summary>
+    public static class CNS
+    {
+        public enum ItemNumberOptions
+        {
+            None = 0,
+            LinkNumberOnly = 1,
+            LinkAll = 2,
+        }
+    }
+
+    /// <summary>
+    /// Whether received items go to inspection (PendingOrder.RequiresInspection).
+    /// </summary>
+    public static class RequiresInspection
+    {
+        public enum Values : byte
+        {
+            NotSet = 0,
+            No = 1,
+            Yes = 2,
+        }
+    }
+
+    /// <summary>
+    /// Words of SQL filters.
+    /// </summary>
+    public static class Token
+    {
+        public const string AND = "AND";
+        public const string OR = "OR";
+    }
+
+    /// <summary>
+    /// Running average cost of a bin.
+    /// </summary>
+    public static class AverageCostComputers
+    {
+        /// <summary>
+        /// The average after quantity goes from oldQuantity to newQuantity, the added units
+        /// costing unitCost each; the old average stays when nothing remains.
+        /// </summary>
+        public static decimal ComputeNewAverageCost(decimal oldAverage, int oldQuantity, int newQuantity, decimal unitCost)
+        {
+            if (newQuantity <= 0 || oldQuantity < 0)
+                return oldAverage;
+            return (oldAverage * oldQuantity + unitCost * (newQuantity - oldQuantity)) / newQuantity;
+        }
+    }
+
+    /// <summary>
+    /// While it lives, deleting rows of the type skips the checks of required references to it.
+    /// </summary>
+    public sealed class BypassRequiredReferences : IDisposable
+    {
+        [ThreadStatic]
+        private static List<Type> _bypassed;
+
+        private readonly Type _type;
+
+        public BypassRequiredReferences(Type type)
+        {
+            _type = type;
+            if (_bypassed == null)
+                _bypassed = new List<Type>();
+            _bypassed.Add(type);
+        }
+
+        public static bool IsBypassed(Type type)
+        {
+            return _bypassed != null && _bypassed.Contains(type);
+        }
+
+        public void Dispose()
+        {
+            if (_bypassed != null)
+                _bypassed.Remove(_type);
+        }
+    }
+}

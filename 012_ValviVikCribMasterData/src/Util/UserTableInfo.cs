@@ -1,0 +1,243 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using Csla.WORMapper;
+
+namespace ValviVik.CribMaster.Data.Util
+{
+    /// <summary>
+    /// Describes one of the six user-defined lookup tables (User1..User6) and the UserN field that
+    /// entities carry for it. The caption and the rules come from the global settings, section
+    /// "UserTables": User{n}Name, User{n}Used and User{n}Required (context bits, any bit = used
+    /// everywhere when the context is fAny), User{n}TableEntry (value must exist in the table),
+    /// User{n}FromIDType (the user table, or 7 for employees, whose ID a value depends on).
+    /// </summary>
+    [Serializable]
+    public class UserTableInfo
+    {
+        /// <summary>
+        /// Where a user field is being edited.
+        /// </summary>
+        [Flags]
+        public enum context
+        {
+            fAny = 0,
+            fWO = 0x1,
+            Request = 0x2,
+            TABLE = 0x4,
+        }
+
+        public const string SettingsSection = "UserTables";
+        public const int EmployeeTableNumber = 7;
+
+        private readonly int _tableNumber;
+        private string _name;
+        private int _used;
+        private int _required;
+        private bool _tableEntry;
+        private int _fromIDType;
+
+        internal UserTableInfo(int tableNumber)
+        {
+            _tableNumber = tableNumber;
+            _name = GlobalSettingsCache.Get(SettingsSection, "User" + tableNumber + "Name", "User " + tableNumber);
+            _used = GlobalSettingsCache.Get(SettingsSection, "User" + tableNumber + "Used", 0);
+            _required = GlobalSettingsCache.Get(SettingsSection, "User" + tableNumber + "Required", 0);
+            _tableEntry = GlobalSettingsCache.Get(SettingsSection, "User" + tableNumber + "TableEntry", false);
+            _fromIDType = GlobalSettingsCache.Get(SettingsSection, "User" + tableNumber + "FromIDType", 0);
+        }
+
+        public UserTableInfo Clone()
+        {
+            return (UserTableInfo)MemberwiseClone();
+        }
+
+        public int TableNumber { get { return _tableNumber; } }
+        public int TableIndex { get { return _tableNumber - 1; } }
+        public string Name { get { return _name; } set { _name = value; } }
+        public string FieldName { get { return "User" + _tableNumber; } }
+        public bool IsTableEntry { get { return _tableEntry; } set { _tableEntry = value; } }
+        public int GetFromIDType { get { return _fromIDType; } }
+        public bool IsDependentItem { get { return _fromIDType != 0; } }
+
+        public bool IsUsed(context ctx)
+        {
+            return ctx == context.fAny ? _used != 0 : (_used & (int)ctx) != 0;
+        }
+
+        public bool IsRequired(context ctx)
+        {
+            return ctx == context.fAny ? _required != 0 : (_required & (int)ctx) != 0;
+        }
+
+        /// <summary>
+        /// The entity class of this table (User1..User6).
+        /// </summary>
+        public Type EntityType
+        {
+            get { return typeof(UserTableInfo).Assembly.GetType("ValviVik.CribMaster.Data.User" + _tableNumber, true); }
+        }
+
+        private object CallStatic(string method, Type[] types, object[] args)
+        {
+            Type baseType = typeof(WORMapperBusinessBase<>).MakeGenericType(EntityType);
+            MethodInfo mi = baseType.GetMethod(method, BindingFlags.Public | BindingFlags.Static | BindingFlags.FlattenHierarchy, null, types, null);
+            return mi.Invoke(null, args);
+        }
+
+        public object GetObject(string id)
+        {
+            return CallStatic("Get", new[] { typeof(object) }, new object[] { id });
+        }
+
+        public bool ValueExists(string id)
+        {
+            return GetObject(id) != null;
+        }
+
+        public object GetFirst(string whereClause, string sortClause, params object[] parameters)
+        {
+            return CallStatic("GetFirst", new[] { typeof(string), typeof(string), typeof(object[]) }, new object[] { whereClause, sortClause, parameters });
+        }
+
+        #region Static helpers
+
+        public static string GetUserFieldPrefix(IUserValuePrefix target)
+        {
+            return target.UserValuePrefix ?? string.Empty;
+        }
+
+        public static UserTableInfo FromType(Type userTableType)
+        {
+            foreach (UserTableInfo info in UserTableInfoList.GlobalList)
+                if (info.EntityType == userTableType)
+                    return info;
+            return null;
+        }
+
+        /// <summary>
+        /// Restricts a user-table query to rows that the cross-reference links to fromValue of the
+        /// table (or employees) the field depends on.
+        /// </summary>
+        public static void AppendUserDependencyFilter(SQLFilterBuilder filter, string fromValue, int fromIDType, int tableNumber)
+        {
+            filter.AppendWhereSQL("AND", "EXISTS (SELECT * FROM UserXRef WHERE UserXRef.ToID = ID AND UserXRef.FromID = {0} AND UserXRef.FromIDType = {1} AND UserXRef.ToIDType = {2})",
+                fromValue, fromIDType, tableNumber);
+        }
+
+        /// <summary>
+        /// Each user table refuses deletion while entities still name one of its IDs in their
+        /// UserN field.
+        /// </summary>
+        public static void AppendRefIntRules(Type userTableType)
+        {
+            UserTableInfo info = FromType(userTableType);
+            if (info == null)
+                return;
+            Csla.WORMapper.Util.ReferentialIntegrityRulesManager manager = Csla.WORMapper.Util.ReferentialIntegrityRules.GetManager(userTableType, true);
+            foreach (Type entityType in userTableType.Assembly.GetTypes())
+            {
+                if (entityType.IsAbstract || entityType.IsGenericTypeDefinition || !typeof(Wilson.ORMapper.IObjectHelper).IsAssignableFrom(entityType))
+                    continue;
+                if (entityType.GetProperty(info.FieldName, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly) != null)
+                    manager.AddRule(userTableType, entityType, info.FieldName, Csla.WORMapper.Util.IntegrityRule.Restrict);
+            }
+        }
+
+        public static void CopyUserFields(object source, object target)
+        {
+            CopyUserFields(source, target, context.fAny, true);
+        }
+
+        /// <summary>
+        /// Copies the UserN values from source to target for the tables used in the context;
+        /// bOverwrite false keeps values the target already has.
+        /// </summary>
+        public static void CopyUserFields(object source, object target, context ctx, bool bOverwrite)
+        {
+            if (source == null || target == null)
+                return;
+            string sourcePrefix = source is IUserValuePrefix ? GetUserFieldPrefix((IUserValuePrefix)source) : string.Empty;
+            string targetPrefix = target is IUserValuePrefix ? GetUserFieldPrefix((IUserValuePrefix)target) : string.Empty;
+            foreach (UserTableInfo info in UserTableInfoList.GlobalList)
+            {
+                if (!info.IsUsed(ctx) && ctx != context.fAny)
+                    continue;
+                PropertyInfo from = source.GetType().GetProperty(sourcePrefix + info.FieldName);
+                PropertyInfo to = target.GetType().GetProperty(targetPrefix + info.FieldName);
+                if (from == null || to == null || !to.CanWrite)
+                    continue;
+                object current = to.GetValue(target, null);
+                if (!bOverwrite && current != null && !string.Empty.Equals(current))
+                    continue;
+                to.SetValue(target, from.GetValue(source, null), null);
+            }
+        }
+
+        /// <summary>
+        /// Reads the user-table rows that the target's UserN values name into its cache.
+        /// </summary>
+        public static void LoadUserTableDataCache(IUserTableDataCache target)
+        {
+            string prefix = target is IUserValuePrefix ? GetUserFieldPrefix((IUserValuePrefix)target) : string.Empty;
+            foreach (UserTableInfo info in UserTableInfoList.GlobalList)
+            {
+                PropertyInfo pi = target.GetType().GetProperty(prefix + info.FieldName);
+                string id = pi == null ? null : pi.GetValue(target, null) as string;
+                target.UserTableDataCache[info.TableIndex] = string.IsNullOrEmpty(id) ? null : info.GetObject(id);
+            }
+            target.UserTableDataCache.IsLoaded = true;
+        }
+
+        #endregion
+    }
+
+    /// <summary>
+    /// The six user tables in order; GlobalList is read once from the settings.
+    /// </summary>
+    [Serializable]
+    public class UserTableInfoList : List<UserTableInfo>
+    {
+        private static UserTableInfoList _globalList;
+
+        public static UserTableInfoList GlobalList
+        {
+            get
+            {
+                if (_globalList == null)
+                {
+                    UserTableInfoList list = new UserTableInfoList();
+                    for (int n = 1; n <= 6; n++)
+                        list.Add(new UserTableInfo(n));
+                    _globalList = list;
+                }
+                return _globalList;
+            }
+        }
+
+        public UserTableInfoList Clone()
+        {
+            UserTableInfoList copy = new UserTableInfoList();
+            foreach (UserTableInfo info in this)
+                copy.Add(info.Clone());
+            return copy;
+        }
+    }
+
+    /// <summary>
+    /// The user-table rows an entity's UserN values name, by table index.
+    /// </summary>
+    [Serializable]
+    public class UserTableDataCache
+    {
+        private readonly object[] _rows = new object[6];
+
+        public object this[int tableIndex]
+        {
+            get { return _rows[tableIndex]; }
+            set { _rows[tableIndex] = value; }
+        }
+
+        public bool IsLoaded { get; set; }
+    }
+}

@@ -1,0 +1,128 @@
+using System;
+using System.Linq;
+using Csla.Validation;
+using Csla.WORMapper;
+using ValviVik.CribMaster.Data;
+using ValviVik.CribMaster.Data.NameValueLists;
+using ValviVik.CribMaster.Data.Schema;
+using ValviVik.CribMaster.Data.Util;
+using Xunit;
+
+namespace ValviVikCribMasterData.Tests
+{
+	/// <summary>
+	/// J036/J037: the data layer's jobs through its own classes on a SQLite file made from its
+	/// schema: fetch, save with rules, list, name-value list, settings cache, a queued server job
+	/// (J039), schema check.
+	/// </summary>
+	[Collection("database")]
+	public class DataJobTests
+	{
+		public DataJobTests()
+		{
+			TestDatabase.EnsureCreated();
+		}
+
+		private static void AddWorkOrderType(int number, string description)
+		{
+			TestDatabase.Scalar("INSERT OR REPLACE INTO WOType (WOTypeNo, WOTypeDescription) VALUES (@p0, @p1)", number, description);
+		}
+
+		[Fact]
+		public void FetchReadsARowByItsKeyAndGivesNullForAMissingKey()
+		{
+			AddWorkOrderType(3, "Repair");
+
+			WOType type = WOType.Get((byte)3);
+
+			Assert.NotNull(type);
+			Assert.Equal("Repair", type.WOTypeDescription);
+			Assert.False(type.IsNew);
+			Assert.Null(WOType.Get((byte)99));
+		}
+
+		[Fact]
+		public void SaveRefusesABrokenRuleAndWritesTheRowOnceTheRulePasses()
+		{
+			Keyword keyword = Keyword.Create();
+			keyword.KeywordValue = "  ";
+
+			Assert.False(keyword.IsValid);
+			Assert.ThrowsAny<ValidationException>(() => keyword.Save());
+
+			keyword.KeywordValue = "Drill bits";
+			keyword = keyword.Save();
+
+			Assert.True(keyword.KeywordNo > 0);
+			Assert.Equal(1L, TestDatabase.Scalar("SELECT COUNT(*) FROM Keyword WHERE KeywordValue = @p0 AND KeywordNo = @p1", "Drill bits", keyword.KeywordNo));
+		}
+
+		[Fact]
+		public void ListReadsTheRowsOfAFilterInTheGivenOrder()
+		{
+			AddWorkOrderType(11, "Calibration");
+			AddWorkOrderType(12, "Inspection");
+			AddWorkOrderType(13, "Cleaning");
+
+			var list = WOType.GetList("WOTypeNo > {0} AND WOTypeNo < {1}", "WOTypeDescription", 10, 20);
+
+			Assert.Equal(new[] { "Calibration", "Cleaning", "Inspection" }, list.Select(t => t.WOTypeDescription).ToArray());
+		}
+
+		[Fact]
+		public void NameValueListPairsEachKeyWithItsDescription()
+		{
+			AddWorkOrderType(21, "Emergency");
+
+			WOTypeList list = WOTypeList.GetList();
+
+			Assert.Equal("Emergency", list.GetItemByKey(21).Value);
+		}
+
+		[Fact]
+		public void SettingsCacheWritesTheRowAndReadsItBackAfterTheCacheIsCleared()
+		{
+			GlobalSettingsCache.Write("Purchasing", "LeadTime", 9);
+			GlobalSettingsCache.Write("Purchasing", "CarryCost", ".30");
+
+			Assert.Equal(9L, TestDatabase.Scalar("SELECT Int FROM GlobalSettings WHERE KeyName = @p0", "Purchasing_LeadTime"));
+
+			TestDatabase.Scalar("UPDATE GlobalSettings SET Int = 4 WHERE KeyName = @p0", "Purchasing_LeadTime");
+			Assert.Equal(9, GlobalSettingsCache.Get("Purchasing", "LeadTime", 7));
+
+			GlobalSettingsCache.Base.ClearCache();
+			Assert.Equal(4, GlobalSettingsCache.Get("Purchasing", "LeadTime", 7));
+			Assert.Equal(".30", GlobalSettingsCache.Get("Purchasing", "CarryCost", ".25"));
+			Assert.Equal(7, GlobalSettingsCache.Get("Purchasing", "Unset", 7));
+			Assert.True(GlobalSettingsCache.Get("Purchasing", "LeadTime", false));
+		}
+
+		[Fact]
+		public void ServerJobIsQueuedAsAnXmlImageRow()
+		{
+			ServerJobXMLRequest job = ServerJobXMLRequest.Create(ProcessingCodes.VendorLeadTime, 0, 0);
+			job.Description = "Rebuild lead times";
+			job.StringParam = "V100";
+			job.Save();
+
+			byte[] data = (byte[])TestDatabase.Scalar("SELECT ImageData FROM BinaryImage WHERE ImageDescription = @p0 AND FileExt = 'XML' AND ImageSourceType = 1", "Rebuild lead times");
+			var xml = new System.Xml.XmlDocument();
+			xml.LoadXml(System.Text.Encoding.ASCII.GetString(data));
+			Assert.Equal(((short)ProcessingCodes.VendorLeadTime).ToString(), xml.SelectSingleNode("/serverrequest/serverjob/processingcode").InnerText);
+			Assert.Equal("V100", xml.SelectSingleNode("/serverrequest/serverjob/stringparam").InnerText);
+			Assert.Equal("0", xml.SelectSingleNode("/serverrequest/serverjob/numericparam2").InnerText);
+		}
+
+		[Fact]
+		public void SchemaCheckPassesTheMappedTablesAndFlagsAMissingOne()
+		{
+			TestDatabase.Scalar("DROP TABLE IF EXISTS BinLabel");
+
+			SchemaCheckList checks = SchemaCheckList.GetList();
+
+			Assert.Contains(checks, c => c.ObjectName == "WOTYPE" && c.Success);
+			Assert.False(checks.Single(c => c.ObjectName == "BINLABEL").Success);
+			Assert.All(checks.Where(c => c.ObjectName != "BINLABEL"), c => Assert.True(c.Success, c.ObjectName + ": " + c.Message));
+		}
+	}
+}
