@@ -25,18 +25,23 @@ namespace ValviVik.CribMaster.Util
             /// Any other ADO.NET provider named in the settings; its connection string is kept as
             /// given.
             /// </summary>
-            Other
+            Other,
+            /// <summary>
+            /// A database the application reads but does not own; its referential integrity is not
+            /// enforced.
+            /// </summary>
+            ttExternalConnection
         }
 
         private static readonly string[] TypeNames =
-            { "(none)", "SQL Server", "Oracle", "WCF Service", "Web Service", ".NET Remoting", "Access", "Other" };
+            { "(none)", "SQL Server", "Oracle", "WCF Service", "Web Service", ".NET Remoting", "Access", "Other", "External Connection" };
 
         private static readonly string[] ProviderNames =
-            { "", "System.Data.SqlClient", "System.Data.OracleClient", "", "", "", "System.Data.OleDb", "" };
+            { "", "System.Data.SqlClient", "System.Data.OracleClient", "", "", "", "System.Data.OleDb", "", "" };
 
         private static readonly string[] ProxyNames =
             { "", "", "", "Csla.DataPortalClient.WcfProxy, Csla", "Csla.DataPortalClient.WebServicesProxy, Csla",
-              "Csla.DataPortalClient.RemotingProxy, Csla", "", "" };
+              "Csla.DataPortalClient.RemotingProxy, Csla", "", "", "" };
 
         private DbConnectionStringBuilder _builder = new DbConnectionStringBuilder();
         private string _providerName = string.Empty;

@@ -5,6 +5,8 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
+using System.Linq.Expressions;
+using System.Runtime.CompilerServices;
 using System.Runtime.Serialization;
 using Csla.Core.FieldManager;
 using Csla.Server;
@@ -249,6 +251,12 @@ namespace Csla.Core
             return result;
         }
 
+        /// <summary>CanReadProperty for the property whose getter calls it.</summary>
+        public bool CanReadProperty(bool throwOnFalse, [CallerMemberName] string propertyName = null)
+        {
+            return CanReadProperty(propertyName, throwOnFalse);
+        }
+
         public virtual bool CanWriteProperty(string propertyName) { return true; }
 
         public bool CanWriteProperty(string propertyName, bool throwOnFalse)
@@ -256,6 +264,12 @@ namespace Csla.Core
             bool result = CanWriteProperty(propertyName);
             if (throwOnFalse && !result) throw new System.Security.SecurityException("Property set not allowed: " + propertyName);
             return result;
+        }
+
+        /// <summary>CanWriteProperty for the property whose setter calls it.</summary>
+        public bool CanWriteProperty(bool throwOnFalse, [CallerMemberName] string propertyName = null)
+        {
+            return CanWriteProperty(propertyName, throwOnFalse);
         }
 
         #endregion
@@ -290,8 +304,9 @@ namespace Csla.Core
 
         protected internal virtual void OnUnknownPropertyChanged() { OnPropertyChanged(string.Empty); }
 
-        /// <summary>Marks the object dirty, checks the rules of the property and tells the bindings.</summary>
-        protected virtual void PropertyHasChanged(string propertyName)
+        /// <summary>Marks the object dirty, checks the rules of the property and tells the bindings;
+        /// without a name, the property whose setter calls it.</summary>
+        protected virtual void PropertyHasChanged([CallerMemberName] string propertyName = null)
         {
             MarkDirty(true);
             ValidationRules.CheckRules(propertyName);
@@ -585,6 +600,23 @@ namespace Csla
         protected static PropertyInfo<P> RegisterProperty<P>(PropertyInfo<P> info)
         {
             return RegisterProperty<P>(typeof(T), info);
+        }
+
+        /// <summary>Registers a property named by a lambda such as c => c.Code.</summary>
+        protected static PropertyInfo<P> RegisterProperty<P>(Expression<Func<T, object>> propertyLambdaExpression)
+        {
+            Expression body = propertyLambdaExpression.Body;
+            if (body is UnaryExpression convert) body = convert.Operand;
+            var member = body as MemberExpression;
+            if (member == null) throw new ArgumentException("The expression must name a property of " + typeof(T).Name, "propertyLambdaExpression");
+            return RegisterProperty<P>(new PropertyInfo<P>(member.Member.Name));
+        }
+
+        /// <summary>Registers a property whose type is known only at run time.</summary>
+        protected static Core.IPropertyInfo RegisterProperty(Core.IPropertyInfo info)
+        {
+            PropertyInfoManager.Register(typeof(T), info);
+            return info;
         }
 
         public T Clone() { return (T)GetClone(); }

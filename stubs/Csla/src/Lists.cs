@@ -431,6 +431,13 @@ namespace Csla
             return this.FirstOrDefault(p => EqualityComparer<K>.Default.Equals(p.Key, key));
         }
 
+        /// <summary>The value of the first pair with the key, or the default when none has it.</summary>
+        public V Value(K key)
+        {
+            NameValuePair item = GetItemByKey(key);
+            return item == null ? default(V) : item.Value;
+        }
+
         public NameValueListBase<K, V> Clone() { return (NameValueListBase<K, V>)GetClone(); }
         object System.ICloneable.Clone() { return GetClone(); }
         protected virtual object GetClone() { return ObjectCloner.Clone(this); }

@@ -530,6 +530,19 @@ namespace Csla.Validation
             return true;
         }
 
+        /// <summary>The minimum length is the "MinLength" argument; null counts as empty.</summary>
+        public static bool StringMinLength(object target, RuleArgs e)
+        {
+            int min = (int)((DecoratedRuleArgs)e)["MinLength"];
+            var value = (string)GetValue(target, e.PropertyName);
+            if ((value ?? string.Empty).Length < min)
+            {
+                e.Description = string.Format("{0} must be at least {1} characters", RuleArgs.GetPropertyName(target, e), min);
+                return false;
+            }
+            return true;
+        }
+
         [Serializable]
         public class IntegerMaxValueRuleArgs : DecoratedRuleArgs
         {
