@@ -75,7 +75,7 @@ namespace ValviVik.CribMaster.Util
         /// <summary>
         /// Calls a static method if the type has one that fits, else returns null.
         /// </summary>
-        public static object CallMethodIfImplemented(Type type, string method, BindingFlags flags, params object[] args)
+        public static object CallMethodIfImplemented(this Type type, string method, BindingFlags flags, params object[] args)
         {
             args = args ?? new object[] { null };
             MethodInfo info = FindMethod(type, method, StaticFlags(flags), args);
@@ -86,7 +86,7 @@ namespace ValviVik.CribMaster.Util
         /// Calls an instance method (public or not) if the object has one that fits, else returns
         /// null.
         /// </summary>
-        public static object CallMethodIfImplemented(object obj, string method, params object[] args)
+        public static object CallMethodIfImplemented(this object obj, string method, params object[] args)
         {
             if (obj == null)
                 return null;

@@ -8,7 +8,6 @@ using System.Data.SqlClient;
 using Csla.WORMapper.Util;
 using Csla.WORMapper.Util.Schema;
 
-using ValviVik.PrireZa.Data;
 
 namespace Csla.WORMapper
 {
@@ -40,7 +39,7 @@ namespace Csla.WORMapper
 
         private DataHelper()
         {
-            DefaultNameSpace = "ValviVik.PrireZa.Data";
+            DefaultNameSpace = "ValviVik.CribMaster.Data";
             DefaultAssembly = "CMDATA";
         }
 

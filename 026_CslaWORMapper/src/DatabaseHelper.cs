@@ -159,6 +159,14 @@ namespace Csla.WORMapper
 		}
 
 		/// <summary>
+		/// The database key commands use when given none.
+		/// </summary>
+		public static string DefaultDatabaseKey
+		{
+			get { return "Base"; }
+		}
+
+		/// <summary>
 		/// Retrieve a list of all mapped types for the default database (usually "Base").
 		/// </summary>
 		/// <returns>List of all mapped types for the default database (usually "Base").</returns>

@@ -2,7 +2,6 @@ using Csla;
 using Csla.Core;
 using Csla.Validation;
 using Wilson.ORMapper;
-using Csla.Properties;
 
 namespace Csla.WORMapper
 {

@@ -7,6 +7,11 @@ namespace Csla.WORMapper
 	{
 		none,
 		generate,
-		provided		
+		provided,
+		// The names the data layer uses:
+		Key = generate,
+		Index = generate,
+		Existing = provided,
+		DefaultNew = none
 	}
 }

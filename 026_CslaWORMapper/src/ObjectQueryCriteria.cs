@@ -3,6 +3,7 @@ using System.Text;
 using Wilson.ORMapper;
 using Wilson.ORMapper.Internals;
 using Csla.WORMapper.Internals;
+using QueryHelper = Csla.WORMapper.Internals.QueryHelper;
 
 namespace Csla.WORMapper {
 	[Serializable()]

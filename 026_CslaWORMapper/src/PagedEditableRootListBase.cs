@@ -17,6 +17,7 @@ namespace Csla.WORMapper
     using Csla.Core;
     using Csla.Server;
     using Csla.WORMapper.Internals;
+    using QueryHelper = Csla.WORMapper.Internals.QueryHelper;
     using Csla.WORMapper.Util;
 
     /// <summary>
@@ -1172,11 +1173,11 @@ namespace Csla.WORMapper
         internal string GetPropertyName(CriteriaOperator expression)
         {
             OperandProperty propertyOperand = expression as OperandProperty;
-            if ((propertyOperand == null) && (expression is FunctionOperator))
+            if ((propertyOperand is null) && (expression is FunctionOperator))
             {
                 propertyOperand = ((FunctionOperator)expression).Operands[0] as OperandProperty;
             }
-            if (propertyOperand != null)
+            if (propertyOperand is object)
             {
                 return propertyOperand.PropertyName;
             }
@@ -1195,11 +1196,11 @@ namespace Csla.WORMapper
         internal string GetFullyQualifiedColumnName(CriteriaOperator expression)
         {
             OperandProperty propertyOperand = expression as OperandProperty;
-            if ((propertyOperand == null) && (expression is FunctionOperator))
+            if ((propertyOperand is null) && (expression is FunctionOperator))
             {
                 propertyOperand = ((FunctionOperator)expression).Operands[0] as OperandProperty;
             }
-            if (propertyOperand != null)
+            if (propertyOperand is object)
             {
                 return GetFullyQualifiedColumnName(propertyOperand.PropertyName);
             }
@@ -2513,9 +2514,8 @@ namespace Csla.WORMapper
                 return list.GetRowIndexByKey(value);
             }
 
-            // This overloaded == builds a filter expression "column = value". It is not a
-            // comparison.
-            CriteriaOperator column = expr == new OperandValue(value);
+            // The filter expression "column = value".
+            CriteriaOperator column = new BinaryOperator(expr, new OperandValue(value), BinaryOperatorType.Equal);
             if (value == null)
             {
                 // A null value is reported as found at row 0 without searching.

@@ -5,6 +5,7 @@ using System.Text;
 using Wilson.ORMapper;
 using Wilson.ORMapper.Internals;
 using Csla.WORMapper.Internals;
+using QueryHelper = Csla.WORMapper.Internals.QueryHelper;
 
 namespace Csla.WORMapper
 {

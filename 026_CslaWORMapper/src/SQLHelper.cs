@@ -54,7 +54,7 @@ namespace Csla.WORMapper
                     string value = operand.RightOperand.LegacyToString().Replace("True", " 1").Replace("False", " 0");
                     if (value.Length > 2 && value[0] == '\'')
                     {
-                        value = value.Substring(1, value.Length - 2);
+                        value = value.Substring(1, value.Length - 2).Replace("''", "'");
                     }
                     object rightValue = ((DevExpress.Data.Filtering.OperandValue)operand.RightOperand).Value;
                     if (rightValue is decimal)
@@ -96,7 +96,7 @@ namespace Csla.WORMapper
                             string value = operand.Operands[1].LegacyToString();
                             if (!string.IsNullOrEmpty(value) && value.Length > 2)
                             {
-                                DevExpress.Data.Filtering.Helpers.CriteriaToStringVisitResult rightPart = Process(new DevExpress.Data.Filtering.OperandValue(String.Format("{0}%", value.Substring(1, value.Length - 2))));
+                                DevExpress.Data.Filtering.Helpers.CriteriaToStringVisitResult rightPart = Process(new DevExpress.Data.Filtering.OperandValue(String.Format("{0}%", value.Substring(1, value.Length - 2).Replace("''", "'"))));
                                 return new DevExpress.Data.Filtering.Helpers.CriteriaToStringVisitResult(leftPart.GetEnclosedResultOnGreater(DevExpress.Data.Filtering.Helpers.CriteriaPriorityClass.And) + " LIKE " + rightPart.GetEnclosedResultOnGreater(DevExpress.Data.Filtering.Helpers.CriteriaPriorityClass.And));
                             }
                             else
@@ -113,7 +113,7 @@ namespace Csla.WORMapper
                             string value = operand.Operands[1].LegacyToString();
                             if (!string.IsNullOrEmpty(value) && value.Length > 2)
                             {
-                                DevExpress.Data.Filtering.Helpers.CriteriaToStringVisitResult rightPart = Process(new DevExpress.Data.Filtering.OperandValue(String.Format("%{0}", value.Substring(1, value.Length - 2))));
+                                DevExpress.Data.Filtering.Helpers.CriteriaToStringVisitResult rightPart = Process(new DevExpress.Data.Filtering.OperandValue(String.Format("%{0}", value.Substring(1, value.Length - 2).Replace("''", "'"))));
 
                                 return new DevExpress.Data.Filtering.Helpers.CriteriaToStringVisitResult(leftPart.GetEnclosedResultOnGreater(DevExpress.Data.Filtering.Helpers.CriteriaPriorityClass.And) + " LIKE " + rightPart.GetEnclosedResultOnGreater(DevExpress.Data.Filtering.Helpers.CriteriaPriorityClass.And));
                             }
@@ -130,7 +130,7 @@ namespace Csla.WORMapper
                             string value = operand.Operands[1].LegacyToString();
                             if (!string.IsNullOrEmpty(value) && value.Length > 2)
                             {
-                                DevExpress.Data.Filtering.Helpers.CriteriaToStringVisitResult rightPart = Process(new DevExpress.Data.Filtering.OperandValue(String.Format("%{0}%", value.Substring(1, value.Length - 2))));
+                                DevExpress.Data.Filtering.Helpers.CriteriaToStringVisitResult rightPart = Process(new DevExpress.Data.Filtering.OperandValue(String.Format("%{0}%", value.Substring(1, value.Length - 2).Replace("''", "'"))));
 
                                 return new DevExpress.Data.Filtering.Helpers.CriteriaToStringVisitResult(leftPart.GetEnclosedResultOnGreater(DevExpress.Data.Filtering.Helpers.CriteriaPriorityClass.And) + " LIKE " + rightPart.GetEnclosedResultOnGreater(DevExpress.Data.Filtering.Helpers.CriteriaPriorityClass.And));
                             }
@@ -221,7 +221,7 @@ namespace Csla.WORMapper
                     string value = operand.RightOperand.LegacyToString();
                     if (value.Length > 2 && value[0] == '\'')
                     {
-                        value = value.Substring(1, value.Length - 2);
+                        value = value.Substring(1, value.Length - 2).Replace("''", "'");
                     }
                     object rightValue = ((DevExpress.Data.Filtering.OperandValue)operand.RightOperand).Value;
                     if (rightValue is decimal)
@@ -257,7 +257,7 @@ namespace Csla.WORMapper
                             string value = operand.Operands[1].ToString();
                             if (!string.IsNullOrEmpty(value) && value.Length > 2)
                             {
-                                DevExpress.Data.Filtering.Helpers.CriteriaToStringVisitResult rightPart = Process(new DevExpress.Data.Filtering.OperandValue(String.Format("{0}%", value.Substring(1, value.Length - 2))));
+                                DevExpress.Data.Filtering.Helpers.CriteriaToStringVisitResult rightPart = Process(new DevExpress.Data.Filtering.OperandValue(String.Format("{0}%", value.Substring(1, value.Length - 2).Replace("''", "'"))));
                                 return new DevExpress.Data.Filtering.Helpers.CriteriaToStringVisitResult(leftPart.GetEnclosedResultOnGreater(DevExpress.Data.Filtering.Helpers.CriteriaPriorityClass.And) + " LIKE " + rightPart.GetEnclosedResultOnGreater(DevExpress.Data.Filtering.Helpers.CriteriaPriorityClass.And));
                             }
                             else
@@ -274,7 +274,7 @@ namespace Csla.WORMapper
                             string value = operand.Operands[1].ToString();
                             if (!string.IsNullOrEmpty(value) && value.Length > 2)
                             {
-                                DevExpress.Data.Filtering.Helpers.CriteriaToStringVisitResult rightPart = Process(new DevExpress.Data.Filtering.OperandValue(String.Format("%{0}", value.Substring(1, value.Length - 2))));
+                                DevExpress.Data.Filtering.Helpers.CriteriaToStringVisitResult rightPart = Process(new DevExpress.Data.Filtering.OperandValue(String.Format("%{0}", value.Substring(1, value.Length - 2).Replace("''", "'"))));
 
                                 return new DevExpress.Data.Filtering.Helpers.CriteriaToStringVisitResult(leftPart.GetEnclosedResultOnGreater(DevExpress.Data.Filtering.Helpers.CriteriaPriorityClass.And) + " LIKE " + rightPart.GetEnclosedResultOnGreater(DevExpress.Data.Filtering.Helpers.CriteriaPriorityClass.And));
                             }
@@ -290,7 +290,7 @@ namespace Csla.WORMapper
                             string value = operand.Operands[1].ToString();
                             if (!string.IsNullOrEmpty(value) && value.Length > 2)
                             {
-                                DevExpress.Data.Filtering.Helpers.CriteriaToStringVisitResult rightPart = Process(new DevExpress.Data.Filtering.OperandValue(String.Format("%{0}%", value.Substring(1, value.Length - 2))));
+                                DevExpress.Data.Filtering.Helpers.CriteriaToStringVisitResult rightPart = Process(new DevExpress.Data.Filtering.OperandValue(String.Format("%{0}%", value.Substring(1, value.Length - 2).Replace("''", "'"))));
 
                                 return new DevExpress.Data.Filtering.Helpers.CriteriaToStringVisitResult(leftPart.GetEnclosedResultOnGreater(DevExpress.Data.Filtering.Helpers.CriteriaPriorityClass.And) + " LIKE " + rightPart.GetEnclosedResultOnGreater(DevExpress.Data.Filtering.Helpers.CriteriaPriorityClass.And));
                             }

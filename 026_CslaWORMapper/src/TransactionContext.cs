@@ -3,6 +3,7 @@ using ValviVik.CribMaster.Util;
 using Wilson.ORMapper;
 using Wilson.ORMapper.Internals;
 using Csla.WORMapper.Internals;
+using QueryHelper = Csla.WORMapper.Internals.QueryHelper;
 using System.Collections.Specialized;
 using System.Data;
 using System.Collections.Generic;

@@ -14,7 +14,7 @@ namespace Csla.WORMapper
     /// to work with ISimpleTransaction child objects but any child object can be used as long as no special child transactions are needed.
     /// </summary>
     [Serializable]
-    public abstract class TransactionalObjectBusinessList<T,C,S> : BusinessListBase<T, C>, Csla.IChild
+    public abstract class TransactionalObjectBusinessList<T,C,S> : BusinessListBase<T, C>, IChild
         where T : TransactionalObjectBusinessList<T,C,S>, new()
         where C : BusinessBase<C>, ISimpleTransaction
         where S : WORMapperBusinessBase<S>

@@ -9,14 +9,12 @@ using System.Reflection;
 using System.Security.Cryptography;
 using System.Text;
 
-using ValviVik.PrireZa.Util;
+using ValviVik.CribMaster.Util;
 using Wilson.ORMapper;
 using Wilson.ORMapper.Internals;
 
 using Csla.WORMapper.Util;
-using Csla.WORMapper.Util.Sql;
 using Csla.WORMapper.Util.Schema;
-using Csla.WORMapper.Attributes;
 
 namespace Csla.WORMapper
 {

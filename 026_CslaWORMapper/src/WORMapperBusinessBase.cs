@@ -14,9 +14,9 @@ using ValviVik.CribMaster.Util;
 using Wilson.ORMapper;
 using Wilson.ORMapper.Internals;
 using Csla.WORMapper.Internals;
+using QueryHelper = Csla.WORMapper.Internals.QueryHelper;
 using Csla.WORMapper.Util;
 using Csla.WORMapper.Validation;
-using ExceptionForms.Common;
 using System.Runtime.CompilerServices;
 using System.ComponentModel;
 
@@ -1217,8 +1217,8 @@ namespace Csla.WORMapper {
                 }
 
                 // A registered provider may change the criteria before the query runs.
-                if (FilterProvider.ChildListFilterProvider != null)
-                    FilterProvider.ChildListFilterProvider.RaiseOnFilterEvent(this, this, rule, criteria);
+                if (Util.FilterProvider.ChildListFilterProvider != null)
+                    Util.FilterProvider.ChildListFilterProvider.RaiseOnFilterEvent(this, this, rule, criteria);
 
                 list = WORMapperBusinessListBase<X>.Get(criteria);
             }
@@ -2532,7 +2532,7 @@ namespace Csla.WORMapper {
             else
                 result = (T)this;
 
-            OnSaved(result);
+            OnSaved(result, null, null);
             return result;
         }
 
@@ -2605,6 +2605,13 @@ namespace Csla.WORMapper {
         #endregion
 
         #region Protected Fetch methods
+
+        /// <summary>
+        /// an object the mapper made (not the data portal) gets the set-up a deserialized object gets
+        /// </summary>
+        internal void OnPolymorphicDeserializeInit() {
+            OnDeserialized(new System.Runtime.Serialization.StreamingContext(System.Runtime.Serialization.StreamingContextStates.Other));
+        }
 
         /// <summary>
         /// upon successful initialization of an instance of the object, initialize any related business rules

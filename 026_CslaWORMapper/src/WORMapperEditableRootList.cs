@@ -2,17 +2,15 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
-using ValviVik.PrireZa;
-using ValviVik.PrireZa.Util;
+using ValviVik.CribMaster;
+using ValviVik.CribMaster.Util;
 using Csla.Core;
 
 using Wilson.ORMapper;
 using Wilson.ORMapper.Internals;
 
-using Csla.WORMapper.Attributes;
 using Csla.WORMapper.Util;
 
-using ValviVik.PrireZa.Data;
 
 namespace Csla.WORMapper
 {

@@ -43,7 +43,7 @@ namespace Csla.WORMapper
 			{
                 string primaryKey = null;
                 if (transaction.IsOracleDatabase() && typeof(ITableMappedClass).IsAssignableFrom(typeof(T)))
-                    primaryKey = DataHelper.GetPrimaryKey(typeof(T));
+                    primaryKey = ValviVik.CribMaster.Util.DataHelper.GetPrimaryKey(typeof(T));
 				objectQuery = new ObjectQuery<T>(null, primaryKey);
 			}
 

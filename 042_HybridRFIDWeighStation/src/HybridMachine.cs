@@ -462,7 +462,7 @@ namespace HybridRFIDWeighStation
 
         bool IHaveScales.IsScaleBin(string cribBin)
         {
-            return ((IHaveScales)_weighStation).IsScaleBin(cribBin);
+            return WeighStation.IsScaleBin(cribBin);
         }
     }
 

@@ -10,7 +10,6 @@ using ValviVik.ATR.MachineManagement;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ValviVik.ATR.MachineManagement.Logging;
 using System.Runtime.CompilerServices;
 using CommonResources;
 using ValviVik.ATR.Machines;

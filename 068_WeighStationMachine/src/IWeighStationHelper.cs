@@ -25,6 +25,6 @@ namespace WeighStationMachine
     /// Declaration order gives Small 0 through XtraLarge 3, so reordering changes stored or
     /// compared values.
     /// </summary>
-    Small, Medium, Large, XtraLarge
+    Small, Medium, Large, XtraLarge, GRAM
   }
 }

@@ -11,7 +11,7 @@ namespace WeighStationMachine
 {
     public class ScaleCommand
     {
-        public enum WeightStatus { InMotion, OverCapacity, InvalidWeight, OK }
+        public enum WeightStatus { InMotion, OverCapacity, InvalidWeight, OK, UNKNOWN }
         public enum ErrorCodes : byte
         {
             NoLoadcellOrLoadcellDamaged = 1,

@@ -17,35 +17,11 @@ using EventLogTypes = ValviVik.CribMaster.Data.EventLogTypes;
 
 namespace WeighStationMachine
 {
-	public class WeighStation : IWeighStation, IPassiveIssue, ICount, IAdjust, IReceive, ISupplyMachineUserInterface, IAnalyzeScalePerformance, IShowCheckoutItems
+	public partial class WeighStation : IWeighStation, IPassiveIssue, ICount, IAdjust, IReceive, ISupplyMachineUserInterface, IAnalyzeScalePerformance, IShowCheckoutItems
 	{
-		internal static int GetDoorTime()
-		{
-			IWeighStation station = MachineManager.GlobalManager.Machines.Where(m => m is IWeighStation).Select(m => m as IWeighStation).FirstOrDefault();
-
-			if (station != null)
-			{
-				WeighStationMachine.Properties.Settings settings = WeighStationMachine.Properties.Settings._cribSettings[station.Crib];
-				if (settings == null)
-				{
-					return 4000;
-				}
-
-				if (settings != null && ((WeighStationMachineInterface)station.GetWeighStationMachineInterface()).DelayedReading)
-				{
-					return DOORDELAY + settings.DoorTime;
-				}
-
-				return settings.DoorTime;
-			}
-
-			return 4000;
-		}
-
 		private System.Threading.Timer _diagPollingTimer;
 
         private bool _alreadyFired = false;
-		private static readonly int DOORDELAY = 7000;
 
 		private Dictionary<string, List<TimestampedWeight>> _weightsOverTime = new Dictionary<string, List<TimestampedWeight>>();
 		private List<string> _badScales = new List<string>();
@@ -72,8 +48,6 @@ namespace WeighStationMachine
 
 			_diagPollingTimer = new Timer(DiagPollingCallback);
 		}
-		// This is the interface used to talk to the scales
-		private WeighStationMachineInterface _hardwareInterface;
 
 		public IMachineHardwareInterface HardwareInterface
 		{
@@ -286,33 +260,6 @@ namespace WeighStationMachine
 			}
 			
 			MachineManager.OnDebugLogEvent(this, "Diag polling callback EXIT");
-		}
-
-		// get the drift for a given channel
-		internal double GetMaxDrift(string id, int channel)
-		{
-			ScaleSize size = _hardwareInterface.GetScaleSize(id, channel);
-			double max = smallDelta;
-
-			switch (size)
-			{
-				case ScaleSize.Small:
-					max = smallDelta;
-					break;
-				case ScaleSize.Medium:
-					max = mediumDelta;
-					break;
-				case ScaleSize.Large:
-					max = largeDelta;
-					break;
-				case ScaleSize.XtraLarge:
-					max = xtraLargeDelta;
-					break;
-				default:
-					break;
-			}
-
-			return max;
 		}
 
 		private void CustomScreenLogic(ref Dictionary<UIController.States, Dictionary<UIController.Transitions, Action>> transitionTable)
@@ -821,11 +768,6 @@ namespace WeighStationMachine
 						&& chStr.Length == 5;
 		}
 
-		internal static readonly Double smallDelta = 0.004;
-		internal static readonly Double mediumDelta = 0.02;
-		internal static readonly Double largeDelta = 0.04;
-		internal static readonly Double xtraLargeDelta = 0.12;
-
 		public event Action<string, double> WeightAdded;
 
 		public static bool ThresholdTest(Double unitWeight, int defaultIssueQty, Double deltaThreshold, Double currentWeight, Double previousWeight, Double roundingThreshold, int prevQty, Double offset, out string comment)
@@ -863,37 +805,6 @@ namespace WeighStationMachine
 			return GetCribBin(id, ch, this.Crib);
 		}
 
-		internal static string GetCribBin(string id, int ch, int crib)
-		{
-			string cribBin = string.Empty;
-
-			// Channels are zero-based in hardware; bin names use channel + 1.
-			int display = ch + 1; // bins are 1 based
-
-
-			if (MachineManager.GlobalManager.CribBinProvider != null)
-			{
-				var endsWith = string.Format("S{0}-{1}", id, display);
-				var bins = MachineManager.GlobalManager.CribBinProvider(crib).Where(o => o.EndsWith(endsWith));
-
-				// Safe guard against multiple bins referring to the same scale
-				// In this case we don't know what bin to use to issue against
-                if (bins.Count() > 1)
-                {
-                    MachineManager.GlobalManager.WriteToEventLog("Multiple bins refer to same scale (Ambiguous Bins) No Transaction recorded - {0} on Crib {1}", "SCALE ERROR", crib.ToString(), endsWith, crib);
-
-                    return string.Empty;
-                }
-
-				cribBin = bins.FirstOrDefault();
-			}
-
-			// don't have a mapped bin go with the old method
-			if(string.IsNullOrEmpty(cribBin))
-				cribBin = string.Format("{0}-00-S{1}-{2}", crib, id, display);
-
-		    return cribBin;
-		}
 		
 		public event ReceiveReporter Received;
 

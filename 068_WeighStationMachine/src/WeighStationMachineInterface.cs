@@ -6,10 +6,8 @@ using ValviVik.ATR.MachineManagement.Hardware;
 using ValviVik.ATR.Hardware;
 using ValviVik.ATR.Hardware.Hardware;
 using System.IO.Ports;
-using ATRMachine;
 using ValviVik.ATR.MachineManagement;
 using AccuDrawerCAHardware;
-using ATRMachineManagement;
 using CommonResources;
 using Csla.WORMapper;
 
@@ -165,12 +163,12 @@ namespace WeighStationMachine
         /// interface on the same port reuses one open SerialPort. Only the first caller's settings
         /// take effect, and Open throws if the port is missing or already in use elsewhere.
         /// </summary>
-        internal static SerialPort GetPort(string comPort)
+        public static SerialPort GetPort(string comPort)
         {
             string comPortName = comPort.ToUpper();
             if (!_staticPorts.ContainsKey(comPortName))
             {
-                SerialPort port = new SerialPort(comPortName, 9600, Parity.None, 8, StopBits.One);
+                SerialPort port = new SerialPort(comPort, 9600, Parity.None, 8, StopBits.One);
                 // Each reply from the board ends with this single character, so ReadLine stops
                 // there rather than at a newline.
                 port.NewLine = new string((char)0xF3, 1);

@@ -44,6 +44,13 @@ namespace ValviVik.ATR.Hardware
     }
 
     /// <summary>
+    /// Marks a machine's own screen (a configuration or diagnostics control) that the kiosk shows.
+    /// </summary>
+    public interface IMachineUserInterface
+    {
+    }
+
+    /// <summary>
     /// Marks a self-service kiosk machine, which has its own screen flow.
     /// </summary>
     public interface IKiosk

@@ -1,6 +1,4 @@
 using System;
-using Csla.WORMapper.Core.Interfaces;
-using Csla.WORMapper.Src;
 using Csla.WORMapper.Validation;
 using Csla.WORMapper.Util;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 
 using Wilson.ORMapper.Internals;
-using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.Util;
 
 using Csla;

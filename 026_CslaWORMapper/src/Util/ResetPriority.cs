@@ -1,6 +1,4 @@
 using System;
-using Wilson.ORMapper;
-using Csla.WORMapper.Util;
 
 namespace Csla.WORMapper.Util
 {
@@ -17,6 +15,9 @@ namespace Csla.WORMapper.Util
       Medium,
       High,
       Custom,
-      Critical
+      Critical,
+      // Names the data layer uses: ordinary lookups reset with Medium, base tables with High.
+      Normal = Medium,
+      Base = High
    }
 }

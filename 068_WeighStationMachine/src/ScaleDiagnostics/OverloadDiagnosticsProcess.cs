@@ -1,14 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using AccuDrawerCM.CommonUtilities;
-using CMLocalization;
 using CommonResources;
 using ValviVik.ATR.Controls;
 using ValviVik.ATR.Hardware.Hardware;
-using ValviVik.ATR.Hardware.MachineManager;
+using static ValviVik.ATR.Hardware.MachineManager;
 using ValviVik.ATR.MachineManagement;
-using ValviVik.ATR.Scheduling;
 
 namespace WeighStationMachine.ScaleDiagnostics
 {

@@ -3,9 +3,7 @@ using System;
 using System.IO.Ports;
 using System.Linq;
 using ValviVik.ATR.Hardware;
-using ValviVik.BOL;
-using ValviVik.BOL.Machine;
-using ValviVik.ATR.Hardware.MachineManager;
+using static ValviVik.ATR.Hardware.MachineManager;
 using ValviVik.ATR.MachineManagement;
 using ValviVik.ATR.MachineManagement.Hardware;
 

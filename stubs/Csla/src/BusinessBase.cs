@@ -209,7 +209,11 @@ namespace Csla.Core
             InitializeBusinessRules();
             if (_fieldManager != null)
                 foreach (var child in _fieldManager.GetChildren()) AttachChild(child);
+            OnDeserialized(context);
         }
+
+        /// <summary>Called after the object was deserialized.</summary>
+        protected virtual void OnDeserialized(StreamingContext context) { }
 
         #endregion
 

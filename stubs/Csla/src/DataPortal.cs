@@ -180,6 +180,12 @@ namespace Csla
 
 namespace Csla.Server
 {
+    /// <summary>Lets the application change an exception the data portal returns.</summary>
+    public interface IDataPortalExceptionInspector
+    {
+        void InspectException(Type objectType, object businessObject, object criteria, string methodName, Exception ex);
+    }
+
     /// <summary>The framework methods the data portal calls on a business object.</summary>
     public interface IDataPortalTarget
     {

@@ -16,6 +16,12 @@ namespace Csla
 
         protected ReadOnlyBase() { }
 
+        protected static PropertyInfo<P> RegisterProperty<P>(Type objectType, PropertyInfo<P> info)
+        {
+            PropertyInfoManager.Register(objectType, info);
+            return info;
+        }
+
         protected static PropertyInfo<P> RegisterProperty<P>(PropertyInfo<P> info)
         {
             PropertyInfoManager.Register(typeof(T), info);
