@@ -18,6 +18,7 @@ using ValviVik.CribMaster.Data.Properties;
 using ValviVik.CribMaster.Util;
 using Logger = ValviVik.CribMaster.Data.Util.Utilities.Logger;
 using ValviVik.CribMaster.Data.Custom;
+using DataHelper = Csla.WORMapper.DataHelper;
 namespace ValviVik.CribMaster.Data
 {
 	/// <summary>

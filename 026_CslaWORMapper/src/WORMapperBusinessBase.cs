@@ -122,6 +122,12 @@ namespace Csla.WORMapper {
 			SetProperty<P>(propertyInfo, newValue);
 		}
 
+		protected void LoadDependencyProperty<P, K>(DependencyPropertyInfo<P, K> propertyInfo, P newValue)
+				where P : WORMapperBusinessBase<P> {
+			K keyValue;
+			LoadDependencyProperty(propertyInfo, newValue, out keyValue);
+		}
+
 		protected void LoadDependencyProperty<P, K>(DependencyPropertyInfo<P, K> propertyInfo, P newValue, out K keyValue)
 				where P : WORMapperBusinessBase<P> {
 			keyValue = LoadDependencyPropertyKey(propertyInfo, newValue);

@@ -6,6 +6,7 @@ using System.Collections;
 using Wilson.ORMapper;
 using System.Collections.Generic;
 using ValviVik.CribMaster.Data.Util;
+using DataHelper = Csla.WORMapper.DataHelper;
 
 namespace ValviVik.CribMaster.Data.Custom
 {

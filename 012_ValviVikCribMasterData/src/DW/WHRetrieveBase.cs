@@ -9,6 +9,7 @@ using Csla.WORMapper.Util;
 using Wilson.ORMapper;
 using Wilson.ORMapper.Internals;
 using ValviVik.CribMaster.Util;
+using DataHelper = ValviVik.CribMaster.Util.DataHelper;
 
 namespace ValviVik.CribMaster.Data.DW
 {

@@ -14,6 +14,7 @@ using Csla;
 using Csla.WORMapper;
 using ValviVik.CribMaster.Data.Util;
 using Csla.WORMapper.Util;
+using DataHelper = Csla.WORMapper.DataHelper;
 
 namespace ValviVik.CribMaster.Data.Schema
 {

@@ -85,6 +85,12 @@ namespace Csla.WORMapper.Util
 			}
 		}
 
+		public ReferentialIntegrityRule SetCondition(string condition)
+		{
+			Condition = condition;
+			return this;
+		}
+
 		public ReferentialIntegrityRule SetPrimaryColumnName(string primaryColumnName)
 		{
 			PrimaryColumnName = primaryColumnName;
