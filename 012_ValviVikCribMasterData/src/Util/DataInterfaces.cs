@@ -243,7 +243,7 @@ namespace ValviVik.CribMaster.Data
 
     public interface ICurrentCribProvider
     {
-        int CurrentCrib { get; }
+        int CurrentCrib { get; set; }
         event EventHandler CribChanged;
     }
 
