@@ -1,5 +1,4 @@
 using CMRestBase.Resources;
-using CPPNativeProxy.CribUtilDatabase.ClusterServiceTypes;
 using System;
 using System.Collections.Generic;
 using System.Configuration;
@@ -9,12 +8,13 @@ using System.Security.Cryptography;
 using System.Threading;
 using System.Threading.Tasks;
 using ValviVik.CribMaster.BOL;
-using ValviVik.CribMaster.BOL.ContextHelper;
+using static ValviVik.CribMaster.BOL.ContextHelper;
 using ValviVik.CribMaster.BOL.Mobile;
 using ValviVik.CribMaster.BOL.Util;
 using ValviVik.CribMaster.BOL.WxUser;
 using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.Util;
+using BinaryImageCollection = Csla.WORMapper.WORMapperBusinessListBase<ValviVik.CribMaster.Data.BinaryImage>;
 
 namespace CMRestBase
 {
@@ -510,7 +510,7 @@ namespace CMRestBase
         /// Does not affect active sessions in memory. Should be used to clean up left over records in the database
         /// </summary>
         /// <returns></returns>
-        public static async Task ClearGhostSessions()
+        public static async System.Threading.Tasks.Task ClearGhostSessions()
         {
             long expirationHours = GetExpirationInterval();
             BinaryImageCollection allSessions = BinaryImage.GetList($"IMAGESOURCETYPE={(int)BinaryImage.ImageSourceTypes.ApiSession}");

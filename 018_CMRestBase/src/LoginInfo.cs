@@ -17,7 +17,6 @@ using ValviVik.CribMaster.BOL.Mobile;
 using ValviVik.CribMaster.BOL.Managers;
 using ValviVik.CribMaster.BOL.Util;
 using ValviVik.CribMaster.Util;
-using CMRestBase.Properties;
 using CMRestBase.Results;
 using ValviVik.CribMaster.BOL;
 using ValviVik.CribMaster.Data.Util;
@@ -55,7 +54,7 @@ namespace CMRestBase
 			Func<string, bool> userPermFor = perm =>
 			{
 				if (crib.HasValue == false)
-					return SecurityManager.Global.UserHasPermissions(emp, perm, new List<int>(ValviVik.CribMaster.Data.Crib.GetReadOnlyList("SITEID = {0}", "CRIB", siteId).Select(c => c.CribMember)));
+					return SecurityManager.Global.UserHasPermissions(emp, perm, new List<int>(ValviVik.CribMaster.Data.Crib.GetReadOnlyList("SITEID = {0}", "CRIB", siteId).Select(c => (int)c.CribMember)));
 				else
 					return SecurityManager.Global.UserHasPermissions(emp, perm, crib.Value);
 			};
@@ -128,7 +127,7 @@ namespace CMRestBase
                     //If device route doesn't exists already.
                     if (deviceRouting == null)
                     {
-                        BusinessListBase<DeviceRouting> list = DeviceRouting.GetReadOnlyList("DeviceCrib={0} and DeviceType<>1", "DeviceCrib", crib); //Non mobile device types.
+                        WORMapperReadOnlyListBase<DeviceRouting> list = DeviceRouting.GetReadOnlyList("DeviceCrib={0} and DeviceType<>1", "DeviceCrib", crib); //Non mobile device types.
                         if (list != null && list.Count > 0)
                         {
                             throw new LoginException(string.Format(Resources.ApiKeywords.unableRegisterDevice_0_Crib_1_Device_2_Registered, deviceId, crib, list[0].DeviceID));

@@ -1,6 +1,7 @@
 namespace CMRestBase.Models
 {
     using System;
+    using System.Net.Http;
     using System.Reflection;
     using System.Web.Http.Controllers;
     using System.Web.Http.ModelBinding;
@@ -52,7 +53,7 @@ namespace CMRestBase.Models
                 {
                     // Keys are matched with Contains, not StartsWith, and the prefix is then
                     // removed wherever it appears.
-                    queryModels = System.Linq.Enumerable.ToDictionary(System.Linq.Enumerable.Where(System.Net.Http.HttpRequestMessageExtensions.GetQueryNameValuePairs(actionContext.Request), q => q.Key.Contains(searchPrefix)), a => a.Key, a => a.Value);
+                    queryModels = System.Linq.Enumerable.ToDictionary(System.Linq.Enumerable.Where(actionContext.Request.GetQueryNameValuePairs(), q => q.Key.Contains(searchPrefix)), a => a.Key, a => a.Value);
                 }
 
                 if (queryModels.Count == 0)

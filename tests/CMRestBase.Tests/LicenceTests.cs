@@ -1,0 +1,25 @@
+using ValviVik.CribMaster.BOL.Managers;
+using Xunit;
+
+namespace CMRestBase.Tests
+{
+    /// <summary>
+    /// J051's licence gate: the key comes from 021's KeyStone stand-in, which finds none, so every
+    /// API licence check refuses.
+    /// </summary>
+    public class LicenceTests
+    {
+        [Fact]
+        public void J051_ApiLicenceChecksRefuseWithoutAKey()
+        {
+            TestDatabase.EnsureCreated();
+            var manager = new ApiLicenseManager("DEVICE-1");
+            manager.Initialize();
+
+            Assert.Equal("DEVICE-1", manager.GetMachineID());
+            Assert.Contains("expired", Assert.Throws<LicenseException>(() => manager.CheckIntegrationLicense()).Message);
+            Assert.Throws<LicenseException>(() => manager.CheckMobileServicesLicense());
+            Assert.False(manager.CheckLicensing(true));
+        }
+    }
+}
