@@ -1,14 +1,9 @@
 using CommonResources;
 using System.Timers;
 using ValviVik.ATR.Controls;
-using ValviVik.ATR.Controls.UIController;
 using ValviVik.ATR.Hardware;
 using ValviVik.ATR.MachineManagement.Hardware;
 using ValviVik.ATR.MachineManagement.MachineSpecificBL;
-using ValviVik.CribMaster.BOL.Managers;
-using ValviVik.CribMaster.BOL.Managers.Issuing;
-using ValviVik.CribMaster.BOL.Managers.Returning;
-using ValviVik.CribMaster.BOL.Tables;
 
 namespace MatrixMachine
 {

@@ -13,7 +13,7 @@ using CommonResources;
 using ValviVik.ATR.MachineManagement.Hardware;
 using ValviVik.ATR.MachineManagement.MachineSpecificBL;
 using ValviVik.ATR.MachineManagement;
-using ValviVik.ATR.Controls.UIController;
+using static ValviVik.ATR.Controls.UIController;
 
 namespace MatrixMachine
 {

@@ -1,7 +1,6 @@
 using Ralnotro.MatrixTCPIP;
 using System;
 using System.Collections.Generic;
-using ValviVik.ATR.Controls.Events;
 using ValviVik.ATR.Hardware;
 using ValviVik.ATR.MachineManagement.Hardware;
 using System.Linq;
@@ -128,13 +127,13 @@ namespace MatrixMachine
                 case MessageID.DrawerClosed:
                     OnDrawerEvent(DrawerEventType.Closed);
                     break;
-                case MessageID.DrawerOpened:
+                case MessageID.DrawerOpen:
                     OnDrawerEvent(DrawerEventType.Opened);
                     break;
-                case MessageID.DrawerOpenedTimeout:
+                case MessageID.DrawerRemainedClosed:
                     OnDrawerEvent(DrawerEventType.TimedOut);
                     break;
-                case MessageID.TCPRejected:
+                case MessageID.Reject:
                     OnDrawerEvent(DrawerEventType.Rejected, e.RejectID.ToString());
                     break;
             }
@@ -177,7 +176,7 @@ namespace MatrixMachine
         }
 
         /// <summary>
-        /// Sends TurnOffLED for every parsed position that has a column and row, then opens the
+        /// Sends OpenBin for every parsed position that has a column and row, then opens the
         /// drawer of the first position. A bin with fewer than four parts only opens its drawer.
         /// </summary>
         public bool Open(string bin)
@@ -190,11 +189,11 @@ namespace MatrixMachine
                 {
                     if (loc[1] > 0 && loc[2] > 0)
                     {
-                        this.SendClientMessage(MessageID.TurnOffLED, loc[0], loc[1], loc[2]);
+                        this.SendClientMessage(MessageID.OpenBin, loc[0], loc[1], loc[2]);
                     }
                 }
 
-                this.SendClientMessage(MessageID.OpenDrawer, locations.FirstOrDefault()[0], 0, 0);
+                this.SendClientMessage(MessageID.OpenSingleDrawer, locations.FirstOrDefault()[0], 0, 0);
             }
             catch (Exception ex)
             {
@@ -223,13 +222,13 @@ namespace MatrixMachine
                 {
                     if (loc[1] > 0 && loc[2] > 0)
                     {
-                        this.SendClientMessage(MessageID.TurnOffLED, loc[0], loc[1], loc[2]);
+                        this.SendClientMessage(MessageID.OpenBin, loc[0], loc[1], loc[2]);
                     }
                 }
 
                 // The drawer of the first location is opened. Callers group the bins by drawer
                 // beforehand.
-                this.SendClientMessage(MessageID.OpenDrawer, locations.FirstOrDefault()[0], 0, 0);
+                this.SendClientMessage(MessageID.OpenSingleDrawer, locations.FirstOrDefault()[0], 0, 0);
             }
             catch (Exception ex)
             {
@@ -307,7 +306,7 @@ namespace MatrixMachine
         {
             try
             {
-                this.SendClientMessage(MessageID.OpenDrawer, drawerNumber, 0, 0);
+                this.SendClientMessage(MessageID.OpenSingleDrawer, drawerNumber, 0, 0);
                 return true;
             }
             catch (Exception)

@@ -117,7 +117,7 @@ namespace CMGateApp
             try
             {
                 // Attempt to install the service
-                ServiceInstaller.InstallAndStart("CMGateService", "CribMaster MGate Service", Directory.GetCurrentDirectory() + @"\MGateService.exe");
+                ServiceInstaller.InstallAndStart("CMGateService", "CribMaster MGate Service", Path.Combine(Directory.GetCurrentDirectory(), "MGateService.exe"));
             }
             catch (Exception ex)
             {

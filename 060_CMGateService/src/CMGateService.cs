@@ -330,7 +330,7 @@ namespace CMGateService {
         private string GateConfigPath {
             get {
                 var programData = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
-                var fileName = Path.Combine(programData, @"CribMaster\MGate\GateOptions.cfg");
+                var fileName = Path.Combine(programData, "CribMaster", "MGate", "GateOptions.cfg");
                 return fileName;
             }
         }
