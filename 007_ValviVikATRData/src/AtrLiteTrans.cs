@@ -29,6 +29,46 @@ namespace ValviVik.ATR.Data {
             Failed = 3
         }
 
+        // Other names the callers give the UpdateStatus, Stale and Mode values.
+        public enum UpdateStatusValues : byte
+        {
+            Upload = (byte)TransUpdateStatus.Pending,
+            Uploaded = (byte)TransUpdateStatus.Uploaded,
+            BadTransaction = (byte)TransUpdateStatus.Failed
+        }
+
+        public enum UpdateStatuses : byte
+        {
+            Pending = (byte)TransUpdateStatus.Pending,
+            NeedsToBeUpdated = (byte)TransUpdateStatus.Pending
+        }
+
+        public enum StatusTypes : byte
+        {
+            ReadyToProcess = (byte)TransUpdateStatus.Pending,
+            Processed = (byte)TransUpdateStatus.Uploaded
+        }
+
+        public enum StaleFlags : byte
+        {
+            Marked = 1
+        }
+
+        public static class AtrLiteTransStatusChange
+        {
+            public enum UpdateStatus : byte
+            {
+                Local = (byte)TransUpdateStatus.Pending,
+                Uploaded = (byte)TransUpdateStatus.Uploaded
+            }
+        }
+
+        public enum Modes : byte
+        {
+            Issue = (byte)CribMaster.Data.RFIDTransType.Issue,
+            Return = (byte)CribMaster.Data.RFIDTransType.Return
+        }
+
         private Inventry _inv;
         private CribMaster.Data.VRFIDSTATUS _rfidStatusRecord;
         private int _id;

@@ -5,7 +5,6 @@ using Wilson.ORMapper;
 using Csla;
 using Csla.WORMapper;
 using Csla.WORMapper.Util;
-using Csla.WORMapper.Sql;
 using Csla.Validation;
 using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.BOL;

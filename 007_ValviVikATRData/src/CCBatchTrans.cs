@@ -2,7 +2,6 @@ using System;
 using Wilson.ORMapper;
 using Csla;
 using Csla.WORMapper;
-using Csla.WORMapper.Sql;
 using ValviVik.ATR.Data.Util;
 
 namespace ValviVik.ATR.Data

@@ -2,9 +2,7 @@ using System;
 using Wilson.ORMapper;
 using Csla;
 using Csla.WORMapper;
-using Csla.WORMapper.Sql;
 using Csla.Validation;
-using ValviVik.CribMaster.BOL;
 using ValviVik.ATR.Data.Util;
 
 namespace ValviVik.ATR.Data
@@ -129,7 +127,7 @@ namespace ValviVik.ATR.Data
           _cCExp = value;
           // Milliseconds are dropped so the value compares equal after it is reloaded from the
           // database.
-          Utilities.StripMilliseconds(ref _cCExp);
+          Util.Utilities.StripMilliseconds(ref _cCExp);
           OnPropertyChanged("CCExp");
         }
       }

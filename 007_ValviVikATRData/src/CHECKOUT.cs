@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using Wilson.ORMapper;
 using Csla.Core;
-using Csla.Properties;
 using Csla.WORMapper;
 using ValviVik.ATR.Data.Util;
 

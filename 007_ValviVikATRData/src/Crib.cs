@@ -1,7 +1,7 @@
 using System;
+using ValviVik.CribMaster.Data;
 using System.ComponentModel;
 using Csla.Core;
-using Csla.Properties;
 using Csla.WORMapper;
 using Wilson.ORMapper;
 

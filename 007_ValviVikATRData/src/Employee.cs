@@ -15,7 +15,6 @@ namespace ValviVik.ATR.Data
 	using Csla.WORMapper;
 	using Csla.WORMapper.Util;
 	using ValviVik.ATR.Data.Util;
-	using ValviVik.GlobalServices.Data;
 
 	[Serializable()]
 	[Csla.WORMapper.ForceLocal]
@@ -118,6 +117,13 @@ namespace ValviVik.ATR.Data
 				new Csla.NameValueListBase<int, string>.NameValuePair (1, "1 - FOD"),
 				new Csla.NameValueListBase<int, string>.NameValuePair (2, "2 - FOD Restricted")
 			};
+
+		// The name the uploader gives the uploaded UpdateStatus of employees and their logins (2, as
+		// for transactions).
+		public enum UpdateStatusValues : byte
+		{
+			Uploaded = 2,
+		}
 
 		#region Business Methods
 

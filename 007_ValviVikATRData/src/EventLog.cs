@@ -1,4 +1,5 @@
 using System;
+using ValviVik.CribMaster.Data;
 using ValviVik.ATR.Data.Util;
 
 namespace ValviVik.ATR.Data

@@ -264,6 +264,12 @@ namespace ValviVik.ATR.Data
             }
         }
 
+        // The name a caller gives the kit ItemType.
+        public enum Item_Type
+        {
+            Kit = (int)ItemTypes.Kit,
+        }
+
         /// <summary>
         /// Maps the stored ItemType byte to ItemTypes. A null value, or a value the enum does not
         /// define, yields the zero member, so callers always get a defined-looking value. For

@@ -1,4 +1,5 @@
 using System;
+using ValviVik.CribMaster.Data;
 
 using Csla;
 using Csla.WORMapper;

@@ -23,14 +23,14 @@ namespace ValviVik.ATR.Data {
         /// </summary>
         /// <param name="src">The original object</param>
         /// <param name="target">The target object</param>
-        public static void MatchInfo(LinkedKeyword src, CribMaster.LinkedKeyword target) {
+        public static void MatchInfo(LinkedKeyword src, CribMaster.Data.LinkedKeyword target) {
             src.LinkedKeywordNo = target.LinkedKeywordNo;
             src.KeywordNo = target.KeywordNo;
         
             src.KeyName = target.KeyName;
         }
 
-        public static LinkedKeyword Create(CribMaster.LinkedKeyword src) {
+        public static LinkedKeyword Create(CribMaster.Data.LinkedKeyword src) {
             var rtn = Create();
             rtn.LinkedKeywordNo = src.LinkedKeywordNo;
             MatchInfo(rtn, src);

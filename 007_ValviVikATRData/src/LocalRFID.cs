@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using Csla;
 using Csla.WORMapper;
-using ValviVik.CribMaster.Data.RFID;
+using static ValviVik.CribMaster.Data.RFID;
 using Wilson.ORMapper;
 using ValviVik.ATR.Data.Util;
 
@@ -55,6 +55,20 @@ namespace ValviVik.ATR.Data
             Unknown = 0,
             In = 1,
             Out = 2,
+            // Other names the callers give these states.
+            None = Unknown,
+            Available = In,
+            Returned = In,
+            ReturnedToCrib = In,
+            Return = In,
+            STATUS_RETURN = In,
+            Unavailable = Out,
+            Issued = Out,
+            Issue = Out,
+            Removed = Out,
+            STATUS_ISSUE = Out,
+            // A tag seen that has no local record; never stored.
+            Foreign = 3,
         }
 
         /// <summary>
@@ -67,6 +81,12 @@ namespace ValviVik.ATR.Data
             Updated = 1,
             Failed = 2,
             Pending = 3,
+        }
+
+        // The name the uploader gives the uploaded UpdateStatus.
+        public enum UpdateStatusValues : byte
+        {
+            Uploaded = (byte)RFIDUpdateStatus.Updated,
         }
 
         #endregion
@@ -423,7 +443,7 @@ namespace ValviVik.ATR.Data
                     // Milliseconds are stripped after assignment, so the stored time is whole
                     // seconds. The change check above compares the unstripped value, so a later
                     // value differing only in milliseconds still raises the change events.
-                    Utilities.StripMilliseconds(ref _lastTransaction);
+                    Util.Utilities.StripMilliseconds(ref _lastTransaction);
                     OnPropertyChanged("LastTransaction");
                 }
             }
@@ -482,7 +502,7 @@ namespace ValviVik.ATR.Data
                     _lastStatusChange = value;
                     // Stored without milliseconds, so a later StatusChange within the same second
                     // compares as not older and is accepted.
-                    Utilities.StripMilliseconds(ref _lastStatusChange);
+                    Util.Utilities.StripMilliseconds(ref _lastStatusChange);
                     OnPropertyChanged("LastStatusChange");
                 }
             }

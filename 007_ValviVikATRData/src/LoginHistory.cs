@@ -68,7 +68,7 @@ namespace ValviVik.ATR.Data
                     _loginDate = value;
                     // Milliseconds are removed so stored and compared login times agree at
                     // whole-second precision.
-                    Utilities.StripMilliseconds(ref _loginDate);
+                    Util.Utilities.StripMilliseconds(ref _loginDate);
                     OnPropertyChanged(nameof(LoginDate));
                 }
             }

@@ -1,14 +1,10 @@
 using System;
 using ValviVik.CribMaster.Data;
-using ValviVik.CribMaster.Data.SetupForms;
 using Csla.WORMapper;
-using ValviVik.CribMaster.Data.Rules;
 using Csla;
 using Csla.Core;
 using System.ComponentModel;
-using ValviVik.CribMaster.Data.DataMobile;
 using ValviVik.CribMaster.Data.Util;
-using ValviVik.CribMaster.BOL;
 
 namespace ValviVik.ATR.Data
 {

@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using CMUtil;
 using Csla.WORMapper;
 using Wilson.ORMapper;
 

@@ -6,7 +6,6 @@ using System.Reflection;
 using System.Linq;
 using Csla.WORMapper;
 using Csla.WORMapper.Util;
-using CMDATA;
 
 namespace ValviVik.ATR.Data
 {

@@ -6,8 +6,6 @@ using System.Linq;
 using Csla;
 using Wilson.ORMapper;
 using Csla.Core;
-using Csla.Rules;
-using Csla.Rules.CommonRules;
 using Csla.WORMapper;
 using ValviVik.ATR.Data.Util;
 using System.ComponentModel;
@@ -508,7 +506,7 @@ namespace ValviVik.ATR.Data
                     this._dateLastReceipt = value;
                     // Milliseconds are removed after the assignment but before notification, so
                     // listeners and the database see the truncated time, not the value passed in.
-                    Utilities.StripMilliseconds(ref _dateLastReceipt);
+                    Util.Utilities.StripMilliseconds(ref _dateLastReceipt);
                     OnPropertyChanged("DateLastReceipt");
                 }
             }

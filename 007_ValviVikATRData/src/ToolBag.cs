@@ -4,8 +4,6 @@ using System.ComponentModel.DataAnnotations;
 using Csla;
 using Wilson.ORMapper;
 using Csla.Core;
-using Csla.Rules;
-using Csla.Rules.CommonRules;
 using System.ComponentModel;
 using Csla.WORMapper;
 using ValviVik.ATR.Data.Util;
