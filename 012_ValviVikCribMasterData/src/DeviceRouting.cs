@@ -23,7 +23,9 @@ namespace ValviVik.CribMaster.Data
         /// DeviceType is stored as the byte value of these members, so their order must not change;
         /// None is 0.
         /// </summary>
-        public enum DeviceTypes : byte { None, Mobile, Vending, LPRReader, LPRService, RemoteVend, Integration };
+        public enum DeviceTypes : byte { None, Mobile, Vending, LPRReader, LPRService, RemoteVend, Integration,
+            // Second names used by the LPR provider: its readers (TCP/IP) and its service host.
+            TcpIp = LPRReader, ApplicationServer = LPRService };
 
         #region Class Variables
 

@@ -66,7 +66,12 @@ namespace LPRManagement
 
         public override void SetPropertyValues(SettingsContext context, SettingsPropertyValueCollection collection)
         {
-            _provider.SetSettingsForIp(KeyOf(context), collection);
+            string readerId = KeyOf(context);
+            // settings made for a reader before it had an address (a new reader in the viewer)
+            // are kept under the address they were given
+            if (readerId.Length == 0 && collection["IpAddress"] != null)
+                readerId = collection["IpAddress"].PropertyValue as string ?? string.Empty;
+            _provider.SetSettingsForIp(readerId, collection);
         }
 
         /// <summary>

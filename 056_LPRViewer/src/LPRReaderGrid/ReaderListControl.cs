@@ -14,16 +14,17 @@ namespace LPRManagement.LPRReaderGrid
         readonly Button _add = new Button { Text = "Add reader", Dock = DockStyle.Bottom };
         readonly Button _save = new Button { Text = "Save", Dock = DockStyle.Bottom };
         readonly LPRConfigControl _config = new LPRConfigControl { Dock = DockStyle.Fill };
+        readonly SplitContainer _split = new SplitContainer { Dock = DockStyle.Fill, FixedPanel = FixedPanel.Panel1 };
         DeviceRouting _current;
+        DeviceRouting _selected;
 
         public ReaderListControl()
         {
-            var split = new SplitContainer { Dock = DockStyle.Fill, SplitterDistance = 220 };
-            split.Panel1.Controls.Add(_readers);
-            split.Panel1.Controls.Add(_add);
-            split.Panel1.Controls.Add(_save);
-            split.Panel2.Controls.Add(_config);
-            Controls.Add(split);
+            _split.Panel1.Controls.Add(_readers);
+            _split.Panel1.Controls.Add(_add);
+            _split.Panel1.Controls.Add(_save);
+            _split.Panel2.Controls.Add(_config);
+            Controls.Add(_split);
             _readers.SelectedIndexChanged += (s, e) => Edit(_readers.SelectedItem as DeviceRouting);
             _add.Click += (s, e) => AddReader();
             _save.Click += (s, e) => SaveCurrent();
@@ -32,6 +33,8 @@ namespace LPRManagement.LPRReaderGrid
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
+            // once docked to its full size: a narrow reader list beside the settings
+            _split.SplitterDistance = 220;
             if (!DesignMode)
                 LoadReaders();
         }
@@ -46,10 +49,12 @@ namespace LPRManagement.LPRReaderGrid
 
         void Edit(DeviceRouting reader)
         {
-            if (reader == null || reader == _current)
+            if (reader == null || reader == _selected)
                 return;
-            _current = reader;
-            _config.SetCurrent(reader);
+            _selected = reader;
+            // the list's rows are children of it: the one edited and saved is fetched on its own
+            _current = DeviceRouting.Get(reader.DeviceID);
+            _config.SetCurrent(_current);
         }
 
         public void AddReader()
@@ -59,6 +64,7 @@ namespace LPRManagement.LPRReaderGrid
             reader.HostPortNumber = 0;
             reader.DeviceType = (byte)DeviceRouting.DeviceTypes.TcpIp;
             _current = reader;
+            _selected = null;
             _readers.ClearSelected();
             _config.SetCurrent(reader);
         }

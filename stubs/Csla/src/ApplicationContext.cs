@@ -63,8 +63,13 @@ namespace Csla
         /// <summary>Values that travel both ways with each data portal call.</summary>
         public static HybridDictionary GlobalContext { get { return GetContext(GlobalContextName, ref _globalContext); } }
 
-        /// <summary>This process is the client: the data portal runs in it.</summary>
-        public static ExecutionLocations ExecutionLocation { get { return ExecutionLocations.Client; } }
+        private static ExecutionLocations _executionLocation = ExecutionLocations.Client;
+
+        /// <summary>Client, or Server in a data portal server host (the host sets it once, as CSLA's server does).</summary>
+        public static ExecutionLocations ExecutionLocation { get { return _executionLocation; } }
+
+        /// <summary>A data portal server host marks its process as the server.</summary>
+        public static void SetExecutionLocation(ExecutionLocations location) { _executionLocation = location; }
 
         /// <summary>Server while data portal code runs, Client otherwise.</summary>
         public static LogicalExecutionLocations LogicalExecutionLocation

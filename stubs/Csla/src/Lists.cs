@@ -484,21 +484,14 @@ namespace Csla
             {
                 // commit pending edits, save, then open the same number of edits on the result
                 for (int level = editLevel; level > 0; level--) item.AcceptChanges(level - 1, false);
+                // a deleted item's saved copy stays in its place too; RemoveItem takes it out
                 T result = (T)item.Save();
-                if (item.IsDeleted)
+                if (!ReferenceEquals(result, item))
                 {
-                    base.RemoveItem(index);
-                    result = default(T);
+                    result.SetParent(this);
+                    base.SetItem(index, result);
                 }
-                else
-                {
-                    if (!ReferenceEquals(result, item))
-                    {
-                        result.SetParent(this);
-                        base.SetItem(index, result);
-                    }
-                    for (int level = 1; level <= editLevel; level++) result.CopyState(level, false);
-                }
+                for (int level = 1; level <= editLevel; level++) result.CopyState(level, false);
                 return result;
             }
             finally
@@ -523,7 +516,6 @@ namespace Csla
                 while (item.EditLevel > 0) item.UndoChanges(item.EditLevel - 1, false);
                 if (item is Core.BusinessBase bo) bo.Delete();
                 SaveItem(index);
-                return;
             }
             item.SetParent(null);
             base.RemoveItem(index);
