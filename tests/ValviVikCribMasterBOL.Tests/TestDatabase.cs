@@ -4,6 +4,9 @@ using System.IO;
 using Csla.WORMapper;
 using ValviVik.CribMaster.Data;
 
+// The tests share one database file: they run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace ValviVikCribMasterBOL.Tests
 {
     /// <summary>
@@ -43,6 +46,24 @@ namespace ValviVikCribMasterBOL.Tests
                     }
                 };
                 GlobalSettings.ForceDatabaseInitialization();
+            }
+        }
+
+        /// <summary>
+        /// Runs a statement on the test database; the values are the parameters @p0, @p1, ...
+        /// </summary>
+        public static void Execute(string sql, params object[] values)
+        {
+            EnsureCreated();
+            using (var connection = new SQLiteConnection("Data Source=" + _path))
+            {
+                connection.Open();
+                using (var command = new SQLiteCommand(sql, connection))
+                {
+                    for (int i = 0; i < values.Length; i++)
+                        command.Parameters.AddWithValue("@p" + i, values[i] ?? DBNull.Value);
+                    command.ExecuteNonQuery();
+                }
             }
         }
     }
