@@ -56,7 +56,9 @@ namespace ValviVik.CribMaster.Data
         	WebGridLayout = 14,
         	ApiSession = 15,
           Dashboard = 16,
-          GridConditionalFormatting = 17
+          GridConditionalFormatting = 17,
+          // the kiosk's camera settings, a named struct read back as one (ATR BinaryImage.GetCameraSettings)
+          CameraCrib = NamedStructs
         }
         
         /// <summary>

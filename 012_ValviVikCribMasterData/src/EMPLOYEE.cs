@@ -31,6 +31,16 @@ namespace ValviVik.CribMaster.Data
         private decimal? _monthToDate;
         private decimal? _weekToDate;
         private decimal? _yearToDate;
+        private string _employeePassword;
+        private string _accessCode;
+        private string _accessCodeEx;
+        private string _employeeLocalID;
+        private string _defaultLocale;
+        private DateTime? _passwordExpiration;
+        private bool? _loginDisabled;
+        private string _employeeEMailAddress;
+        private byte? _employeeInactive;
+        private byte[] _fingerPrintTemplate;
         #endregion
 
         #region Public Properties
@@ -273,6 +283,146 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        public string EmployeePassword
+        {
+            get { return _employeePassword; }
+            set
+            {
+                if (!(_employeePassword == value))
+                {
+                    OnPropertyChanging("EmployeePassword", _employeePassword, "_employeePassword");
+                    _employeePassword = value;
+                    OnPropertyChanged("EmployeePassword");
+                }
+            }
+        }
+
+        public string AccessCode
+        {
+            get { return _accessCode; }
+            set
+            {
+                if (!(_accessCode == value))
+                {
+                    OnPropertyChanging("AccessCode", _accessCode, "_accessCode");
+                    _accessCode = value;
+                    OnPropertyChanged("AccessCode");
+                }
+            }
+        }
+
+        public string AccessCodeEx
+        {
+            get { return _accessCodeEx; }
+            set
+            {
+                if (!(_accessCodeEx == value))
+                {
+                    OnPropertyChanging("AccessCodeEx", _accessCodeEx, "_accessCodeEx");
+                    _accessCodeEx = value;
+                    OnPropertyChanged("AccessCodeEx");
+                }
+            }
+        }
+
+        public string EmployeeLocalID
+        {
+            get { return _employeeLocalID; }
+            set
+            {
+                if (!(_employeeLocalID == value))
+                {
+                    OnPropertyChanging("EmployeeLocalID", _employeeLocalID, "_employeeLocalID");
+                    _employeeLocalID = value;
+                    OnPropertyChanged("EmployeeLocalID");
+                }
+            }
+        }
+
+        public string DefaultLocale
+        {
+            get { return _defaultLocale; }
+            set
+            {
+                if (!(_defaultLocale == value))
+                {
+                    OnPropertyChanging("DefaultLocale", _defaultLocale, "_defaultLocale");
+                    _defaultLocale = value;
+                    OnPropertyChanged("DefaultLocale");
+                }
+            }
+        }
+
+        public DateTime? PasswordExpiration
+        {
+            get { return _passwordExpiration; }
+            set
+            {
+                if (!(System.Object.Equals(_passwordExpiration, value)))
+                {
+                    OnPropertyChanging("PasswordExpiration", _passwordExpiration, "_passwordExpiration");
+                    _passwordExpiration = value;
+                    OnPropertyChanged("PasswordExpiration");
+                }
+            }
+        }
+
+        public bool? LoginDisabled
+        {
+            get { return _loginDisabled; }
+            set
+            {
+                if (!(System.Object.Equals(_loginDisabled, value)))
+                {
+                    OnPropertyChanging("LoginDisabled", _loginDisabled, "_loginDisabled");
+                    _loginDisabled = value;
+                    OnPropertyChanged("LoginDisabled");
+                }
+            }
+        }
+
+        public string EmployeeEMailAddress
+        {
+            get { return _employeeEMailAddress; }
+            set
+            {
+                if (!(_employeeEMailAddress == value))
+                {
+                    OnPropertyChanging("EmployeeEMailAddress", _employeeEMailAddress, "_employeeEMailAddress");
+                    _employeeEMailAddress = value;
+                    OnPropertyChanged("EmployeeEMailAddress");
+                }
+            }
+        }
+
+        public byte? EmployeeInactive
+        {
+            get { return _employeeInactive; }
+            set
+            {
+                if (!(System.Object.Equals(_employeeInactive, value)))
+                {
+                    OnPropertyChanging("EmployeeInactive", _employeeInactive, "_employeeInactive");
+                    _employeeInactive = value;
+                    OnPropertyChanged("EmployeeInactive");
+                }
+            }
+        }
+
+        public byte[] FingerPrintTemplate
+        {
+            get { return _fingerPrintTemplate; }
+            set
+            {
+                if (!(System.Object.Equals(_fingerPrintTemplate, value)))
+                {
+                    OnPropertyChanging("FingerPrintTemplate", _fingerPrintTemplate, "_fingerPrintTemplate");
+                    _fingerPrintTemplate = value;
+                    OnPropertyChanged("FingerPrintTemplate");
+                }
+            }
+        }
+
         #endregion
 
         protected EMPLOYEE() { /* require use of factory methods */ }
@@ -335,6 +485,73 @@ namespace ValviVik.CribMaster.Data
                 if (!FieldManager.FieldExists(EmployeeCraftListProperty))
                     LoadProperty(EmployeeCraftListProperty, EmployeeCraft.GetList("EmployeeID = {0}", "CraftCode", ID));
                 return GetProperty(EmployeeCraftListProperty);
+            }
+        }
+
+        private static PropertyInfo<WORMapperBusinessListBase<EmployeeCrib>> EmployeeCribListProperty =
+            RegisterProperty<WORMapperBusinessListBase<EmployeeCrib>>(new PropertyInfo<WORMapperBusinessListBase<EmployeeCrib>>("EmployeeCribList"));
+
+        /// <summary>
+        /// The employee's crib access (EmployeeCrib rows with this EmployeeID).
+        /// </summary>
+        public WORMapperBusinessListBase<EmployeeCrib> EmployeeCribList
+        {
+            get
+            {
+                if (!FieldManager.FieldExists(EmployeeCribListProperty))
+                    LoadProperty(EmployeeCribListProperty, EmployeeCrib.GetList("EmployeeID = {0}", "Crib", ID));
+                return GetProperty(EmployeeCribListProperty);
+            }
+        }
+
+        /// <summary>
+        /// The last name: the part of Name ("Last, First") before the comma; empty with no comma.
+        /// </summary>
+        public string LastName
+        {
+            get
+            {
+                if (Name == null || Name.IndexOf(",") < 0)
+                    return string.Empty;
+                return Name.Remove(Name.IndexOf(","));
+            }
+            set { Name = string.Format("{0}, {1}", value, FirstName); }
+        }
+
+        /// <summary>
+        /// The first name: the part of Name ("Last, First") after the comma and its space.
+        /// </summary>
+        public string FirstName
+        {
+            get
+            {
+                if (Name == null || Name.IndexOf(",") < 0)
+                    return string.Empty;
+                return Name.Remove(0, Name.IndexOf(",") + 2);
+            }
+            set { Name = string.Format("{0}, {1}", LastName, value); }
+        }
+
+        private string _password;
+
+        /// <summary>
+        /// The password as edited; the stored EmployeePassword until one is set.
+        /// </summary>
+        public string Password
+        {
+            get
+            {
+                if (_password == null)
+                    _password = EmployeePassword;
+                return _password;
+            }
+            set
+            {
+                if (!string.Equals(_password, value))
+                {
+                    _password = value;
+                    PropertyHasChanged("Password");
+                }
             }
         }
 
@@ -420,6 +637,16 @@ namespace ValviVik.CribMaster.Data
                     case "_monthToDate": return _monthToDate;
                     case "_weekToDate": return _weekToDate;
                     case "_yearToDate": return _yearToDate;
+                    case "_employeePassword": return _employeePassword;
+                    case "_accessCode": return _accessCode;
+                    case "_accessCodeEx": return _accessCodeEx;
+                    case "_employeeLocalID": return _employeeLocalID;
+                    case "_defaultLocale": return _defaultLocale;
+                    case "_passwordExpiration": return _passwordExpiration;
+                    case "_loginDisabled": return _loginDisabled;
+                    case "_employeeEMailAddress": return _employeeEMailAddress;
+                    case "_employeeInactive": return _employeeInactive;
+                    case "_fingerPrintTemplate": return _fingerPrintTemplate;
                     default: throw new Exception(string.Format("Mapping: IObjectHelper Get is missing member case {0}", memberName));
                 }
             }
@@ -445,6 +672,16 @@ namespace ValviVik.CribMaster.Data
                     case "_monthToDate": _monthToDate = (decimal?)value; break;
                     case "_weekToDate": _weekToDate = (decimal?)value; break;
                     case "_yearToDate": _yearToDate = (decimal?)value; break;
+                    case "_employeePassword": _employeePassword = (string)value; break;
+                    case "_accessCode": _accessCode = (string)value; break;
+                    case "_accessCodeEx": _accessCodeEx = (string)value; break;
+                    case "_employeeLocalID": _employeeLocalID = (string)value; break;
+                    case "_defaultLocale": _defaultLocale = (string)value; break;
+                    case "_passwordExpiration": _passwordExpiration = (DateTime?)value; break;
+                    case "_loginDisabled": _loginDisabled = (bool?)value; break;
+                    case "_employeeEMailAddress": _employeeEMailAddress = (string)value; break;
+                    case "_employeeInactive": _employeeInactive = (byte?)value; break;
+                    case "_fingerPrintTemplate": _fingerPrintTemplate = (byte[])value; break;
                     default: throw new Exception(string.Format("Mapping: IObjectHelper Set is missing member case {0}", memberName));
                 }
             }

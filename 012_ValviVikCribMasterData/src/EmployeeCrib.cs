@@ -14,6 +14,9 @@ namespace ValviVik.CribMaster.Data
     {
         #region fields
         private int _employeeCribNo;
+        private string _employeeID;
+        private int _crib;
+        private byte? _cribAccessOption;
         #endregion
 
         #region Public Properties
@@ -28,6 +31,48 @@ namespace ValviVik.CribMaster.Data
                     OnPropertyChanging("EmployeeCribNo", _employeeCribNo, "_employeeCribNo");
                     _employeeCribNo = value;
                     OnPropertyChanged("EmployeeCribNo");
+                }
+            }
+        }
+
+        public string EmployeeID
+        {
+            get { return _employeeID; }
+            set
+            {
+                if (!(_employeeID == value))
+                {
+                    OnPropertyChanging("EmployeeID", _employeeID, "_employeeID");
+                    _employeeID = value;
+                    OnPropertyChanged("EmployeeID");
+                }
+            }
+        }
+
+        public int Crib
+        {
+            get { return _crib; }
+            set
+            {
+                if (!(_crib == value))
+                {
+                    OnPropertyChanging("Crib", _crib, "_crib");
+                    _crib = value;
+                    OnPropertyChanged("Crib");
+                }
+            }
+        }
+
+        public byte? CribAccessOption
+        {
+            get { return _cribAccessOption; }
+            set
+            {
+                if (!(System.Object.Equals(_cribAccessOption, value)))
+                {
+                    OnPropertyChanging("CribAccessOption", _cribAccessOption, "_cribAccessOption");
+                    _cribAccessOption = value;
+                    OnPropertyChanged("CribAccessOption");
                 }
             }
         }
@@ -53,6 +98,9 @@ namespace ValviVik.CribMaster.Data
                 switch (memberName)
                 {
                     case "_employeeCribNo": return _employeeCribNo;
+                    case "_employeeID": return _employeeID;
+                    case "_crib": return _crib;
+                    case "_cribAccessOption": return _cribAccessOption;
                     default: throw new Exception(string.Format("Mapping: IObjectHelper Get is missing member case {0}", memberName));
                 }
             }
@@ -62,6 +110,9 @@ namespace ValviVik.CribMaster.Data
                 switch (memberName)
                 {
                     case "_employeeCribNo": _employeeCribNo = (int)value; break;
+                    case "_employeeID": _employeeID = (string)value; break;
+                    case "_crib": _crib = (int)value; break;
+                    case "_cribAccessOption": _cribAccessOption = (byte?)value; break;
                     default: throw new Exception(string.Format("Mapping: IObjectHelper Set is missing member case {0}", memberName));
                 }
             }

@@ -189,6 +189,7 @@ namespace ValviVik.CribMaster.Data
     public enum RFIDTransType
     {
         Issue = 1,
+        ISSUE = Issue,
         Return = 2,
         Batch = 3,
     }
@@ -284,6 +285,11 @@ namespace ValviVik.CribMaster.Data
         Warning = 6,
         Error = 7,
         Important = 8,
+        Update = 9,
+        SupervisorOverrideAccepted = 10,
+        Hardware = 11,
+        SAFETY = 12,
+        Informational = Information,
     }
 }
 

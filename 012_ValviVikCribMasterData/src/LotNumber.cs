@@ -16,6 +16,8 @@ namespace ValviVik.CribMaster.Data
         private int _lotNo;
         private string _lotNumberMember;
         private bool _lotInactive;
+        private string _lotItemNumber;
+        private DateTime? _lotExpirationDate;
         #endregion
 
         #region Public Properties
@@ -62,6 +64,34 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        public string LotItemNumber
+        {
+            get { return _lotItemNumber; }
+            set
+            {
+                if (!(_lotItemNumber == value))
+                {
+                    OnPropertyChanging("LotItemNumber", _lotItemNumber, "_lotItemNumber");
+                    _lotItemNumber = value;
+                    OnPropertyChanged("LotItemNumber");
+                }
+            }
+        }
+
+        public DateTime? LotExpirationDate
+        {
+            get { return _lotExpirationDate; }
+            set
+            {
+                if (!(System.Object.Equals(_lotExpirationDate, value)))
+                {
+                    OnPropertyChanging("LotExpirationDate", _lotExpirationDate, "_lotExpirationDate");
+                    _lotExpirationDate = value;
+                    OnPropertyChanged("LotExpirationDate");
+                }
+            }
+        }
+
         #endregion
 
         protected LotNumber() { /* require use of factory methods */ }
@@ -85,6 +115,8 @@ namespace ValviVik.CribMaster.Data
                     case "_lotNo": return _lotNo;
                     case "_lotNumberMember": return _lotNumberMember;
                     case "_lotInactive": return _lotInactive;
+                    case "_lotItemNumber": return _lotItemNumber;
+                    case "_lotExpirationDate": return _lotExpirationDate;
                     default: throw new Exception(string.Format("Mapping: IObjectHelper Get is missing member case {0}", memberName));
                 }
             }
@@ -96,6 +128,8 @@ namespace ValviVik.CribMaster.Data
                     case "_lotNo": _lotNo = (int)value; break;
                     case "_lotNumberMember": _lotNumberMember = (string)value; break;
                     case "_lotInactive": _lotInactive = (bool)value; break;
+                    case "_lotItemNumber": _lotItemNumber = (string)value; break;
+                    case "_lotExpirationDate": _lotExpirationDate = (DateTime?)value; break;
                     default: throw new Exception(string.Format("Mapping: IObjectHelper Set is missing member case {0}", memberName));
                 }
             }

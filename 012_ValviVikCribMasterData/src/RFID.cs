@@ -794,7 +794,12 @@ namespace ValviVik.CribMaster.Data
             SerialID,
             Employee,
             Unused,
-            Unknown
+            Unknown,
+            CribBinTagType = CribBin,
+            ItemTagType = Item,
+            SerialIdTagType = SerialID,
+            EmployeeTagtype = Employee,
+            UnknownTagtype = Unknown
         };
         #endregion
 

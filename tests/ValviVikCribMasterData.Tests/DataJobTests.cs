@@ -13,7 +13,7 @@ namespace ValviVikCribMasterData.Tests
 	/// <summary>
 	/// J036/J037: the data layer's jobs through its own classes on a SQLite file made from its
 	/// schema: fetch, save with rules, list, name-value list, settings cache, a queued server job
-	/// (J039), schema check.
+	/// (J039), schema check; a lot created under a property named apart from its column; an employee read for log-in (J051).
 	/// </summary>
 	[Collection("database")]
 	public class DataJobTests
@@ -123,6 +123,37 @@ namespace ValviVikCribMasterData.Tests
 			Assert.Contains(checks, c => c.ObjectName == "WOTYPE" && c.Success);
 			Assert.False(checks.Single(c => c.ObjectName == "BINLABEL").Success);
 			Assert.All(checks.Where(c => c.ObjectName != "BINLABEL"), c => Assert.True(c.Success, c.ObjectName + ": " + c.Message));
+		}
+
+		[Fact]
+		public void ARecordWhosePropertyIsNamedApartFromItsColumnIsCreatedSavedAndRead()
+		{
+			// LotNumber.LotNumberMember is the LotNumber column: the length rule must find the property
+			LotNumber lot = LotNumber.Create();
+			lot.LotNumberMember = "L-77";
+			lot.LotItemNumber = "DRILL-6";
+			lot.LotExpirationDate = new DateTime(2027, 3, 1);
+			lot = lot.Save();
+
+			LotNumber read = LotNumber.Get(lot.LotNo);
+			Assert.Equal("L-77", read.LotNumberMember);
+			Assert.Equal("DRILL-6", read.LotItemNumber);
+			Assert.Equal(new DateTime(2027, 3, 1), read.LotExpirationDate);
+		}
+
+		[Fact]
+		public void AnEmployeeReadForLogInGivesNamePartsStoredPasswordAndCribAccess()
+		{
+			TestDatabase.Scalar("INSERT OR REPLACE INTO EMPLOYEE (ID, Name, EmployeePassword, LoginDisabled) VALUES ('E51', 'Smith, Ann', 'pw', 1)");
+			TestDatabase.Scalar("INSERT INTO EmployeeCrib (EmployeeID, Crib, CribAccessOption) VALUES ('E51', 3, 0), ('E51', 4, 1)");
+
+			EMPLOYEE employee = EMPLOYEE.Get("E51");
+
+			Assert.Equal("Ann", employee.FirstName);
+			Assert.Equal("Smith", employee.LastName);
+			Assert.Equal("pw", employee.Password);
+			Assert.True(employee.LoginDisabled);
+			Assert.Equal(4, employee.EmployeeCribList.First(c => c.CribAccessOption > 0).Crib);
 		}
 	}
 }

@@ -215,6 +215,14 @@ namespace ValviVik.CribMaster.Data.Util
             }
         }
 
+        /// <summary>
+        /// Drops the read list, so that the next GlobalList read builds it afresh.
+        /// </summary>
+        public static void ClearGlobalList()
+        {
+            _globalList = null;
+        }
+
         public UserTableInfoList Clone()
         {
             UserTableInfoList copy = new UserTableInfoList();

@@ -234,6 +234,14 @@ CREATE TABLE IF NOT EXISTS "BuyerGroup" (
   "BuyerGroupDescription" TEXT
 );
 
+CREATE TABLE IF NOT EXISTS "CAMERA" (
+  "CameraID" TEXT PRIMARY KEY,
+  "Crib" INTEGER,
+  "ImageURL" TEXT,
+  "UserName" TEXT,
+  "CameraPassword" TEXT
+);
+
 CREATE TABLE IF NOT EXISTS "CHECKOUT" (
   "Id" INTEGER PRIMARY KEY AUTOINCREMENT,
   "Employee" TEXT,
@@ -533,7 +541,17 @@ CREATE TABLE IF NOT EXISTS "EMPLOYEE" (
   "User6" TEXT,
   "MonthToDate" NUMERIC,
   "WeekToDate" NUMERIC,
-  "YearToDate" NUMERIC
+  "YearToDate" NUMERIC,
+  "EmployeePassword" TEXT,
+  "AccessCode" TEXT,
+  "AccessCodeEx" TEXT,
+  "EmployeeLocalID" TEXT,
+  "DefaultLocale" TEXT,
+  "PasswordExpiration" DATETIME,
+  "LoginDisabled" INTEGER,
+  "EmployeeEMailAddress" TEXT,
+  "EmployeeInactive" INTEGER,
+  "FingerPrintTemplate" BLOB
 );
 
 CREATE TABLE IF NOT EXISTS "EmployeeCraft" (
@@ -543,7 +561,10 @@ CREATE TABLE IF NOT EXISTS "EmployeeCraft" (
 );
 
 CREATE TABLE IF NOT EXISTS "EmployeeCrib" (
-  "EmployeeCribNo" INTEGER PRIMARY KEY AUTOINCREMENT
+  "EmployeeCribNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "EmployeeID" TEXT,
+  "Crib" INTEGER,
+  "CribAccessOption" INTEGER
 );
 
 CREATE TABLE IF NOT EXISTS "EmployeeSecurityExt" (
@@ -917,7 +938,9 @@ CREATE TABLE IF NOT EXISTS "LinkedKeyword" (
 CREATE TABLE IF NOT EXISTS "LotNumber" (
   "LotNo" INTEGER PRIMARY KEY AUTOINCREMENT,
   "LotNumber" TEXT,
-  "LotInactive" INTEGER
+  "LotInactive" INTEGER,
+  "LotItemNumber" TEXT,
+  "LotExpirationDate" DATETIME
 );
 
 CREATE TABLE IF NOT EXISTS "NamedSearchTBFilter" (
@@ -1096,6 +1119,15 @@ CREATE TABLE IF NOT EXISTS "RFID" (
   "RfidUpdatedate" DATETIME,
   "RfidUpdateuid" TEXT,
   "TID" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "RFIDLastSeenHistory" (
+  "RFIDLastSeenHistoryNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "RFIDNo" INTEGER,
+  "RFIDReaderName" TEXT,
+  "RFIDDateLastSeen" DATETIME,
+  "RFIDNotation" TEXT,
+  "RFIDDateFirstSeen" DATETIME
 );
 
 CREATE TABLE IF NOT EXISTS "ReasonCode" (
@@ -1534,6 +1566,26 @@ CREATE TABLE IF NOT EXISTS "SystemValue" (
   "SVType" INTEGER,
   "SVName" TEXT,
   "SVDescription" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "ToolBag" (
+  "ToolBagNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "SiteID" TEXT,
+  "Name" TEXT,
+  "EmployeeID" TEXT,
+  "User1" TEXT,
+  "User2" TEXT,
+  "User3" TEXT,
+  "User4" TEXT,
+  "User5" TEXT,
+  "User6" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "ToolBagDetail" (
+  "ToolBagDetailNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "ToolBagNo" INTEGER,
+  "ItemNumber" TEXT,
+  "Quantity" INTEGER
 );
 
 CREATE TABLE IF NOT EXISTS "TRANS" (
