@@ -10,23 +10,12 @@ using System.Management;
 using System.Reflection;
 using System.Text;
 using VelneTor;
-using VelneTor.Communications;
-using VelneTor.SyncManagement;
-using CMRFIDPrinter.CMRFIDMP5231;
-using CribMasterDataService;
 using Csla.WORMapper;
 using log4net;
 using ValviVik.ATR.Data;
-using ValviVik.ATR.ExportImport;
 using ValviVik.ATR.Hardware;
 using ValviVik.ATR.MachineManagement;
-using ValviVik.ATR.MachineManagement.CPPDataCollector;
-using ValviVik.ATR.MachineManagement.CScriptsDataCollector;
-using ValviVik.ATR.MachineManagement.DataCollector;
-using ValviVik.ATR.MachineManagement.Machines;
 using ValviVik.ATR.MachineManagement.MachineSpecificBL;
-using ValviVik.ATR.Printing;
-using ValviVik.Barcode;
 using ValviVik.CribMaster;
 using ValviVik.CribMaster.BOL;
 using ValviVik.CribMaster.BOL.ATR;
@@ -36,11 +25,7 @@ using ValviVik.CribMaster.BOL.Managers.IssueManager;
 using ValviVik.CribMaster.BOL.Managers.SerialItemManager;
 using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.Util;
-using ValviVik.Profile;
-using ValviVik.WinForm;
 using static System.Diagnostics.Debug;
-using INVENTRY = ValviVik.CribMaster.BOL.INVENTRY;
-using STATION = ValviVik.CribMaster.BOL.STATION;
 
 namespace ValviVik.ATR.BOL
 {
@@ -122,8 +107,8 @@ namespace ValviVik.ATR.BOL
                                 try
                                 {
                                     //download file here
-                                    var fileUrl = new StringBuilder(SyncSettings.Default.ProgramUpdateURL);
-                                    if (!SyncSettings.Default.ProgramUpdateURL.EndsWith("/"))
+                                    var fileUrl = new StringBuilder(VelneTor.SyncSettings.Default.ProgramUpdateURL);
+                                    if (!VelneTor.SyncSettings.Default.ProgramUpdateURL.EndsWith("/"))
                                         fileUrl.Append("/");
                                     fileUrl.Append(result.URLPath);
                                     fileUrl.Append(layout.Key);
@@ -199,6 +184,13 @@ namespace ValviVik.ATR.BOL
             PreUpload,
             PreDownload,
             Complete,
+            // Other names the machine plug-ins and the shell give these stages.
+            Upload = PreUpload,
+            Uploading = PreUpload,
+            BeginningSync = PreUpload,
+            FullDownload = PreDownload,
+            SaveAndUpload = PreDownload,
+            Syncing = PreDownload,
         }
 
         #region helper classes

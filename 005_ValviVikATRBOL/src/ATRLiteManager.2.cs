@@ -19,6 +19,8 @@ using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.Data.Util;
 using MachineManager = ValviVik.ATR.Hardware.MachineManager;
 using Resources = ValviVik.CribMaster.BOL.Properties.Resources;
+using STATION = ValviVik.ATR.Data.STATION;
+using Crib = ValviVik.ATR.Data.Crib;
 
 namespace ValviVik.ATR.BOL
 {
@@ -390,7 +392,7 @@ namespace ValviVik.ATR.BOL
         public IEnumerable<string> GetCribBinsForCrib(int crib)
         {
             return (from o in STATION.GetAll()
-                    where o.Crib == crib || Utilities.CribOf(o.CribBin) == crib
+                    where o.Crib == crib || MachineManagement.Utilities.CribOf(o.CribBin) == crib
                     select o.CribBin);
         }
 

@@ -8,26 +8,21 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using ValviVik.ATR.BOL.Properties;
-using ValviVik.ATR.CribMasterServices;
 using ValviVik.ATR.Data;
 using ValviVik.ATR.Hardware;
 using ValviVik.ATR.MachineManagement;
-using ValviVik.ATR.MachineManagement.ConveyorBelt;
 using ValviVik.ATR.MachineManagement.MachineSpecificBL;
-using ValviVik.ATR.MachineManagement.PowerPlate;
-using ValviVik.ATR.MachineManagement.VIDR;
-using ValviVik.ATR.Util;
-using ValviVik.Common.Exceptions;
 using ValviVik.CribMaster.BOL.Biometrics;
 using ValviVik.CribMaster.BOL.Biometrics.Crossmatch;
 using ValviVik.CribMaster.BOL.Biometrics.DigitalPersona;
 using ValviVik.CribMaster.BOL.Managers.IssueManager;
-using ValviVik.CribMaster.BOL.Resources;
 using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.Data.Util;
-using ValviVik.CribMaster.Ioc;
-using CSI.Misc;
-using ValviVik.CribMaster.WebService.Client;
+using STATION = ValviVik.ATR.Data.STATION;
+using ToolBag = ValviVik.ATR.Data.ToolBag;
+using BinaryImage = ValviVik.ATR.Data.BinaryImage;
+using ToolBagDetail = ValviVik.ATR.Data.ToolBagDetail;
+using Environment = System.Environment;
 
 
 namespace ValviVik.ATR.BOL
@@ -455,7 +450,7 @@ namespace ValviVik.ATR.BOL
             }
 
             List<STATION> cribBins = new List<STATION>(new STATION[] { cribBin });
-            cribBins = this.ReworkAlternate(cribBins, false);
+            cribBins = this.ReworkAlternate(cribBins, false).ToList();
             //just issue to this one location
             Issue(cribBins, inv);
         }
@@ -470,7 +465,7 @@ namespace ValviVik.ATR.BOL
                 if (station != null)
                 {
                     var cribBins = new List<STATION>(new STATION[] { station });
-                    cribBins = this.ReworkAlternate(cribBins, false);
+                    cribBins = this.ReworkAlternate(cribBins, false).ToList();
                     Issue(cribBins, inv);
                 }
                 else
@@ -633,7 +628,7 @@ namespace ValviVik.ATR.BOL
         public void IssueShoppingCart(ShoppingCart cart)
         {
             Action<Dictionary<string, int>> issueAction =
-                cart.CartType == ShoppingCart.CartTypes.ITEM_CART ? new Action<Dictionary<string, int>>(IssueItems) : new Action<Dictionary<string, int>>(this.IssueCribBins);
+                cart.CartType == ShoppingCart.ShoppingCartType.Items ? new Action<Dictionary<string, int>>(IssueItems) : new Action<Dictionary<string, int>>(this.IssueCribBins);
             issueAction.Invoke(cart.ItemQtys);
         }
 

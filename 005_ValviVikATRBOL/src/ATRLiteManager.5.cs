@@ -26,6 +26,7 @@ using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.BOL.Managers.IssueManager;
 
 using CommonResources;
+using STATION = ValviVik.ATR.Data.STATION;
 
 namespace ValviVik.ATR.BOL
 {
@@ -47,7 +48,7 @@ namespace ValviVik.ATR.BOL
                 var machines = cribBinQuantities.Select(x => x.Key).ToList();
                 // Only bins whose crib matches this machine are passed on, so each multi-issue
                 // machine gets its own bins.
-                machines.RemoveAll(x => Utilities.CribOf(x) != machine.Crib);
+                machines.RemoveAll(x => MachineManagement.Utilities.CribOf(x) != machine.Crib);
 
                 // Multi-issue the results
                 foreach (KeyValuePair<int, List<string>> results in mm.IssueMultipleBins(machines))
@@ -157,7 +158,7 @@ namespace ValviVik.ATR.BOL
                 {
                     //issue from cribbin wasn't successful
                     OnWarningMessage($"Unable to issue from bin '{cb.CribBin}'",
-                        System.Windows.Forms.MessageBoxButtons.OK, showExtendedInfo: true);
+                        System.Windows.Forms.MessageBoxButtons.OK, true);
                 }
             }
         }
@@ -723,7 +724,7 @@ namespace ValviVik.ATR.BOL
             {
                 // Any failure while checking switches the manager to disconnected mode and reports
                 // no overdue items.
-                this.SetDisconnected(ex);
+                SetDisconnected(ex);
                 result = false;
             }
 

@@ -1,17 +1,10 @@
 using System;
 using CommonResources;
 using ValviVik.ATR.Data;
-using ValviVik.ATR.Data.DAL;
 using ValviVik.ATR.BOL.Properties;
 using ValviVik.CribMaster.Data;
-using ValviVik.CribMaster.BOL.Constants;
-using ValviVik.CribMaster.BOL.Utils;
-using ValviVik.ATR.BOL.Device;
-using ValviVik.CribMaster.Data.Utils;
-using ValviVik.ATR.BOL.AutoBoss;
-using ValviVik.ATR.BOL.RFIDLabels;
-using ValviVik.CribMaster.Data.Print;
 using Csla.WORMapper;
+using STATION = ValviVik.ATR.Data.STATION;
 
 namespace ValviVik.ATR.BOL
 {

@@ -13,8 +13,9 @@ using ValviVik.CribMaster.Data.Util;
 using ValviVik.CribMaster.BOL.Managers.IssueManager;
 using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.BOL;
-using ThirdPartyAuthorize;
+using static ValviVik.ATR.BOL.ThirdPartyAuthorize;
 using Csla.Validation;
+using BinaryImage = ValviVik.ATR.Data.BinaryImage;
 
 
 #endregion

@@ -16,7 +16,7 @@ using ValviVik.CribMaster.BOL.Managers.IssueManager;
 using ValviVik.CribMaster.BOL.Managers.Receiving;
 using ValviVik.CribMaster.BOL.Util;
 using ValviVik.CribMaster.Data;
-using ValviVik.CribMaster.Data.MachineManagement;
+using STATION = ValviVik.ATR.Data.STATION;
 
 namespace ValviVik.ATR.BOL
 {

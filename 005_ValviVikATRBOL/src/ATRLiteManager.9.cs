@@ -4,10 +4,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
 using CommonResources;
-using ValviVik.ATR.BOL.CompatibilityTypes;
 using ValviVik.CribMaster.Data;
 using ValviVik.ATR.Hardware;
-using ValviVik.ATR.Update;
 using log4net;
 using Csla.WORMapper;
 using ValviVik.CribMaster.BOL.Managers;
@@ -21,6 +19,7 @@ using AtrLiteTrans = ValviVik.ATR.Data.AtrLiteTrans;
 using Inventry = ValviVik.ATR.Data.Inventry;
 using LocalSerial = ValviVik.ATR.Data.LocalSerial;
 using STATION = ValviVik.CribMaster.Data.STATION;
+using IssueManager = ValviVik.CribMaster.BOL.Managers.IssueManager;
 
 namespace ValviVik.ATR.BOL
 {

@@ -11,6 +11,7 @@ using ValviVik.ATR.Data;
 using ValviVik.CribMaster.Data;
 using ValviVik.ATR.MachineManagement;
 using ValviVik.CribMaster.BOL.Managers.IssueManager;
+using AtrOperationMode = ValviVik.CribMaster.BOL.ATR.ATRTransType;
 
 
 namespace ValviVik.ATR.BOL
@@ -796,13 +797,13 @@ namespace ValviVik.ATR.BOL
         {
             SyncAgent = new DataSync();
             RegisterTypeEquivalence();
-            this.CurrentUserTableContext = Util.UserTableInfo.context.User;
+            this.CurrentUserTableContext = ValviVik.CribMaster.Data.Util.UserTableInfo.context.User;
 
             // Data-layer code resolves the acting user through this manager. This ties EMPLOYEE
             // lookups to CurrentEmployee for the life of the singleton.
             EMPLOYEE.CurrentUserIDProvider = idProvider;
             ValviVik.ATR.Data.Logger.LogMessage += new EventHandler<ValviVik.ATR.Data.Logger.LogEvent>(Logger_LogMessage);
-            Utilities.Skip = ATRLiteOptions.Skip;
+            MachineManagement.Utilities.Skip = ATRLiteOptions.Skip;
             AtrLiteTrans.ReasonCodeRequired = ReasonCodeRequired;
             // The payment, progress and checklist hooks start as no-ops so callers never hit a
             // null delegate. Authorization yields null, capture reports success, and checklist

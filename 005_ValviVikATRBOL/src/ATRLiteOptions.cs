@@ -339,7 +339,7 @@ namespace ValviVik.ATR.BOL
                     if (int.TryParse(myCrib, out crib))
                     {
                         cribsFound.Add(crib);
-                        var cribSettings = settings.GetCribSettings(crib);
+                        var cribSettings = settings.GetCribSettings(crib, null);
                         Global.AssignProvider(cribSettings);
                     }
                 }

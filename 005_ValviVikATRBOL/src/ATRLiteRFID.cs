@@ -29,7 +29,6 @@ using Wilson.ORMapper;
 using System.Data.SqlClient;
 
 using ValviVik.ATR.Hardware;
-using ValviVik.CribMaster.Util.Database;
 using System.Windows.Forms;
 using CommonResources;
 

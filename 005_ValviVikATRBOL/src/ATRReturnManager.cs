@@ -22,7 +22,6 @@ using ValviVik.CribMaster.BOL.ATR;
 using ValviVik.CribMaster.BOL.Managers.IssueManager;
 using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.Data.Util;
-using ValviVik.CribMaster.Exceptions;
 using ValviVik.CribMaster.Util;
 
 using CHECKOUT = ValviVik.CribMaster.Data.CHECKOUT;
@@ -645,7 +644,7 @@ namespace ValviVik.ATR.BOL {
                 atrTrans.TypeDescription = typeDesc;
                 atrTrans.Quantity = quantity;
                 // New marks the transaction as waiting for upload.
-                atrTrans.UpdateStatus = (byte)UploadStatus.New;
+                atrTrans.UpdateStatus = (byte)StatusCodes.New;
                 atrTrans.User1 = ATRLiteManager.Global.CurrentUser1;
                 atrTrans.User2 = ATRLiteManager.Global.CurrentUser2;
                 atrTrans.User3 = ATRLiteManager.Global.CurrentUser3;

@@ -9,6 +9,7 @@ using ValviVik.ATR.Data;
 using ValviVik.CribMaster.Data;
 using System.Drawing.Imaging;
 using System.Drawing;
+using BinaryImage = ValviVik.ATR.Data.BinaryImage;
 
 namespace ValviVik.ATR.BOL
 {
@@ -116,7 +117,7 @@ namespace ValviVik.ATR.BOL
             // Counts only ImageCapture images. Other source types are never purged.
             int cur = BinaryImage.Count(
                 "ImageSourceType = {0}",
-                (int)ImageSourceType.ImageCapture);
+                (int)BinaryImage.ImageSourceTypes.TakenOnDevice);
 
             if (cur > limit)
             {
@@ -129,7 +130,7 @@ namespace ValviVik.ATR.BOL
                     BinaryImage img = BinaryImage.GetFirst(
                         "ImageSourceType = {0}",
                         "DateCreated",
-                        (int)ImageSourceType.ImageCapture);
+                        (int)BinaryImage.ImageSourceTypes.TakenOnDevice);
 
                     img.Delete();
                     img.Save();
@@ -231,7 +232,7 @@ namespace ValviVik.ATR.BOL
                                     BinaryImage img = BinaryImage.Create();
                                     img.EmployeeID = ATRLiteManager.Global.CurrentEmployeeOrDefault;
                                     img.ImageData = ms.ToArray();
-                                    img.ImageSourceType = (int)ImageSourceType.ImageCapture;
+                                    img.ImageSourceType = (int)BinaryImage.ImageSourceTypes.TakenOnDevice;
                                     img.ImageSize = (int)ms.Length;
                                     img.DateCreated = LocalDateTimeHelper.CurrentTime;
                                     img.ImageDescription = c.CameraID;

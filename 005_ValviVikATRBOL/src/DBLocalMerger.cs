@@ -269,8 +269,8 @@ namespace ValviVik.ATR.BOL
             rightItem.HOMECRIB 
                 ?? (rightItem.CRIB.HasValue? (int?) rightItem.CRIB.Value
                     : (String.IsNullOrEmpty(rightItem.CRIBBIN)
-                        ? (String.IsNullOrEmpty(rightItem.SERIALIDCRIBBIN) ? (int?)null : Utilities.CribOf(rightItem.SERIALIDCRIBBIN))
-                        : (int?)Utilities.CribOf(rightItem.CRIBBIN)));
+                        ? (String.IsNullOrEmpty(rightItem.SERIALIDCRIBBIN) ? (int?)null : MachineManagement.Utilities.CribOf(rightItem.SERIALIDCRIBBIN))
+                        : (int?)MachineManagement.Utilities.CribOf(rightItem.CRIBBIN)));
 
         protected override AdvanceFlag UnmatchedLeftItem(LocalRFID leftItem)
 		{

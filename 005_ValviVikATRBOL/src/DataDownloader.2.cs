@@ -10,7 +10,6 @@ using Wilson.ORMapper;
 using ValviVik.ATR.Data;
 using ValviVik.CribMaster.BOL.Util;
 using ValviVik.CribMaster.Data;
-using ValviVik.CribMaster.Message;
 using System.CodeDom;
 using ValviVik.ATR.BOL.Properties;
 

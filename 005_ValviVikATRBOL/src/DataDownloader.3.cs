@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Configuration;
-using ValviVik.ATR.Configuration.File;
 using ValviVik.ATR.Data;
 using ValviVik.ATR.BOL.Properties;
 using ValviVik.ATR.Hardware;
@@ -15,6 +14,12 @@ using Csla.WORMapper;
 using Csla.WORMapper.Util;
 using ValviVik.CPPNativeProxy;
 using ValviVik.CribMaster.BOL;
+using CHECKOUT = ValviVik.CribMaster.Data.CHECKOUT;
+using Crib = ValviVik.CribMaster.Data.Crib;
+using ToolBag = ValviVik.CribMaster.Data.ToolBag;
+using ToolBagDetail = ValviVik.CribMaster.Data.ToolBagDetail;
+using LinkedKeyword = ValviVik.CribMaster.Data.LinkedKeyword;
+using SchemaCategory = ValviVik.CribMaster.Data.SchemaCategory;
 
 namespace ValviVik.ATR.BOL
 {

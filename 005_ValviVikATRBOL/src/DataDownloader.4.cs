@@ -4,7 +4,7 @@ using System.Configuration;
 using System.Linq;
 using System.Text;
 using ValviVik.ATR.Data;
-using Utilities;
+using static ValviVik.ATR.BOL.Utilities;
 using ValviVik.ATR.BOL.Properties;
 using Csla.WORMapper;
 using Csla.Core;
@@ -14,6 +14,7 @@ using ValviVik.ATR.Data.Util;
 using CommonResources;
 using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.Util;
+using EmployeeCrib = ValviVik.CribMaster.Data.EmployeeCrib;
 
 namespace ValviVik.ATR.BOL
 {

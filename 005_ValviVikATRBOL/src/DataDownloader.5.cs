@@ -8,18 +8,13 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Net.Http;
 using System.Text;
-using ValviVik.ATR.API;
-using ValviVik.ATR.Barcode;
 using ValviVik.ATR.BOL.Properties;
 using ValviVik.ATR.Data;
-using ValviVik.ATR.Utilities;
-using ValviVik.ATR.Utilities.Ldap;
-using ValviVik.ATR.Utilities.Tools;
-using ValviVik.CribMaster.API.Util;
 using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.Util;
 using static ValviVik.ATR.Data.Employee;
-using static ValviVik.ATR.Utilities.SecurityOptionsFetcher;
+using static ValviVik.ATR.BOL.Utilities;
+using STATION = ValviVik.ATR.Data.STATION;
 
 namespace ValviVik.ATR.BOL
 {
@@ -93,7 +88,7 @@ namespace ValviVik.ATR.BOL
                 {
                     // Only transactions not yet committed are read, because committed ones are
                     // already reflected in the remote quantity.
-                    _currentTranses = WORMapperBusinessBase<AtrLiteTrans>.GetReadOnlyList(@"UPDATESTATUS <> {0}", "CRIBBIN", (byte)TransStatus.Committed);
+                    _currentTranses = WORMapperBusinessBase<AtrLiteTrans>.GetReadOnlyList(@"UPDATESTATUS <> {0}", "CRIBBIN", (byte)StatusCodes.Committed);
                     _pendingTranses = ATRLiteManager.Global.GetPendingTransactionsInProgress();
                 }
             }
@@ -134,7 +129,7 @@ namespace ValviVik.ATR.BOL
                 }
                 // The quantity filter is limited to the requested bins. These lookups run outside
                 // the try, so a local read failure here is not turned into a disconnect.
-                _currentTranses = WORMapperBusinessBase<AtrLiteTrans>.GetReadOnlyList(sqlFilter + " AND UPDATESTATUS <> {0}", "CRIBBIN", (byte)TransStatus.Committed);
+                _currentTranses = WORMapperBusinessBase<AtrLiteTrans>.GetReadOnlyList(sqlFilter + " AND UPDATESTATUS <> {0}", "CRIBBIN", (byte)StatusCodes.Committed);
                 _pendingTranses = ATRLiteManager.Global.GetPendingTransactionsInProgress();
 
                 GetItemPrices();
@@ -153,7 +148,7 @@ namespace ValviVik.ATR.BOL
                     altBinDesc = altBinDesc.ToUpper();
                     if (!fStation.ContainsKey(altBinDesc))
                     {
-                        var val = WORMapper.DatabaseHelper.ResolveProperty("STATION", altBinDesc);
+                        var val = Csla.WORMapper.DatabaseHelper.ResolveProperty("STATION", altBinDesc);
                         // Registers the column only when the database can resolve it, so an
                         // unknown setting never adds an invalid column to the select.
                         if (!string.IsNullOrEmpty(val))
@@ -597,7 +592,7 @@ namespace ValviVik.ATR.BOL
                     value = ValviVik.ATR.BOL.Properties.Settings.AltLangUDFFieldName(value);
                 }
 
-                if (!fItem.ContainsKey(value) && string.IsNullOrEmpty(WORMapper.DatabaseHelper.ResolveProperty("INVENTRY", value)))
+                if (!fItem.ContainsKey(value) && string.IsNullOrEmpty(Csla.WORMapper.DatabaseHelper.ResolveProperty("INVENTRY", value)))
                 {
                     value = string.Empty;
                 }

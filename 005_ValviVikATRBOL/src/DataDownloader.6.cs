@@ -5,16 +5,18 @@ using System.Configuration;
 using System.Data;
 using System.Linq;
 
-using ValviVik.PrireZa.BOL;
-using ValviVik.PrireZa.BOL.Util;
-using ValviVik.PrireZa.Util;
-using ValviVik.PrireZa.Data;
+using ValviVik.CribMaster.BOL;
+using ValviVik.CribMaster.BOL.Util;
+using ValviVik.CribMaster.Util;
+using ValviVik.CribMaster.Data;
 using ValviVik.ATR.Data;
 using Wilson.ORMapper;
 using Csla.WORMapper;
 using ErikEJ.SqlCe;
 using Csla;
 using ValviVik.ATR.Data.Util;
+using LinkedFiles = ValviVik.ATR.Data.LinkedFiles;
+using TransReason = ValviVik.ATR.Data.TransReason;
 
 namespace ValviVik.ATR.BOL
 {

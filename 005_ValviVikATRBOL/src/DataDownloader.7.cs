@@ -4,17 +4,18 @@ using System.Linq;
 using System.Data;
 using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.Data.Security;
-using ValviVik.ATR.Formatters;
-using ValviVik.ATR.Properties;
 using Csla.Validation;
 using Csla;
 using System.Data.SqlClient;
 using System.Data.SqlTypes;
-using Utilities;
+using static ValviVik.ATR.BOL.Utilities;
 using ValviVik.ATR.Data;
 using ValviVik.CribMaster.Util;
 using CommonResources;
 using Csla.WORMapper;
+using TransReason = ValviVik.ATR.Data.TransReason;
+using EmployeeCrib = ValviVik.CribMaster.Data.EmployeeCrib;
+using CustomField = ValviVik.CribMaster.Data.CustomField;
 
 
 namespace ValviVik.ATR.BOL
@@ -510,7 +511,7 @@ namespace ValviVik.ATR.BOL
                 // Transactions not yet marked Updated still affect the bin count locally, so they
                 // are subtracted from the server quantity during matching.
                 _currentTranses = WORMapperBusinessBase<AtrLiteTrans>.GetReadOnlyList(
-                    "UPDATESTATUS <> {0}", "CRIBBIN", (byte)RFIDUpdateStatus.Updated);
+                    "UPDATESTATUS <> {0}", "CRIBBIN", (byte)StatusCodes.Uploaded);
                 // Transactions still in progress are read once, when the merger is built. Ones
                 // that start later are not subtracted.
                 _pendingTranses = ATRLiteManager.Global.GetPendingTransactionsInProgress();

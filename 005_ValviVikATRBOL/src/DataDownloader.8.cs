@@ -8,7 +8,6 @@ using System.Data.SqlClient;
 using System.Data.SQLite;
 #else
 using System.Data.SqlServerCe;
-using DataLayerCF;
 #endif
 
 using System.Xml.Serialization;
@@ -18,12 +17,10 @@ using System.IO;
 using ErikEJ.SqlCe;
 using System.Collections;
 using Csla;
-using Csla.Properties;
 using Csla.Server;
 using Csla.Core;
 using Csla.Data;
 
-using WilsonORMapper;
 using System.Windows.Forms;
 
 #region ATR Data

@@ -5,7 +5,6 @@ using System.Text;
 using ValviVik.CribMaster.Data;
 using Csla;
 using Csla.WORMapper;
-using ValviVik.ATR.Data.Transaction;
 using ValviVik.ATR.Data;
 using ValviVik.CribMaster.Data.Util;
 using System.Threading;
@@ -13,13 +12,12 @@ using System.Globalization;
 using ValviVik.CribMaster.BOL.WxUser;
 using ValviVik.CribMaster.BOL;
 using System.IO.Ports;
-using Utilities;
+using static ValviVik.ATR.BOL.Utilities;
 using System.Data.SqlServerCe;
 using ValviVik.ATR.MachineManagement.Hardware;
 using ValviVik.ATR.MachineManagement;
-using ValviVik.ATR.Data.Employee;
+using static ValviVik.ATR.Data.Employee;
 using System.Collections;
-using ValviVik.CribMaster.BOL.Session;
 using System.Net.NetworkInformation;
 using System.Windows.Forms;
 using Newtonsoft.Json;
@@ -30,6 +28,8 @@ using System.Data.Sql;
 using System.Data;
 using System.Data.SqlClient;
 using ValviVik.ATR.BOL.Properties;
+using BinaryImage = ValviVik.ATR.Data.BinaryImage;
+using Crib = ValviVik.ATR.Data.Crib;
 namespace ValviVik.ATR.BOL
 {
     public partial class DataDownloader

@@ -26,6 +26,7 @@ using ValviVik.ATR.MachineManagement.Hardware;
 using Csla.WORMapper;
 using Csla.WORMapper.Util;
 using CommonResources;
+using Environment = System.Environment;
 
 namespace ValviVik.ATR.BOL
 {
@@ -472,14 +473,14 @@ namespace ValviVik.ATR.BOL
                 // and is approved, or when no card batch row exists for it. Unpaid or declined
                 // card transactions wait. This runs a query per transaction.
                 dataTanses = 
-                    from t in openTranses
+                    from t in openTranses.AsQueryable()
                     where (!String.IsNullOrEmpty(t.ConfirmationNumber) && t.ApprovalStatus == (Int32)CCBatchTrans.ApprovalStatuses.Approved)
                         || CCBatchTrans.GetFirst("ATRLITETRANSID = {0}", "", t.Id) == null
                     select t;
             }
             else
             {
-                dataTanses = openTranses;
+                dataTanses = openTranses.AsQueryable();
             }
 
             //	Start from bottom of transaction calling ATRTransactionSet business object

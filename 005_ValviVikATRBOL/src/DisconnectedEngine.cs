@@ -1,13 +1,18 @@
-using ValviVik.BOL.Crib;
 using Microsoft.Win32;
 using ValviVik.CribMaster.Data.Util;
 using ValviVik.ATR.Data;
 using Csla.WORMapper;
 using ValviVik.CribMaster.Data;
 using CommonResources;
-using CommonResources.Settings;
 using Csla.WORMapper.Util;
 using ValviVik.ATR.BOL.Properties;
+using BinaryImage = ValviVik.ATR.Data.BinaryImage;
+using User1 = ValviVik.ATR.Data.User1;
+using User2 = ValviVik.ATR.Data.User2;
+using User3 = ValviVik.ATR.Data.User3;
+using User4 = ValviVik.ATR.Data.User4;
+using User5 = ValviVik.ATR.Data.User5;
+using User6 = ValviVik.ATR.Data.User6;
 
 namespace ValviVik.ATR.BOL
 {

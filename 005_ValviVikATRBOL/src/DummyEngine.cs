@@ -1,5 +1,4 @@
 using System;
-using ValviVik.BOL.Crib;
 using ValviVik.CribMaster.Data.Util;
 using System.Net.NetworkInformation;
 using ValviVik.CribMaster.Data;

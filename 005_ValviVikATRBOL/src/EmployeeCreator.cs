@@ -1,14 +1,12 @@
 using System;
-using ValviVik.BOL.Crib;
 using ValviVik.ATR.BOL;
 using Csla.WORMapper;
 using ValviVik.CribMaster.Data;
-using ValviVik.RFIDTags.Data;
 using ValviVik.ATR.Data;
 using ValviVik.CribMaster.Data.Util;
 using CommonResources;
-using CommonResources.Settings;
 using Csla.WORMapper.Util;
+using EmployeeCrib = ValviVik.CribMaster.Data.EmployeeCrib;
 
 namespace ValviVik.ATR.BOL
 {

@@ -7,7 +7,6 @@ using ValviVik.ATR.BOL.Properties;
 using Csla.WORMapper;
 using Csla.WORMapper.Util;
 using CommonResources;
-using CommonResources.Settings;
 
 namespace ValviVik.ATR.BOL
 {

@@ -5,7 +5,6 @@ using Csla.WORMapper;
 using CommonResources;
 using ValviVik.ATR.Data;
 using System.Data.SqlClient;
-using CommonResources.Settings;
 
 namespace ValviVik.ATR.BOL
 {

@@ -64,7 +64,7 @@ namespace ValviVik.ATR.BOL
         //
         // If item currently not returned on ATRLOCAL, perform a "shadow" return.
         //
-        if (LocalRFID.RFIDStatus.Return != leftItem.Status)
+        if ((short)LocalRFID.RFIDStatus.Return != leftItem.Status)
         {
           // StopTransaction is cleared only for the shadow return so that CreateTagReturn runs,
           // then the caller's value is put back.
@@ -103,7 +103,7 @@ namespace ValviVik.ATR.BOL
       {
         // Only a tag recorded as returned but no longer seen by any reader is turned into an
         // issue; tags already issued are left alone.
-        if (null != leftItem && LocalRFID.RFIDStatus.Return == leftItem.Status)
+        if (null != leftItem && (short)LocalRFID.RFIDStatus.Return == leftItem.Status)
         {
           AtrLiteTrans atrLiteTrans = null;
           //

@@ -1,5 +1,5 @@
 using ValviVik.ATR.Data.Util;
-using ValviVik.CribMaster.Data.RFID;
+using static ValviVik.CribMaster.Data.RFID;
 using ValviVik.CribMaster.Data.Util;
 
 namespace ValviVik.ATR.BOL

@@ -2,7 +2,6 @@ using System;
 using ValviVik.ATR.Data;
 using Csla.WORMapper;
 using ValviVik.CribMaster.Data;
-using ValviVik.CribMaster.BOL.RecordQueries;
 using ValviVik.ATR.BOL.Properties;
 
 namespace ValviVik.ATR.BOL

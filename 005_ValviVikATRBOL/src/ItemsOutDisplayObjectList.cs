@@ -5,7 +5,6 @@ using System.ComponentModel;
 
 using ValviVik.ATR.BOL;
 using ValviVik.ATR.Data;
-using ValviVik.CribMaster.Data.ATRLite;
 using ValviVik.CribMaster.Data;
 using Csla.WORMapper;
 using ValviVik.CribMaster.Data.Util;

@@ -8,9 +8,9 @@ using Csla.WORMapper;
 
 using ValviVik.CribMaster.BOL.ATR;
 using ValviVik.CribMaster.BOL.Managers;
-using ValviVik.CribMaster.Data.ATRLite;
 
 using CommonResources;
+using STATION = ValviVik.ATR.Data.STATION;
 
 namespace ValviVik.ATR.BOL
 {

@@ -4,6 +4,7 @@ using ValviVik.CribMaster.BOL.Managers;
 using Csla.WORMapper;
 using ValviVik.CribMaster.Data;
 using ValviVik.ATR.BOL.Properties;
+using Environment = System.Environment;
 
 namespace ValviVik.ATR.BOL
 {

@@ -13,6 +13,7 @@ using ValviVik.ATR.BOL.Properties;
 using ValviVik.ATR.MachineManagement.MachineSpecificBL;
 using ValviVik.ATR.MachineManagement.Hardware;
 using Csla.Data;
+using STATION = ValviVik.ATR.Data.STATION;
 
 namespace ValviVik.ATR.BOL
 {
@@ -305,7 +306,7 @@ namespace ValviVik.ATR.BOL
                         AtrLiteTrans tran = AtrLiteTrans.Create();
 
 						if (!string.IsNullOrEmpty(pio.CribBin))
-							tran.Crib = Utilities.CribOf(pio.CribBin);
+							tran.Crib = MachineManagement.Utilities.CribOf(pio.CribBin);
 
 						tran.CribBin = pio.CribBin;
                         stat = STATION.Get(pio.CribBin);
@@ -408,7 +409,7 @@ namespace ValviVik.ATR.BOL
                                 }
                             }
 
-							ATRLiteRFID.GlobalManager.CreateTagReturn(tag, ATRLiteManager.Global.CurrentEmployee);
+							ATRLiteRFID.GlobalManager.CreateTagReturn(tag, ATRLiteManager.Global.CurrentEmployee, false);
                             // Issued off the production system, so no trasaction
                         }
                         else if (pio.Quantity == -1)

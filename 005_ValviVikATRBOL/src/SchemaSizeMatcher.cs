@@ -6,7 +6,6 @@ using System.Linq;
 using Csla;
 using ValviVik.CribMaster.Data.Util;
 using Csla.WORMapper;
-using CribMaster.CommonResources;
 using System.Runtime.ExceptionServices;
 using ValviVik.CribMaster.BOL;
 using Wilson.ORMapper;
@@ -75,7 +74,7 @@ namespace ValviVik.ATR.BOL
         }
 
 
-        protected internal override String DatabaseKey
+        protected override String DatabaseKey
         {
             get
             {

@@ -9,7 +9,7 @@ namespace ValviVik.ATR.BOL
 	using ValviVik.ATR.Data;
 	using ValviVik.ATR.Data.Util;
 	using ValviVik.ATR.MachineManagement;
-	using ValviVik.ATR.Hardware.MachineManager;
+	using static ValviVik.ATR.Hardware.MachineManager;
 	using ValviVik.ATR.Hardware.MachineSpecificBL;
 
 	/// <summary>

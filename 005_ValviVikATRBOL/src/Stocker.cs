@@ -7,7 +7,7 @@ namespace ValviVik.ATR.BOL
 	using Csla.WORMapper;
 
 	using ValviVik.ATR.Data;
-	using ValviVik.ATR.Hardware.MachineManager;
+	using static ValviVik.ATR.Hardware.MachineManager;
 	using ValviVik.ATR.Hardware.MachineSpecificBL;
 	using ValviVik.ATR.MachineManagement;
 	using ValviVik.CribMaster.BOL.ATR;

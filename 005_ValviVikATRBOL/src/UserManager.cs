@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using ValviVik.ATR.Data;
-using ValviVik.ATR.BOL.HelperClasses;
 using Csla.WORMapper;
 using ValviVik.CribMaster.BOL.WxUser;
 using ValviVik.CribMaster.BOL.Util;
@@ -10,6 +9,7 @@ using ValviVik.CribMaster.Data.Util;
 using ValviVik.CribMaster.Data;
 using CommonResources;
 using ValviVik.CribMaster.BOL;
+using WxUser = ValviVik.CribMaster.BOL.WxUser;
 
 namespace ValviVik.ATR.BOL
 {
@@ -235,7 +235,7 @@ namespace ValviVik.ATR.BOL
                 LoginHistory loginHistory = Csla.WORMapper.WORMapperBusinessBase<LoginHistory>.Create();
                 loginHistory.LoginDate = LocalDateTimeHelper.CurrentTime;
                 loginHistory.EmployeeID = ATRLiteManager.Global.CurrentEmployee;
-                loginHistory.UpdateStatus = (byte)UpdateStatusCode.Inserted;
+                loginHistory.UpdateStatus = (byte)StatusCodes.Inserted;
                 loginHistory.Save();
 
                 // Drops the cached employee so the next lookup reads fresh data after login.

@@ -9,7 +9,6 @@ using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.BOL.WxUser;
 using ValviVik.CribMaster.BOL.Util;
 using ValviVik.CribMaster.Util;
-using ValviVik.CribMaster.Util.Attributes;
 
 namespace ValviVik.ATR.BOL
 {

@@ -7,7 +7,7 @@ using ValviVik.ATR.Data.Util;
 using ValviVik.ATR.Hardware;
 using ValviVik.ATR.MachineManagement.Hardware;
 using ValviVik.CribMaster.Data;
-using ValviVik.CribMaster.Data.RFID;
+using static ValviVik.CribMaster.Data.RFID;
 
 namespace ValviVik.ATR.BOL.DataIntegrity
 {
@@ -135,7 +135,7 @@ namespace ValviVik.ATR.BOL.DataIntegrity
         /// </summary>
         public static IEnumerable<PerTagResult> GetTagResults(IEnumerable<RFIDTagInfo> tags)
         {
-            var statuses = ATR.Data.Util.DataDownloader.GetDomesticTags(ATRLiteManager.Global.ClientCrib);
+            var statuses = DataDownloader.GetDomesticTags(ATRLiteManager.Global.ClientCrib);
 
             foreach (var tag in tags)
             {

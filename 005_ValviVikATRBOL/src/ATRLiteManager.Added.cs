@@ -1,0 +1,59 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using ValviVik.ATR.Hardware;
+using ValviVik.ATR.MachineManagement;
+using STATION = ValviVik.ATR.Data.STATION;
+using Inventry = ValviVik.ATR.Data.Inventry;
+
+namespace ValviVik.ATR.BOL
+{
+    public partial class ATRLiteManager
+    {
+        /// <summary>
+        /// Starts the kiosk once its options and UI context callbacks are wired: builds the machine
+        /// of each crib named by the settings (HardwareType per crib), gives the machines their
+        /// crib settings, initializes them and the RFID harvester, then starts the timed sync.
+        /// A machine that fails its own initialization (DoorOpenOnInitException, ...) stops this
+        /// with its exception, and the manager stays not Initialized.
+        /// </summary>
+        public void Initialize()
+        {
+            var options = GetOptions();
+            foreach (CribMachinePair pair in CribMachinePair.GetListFromSettings())
+            {
+                IMachine machine = Activator.CreateInstance(pair.MachineType) as IMachine;
+                if (machine == null)
+                {
+                    Logger.ErrorFormat("Crib {0}: hardware type {1} is not a machine", pair.Crib, pair.MachineType);
+                    continue;
+                }
+                if (machine is INeedATRSettings needsSettings)
+                {
+                    Type machineType = pair.MachineType;
+                    needsSettings.GetCribSettings += crib => options.GetCribSettings(crib, machineType);
+                }
+                MachineManager.GlobalManager.AddMachine(machine, pair.Crib);
+                if (pair.Crib == ClientCrib)
+                    MachineManager.GlobalManager.ClientMachine = machine;
+            }
+            MachineManager.GlobalManager.Initialize();
+            ATRLiteRFID.InitializeRFID();
+            BeginTimedSync();
+            Initialized = true;
+        }
+
+        /// <summary>
+        /// The local bins of the item, in CRIBBIN order: only those of this kiosk's cribs (MyCribs)
+        /// when myCribsOnly, and kit bins only for a kit issue. Quantity and StopIssue are left to
+        /// the callers, which filter on them.
+        /// </summary>
+        private IEnumerable<STATION> GetIssueCribBins(Inventry inv, bool myCribsOnly, bool kitIssue)
+        {
+            var myCribs = Properties.Settings.Default.MyCribs;
+            return STATION.GetReadOnlyList("ITEM = {0}", "CRIBBIN", inv.ItemNumber)
+                .Where(s => !myCribsOnly || (myCribs != null && myCribs.Contains(s.Crib.ToString())))
+                .Where(s => kitIssue || !s.IsKitBin);
+        }
+    }
+}
