@@ -69,6 +69,13 @@ namespace ValviVik.ATR.Data {
             Return = (byte)CribMaster.Data.RFIDTransType.Return
         }
 
+        // Mode of a queued transaction for a tag returned locally while the central data has it
+        // elsewhere: 9, the next value after the 8 that a bulk issue stores in Mode.
+        public enum TransactionMode : byte
+        {
+            Fifo = 9
+        }
+
         private Inventry _inv;
         private CribMaster.Data.VRFIDSTATUS _rfidStatusRecord;
         private int _id;
@@ -358,6 +365,18 @@ namespace ValviVik.ATR.Data {
         }
 
         public int Crib { get; set; }
+
+        // Second name of Crib.
+        public int CribId
+        {
+            get { return Crib; }
+        }
+
+        // A transaction on an RFID tag.
+        public bool RfidTrans
+        {
+            get { return RFIDNo.HasValue || OtherRfidNo.HasValue; }
+        }
 
         protected override void AddBusinessRules()
         {

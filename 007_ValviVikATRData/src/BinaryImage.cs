@@ -467,6 +467,7 @@ namespace ValviVik.ATR.Data
       SavedColumnView = 7,
       ScheduledReportNew = 8,
       NamedStructs = 9,
+      TakenOnDevice = CameraImage,
     }
 
     #endregion

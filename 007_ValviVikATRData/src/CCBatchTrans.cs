@@ -14,6 +14,15 @@ namespace ValviVik.ATR.Data
   [System.ComponentModel.DataObject(true)]
   public class CCBatchTrans : PersistBase<CCBatchTrans>, IObjectHelper, IComparable<CCBatchTrans>
   {
+    /// <summary>
+    /// AtrLiteTrans.ApprovalStatus values, the numbers that the card handling stores there.
+    /// </summary>
+    public enum ApprovalStatuses : byte
+    {
+      Declined = 0,
+      Approved = 1,
+    }
+
     #region Fields
 
     /// <summary>

@@ -35,6 +35,10 @@ namespace ValviVik.ATR.Data
         private short _cribMember;
         private byte? _cribFODOption;
         private bool? _requireWOForIssue;
+        private int? _cribType;
+        private int? _deviceCrib;
+        private int? _user1;
+        private int? _user2;
 
         #endregion Private Members
 
@@ -91,7 +95,74 @@ namespace ValviVik.ATR.Data
             }
         }
 
+        public int? CribType
+        {
+            get { return _cribType; }
+            set
+            {
+                if (_cribType != value)
+                {
+                    OnPropertyChanging("CribType", _cribType, "_cribType");
+                    _cribType = value;
+                    OnPropertyChanged("CribType");
+                }
+            }
+        }
+
+        public int? DeviceCrib
+        {
+            get { return _deviceCrib; }
+            set
+            {
+                if (_deviceCrib != value)
+                {
+                    OnPropertyChanging("DeviceCrib", _deviceCrib, "_deviceCrib");
+                    _deviceCrib = value;
+                    OnPropertyChanged("DeviceCrib");
+                }
+            }
+        }
+
+        public int? User1
+        {
+            get { return _user1; }
+            set
+            {
+                if (_user1 != value)
+                {
+                    OnPropertyChanging("User1", _user1, "_user1");
+                    _user1 = value;
+                    OnPropertyChanged("User1");
+                }
+            }
+        }
+
+        public int? User2
+        {
+            get { return _user2; }
+            set
+            {
+                if (_user2 != value)
+                {
+                    OnPropertyChanging("User2", _user2, "_user2");
+                    _user2 = value;
+                    OnPropertyChanged("User2");
+                }
+            }
+        }
         #endregion Public Properties
+
+        /// <summary>
+        /// Stores a crib's type and its link to the device crib: the device crib itself has
+        /// none, every other crib points to it.
+        /// </summary>
+        public static void SetCribType(int cribNumber, int cribType, int deviceCrib)
+        {
+            Crib c = Get(cribNumber);
+            c.CribType = cribType;
+            c.DeviceCrib = cribNumber == deviceCrib ? (int?)null : deviceCrib;
+            c.Save();
+        }
 
         #region Constructors
         /// <summary> Initializes a new instance of the <see cref="Crib"/> class. </summary>
@@ -128,6 +199,14 @@ namespace ValviVik.ATR.Data
                         return _cribFODOption;
                     case "_requireWOForIssue":
                         return _requireWOForIssue;
+                    case "_cribType":
+                        return _cribType;
+                    case "_deviceCrib":
+                        return _deviceCrib;
+                    case "_user1":
+                        return _user1;
+                    case "_user2":
+                        return _user2;
 					
                     default:
                         return IObjectHelperUnknownGet(memberName);
@@ -152,6 +231,18 @@ namespace ValviVik.ATR.Data
                         break;
                     case "_requireWOForIssue":
                         _requireWOForIssue = (bool?)value;
+                        break;
+                    case "_cribType":
+                        _cribType = (int?)value;
+                        break;
+                    case "_deviceCrib":
+                        _deviceCrib = (int?)value;
+                        break;
+                    case "_user1":
+                        _user1 = (int?)value;
+                        break;
+                    case "_user2":
+                        _user2 = (int?)value;
                         break;
 					
                     default:

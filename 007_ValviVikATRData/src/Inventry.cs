@@ -270,6 +270,12 @@ namespace ValviVik.ATR.Data
             Kit = (int)ItemTypes.Kit,
         }
 
+        // The name a caller gives the foreign-object-damage ItemType.
+        public enum InventoryType
+        {
+            Fod = (int)ItemTypes.descr,
+        }
+
         /// <summary>
         /// Maps the stored ItemType byte to ItemTypes. A null value, or a value the enum does not
         /// define, yields the zero member, so callers always get a defined-looking value. For

@@ -31,7 +31,7 @@ namespace ValviVik.ATR.Data {
         [System.ComponentModel.ReadOnly(true)]
         public int Id {
             get { return _id; }
-            internal set {
+            set {
                 if (_id != value) {
                     OnPropertyChanging("Id", _id, "_id");
                     _id = value;

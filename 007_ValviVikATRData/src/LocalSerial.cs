@@ -417,6 +417,23 @@ namespace ValviVik.ATR.Data
             }
         }
 
+        private short? _transType;
+
+        public short? TransType
+        {
+            get { return _transType; }
+
+            set
+            {
+                if (_transType != value)
+                {
+                    OnPropertyChanging("TransType", _transType, nameof(_transType));
+                    _transType = value;
+                    OnPropertyChanged(nameof(TransType));
+                }
+            }
+        }
+
         #endregion
 
         #region Factory Methods
@@ -457,6 +474,7 @@ namespace ValviVik.ATR.Data
                     case nameof(_altScanCode): return _altScanCode;
                     case nameof(_dateLastIssue): return _dateLastIssue;
                     case nameof(_nextCertifyDate): return _nextCertifyDate;
+                    case nameof(_transType): return _transType;
                     default:
                         return IObjectHelperUnknownGet(memberName);
                 }
@@ -485,6 +503,7 @@ namespace ValviVik.ATR.Data
                     case nameof(_altScanCode): _altScanCode = (string)value; break;
                     case nameof(_dateLastIssue): _dateLastIssue = (System.DateTime?)value; break;
                     case nameof(_nextCertifyDate): _nextCertifyDate = (System.DateTime?)value; break;
+                    case nameof(_transType): _transType = (short?)value; break;
                     default:
                         IObjectHelperUnknownSet(memberName, value);
                         break;

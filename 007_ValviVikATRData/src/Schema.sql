@@ -96,6 +96,10 @@ CREATE TABLE IF NOT EXISTS [Crib] (
   [Crib] smallint NOT NULL,
   [CribFODOption] tinyint,
   [RequireWOForIssue] bit,
+  [CribType] int,
+  [DeviceCrib] int,
+  [User1] int,
+  [User2] int,
   PRIMARY KEY ([Crib])
 );
 
@@ -250,6 +254,7 @@ CREATE TABLE IF NOT EXISTS [LocalSerial] (
   [AltScanCode] nvarchar(50),
   [DateLastIssue] datetime,
   [NextCertifyDate] datetime,
+  [TransType] smallint,
   PRIMARY KEY ([SerialID])
 );
 

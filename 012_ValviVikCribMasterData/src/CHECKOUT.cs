@@ -379,7 +379,7 @@ namespace ValviVik.CribMaster.Data
 		public short? Quantity
 		{
 			get { return _quantity; }
-			internal set 
+			set 
 			{
 				if (_quantity != value)
 				{

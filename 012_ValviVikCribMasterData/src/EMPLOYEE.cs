@@ -464,12 +464,69 @@ namespace ValviVik.CribMaster.Data
 
         #region Business methods
 
+        // Crib and permission rows added before the save; they are written with the employee.
+        private System.Collections.Generic.List<EmployeeCrib> _newCribs;
+        private System.Collections.Generic.List<EmployeeSecurityExt> _newExtPermissions;
+
+        /// <summary>
+        /// Gives the employee access to a crib.
+        /// </summary>
+        public void AddCrib(short crib)
+        {
+            EmployeeCrib item = EmployeeCrib.Create();
+            item.Crib = crib;
+            (_newCribs ?? (_newCribs = new System.Collections.Generic.List<EmployeeCrib>())).Add(item);
+        }
+
+        /// <summary>
+        /// Grants the employee a function. Full access is granted at every crib and site, so the
+        /// row names neither.
+        /// </summary>
+        public void AddExtPermission(int functionId, ExtSecurityType type)
+        {
+            EmployeeSecurityExt item = EmployeeSecurityExt.Create();
+            item.FunctionID = functionId;
+            (_newExtPermissions ?? (_newExtPermissions = new System.Collections.Generic.List<EmployeeSecurityExt>())).Add(item);
+        }
+
+        protected override void OnSaved(TransactionContext transaction)
+        {
+            if (_newCribs != null)
+            {
+                foreach (EmployeeCrib item in _newCribs)
+                {
+                    item.EmployeeID = ID;
+                    item.Update(transaction);
+                }
+                _newCribs = null;
+            }
+            if (_newExtPermissions != null)
+            {
+                foreach (EmployeeSecurityExt item in _newExtPermissions)
+                {
+                    item.EmployeeID = ID;
+                    item.Update(transaction);
+                }
+                _newExtPermissions = null;
+            }
+            base.OnSaved(transaction);
+        }
+
+        /// <summary>
+        /// The tool bags assigned to the employee.
+        /// </summary>
+        public WORMapperBusinessListBase<ToolBag> Toolbag
+        {
+            get { return ToolBag.GetList("EmployeeID = {0}", string.Empty, ID); }
+        }
+
         /// <summary>
         /// The employee's ID (the key).
         /// </summary>
         public string Id
         {
             get { return ID; }
+            set { ID = value; }
         }
 
         private static PropertyInfo<WORMapperBusinessListBase<EmployeeCraft>> EmployeeCraftListProperty =

@@ -15,6 +15,8 @@ namespace ValviVik.CribMaster.Data
         Pending = 3,
         WebDshBrd = 4,
         WebDshBrdExt = 5,
+        // New value.
+        Crib = 6,
     }
 
     public enum ItemTypes
@@ -24,6 +26,11 @@ namespace ValviVik.CribMaster.Data
         Reworkable = 2,
         Gauge = 3,
         Kit = 4,
+        // Foreign-object-damage items; new value.
+        descr = 5,
+        // Items that are not returned offline; new value.
+        Discrete = 6,
+        CONSUMPTION = Expendable,
     }
 
     public enum GaugeStatuses
@@ -46,6 +53,20 @@ namespace ValviVik.CribMaster.Data
         Salvaged = 15,
         Missing = 16,
         Repair = InRepair,
+        ACTIVE = Active,
+        // The inactive gauge that a crib may still issue (AllowIssueInactiveGauge).
+        INVENTORY = Inactive,
+        InAssembly = Assembled,
+        InCheckOut = AssemblyCheckout,
+        Issued = CheckedOut,
+        Offsite = OffSite,
+        Scrap = Scrapped,
+        // New values.
+        OutForRepair = 17,
+        TraceMade = 18,
+        Ordered = 19,
+        // No status; never stored.
+        NotSet = -1,
     }
 
     [Flags]
@@ -192,6 +213,12 @@ namespace ValviVik.CribMaster.Data
         ISSUE = Issue,
         Return = 2,
         Batch = 3,
+        // New values, in the order the kiosk names them.
+        Enter = 4,
+        ReturnFod = 5,
+        ReturnUnusable = 6,
+        TakeAfterIssue = 7,
+        ReturnUsable = Return,
     }
 
     public enum TransferStatuses
@@ -290,6 +317,13 @@ namespace ValviVik.CribMaster.Data
         Hardware = 11,
         SAFETY = 12,
         Informational = Information,
+        INFORMATION = Information,
+        ERROR = Error,
+        // New values.
+        General = 13,
+        Start_Stop = 14,
+        Trace = 15,
+        Transaction = 16,
     }
 }
 
@@ -349,6 +383,30 @@ namespace ValviVik.CribMaster.Data
     {
         DefaultUsage = 0,
         TemporaryLocation = 2,
+    }
+
+    /// <summary>
+    /// The reach of a permission an employee is granted (EMPLOYEE.AddExtPermission).
+    /// </summary>
+    public enum ExtSecurityType
+    {
+        Full = 0,
+    }
+
+    /// <summary>
+    /// The certification interval type a usage reading counts toward (Gauge.IntervalTypes).
+    /// </summary>
+    public enum CertIntervalTypeOptions
+    {
+        Usage = Gauge.IntervalTypes.TimesUsed,
+    }
+
+    /// <summary>
+    /// Kinds of Events row (Events.EventType).
+    /// </summary>
+    public enum EventTypes
+    {
+        StockOut = 1,
     }
 
     public enum SiteAccessType

@@ -174,6 +174,11 @@ namespace ValviVik.CribMaster.Data
             item.Save();
         }
 
+        public static EventLog Create(string messageFormat, EventLogTypes eventType, string action, string key, params object[] extraParams)
+        {
+            return Create(Csla.WORMapper.Util.DateTimeHelper.Now, messageFormat, eventType, action, key, extraParams);
+        }
+
         /// <summary>
         /// A row for the event; a template that does not format with the arguments is kept as
         /// it is, so logging never fails over a bad template.

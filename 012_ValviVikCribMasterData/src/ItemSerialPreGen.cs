@@ -89,9 +89,7 @@ namespace ValviVik.CribMaster.Data
 		public string CribBin
 		{
 			get { return this._cribBin; }
-			// Crib-bin, status and similar fields have internal setters; outside code changes them
-			// through the status setter.
-			internal set {
+			set {
 				if ( this._cribBin != value )
 				{ 
 					OnPropertyChanging( "CribBin", _cribBin, "_cribBin" ); 

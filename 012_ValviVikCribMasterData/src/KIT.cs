@@ -93,6 +93,38 @@ namespace ValviVik.CribMaster.Data
             set { QUANTITY = value; }
         }
 
+        public string KitNumber
+        {
+            get { return KITNUMBER; }
+            set { KITNUMBER = value; }
+        }
+
+        [NonSerialized]
+        private INVENTRY _item;
+
+        /// <summary>
+        /// The component's item.
+        /// </summary>
+        private INVENTRY ItemObject
+        {
+            get
+            {
+                if (_item == null || _item.ItemNumber != ITEMNUMBER)
+                    _item = INVENTRY.Get(ITEMNUMBER);
+                return _item;
+            }
+        }
+
+        public string Description1
+        {
+            get { return ItemObject == null ? string.Empty : ItemObject.Description1; }
+        }
+
+        public bool IsSerialized
+        {
+            get { return ItemObject != null && ItemObject.IsSerialized; }
+        }
+
         int ValviVik.CribMaster.Util.ISequence.Sequence
         {
             get { return KITSEQUENCE; }

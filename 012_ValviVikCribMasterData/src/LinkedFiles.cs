@@ -36,6 +36,12 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        // The name the kiosk's copy of this table gives the key.
+        public int Id
+        {
+            get { return LinkedFilesNo; }
+        }
+
         public int? TableType
         {
             get { return _tableType; }

@@ -55,7 +55,7 @@ namespace ValviVik.CribMaster.Data
         {
             base.DataPortal_Create();
             // New tags always start as Unassigned instead of a null status.
-            Status = (short)RFIDStatus.Unassigned;
+            Status = (short)global::ValviVik.CribMaster.Data.RFIDStatus.Unassigned;
         }
         #endregion
 
@@ -129,7 +129,7 @@ namespace ValviVik.CribMaster.Data
         /// This functions checks the tag status against the given RFIDStatus.
         /// A tag without a status is treated as status 0.
         /// </summary>
-        public bool IsStatus(RFIDStatus status)
+        public bool IsStatus(global::ValviVik.CribMaster.Data.RFIDStatus status)
         {
             // A null status reads as 0, so it matches whichever RFIDStatus member has value 0.
             return Status.GetValueOrDefault() == (short)status;
@@ -146,7 +146,7 @@ namespace ValviVik.CribMaster.Data
             // are always overwritten.
             if (Status != null)
             {
-                Status = (short)RFIDStatus.Unassigned;
+                Status = (short)global::ValviVik.CribMaster.Data.RFIDStatus.Unassigned;
             }
             if (LastCrib != null)
             {
@@ -161,7 +161,7 @@ namespace ValviVik.CribMaster.Data
         ///
         /// also sets the LastCrib
         /// </summary>
-        public void SetStatus(RFIDStatus status, int nLastCrib, DateTime lastTransaction, string lastEmployee)
+        public void SetStatus(global::ValviVik.CribMaster.Data.RFIDStatus status, int nLastCrib, DateTime lastTransaction, string lastEmployee)
         {
             Status = (short)status;
             LastCrib = nLastCrib;
@@ -177,7 +177,7 @@ namespace ValviVik.CribMaster.Data
         /// </summary>
         /// <param name="status"></param>
         /// <param name="nLastCrib"></param>
-        public void SetStatus(RFIDStatus status, int nLastCrib)
+        public void SetStatus(global::ValviVik.CribMaster.Data.RFIDStatus status, int nLastCrib)
         {
             // Only the status and crib change; the last employee and last transaction keep their
             // old values.
@@ -799,8 +799,36 @@ namespace ValviVik.CribMaster.Data
             ItemTagType = Item,
             SerialIdTagType = SerialID,
             EmployeeTagtype = Employee,
-            UnknownTagtype = Unknown
+            UnknownTagtype = Unknown,
+            Bin = CribBin,
+            BinOnTag = CribBin,
+            ItemOnTag = Item,
+            Tool = SerialID,
+            SerialOnTag = SerialID,
+            None = Unknown,
+            Misc = Unknown,
+            // New values: kinds of tag that no assignment field tells.
+            OldForeign = 6,
+            ClientDomestic = 7,
+            CommonUse = 8,
+            Transient = 9,
         };
+
+        /// <summary>
+        /// The Status column values, as the kiosk stores them.
+        /// </summary>
+        public enum RFIDStatus : short
+        {
+            In = (short)global::ValviVik.CribMaster.Data.RFIDStatus.Stock,
+        }
+
+        /// <summary>
+        /// The serial status values the kiosk compares a tag's serial with.
+        /// </summary>
+        public enum StatusValues
+        {
+            Available = GaugeStatuses.Available,
+        }
         #endregion
 
         #region PRIMITIVE_CSLA
@@ -984,7 +1012,7 @@ namespace ValviVik.CribMaster.Data
         public String LastEmployee
         {
             get { return _lastEmployee; }
-            internal set
+            set
             {
                 if (_lastEmployee != value)
                 {
@@ -1000,7 +1028,7 @@ namespace ValviVik.CribMaster.Data
         public DateTime? LastTransaction
         {
             get { return _lastTransaction; }
-            internal set
+            set
             {
                 if (_lastTransaction != value)
                 {
@@ -1020,7 +1048,7 @@ namespace ValviVik.CribMaster.Data
         public Int32? LastCrib
         {
             get { return _lastCrib; }
-            internal set
+            set
             {
                 if (_lastCrib != value)
                 {
@@ -1036,7 +1064,7 @@ namespace ValviVik.CribMaster.Data
         public Int16? Status
         {
             get { return _status; }
-            internal set
+            set
             {
                 if (_status != value)
                 {

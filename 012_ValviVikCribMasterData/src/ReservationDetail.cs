@@ -34,6 +34,7 @@ namespace ValviVik.CribMaster.Data
             Open = Unfilled,
             Filled = Complete,
             CheckedIn = 5,
+            Issued = Complete,
         }
         #endregion
 

@@ -41,6 +41,8 @@ namespace ValviVik.CribMaster.Data
             Filling = Partial,
         }
 
+        public const byte Closed = (byte)Statuses.Closed;
+
 
         private static void AddClassReferentialIntegrityRules()
         {

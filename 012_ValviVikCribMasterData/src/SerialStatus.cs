@@ -12,6 +12,9 @@ namespace ValviVik.CribMaster.Data
     [DataObject(true)]
     public partial class SerialStatus : PersistBase<SerialStatus>, INameValueBase<int, string>, Wilson.ORMapper.IObjectHelper, IComparable<SerialStatus>
     {
+        // The status code of an available serial.
+        public const int Available = (int)GaugeStatuses.Available;
+
         #region fields
         private int _status;
         private string _statusDescription;

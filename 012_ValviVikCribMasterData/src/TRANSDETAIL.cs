@@ -136,7 +136,7 @@ namespace ValviVik.CribMaster.Data
 		public Int32 TransNo
 		{
 			get { return _transNo; }
-			internal set
+			set
 			{
 				if (_transNo != value)
 				{
@@ -167,7 +167,7 @@ namespace ValviVik.CribMaster.Data
 		public System.DateTime? TransDetailDate
 		{
 			get { return _transDetailDate; }
-            internal set
+            set
 			{
                 // The check compares the new value before milliseconds are removed. A value that
                 // differs only in milliseconds still raises the events and is then stored with
@@ -187,7 +187,7 @@ namespace ValviVik.CribMaster.Data
 		public System.String TransDetailEmployeeID
 		{
 			get { return _transDetailEmployeeID; }
-			internal set
+			set
 			{
 				if (_transDetailEmployeeID != value)
 				{

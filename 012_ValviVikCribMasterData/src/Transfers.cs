@@ -20,6 +20,15 @@ namespace ValviVik.CribMaster.Data
 	public partial class Transfers : PersistBase<Transfers>, IBatchId, IObjectHelper, IComparable<Transfers>
 	{
 		#region Inner Class
+		public static class ImportStatusChange
+		{
+			// The TransferStatus values an imported transfer is compared with.
+			public enum ImportStatus
+			{
+				Open = global::ValviVik.CribMaster.Data.TransferStatus.TransferStatusValues.Open,
+			}
+		}
+
 		public enum TransferTypes
 		{
 			TransferNotAllocated = 0,

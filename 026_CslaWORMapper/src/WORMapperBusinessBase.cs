@@ -236,7 +236,7 @@ namespace Csla.WORMapper {
         /// <summary>
         /// Executes a SQL query to retrieve the value of a column for a given row
         /// </summary>
-        public static V GetField<V>(string fieldName, string[] filterFields, object[] filterValues) {
+        public static V GetField<V>(string fieldName, string[] filterFields, params object[] filterValues) {
             return SQLCommandScalar<T, V>.Execute(fieldName, filterFields, filterValues);
         }
         #endregion	// Static Field Access
@@ -1777,7 +1777,10 @@ namespace Csla.WORMapper {
         }
 
         public object GetPropertyValue(string property) {
-            return ReflectHelper.GetPropertyValue(this, property);
+            // The exact name first, so a class with two names differing only in case (ID, Id)
+            // still resolves.
+            System.Reflection.PropertyInfo exact = GetType().GetProperty(property);
+            return exact != null ? exact.GetValue(this, null) : ReflectHelper.GetPropertyValue(this, property);
         }
 
         protected override object GetIdValue() {

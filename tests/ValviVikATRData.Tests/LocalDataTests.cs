@@ -98,6 +98,26 @@ namespace ValviVikATRData.Tests
 		}
 
 		[Fact]
+		public void SetCribTypeLinksEveryCribButTheDeviceCribToTheDeviceCrib()
+		{
+			foreach (short number in new short[] { 41, 42 })
+			{
+				Crib crib = WORMapperBusinessBase<Crib>.Create();
+				crib.CribMember = number;
+				crib.DeviceCrib = 99;
+				crib.Save();
+			}
+
+			Crib.SetCribType(41, 7, 41);
+			Crib.SetCribType(42, 8, 41);
+
+			Assert.Equal(7, Crib.Get((short)41).CribType);
+			Assert.Null(Crib.Get((short)41).DeviceCrib);
+			Assert.Equal(8, Crib.Get((short)42).CribType);
+			Assert.Equal(41, Crib.Get((short)42).DeviceCrib);
+		}
+
+		[Fact]
 		public void ALongMessageIsCutToItsColumnSoTheSaveSucceeds()
 		{
 			AtrLiteTrans trans = AtrLiteTrans.Create(30);

@@ -15,6 +15,11 @@ namespace ValviVik.ATR.MachineManagement
     public static class Utilities
     {
         /// <summary>
+        /// Given an assembly's full path, says whether the plug-in scan leaves it unloaded.
+        /// </summary>
+        public static Func<string, bool> Skip { get; set; }
+
+        /// <summary>
         /// The crib of a crib bin "crib-bin" (e.g. "01-03" is crib 1).
         /// </summary>
         public static int CribOf(string cribBin)
@@ -71,6 +76,10 @@ namespace ValviVik.ATR.MachineManagement
             var files = Directory.GetFiles(folder, "*.dll").Concat(Directory.GetFiles(folder, "*.exe"));
             foreach (string file in files)
             {
+                if (Skip != null && Skip(file))
+                {
+                    continue;
+                }
                 Type[] types;
                 try
                 {

@@ -280,6 +280,11 @@ namespace ValviVik.CribMaster.Data
 
     public interface IUserTableData
     {
+        string Id { get; }
+        string Name { get; }
+        bool? UserInactive { get; }
+        string UserLocalID { get; }
+        string UserSiteID { get; }
     }
 
     public interface IUserItemData : Csla.WORMapper.Util.IDeferredDelete

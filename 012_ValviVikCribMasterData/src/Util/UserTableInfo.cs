@@ -25,6 +25,9 @@ namespace ValviVik.CribMaster.Data.Util
             fWO = 0x1,
             Request = 0x2,
             TABLE = 0x4,
+            // New bit: a field entered by the user at a kiosk.
+            User = 0x8,
+            NONE = fAny,
         }
 
         public const string SettingsSection = "UserTables";
@@ -36,6 +39,8 @@ namespace ValviVik.CribMaster.Data.Util
         private int _required;
         private bool _tableEntry;
         private int _fromIDType;
+        private string _defaultValue;
+        private bool _restrictedItem;
 
         internal UserTableInfo(int tableNumber)
         {
@@ -45,6 +50,8 @@ namespace ValviVik.CribMaster.Data.Util
             _required = GlobalSettingsCache.Get(SettingsSection, "User" + tableNumber + "Required", 0);
             _tableEntry = GlobalSettingsCache.Get(SettingsSection, "User" + tableNumber + "TableEntry", false);
             _fromIDType = GlobalSettingsCache.Get(SettingsSection, "User" + tableNumber + "FromIDType", 0);
+            _defaultValue = GlobalSettingsCache.Get(SettingsSection, "User" + tableNumber + "DefaultValue", string.Empty);
+            _restrictedItem = GlobalSettingsCache.Get(SettingsSection, "User" + tableNumber + "RestrictedItem", false);
         }
 
         public UserTableInfo Clone()
@@ -59,10 +66,19 @@ namespace ValviVik.CribMaster.Data.Util
         public bool IsTableEntry { get { return _tableEntry; } set { _tableEntry = value; } }
         public int GetFromIDType { get { return _fromIDType; } }
         public bool IsDependentItem { get { return _fromIDType != 0; } }
+        /// <summary>The value a blank field takes (User{n}DefaultValue).</summary>
+        public string DefaultValue { get { return _defaultValue; } }
+        /// <summary>Whether a value of this table restricts which items may be issued (User{n}RestrictedItem).</summary>
+        public bool IsRestrictedItem { get { return _restrictedItem; } }
 
         public bool IsUsed(context ctx)
         {
             return ctx == context.fAny ? _used != 0 : (_used & (int)ctx) != 0;
+        }
+
+        public bool IsUsed()
+        {
+            return IsUsed(context.fAny);
         }
 
         public bool IsRequired(context ctx)
@@ -77,6 +93,13 @@ namespace ValviVik.CribMaster.Data.Util
         {
             get { return typeof(UserTableInfo).Assembly.GetType("ValviVik.CribMaster.Data.User" + _tableNumber, true); }
         }
+
+        public Type TableObjectType { get { return EntityType; } }
+
+        /// <summary>
+        /// The table the entity class is stored in.
+        /// </summary>
+        public string Table { get { return EntityType.Name; } }
 
         private object CallStatic(string method, Type[] types, object[] args)
         {
@@ -98,6 +121,11 @@ namespace ValviVik.CribMaster.Data.Util
         public object GetFirst(string whereClause, string sortClause, params object[] parameters)
         {
             return CallStatic("GetFirst", new[] { typeof(string), typeof(string), typeof(object[]) }, new object[] { whereClause, sortClause, parameters });
+        }
+
+        public object GetList(string whereClause, string sortClause, params object[] parameters)
+        {
+            return CallStatic("GetList", new[] { typeof(string), typeof(string), typeof(object[]) }, new object[] { whereClause, sortClause, parameters });
         }
 
         #region Static helpers

@@ -12,5 +12,15 @@ namespace ValviVik.ATR.MachineManagement.MachineSpecificBL
         /// they are issued.
         /// </summary>
         Dictionary<int, List<string>> IssueMultipleBins(List<string> bins);
+
+        /// <summary>
+        /// Whether the machine can take the next multiple issue (e.g. every drawer closed).
+        /// </summary>
+        bool ReadyForMultipleIssue { get; }
+
+        /// <summary>
+        /// The message that asks the operator to make the machine ready.
+        /// </summary>
+        string PromptToContinue();
     }
 }

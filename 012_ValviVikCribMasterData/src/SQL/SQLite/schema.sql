@@ -567,6 +567,24 @@ CREATE TABLE IF NOT EXISTS "EmployeeCrib" (
   "CribAccessOption" INTEGER
 );
 
+CREATE TABLE IF NOT EXISTS "Events" (
+  "EventsNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "EventType" INTEGER,
+  "EventDate" DATETIME,
+  "CribBin" TEXT,
+  "ItemNumber" TEXT,
+  "Description" TEXT,
+  "BonusKey" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "IMAGES" (
+  "ImagesNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "CameraID" TEXT,
+  "CaptureDate" DATETIME,
+  "FileName" TEXT,
+  "Sequence" INTEGER
+);
+
 CREATE TABLE IF NOT EXISTS "EmployeeSecurityExt" (
   "EmployeeSecurityExtNo" INTEGER PRIMARY KEY AUTOINCREMENT,
   "EmployeeID" TEXT,
@@ -959,7 +977,13 @@ CREATE TABLE IF NOT EXISTS "NetStat" (
 CREATE TABLE IF NOT EXISTS "NetStatX" (
   "StationNumber" INTEGER PRIMARY KEY,
   "StationOwner" INTEGER,
-  "MachineType" INTEGER
+  "MachineType" INTEGER,
+  "LogTime" DATETIME,
+  "Action" TEXT,
+  "LastSyncDate" DATETIME,
+  "MachineData" TEXT,
+  "DeviceComputerName" TEXT,
+  "BatteryLevel" INTEGER
 );
 
 CREATE TABLE IF NOT EXISTS "PO" (
