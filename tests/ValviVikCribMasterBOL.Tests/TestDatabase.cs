@@ -66,5 +66,23 @@ namespace ValviVikCribMasterBOL.Tests
                 }
             }
         }
+
+        /// <summary>
+        /// The first value a query returns; the values are the parameters @p0, @p1, ...
+        /// </summary>
+        public static object Scalar(string sql, params object[] values)
+        {
+            EnsureCreated();
+            using (var connection = new SQLiteConnection("Data Source=" + _path))
+            {
+                connection.Open();
+                using (var command = new SQLiteCommand(sql, connection))
+                {
+                    for (int i = 0; i < values.Length; i++)
+                        command.Parameters.AddWithValue("@p" + i, values[i] ?? DBNull.Value);
+                    return command.ExecuteScalar();
+                }
+            }
+        }
     }
 }

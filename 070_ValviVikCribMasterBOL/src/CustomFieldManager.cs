@@ -1,0 +1,54 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Csla.WORMapper;
+using ValviVik.CribMaster.Data;
+
+namespace ValviVik.CribMaster.BOL
+{
+    /// <summary>
+    /// The user-defined fields of the tables as the data dictionary lists them (DataDictionary
+    /// rows by BaseTable, in ColumnSequence order), read once per table after Initialize.
+    /// </summary>
+    public class CustomFieldManager
+    {
+        private readonly Dictionary<string, List<DataDictionary>> _fieldLists = new Dictionary<string, List<DataDictionary>>(StringComparer.OrdinalIgnoreCase);
+        private readonly object _lock = new object();
+        private SchemaCategory? _category;
+
+        public bool IsInitialized { get { return _category.HasValue; } }
+
+        /// <summary>Starts reading the fields of a schema; the lists read before are dropped.</summary>
+        public void Initialize(SchemaCategory category)
+        {
+            lock (_lock)
+            {
+                _fieldLists.Clear();
+                _category = category;
+            }
+        }
+
+        /// <summary>The data dictionary entries of a table.</summary>
+        public List<DataDictionary> GetFieldList(string tableName)
+        {
+            lock (_lock)
+            {
+                if (!IsInitialized)
+                    throw new InvalidOperationException("CustomFieldManager is not initialized.");
+                List<DataDictionary> list;
+                if (!_fieldLists.TryGetValue(tableName, out list))
+                {
+                    list = WORMapperBusinessBase<DataDictionary>.GetList("BaseTable = {0}", "ColumnSequence", tableName).ToList();
+                    _fieldLists[tableName] = list;
+                }
+                return list;
+            }
+        }
+
+        /// <summary>The entry of the list for a column, whatever its case; null when none.</summary>
+        public static DataDictionary GetFieldEntry(List<DataDictionary> fieldList, string columnName)
+        {
+            return fieldList.FirstOrDefault(d => string.Equals(d.ColumnName, columnName, StringComparison.OrdinalIgnoreCase));
+        }
+    }
+}

@@ -1,0 +1,22 @@
+using System;
+
+namespace ValviVik.CribMaster.BOL.Managers
+{
+    /// <summary>
+    /// Counts and adjustments of bin quantities.
+    /// </summary>
+    public static class InventoryManager
+    {
+        /// <summary>
+        /// How a bin quantity change is recorded: as a count (OverrideIsAdjustCountInbound, TRANS
+        /// type COUNT) or an adjustment (ADJUST); UseAdjustUsageOption records a drop as usage.
+        /// </summary>
+        [Flags]
+        public enum CountFlags
+        {
+            None = 0,
+            OverrideIsAdjustCountInbound = 0x01,
+            UseAdjustUsageOption = 0x02
+        }
+    }
+}
