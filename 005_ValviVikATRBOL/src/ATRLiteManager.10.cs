@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Data.SqlServerCe;
 using System.Data.SQLite;
 using System.Diagnostics;
 using System.IO;
@@ -20,7 +19,6 @@ using ValviVik.CribMaster;
 using ValviVik.CribMaster.BOL;
 using ValviVik.CribMaster.BOL.ATR;
 using ValviVik.CribMaster.BOL.Managers;
-using ValviVik.CribMaster.BOL.Managers.CreditCardManager;
 using ValviVik.CribMaster.BOL.Managers.IssueManager;
 using ValviVik.CribMaster.BOL.Managers.SerialItemManager;
 using ValviVik.CribMaster.Data;

@@ -13,8 +13,6 @@ using ValviVik.ATR.Hardware;
 using ValviVik.ATR.MachineManagement;
 using ValviVik.ATR.MachineManagement.MachineSpecificBL;
 using ValviVik.CribMaster.BOL.Biometrics;
-using ValviVik.CribMaster.BOL.Biometrics.Crossmatch;
-using ValviVik.CribMaster.BOL.Biometrics.DigitalPersona;
 using ValviVik.CribMaster.BOL.Managers.IssueManager;
 using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.Data.Util;

@@ -6,6 +6,7 @@ using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.Util;
 using ValviVik.ATR.Data;
 using ValviVik.ATR.MachineManagement.Hardware;
+using Csla.WORMapper.Util;
 
 namespace ValviVik.ATR.BOL
 {

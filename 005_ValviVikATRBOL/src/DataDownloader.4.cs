@@ -298,7 +298,7 @@ namespace ValviVik.ATR.BOL
 
                 if (_addList.Count > 0)
                 {
-                    if (ATRSchemaManager.GetLocalProvider() == Provider.sqlite)
+                    if (ATRSchemaManager.GetLocalProvider() == Provider.SQLite)
                     {
                         SQLiteBulkInserter<Employee> tool = new SQLiteBulkInserter<Employee>();
                         tool.BulkInsert(_addList);

@@ -7,14 +7,12 @@ using System.Data.SqlClient;
 #if UseSQLite
 using System.Data.SQLite;
 #else
-using System.Data.SqlServerCe;
 #endif
 
 using System.Xml.Serialization;
 using System.IO;
 
 
-using ErikEJ.SqlCe;
 using System.Collections;
 using Csla;
 using Csla.Server;
@@ -168,12 +166,17 @@ namespace ValviVik.ATR.BOL
             #endregion
         }
 
-        internal abstract class WoMerger : CribMaster.Util.ListMergeEngine<STATION, CribMaster.Data.WO>
+        internal class WoMerger : CribMaster.Util.ListMergeEngine<STATION, CribMaster.Data.WO>
         {
             #region Properties
 
             public bool Mergable { get; private set; }
             #endregion
+
+            // Work orders are not kept locally (Mergable stays false), so there is nothing to merge.
+            protected override IEnumerable<STATION> GetLeftList() { throw new NotSupportedException("Work orders are not merged."); }
+            protected override IEnumerable<CribMaster.Data.WO> GetRightList() { return FetchWorkOrders(); }
+            protected override int Compare(STATION leftItem, CribMaster.Data.WO rightItem) { throw new NotSupportedException("Work orders are not merged."); }
         }
 
         internal class CHECKOUTMerger : CribMaster.Util.ListMergeEngine<ValviVik.ATR.Data.CHECKOUT, CribMaster.Data.CHECKOUT>

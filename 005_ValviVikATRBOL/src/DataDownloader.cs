@@ -13,7 +13,6 @@ using ValviVik.CribMaster.BOL.WxUser;
 using ValviVik.CribMaster.BOL;
 using System.IO.Ports;
 using static ValviVik.ATR.BOL.Utilities;
-using System.Data.SqlServerCe;
 using ValviVik.ATR.MachineManagement.Hardware;
 using ValviVik.ATR.MachineManagement;
 using static ValviVik.ATR.Data.Employee;

@@ -1702,7 +1702,7 @@ namespace ValviVik.ATR.BOL
                     if (MachineManager.GlobalManager.HavePort())
                     {
                         // this is a PocketPC...always want to send BinQty (i.e., since we have serials)
-                        newTransSet.BinQuantityOption = BinQuantityOption.Always;
+                        newTransSet.BinQuantityOption = ATRBOL.BinQuantityOption.Always;
                     }                  
 
                     try

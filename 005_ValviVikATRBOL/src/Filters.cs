@@ -50,7 +50,7 @@ namespace ValviVik.ATR.BOL
                 // AND (BinType IS NULL OR BinType <> n)".
                 if (withoutTemps)
                     builder = new StringBuilder(String.Format("({0}) AND (BinType IS NULL OR BinType <> {1}) ", 
-                        builder.ToString(), (int)BinTypes.Temporary));
+                        builder.ToString(), (int)CribMaster.Data.STATION.BinTypes.Temporary));
             }
            return builder.ToString();
         }

@@ -100,7 +100,7 @@ namespace ValviVik.ATR.BOL
                         // An Ordered serial is first made Available so it can be transferred.
                         if (status.SERIALSTATUS == (int)GaugeStatuses.Ordered)
                         {
-                            SerialItemManager.StatusSetter setter = SerialItemManager.StatusSetter.Create(status.SERIALID, GaugeStatuses.Available);
+                            CribMaster.BOL.Managers.SerialItemManager.StatusSetter setter = CribMaster.BOL.Managers.SerialItemManager.StatusSetter.Create(status.SERIALID, GaugeStatuses.Available);
                             setter.Save();
                         }
 

@@ -4024,9 +4024,9 @@ namespace ValviVik.ATR.BOL.Properties {
             switch (status) {
                 case GaugeStatuses.CheckedIn:
                     return CheckedInVisibility;
-                case GaugeStatuses.InAssembly:
+                case GaugeStatuses.Assembled:
                     return InAssemblyVisibility;
-                case GaugeStatuses.InCheckOut:
+                case GaugeStatuses.AssemblyCheckout:
                     return AssemblyCheckOutVisibility;
                 case GaugeStatuses.Inactive:
                     return InactiveVisibility;
@@ -4036,7 +4036,7 @@ namespace ValviVik.ATR.BOL.Properties {
                     return InRepairVisibility;
                 case GaugeStatuses.Lost:
                     return LostVisibility;
-                case GaugeStatuses.Offsite:
+                case GaugeStatuses.OffSite:
                     return OffsiteVisibility;
                 case GaugeStatuses.OutOfService:
                     return OutOfServiceVisibility;
