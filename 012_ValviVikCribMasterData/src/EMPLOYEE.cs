@@ -631,6 +631,17 @@ namespace ValviVik.CribMaster.Data
         }
 
         /// <summary>
+        /// Whether the employee holds the permission in any of the cribs.
+        /// </summary>
+        public bool HasPermission(string permission, System.Collections.Generic.List<int> cribs)
+        {
+            foreach (int nCrib in cribs)
+                if (HasPermission(permission, nCrib))
+                    return true;
+            return false;
+        }
+
+        /// <summary>
         /// Whether the employee may run a report ("Reports Plus:" permission of the report).
         /// </summary>
         public bool HasPermission(Reports report)

@@ -12,6 +12,19 @@ namespace ValviVik.CribMaster.Data
     [DataObject(true)]
     public partial class LinkedFiles : PersistBase<LinkedFiles>, Wilson.ORMapper.IObjectHelper, IComparable<LinkedFiles>
     {
+        /// <summary>
+        /// The TableType numbers that name what a file's KeyName is the key of.
+        /// </summary>
+        public enum TableTypes
+        {
+            Item = 0,
+            INVENTRY = 0,
+            Serials = 2,
+            ITEMSERIAL = 2,
+            CribBins = 11,
+            STATION = 11,
+        }
+
         #region fields
         private int _linkedFilesNo;
         private int? _tableType;

@@ -23,6 +23,7 @@ namespace ValviVik.CribMaster.Data
         private string _user4;
         private string _user5;
         private string _user6;
+        private Csla.WORMapper.WORMapperBusinessListBase<ToolBagDetail> _toolBagDetailList;
         #endregion
 
         #region Public Properties
@@ -80,6 +81,19 @@ namespace ValviVik.CribMaster.Data
                     _employeeID = value;
                     OnPropertyChanged("EmployeeID");
                 }
+            }
+        }
+
+        /// <summary>
+        /// The bag's ToolBagDetail rows, loaded once at first access.
+        /// </summary>
+        public WORMapperBusinessListBase<ToolBagDetail> ToolBagDetailList
+        {
+            get
+            {
+                if (_toolBagDetailList == null)
+                    _toolBagDetailList = ToolBagDetail.GetList("TOOLBAGNO = {0}", "", ToolBagNo);
+                return _toolBagDetailList;
             }
         }
 

@@ -8,7 +8,7 @@ namespace ValviVik.CribMaster.BOL
 {
     /// <summary>One central kiosk option: its key and its int and/or string value.</summary>
     [Serializable]
-    public class OptionValueForDownLoad
+    public class OptionValueForDownLoad : ValviVik.ATR.Data.ISettingsValue
     {
         internal OptionValueForDownLoad(ATRSettings row)
         {

@@ -278,15 +278,6 @@ namespace ValviVik.CribMaster.Data
     {
     }
 
-    public interface IUserTableData
-    {
-        string Id { get; }
-        string Name { get; }
-        bool? UserInactive { get; }
-        string UserLocalID { get; }
-        string UserSiteID { get; }
-    }
-
     public interface IUserItemData : Csla.WORMapper.Util.IDeferredDelete
     {
         string ItemNumber { get; set; }
@@ -297,6 +288,15 @@ namespace ValviVik.CribMaster.Data
 
 namespace ValviVik.CribMaster.Data.Util
 {
+    public interface IUserTableData
+    {
+        string Id { get; }
+        string Name { get; }
+        bool? UserInactive { get; }
+        string UserLocalID { get; }
+        string UserSiteID { get; }
+    }
+
     public interface IBinQuantityChange
     {
         int NewBinQuantity { get; set; }

@@ -1,6 +1,7 @@
 using System;
 using Csla;
 using Csla.Validation;
+using Csla.WORMapper;
 using ValviVik.CribMaster.Data;
 
 namespace ValviVik.CribMaster.BOL.ATR
@@ -113,6 +114,24 @@ namespace ValviVik.CribMaster.BOL.ATR
                 return false;
             }
             return true;
+        }
+
+        /// <summary>
+        /// Writes the card payment receipt of the saved transaction (a TransReceipt row for its
+        /// TRANS number): who paid, where the receipt goes, the card's last digits and type, the
+        /// three taxes and the total.
+        /// </summary>
+        public void CreateReceipt(string name, string email, DateTime transDate, DateTime receiptDate, string cardNumber, string cardType,
+            string tax1Label, string tax2Label, string tax3Label, decimal tax1Rate, decimal tax2Rate, decimal tax3Rate,
+            decimal? total, string orderID, bool emailReceipt)
+        {
+            TransactionContext.ExecuteInTransaction("Base", delegate(TransactionContext tx)
+            {
+                tx.ExecuteCommand("INSERT INTO TransReceipt (TransNo, Name, Email, TransDate, ReceiptDate, CardNumber, CardType, Tax1Label, Tax2Label, Tax3Label, Tax1Rate, Tax2Rate, Tax3Rate, Total, OrderID, EmailReceipt) "
+                    + "VALUES ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15})",
+                    _transNumber, name, email, transDate, receiptDate, cardNumber, cardType, tax1Label, tax2Label, tax3Label,
+                    tax1Rate, tax2Rate, tax3Rate, total, orderID, emailReceipt);
+            });
         }
 
         public override string ToString()

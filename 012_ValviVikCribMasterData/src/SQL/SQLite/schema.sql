@@ -1671,6 +1671,26 @@ CREATE TABLE IF NOT EXISTS "TRANSDETAIL" (
   "ConfirmationNumber" TEXT
 );
 
+CREATE TABLE IF NOT EXISTS "TransReceipt" (
+  "TransReceiptNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "TransNo" INTEGER,
+  "Name" TEXT,
+  "Email" TEXT,
+  "TransDate" DATETIME,
+  "ReceiptDate" DATETIME,
+  "CardNumber" TEXT,
+  "CardType" TEXT,
+  "Tax1Label" TEXT,
+  "Tax2Label" TEXT,
+  "Tax3Label" TEXT,
+  "Tax1Rate" NUMERIC,
+  "Tax2Rate" NUMERIC,
+  "Tax3Rate" NUMERIC,
+  "Total" NUMERIC,
+  "OrderID" TEXT,
+  "EmailReceipt" INTEGER
+);
+
 CREATE TABLE IF NOT EXISTS "TableAudit" (
   "TableName" TEXT PRIMARY KEY,
   "TableAuditType" INTEGER,

@@ -37,7 +37,7 @@ namespace ValviVik.CribMaster.BOL.Managers.IssueManager
             ValidationRules.CheckRules();
         }
 
-        public CHECKOUT CheckOut { get { return _checkout; } }
+        public CHECKOUT CurrentCheckOut { get { return _checkout; } }
 
         public string ItemNumber { get { return _checkout.Item; } }
 

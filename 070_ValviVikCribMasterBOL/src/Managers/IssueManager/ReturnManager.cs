@@ -97,14 +97,14 @@ namespace ValviVik.CribMaster.BOL.Managers.IssueManager
                 var entry = new CribStock.Entry
                 {
                     EmployeeID = _employeeID,
-                    IssuedTo = bin.CheckOut.Employee,
-                    SerialID = bin.CheckOut.SerialID,
-                    User1 = _user1 ?? bin.CheckOut.User1, User2 = _user2 ?? bin.CheckOut.User2, User3 = _user3 ?? bin.CheckOut.User3,
-                    User4 = _user4 ?? bin.CheckOut.User4, User5 = _user5 ?? bin.CheckOut.User5, User6 = _user6 ?? bin.CheckOut.User6,
+                    IssuedTo = bin.CurrentCheckOut.Employee,
+                    SerialID = bin.CurrentCheckOut.SerialID,
+                    User1 = _user1 ?? bin.CurrentCheckOut.User1, User2 = _user2 ?? bin.CurrentCheckOut.User2, User3 = _user3 ?? bin.CurrentCheckOut.User3,
+                    User4 = _user4 ?? bin.CurrentCheckOut.User4, User5 = _user5 ?? bin.CurrentCheckOut.User5, User6 = _user6 ?? bin.CurrentCheckOut.User6,
                     LotNo = bin.LotNo,
                     TransDate = now
                 };
-                CribStock.Return(transaction, bin.CheckOut, bin.Quantity, bin.ReturnsToStock, bin.SerialStatus, entry);
+                CribStock.Return(transaction, bin.CurrentCheckOut, bin.Quantity, bin.ReturnsToStock, bin.SerialStatus, entry);
             }
         }
     }
