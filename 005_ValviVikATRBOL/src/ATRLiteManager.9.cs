@@ -543,7 +543,7 @@ namespace ValviVik.ATR.BOL
 			string filter = string.Format("KEYNAME = {{0}} AND TABLETYPE = {0}", (int)tableType);
 			return ATR.Data.LinkedFiles.Count(filter, keyName);
 		}
-		public IEnumerable<string> GetLinkedFiles(string keyName, ValviVik.CribMaster.Data.LinkedFiles.TableTypes tableType, bool imagesOnly)
+		public IEnumerable<string> GetLinkedFiles(string keyName, ValviVik.CribMaster.Data.LinkedFiles.TableTypes tableType, bool imagesOnly = false)
 		{
 			IEnumerable<string> enumerable = null;
 			try

@@ -24,7 +24,9 @@ namespace ValviVik.ATR.BOL
         public enum ShoppingCartType
         {
             Items,
-            CribBins
+            CribBins,
+            ByItem = Items,
+            ByBin = CribBins
         }
 
         public ShoppingCartType CartType { get; set; }

@@ -15,7 +15,6 @@ using ValviVik.ATR;
 using ValviVik.ATR.BOL;
 using ValviVik.ATR.BOL.Properties;
 using ValviVik.ATR.Data;
-using ValviVik.ATR.Localization;
 using System.Drawing.Drawing2D;
 using DevExpress.XtraGrid.Design;
 using System.Data;

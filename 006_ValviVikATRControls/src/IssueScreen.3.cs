@@ -18,7 +18,6 @@ using Csla.WORMapper;
 using ValviVik.ATR.Data;
 using ValviVik.ATR.BOL;
 using ValviVik.ATR.Hardware;
-using ValviVik.ATR.Localization;
 
 using ResourcesText = CommonResources.ATRMessage;
 
@@ -744,16 +743,16 @@ namespace ValviVik.ATR.Controls
         {
             // The keyword filter of the current view sequence is applied together with the term
             // when one is set.
-            if (this.CurrentViewSequence != null && !string.IsNullOrEmpty(this.CurrentViewSequence.KeywordItemFilter))
-                GridSearcher.Search(this.CurrentView, term, columnName, this.CurrentViewSequence.KeywordItemFilter);
+            if (CurrentViewSequence != null && !string.IsNullOrEmpty(CurrentViewSequence.KeywordItemFilter))
+                GridSearcher.Search(this.CurrentView, term, columnName, CurrentViewSequence.KeywordItemFilter);
             else
                 GridSearcher.Search(this.CurrentView, term, columnName);
 
             // The filter panel is hidden so the search filter is not shown to the user.
             this.CurrentView.OptionsView.ShowFilterPanelMode = DevExpress.XtraGrid.Views.Base.ShowFilterPanelMode.Never;
 
-            if (this.CurrentViewSequence != null)
-                this.CurrentViewSequence.SearchTerm = term;
+            if (CurrentViewSequence != null)
+                CurrentViewSequence.SearchTerm = term;
 
             UIController.Global.MainForm.Refresh();
         }
@@ -825,10 +824,10 @@ namespace ValviVik.ATR.Controls
 
             CurrentView.ClearColumnsFilter();
 
-            if (this.CurrentViewSequence != null)
+            if (CurrentViewSequence != null)
             {
-                this.CurrentViewSequence.SearchTerm = string.Empty;
-                this.CurrentViewSequence.KeywordItemFilter = string.Empty;
+                CurrentViewSequence.SearchTerm = string.Empty;
+                CurrentViewSequence.KeywordItemFilter = string.Empty;
             }
 
 

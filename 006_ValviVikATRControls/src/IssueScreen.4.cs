@@ -23,7 +23,6 @@ using System.Threading;
 using System.IO;
 using System.Drawing.Imaging;
 using ValviVik.CribMaster.Localization;
-using ValviVik.ATR.BOL.QueryFilters;
 using DevExpress.XtraGrid.Views.Layout;
 
 #endregion
@@ -135,7 +134,7 @@ namespace ValviVik.ATR.Controls
             {
                 filterString = currentView.SearchTerm;
                 sortField = currentView.SortField;
-                sortOrder = currentView.SortOrder;
+                sortOrder = currentView.SortOrder.ToString();
             }
             else
                 currentView = sI[0];
@@ -576,7 +575,7 @@ namespace ValviVik.ATR.Controls
                 {
                     filterString = currentView.SearchTerm;
                     sortField = currentView.SortField;
-                    sortOrder = currentView.SortOrder;
+                    sortOrder = currentView.SortOrder.ToString();
                     commentFilter = currentView.KeywordItemFilter;
                     selectedKeywords = currentView.SelectedKeywords;
                 }

@@ -9,8 +9,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Tile.ViewInfo;
 using ValviVik.ATR.BOL;
 using ValviVik.ATR.Data;
-using ValviVik.CribMaster.Utility;
-using BusinessObjects;
 using DevExpress.XtraGrid.Views.Tile;
 using DevExpress.XtraPdfViewer;
 using Support = DevExpress.XtraEditors.Controls;

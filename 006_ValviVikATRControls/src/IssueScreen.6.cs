@@ -19,23 +19,9 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Linq;
 using ValviVik.ATR.Controls.Properties;
-using ValviVik.ATR.Controls.UI.Signature;
-using ValviVik.ATR.Controls.Utility;
-using ValviVik.ATR.CPPNativeProxy;
-using ValviVik.ATR.CSLA.BO;
 using ValviVik.ATR.Data;
-using ValviVik.ATR.Utility;
-using ValviVik.CM.Data;
-using ValviVik.CM.Localization;
-using ValviVik.CM.UserInterface;
-using ValviVik.CM.UserInterface.Interfaces;
-using ValviVik.CM.Util;
-using ValviVik.CM.Utility;
-using Radio700SDK;
 using DevExpress.Skins;
 using Newtonsoft.Json;
-using ValviVik.ATRLite.BOL;
-using System.Deployment.Application;
 using System.Windows.Forms;
 
 namespace ValviVik.ATR.Controls {

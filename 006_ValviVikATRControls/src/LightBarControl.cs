@@ -9,7 +9,6 @@ using DevExpress.XtraLayout;
 using ValviVik.ATR.BOL;
 using ValviVik.ATR.Data;
 using ValviVik.ATR.MachineManagement.Hardware;
-using ValviVik.CCHandling.Controls;
 
 namespace ValviVik.ATR.Controls
 {

@@ -6,6 +6,7 @@ using System.Threading;
 using System.Windows.Forms;
 using ValviVik.ATR.Controls.Screens;
 using ValviVik.ATR.Hardware;
+using ValviVik.ATR.Hardware.Hardware;
 using ValviVik.ATR.MachineManagement.Hardware;
 using ValviVik.CribMaster.BOL.MqttMessaging;
 using ValviVik.CribMaster.Localization;

@@ -985,7 +985,7 @@ namespace ValviVik.ATR.Controls
                 ATRLiteManager.SetDisconnected(ex);
             }
 
-            UIController.Global.UserInteractionRequest(message);
+            UIController.Global.UserInteractionRequest(message, string.Empty, MessageBoxButtons.OK);
         }
 
         private void saveToIniButton_ItemClick(object sender, ItemClickEventArgs e)

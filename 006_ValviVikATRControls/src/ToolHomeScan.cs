@@ -9,6 +9,7 @@ using ValviVik.ATR.MachineManagement.Hardware;
 using ValviVik.ATR.Controls.ToolHomeControls;
 using ValviVik.CribMaster.Data;
 using Csla.WORMapper;
+using Task = System.Threading.Tasks.Task;
 
 
 namespace ValviVik.ATR.Controls

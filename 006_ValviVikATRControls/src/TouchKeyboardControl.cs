@@ -114,19 +114,19 @@ namespace ValviVik.ATR.Controls
         /// <summary>
         /// Pops up a dialog with touch keyboard
         /// </summary>
-        public static string ShowAsForm(string titleText, bool maskText, int maxInputLength = 0, string udfFieldName = "")
+        public static string ShowAsForm(string titleText, bool wantAsterisk, int maxLength = 0, string udfFieldName = "")
         {
             // The throwaway control only receives the text on Enter. Its Text stays as created if
             // the user exits.
             var control = new Control();   // create phony control to pass
 
-            ShowAsForm(control, titleText, maskText, maxInputLength, udfFieldName);
+            ShowAsForm(control, titleText, wantAsterisk, maxLength, udfFieldName);
 
             return control.Text;
         }
 
 
-        public static XtraForm ShowAsForm(Control control, string titleText, bool maskText,
+        public static XtraForm ShowAsForm(Control control, string titleText, bool maskText = false,
             int maxInputLength = 0, string udfFieldName = "")
         {
             if (!string.IsNullOrEmpty(udfFieldName))

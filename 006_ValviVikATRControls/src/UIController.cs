@@ -8,7 +8,6 @@ using System.Reflection;
 using System.Collections.Generic;
 using ValviVik.ATR.Data;
 using ValviVik.ATR.Controls.Screens;
-using Csla.WORMapper.SqlEngine;
 using Csla.WORMapper.Util;
 using ValviVik.ATR.Hardware;
 using System.Threading;
@@ -32,6 +31,10 @@ using Csla;
 using Csla.WORMapper.Validation;
 using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.UI.Util;
+using ValviVik.CribMaster.Data.Util;
+using STATION = ValviVik.ATR.Data.STATION;
+using CHECKOUT = ValviVik.ATR.Data.CHECKOUT;
+using Environment = System.Environment;
 
 namespace ValviVik.ATR.Controls
 
@@ -2237,7 +2240,7 @@ namespace ValviVik.ATR.Controls
             else
             {
                 ATRLiteManager.Global.SavePendingTranses(ATRLiteManager.Global.CurrentEmployee);
-                Global.SwitchScreens(typeof(Screens.IssueScreen));
+                Global.SwitchScreens(typeof(IssueScreen));
             }
         }
 
@@ -2310,7 +2313,7 @@ namespace ValviVik.ATR.Controls
             }
             else
             {
-                SwitchScreens(typeof(Screens.IssueScreen));
+                SwitchScreens(typeof(IssueScreen));
             }
         }
 
@@ -2329,7 +2332,7 @@ namespace ValviVik.ATR.Controls
             if (this.UserTableValuesOk() && ATRLiteManager.Global.CheckTriggerAccess(true))
             {
                 if (this.CheckRedFlagLimits())
-                    SwitchScreens(typeof(Screens.IssueScreen));
+                    SwitchScreens(typeof(IssueScreen));
                 else
                     TransitionState(CurrentState, Transitions.Logout);
             }
@@ -2361,7 +2364,7 @@ namespace ValviVik.ATR.Controls
             else
             {
                 if (CheckRedFlagLimits())
-                    SwitchScreens(typeof(Screens.IssueScreen));
+                    SwitchScreens(typeof(IssueScreen));
                 else
                     TransitionState(CurrentState, Transitions.Logout);
             }
@@ -2376,9 +2379,9 @@ namespace ValviVik.ATR.Controls
         {
             if (MainForm as IActiveScreen != null)
             {
-                if (((IActiveScreen)MainForm).ActiveScreen as Screens.IssueScreen != null)
+                if (((IActiveScreen)MainForm).ActiveScreen as IssueScreen != null)
                 {
-                    ((Screens.IssueScreen)((IActiveScreen)MainForm).ActiveScreen).IssueSelectedItems();
+                    ((IssueScreen)((IActiveScreen)MainForm).ActiveScreen).IssueSelectedItems();
                 }
             }
         }
@@ -2396,7 +2399,7 @@ namespace ValviVik.ATR.Controls
                     CommonResources.ATRMessage.Allow_reissue_of_checked_out_Serial_ID_to_another_employee_is_not_enabled_on_main_database, MessageBoxButtons.OK);
                 return;
             }
-            SwitchScreens(typeof(Screens.InitialScreen), States.PreAuthenticate);
+            SwitchScreens(typeof(InitialScreen), States.PreAuthenticate);
         }
 
         public void ShowReturnScreen()

@@ -592,7 +592,7 @@ namespace ValviVik.ATR.Data
 				return _employeePassword; 
 			}
 
-			internal set
+			set
 			{
 					if (_employeePassword != value)
 					{

@@ -235,3 +235,15 @@ namespace ValviVik.ATR.Data
         #endregion
     }
 }
+
+namespace ValviVik.ATR.Data
+{
+    /// <summary>
+    /// What a keyword belongs to (Keyword.ObjectType): items, numbered as the linked-file table
+    /// types number them.
+    /// </summary>
+    public static class ObjectTypes
+    {
+        public const int Item = 0;
+    }
+}

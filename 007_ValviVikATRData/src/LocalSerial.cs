@@ -255,7 +255,7 @@ namespace ValviVik.ATR.Data
         public int? Status
         {
             get { return _status; }
-            internal set
+            set
             {
                 if (_status != value)
                 {
@@ -291,7 +291,7 @@ namespace ValviVik.ATR.Data
         public System.DateTime? StatusDate
         {
             get { return _statusDate; }
-            internal set
+            set
             {
                 if (_statusDate != value)
                 {
@@ -350,7 +350,7 @@ namespace ValviVik.ATR.Data
         public string SerialIDEmployee
         {
             get { return _serialIDEmployee; }
-            internal set
+            set
             {
                 if (_serialIDEmployee != value)
                 {

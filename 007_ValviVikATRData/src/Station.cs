@@ -325,7 +325,7 @@ namespace ValviVik.ATR.Data
             {
                 return this._binQuantity;
             }
-            internal set
+            set
             {
                 if (_binQuantity != value)
                 {
@@ -498,7 +498,7 @@ namespace ValviVik.ATR.Data
             {
                 return this._dateLastReceipt;
             }
-            internal set
+            set
             {
                 if (!Object.Equals(_dateLastReceipt, value))
                 {

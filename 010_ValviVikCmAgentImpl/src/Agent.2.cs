@@ -1,7 +1,7 @@
 using System;
 using ValviVik.CribMaster.BOL;
 using ValviVik.CribMaster.BOL.Util;
-using ValviVik.CribMaster.Data.PO;
+using static ValviVik.CribMaster.Data.PO;
 using ValviVik.CribMaster.Data.Util;
 using Csla.WORMapper;
 using Csla;

@@ -15,7 +15,7 @@ using ValviVik.CribMaster.BOL.Util;
 using ValviVik.CribMaster.BOL.Managers;
 using ValviVik.CribMaster.BOL.Ranger;
 using ValviVik.CribMaster.Data;
-using ValviVik.CribMaster.Data.PO;
+using static ValviVik.CribMaster.Data.PO;
 using ValviVik.CribMaster.Data.Util;
 using ValviVik.CribMaster.Util;
 using Csla.WORMapper;
@@ -420,7 +420,7 @@ namespace ValviVik.CmAgentImpl
 				string retVal = string.Empty;
 				if (ValviVik.CribMaster.BOL.Managers.CommandLineManager.Global.HasSwitch("-PIPENAME"))
 				{
-					retVal = ValviVik.CribMaster.BOL.Managers.CommandLineManager.Global.GetSafeArgument("-PIPENAME", 1, string.Empty);
+					retVal = ValviVik.CribMaster.BOL.Managers.CommandLineManager.Global.GetSafeArgument("-PIPENAME", 0, string.Empty);
 				}
 				if (string.IsNullOrEmpty(retVal)) { retVal = System.Configuration.ConfigurationManager.AppSettings["PipeName"]; }
 				if (string.IsNullOrEmpty(retVal)) { retVal = "CMAGENT"; }
@@ -436,7 +436,7 @@ namespace ValviVik.CmAgentImpl
 				string strPort = string.Empty;
 				if (ValviVik.CribMaster.BOL.Managers.CommandLineManager.Global.HasSwitch("-PIPEPORT"))
 				{
-					strPort = ValviVik.CribMaster.BOL.Managers.CommandLineManager.Global.GetSafeArgument("-PIPEPORT", 1, string.Empty);
+					strPort = ValviVik.CribMaster.BOL.Managers.CommandLineManager.Global.GetSafeArgument("-PIPEPORT", 0, string.Empty);
 				}
 				if (string.IsNullOrEmpty(strPort)) { strPort = System.Configuration.ConfigurationManager.AppSettings["PipePort"]; }
 				if (string.IsNullOrEmpty(strPort) || !int.TryParse(strPort, out retVal))
@@ -857,7 +857,7 @@ namespace ValviVik.CmAgentImpl
 			}
 		}
 
-		internal static JobDispensation ProcessXMLDoc(ValviVik.CribMaster.BOL.Util.WxXmlDocument xdoc, string fileName, int biNo, string scheduleEMailAddress)
+		internal static JobDispensation ProcessXMLDoc(WxXmlDocument xdoc, string fileName, int biNo, string scheduleEMailAddress)
 		{
 			JobDispensation retVal = JobDispensation.NotRecognized;
 
@@ -1118,7 +1118,7 @@ namespace ValviVik.CmAgentImpl
 		public static JobDispensation ProcessXMLReportFile(string fileName, int bino, string scheduleEMailAddress)
 		{
 			JobDispensation retVal = JobDispensation.Successful;
-			ValviVik.CribMaster.BOL.Util.WxXmlDocument xdoc = new ValviVik.CribMaster.BOL.Util.WxXmlDocument();
+			WxXmlDocument xdoc = new WxXmlDocument();
 			ValviVik.CribMaster.Data.EventLog.LogAnEvent("Server process XML File {0}", EventLogTypes.Information, "Server Process XML", fileName, fileName);
 			try
 			{
@@ -1269,7 +1269,7 @@ namespace ValviVik.CmAgentImpl
 				aj.PersistantJob1.BiNo = bino;
 				if (string.IsNullOrEmpty(fileName))
 				{
-					ValviVik.CribMaster.BOL.Util.WxXmlDocument xdoc = new ValviVik.CribMaster.BOL.Util.WxXmlDocument();
+					WxXmlDocument xdoc = new WxXmlDocument();
 					xdoc.Load(stream);
 					retVal = ProcessXMLDoc(xdoc, fileName, bino, string.Empty);
 				}

@@ -57,6 +57,7 @@ namespace ValviVik.CribMaster.Data
         	ApiSession = 15,
           Dashboard = 16,
           GridConditionalFormatting = 17,
+          BARCODEMAPPINGS = 18,
           // the kiosk's camera settings, a named struct read back as one (ATR BinaryImage.GetCameraSettings)
           CameraCrib = NamedStructs
         }

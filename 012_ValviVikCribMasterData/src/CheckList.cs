@@ -14,6 +14,9 @@ namespace ValviVik.CribMaster.Data
     {
         #region fields
         private int _checkListNo;
+        private int _checkListProcess;
+        private string _checkListID;
+        private string _checkListInstruction;
         #endregion
 
         #region Public Properties
@@ -28,6 +31,50 @@ namespace ValviVik.CribMaster.Data
                     OnPropertyChanging("CheckListNo", _checkListNo, "_checkListNo");
                     _checkListNo = value;
                     OnPropertyChanged("CheckListNo");
+                }
+            }
+        }
+
+
+        /// <summary>The process the step belongs to (issue, return, receive ...).</summary>
+        public int CheckListProcess
+        {
+            get { return _checkListProcess; }
+            set
+            {
+                if (_checkListProcess != value)
+                {
+                    OnPropertyChanging("CheckListProcess", _checkListProcess, "_checkListProcess");
+                    _checkListProcess = value;
+                    OnPropertyChanged("CheckListProcess");
+                }
+            }
+        }
+
+        public string CheckListID
+        {
+            get { return _checkListID; }
+            set
+            {
+                if (_checkListID != value)
+                {
+                    OnPropertyChanging("CheckListID", _checkListID, "_checkListID");
+                    _checkListID = value;
+                    OnPropertyChanged("CheckListID");
+                }
+            }
+        }
+
+        public string CheckListInstruction
+        {
+            get { return _checkListInstruction; }
+            set
+            {
+                if (_checkListInstruction != value)
+                {
+                    OnPropertyChanging("CheckListInstruction", _checkListInstruction, "_checkListInstruction");
+                    _checkListInstruction = value;
+                    OnPropertyChanged("CheckListInstruction");
                 }
             }
         }
@@ -53,6 +100,9 @@ namespace ValviVik.CribMaster.Data
                 switch (memberName)
                 {
                     case "_checkListNo": return _checkListNo;
+                    case "_checkListProcess": return _checkListProcess;
+                    case "_checkListID": return _checkListID;
+                    case "_checkListInstruction": return _checkListInstruction;
                     default: throw new Exception(string.Format("Mapping: IObjectHelper Get is missing member case {0}", memberName));
                 }
             }
@@ -62,6 +112,9 @@ namespace ValviVik.CribMaster.Data
                 switch (memberName)
                 {
                     case "_checkListNo": _checkListNo = (int)value; break;
+                    case "_checkListProcess": _checkListProcess = value == null ? 0 : Convert.ToInt32(value); break;
+                    case "_checkListID": _checkListID = (string)value; break;
+                    case "_checkListInstruction": _checkListInstruction = (string)value; break;
                     default: throw new Exception(string.Format("Mapping: IObjectHelper Set is missing member case {0}", memberName));
                 }
             }

@@ -16,6 +16,8 @@ namespace ValviVik.CribMaster.Data
         private int _cribSpaceNo;
         private short? _crib;
         private string _cribSpaceDescription;
+        private string _cribBinPrefix;
+        private string _boxSize;
         #endregion
 
         #region Public Properties
@@ -62,6 +64,43 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        /// <summary>The bin prefix this space belongs to (the bins named prefix-...).</summary>
+        public string BinPrefix
+        {
+            get { return _cribBinPrefix; }
+            set
+            {
+                if (!(_cribBinPrefix == value))
+                {
+                    OnPropertyChanging("BinPrefix", _cribBinPrefix, "_cribBinPrefix");
+                    _cribBinPrefix = value;
+                    OnPropertyChanged("BinPrefix");
+                }
+            }
+        }
+
+        public string BoxSize
+        {
+            get { return _boxSize; }
+            set
+            {
+                if (!(_boxSize == value))
+                {
+                    OnPropertyChanging("BoxSize", _boxSize, "_boxSize");
+                    _boxSize = value;
+                    OnPropertyChanged("BoxSize");
+                }
+            }
+        }
+
+        public int CribSpaceId { get { return CribSpaceNo; } }
+
+        public string Description
+        {
+            get { return CribSpaceDescription; }
+            set { CribSpaceDescription = value; }
+        }
+
         #endregion
 
         protected CribSpace() { /* require use of factory methods */ }
@@ -95,6 +134,8 @@ namespace ValviVik.CribMaster.Data
                     case "_cribSpaceNo": return _cribSpaceNo;
                     case "_crib": return _crib;
                     case "_cribSpaceDescription": return _cribSpaceDescription;
+                    case "_cribBinPrefix": return _cribBinPrefix;
+                    case "_boxSize": return _boxSize;
                     default: throw new Exception(string.Format("Mapping: IObjectHelper Get is missing member case {0}", memberName));
                 }
             }
@@ -106,6 +147,8 @@ namespace ValviVik.CribMaster.Data
                     case "_cribSpaceNo": _cribSpaceNo = (int)value; break;
                     case "_crib": _crib = (short?)value; break;
                     case "_cribSpaceDescription": _cribSpaceDescription = (string)value; break;
+                    case "_cribBinPrefix": _cribBinPrefix = (string)value; break;
+                    case "_boxSize": _boxSize = (string)value; break;
                     default: throw new Exception(string.Format("Mapping: IObjectHelper Set is missing member case {0}", memberName));
                 }
             }

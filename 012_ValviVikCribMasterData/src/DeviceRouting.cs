@@ -25,7 +25,10 @@ namespace ValviVik.CribMaster.Data
         /// </summary>
         public enum DeviceTypes : byte { None, Mobile, Vending, LPRReader, LPRService, RemoteVend, Integration,
             // Second names used by the LPR provider: its readers (TCP/IP) and its service host.
-            TcpIp = LPRReader, ApplicationServer = LPRService };
+            TcpIp = LPRReader, ApplicationServer = LPRService,
+            // Second names used by the REST API and the agent; the API's own device kinds follow Integration.
+            Unknown = None, MobileClient = Mobile, MWXRadio = Mobile, RemoteVending = RemoteVend, CmIntegration = Integration,
+            LicensePlateReader = LPRReader, Softkey = Integration + 1, Web, Server, CmScanner };
 
         #region Class Variables
 

@@ -18,6 +18,16 @@ namespace ValviVik.CribMaster.Data
         }
 
         /// <summary>
+        /// The employee that an entered or scanned id names: by ID, else by badge number; false
+        /// when none.
+        /// </summary>
+        public static bool ResolveEmployee(out EMPLOYEE employee, string id)
+        {
+            employee = string.IsNullOrEmpty(id) ? null : Get(id) ?? GetList("BadgeNumber = {0}", "ID", id).FirstOrDefault();
+            return employee != null;
+        }
+
+        /// <summary>
         /// Whether the employee may take from the crib: a crib group that holds the crib lists the employee.
         /// </summary>
         public bool HasVendingAccess(int crib)

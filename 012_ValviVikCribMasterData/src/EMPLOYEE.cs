@@ -38,6 +38,7 @@ namespace ValviVik.CribMaster.Data
         private string _defaultLocale;
         private DateTime? _passwordExpiration;
         private bool? _loginDisabled;
+        private byte? _supplierLogin;
         private string _employeeEMailAddress;
         private byte? _employeeInactive;
         private byte[] _fingerPrintTemplate;
@@ -381,6 +382,21 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        /// <summary>Non-zero: the login is a supplier's (the handheld server receives for it).</summary>
+        public byte? SupplierLogin
+        {
+            get { return _supplierLogin; }
+            set
+            {
+                if (!(System.Object.Equals(_supplierLogin, value)))
+                {
+                    OnPropertyChanging("SupplierLogin", _supplierLogin, "_supplierLogin");
+                    _supplierLogin = value;
+                    OnPropertyChanged("SupplierLogin");
+                }
+            }
+        }
+
         public string EmployeeEMailAddress
         {
             get { return _employeeEMailAddress; }
@@ -712,6 +728,7 @@ namespace ValviVik.CribMaster.Data
                     case "_defaultLocale": return _defaultLocale;
                     case "_passwordExpiration": return _passwordExpiration;
                     case "_loginDisabled": return _loginDisabled;
+                    case "_supplierLogin": return _supplierLogin;
                     case "_employeeEMailAddress": return _employeeEMailAddress;
                     case "_employeeInactive": return _employeeInactive;
                     case "_fingerPrintTemplate": return _fingerPrintTemplate;
@@ -747,6 +764,7 @@ namespace ValviVik.CribMaster.Data
                     case "_defaultLocale": _defaultLocale = (string)value; break;
                     case "_passwordExpiration": _passwordExpiration = (DateTime?)value; break;
                     case "_loginDisabled": _loginDisabled = (bool?)value; break;
+                    case "_supplierLogin": _supplierLogin = (byte?)value; break;
                     case "_employeeEMailAddress": _employeeEMailAddress = (string)value; break;
                     case "_employeeInactive": _employeeInactive = (byte?)value; break;
                     case "_fingerPrintTemplate": _fingerPrintTemplate = (byte[])value; break;

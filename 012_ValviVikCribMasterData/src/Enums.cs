@@ -61,10 +61,23 @@ namespace ValviVik.CribMaster.Data
         Issued = CheckedOut,
         Offsite = OffSite,
         Scrap = Scrapped,
+        InCrib = CheckedIn,
+        CHECKEDOUT = CheckedOut,
+        Outstanding = CheckedOut,
         // New values.
         OutForRepair = 17,
         TraceMade = 18,
         Ordered = 19,
+        InTransit = 20,
+        // Checked in as part of a kit; calibrated with no expiry (handheld server).
+        KitCheckIn = 21,
+        CalNonexpiring = 22,
+        eScrapped = Scrapped,
+        Returned = CheckedIn,
+        InStock = CheckedIn,
+        Calibration = InCalibration,
+        cmGAUGE_AVAILABLE = Available,
+        Onloan = CheckedOut,
         // No status; never stored.
         NotSet = -1,
     }
@@ -226,6 +239,8 @@ namespace ValviVik.CribMaster.Data
         Initiated = 0,
         Unsatisfied = 1,
         Complete = 2,
+        // An open request, not yet on its way (stored TransferStatus 0).
+        Pending = Initiated,
     }
 
     public enum WOTypes
@@ -245,6 +260,8 @@ namespace ValviVik.CribMaster.Data
         Returned = 3,
         InUse = 4,
         Any = 99,
+        RFID_STOCKED = Stock,
+        RFID_PICKED = Issued,
     }
 
     public enum BatchStatusCode
@@ -319,11 +336,14 @@ namespace ValviVik.CribMaster.Data
         Informational = Information,
         INFORMATION = Information,
         ERROR = Error,
+        Info = Information,
+        Event = Information,
         // New values.
         General = 13,
         Start_Stop = 14,
         Trace = 15,
         Transaction = 16,
+        ToolScan = 17,
     }
 }
 

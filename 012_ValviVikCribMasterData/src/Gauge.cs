@@ -326,7 +326,11 @@ namespace ValviVik.CribMaster.Data {
       Usage = 1,
       Scheduled = 2,
       New = 3,
-      Reminder = 4
+      Reminder = 4,
+      // not due: the calibration is current
+      NoReason = None,
+      Current = None,
+      Recurring = Scheduled
     }
 
     /// <summary>

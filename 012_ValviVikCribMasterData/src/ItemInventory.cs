@@ -323,7 +323,7 @@ namespace ValviVik.CribMaster.Data {
             {
                 return _cribBin;
             }
-            internal set
+            set
             {
                 if (_cribBin != value)
                 {
@@ -343,7 +343,7 @@ namespace ValviVik.CribMaster.Data {
             {
                 return _itemNumber;
             }
-            internal set
+            set
             {
                 if (_itemNumber != value)
                 {
@@ -363,7 +363,7 @@ namespace ValviVik.CribMaster.Data {
             {
                 return _dateRequested;
             }
-            internal set
+            set
             {
                 if (_dateRequested != value)
                 {

@@ -32,6 +32,24 @@ namespace ValviVik.CribMaster.Data
             HomeCribOnly			= 1, // do not move
             TransferToHomeCrib		= 2, // move to home crib bin if stock
             ReassignHomeCrib		= 3, // move to currently assigned bin and modify home crib
+            // the return policies the handheld server tells apart
+            None,
+            OnlytoHome,
+            TransferHome,
+            Reassign,
+            TransferIfNeeded,
+            AssignIfNeeded,
+            ReturnToHouse,
+            ReturnToCrib,
+            ReturnToCribAndReassign,
+            SerializedReturns,
+            SerializedReturnsAndAssigns,
+            SerializedAssigns,
+            SerializedNoReturns,
+            SerializedReturnToSpecificCribArea,
+            SerializedReturnToAllProtected,
+            QtyToStockProject,
+            QtyToStockDecrementAccountableQtyEx,
         }
 
         public enum AssemblyStatuses : byte

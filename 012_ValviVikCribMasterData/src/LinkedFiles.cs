@@ -19,6 +19,7 @@ namespace ValviVik.CribMaster.Data
         {
             Item = 0,
             INVENTRY = 0,
+            ITEM = 0,
             Serials = 2,
             ITEMSERIAL = 2,
             CribBins = 11,

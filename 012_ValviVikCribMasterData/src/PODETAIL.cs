@@ -442,6 +442,34 @@ namespace ValviVik.CribMaster.Data
             get { return PONumber.HasValue ? PO.Get(PONumber.Value) : null; }
         }
 
+        /// <summary>The item of this line.</summary>
+        public INVENTRY InventoryItem
+        {
+            get { return string.IsNullOrEmpty(Item) ? null : INVENTRY.Get(Item); }
+        }
+
+        /// <summary>The crib of the line's bin, if it has one.</summary>
+        public short? Crib
+        {
+            get { return string.IsNullOrEmpty(CribBin) ? (short?)null : (short)STATION.CribOf(CribBin); }
+        }
+
+        public string UPCCode
+        {
+            get { INVENTRY item = InventoryItem; return item == null ? string.Empty : item.UPCCode; }
+        }
+
+        public string VendorPONumber
+        {
+            get { PO po = PO; return po == null ? string.Empty : po.VendorPO; }
+        }
+
+        /// <summary>The key of the line as it was ordered (this row's ID).</summary>
+        public int? OriginalSeqNo
+        {
+            get { return _iD; }
+        }
+
         public override object GetPrimaryKeyValue()
         {
             return _iD;

@@ -804,6 +804,8 @@ namespace ValviVik.CribMaster.Data
             BinOnTag = CribBin,
             ItemOnTag = Item,
             Tool = SerialID,
+            SerializedItem = SerialID,
+            ItemNumber = Item,
             SerialOnTag = SerialID,
             None = Unknown,
             Misc = Unknown,

@@ -39,6 +39,11 @@ namespace ValviVik.CribMaster.Data
             Rejected = 4,
             Deferred = 5,
             Filling = Partial,
+            // the names the handheld server uses: a reservation not yet (or already) approved
+            Tentative = Open,
+            NotExported = Open,
+            Reserved = Approved,
+            Exported = Approved,
         }
 
         public const byte Closed = (byte)Statuses.Closed;

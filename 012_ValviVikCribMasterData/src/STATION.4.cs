@@ -30,7 +30,7 @@ namespace ValviVik.CribMaster.Data
 
     {
         #region ICheckDeleteConstraint
-        bool Csla.WORMapper.Validation.ICheckDeleteConstraint.CanDeleteObject(out string message)
+        public bool CanDeleteObject(out string message)
         {
             // The method starts out allowing the delete. The message stays empty unless one of the
             // checks below refuses it, and only the first refusal sets the message.
@@ -137,6 +137,15 @@ namespace ValviVik.CribMaster.Data
 
 
         #region Business Methods
+
+        /// <summary>
+        /// The serial IDs in this bin, by serial ID.
+        /// </summary>
+        [Browsable(false)]
+        public IList<ItemSerial> SerialIDCollection
+        {
+            get { return ItemSerial.GetList("CRIBBIN={0}", "SERIALID", CribBin); }
+        }
 
         /// <summary>
         /// Compute DateLastCount if item is serialized

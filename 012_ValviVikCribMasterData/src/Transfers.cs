@@ -29,13 +29,33 @@ namespace ValviVik.CribMaster.Data
 			}
 		}
 
+		/// <summary>
+		/// Stored TransferStatus values under the names the handheld server uses: a transfer it
+		/// has started (scanned, in process) is in transit.
+		/// </summary>
+		public enum TransferStatuses : byte
+		{
+			Open = global::ValviVik.CribMaster.Data.TransferStatus.TransferStatusValues.Open,
+			InProcess = global::ValviVik.CribMaster.Data.TransferStatus.TransferStatusValues.InTransit,
+			Complete = global::ValviVik.CribMaster.Data.TransferStatus.TransferStatusValues.Complete,
+		}
+
+		public enum TransferStatusEnum
+		{
+			Open = global::ValviVik.CribMaster.Data.TransferStatus.TransferStatusValues.Open,
+			Scanned = global::ValviVik.CribMaster.Data.TransferStatus.TransferStatusValues.InTransit,
+		}
+
 		public enum TransferTypes
 		{
 			TransferNotAllocated = 0,
 			Manual =1,
+			Standard = Manual,
 			SatelliteStocking = 2,
 			Assembly = 3,
+			KitAssembly = Assembly,
 			Disassembly = 4,
+			KitDisassembly = Disassembly,
 			AssemblyScrap = 5,
 			AssemblyRework = 6,
 			InterItem = 7,

@@ -19,8 +19,10 @@ using ValviVik.CribMaster.Util.Communication;
 using ValviVik.CribMaster.Util.Communication.PipeService;
 using ValviVik.CribMaster.BOL.Managers;
 using ValviVik.CribMaster.BOL;
-using ValviVik.CribMaster.BOL.Ranger;
 
+using ValviVik.CribMaster.BOL.Ranger;
+using SerialItemManager = ValviVik.CribMaster.BOL.Managers.SerialItemManager;
+using WxUser = ValviVik.CribMaster.BOL.WxUser;
 namespace ValviVik.CribMaster.Mobile
 {
     /// <summary>

@@ -8,18 +8,11 @@ using Csla.Data;
 using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.Data.Util;
 using ValviVik.CribMaster.BOL;
-using ValviVik.CribMaster.BOL.Managers.TicketingManager;
-using ValviVik.CribMaster.BOL.Managers.PrintManager;
-using ValviVik.CribMaster.BOL.Managers.ReceiveManager;
-using ValviVik.CribMaster.BOL.Managers.ReturnManager;
-using ValviVik.CribMaster.BOL.Managers.TransactionManager;
-using ValviVik.CribMaster.BOL.Managers.TransferManager;
-using ValviVik.CribMaster.BOL.Managers.CountManager;
+using static ValviVik.CribMaster.BOL.Managers.TransferManager;
 using ValviVik.CribMaster.BOL.Managers.IssueManager;
 #if MOBILE
 using P = ValviVik.CribMaster.Data.Util.Mobile.g_UtilsMobile;
 #else
-using P = ValviVik.CribMaster.Data.Util.Util;
 #endif
 
 namespace ValviVik.CribMaster.Mobile

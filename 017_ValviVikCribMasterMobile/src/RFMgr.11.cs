@@ -2,17 +2,11 @@ using System;
 
 using System.IO;
 using Csla;
-using Csla.Threading;
 
-using ValviVik.Data;
-using ValviVik.Printing;
-using ValviVik.CribMaster.Printing;
 using ValviVik.CribMaster.Data;
-using ValviVik.CribMaster.Mobile.Messages;
 using ValviVik.CribMaster.Data.Util;
 using ValviVik.CribMaster.BOL;
 using ValviVik.CribMaster.BOL.Util;
-using ValviVik.LexLink;
 
 namespace ValviVik.CribMaster.Mobile
 {

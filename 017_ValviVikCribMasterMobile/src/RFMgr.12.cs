@@ -1,15 +1,9 @@
 using System;
 using ValviVik.CribMaster.BOL;
 using ValviVik.CribMaster.BOL.Managers;
-using ValviVik.CribMaster.BOL.Parsing;
-using ValviVik.CribMaster.BOL.ResultSerializing;
-using ValviVik.CribMaster.BOL.Transactions;
-using ValviVik.CribMaster.Crystal.Handhelds;
 using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.Data.Util;
-using ValviVik.CribMaster.Interfaces;
 using ValviVik.CribMaster.Mobile;
-using ValviVik.CribMaster.QC;
 using CSLA = Csla;
 using WOR = Csla.WORMapper;
 
@@ -741,7 +735,7 @@ namespace ValviVik.CribMaster.Mobile
                 bool bComplete = false;
                 if (serial != null)
                 {
-                    if (serial.AssemblyStatus == (int)ASSEMBLY_STATUS.KITCOMPLETED)
+                    if (serial.AssemblyStatus == (int)ItemSerial.AssemblyStatuses.Completed)
                     {
                         bComplete = true;
                     }
@@ -749,7 +743,7 @@ namespace ValviVik.CribMaster.Mobile
                     {
                         // The status is saved only when it changes, so an already completed kit is
                         // reported and not re-saved.
-                        serial.AssemblyStatus = (byte)ASSEMBLY_STATUS.KITCOMPLETED;
+                        serial.AssemblyStatus = (byte)ItemSerial.AssemblyStatuses.Completed;
                         serial.Save();
 
                         Hot.SerialAssemblyStatus = ASS_STATUS_COMPLETE;

@@ -5,9 +5,10 @@ using Csla.WORMapper;
 using Csla.WORMapper.Util;
 using ValviVik.CribMaster.BOL.ATR;
 using ValviVik.CribMaster.BOL.Managers;
-using ValviVik.CribMaster.Crystal;
 using ValviVik.CribMaster.Data;
 
+using ValviVik.CribMaster.Crystal;
+using SerialItemManager = ValviVik.CribMaster.BOL.Managers.SerialItemManager;
 namespace ValviVik.CribMaster.Mobile {
 
 public partial class RFMgr
@@ -15,7 +16,6 @@ public partial class RFMgr
     // -----------------------------------------------------
     #region Action Handlers
 
-    public const int RF_KITSTART = 108;
     private static bool KitStart(RFMgr mgr, bool fOut)
     {
         if (fOut)
@@ -37,8 +37,6 @@ public partial class RFMgr
         return true;
     }
 
-    public const int RF_KITENTERQUANTITY = 112;
-    public const int RF_KITSERIALDENIED = 116;
 
     private bool KitValidComponentBinItemOnly()
     {
@@ -57,7 +55,7 @@ public partial class RFMgr
             fTrack = true;
 
             // is it tracking?
-            if (s.InventoryItem.Serialized.GetValueOrDefault() == (int)TrackingTypes.Serialized)
+            if (s.InventoryItem.Serialized.GetValueOrDefault() != 0)
             {
                 // is a serialized kit
                 if (!(Hot.Serialized))
@@ -81,7 +79,6 @@ public partial class RFMgr
         }
         return true;
     }
-    public const int RF_KITCOMPONENTBAD = 418;
 
     private static bool KitBuild(RFMgr mgr, bool fOut)
     {
@@ -198,9 +195,6 @@ public partial class RFMgr
 
     
 
-    public const int RF_GETKITSTART = 142;
-    public const int RF_GETKITSCANMORE = 143;
-    public const int RF_GETKITBADID = 144;
 
     private void GetKitValidKitID()
     {
@@ -398,16 +392,6 @@ public partial class RFMgr
         return true;
     }
 
-    public const int RF_CALSTART = 168;
-    public const int RF_CALBADSERIAL = 169;
-    public const int RF_CALSERIALNOTGAUGE = 170;
-    public const int RF_CALSERIALNOTINVENTORY = 171;
-    public const int RF_CALSERIALNOREFERENCE = 172; // have to reach the label
-    public const int RF_CALSERIALMANYMEASURE = 174;    // have to reach the label
-    public const int RF_CALSERIALENTERMEASURE = 175;
-    public const int RF_CALGOOD = 176;
-    public const int RF_CALBAD = 177;
-    public const int RF_CALNOMEASUREPASSFAIL = 178;
 
     private int CalValidateSerialID(string SerialID)
     {
@@ -574,7 +558,7 @@ public partial class RFMgr
         gc.SerialID = Hot.SerialId;
         gc.CertifiedBy = Hot.LoginName;
         gc.CertifyDate = DateTimeHelper.Now;
-        gc.CertifyReason = (short)CertifyReasons.AsScheduled;
+        gc.CertifyReason = (short)GaugeCertify.CertifyReasons.Scheduled;
         gc.OpeningStatus = (short)GaugeStatuses.InStock;
         gc.EndingStatus = (short)Hot.CalStatus;
         gc.CalibrationReferenceID = Hot.CalibrationReferenceID;
@@ -691,7 +675,6 @@ public partial class RFMgr
         return true;
     }
 
-    public const int RF_CALCOLLECTNOTES = 795;
 
     private static bool CalCollectNotes(RFMgr mgr, bool fOut)
     {
@@ -726,7 +709,6 @@ public partial class RFMgr
         }
         return true;
     }
-    public const int RF_CALCOLLECTNOTESPASS = 796;
     private static bool CalCollectNotesPass(RFMgr mgr, bool fOut)
     {
         if (fOut)

@@ -1,4 +1,3 @@
-using CribMasterMobileApp;
 using System;
 using CMBOL = ValviVik.CribMaster.Data;
 using System.IO;

@@ -9,6 +9,7 @@ using ValviVik.CribMaster.BOL.ATR;
 using ValviVik.CribMaster.BOL.Managers;
 using ValviVik.CribMaster.BOL.Util;
 
+using SerialItemManager = ValviVik.CribMaster.BOL.Managers.SerialItemManager;
 namespace ValviVik.CribMaster.Mobile
 {
     public partial class RFMgr
@@ -19,45 +20,10 @@ namespace ValviVik.CribMaster.Mobile
 
         #region fields
 
-        public const int RF_LINKSTART = 495;
-        public const int RF_LINKSCROLL = 496;
-        public const int RF_LINKUNSUPPORTED = 497;
-        public const int RF_ASSIGNSTART = 527;
-        public const int RF_ASSIGNNEXT = 544;
-        public const int RF_ASSIGNCRIBBINITEMFAILED = 561;
-        public const int RF_ASSIGNCRIBBINQTY = 563;
-        public const int RF_ASSIGNBADQTY = 564;
-        public const int RF_ASSIGNREASON = 565;
-        public const int RF_ASSIGNBADREASON = 566;
-        public const int RF_ASSIGNPROBLEM = 567;
-        public const int RF_ASSIGNCRIBBINOK = 568;
-        public const int RF_ASSIGNSERIALIDS = 569;
-        public const int RF_ASSIGNSERIALIDSINVALIDSERIAL = 571;
-        public const int RF_ASSIGNSERIALIDSALREADYASSIGNED = 572;
-        public const int RF_ASSIGNSERIALIDSBADSOURCE = 573;
-        public const int RF_ASSIGNSERIALIDSDESTDENIED = 574;
-        public const int RF_ASSIGNSERIALIDSFAILED = 575;
-        public const int RF_FORCEORDERSTART = 718;
-        public const int RF_FORCEORDERACCEPTED = 719;
-        public const int RF_FORCEORDERQTY = 720;
-        public const int RF_FORCEORDERFAIL = 721;
-        public const int RF_FORCEORDERBADQTY = 722;
-        private string RX;
-        private Boolean fSendExtraInfo = false;
-        private LinksScroll ScrollLink;
-        private int ULONG_MAX;
-        private bool fAllowAssignQty;
-        private bool fAllowLinks;
-        private bool fCountSerialDirect;
-        private bool fCountGetReasonCode;
-        private bool fAssignItemTriggersCMAX;
         #endregion
         #region privates
 
-        public int CurrentAction { get; set; }
 
-        public PermStruct Perm { get; set; }
-        public HotStruct Hot { get; set; }
 
         private void LinkScrollInit(string LinkID, int LinkType)
         {

@@ -2,14 +2,10 @@ using System;
 using System.Collections.Generic;
 using ValviVik.CribMaster.Data;
 using Csla;
-using ValviVik.CribMaster.BOL.Managers.StorageSpaceManager;
 using ValviVik.CribMaster.BOL.Managers;
-using ValviVik.CribMaster.BOL.CRIBSTOCKMgrClasses;
 using ValviVik.CribMaster.BOL;
 using ValviVik.CribMaster.Data.Util;
-using ValviVik.CribMaster.Data.Maps;
 using Csla.WORMapper;
-using ValviVik.CribMaster.BOL.Managers.ReceivingManager;
 using ValviVik.CribMaster.Util;
 using ValviVik.CPPNativeProxy;
 using ValviVik.CribMaster.BOL.Util;
@@ -52,7 +48,7 @@ namespace ValviVik.CribMaster.Mobile
         public string GridTableName = string.Empty;
         public string GridColumnNames = string.Empty;
         public string ImageSpecification = string.Empty;
-        private List<IssueManager.IssueBin> MyIssueBins = new List<IssueManager.IssueBin>();
+        private List<IssueBin> MyIssueBins = new List<IssueBin>();
 
 
         private string CheckFilter = string.Empty;

@@ -5,10 +5,7 @@ using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.BOL.Managers;
 using ValviVik.CribMaster.Util;
 using ValviVik.CribMaster.BOL.ATR;
-using ValviVik.CribMaster.BOL.IM;
-using ValviVik.CribMaster.BOL.PM;
 using ValviVik.CribMaster.Data.Util;
-using ValviVik.CribMaster.Data.View;
 
 namespace ValviVik.CribMaster.Mobile
 {

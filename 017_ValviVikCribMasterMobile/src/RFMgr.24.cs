@@ -3,13 +3,12 @@ using System.Linq;
 using System.Text;
 using Csla;
 using Csla.WORMapper;
-using ValviVik.CribMaster.General;
 using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.BOL;
 using ValviVik.CribMaster.BOL.Managers;
-using ValviVik.CribMaster.Crystal;
 using ValviVik.Crystal.Interface;
 
+using ValviVik.CribMaster.Crystal;
 namespace ValviVik.CribMaster.Mobile
 {
 	public partial class RFMgr

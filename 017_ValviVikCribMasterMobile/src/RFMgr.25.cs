@@ -5,7 +5,6 @@ using Csla.WORMapper;
 using ValviVik.CribMaster.BOL;
 using ValviVik.CribMaster.BOL.Managers;
 using ValviVik.CribMaster.BOL.Util;
-using ValviVik.CribMaster.DAL;
 using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.Util;
 
@@ -203,6 +202,10 @@ namespace ValviVik.CribMaster.Mobile
         /// <summary> Adhoc action </summary>
         public class RFAction
         {
+            /// <summary> The first action and mode of a new terminal </summary>
+            public enum RFActionType { MODE_LOGIN = 1 }
+            public enum RFModeType { MODE_IDLE = RF_MODE_LOGIN }
+
             /// <summary> Action type </summary>
             public int Action;
             /// <summary> Optional parameter </summary>

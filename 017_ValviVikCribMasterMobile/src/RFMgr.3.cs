@@ -5,14 +5,12 @@ using System.Text;
 using Wilson.ORMapper;
 using Csla.WORMapper;
 using ValviVik.CribMaster.Util;
-using ValviVik.CribMaster.Workflow;
 using System.IO;
 using System.Security.Cryptography;
 using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.BOL.WxUser;
 using ValviVik.CribMaster.BOL;
 using ValviVik.CribMaster.Data.Util;
-using ValviVik.CribMaster.BOL.WxParty;
 
 namespace ValviVik.CribMaster.Mobile
 {

@@ -12,20 +12,11 @@ namespace ValviVik.CribMaster.Mobile {
     using System.Xml.Serialization;
     using System.Xml.XPath;
     using ValviVik.CribMaster.BOL;
-    using ValviVik.CribMaster.BOL.Managers.CycleCountManager;
-    using ValviVik.CribMaster.BOL.Managers.CycleCountManager.Searchables;
     using ValviVik.CribMaster.BOL.Managers.IssueManager;
-    using ValviVik.CribMaster.BOL.Managers.ItemPageManager;
-    using ValviVik.CribMaster.BOL.Managers.OrderManager;
-    using ValviVik.CribMaster.BOL.Managers.PickPullManager;
-    using ValviVik.CribMaster.BOL.Managers.TransactionManager;
-    using ValviVik.CribMaster.Crystal;
     using ValviVik.CribMaster.Data;
     using ValviVik.CribMaster.Data.Util;
-    using ValviVik.CribMaster.Data.Util.Gp;
-    using ValviVik.CribMaster.Dynamic;
-    using ValviVik.CribMaster.Mala;
     using ValviVik.CribMaster.Util;
+    using ValviVik.CribMaster.Crystal;
     
     
     public partial class RFMgr {
@@ -73,7 +64,7 @@ namespace ValviVik.CribMaster.Mobile {
                                 this.CurrentMode = 1;
                                 // Returns without SetCurrentAction(8), because IssueEmployeeID
                                 // picks the next screen itself.
-                                this.IssueEmployeeID(this, false);
+                                IssueEmployeeID(this, false);
                                 return true;
                             }
                         }
@@ -1060,7 +1051,7 @@ namespace ValviVik.CribMaster.Mobile {
             UserTableInfoList UTIL = UserTableInfoList.GlobalList;
             if (((string.IsNullOrEmpty(UTIL[TableNumber].Table) == false) 
                         && (UTIL[TableNumber].Table.Equals("Employee", StringComparison.OrdinalIgnoreCase) == false))) {
-                IUserTableData USER = UserTableInfoList.GlobalList[TableNumber].GetFirst("ID={0} AND (USERINACTIVE IS NULL OR USERINACTIVE=0)", string.Empty, ID);
+                IUserTableData USER = UserTableInfoList.GlobalList[TableNumber].GetFirst("ID={0} AND (USERINACTIVE IS NULL OR USERINACTIVE=0)", string.Empty, ID) as IUserTableData;
                 if (USER is IUserTableData) {
                     Answer = true;
                 }

@@ -5,7 +5,6 @@ using System.Text;
 
 using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.Data.Util;
-using ValviVik.CribMaster.Crystal;
 using ValviVik.Crystal.Interface;
 using ValviVik.CPPNativeProxy;
 
@@ -14,6 +13,7 @@ using ValviVik.CribMaster.BOL.Managers.IssueManager;
 using Csla.WORMapper;
 using Csla.WORMapper.Util;
 
+using ValviVik.CribMaster.Crystal;
 namespace ValviVik.CribMaster.Mobile {
 
     public partial class RFMgr {

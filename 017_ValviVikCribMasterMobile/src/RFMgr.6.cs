@@ -7,15 +7,9 @@ using ValviVik.CPPNativeProxy;
 using ValviVik.CribMaster.BOL;
 using ValviVik.CribMaster.BOL.Managers;
 using ValviVik.CribMaster.BOL.Managers.IssueManager;
-using ValviVik.CribMaster.BOL.Managers.MobileApplicationManager;
-using ValviVik.CribMaster.BOL.Managers.MobileApplicationManager.LogEvents;
-using ValviVik.CribMaster.BOL.Managers.OrderManager;
-using ValviVik.CribMaster.BOL.Managers.ReceiveManager;
-using ValviVik.CribMaster.BOL.Managers.ReturnManager;
-using ValviVik.CribMaster.BOL.Managers.TransferManager;
+using static ValviVik.CribMaster.BOL.Managers.TransferManager;
 using ValviVik.CribMaster.BOL.WxUser;
 using ValviVik.CribMaster.Data;
-using ValviVik.CribMaster.Data.Mobile;
 using ValviVik.CribMaster.Data.Util;
 using ValviVik.CribMaster.Util;
 using static ValviVik.CribMaster.Mobile.RFMgr;
@@ -408,7 +402,7 @@ namespace ValviVik.CribMaster.Mobile
             else if (ValviVik.CribMaster.Data.Crib.GetCachedCrib(mgr.atol(mgr.RX)) != null)
             {
                 mgr.Hot.MasterCrib = mgr.atol(mgr.RX);
-                mgr.Hot.MasterArea = mgr.FetchHomeArea(mgr.Hot.MasterCrib, fSlash: true);
+                mgr.Hot.MasterArea = mgr.FetchHomeArea(mgr.Hot.MasterCrib, fMaster: true);
                 mgr.CheckoutBuildCribAreaFilter();
                 mgr.ChangeMasterCrib();
                 mgr.MaybeMenu();
@@ -586,7 +580,7 @@ namespace ValviVik.CribMaster.Mobile
                     {
                         LoginManager loginManager;
                         mgr.NotHot();
-                        mgr.Hot.fTracking = ValviVik.CribMaster.Data.Util.GlobalSettingsCache.Get("Options", "CribTracking", fDefault: false);
+                        mgr.Hot.fTracking = ValviVik.CribMaster.Data.Util.GlobalSettingsCache.Get("Options", "CribTracking", false);
                         mgr.Hot.LoginID = employee.Id;
                         mgr.Hot.LoginName = employee.Name;
                         mgr.Hot.LoginPassword = employee.EmployeePassword;

@@ -7,15 +7,10 @@ using Csla.Security;
 using Csla.Serialization;
 
 using Csla.WORMapper.Util;
-using CSLAWORModel = Csla.WORMapper.Model;
-using CSLAWORData = Csla.WORMapper.Data;
 
 using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.Data.Util;
-using ValviVik.CribMaster.Data.Config;
-using ValviVik.CribMaster.Data.SupportLogic;
 
-using SQLiteDataObjects;
 
 namespace ValviVik.CribMaster.Mobile
 {
@@ -47,7 +42,7 @@ namespace ValviVik.CribMaster.Mobile
             }
             // The quantity prompt depends on the current action, not the mode, so it can appear
             // under any mode.
-            if (this.CurrentAction == this.RF_TRANSFERQUANTITY)
+            if (this.CurrentAction == RF_TRANSFERQUANTITY)
             {
                 hot.Append("\r\nENTER QUANTITY");
             }
@@ -131,7 +126,7 @@ namespace ValviVik.CribMaster.Mobile
                     }
                     // The assembly status is shown only for kit items. Other item types skip it
                     // even when the text is set.
-                    if (this.Hot.ItemType == (int)ItemType.Kit)
+                    if (this.Hot.ItemType == (int)ItemTypes.Kit)
                     {
                         if (!string.IsNullOrEmpty(this.Hot.SerialAssemblyStatus))
                         {
@@ -301,7 +296,7 @@ namespace ValviVik.CribMaster.Mobile
                         s = string.Format("\r\nChecked Out To: {0}", this.Hot.SerialCheckOutEmployeeName);
                         hot.Append(s);
                     }
-                    if (this.Hot.ItemType == (int)ItemType.Kit)
+                    if (this.Hot.ItemType == (int)ItemTypes.Kit)
                     {
                         if (!string.IsNullOrEmpty(this.Hot.SerialAssemblyStatus))
                         {
@@ -472,7 +467,7 @@ namespace ValviVik.CribMaster.Mobile
                         s = string.Format("\r\nSerial Home Area: {0}", this.Hot.SerialHomeArea);
                         hot.Append(s);
                     }
-                    if (this.Hot.ItemType == (int)ItemType.Kit)
+                    if (this.Hot.ItemType == (int)ItemTypes.Kit)
                     {
                         if (!string.IsNullOrEmpty(this.Hot.SerialAssemblyStatus))
                         {
@@ -553,7 +548,7 @@ namespace ValviVik.CribMaster.Mobile
                         s = string.Format("\r\nChecked Out To: {0}", this.Hot.SerialCheckOutEmployeeName);
                         hot.Append(s);
                     }
-                    if (this.Hot.ItemType == (int)ItemType.Kit)
+                    if (this.Hot.ItemType == (int)ItemTypes.Kit)
                     {
                         if (!string.IsNullOrEmpty(this.Hot.SerialAssemblyStatus))
                         {
@@ -780,7 +775,7 @@ namespace ValviVik.CribMaster.Mobile
                         s = string.Format("\r\nChecked Out To: {0}", this.Hot.SerialCheckOutEmployeeName);
                         hot.Append(s);
                     }
-                    if (this.Hot.ItemType == (int)ItemType.Kit)
+                    if (this.Hot.ItemType == (int)ItemTypes.Kit)
                     {
                         if (!string.IsNullOrEmpty(this.Hot.SerialAssemblyStatus))
                         {
@@ -946,7 +941,7 @@ namespace ValviVik.CribMaster.Mobile
                             s = string.Format("\r\nChecked Out To: {0}", this.Hot.SerialCheckOutEmployeeName);
                             hot.Append(s);
                         }
-                        if (this.Hot.ItemType == (int)ItemType.Kit)
+                        if (this.Hot.ItemType == (int)ItemTypes.Kit)
                         {
                             if (!string.IsNullOrEmpty(this.Hot.SerialAssemblyStatus))
                             {
@@ -1103,7 +1098,7 @@ namespace ValviVik.CribMaster.Mobile
                         s = string.Format("\r\nChecked Out To: {0}", this.Hot.SerialCheckOutEmployeeName);
                         hot.Append(s);
                     }
-                    if (this.Hot.ItemType == (int)ItemType.Kit)
+                    if (this.Hot.ItemType == (int)ItemTypes.Kit)
                     {
                         if (!string.IsNullOrEmpty(this.Hot.SerialAssemblyStatus))
                         {
@@ -1790,7 +1785,7 @@ namespace ValviVik.CribMaster.Mobile
                         s = string.Format("\r\nChecked Out To: {0}", this.Hot.SerialCheckOutEmployeeName);
                         hot.Append(s);
                     }
-                    if (this.Hot.ItemType == (int)ItemType.Kit)
+                    if (this.Hot.ItemType == (int)ItemTypes.Kit)
                     {
                         if (!string.IsNullOrEmpty(this.Hot.SerialAssemblyStatus))
                         {

@@ -10,24 +10,15 @@ using Csla.WORMapper.Util;
 using Microsoft.Win32;
 using ValviVik.CribMaster.BOL.Managers.IssueManager;
 using ValviVik.CribMaster.BOL.Managers;
-using ValviVik.CribMaster.BOL.Global;
 using ValviVik.CribMaster.BOL.ATR;
-using ValviVik.CribMaster.BOL.ATR.DroidManager;
-using ValviVik.CribMaster.BOL.Managers.AssemblyManager;
-using ValviVik.CribMaster.BOL.Managers.CheckInManager;
-using ValviVik.CribMaster.BOL.Managers.PurchInManager;
-using ValviVik.CribMaster.BOL.Managers.ReservationManager;
-using ValviVik.CribMaster.BOL.Managers.TransferManager;
-using ValviVik.CribMaster.BOL.Managers.CountManager;
-using ValviVik.CribMaster.BOL.Managers.BinEditManager;
+using static ValviVik.CribMaster.BOL.Managers.TransferManager;
 using ValviVik.CribMaster.Data;
-using ValviVik.CribMaster.Data.Managers;
 using ValviVik.CribMaster.Data.NameValueLists;
 using ValviVik.CribMaster.Data.Util;
-using ValviVik.CribMaster.Data.Security.SecurityMgrProxy;
+using static ValviVik.CribMaster.Data.Security.SecurityMgrProxy;
 using ValviVik.CribMaster.Util;
-using ValviVik.CribMaster.Crystal;
 
+using ValviVik.CribMaster.Crystal;
 namespace ValviVik.CribMaster.Mobile
 {
     public partial class RFMgr

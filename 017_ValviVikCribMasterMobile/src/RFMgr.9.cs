@@ -220,7 +220,7 @@ namespace ValviVik.CribMaster.Mobile
             else
             {
                 cribSpace = Data.CribSpace.Create();
-                cribSpace.Crib = Data.STATION.CribOf(Prefix);
+                cribSpace.Crib = (short)Data.STATION.CribOf(Prefix);
                 cribSpace.BinPrefix = Data.STATION.BinOf(Prefix);
                 cribSpace.BoxSize = "Large";
                 cribSpace.Description = "System Generated";

@@ -10,7 +10,6 @@ namespace ValviVik.CribMaster.Mobile {
     using ValviVik.CribMaster.BOL;
     using ValviVik.CribMaster.Data;
     using ValviVik.CribMaster.Data.Util;
-    using ValviVik.CribMaster.Mobile.CPPNativeProxy;
     using ValviVik.CribMaster.Util;
 
     using ValviVik.CribMaster.BOL.Properties;

@@ -14,7 +14,7 @@ namespace ValviVik.CribMaster.Mobile {
 	/// <summary>
 	/// contains the parts of the state machine for FOD and Scrap RF actions
 	/// </summary>
-	public partial class RFMgr : DLitem {
+	public partial class RFMgr {
 
         /// <summary>
         /// State handler pattern: fOut true draws this screen; fOut false handles the reply in
@@ -1239,7 +1239,7 @@ namespace ValviVik.CribMaster.Mobile {
                         {
                             mgr.SetCurrentAction(RF_SCRAPPEDALREADY);
                         }
-                        else if (mgr.Hot.ItemType == (short)CribMaster.Data.ItemTypes.eGaugeTool)
+                        else if (mgr.Hot.ItemType == (short)CribMaster.Data.ItemTypes.Gauge)
                         {
                             mgr.SetCurrentAction(RF_SCRAPNOGAUGE);
                         }

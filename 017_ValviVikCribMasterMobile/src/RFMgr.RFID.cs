@@ -5,6 +5,7 @@ using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.BOL.Managers;
 using WORMapper = Csla.WORMapper;
 
+using SerialItemManager = ValviVik.CribMaster.BOL.Managers.SerialItemManager;
 namespace ValviVik.CribMaster.Mobile
 {
     public partial class RFMgr
@@ -196,7 +197,7 @@ namespace ValviVik.CribMaster.Mobile
                         mgr.Hot.ItemID,
                         mgr.Hot.SerialId,
                         mgr.Hot.ItemName,
-                        (int)SerialStatusEnum.CHECKEDIN);
+                        (int)GaugeStatuses.CheckedIn);
                     mgr.Hot.SerialStatusText = mgr.GetSerialStatusText((int)GaugeStatuses.CheckedIn);
                     mgr.SetCurrentAction(RF_ASSIGNNEXT);
                 }
@@ -284,7 +285,7 @@ namespace ValviVik.CribMaster.Mobile
                             theStation.StopOrdering = true;
                             theStation.CountType = mgr.Hot.CribBinCountType;
 
-                            var theCrib = Crib.GetCachedCrib(theStation.Crib.GetValueOrDefault());
+                            var theCrib = Crib.GetCachedCrib(theStation.Crib);
                             // Without a cached crib the bin is not initialized or saved, and the
                             // flow reports no primary.
                             if (theCrib != null)

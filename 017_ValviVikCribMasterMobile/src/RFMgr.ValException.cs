@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Csla.WORMapper;
 using Csla.WORMapper.Util;
-using WilsonORMapper;
 using Csla;
 using ValviVik.CribMaster.Util;
 using ValviVik.CribMaster.BOL;

@@ -524,7 +524,7 @@ namespace ValviVik.CribMaster.Mobile
 					InventryGauge ig = InventryGauge.GetFirst("ItemNumber={0}", "", Hot.ItemID);
 					if (ig != null)
 					{
-						if (Hot.ItemTrackUsage || ((Gauge.GetCertifyIntervalType(g, ig, out CertificationIntervalCheckout, out WarningCheckout) == CertifyType.cvtUsage) && (CertificationIntervalCheckout.GetValueOrDefault(0) > 0)))
+						if (Hot.ItemTrackUsage || ((Gauge.GetCertifyIntervalType(g, ig, out CertificationIntervalCheckout, out WarningCheckout) == (int)CertIntervalTypeOptions.Usage) && (CertificationIntervalCheckout.GetValueOrDefault(0) > 0)))
 						{
 							ret = true;
 						}

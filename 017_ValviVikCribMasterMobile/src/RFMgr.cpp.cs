@@ -4,7 +4,6 @@ using Microsoft.Win32;
 using System.Text.RegularExpressions;
 
 using Csla;
-using CPPNativeProxy;
 
 
 namespace ValviVik.CribMaster.Mobile
@@ -12,48 +11,13 @@ namespace ValviVik.CribMaster.Mobile
 	public partial class RFMgr
 	{
 		#region Constants
-		public const int RF_ITEM = 30;
-		public const int RF_QUANTITYBIG = 36;
-		public const int RF_CHECKBADID = 40;
-		public const int RF_ISSUEOUTOFRANGE = 78;
-		public const int RF_ISSUEBULKNOACTION = 126;
-		public const int RF_TRANSFERDESTINATION = 201;
-		public const int RF_TRANSFERSCANID = 203;
-		public const int RF_TRANSFERBADCRIBBIN = 204;
-		public const int RF_TRANSFERBADCRIB = 205;
-		public const int RF_TRANSFERNOBIN = 218;
-		public const int RF_TRANSFERDESTSCROLL = 224;
-		public const int RF_TRANSFERREVIEW = 274;
-		public const int RF_TRANSFERNOTREVIEWABLE = 275;
-		public const int RF_TRANSFERCONFIRMONE = 276;
-		public const int RF_TRANSFEREOGROUP = 277;
-		public const int RF_TRANSFERDEGROUP = 278;
-		public const int RF_TRANSFERNOTDEGROUP = 279;
-		public const int RF_TRANSFERNEWBINEARLY = 338;
-		public const int RF_ISSUEOOSRECORDED = 493;
-		public const int RF_ISSUERESERVETOOBIG = 611;
-		public const int RF_ISSUECONFIRMQUANTITY = 764;
 		#endregion
 
 		#region Properties
-    public HotStruct Hot { get; set; }
 
-		private string RX;
-		private bool fReserve;
-		private bool IssueBulkMode;
-		private TransfersScroll pTScroll;
-		private int ULONG_MAX;
-		private int MyDisplayLines;
-		private bool fIssueShowBinQuantity;
-		private bool fIssueShowOnOrder;
-		private bool fEngageCMAXPriorToIssue;
-		private bool fConfirmIssueQuantity;
-		private bool fAskGroupTransferConfirmation;
-		private bool fTransferAllowUnassignedCribBinDestination;
 		#endregion
 
 		#region Public Methods
-		public int CurrentAction { get; set; }
 		#endregion
 
 		#region Private Methods

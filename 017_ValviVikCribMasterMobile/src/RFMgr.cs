@@ -1,16 +1,10 @@
 using System.Collections.Generic;
 using System.IO;
-using ValviVik.Mobile.CPPNative.Proxy;
 using ValviVik.CribMaster.BOL;
 using ValviVik.CribMaster.Data;
 using Csla.WORMapper;
 using System.Security.Cryptography;
 using ValviVik.CribMaster.BOL.Managers;
-using ValviVik.CribMaster.BOL.Validation;
-using static ValviVik.CribMaster.Common.ChangeDock;
-using ValviVik.CribMaster.Common;
-using CribMaster;
-using CMUtil = ValviVik.CribMaster.BOL.CMUtil;
 using ValviVik.CribMaster.BOL.Managers.IssueManager;
 
 namespace ValviVik.CribMaster.Mobile

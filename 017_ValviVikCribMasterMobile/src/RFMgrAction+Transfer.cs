@@ -14,31 +14,8 @@ namespace ValviVik.CribMaster.Mobile
 		/// Screen action codes for the transfer flow. Each value is what SetCurrentAction receives
 		/// and is compared against CurrentAction, so changing one changes which screen is shown.
 		/// </summary>
-		public const int RF_TRANSFERDESTINATION = 201;
-		public const int RF_TRANSFERSCANID = 203;
-		public const int RF_TRANSFERCONFIRM = 207;
-		public const int RF_TRANSFERCOMPLETE = 208;
-		public const int RF_TRANSFERQUANTITY = 209;
-		public const int RF_TRANSFEROUTOFRANGE = 210;
-		public const int RF_TRANSFERQUANTITYBIG = 211;
-		public const int RF_TRANSFERSERIALID = 212;
-		public const int RF_TRANSFERBADSERIALID = 213;
-		public const int RF_TRANSFERNOTASSIGNED = 214;
-		public const int RF_TRANSFERNOTCHECKEDIN = 215;
-		public const int RF_TRANSFERGROUPEMPTY = 248;
-		public const int RF_TRANSFERGROUPPARTIAL = 249;
-		public const int RF_TRANSFERERROR = 270;
-		public const int RF_TRANSFERASSERTDEGROUP = 280;
-		public const int RF_TRANSFERQUANTITYDENIED = 297;
 
-		public const int RF_TRANSFERCHANGESOURCE = 339;
-		public const int RF_TRANSFERSOURCESCROLL = 340;
-		public const int RF_TRANSFERSOURCENOMATCH = 341;
-		public const int RF_TRANSFERPICKHOMECRIB = 353;
-		public const int RF_TRANSFERCOMPLETESPACE = 458;
-		public const int RF_TRANSFERSPACE = 459;
 
-        public const int RF_TRANSFERDELETE = 715; //Transfer Delete confirmation screen.
         #region Transfer
 
         /// <summary>
@@ -83,7 +60,7 @@ namespace ValviVik.CribMaster.Mobile
 									// 1 asks the worker, 0 reassigns the home crib without asking,
 									// and any other value keeps it. The default of 0 means an
 									// unset option reassigns.
-									int TransferReassignHomeCrib = Util.GlobalSettingsCache.Get("Options", "TransferReassignHomeCrib", 0);
+									int TransferReassignHomeCrib = Data.Util.GlobalSettingsCache.Get("Options", "TransferReassignHomeCrib", 0);
 
 									if(TransferReassignHomeCrib == 1 /*Ask Before*/){
 										BypassConfirm = true;

@@ -5,11 +5,11 @@ using Csla.WORMapper;
 using Csla.WORMapper.Util;
 using ValviVik.CribMaster.BOL.ATR;
 using ValviVik.CribMaster.BOL.Managers;
-using ValviVik.CribMaster.BOL.MOBILE;
 using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.Data.Util;
 
 
+using SerialItemManager = ValviVik.CribMaster.BOL.Managers.SerialItemManager;
 namespace ValviVik.CribMaster.Mobile
 {
     public partial class RFMgr
@@ -1066,16 +1066,16 @@ namespace ValviVik.CribMaster.Mobile
                 {
                     carrier.AppendFormat(
                         "EXISTS (SELECT * FROM PO WHERE PO.PONUMBER = PODETAIL.PONUMBER AND (PO.POStatusNo={0} OR PO.POStatusNo={1}) and PO.VendorPO={2}",
-                        (int)POStatusEnum.RemainingToReceive, 
-                        (int)POStatusEnum.Received,
+                        (int)POStatuses.Ordered, 
+                        (int)POStatuses.Partial,
                         Hot.VendorPONumber);
                 }
                 else
                 {
                     carrier.AppendFormat(
                         "EXISTS (SELECT * FROM PO WHERE PO.PONUMBER = PODETAIL.PONUMBER AND (PO.POStatusNo={0} OR PO.POStatusNo={1})",
-                        (int)POStatusEnum.RemainingToReceive,
-                        (int)POStatusEnum.Received);
+                        (int)POStatuses.Ordered,
+                        (int)POStatuses.Partial);
                 }
                 // Without a specific PO detail, only lines with a crib bin are offered.
                 if (Hot.PODetailID != 0)

@@ -1,5 +1,6 @@
 using System;
 using Csla;
+using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.Data.Util;
 
 namespace ValviVik.CribMaster.Mobile

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using basRF = ValviVik.CribMaster.Mobile.RFMgr;
 
 
 namespace ValviVik.CribMaster.Mobile

@@ -11,7 +11,6 @@ using ValviVik.CribMaster.BOL;
 using ValviVik.CribMaster.BOL.Managers.Receiving;
 using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.Data.Util;
-using ValviVik.CribMaster.Proc;
 using ValviVik.CribMaster.Util;
 
 

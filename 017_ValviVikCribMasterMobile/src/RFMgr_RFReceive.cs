@@ -7,17 +7,8 @@ using Csla.WORMapper;
 using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.Data.Util;
 using ValviVik.CribMaster.BOL;
-using ValviVik.CribMaster.BOL.Decisions.Reorder;
-using ValviVik.CribMaster.BOL.Decisions.Suggestion;
-using ValviVik.CribMaster.BOL.Managers.Issuing;
 using ValviVik.CribMaster.BOL.Managers.Receiving;
-using ValviVik.CribMaster.BOL.Managers.Relocating;
-using ValviVik.CribMaster.DAL.Managers.Station;
-using ValviVik.CribMaster.Exceptions;
-using ValviVik.CribMaster.Exceptions.BOL.Managers.Issuing;
-using ValviVik.CribMaster.Exceptions.BOL.Managers.Station;
 using ValviVik.CribMaster.Util;
-using CPPNativeProxy;
 
 namespace ValviVik.CribMaster.Mobile
 {

@@ -116,7 +116,7 @@ namespace ValviVik.CribMaster.Mobile
 							{
 								// General gauges that need calibration go to the certify screen
 								// before they can be added.
-								if (Hot.KitMoveItemType == (int) Data.InventoryType.GeneralGauge && GeneralGaugeNeedsCalibration(Hot.KitMoveSerialID))
+								if (Hot.KitMoveItemType == (int) ItemTypes.Gauge && GeneralGaugeNeedsCalibration(Hot.KitMoveSerialID))
 								{
 									SetCurrentAction(RF_KITSERIALCERTIFY);
 								}
@@ -310,7 +310,7 @@ namespace ValviVik.CribMaster.Mobile
 			his = STATION.Get(TheBin);
 			if (his != null)
 			{
-				if (his.InventoryItem.ItemType == (short)InventoryType.Kit)
+				if (his.InventoryItem.ItemType == (short)ItemTypes.Kit)
 				{
 					// Only a serialized kit must be checked in; a non-serialized kit skips this
 					// check.
@@ -326,7 +326,7 @@ namespace ValviVik.CribMaster.Mobile
 						Hot.CribBin = his.CribBin;
 						Hot.ItemID = his.Item;
 						Hot.ItemName = Trunc(XDesc(PickDescFromStat(his)));
-						Hot.ItemType = (int) InventoryType.Kit;
+						Hot.ItemType = (int) ItemTypes.Kit;
 
 						// Pending transfers are looked up by the scanned kit serial here.
 						// KitValidKitBin looks them up by destination crib bin instead.
@@ -363,7 +363,7 @@ namespace ValviVik.CribMaster.Mobile
 			his = STATION.Get(this.RX);
 			if (his != null)
 			{
-				if (his.ItemType == (short)InventoryType.Kit)
+				if (his.ItemType == (short)ItemTypes.Kit)
 				{
 					if (his.InventoryItem != null)
 					{
@@ -381,7 +381,7 @@ namespace ValviVik.CribMaster.Mobile
 					Hot.CribBin = his.CribBin;
 					Hot.ItemID = his.Item;
 					Hot.ItemName = Trunc(XDesc(PickDescFromStat(his)));
-					Hot.ItemType = (int) InventoryType.Kit;
+					Hot.ItemType = (int) ItemTypes.Kit;
 
 					if (GenericTransfersPendingForCribBin(his.CribBin))
 					{
@@ -416,11 +416,11 @@ namespace ValviVik.CribMaster.Mobile
 			kitInv = INVENTRY.Get(this.RX);
 			if (kitInv != null)
 			{
-				if (kitInv.ItemType == (short)InventoryType.Kit)
+				if (kitInv.ItemType == (short)ItemTypes.Kit)
 				{
 					Hot.ItemID = kitInv.ItemNumber;
 					Hot.ItemName = Trunc(XDesc(PickDescFromInv(kitInv)));
-					Hot.ItemType = (int) InventoryType.Kit;
+					Hot.ItemType = (int) ItemTypes.Kit;
 
 					if ((kitInv.Serialized ?? (Int16)0) != 0)
 					{
@@ -903,11 +903,11 @@ namespace ValviVik.CribMaster.Mobile
 						else
 						{
 							// Each item type gets its own add/remove screen.
-							if (Hot.KitMoveItemType == (int) Data.InventoryType.Gauge)
+							if (Hot.KitMoveItemType == (int) ItemTypes.Gauge)
 							{
 								SetCurrentAction(RF_KITADDREMOVE1);
 							}
-							else if (Hot.KitMoveItemType == (int) Data.InventoryType.SerializedTool)
+							else if (Hot.KitMoveItemType == (int) ItemTypes.Durable)
 							{
 								SetCurrentAction(RF_KITADDREMOVE2);
 							}

@@ -9,7 +9,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using ValviVik.CribMaster.BOL;
 using static ValviVik.CribMaster.BOL.ContextHelper;
-using ValviVik.CribMaster.BOL.Mobile;
 using ValviVik.CribMaster.BOL.Util;
 using ValviVik.CribMaster.BOL.WxUser;
 using ValviVik.CribMaster.Data;

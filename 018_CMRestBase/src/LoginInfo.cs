@@ -13,7 +13,6 @@ using ValviVik.CribMaster.Data;
 using Csla.WORMapper;
 using Csla.WORMapper.Util;
 using ValviVik.CribMaster.BOL.WxUser;
-using ValviVik.CribMaster.BOL.Mobile;
 using ValviVik.CribMaster.BOL.Managers;
 using ValviVik.CribMaster.BOL.Util;
 using ValviVik.CribMaster.Util;

@@ -23,4 +23,6 @@ namespace ValviVik.CribMaster.UI
             get { return _dataSource; }
         }
     }
+
+    public delegate void DoProcessingEventHandler(object sender, DoProcessingEventArgs e);
 }

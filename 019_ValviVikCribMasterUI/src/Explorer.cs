@@ -13,7 +13,6 @@ using ValviVik.CribMaster.BOL.WxUser;
 using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.UI.Commands;
 using ValviVik.CribMaster.UI.Forms;
-using ValviVik.CribMaster.UI.MDIContainer;
 using ValviVik.CribMaster.UI.Util;
 using ValviVik.CribMaster.Util;
 

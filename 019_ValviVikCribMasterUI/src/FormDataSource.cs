@@ -75,7 +75,7 @@ namespace ValviVik.CribMaster.UI
 
         private void LoadODBCDataSources()
         {
-            List<OdbcDSN> odbcDsns = OdbcEnumerator.GetOdbcDataSources(OdbcDSN.DSNTypeFlag.SystemDSN | OdbcDSN.DSNTypeFlag.UserDSN | OdbcDSN.DSNTypeFlag.FileDSN);
+            List<OdbcDSN> odbcDsns = OdbcEnumerator.GetOdbcDataSources(OdbcDSN.DSNTypeFlag.Any);
             comboBoxSources.Properties.Items.AddRange(odbcDsns);
         }
 

@@ -28,4 +28,6 @@ namespace ValviVik.CribMaster.UI
             }
         }
     }
+
+    public delegate void GetResultEventHandler(object sender, GetResultEventArgs args);
 }

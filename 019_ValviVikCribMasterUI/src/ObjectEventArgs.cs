@@ -19,4 +19,6 @@ namespace ValviVik.CribMaster.UI
             get { return _object; }
         }
     }
+
+    public delegate void ObjectEventHandler<T>(object sender, ObjectEventArgs<T> e);
 }

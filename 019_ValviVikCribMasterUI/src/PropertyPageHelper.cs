@@ -32,7 +32,6 @@ using ValviVik.CribMaster.UI.PropertyPage.EmployeeTabs;
 using ValviVik.CribMaster.UI.PropertyPage.EmployeeControls;
 using ValviVik.CribMaster.UI.PropertyPage.InventoryControls;
 using ValviVik.CribMaster.UI.PropertyPage.ItemSerialControls;
-using ValviVik.CribMaster.UI.PropertyPage.UserTableControls;
 using ValviVik.CribMaster.UI.PropertyPage.PMControls;
 using ValviVik.CribMaster.UI.PropertyPage.AssetControls;
 using ValviVik.CribMaster.UI.PropertyPage.CommonControls;
@@ -42,16 +41,13 @@ using ValviVik.Crystal.Interface;
 using ValviVik.CPPNativeProxy;
 using ValviVik.CribMaster.UI.PropertyPage.SupplierControls;
 using ValviVik.CribMaster.UI.PropertyPage.WorkOrderControls;
-using ValviVik.CribMaster.UI.PropertyPage.TaskControls;
 using ValviVik.CribMaster.UI.PropertyPage.TransactionControls;
 using ValviVik.CribMaster.UI.PropertyPage.ReservationControls;
 using ValviVik.CribMaster.UI.PropertyPage.RequestControls;
 using ValviVik.CribMaster.UI.PropertyPage.BatchLogControls;
 using ValviVik.CribMaster.UI.PropertyPage.CNSControls;
-using ValviVik.CribMaster.UI.PropertyPage.MachineConfigurationControls;
 using ValviVik.CribMaster.UI.PropertyPage.CribControls;
 using ValviVik.CribMaster.UI.PropertyPage.CameraControls;
-using ValviVik.CribMaster.UI.PropertyPage.ReportControls;
 namespace ValviVik.CribMaster.UI
 {
     /// <summary>
@@ -946,7 +942,7 @@ namespace ValviVik.CribMaster.UI
                                               // Moving a task changes its sequence values in the
                                               // parent list. The view is then sorted again by
                                               // sequence so the row order on screen matches.
-                                              ResequenceHelper<WOTask>.MoveUp(tasklist, task);
+                                              ResequenceHelper<WOTask>.MoveUp(tasklist, task, 1);
                                               taskView.SortByField("WOTaskSequence", ColumnSortOrder.Ascending);
                                           }
                                       }
@@ -962,7 +958,7 @@ namespace ValviVik.CribMaster.UI
                                           IList<WOTask> tasklist = task.GetParent() as IList<WOTask>;
                                           if (tasklist != null)
                                           {
-                                              ResequenceHelper<WOTask>.MoveDown(tasklist, task);
+                                              ResequenceHelper<WOTask>.MoveDown(tasklist, task, 1);
                                               taskView.SortByField("WOTaskSequence", ColumnSortOrder.Ascending);
                                           }
                                       }
@@ -1443,7 +1439,7 @@ namespace ValviVik.CribMaster.UI
                 {
                     // Moving a row changes its sequence within the profile's mapping list. Unlike
                     // the task grid, the view is not sorted again afterwards.
-                    ResequenceHelper<BarCodeMapping>.MoveUp(((SiteProfile)grp.CurrentObject).BarCodeMappingList, item);
+                    ResequenceHelper<BarCodeMapping>.MoveUp(((SiteProfile)grp.CurrentObject).BarCodeMappingList, item, 1);
                 }
             };
             grp.AddToolBarLargeButtonItem("Move Down", Resources.list_down_32, false).ItemClick += (s, args) =>
@@ -1451,7 +1447,7 @@ namespace ValviVik.CribMaster.UI
                 BarCodeMapping item = grp.LazyChildrenGridControl.CurrentListObject as BarCodeMapping;
                 if (item != null)
                 {
-                    ResequenceHelper<BarCodeMapping>.MoveDown(((SiteProfile)grp.CurrentObject).BarCodeMappingList, item);
+                    ResequenceHelper<BarCodeMapping>.MoveDown(((SiteProfile)grp.CurrentObject).BarCodeMappingList, item, 1);
                 }
             };
 

@@ -1,6 +1,7 @@
 using System;
 using ValviVik.Crystal.Interface;
 
+using ValviVik.CribMaster.BOL.Ranger;
 
 
 using ValviVik.CribMaster.BOL;
@@ -12,7 +13,6 @@ using System.Globalization;
 
 using ValviVik.CribMaster.BOL.Managers;
 
-using ValviVik.CribMaster.BOL.Ranger;
 
 
 

@@ -8,14 +8,13 @@ using DevExpress.XtraGrid.Registrator;
 using DevExpress.XtraGrid.Views.Grid;
 using ValviVik.CribMaster.BOL;
 using ValviVik.CribMaster.BOL.Util;
-using ValviVik.CribMaster.DataAccess;
-using ValviVik.CribMaster.DataAccess.DACO;
-using ValviVik.CribMaster.UI.Print;
 using ValviVik.CribMaster.UI.Util;
 using ValviVik.CribMaster.Util;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraEditors.Repository;
+using DevExpress.Data;
+using DevExpress.XtraGrid;
 
 namespace ValviVik.CribMaster.UI
 {
@@ -218,7 +217,7 @@ namespace ValviVik.CribMaster.UI
 						_viewName = EntityType.Name.ToUpperInvariant();
 					else if (DataSource != null)
 					{
-						Type itemType = DataHelper.Global.GetListObjectType(DataSource.GetType());
+						Type itemType = Csla.WORMapper.DataHelper.Global.GetListObjectType(DataSource.GetType());
 						if (itemType != null)
 							return itemType.Name.ToUpperInvariant();
 					}

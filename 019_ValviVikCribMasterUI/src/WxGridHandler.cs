@@ -11,8 +11,6 @@ namespace ValviVik.CribMaster.UI
 	using DevExpress.XtraGrid.Views.Grid;
 	using DevExpress.XtraEditors;
 	using DevExpress.XtraEditors.Repository;
-	using WxStatic.Windows.Drawing;
-	using System.Drawing.Drawing2D;
 	using Csla.WORMapper;
 	using DevExpress.Utils.Drawing;
 	using ValviVik.CribMaster.Data.Util;

@@ -25,23 +25,17 @@ using DevExpress.Utils.Menu;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.Skins;
-using CribMaster.CustomControls;
 using DevExpress.XtraEditors.Controls;
 
-using ValviVik.ADOMapper;
 using ValviVik.CribMaster.BOL;
 using ValviVik.CribMaster.BOL.Properties;
 using ValviVik.CribMaster.BOL.Util;
 using ValviVik.CribMaster.Data;
-using ValviVik.CribMaster.Data.BOLManagers;
 using ValviVik.CribMaster.Data.Security;
 using ValviVik.CribMaster.Data.Util;
-using ValviVik.CribMaster.Generated.Common;
 using ValviVik.CribMaster.UI.ContextMenus;
-using ValviVik.CribMaster.UI.CrystalReports;
 using ValviVik.CribMaster.UI.Util;
 using ValviVik.CribMaster.UI.Controls;
-using ValviVik.CribMaster.UI.UTIL;
 using ValviVik.CribMaster.Util;
 
 using Csla;
@@ -259,6 +253,13 @@ namespace ValviVik.CribMaster.UI
 					this.Columns.Add(g);
 			}
 			
+			return g;
+		}
+		
+		public GridColumn AddColumn(string FieldName, string Caption, DevExpress.Data.UnboundColumnType unboundType)
+		{
+			GridColumn g = AddColumn(FieldName, Caption, this.Columns.Count);
+			g.UnboundType = unboundType;
 			return g;
 		}
 		
@@ -2190,7 +2191,7 @@ namespace ValviVik.CribMaster.UI
 
 			public object CellValue
 			{
-				get { return ColumnView.GetRowCellValueCore(_rowHandle, _column); }
+				get { return ((ColumnView)_column.View).GetRowCellValueCore(_rowHandle, _column); }
 			}
 
 			protected internal void Assign(int rowHandle, GridColumn column)

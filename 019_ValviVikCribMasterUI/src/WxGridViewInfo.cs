@@ -9,7 +9,6 @@ namespace ValviVik.CribMaster.UI
 	using ValviVik.CribMaster.BOL;
 	using ValviVik.CribMaster.Data.Util;
 	using ValviVik.CribMaster.Util;
-	using WxStatic.Windows.Forms;
 
 	/// <summary>
 	/// Grid view info that caps the automatic best-fit width of every column at the shared maximum,

@@ -5,15 +5,12 @@ namespace ValviVik.CribMaster.UI
 	using System.Windows.Forms;
 	using DevExpress.Skins;
 	using Csla.WORMapper;
-	using ValviVik.CribMaster.BOL.ContextHelper;
+	using static ValviVik.CribMaster.BOL.ContextHelper;
 	using ValviVik.CribMaster.Data;
 	using ValviVik.CribMaster.Data.Util;
-	using ValviVik.CribMaster.Properties;
 	using ValviVik.CribMaster.UI.Forms;
 	using ValviVik.CribMaster.UI.Util;
 	using ValviVik.CribMaster.Util;
-	using ValviVik.Security.Cryptography;
-	using WxStatic.Diagnostics;
 
 	public class WxSystem
 	{
@@ -168,9 +165,9 @@ namespace ValviVik.CribMaster.UI
         }
 
 
-        public static ValviVik.CribMaster.Util.DataHelper DataHelper
+        public static Csla.WORMapper.DataHelper DataHelper
         {
-            get { return ValviVik.CribMaster.Util.DataHelper.Global; }
+            get { return Csla.WORMapper.DataHelper.Global; }
         }
 
         public static UserManager UserManager

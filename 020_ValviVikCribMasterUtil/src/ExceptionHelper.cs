@@ -8,7 +8,7 @@ namespace ValviVik.CribMaster.Util
     /// </summary>
     public static class ExceptionHelper
     {
-        public static Exception GetInnermostException(Exception e)
+        public static Exception GetInnermostException(this Exception e)
         {
             while (e != null && e.InnerException != null)
             {

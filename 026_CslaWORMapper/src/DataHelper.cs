@@ -60,6 +60,21 @@ namespace Csla.WORMapper
             return DefaultNameSpace + "." + tableName + "," + Cfg.AssemblyTable["Base"].ShortName;
         }
 
+        /// <summary>
+        /// The item type of a list type: T of an IList&lt;T&gt;, else the type of its int indexer;
+        /// null when neither tells it.
+        /// </summary>
+        public Type GetListObjectType(Type listType)
+        {
+            foreach (Type i in listType.GetInterfaces())
+            {
+                if (i.IsGenericType && i.GetGenericTypeDefinition() == typeof(System.Collections.Generic.IList<>))
+                    return i.GetGenericArguments()[0];
+            }
+            PropertyInfo item = listType.GetProperty("Item", new Type[] { typeof(int) });
+            return item == null || item.PropertyType == typeof(object) ? null : item.PropertyType;
+        }
+
         public Type GetEntityType(string tableName)
         {
             return Type.GetType(GetEntityTypeName(tableName), false, true);

@@ -344,7 +344,7 @@ namespace Csla.WORMapper
         /// <summary>
         /// Expression builder to parse SQL functions into ORM filters
         /// </summary>
-        public static string GetWhereClause(DevExpress.Data.Filtering.CriteriaOperator O)
+        public static string GetWhereClause(this DevExpress.Data.Filtering.CriteriaOperator O)
         {
             DevExpress.Data.Filtering.OperandValue[] parameters;
             DevExpress.Data.Filtering.CriteriaOperator.ToBasicStyleString(O, out parameters);

@@ -853,7 +853,7 @@ namespace Csla.WORMapper {
             return CommandWithArg<T, RetrieveFirstCommand, ObjectQueryCriteria>.Execute(DefaultDatabaseKey, criteria);
         }
 
-        public static void Refresh(T obj) {
+        public static T Refresh(T obj) {
             // The fresh copy is loaded from the database and copied into obj, so references held
             // by other code see the reloaded values.
             obj.Refresh().CopyFields(obj);
@@ -862,6 +862,7 @@ namespace Csla.WORMapper {
             obj.ClearConcurrencyCache();
             if (obj.BrokenRulesCollection.Count > 0) obj.RecheckRules();
             obj.OnUnknownPropertyChanged();
+            return obj;
         }
 
         /// <summary>

@@ -11,8 +11,8 @@ using ValviVik.CribMaster.BOL.Ranger;
 using ValviVik.CribMaster.BOL.Managers;
 using ValviVik.CribMaster.Data;
 
-using CODBCMgr = ValviVik.CribMaster.Data.LocalSchemaManager.ODBCMgr;
 using ValviVik.CribMaster.Data.Util;
+using SQLCommand = Csla.WORMapper.SQLCommand;
 
 namespace ValviVik.CribMaster.Crystal {
 	public class CmCrystal {

@@ -1,7 +1,6 @@
 using CommonResources;
 using Csla.WORMapper;
 using System;
-using ValviVik.ATR.BOL;
 using ValviVik.ATR.Controls;
 using ValviVik.ATR.Data;
 using ValviVik.ATR.Hardware;

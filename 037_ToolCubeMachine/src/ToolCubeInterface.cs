@@ -10,7 +10,7 @@ using ValviVik.ATR.Data;
 using ValviVik.ATR.Hardware;
 using ValviVik.ATR.MachineManagement;
 using ValviVik.ATR.MachineManagement.Hardware;
-using ValviVik.CribMaster.Data;
+using Utilities = ValviVik.ATR.MachineManagement.Utilities;
 
 namespace ToolCubeMachine
 {

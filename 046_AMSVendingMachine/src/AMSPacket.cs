@@ -8,6 +8,7 @@ using ValviVik.ATR.BOL;
 using ValviVik.ATR.Hardware;
 using ValviVik.ATR.MachineManagement;
 using ValviVik.CribMaster.Data;
+using Utilities = ValviVik.ATR.MachineManagement.Utilities;
 
 namespace AMSVendingMachine
 {

@@ -8,8 +8,6 @@ using System.Windows.Forms;
 using ValviVik.ATR.BOL.Properties;
 
 using Csla;
-using Csla.Rules;
-using Csla.Threading;
 using Csla.WORMapper;
 
 using ValviVik.ATR.MachineManagement;

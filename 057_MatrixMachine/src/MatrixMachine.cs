@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Threading.Tasks;
-using CribMaster.BOL.Tables;
 using ValviVik.CribMaster.BOL.Managers;
 using ValviVik.CribMaster.BOL.Managers.Receiving;
 using ValviVik.ATR.Hardware;

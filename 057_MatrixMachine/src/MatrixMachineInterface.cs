@@ -215,9 +215,8 @@ namespace MatrixMachine
                     locations.AddRange(this.ParseLocation(bin));
                 }
 
-                // Previous bin lights are cleared first, so only the bins in this call remain
-                // marked.
-                this.SendClientMessage(MessageID.ClearCurrentLEDState, 0, 0, 0);
+                // The controller's protocol (058) has no message that clears the bin lights of an
+                // earlier call, so none is sent first.
                 foreach (var loc in locations)
                 {
                     if (loc[1] > 0 && loc[2] > 0)

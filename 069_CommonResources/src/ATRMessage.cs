@@ -796,5 +796,29 @@ namespace CommonResources
         public static string _Back { get { return ResourceManager.GetString("_Back"); } }
 
         public static string or_click_Details_for_more_information { get { return ResourceManager.GetString("or_click_Details_for_more_information"); } }
+
+        public static string Adjust_bin_quantities { get { return ResourceManager.GetString("Adjust_bin_quantities"); } }
+
+        public static string Assign_RFID_tags { get { return ResourceManager.GetString("Assign_RFID_tags"); } }
+
+        public static string Complete_transfers_from_other_cribs { get { return ResourceManager.GetString("Complete_transfers_from_other_cribs"); } }
+
+        public static string Count_bin_quantities { get { return ResourceManager.GetString("Count_bin_quantities"); } }
+
+        public static string Kiosk_options { get { return ResourceManager.GetString("Kiosk_options"); } }
+
+        public static string Kit_Inspection { get { return ResourceManager.GetString("Kit_Inspection"); } }
+
+        public static string Machine_diagnostics { get { return ResourceManager.GetString("Machine_diagnostics"); } }
+
+        public static string Maintain_bins_items_employees_and_suppliers { get { return ResourceManager.GetString("Maintain_bins_items_employees_and_suppliers"); } }
+
+        public static string RFID_administration { get { return ResourceManager.GetString("RFID_administration"); } }
+
+        public static string Receive_items_into_bins { get { return ResourceManager.GetString("Receive_items_into_bins"); } }
+
+        public static string Restock_bins { get { return ResourceManager.GetString("Restock_bins"); } }
+
+        public static string Select_Serial_ID { get { return ResourceManager.GetString("Select_Serial_ID"); } }
     }
 }

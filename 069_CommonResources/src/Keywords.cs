@@ -144,5 +144,25 @@ namespace CommonResources
         public static string packages { get { return ResourceManager.GetString("packages"); } }
 
         public static string remaining { get { return ResourceManager.GetString("remaining"); } }
+
+        public static string Adjust { get { return ResourceManager.GetString("Adjust"); } }
+
+        public static string Assign { get { return ResourceManager.GetString("Assign"); } }
+
+        public static string Count { get { return ResourceManager.GetString("Count"); } }
+
+        public static string OK { get { return ResourceManager.GetString("OK"); } }
+
+        public static string Password { get { return ResourceManager.GetString("Password"); } }
+
+        public static string RFID { get { return ResourceManager.GetString("RFID"); } }
+
+        public static string Receive { get { return ResourceManager.GetString("Receive"); } }
+
+        public static string Setup { get { return ResourceManager.GetString("Setup"); } }
+
+        public static string Stock { get { return ResourceManager.GetString("Stock"); } }
+
+        public static string Transfers { get { return ResourceManager.GetString("Transfers"); } }
     }
 }

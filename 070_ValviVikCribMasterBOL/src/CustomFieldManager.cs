@@ -28,6 +28,12 @@ namespace ValviVik.CribMaster.BOL
             }
         }
 
+        /// <summary>Reads the fields of the schema of a database key ("Base", "CNS"...) afresh.</summary>
+        public void ReloadCustomFields(string databaseKey)
+        {
+            Initialize((SchemaCategory)Enum.Parse(typeof(SchemaCategory), databaseKey, true));
+        }
+
         /// <summary>The data dictionary entries of a table.</summary>
         public List<DataDictionary> GetFieldList(string tableName)
         {

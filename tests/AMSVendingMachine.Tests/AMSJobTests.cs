@@ -1,25 +1,29 @@
 using System;
 using System.Collections.Generic;
+using System.Data.SQLite;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
 using StandIns.AMS;
+using ValviVik.ATR.BOL;
 using ValviVik.ATR.Hardware;
 using ValviVik.ATR.MachineManagement;
 using ValviVik.ATR.MachineManagement.Hardware;
 using Xunit;
 
-// GlobalManager and the crib settings are static: one test at a time.
+// GlobalManager, the crib settings and the local database are static: one test at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace AMSVendingMachine.Tests
 {
-    /// <summary>A socat pty pair; each test puts a fresh controller stand-in on the device end.</summary>
+    /// <summary>A socat pty pair, and the kiosk's local database for the event log; each test puts a fresh
+    /// controller stand-in on the device end.</summary>
     public sealed class PtyPair : IDisposable
     {
         public readonly string DriverEnd;
+        public readonly string Database = Path.GetFullPath("ams-tests.db");
         readonly Process socat;
 
         public PtyPair()
@@ -29,6 +33,21 @@ namespace AMSVendingMachine.Tests
                 "pty,raw,echo=0,link=" + DriverEnd + " pty,raw,echo=0,link=" + DriverEnd + "-dev") { UseShellExecute = false });
             for (int i = 0; i < 50 && !(File.Exists(DriverEnd) && File.Exists(DriverEnd + "-dev")); i++)
                 Thread.Sleep(100);
+
+            SQLiteConnection.ClearAllPools();
+            File.Delete(Database);
+            bool updated;
+            ATRSchemaManager.CheckSchema(out updated);
+        }
+
+        public long Count(string sql)
+        {
+            using (var conn = new SQLiteConnection("Data Source=" + Database))
+            {
+                conn.Open();
+                using (var cmd = new SQLiteCommand(sql, conn))
+                    return (long)cmd.ExecuteScalar();
+            }
         }
 
         public void Dispose()
@@ -73,6 +92,7 @@ namespace AMSVendingMachine.Tests
             settings.CribComPort = pty.DriverEnd;
             settings.ReadTry = 2;
             settings.SuppressBinDownload = false;
+            settings.BookOnNoDrop = true;
 
             Type type = Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "*.dll")
                 .SelectMany(file =>
@@ -105,6 +125,38 @@ namespace AMSVendingMachine.Tests
                 Thread.Sleep(50);
             Assert.Equal(0x06, vmc.LastHostAnswer);
             Assert.Empty(machineErrors);
+        }
+
+        [Fact]
+        public void HomingWalksEveryMotorAndOnlyTheConfiguredOnesAreHome()
+        {
+            var machine = LoadMachine("AMS Toolbox");
+
+            var responses = (List<AMSResponse>)((IHomeMotors)machine.HardwareInterface).HomeAllMotors();
+
+            Assert.Equal(80, responses.Count);
+            // configured at Initialize: the bins' motors 22, 23, 30, and 24 and 31, the right halves of the
+            // double-wide 23 and 30
+            Assert.Equal(new[] { "HOME_MOTOR*22 -> 200 0", "HOME_MOTOR*23 -> 200 0", "HOME_MOTOR*24 -> 200 0",
+                "HOME_MOTOR*30 -> 200 0", "HOME_MOTOR*31 -> 200 0" },
+                vmc.History().Where(h => h.StartsWith("HOME_MOTOR") && h.EndsWith(" 0")));
+            Assert.Equal(5, responses.Count(r => r.LineElements[0] == "0"));
+        }
+
+        [Fact]
+        public void NoDropIsBookedAndLoggedOnlyWhenTheSettingSaysSo()
+        {
+            LoadMachine("AMS Toolbox");
+            vmc.SetStock(22, 0);
+
+            Assert.True(MachineManager.GlobalManager.Issue("6-2-3", 1, 5));
+            Assert.Equal(1, pty.Count("SELECT COUNT(*) FROM EventLog WHERE EventLogMessage LIKE '%Drop was not detected%CribBin 6-2-3'"));
+            Assert.Empty(machineErrors);
+
+            ((Properties.Settings)Properties.Settings.Default.GetCribSettings(Crib, typeof(AMSMachine))).BookOnNoDrop = false;
+            Assert.False(MachineManager.GlobalManager.Issue("6-2-3", 1, 5));
+            Assert.Equal(CommonResources.ATRMessage.No_Drop_Detected, machineErrors.Single().Split(new[] { " / " }, StringSplitOptions.None)[0]);
+            Assert.Equal("VEND_NOW*22 -> 201 2", vmc.History().Last());
         }
 
         [Fact]
@@ -157,6 +209,20 @@ namespace AMSVendingMachine.Tests
             Assert.Contains(machineErrors, e => e.StartsWith(CommonResources.ATRMessage.No_response_from_AMS_Toolbox));
             // the port was left open by the failed command; the next one goes through
             Assert.Equal(HardwareStatus.Locked, MachineManager.GlobalManager.QueryStatus("6-2-3"));
+        }
+
+        [Fact]
+        public void ReplyThatDoesNotComeAfterTheAckIsNakedByTheHost()
+        {
+            LoadMachine("AMS Toolbox");
+            vmc.LoseNextReply = true;
+
+            Assert.Equal(HardwareStatus.Unknown, MachineManager.GlobalManager.QueryStatus("6-2-3"));
+
+            for (int i = 0; i < 20 && vmc.LastHostAnswer == 0; i++)
+                Thread.Sleep(50);
+            Assert.Equal(0x15, vmc.LastHostAnswer);   // after ReadTry (2) waits for the frame
+            Assert.StartsWith(CommonResources.ATRMessage.No_response_from_AMS_Toolbox, machineErrors.Single());
         }
 
         [Fact]

@@ -44,5 +44,17 @@ namespace CMRestBase.Tests
                 GlobalSettings.ForceDatabaseInitialization();
             }
         }
+
+        /// <summary>Runs a statement on the test file (the rows a test sets up).</summary>
+        public static void Execute(string sql)
+        {
+            EnsureCreated();
+            using (var connection = new SQLiteConnection("Data Source=" + _path))
+            {
+                connection.Open();
+                using (var command = new SQLiteCommand(sql, connection))
+                    command.ExecuteNonQuery();
+            }
+        }
     }
 }

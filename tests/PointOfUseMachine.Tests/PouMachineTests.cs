@@ -2,8 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Data.SQLite;
 using System.Reflection;
+using Csla.WORMapper;
 using ValviVik.ATR.BOL;
+using ValviVik.ATR.Data;
 using ValviVik.ATR.Hardware;
 using ValviVik.ATR.Hardware.MachineSpecificBL;
 using ValviVik.ATR.MachineManagement;
@@ -49,6 +52,7 @@ namespace PointOfUseMachine.Tests
         public void ManualCribIssuesReturnsAdjustsAndStocksWithoutHardware()
         {
             var machine = LoadMachine(false);
+            Assert.False(MachineManager.GlobalManager.CribIsTakeAfterIssue("7-A1"));
 
             Assert.Equal(HardwareStatus.Manual, MachineManager.GlobalManager.QueryStatus("7-A1"));
             Assert.True(MachineManager.GlobalManager.AskForIssueQuantity("7-A1"));
@@ -60,15 +64,38 @@ namespace PointOfUseMachine.Tests
             ((IAlarm)machine).PulseAlarm(100);
         }
 
-        [Fact]
-        public void MultiIssueCribTakesQuantitiesFromTheTakeListAndSetsItOnIssue()
+        static void NewBin(string cribBin, int crib, int quantity)
         {
+            STATION bin = WORMapperBusinessBase<STATION>.Create();
+            bin.CribBin = cribBin;
+            bin.Crib = crib;
+            bin.Item = "GLOVES-L";
+            bin.SetBinQuantity(quantity);
+            bin.Save();
+        }
+
+        [Fact]
+        public void MultiIssueCribListsItsStockedBinsToTakeAfterAnIssue()
+        {
+            SQLiteConnection.ClearAllPools();
+            File.Delete("pou-tests.db");
+            bool updated;
+            ATRSchemaManager.CheckSchema(out updated);
+            Inventry item = WORMapperBusinessBase<Inventry>.Create();
+            item.ItemNumber = "GLOVES-L";
+            item.Save();
+            NewBin("7-A2", Crib, 4);
+            NewBin("7-A1", Crib, 0);
+            NewBin("8-A1", 8, 6);
             LoadMachine(true);
+            ValviVik.ATR.BOL.Properties.Settings.Default.TakeScreenShoppingList = false;
             ATRLiteManager.Global.TakeAfterIssue = null;
 
+            Assert.True(MachineManager.GlobalManager.CribIsTakeAfterIssue("7-A1"));
             Assert.False(MachineManager.GlobalManager.AskForIssueQuantity("7-A1"));
             Assert.True(MachineManager.GlobalManager.Issue("7-A1", 1, 5));
-            Assert.NotNull(ATRLiteManager.Global.TakeAfterIssue);
+            // the crib's bins with stock at their default quantity, none of another crib
+            Assert.Equal(new[] { "7-A2" }, ATRLiteManager.Global.CreateTakeData().Select(t => t.CribBin).ToArray());
         }
     }
 }

@@ -1,24 +1,29 @@
 using System;
 using System.Collections.Generic;
+using System.Data.SQLite;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using Csla.WORMapper;
 using StandIns.ToolCube;
+using ValviVik.ATR.BOL;
+using ValviVik.ATR.Data;
 using ValviVik.ATR.Hardware;
 using ValviVik.ATR.MachineManagement;
 using ValviVik.ATR.MachineManagement.Hardware;
 using Xunit;
 
-// GlobalManager and the crib settings are static: one test at a time.
+// GlobalManager, the crib settings and the local database are static: one test at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace ToolCubeMachine.Tests
 {
-    /// <summary>A socat pty pair; each test puts a fresh controller stand-in on the device end.</summary>
+    /// <summary>A socat pty pair, and the kiosk's local database with the bins of crib 3.</summary>
     public sealed class PtyPair : IDisposable
     {
         public readonly string DriverEnd;
+        public readonly string Database = Path.GetFullPath("toolcube-tests.db");
         readonly Process socat;
 
         public PtyPair()
@@ -28,6 +33,40 @@ namespace ToolCubeMachine.Tests
                 "pty,raw,echo=0,link=" + DriverEnd + " pty,raw,echo=0,link=" + DriverEnd + "-dev") { UseShellExecute = false });
             for (int i = 0; i < 50 && !(File.Exists(DriverEnd) && File.Exists(DriverEnd + "-dev")); i++)
                 Thread.Sleep(100);
+
+            SQLiteConnection.ClearAllPools();
+            File.Delete(Database);
+            bool updated;
+            ATRSchemaManager.CheckSchema(out updated);
+            Inventry item = WORMapperBusinessBase<Inventry>.Create();
+            item.ItemNumber = "END-MILL-6";
+            item.Description1 = "End mill 6mm";
+            item.Save();
+            // drawer 4, compartments 2 deep, 3 of them, 2 an issue
+            NewBin("3-4-2-3", 4, 2);
+            // drawers 1-3 grouped, 2 compartments each, 1 an issue: 5 left, so drawers 1 and 2 are empty
+            NewBin("3-1-1-2-G3", 5, 1);
+        }
+
+        static void NewBin(string cribBin, int quantity, int defaultQty)
+        {
+            STATION bin = WORMapperBusinessBase<STATION>.Create();
+            bin.CribBin = cribBin;
+            bin.Crib = 3;
+            bin.Item = "END-MILL-6";
+            bin.OverrideDefaultQty = defaultQty;
+            bin.SetBinQuantity(quantity);
+            bin.Save();
+        }
+
+        public long Count(string sql)
+        {
+            using (var conn = new SQLiteConnection("Data Source=" + Database))
+            {
+                conn.Open();
+                using (var cmd = new SQLiteCommand(sql, conn))
+                    return (long)cmd.ExecuteScalar();
+            }
         }
 
         public void Dispose()
@@ -39,6 +78,8 @@ namespace ToolCubeMachine.Tests
         }
     }
 
+    /// <summary>J086: a ToolCube added to GlobalManager for crib 3 drives the controller stand-in (station 2)
+    /// on the other end of the pty.</summary>
     public class ToolCubeJobTests : IClassFixture<PtyPair>, IDisposable
     {
         const int Crib = 3, Station = 2;
@@ -76,59 +117,98 @@ namespace ToolCubeMachine.Tests
         }
 
         [Fact]
-        public void DrawerIsHomedCheckedAndVended()
+        public void IssueResetsHomesChecksThenVendsTheDrawerOfTheGroupThatHoldsStock()
         {
-            var machine = LoadMachine();
-            var hardware = (ToolCubeInterface)machine.HardwareInterface;
+            LoadMachine();
 
-            Assert.Equal(HardwareStatus.DrawerOpen, MachineManager.GlobalManager.QueryStatus("3-7"));
-            Assert.True(hardware.PreVend("3-1"));
-            Assert.True((bool)hardware.VendSelection(hardware.GetHardwareAddressFromCribBin("3-1")));
+            Assert.True(MachineManager.GlobalManager.Issue("3-1-1-2-G3", 1, 5));
 
-            Assert.Equal(new[] { "home drawer 7", "reset", "home drawer 1", "home drawer 1", "vend drawer 1 position 0" }, cube.History());
+            // 5 left at 1 a compartment, 2 compartments a drawer: the partly filled drawer is the third;
+            // its one filled compartment sits at position 2 from the top
+            Assert.Equal(new[] { "reset", "home drawer 1", "home drawer 1", "vend drawer 3 position 2" }, cube.History());
             Assert.Equal(4, cube.SpeedBump);   // the speed bump setting goes out before the vend
             Assert.Empty(machineErrors);
         }
 
         [Fact]
-        public void DrawerWhoseHomeSwitchFailsIsNotVendedAndTheBoardIsReset()
+        public void IssueOfNothingOpensTheDrawerForCountOrReceive()
         {
-            var machine = LoadMachine();
-            var hardware = (ToolCubeInterface)machine.HardwareInterface;
+            LoadMachine();
+
+            Assert.True(MachineManager.GlobalManager.Issue("3-4-2-3", 0, 4));
+
+            Assert.Equal("open drawer 4", cube.History().Last());
+            Assert.Empty(machineErrors);
+        }
+
+        [Fact]
+        public void SpeedFaultIsReportedButTheIssueStandsAndASafetyEventIsLogged()
+        {
+            LoadMachine();
+            cube.SpeedFaultOnNextVend = true;
+
+            Assert.True(MachineManager.GlobalManager.Issue("3-4-2-3", 1, 4));
+
+            // 4 left at 2 a compartment, 3 compartments 2 deep: the next full compartment opens at position 4
+            Assert.Equal(new[] { "vend drawer 4 position 4", "reset" }, cube.History().Skip(3));
+            Assert.Equal(CommonResources.ATRMessage.Error_vending_from_bin_Press_REDO_to_try_again + " / "
+                + CommonResources.ATRMessage.Speed_Fault_The_drawer_was_opened_too_quickly, machineErrors.Single());
+            Assert.Equal(1, pty.Count("SELECT COUNT(*) FROM EventLog WHERE EventLogAction = 'TOOLCUBE'"
+                + " AND EventLogMessage LIKE '%3-4-2-3 (End mill 6mm)%'"));
+        }
+
+        [Fact]
+        public void DrawerWhoseHomeSwitchFailsIsNotVended()
+        {
+            LoadMachine();
             cube.HomeSwitchFailed = true;
 
-            Assert.Equal(HardwareStatus.Error, MachineManager.GlobalManager.QueryStatus("3-2"));
-            Assert.False(hardware.PreVend("3-2"));
-            Assert.False((bool)hardware.VendSelection(hardware.GetHardwareAddressFromCribBin("3-2")));
+            Assert.Equal(HardwareStatus.Error, MachineManager.GlobalManager.QueryStatus("3-4-2-3"));
+            Assert.False(MachineManager.GlobalManager.Issue("3-4-2-3", 1, 4));
 
-            Assert.Equal("reset", cube.History().Last());
-            Assert.Equal(CommonResources.ATRMessage.Error_vending_from_bin + " / "
-                + CommonResources.ATRMessage.Unspecified_error_in_vending_process_Please_check_communication_ports_cables_and_drawer_hardware,
+            Assert.DoesNotContain(cube.History(), h => h.StartsWith("vend"));
+            Assert.Equal(CommonResources.ATRMessage.Unable_to_vend_from_ToolCube + " / "
+                + CommonResources.ATRMessage.Unable_to_vend_from_ToolCube_Either_a_drawer_is_open_andor_there_is_a_hardware_issue,
                 machineErrors.Last());
         }
 
         [Fact]
-        public void UnreadableDrawerNumberIsReportedAndGivesNoAddress()
+        public void FrameTheBoardNaksGivesNoStatus()
         {
             var machine = LoadMachine();
-            var hardware = (ToolCubeInterface)machine.HardwareInterface;
+            cube.LineNoiseOnNextFrame = true;
 
-            Assert.Null(hardware.GetHardwareAddressFromCribBin("3-X-2"));
-            Assert.Null(hardware.GetHardwareAddressFromCribBin("3-1-Y"));
+            // the driver waits out its poll budget (about 10 s) for an ACK that never comes
+            Assert.Equal(HardwareStatus.Error, machine.HardwareInterface.QueryStatus(null));
 
-            Assert.Equal(2, machineErrors.Count(e => e.StartsWith("Unable to open bin")));
+            Assert.Equal(new[] { "nak" }, cube.History());
+            Assert.Equal(HardwareStatus.DrawerOpen, machine.HardwareInterface.QueryStatus(null));
+        }
+
+        [Fact]
+        public void UnreadableDrawerNumberIsReportedAndNothingIsVended()
+        {
+            LoadMachine();
+
+            Assert.False(MachineManager.GlobalManager.Issue("3-X-2", 1, 4));
+            Assert.Null(((ToolCubeInterface)MachineManager.GlobalManager.Machines[0].HardwareInterface).GetHardwareAddressFromCribBin("3-1-Y"));
+
+            Assert.DoesNotContain(cube.History(), h => h.StartsWith("vend"));
+            Assert.Contains(machineErrors, e => e.StartsWith("Unable to open bin 3-X-2"));
+            Assert.Contains(machineErrors, e => e.StartsWith("Unable to open bin 3-1-Y"));
         }
 
         [Fact]
         public void QuantityIsAskedForSingleCompartmentBinsOutsideGroupsOrOnExtendedCubes()
         {
-            var machine = LoadMachine();
+            LoadMachine();
 
-            Assert.True(machine.UserChoosesIssueQuantity("3-1-2-1"));
-            Assert.False(machine.UserChoosesIssueQuantity("3-1-2-1-G3"));
-            Assert.False(machine.UserChoosesIssueQuantity("3-1-2-4"));
+            Assert.True(MachineManager.GlobalManager.AskForIssueQuantity("3-1-2-1"));
+            Assert.False(MachineManager.GlobalManager.AskForIssueQuantity("3-1-2-1-G3"));
+            Assert.False(MachineManager.GlobalManager.AskForIssueQuantity("3-1-2-4"));
             MachineManager.GlobalManager.Dispose();
-            Assert.True(LoadMachine(extendedCube: true).UserChoosesIssueQuantity("3-1-2-4"));
+            LoadMachine(extendedCube: true);
+            Assert.True(MachineManager.GlobalManager.AskForIssueQuantity("3-1-2-4"));
         }
     }
 }

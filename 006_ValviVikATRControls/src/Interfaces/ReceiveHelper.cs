@@ -11,14 +11,16 @@ using DevExpress.XtraGrid.Columns;
 using ValviVik.ATR.BOL;
 using ValviVik.ATR.Controls.Screens;
 using ValviVik.ATR.Data;
-using ValviVik.ATR.Hardware.MachineManager;
+using static ValviVik.ATR.Hardware.MachineManager;
+using ValviVik.ATR.Hardware;
 using ValviVik.ATR.MachineManagement;
 using ValviVik.ATR.MachineManagement.MachineSpecificBL;
 using ValviVik.CribMaster.BOL.Managers;
 using ValviVik.CribMaster.BOL.Managers.Receiving;
 using ValviVik.CribMaster.Data;
-using CommonResources = CommonResources.CommonResources;
+using STATION = ValviVik.ATR.Data.STATION;
 using WarnDialog = DevExpress.XtraEditors.XtraMessageBox;
+using Utilities = ValviVik.ATR.MachineManagement.Utilities;
 
 
 

@@ -10,7 +10,6 @@ using ValviVik.ATR.Controls.Wizards.BinWizard;
 using DevExpress.XtraPdfViewer;
 using ValviVik.CribMaster.Data.Util;
 using ValviVik.CribMaster.Localization;
-using ValviVik.ATR.Controls.Wizards.UserxWizard;
 
 namespace ValviVik.ATR.Controls.Screens
 {

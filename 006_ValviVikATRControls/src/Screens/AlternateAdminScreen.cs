@@ -5,9 +5,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using CMBOL;
-using ATRLiteBOL;
-using ATRLiteData;
 using ValviVik.ATR.Hardware;
 
 namespace ValviVik.ATR.Controls.Screens

@@ -7,7 +7,7 @@ using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.Data.Util;
 using ValviVik.CribMaster.UI.Util;
 using ValviVik.CribMaster.UI.Controls;
-using ValviVik.CribMaster.BOL.WxUser.SecurityManager;
+using static ValviVik.CribMaster.BOL.WxUser.SecurityManager;
 using ValviVik.CribMaster.BOL;
 using Csla.WORMapper;
 using ValviVik.ATR.BOL.Properties;

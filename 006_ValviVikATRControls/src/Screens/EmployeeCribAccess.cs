@@ -4,31 +4,21 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using CPPNativeProxy;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Views.Grid;
-using ValviVik.ATR.BOL.Crib;
-using ValviVik.ATR.BOL.iTools;
-using ValviVik.ATR.UI;
 using ValviVik.ATR.BOL.Properties;
-using ValviVik.ATR.ReviewEngine;
 using ValviVik.CribMaster.BOL.WxUser;
 using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.Localization;
 using ValviVik.CribMaster.Util;
 using System.Linq.Expressions;
-using ValviVik.ATR.UI.ScreenFrames;
-using CommonResources.Enumerations;
-using ValviVik.ATR.Comms;
 using ValviVik.CribMaster.UI.Util;
 using ValviVik.CribMaster.UI;
 using ValviVik.CribMaster.UI.Controls;
 using CommonResources;
-using ATRMachineManagement;
-using CMRFIDPrinter;
-using CMCrystal;
 using ValviVik.ATR.Controls.Properties;
+using Settings = ValviVik.ATR.BOL.Properties.Settings;
 
 namespace ValviVik.ATR.Controls.Screens
 {

@@ -16,6 +16,7 @@ using ValviVik.CribMaster.Localization;
 using Csla.WORMapper;
 using ValviVik.ATR.Controls.Properties;
 using ValviVik.ATR.Data;
+using BinaryImage = ValviVik.ATR.Data.BinaryImage;
 
 namespace ValviVik.ATR.Controls.Screens
 {

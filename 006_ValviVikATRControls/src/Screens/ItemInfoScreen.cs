@@ -18,6 +18,8 @@ using Csla.Validation;
 using ValviVik.ATR.BOL.Properties;
 using Csla;
 using Csla.WORMapper;
+using STATION = ValviVik.ATR.Data.STATION;
+using LinkedFiles = ValviVik.CribMaster.Data.LinkedFiles;
 
 namespace ValviVik.ATR.Controls.Screens
 {

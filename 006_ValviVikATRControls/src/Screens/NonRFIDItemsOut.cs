@@ -275,7 +275,7 @@ namespace ValviVik.ATR.Controls.Screens
             if (ATRLiteManager.Connected)
             {
                 //build a list of ids for mapping to crib object
-                _returnableCribs = new List<int>(Crib.GetReadOnlyList(filter).Select(o => o.CribMember));
+                _returnableCribs = new List<int>(Crib.GetReadOnlyList(filter).Select(o => (int)o.CribMember));
             }
         }
 

@@ -16,7 +16,7 @@ using DevExpress.XtraGrid.Views.Grid;
 using System.Linq;
 
 using ValviVik.ATR.BOL;
-using ValviVik.ATR.BOL.DataDownloader;
+using static ValviVik.ATR.BOL.DataDownloader;
 using ValviVik.ATR.Controls.Properties;
 using ValviVik.ATR.MachineManagement;
 using ValviVik.CribMaster.BOL;
@@ -24,7 +24,6 @@ using ValviVik.CribMaster.BOL.Managers.Receiving;
 using ValviVik.CribMaster.BOL.Util;
 using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.Localization;
-using CribMaster.Util;
 using ValviVik.ATR.Data;
 using Csla.WORMapper;
 using Csla;
@@ -34,6 +33,7 @@ using ValviVik.ATR.Hardware;
 using ATRHardware = ValviVik.ATR.Hardware.Hardware;
 using ATRHardwareBL = ValviVik.ATR.Hardware.MachineSpecificBL;
 using Settings = ValviVik.ATR.BOL.Properties.Settings;
+using LinkedFiles = ValviVik.CribMaster.Data.LinkedFiles;
 
 namespace ValviVik.ATR.Controls.Screens
 {

@@ -18,7 +18,7 @@ using DevExpress.XtraGrid.Views.Base;
 
 using static ValviVik.CribMaster.BOL.Properties.Resources;
 using ValviVik.ATR.BOL.Properties;
-using ValviVik.ATR.BOL.DataDownloader;
+using static ValviVik.ATR.BOL.DataDownloader;
 using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.Util;
 using ValviVik.ATR.MachineManagement.Hardware;
@@ -1124,9 +1124,9 @@ namespace ValviVik.ATR.Controls.Screens
                     e.Value = this.GetCurrentBinQuantity(s.CribBin);
                 }
             }
-            else if (string.Equals(e.Column.Name, nameof(AtrLiteTrans.AltBinDescription), StringComparison.InvariantCultureIgnoreCase) && s != null && !string.IsNullOrEmpty(s.CribBin))
+            else if (string.Equals(e.Column.Name, nameof(ValviVik.ATR.Data.STATION.AltBinDescription), StringComparison.InvariantCultureIgnoreCase) && s != null && !string.IsNullOrEmpty(s.CribBin))
             {
-                e.Value = ValviVik.ATR.Data.STATION.GetField<string>(nameof(AtrLiteTrans.AltBinDescription), s.CribBin);
+                e.Value = ValviVik.ATR.Data.STATION.GetField<string>(nameof(ValviVik.ATR.Data.STATION.AltBinDescription), s.CribBin);
             }
         }
         public override string Text

@@ -18,20 +18,18 @@ using DevExpress.XtraWizard;
 
 using CommonResources;
 using ValviVik.ATR.Controls.Screens;
-using ValviVik.ATR.Controls.Util;
 using ValviVik.ATR.Controls.Wizards;
 using ValviVik.ATR.BOL;
 using ValviVik.ATR.Data;
 using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.UI.Controls;
-using ValviVik.CribMaster.UI.PropertyPage;
 using ValviVik.CribMaster.UI.PropertyPage.EmployeeTabs;
 using ValviVik.CribMaster.UI.PropertyPage.EmployeeControls;
 using ValviVik.CribMaster.UI.Util;
 using ValviVik.CribMaster.Localization;
 using DevExpress.XtraGrid.Views.Grid;
-using ValviVik.CribMaster.Data.Managers;
 using ValviVik.CribMaster.BOL.WxUser;
+using BinaryImage = ValviVik.ATR.Data.BinaryImage;
 
 #endregion Using directives
 
@@ -76,7 +74,7 @@ namespace ValviVik.ATR.Controls.Wizards
             loggedEmployee = WORMapperBusinessBase<Employee>.Get(ATRLiteManager.Global.CurrentEmployee);
             siteAccessControl = new EmployeeSiteAccessCntrl();
             siteAccessControl.Dock = DockStyle.Fill;
-            cribAccessControl = new EmployeeCribAccessCntrl();
+            cribAccessControl = new EmployeeCribAccess();
             cribAccessControl.Dock = DockStyle.Fill;
             LoadPages();
             siteAccessPage.Controls.Add(siteAccessControl);
@@ -529,7 +527,7 @@ namespace ValviVik.ATR.Controls.Wizards
         ValviVik.ATR.Controls.Screens.EmployeeDefaults employeeDefaults;
         ValviVik.ATR.Controls.Screens.EmployeeAccess employeeAccess;
         ValviVik.ATR.Controls.Screens.EmployeeCraftCodes employeeCraftCodes;
-        EmployeeCribAccessCntrl cribAccessControl;
+        EmployeeCribAccess cribAccessControl;
         EmployeeSiteAccessCntrl siteAccessControl;
         private Employee loggedEmployee;
         private int _previousPageIndex; // return to this page when dealing with a subpage, such as search page popup

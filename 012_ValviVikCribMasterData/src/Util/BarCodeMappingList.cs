@@ -10,7 +10,7 @@ using ValviVik.CribMaster.Util;
 namespace ValviVik.CribMaster.Data.Util
 {
     [Serializable]
-    class BarCodeMappingList : Csla.WORMapper.WORMapperBusinessListBase<BarCodeMapping>
+    public class BarCodeMappingList : Csla.WORMapper.WORMapperBusinessListBase<BarCodeMapping>
     {
         /// <summary>
         /// SiteID is bound as parameter {0} rather than written into the criteria text.

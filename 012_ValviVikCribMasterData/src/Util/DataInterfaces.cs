@@ -295,6 +295,7 @@ namespace ValviVik.CribMaster.Data.Util
         bool? UserInactive { get; }
         string UserLocalID { get; }
         string UserSiteID { get; }
+        short? ExcludeUnrestricted { get; }
     }
 
     public interface IBinQuantityChange

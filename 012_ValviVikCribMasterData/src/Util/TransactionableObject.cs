@@ -47,6 +47,17 @@ namespace ValviVik.CribMaster.Data.Util
             get { return false; }
         }
 
+        private bool _autoBeginTrans = true;
+
+        /// <summary>
+        /// Whether Save opens a transaction; an object that handles its own says no.
+        /// </summary>
+        public virtual bool AutoBeginTrans
+        {
+            get { return _autoBeginTrans; }
+            set { _autoBeginTrans = value; }
+        }
+
         protected internal virtual string DatabaseKey
         {
             get { return SchemaCategory.Base.ToString(); }
@@ -109,7 +120,7 @@ namespace ValviVik.CribMaster.Data.Util
             {
                 OnBeginTrans();
                 Update(transaction);
-            });
+            }, AutoBeginTrans);
             MarkOld();
         }
     }

@@ -28,6 +28,21 @@ namespace ValviVik.CribMaster.Data.Util
             // New bit: a field entered by the user at a kiosk.
             User = 0x8,
             NONE = fAny,
+            // The kiosk's contexts: an ordinary transaction, a work-order transaction, an
+            // adjustment, and the start of a transaction (any context).
+            standard = fAny,
+            woMode = fWO,
+            // the handheld server's names for the work-order context
+            WorkOrder = fWO,
+            WOINFO = fWO,
+            context_WO = fWO,
+            Adj = 0x10,
+            Start = fAny,
+            // A field entered on an employee's record, on the kiosk's transaction management
+            // screens, and the cost centres (any use).
+            EmployeeEntry = 0x20,
+            TransactionManagement = 0x40,
+            CostCenter = fAny,
         }
 
         public const string SettingsSection = "UserTables";
@@ -41,6 +56,9 @@ namespace ValviVik.CribMaster.Data.Util
         private int _fromIDType;
         private string _defaultValue;
         private bool _restrictedItem;
+        private char _barCodeCharacter;
+        private int _issueTransOption;
+        private bool _excludeUnrestricted;
 
         internal UserTableInfo(int tableNumber)
         {
@@ -52,6 +70,10 @@ namespace ValviVik.CribMaster.Data.Util
             _fromIDType = GlobalSettingsCache.Get(SettingsSection, "User" + tableNumber + "FromIDType", 0);
             _defaultValue = GlobalSettingsCache.Get(SettingsSection, "User" + tableNumber + "DefaultValue", string.Empty);
             _restrictedItem = GlobalSettingsCache.Get(SettingsSection, "User" + tableNumber + "RestrictedItem", false);
+            string barCodeCharacter = GlobalSettingsCache.Get(SettingsSection, "User" + tableNumber + "BarCodeCharacter", string.Empty);
+            _barCodeCharacter = string.IsNullOrEmpty(barCodeCharacter) ? ' ' : barCodeCharacter[0];
+            _issueTransOption = GlobalSettingsCache.Get(SettingsSection, "User" + tableNumber + "IssueTransOption", 1);
+            _excludeUnrestricted = GlobalSettingsCache.Get(SettingsSection, "User" + tableNumber + "ExcludeUnrestricted", false);
         }
 
         public UserTableInfo Clone()
@@ -66,10 +88,34 @@ namespace ValviVik.CribMaster.Data.Util
         public bool IsTableEntry { get { return _tableEntry; } set { _tableEntry = value; } }
         public int GetFromIDType { get { return _fromIDType; } }
         public bool IsDependentItem { get { return _fromIDType != 0; } }
+        /// <summary>The ID type this table has as the target of a dependency (its table number).</summary>
+        public int GetToIDType { get { return _tableNumber; } }
+
+        /// <summary>The table this field depends on: "Employee", or the other user table's name.</summary>
+        public string GetOtherTable
+        {
+            get
+            {
+                if (_fromIDType == 0)
+                    return string.Empty;
+                if (_fromIDType == EmployeeTableNumber)
+                    return "Employee";
+                return UserTableInfoList.GlobalList[_fromIDType - 1].Table;
+            }
+        }
+
+        /// <summary>Whether unrestricted items are refused with a value of this table (User{n}ExcludeUnrestricted).</summary>
+        public bool ExcludeUnrestricted { get { return _excludeUnrestricted; } }
         /// <summary>The value a blank field takes (User{n}DefaultValue).</summary>
         public string DefaultValue { get { return _defaultValue; } }
         /// <summary>Whether a value of this table restricts which items may be issued (User{n}RestrictedItem).</summary>
         public bool IsRestrictedItem { get { return _restrictedItem; } }
+
+        /// <summary>The first character of a barcode that fills this field (blank for none).</summary>
+        public char BarCodeCharacter { get { return _barCodeCharacter; } }
+
+        /// <summary>Whether the field is offered on an issue: 0 never.</summary>
+        public int IssueTransOption { get { return _issueTransOption; } }
 
         public bool IsUsed(context ctx)
         {

@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.IO;
 using System.Xml;
 
 namespace ValviVik.CribMaster.Data
@@ -20,6 +21,50 @@ namespace ValviVik.CribMaster.Data
         {
             int value;
             return int.TryParse(GetStringFromNode(parent, elementName), NumberStyles.Integer, CultureInfo.InvariantCulture, out value) ? value : 0;
+        }
+
+        private XmlWriter _writer;
+        private int _depth;
+
+        /// <summary>Where XmlPush/XmlWrite/XmlPop write their elements.</summary>
+        public StringWriter MyStringWriter { get; set; }
+
+        private XmlWriter Writer
+        {
+            get
+            {
+                if (_writer == null)
+                    _writer = XmlWriter.Create(MyStringWriter, new XmlWriterSettings { OmitXmlDeclaration = true });
+                return _writer;
+            }
+        }
+
+        public void XmlPush(string elementName)
+        {
+            Writer.WriteStartElement(elementName);
+            _depth++;
+        }
+
+        public void XmlPop()
+        {
+            Writer.WriteEndElement();
+            if (--_depth == 0)
+                Writer.Flush();
+        }
+
+        public void XmlPop(string elementName)
+        {
+            XmlPop();
+        }
+
+        public void XmlWrite(string elementName, string value)
+        {
+            Writer.WriteElementString(elementName, value ?? string.Empty);
+        }
+
+        public void XmlWrite(string elementName, bool value)
+        {
+            XmlWrite(elementName, XmlConvert.ToString(value));
         }
     }
 }

@@ -1,6 +1,4 @@
 using DevExpress.XtraBars;
-using ValviVik.CribMaster.BOL.Options;
-using ValviVik.CribMaster.UI.Authorization;
 using ValviVik.CribMaster.UI.Controls;
 
 namespace ValviVik.CribMaster.UI.Commands

@@ -2,7 +2,6 @@ using ValviVik.CribMaster.BOL.ATR;
 using Csla.WORMapper;
 using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.Data.Util;
-using ValviVik.CribMaster.Data.Query;
 using ValviVik.CribMaster.BOL;
 using ValviVik.CribMaster.UI.Util;
 

@@ -17,16 +17,13 @@ using ValviVik.CribMaster.Crystal;
 using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.Data.Custom;
 using ValviVik.CribMaster.Data.Util;
-using ValviVik.CribMaster.BOL.Allocators;
 using ValviVik.CribMaster.BOL.Managers;
 using ValviVik.CribMaster.BOL.Managers.Receiving;
 using ValviVik.Crystal.Interface;
 
 using ValviVik.CribMaster.UI;
-using ValviVik.CribMaster.UI.FieldMaintenance;
 using ValviVik.CribMaster.UI.Forms;
-using ValviVik.CribMaster.UI.EntityMaintenance;
-using ValviVik.CribMaster.UI.Explorer;
+using static ValviVik.CribMaster.UI.Explorer;
 using ValviVik.CribMaster.UI.Controls.Ranger;
 using ValviVik.CribMaster.UI.Mdi;
 using ValviVik.CribMaster.UI.Controls;
@@ -46,7 +43,6 @@ using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.StyleFormatConditions;
 using DevExpress.XtraTab;
 
-using CommonResources.Properties;
 
 namespace ValviVik.CribMaster.UI.Commands
 {

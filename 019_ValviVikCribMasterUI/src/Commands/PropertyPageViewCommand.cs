@@ -1,6 +1,5 @@
 using Csla.WORMapper.Util;
 using ValviVik.CribMaster.Data.Security;
-using ValviVik.CribMaster.Logging;
 using ValviVik.CribMaster.UI.Mdi;
 
 namespace ValviVik.CribMaster.UI.Commands

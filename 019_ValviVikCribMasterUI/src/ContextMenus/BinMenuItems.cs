@@ -10,8 +10,6 @@ using System.Linq;
 using System.Windows.Forms;
 using ValviVik.CribMaster.BOL;
 using ValviVik.CribMaster.BOL.Managers;
-using ValviVik.CribMaster.BOL.Managers.BinManager;
-using ValviVik.CribMaster.BOL.Managers.Rework;
 using ValviVik.CribMaster.BOL.Util;
 using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.Data.Security;

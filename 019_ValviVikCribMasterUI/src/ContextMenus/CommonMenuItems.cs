@@ -13,15 +13,12 @@ namespace ValviVik.CribMaster.UI.ContextMenus
     using ValviVik.CribMaster.BOL.Managers;
     using ValviVik.CribMaster.Data;
     using ValviVik.CribMaster.Data.Security;
-    using ValviVik.CribMaster.Data.UserVars;
     using ValviVik.CribMaster.Data.Util;
-    using ValviVik.CribMaster.UI.Attributes;
     using ValviVik.CribMaster.UI.Commands;
     using ValviVik.CribMaster.UI.Controls;
     using ValviVik.CribMaster.UI.Util;
     using ValviVik.CribMaster.Util;
 
-    using Form = ValviVik.CribMaster.UI.Forms.Form;
 
     #endregion
 

@@ -7,7 +7,7 @@ using System.Collections.Generic;
 using ValviVik.CribMaster.BOL.Managers;
 using ValviVik.CribMaster.BOL.WxUser;
 using ValviVik.CribMaster.Data;
-using ValviVik.CribMaster.Data.Transfers;
+using static ValviVik.CribMaster.Data.Transfers;
 using ValviVik.CribMaster.UI.Controls;
 namespace ValviVik.CribMaster.UI.ContextMenus
 {

@@ -18,13 +18,11 @@ namespace ValviVik.CribMaster.UI.ContextMenus
     using ValviVik.CribMaster.Data.Security;
     using ValviVik.CribMaster.UI.Controls;
     using ValviVik.CribMaster.UI.Forms;
-    using ValviVik.CribMaster.UI.Forms.Reports;
     using ValviVik.CribMaster.UI.Util;
 
     using ContextHelper = ValviVik.CribMaster.BOL.ContextHelper;
     using Dispatcher = ValviVik.CribMaster.UI.Commands.Dispatcher;
     using Crib = ValviVik.CribMaster.Data.Crib;
-    using Form = ValviVik.CribMaster.UI.Forms.Form;
 
     #endregion
 

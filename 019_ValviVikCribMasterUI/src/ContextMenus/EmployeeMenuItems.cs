@@ -14,11 +14,9 @@ namespace ValviVik.CribMaster.UI.ContextMenus
     using ValviVik.CribMaster.Data;
     using ValviVik.CribMaster.Data.Security;
     using ValviVik.CribMaster.UI.Forms;
-    using ValviVik.CribMaster.UI.Forms.Reports;
 
     using ContextHelper = ValviVik.CribMaster.BOL.ContextHelper;
     using Dispatcher = ValviVik.CribMaster.UI.Commands.Dispatcher;
-    using Form = ValviVik.CribMaster.UI.Forms.Form;
 
     #endregion
 

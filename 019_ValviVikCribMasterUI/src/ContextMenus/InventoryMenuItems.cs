@@ -14,8 +14,6 @@ namespace ValviVik.CribMaster.UI.ContextMenus
     using ValviVik.CribMaster.Data;
     using ValviVik.CribMaster.Data.Security;
     using ValviVik.CribMaster.UI.Forms;
-    using ValviVik.CribMaster.UI.Forms.Inventory;
-    using ValviVik.CribMaster.UI.Forms.Reports;
     using ValviVik.CribMaster.UI.Properties;
 
     #endregion

@@ -16,7 +16,6 @@ namespace ValviVik.CribMaster.UI.ContextMenus
     using ValviVik.CribMaster.UI.Commands;
     using ValviVik.CribMaster.UI.Controls;
     using ValviVik.CribMaster.UI.Forms;
-    using ValviVik.CribMaster.UI.Forms.Reports;
 
     #endregion
 

@@ -7,22 +7,18 @@ using DevExpress.XtraGrid.Menu;
 using Csla.WORMapper;
 using ValviVik.CribMaster.BOL;
 using ValviVik.CribMaster.BOL.Managers;
-using ValviVik.CribMaster.BOL.Managers.ProcessRequests;
 using ValviVik.CribMaster.BOL.Managers.Receiving;
 using ValviVik.CribMaster.BOL.Properties;
-using ValviVik.CribMaster.BOL.RFIDTags;
-using ValviVik.CribMaster.BOL.Services;
 using ValviVik.CribMaster.BOL.Util;
 using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.Data.NameValueLists;
-using ValviVik.CribMaster.Data.Reports;
+using static ValviVik.CribMaster.Data.Reports;
 using ValviVik.CribMaster.Data.Util;
 using ValviVik.CribMaster.UI.Commands;
 using ValviVik.CribMaster.UI.Controls;
 using ValviVik.CribMaster.UI.Forms;
 using ValviVik.CribMaster.UI.Mdi;
 using ValviVik.CribMaster.UI.PropertyPage.ItemSerialControls;
-using ValviVik.CribMaster.UI.Reporting.ReportCommands;
 using ValviVik.CribMaster.UI.Util;
 
 namespace ValviVik.CribMaster.UI.ContextMenus

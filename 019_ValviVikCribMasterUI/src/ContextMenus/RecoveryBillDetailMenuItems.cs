@@ -1,7 +1,6 @@
 using DevExpress.Utils.Menu;
 using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.UI.Commands;
-using ValviVik.CribMaster.UI.Products;
 
 namespace ValviVik.CribMaster.UI.ContextMenus
 {

@@ -11,7 +11,6 @@ using ValviVik.CribMaster.BOL.Util;
 using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.UI.Commands;
 using DevExpress.XtraLayout.Utils;
-using ValviVik.CribMaster.UI.Methods;
 using ValviVik.CribMaster.Data.Util;
 using ValviVik.CribMaster.UI.Util;
 using ValviVik.CribMaster.UI.PropertyPage.BatchLogControls;

@@ -7,10 +7,8 @@ using DevExpress.XtraLayout;
 using ValviVik.CribMaster.UI.Forms;
 using DevExpress.XtraEditors.DXErrorProvider;
 using ValviVik.CribMaster.BOL.Managers;
-using ValviVik.CribMaster.UI.ErrorProvider;
 using DevExpress.XtraEditors.Repository;
 using Csla;
-using CribMaster.Data.Interfaces;
 using Csla.WORMapper;
 
 namespace ValviVik.CribMaster.UI.Controls

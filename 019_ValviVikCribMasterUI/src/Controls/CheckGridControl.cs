@@ -8,7 +8,6 @@ using DevExpress.XtraEditors;
 using ValviVik.CribMaster.UI.Util;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
-using Wide.WinUI;
 
 namespace ValviVik.CribMaster.UI.Controls
 {

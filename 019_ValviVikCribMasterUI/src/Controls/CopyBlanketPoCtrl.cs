@@ -9,7 +9,7 @@ using ValviVik.CribMaster.UI.Util;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using ValviVik.CribMaster.UI.Util.GridCheckMarksSelection;
+using static ValviVik.CribMaster.UI.Util.GridCheckMarksSelection;
 
 namespace ValviVik.CribMaster.UI.Controls
 {

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views;
-using ValviVik.CribMaster.Data.Attributes;
 using ValviVik.CribMaster.UI.Commands;
 using ValviVik.CribMaster.UI.Util;
 using DevExpress.Data;

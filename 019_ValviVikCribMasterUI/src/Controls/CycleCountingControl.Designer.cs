@@ -71,10 +71,10 @@ namespace ValviVik.CribMaster.UI.Controls
             DevExpress.Utils.SuperToolTip superToolTip14 = new DevExpress.Utils.SuperToolTip();
             DevExpress.Utils.ToolTipTitleItem toolTipTitleItem14 = new DevExpress.Utils.ToolTipTitleItem();
             DevExpress.Utils.ToolTipItem toolTipItem14 = new DevExpress.Utils.ToolTipItem();
-            this.itemInventoryGrid = new ValviVik.CribMaster.UI.Controls.WxGrid();
-            this.wxGridView2 = new ValviVik.CribMaster.UI.Controls.WxGridView();
-            this.cribGrid = new ValviVik.CribMaster.UI.Controls.WxGrid();
-            this.wxGridView1 = new ValviVik.CribMaster.UI.Controls.WxGridView();
+            this.itemInventoryGrid = new ValviVik.CribMaster.UI.WxGrid();
+            this.wxGridView2 = new ValviVik.CribMaster.UI.WxGridView();
+            this.cribGrid = new ValviVik.CribMaster.UI.WxGrid();
+            this.wxGridView1 = new ValviVik.CribMaster.UI.WxGridView();
             this.barManager1 = new DevExpress.XtraBars.BarManager(this.components);
             this.bar1 = new DevExpress.XtraBars.Bar();
             this.markVerifiedButton = new DevExpress.XtraBars.BarLargeButtonItem();

@@ -11,7 +11,7 @@ using DevExpress.XtraLayout.Utils;
 using ValviVik.CribMaster.UI.Util;
 using Csla.WORMapper.Internals;
 using DevExpress.XtraEditors.DXErrorProvider;
-using ValviVik.CribMaster.BOL.WxUser.SecurityManager;
+using static ValviVik.CribMaster.BOL.WxUser.SecurityManager;
 using ValviVik.CribMaster.Data.Util;
 
 namespace ValviVik.CribMaster.UI.Controls

@@ -15,13 +15,10 @@ using Csla.WORMapper;
 using Csla.WORMapper.Validation;
 
 using ValviVik.CribMaster.BOL;
-using ValviVik.CribMaster.BOL.Managers.BinManager;
 using ValviVik.CribMaster.BOL.Managers.IssueManager;
 using ValviVik.CribMaster.BOL.Util;
 using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.Data.Util;
-using ValviVik.CribMaster.Start.Security;
-using ValviVik.CribMaster.Tracking;
 using ValviVik.CribMaster.UI;
 using ValviVik.CribMaster.UI.Commands;
 using ValviVik.CribMaster.UI.Forms;

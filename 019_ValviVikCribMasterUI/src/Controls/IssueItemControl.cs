@@ -27,7 +27,7 @@ using Csla.WORMapper;
 
 
 
-using ValviVik.CribMaster.BOL.Managers.KitManager;
+using static ValviVik.CribMaster.BOL.Managers.KitManager;
 using ValviVik.CribMaster.Util;
 
 

@@ -1,7 +1,8 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using ValviVik.CribMaster.BOL.Managers.KitManager;
+using static ValviVik.CribMaster.BOL.Managers.KitManager;
+using ValviVik.CribMaster.Data.Util;
 
 namespace ValviVik.CribMaster.UI.Controls
 {

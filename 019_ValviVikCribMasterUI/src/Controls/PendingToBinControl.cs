@@ -9,7 +9,6 @@ namespace ValviVik.CribMaster.UI.Controls
   using DevExpress.XtraLayout;
   using DevExpress.XtraLayout.Converter;
 
-  using ValviVik.CribMaster.BOL.Managers.Rework;
   using ValviVik.CribMaster.UI.Util;
 
   /// <summary>

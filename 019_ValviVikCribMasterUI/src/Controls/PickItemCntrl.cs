@@ -13,14 +13,11 @@ using DevExpress.XtraGrid.Layout;
 using DevExpress.Data;
 
 using ValviVik.Crystal.Interface;
-using ValviVik.CribMaster.BOL.Managers.BinManager;
 using ValviVik.CribMaster.BOL.Managers.IssueManager;
 using ValviVik.CribMaster.BOL.Managers;
 using ValviVik.CribMaster.BOL;
 using ValviVik.CribMaster.Crystal;
 using ValviVik.CribMaster.Data;
-using ValviVik.CribMaster.UI.Controls.Misc;
-using ValviVik.CribMaster.UI.Diagnostics;
 using ValviVik.CribMaster.UI.Util;
 using ValviVik.CribMaster.UI.Commands;
 using ValviVik.CribMaster.UI.Properties;

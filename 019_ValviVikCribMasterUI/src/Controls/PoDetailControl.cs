@@ -11,7 +11,6 @@ using DevExpress.XtraEditors.Repository;
 using Csla;
 using Csla.Core;
 using ValviVik.CribMaster.Data;
-using ValviVik.CribMaster.Data.ListInfo;
 using ValviVik.CribMaster.BOL.Util;
 using ValviVik.CribMaster.BOL.WxUser;
 using ValviVik.CribMaster.UI.Commands;

@@ -398,7 +398,7 @@ namespace ValviVik.CribMaster.UI.Controls
 		/// </summary>
 		private void InitializeComponent()
 		{
-            this.gridControl1 = new ValviVik.CribMaster.UI.Controls.WxGrid();
+            this.gridControl1 = new ValviVik.CribMaster.UI.WxGrid();
             ((System.ComponentModel.ISupportInitialize)(this.gridControl1)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this)).BeginInit();
             this.SuspendLayout();

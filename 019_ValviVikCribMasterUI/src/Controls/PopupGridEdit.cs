@@ -360,14 +360,14 @@ namespace ValviVik.CribMaster.UI.Controls
 
       if (!string.IsNullOrEmpty(this.TableName))
       {
-        objType = Util.DataHelper.Global.GetEntityType(this.TableName);
+        objType = Csla.WORMapper.DataHelper.Global.GetEntityType(this.TableName);
 
         // DisplayMember takes precedence. The table's primary key is used only when no
         // DisplayMember is set.
         sPrimaryKey = this.DisplayMember;
         if (string.IsNullOrEmpty(sPrimaryKey))
         {
-          sPrimaryKey = Util.DataHelper.GetPrimaryKey(objType);
+          sPrimaryKey = ValviVik.CribMaster.Util.DataHelper.GetPrimaryKey(objType);
         }
         if (!string.IsNullOrEmpty(sPrimaryKey))
         {

@@ -22,34 +22,15 @@ using ValviVik.CribMaster.UI.Util;
 using ValviVik.CribMaster.UI.Properties;
 using ValviVik.CPPNativeProxy;
 using Csla.Core;
-using ValviVik.CribMaster.UI.Util.Context;
 using Csla.WORMapper;
-using ValviVik.CribMaster.CommandObjects;
-using ValviVik.CribMaster.Reporting;
-using ValviVik.CribMaster.SmallPart;
 using Csla.WORMapper.Util;
-using BarcodeParser;
-using CPP.MMN;
-using CPP.MMN.ShuttleAction;
-using ValviVik.CribMaster.InceptionInterfaces;
 using DevExpress.XtraLayout;
 using DevExpress.XtraTab;
-using System.Globalization;
-using System.Reflection;
-using ValviVik.CribMaster.Exceptions;
 using Csla.Validation;
 using Csla.Reflection;
-using System.ComponentModel.DataAnnotations;
-using ValviVik.CribMaster.CrystalRSSingle;
-using ValviVik.CribMaster.CommandObjects.Transactions;
 using DevExpress.XtraLayout.Utils;
-using ValviVik.CribMaster.Inceptions;
-using ValviVik.CribMaster.UI.Transactions;
 using STATION = ValviVik.CribMaster.Data.STATION;
 using TRANS = ValviVik.CribMaster.Data.TRANS;
-using Csla.WORMapper.Util.PeriodicCycleCounts;
-using ValviVik.CribMaster.Data.PeriodicCycleCount;
-using Csla.WORMapper.Values;
 
 namespace ValviVik.CribMaster.UI.Controls
 {

@@ -8,7 +8,6 @@ using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.Data.NameValueLists;
 using ValviVik.CribMaster.UI.Commands;
 using ValviVik.CribMaster.UI.Util;
-using ValviVik.CribMaster.UI.Util.Extensions;
 using ValviVik.CribMaster.Util;
 using Csla.Core;
 using DevExpress.XtraTreeList;

@@ -22,7 +22,6 @@ using DevExpress.XtraLayout.Utils;
 using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.BOL;
 using ValviVik.CribMaster.BOL.Managers;
-using ValviVik.CribMaster.BOL.Services;
 using ValviVik.CribMaster.BOL.Util;
 using ValviVik.CribMaster.UI.Util;
 

@@ -17,9 +17,9 @@ namespace ValviVik.CribMaster.UI.Controls
 		{
 			this.components = new System.ComponentModel.Container();
 			this.splitContainerControl1 = new DevExpress.XtraEditors.SplitContainerControl();
-			this.recoveryBillWxGrid = new ValviVik.CribMaster.UI.Controls.WxGrid();
+			this.recoveryBillWxGrid = new ValviVik.CribMaster.UI.WxGrid();
 			this.recoveryBillBindingSource = new System.Windows.Forms.BindingSource(this.components);
-			this.wxGridView1 = new ValviVik.CribMaster.UI.Controls.WxGridView();
+			this.wxGridView1 = new ValviVik.CribMaster.UI.WxGridView();
 			this.gridColumn1 = new DevExpress.XtraGrid.Columns.GridColumn();
 			this.barManager1 = new DevExpress.XtraBars.BarManager(this.components);
 			this.bar1 = new DevExpress.XtraBars.Bar();
@@ -118,7 +118,7 @@ namespace ValviVik.CribMaster.UI.Controls
 			this.wxGridView1.CellValueChanged += new DevExpress.XtraGrid.Views.Base.CellValueChangedEventHandler(this.wxGridView1_CellValueChanged);
 			this.wxGridView1.CustomRowCellEdit += new DevExpress.XtraGrid.Views.Grid.CustomRowCellEditEventHandler(this.wxGridView1_CustomRowCellEdit);
 			this.wxGridView1.RowCountChanged += new System.EventHandler(this.wxGridView1_RowCountChanged);
-			this.wxGridView1.ResetColumns += new ValviVik.CribMaster.UI.Controls.WxGridView.GridViewEventHandler(this.wxGridView1_ResetColumns);
+			this.wxGridView1.ResetColumns += new ValviVik.CribMaster.UI.WxGridView.GridViewEventHandler(this.wxGridView1_ResetColumns);
 			this.wxGridView1.DoubleClick += new System.EventHandler(this.wxGridView1_DoubleClick);
 			this.wxGridView1.CustomUnboundColumnData += new DevExpress.XtraGrid.Views.Base.CustomColumnDataEventHandler(this.wxGridView1_CustomUnboundColumnData);
 			// 
@@ -443,9 +443,9 @@ namespace ValviVik.CribMaster.UI.Controls
 		}
 
 		private DevExpress.XtraEditors.SplitContainerControl splitContainerControl1;
-		private ValviVik.CribMaster.UI.Controls.WxGrid recoveryBillWxGrid;
+		private ValviVik.CribMaster.UI.WxGrid recoveryBillWxGrid;
 		private System.Windows.Forms.BindingSource recoveryBillBindingSource;
-		private ValviVik.CribMaster.UI.Controls.WxGridView wxGridView1;
+		private ValviVik.CribMaster.UI.WxGridView wxGridView1;
 		private ValviVik.CribMaster.UI.Controls.PropertyPageControl propertyPageControl1;
 		private DevExpress.XtraBars.BarManager barManager1;
 		private DevExpress.XtraBars.Bar bar1;

@@ -14,7 +14,6 @@ using DevExpress.Data.Filtering;
 
 using Csla.Data;
 using Csla.WORMapper;
-using Csla.WORMapper.XPath;
 
 using ValviVik.CribMaster.BOL;
 using ValviVik.CribMaster.BOL.Managers;
@@ -22,7 +21,6 @@ using ValviVik.CribMaster.BOL.Properties;
 using ValviVik.CribMaster.BOL.Util;
 using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.Data.Util;
-using ValviVik.CribMaster.Db;
 using ValviVik.CribMaster.UI.Commands;
 using ValviVik.CribMaster.UI.Util;
 using ValviVik.CribMaster.Crystal;
@@ -91,7 +89,7 @@ namespace ValviVik.CribMaster.UI.Controls
 			}
 		}
 
-        void MainGridView_OnSetReadOnlyColumns(object sender, ValviVik.CribMaster.UI.Controls.WxGridView.WxGridViewEventArgs e)
+        void MainGridView_OnSetReadOnlyColumns(object sender, ValviVik.CribMaster.UI.WxGridView.WxGridViewEventArgs e)
         {
             foreach (GridColumn col in recoveryBillWxGrid.MainGridView.Columns)
             {

@@ -38,8 +38,8 @@ namespace ValviVik.CribMaster.UI.Controls {
             gridViewQueries = new DevExpress.XtraGrid.Views.Grid.GridView();
             gridColumn1 = new DevExpress.XtraGrid.Columns.GridColumn();
             gridColumn2 = new DevExpress.XtraGrid.Columns.GridColumn();
-            gridResults = new ValviVik.CribMaster.UI.Controls.WxGrid();
-            gridViewResults = new ValviVik.CribMaster.UI.Controls.WxGridView();
+            gridResults = new ValviVik.CribMaster.UI.WxGrid();
+            gridViewResults = new ValviVik.CribMaster.UI.WxGridView();
             barManager1 = new DevExpress.XtraBars.BarManager(components);
             bar1 = new DevExpress.XtraBars.Bar();
             barItemExecute = new DevExpress.XtraBars.BarLargeButtonItem();

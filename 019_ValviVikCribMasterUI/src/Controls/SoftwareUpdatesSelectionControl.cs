@@ -9,7 +9,7 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 
-using ValviVik.CribMaster.UI.Util.GridCheckMarksSelection;
+using static ValviVik.CribMaster.UI.Util.GridCheckMarksSelection;
 using ValviVik.CribMaster.Util;
 using ValviVik.CribMaster.UI.Util;
 
@@ -707,7 +707,7 @@ namespace ValviVik.CribMaster.UI.Controls
 		private DevExpress.XtraLayout.LayoutControlItem layoutControlItem1;
 		private DevExpress.XtraEditors.SplitContainerControl splitContainerControl1;
 		private DevExpress.XtraLayout.LayoutControlItem layoutControlItem2;
-		private Util.CheckGridControl updatesListGrid;
+		private CheckGridControl updatesListGrid;
 		private System.Windows.Forms.RichTextBox descriptionLabelTextBox;
 		private System.Windows.Forms.BindingSource bindingSource1;
 		private DevExpress.XtraEditors.SimpleButton cancelButton;

@@ -13,11 +13,8 @@ using ValviVik.CribMaster.BOL.Util;
 using ValviVik.CribMaster.Data.Util;
 using System.Collections;
 using DevExpress.XtraGrid;
-using ValviVik.CribMaster.UI.Debug;
 using DevExpress.XtraGrid.Columns;
-using ValviVik.CribMaster.BOL.Calculations;
 using ValviVik.CribMaster.UI.Controls;
-using ValviVik.CribMaster.UI.Util.Grid;
 using ValviVik.CribMaster.BOL;
 
 
@@ -536,8 +533,8 @@ namespace ValviVik.CribMaster.UI.Controls
             DevExpress.Utils.ToolTipTitleItem toolTipTitleItem13 = new DevExpress.Utils.ToolTipTitleItem();
             DevExpress.Utils.ToolTipItem toolTipItem13 = new DevExpress.Utils.ToolTipItem();
 
-            this.tbdetailGrid = new ValviVik.CribMaster.UI.Controls.WxGrid();
-            this.wxGridView2 = new ValviVik.CribMaster.UI.Controls.WxGridView();
+            this.tbdetailGrid = new ValviVik.CribMaster.UI.WxGrid();
+            this.wxGridView2 = new ValviVik.CribMaster.UI.WxGridView();
             this.barManager1 = new DevExpress.XtraBars.BarManager(this.components);
             this.bar1 = new DevExpress.XtraBars.Bar();
             this.newtoolbagButton = new DevExpress.XtraBars.BarLargeButtonItem();
@@ -554,8 +551,8 @@ namespace ValviVik.CribMaster.UI.Controls
             this.barDockControlLeft = new DevExpress.XtraBars.BarDockControl();
             this.barDockControlRight = new DevExpress.XtraBars.BarDockControl();
             this.repositoryItemLookUpEdit1 = new DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit();
-            this.toolbagGrid = new ValviVik.CribMaster.UI.Controls.WxGrid();
-            this.wxGridView1 = new ValviVik.CribMaster.UI.Controls.WxGridView();
+            this.toolbagGrid = new ValviVik.CribMaster.UI.WxGrid();
+            this.wxGridView1 = new ValviVik.CribMaster.UI.WxGridView();
             this.splitContainerControl1 = new DevExpress.XtraEditors.SplitContainerControl();
             ((System.ComponentModel.ISupportInitialize)(this.tbdetailGrid)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.wxGridView2)).BeginInit();

@@ -13,6 +13,7 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Container;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraGrid.Views.Base;
 
 using Csla.WORMapper;
 
@@ -25,7 +26,6 @@ using ValviVik.CribMaster.Data.Util;
 using ValviVik.CribMaster.Data.Security;
 using ValviVik.CribMaster.Data.DW;
 using ValviVik.CribMaster.UI.Commands;
-using ValviVik.CribMaster.Common;
 
 using Csla.WORMapper.Util;
 using DevExpress.Data.Mask;

@@ -13,32 +13,19 @@ using ValviVik.CribMaster.BOL.Util;
 using ValviVik.CribMaster.BOL;
 using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.Data.DW;
-using ValviVik.CribMaster.Data.Logic;
-using ValviVik.CribMaster.Data.Printing;
 using ValviVik.CribMaster.Data.Util;
 using ValviVik.CribMaster.UI.Commands;
 using ValviVik.CribMaster.UI.Util;
-using ValviVik.CribMaster.UI.WinForms;
 using Csla.WORMapper;
 using Csla.WORMapper.Util;
 using DevExpress.Utils;
 using DevExpress.Utils.Menu;
 using DevExpress.XtraGrid;
 using DevExpress.XtraPrinting;
-using ValviVik.CribMaster.BOL.DataProvider;
-using ValviVik.CribMaster.BOL.Extensions;
-using ValviVik.CribMaster.BOL.Printing;
-using ValviVik.CribMaster.BOL.Security;
-using ValviVik.CribMaster.BOL.UserTableLogic;
-using ValviVik.CribMaster.Data.Report;
-using ValviVik.CribMaster.Data.ReportObjects;
-using ValviVik.CribMaster.Data.ReportObjects.CustomReportFields;
 using ValviVik.CribMaster.Data.Security;
-using ValviVik.CribMaster.UI.Base;
 
 namespace ValviVik.CribMaster.UI.Controls
 {
-    using System.Drawing;
 
     public partial class WxGridHost : DelayedBindingControl, IDataGenerator
     {
@@ -460,18 +447,6 @@ namespace ValviVik.CribMaster.UI.Controls
             // Toolbar states are updated for the new mode, including the read-only rules for the
             // warehouse view.
             SetEnabled();
-        }
-
-        /// <summary> 
-        /// Clean up any resources being used.
-        /// </summary>
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
         }
     }
 }

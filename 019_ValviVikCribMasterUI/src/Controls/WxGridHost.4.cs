@@ -17,17 +17,14 @@ using DevExpress.Data.Filtering;
 using Csla.Core;
 using ValviVik.CribMaster.BOL;
 using ValviVik.CribMaster.BOL.Util;
-using ValviVik.CribMaster.UI.Helper;
 using ValviVik.CribMaster.UI.Util;
 
 namespace ValviVik.CribMaster.UI.Controls
 {
 	public partial class WxGridHost : DelayedBindingControl, IDataGenerator
 	{
-		delegate void FilterButtonDelegate(object sender, DevExpress.XtraBars.ItemClickEventArgs e);
 
 
-		public delegate void GridCriteriaDelegate(out string fixedCriteria, out DevExpress.Data.Filtering.CriteriaOperator filterCriteria);
 	
 
 	}

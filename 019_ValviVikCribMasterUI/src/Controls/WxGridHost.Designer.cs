@@ -177,8 +177,8 @@ namespace ValviVik.CribMaster.UI.Controls
             DevExpress.Utils.ToolTipTitleItem toolTipTitleItem49 = new DevExpress.Utils.ToolTipTitleItem();
             DevExpress.Utils.ToolTipItem toolTipItem49 = new DevExpress.Utils.ToolTipItem();
             this.mainLayoutControl = new DevExpress.XtraLayout.LayoutControl();
-            this.wxGrid = new ValviVik.CribMaster.UI.Controls.WxGrid();
-            this.wxGridView1 = new ValviVik.CribMaster.UI.Controls.WxGridView();
+            this.wxGrid = new ValviVik.CribMaster.UI.WxGrid();
+            this.wxGridView1 = new ValviVik.CribMaster.UI.WxGridView();
             this.barManager1 = new DevExpress.XtraBars.BarManager(this.components);
             this.genericBar = new DevExpress.XtraBars.Bar();
             this.newGenericButton = new DevExpress.XtraBars.BarButtonItem();

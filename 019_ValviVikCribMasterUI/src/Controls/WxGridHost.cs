@@ -8,7 +8,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using ValviVik.CribMaster.BOL;
 using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.UI.Util;
-using ValviVik.CribMaster.UI.Windows;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.Data.Filtering;
 using DevExpress.XtraEditors.Controls;

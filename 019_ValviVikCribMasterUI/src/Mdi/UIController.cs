@@ -11,12 +11,7 @@ using DevExpress.XtraGrid.Views.Layout;
 
 using ValviVik.CribMaster;
 using ValviVik.CribMaster.UI.Controls;
-using ValviVik.CribMaster.Reports;
 using ValviVik.CribMaster.UI.Util;
-using ValviVik.CribMaster.BusinessObjects;
-using ValviVik.CribMaster.BusinessObjects.ServiceAgents;
-using ValviVik.CribMaster.Services;
-using ValviVik.CribMaster.UI.EntityControls;
 
 namespace ValviVik.CribMaster.UI.Mdi {
     public static class UIController {

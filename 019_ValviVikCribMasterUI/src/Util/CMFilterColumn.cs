@@ -2,6 +2,7 @@ using System;
 using Csla.WORMapper.Util;
 using DevExpress.Data.Filtering.Helpers;
 using DevExpress.XtraEditors.Repository;
+using DataColumnInfo = Csla.WORMapper.Util.DataColumnInfo;
 
 namespace ValviVik.CribMaster.UI.Util
 {

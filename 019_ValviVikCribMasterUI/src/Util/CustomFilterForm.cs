@@ -10,7 +10,6 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.Data.Filtering;
 using DevExpress.Data;
 using ValviVik.CribMaster.Data.Util;
-using ValviVik.CribMaster.Data.View;
 
 namespace ValviVik.CribMaster.UI.Util
 {

@@ -16,7 +16,7 @@ namespace ValviVik.CribMaster.UI.Util
 	/// </summary>
 	public static class FilterHelpers
 	{
-		public static List<T> GetVisibleItems<T>(GridView thisView)
+		public static List<T> GetVisibleItems<T>(this GridView thisView)
 		{
 		    int count = thisView.RowCount;
 			List<T> returnList = new List<T>(count);

@@ -4,10 +4,8 @@ using System.Linq;
 using System.Windows.Forms;
 using ValviVik.CPPNativeProxy;
 
-using ValviVik.CribMaster.BOL.Cache;
 using static ValviVik.CribMaster.BOL.ContextHelper;
 using ValviVik.CribMaster.BOL.Managers;
-using ValviVik.CribMaster.BOL.Utilities;
 using ValviVik.CribMaster.BOL.WxUser;
 using ValviVik.CribMaster.UI.Forms;
 

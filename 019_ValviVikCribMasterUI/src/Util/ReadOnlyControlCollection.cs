@@ -7,9 +7,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using ValviVik.CribMaster.UI.Forms.Report;
 using ValviVik.CribMaster.UI.Mdi;
-using ValviVik.CribMaster.UI.Reports.DevExp;
 
 namespace ValviVik.CribMaster.UI.Util
 {

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using ValviVik.CribMaster.BOL.Managers;
 using ValviVik.CribMaster.BOL.Managers.IssueManager;
 using ValviVik.CribMaster.BOL.Managers.Receiving;
-using ValviVik.CribMaster.BOL.Utilities;
 
 using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.Data.Util;
@@ -18,7 +17,6 @@ using ValviVik.CribMaster.UI.Mdi;
 using System.Timers;
 using Csla;
 using Csla.WORMapper.Util;
-using ValviVik.CribMaster.BOL.Cache;
 using Timer = System.Timers.Timer;
 
 namespace ValviVik.CribMaster.UI.Util

@@ -109,20 +109,20 @@ namespace ValviVik.CribMaster.UI.Util
 		}
 		#endregion
 
-		public Controls.TabHeaderLocation GetTabHeader()
+		public DevExpress.XtraTab.TabHeaderLocation GetTabHeader()
 		{
 			switch (TabHeaderLocation)
 			{
 				case "Top":
-					return Controls.TabHeaderLocation.Top;
+					return DevExpress.XtraTab.TabHeaderLocation.Top;
 				case "Bottom":
-					return Controls.TabHeaderLocation.Bottom;
+					return DevExpress.XtraTab.TabHeaderLocation.Bottom;
 				case "Right":
-					return Controls.TabHeaderLocation.Right;
+					return DevExpress.XtraTab.TabHeaderLocation.Right;
 				case "Left":
-					return Controls.TabHeaderLocation.Left;
+					return DevExpress.XtraTab.TabHeaderLocation.Left;
 				default:
-					return Controls.TabHeaderLocation.Top;
+					return DevExpress.XtraTab.TabHeaderLocation.Top;
 			}
 		}
 

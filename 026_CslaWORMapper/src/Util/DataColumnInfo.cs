@@ -37,6 +37,11 @@ namespace Csla.WORMapper.Util
 		{
 			get { return DataType == typeof(string); }
 		}
+
+		public bool IsInteger
+		{
+			get { return DataType == typeof(int) || DataType == typeof(short) || DataType == typeof(long) || DataType == typeof(byte); }
+		}
 	}
 
 	/// <summary>

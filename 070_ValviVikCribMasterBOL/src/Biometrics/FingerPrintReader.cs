@@ -10,6 +10,9 @@ namespace ValviVik.CribMaster.BOL.Biometrics
     /// </summary>
     public class FingerPrintReader : IDisposable
     {
+        /// <summary>Raised with the template of a captured finger scan.</summary>
+        public event Action<byte[]> FingerScanCaptured;
+
         public FingerPrintReader()
         {
             throw new InvalidOperationException("No fingerprint reader is attached.");
@@ -21,8 +24,24 @@ namespace ValviVik.CribMaster.BOL.Biometrics
             return false;
         }
 
+        /// <summary>The name of the reader in use.</summary>
+        public string ActiveReaderName { get { return string.Empty; } }
+
+        public void StartListening()
+        {
+        }
+
         public void StopListening()
         {
+        }
+
+        /// <summary>
+        /// The index of the enrolled template that matches the scan, or -1: with no reader
+        /// there is no matcher, so nothing matches.
+        /// </summary>
+        public int FindMatch(byte[] scan, System.Collections.Generic.IEnumerable<byte[]> templates)
+        {
+            return -1;
         }
 
         public void Dispose()

@@ -22,6 +22,9 @@ namespace ValviVik.CribMaster.BOL.Managers
         private string _employeeId;
         private int? _lotNo;
         private InventoryManager.CountFlags _countOptions;
+        private DateTime? _countDateTime;
+        private string _reasonCode;
+        private string _comment;
 
         private BinQuantityChanger()
         {
@@ -34,6 +37,14 @@ namespace ValviVik.CribMaster.BOL.Managers
             result._oldBinQuantity = station.BinQuantity ?? 0;
             result._newBinQuantity = result._oldBinQuantity;
             result.ValidationRules.CheckRules();
+            return result;
+        }
+
+        /// <summary>The bin counted at the given quantity.</summary>
+        public static BinQuantityChanger Create(STATION station, int newBinQuantity)
+        {
+            var result = Create(station);
+            result.NewBinQuantity = newBinQuantity;
             return result;
         }
 
@@ -63,6 +74,44 @@ namespace ValviVik.CribMaster.BOL.Managers
             set { if (_countOptions != value) { _countOptions = value; PropertyHasChanged("CountOptions"); } }
         }
 
+        /// <summary>When the count was taken; now unless set.</summary>
+        public DateTime CountDateTime
+        {
+            get { return _countDateTime ?? DateTimeHelper.CurrentTime; }
+            set { _countDateTime = value; PropertyHasChanged("CountDateTime"); }
+        }
+
+        public string ReasonCode
+        {
+            get { return _reasonCode; }
+            set { if (_reasonCode != value) { _reasonCode = value; PropertyHasChanged("ReasonCode"); } }
+        }
+
+        public string Comment
+        {
+            get { return _comment; }
+            set { if (_comment != value) { _comment = value; PropertyHasChanged("Comment"); } }
+        }
+
+        /// <summary>The lot by its number: sets LotNo to the bin item's lot of that number (none if unknown).</summary>
+        public string LotNumber
+        {
+            get { return _lotNo == null ? string.Empty : (LotNumberEntity(_lotNo.Value) ?? string.Empty); }
+            set
+            {
+                if (string.IsNullOrEmpty(value))
+                    return;
+                var lot = Data.LotNumber.GetFirst("LotNumber={0} AND LotItemNumber={1}", string.Empty, value, _station.Item);
+                LotNo = lot == null ? (int?)null : lot.LotNo;
+            }
+        }
+
+        private static string LotNumberEntity(int lotNo)
+        {
+            var lot = Data.LotNumber.Get(lotNo);
+            return lot == null ? null : lot.LotNumberMember;
+        }
+
         ValidationRules ICslaValidation.ValidationRules { get { return ValidationRules; } }
 
         protected override void AddBusinessRules()
@@ -85,7 +134,7 @@ namespace ValviVik.CribMaster.BOL.Managers
         {
             bool count = (_countOptions & InventoryManager.CountFlags.OverrideIsAdjustCountInbound) != 0;
             transaction.ExecuteCommand("UPDATE STATION SET BinQuantity = {0} WHERE CribBin = {1}", _newBinQuantity, _station.CribBin);
-            var entry = new CribStock.Entry { EmployeeID = _employeeId, LotNo = _lotNo, TransDate = DateTimeHelper.CurrentTime };
+            var entry = new CribStock.Entry { EmployeeID = _employeeId, LotNo = _lotNo, TransDate = CountDateTime, ReasonCode = _reasonCode, Comment = _comment };
             CribStock.Record(transaction, _station, count ? CribStock.CountType : CribStock.AdjustType, AdjustmentAmount, entry);
             _oldBinQuantity = _newBinQuantity;
             MarkOld();

@@ -251,7 +251,7 @@ namespace ValviVik.CribMaster.BOL.Managers
         /// <summary>
         /// Records this machine's seat while the licence holds.
         /// </summary>
-        protected void RegisterLicense()
+        public void RegisterLicense()
         {
             if (_licenseType == LicenseType.CMServer || _licenseType == LicenseType.Demo)
                 return;
@@ -282,6 +282,11 @@ namespace ValviVik.CribMaster.BOL.Managers
             {
                 return SeatsOf(_licenseType).Remove(GetMachineID());
             }
+        }
+
+        public bool ReleaseCookie()
+        {
+            return FailSafeReleaseCookie();
         }
 
         private static HashSet<string> SeatsOf(LicenseType type)

@@ -31,6 +31,8 @@ namespace ValviVik.CribMaster.BOL.Managers
             public int? ReservationNo;
             public int? BatchId;
             public int? RFIDNo;
+            public string ReasonCode;
+            public string Comment;
             public DateTime TransDate = DateTimeHelper.CurrentTime;
         }
 
@@ -108,11 +110,11 @@ namespace ValviVik.CribMaster.BOL.Managers
 
         private static int WriteTrans(TransactionContext tx, STATION bin, string type, int quantity, Entry entry)
         {
-            tx.ExecuteCommand("INSERT INTO TRANS (CribBin, Crib, Item, Employee, IssuedTo, Quantity, Transdate, Transtime, TypeDescription, SerialID, User1, User2, User3, User4, User5, User6, WONo, LotNo, ReservationNo, BatchId, Binqty, Status, TransRFIDNo) "
-                + "VALUES ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18}, {19}, (SELECT BinQuantity FROM STATION WHERE CribBin = {20}), 0, {21})",
+            tx.ExecuteCommand("INSERT INTO TRANS (CribBin, Crib, Item, Employee, IssuedTo, Quantity, Transdate, Transtime, TypeDescription, SerialID, User1, User2, User3, User4, User5, User6, WONo, LotNo, ReservationNo, BatchId, Binqty, Status, TransRFIDNo, TransReasonCode, TransComment) "
+                + "VALUES ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18}, {19}, (SELECT BinQuantity FROM STATION WHERE CribBin = {20}), 0, {21}, {22}, {23})",
                 bin.CribBin, (int)bin.Crib, bin.Item, entry.EmployeeID, string.IsNullOrEmpty(entry.IssuedTo) ? entry.EmployeeID : entry.IssuedTo, quantity,
                 entry.TransDate, entry.TransDate.ToString("hh:mmtt"), type, entry.SerialID,
-                entry.User1, entry.User2, entry.User3, entry.User4, entry.User5, entry.User6, entry.WONo, entry.LotNo, entry.ReservationNo, entry.BatchId, bin.CribBin, entry.RFIDNo);
+                entry.User1, entry.User2, entry.User3, entry.User4, entry.User5, entry.User6, entry.WONo, entry.LotNo, entry.ReservationNo, entry.BatchId, bin.CribBin, entry.RFIDNo, entry.ReasonCode, entry.Comment);
             return Convert.ToInt32(tx.ExecuteScalar("SELECT MAX(Transnumber) FROM TRANS"));
         }
     }

@@ -16,7 +16,14 @@ namespace ValviVik.CribMaster.BOL.Managers
         {
             None = 0,
             OverrideIsAdjustCountInbound = 0x01,
-            UseAdjustUsageOption = 0x02
+            UseAdjustUsageOption = 0x02,
+            // the names the handheld server uses
+            Count = OverrideIsAdjustCountInbound,
+            Counted = OverrideIsAdjustCountInbound,
+            Adjust = UseAdjustUsageOption,
+            Adjusted = UseAdjustUsageOption,
+            AdjustUsage = UseAdjustUsageOption,
+            NoAdjust = None
         }
     }
 }

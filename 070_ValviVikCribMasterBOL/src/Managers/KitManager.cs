@@ -24,12 +24,56 @@ namespace ValviVik.CribMaster.BOL.Managers
                 ItemNumber = row.ItemNumber;
                 Quantity = row.Quantity ?? 1;
                 GoodQty = Quantity;
+                ParentId = string.Empty;
+                SerialId = string.Empty;
+            }
+
+            internal KitEssence(string kitNumber, ItemSerial serial)
+            {
+                KitNumber = kitNumber;
+                ItemNumber = serial.ItemNumber;
+                SerialId = serial.SerialID;
+                ParentId = serial.ParentID ?? string.Empty;
+                KitQuantity = 1;
             }
 
             public string KitNumber { get; private set; }
             public string ItemNumber { get; private set; }
             public int Quantity { get; private set; }
             public int GoodQty { get; set; }
+
+            /// <summary>The kit serial the component belongs to (empty for the bill of an item).</summary>
+            public string ParentId { get; private set; }
+
+            /// <summary>The component's serial, for a serial that is in the kit; empty for a bill row.</summary>
+            public string SerialId { get; private set; }
+
+            /// <summary>How many of this entry are in the kit now.</summary>
+            public int KitQuantity { get; private set; }
+
+            internal void SetParent(string parentId)
+            {
+                ParentId = parentId;
+            }
+
+            public string Description1
+            {
+                get
+                {
+                    INVENTRY item = string.IsNullOrEmpty(ItemNumber) ? null : WORMapperBusinessBase<INVENTRY>.Get(ItemNumber);
+                    return item == null ? string.Empty : item.Description1;
+                }
+            }
+
+            /// <summary>The bins that hold the component, after KitBOM.LocateBins.</summary>
+            public List<STATION> BinQuantities { get; internal set; } = new List<STATION>();
+
+            /// <summary>What the located bins cannot supply of the quantity the kit needs.</summary>
+            public int ComputeShortage()
+            {
+                int held = BinQuantities.Sum(b => b.BinQuantity ?? 0);
+                return held >= Quantity ? 0 : Quantity - held;
+            }
         }
 
         /// <summary>
@@ -42,14 +86,106 @@ namespace ValviVik.CribMaster.BOL.Managers
         {
             private readonly List<KitEssence> _components = new List<KitEssence>();
 
-            private KitBOM()
+            public KitBOM()
             {
+            }
+
+            /// <summary>
+            /// Which bill: a kit item's components, one level deep, and with a kit serial also the
+            /// component serials that are in that kit.
+            /// </summary>
+            [Serializable]
+            public class Criteria
+            {
+                public Criteria(string kitNumber, string cribBin, int levels)
+                    : this(kitNumber, cribBin, levels, null)
+                {
+                }
+
+                public Criteria(string kitNumber, string cribBin, int levels, string serialId)
+                {
+                    KitNumber = kitNumber;
+                    CribBin = cribBin;
+                    Levels = levels;
+                    SerialId = serialId;
+                }
+
+                public string KitNumber { get; private set; }
+                public string CribBin { get; private set; }
+                public int Levels { get; private set; }
+                public string SerialId { get; private set; }
+
+                /// <summary>Also the components of components that are kits themselves.</summary>
+                public bool Explode { get; set; }
+            }
+
+            /// <summary>Empties the bill.</summary>
+            public void Init()
+            {
+                _components.Clear();
+                SerialID = null;
+                CribBin = null;
+            }
+
+            public static KitBOM Get(Criteria criteria)
+            {
+                var bom = new KitBOM { SerialID = criteria.SerialId, CribBin = criteria.CribBin };
+                bom.AddBillRows(criteria.KitNumber, criteria, new HashSet<string>(StringComparer.OrdinalIgnoreCase));
+                if (!string.IsNullOrEmpty(criteria.SerialId))
+                {
+                    foreach (ItemSerial serial in WORMapperBusinessBase<ItemSerial>.GetList("ParentId = {0}", "SerialID", criteria.SerialId))
+                        bom._components.Add(new KitEssence(criteria.KitNumber, serial));
+                }
+                return bom;
+            }
+
+            private void AddBillRows(string kitNumber, Criteria criteria, HashSet<string> seen)
+            {
+                if (!seen.Add(kitNumber))
+                    return;
+                foreach (KIT row in WORMapperBusinessBase<KIT>.GetList("KitNumber = {0}", "KitSequence", kitNumber))
+                {
+                    var component = new KitEssence(row);
+                    if (!string.IsNullOrEmpty(criteria.SerialId))
+                        component.SetParent(criteria.SerialId);
+                    _components.Add(component);
+                    if (criteria.Explode)
+                        AddBillRows(row.ItemNumber, criteria, seen);
+                }
+            }
+
+            /// <summary>Finds, for each component, the bins that hold some of it.</summary>
+            public KitBOM LocateBins()
+            {
+                foreach (KitEssence component in _components)
+                    component.BinQuantities = WORMapperBusinessBase<STATION>.GetList("Item = {0} AND BinQuantity > 0", "CribBin", component.ItemNumber).ToList();
+                return this;
+            }
+
+            /// <summary>
+            /// Whether a kit serial lacks serials that its bill asks for (a serialized component
+            /// with fewer serials in the kit than the bill's quantity).
+            /// </summary>
+            public static bool HasMissingComponents(ItemSerial kit)
+            {
+                KitBOM bom = Get(new Criteria(kit.ItemNumber, string.Empty, 1, kit.SerialID));
+                foreach (KitEssence row in bom._components.Where(c => string.IsNullOrEmpty(c.SerialId)))
+                {
+                    INVENTRY item = WORMapperBusinessBase<INVENTRY>.Get(row.ItemNumber);
+                    if (item == null || !item.IsSerialized)
+                        continue;
+                    int present = bom._components.Count(c => !string.IsNullOrEmpty(c.SerialId)
+                        && string.Equals(c.ItemNumber, row.ItemNumber, StringComparison.OrdinalIgnoreCase));
+                    if (present < row.Quantity)
+                        return true;
+                }
+                return false;
             }
 
             public string SerialID { get; private set; }
             public string CribBin { get; private set; }
 
-            public IEnumerable<KitEssence> Components { get { return _components; } }
+            public List<KitEssence> Components { get { return _components; } }
 
             public static KitBOM GetCompleteBOM(ItemSerial kit)
             {

@@ -1,5 +1,6 @@
 using System;
 using Csla.WORMapper;
+using Csla.WORMapper.Util;
 using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.Data.Util;
 
@@ -9,7 +10,8 @@ namespace ValviVik.CribMaster.BOL.Managers
     public enum LoginType
     {
         Login = 1,
-        LoggedIn = Login
+        LoggedIn = Login,
+        FailedLogin = 2
     }
 
     /// <summary>
@@ -25,11 +27,64 @@ namespace ValviVik.CribMaster.BOL.Managers
 
         public void LogEvent(LoginType type, string employeeID, DateTime eventDate)
         {
+            LogEvent(type, employeeID, eventDate, null, null, null, null, null, null);
+        }
+
+        /// <summary>
+        /// The event with where it came from; a handheld gives its device id, which is then kept
+        /// as the computer name.
+        /// </summary>
+        public void LogEvent(LoginType type, string employeeID, DateTime eventDate, string computerName, string ipAddress,
+            string macAddress, string application, string note, string deviceId)
+        {
+            string computer = !string.IsNullOrEmpty(deviceId) ? deviceId
+                : (!string.IsNullOrEmpty(computerName) ? computerName : System.Environment.MachineName);
             TransactionContext.ExecuteInTransaction("Base", delegate(TransactionContext tx)
             {
                 tx.ExecuteCommand("INSERT INTO EventLog (EventLogDate, EventLogType, EventLogMessage, EventLogComputerName, EventLogKey, EventLogAction, EventLogUserID) VALUES ({0}, {1}, {2}, {3}, {4}, {5}, {6})",
-                    eventDate, (int)EventLogTypes.Information, string.Format("{0} {1}", employeeID, type), System.Environment.MachineName, employeeID, type.ToString(), employeeID);
+                    eventDate, (int)EventLogTypes.Information, string.Format("{0} {1}", employeeID, type), computer, employeeID, type.ToString(), employeeID);
             });
+        }
+
+        /// <summary>A wrong password: counted towards the lockout.</summary>
+        public void ProcessFailedLogin(string employeeID)
+        {
+            LogEvent(LoginType.FailedLogin, employeeID, DateTimeHelper.Now);
+        }
+
+        /// <summary>
+        /// Locked out after Options/MaxLoginAttempts failed logins in a row (0: never), for
+        /// Options/LockoutMinutes after the last of them.
+        /// </summary>
+        public bool IsUserLockedOut(string employeeID)
+        {
+            int maxAttempts = GlobalSettingsCache.Get("Options", "MaxLoginAttempts", 0);
+            if (maxAttempts <= 0)
+                return false;
+            DateTime since = DateTimeHelper.Now.AddMinutes(-GlobalSettingsCache.Get("Options", "LockoutMinutes", 30));
+            int failed = 0;
+            foreach (EventLog e in EventLog.GetList("EventLogKey={0} AND (EventLogAction={1} OR EventLogAction={2}) AND EventLogDate >= {3}",
+                "EventLogDate DESC", employeeID, LoginType.Login.ToString(), LoginType.FailedLogin.ToString(), since))
+            {
+                if (e.EventLogAction != LoginType.FailedLogin.ToString())
+                    break;
+                failed++;
+            }
+            return failed >= maxAttempts;
+        }
+
+        /// <summary>The last login or failed login of the employee, if any.</summary>
+        public void GetLastLoginStatus(string employeeID, out LoginType? type, out DateTime? eventDate)
+        {
+            type = null;
+            eventDate = null;
+            EventLog last = EventLog.GetFirst("EventLogKey={0} AND (EventLogAction={1} OR EventLogAction={2})", "EventLogDate DESC",
+                employeeID, LoginType.Login.ToString(), LoginType.FailedLogin.ToString());
+            if (last != null)
+            {
+                type = (LoginType)Enum.Parse(typeof(LoginType), last.EventLogAction);
+                eventDate = last.EventLogDate;
+            }
         }
     }
 }

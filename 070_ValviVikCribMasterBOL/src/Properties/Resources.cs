@@ -389,5 +389,11 @@ namespace ValviVik.CribMaster.BOL.Properties
         public static string IDS_YEARLYCHECK { get { return ResourceManager.GetString("IDS_YEARLYCHECK", Culture); } }
 
         public static string IDS_YEARLYPROCESSINGCOMPLETE { get { return ResourceManager.GetString("IDS_YEARLYPROCESSINGCOMPLETE", Culture); } }
+
+        public static string IDS_MSG_INVALIDEMPLOYEEIDORPASSWORD { get { return ResourceManager.GetString("IDS_MSG_INVALIDEMPLOYEEIDORPASSWORD", Culture); } }
+
+        public static string IDS_MSG_PASSWORDEXPIRED { get { return ResourceManager.GetString("IDS_MSG_PASSWORDEXPIRED", Culture); } }
+
+        public static string IDS_MSG_LOGINDISABLED { get { return ResourceManager.GetString("IDS_MSG_LOGINDISABLED", Culture); } }
     }
 }

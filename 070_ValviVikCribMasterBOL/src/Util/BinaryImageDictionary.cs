@@ -12,7 +12,7 @@ namespace ValviVik.CribMaster.BOL.Util
     /// (the record's FileName). A missing key reads as null.
     /// </summary>
     [Serializable]
-    public class BinaryImageDictionary<TImage, TDict>
+    public class BinaryImageDictionary<TImage, TDict> : IEnumerable<KeyValuePair<string, object>>
         where TImage : WORMapperBusinessBase<TImage>, IImageDetail
         where TDict : BinaryImageDictionary<TImage, TDict>, new()
     {
@@ -26,6 +26,21 @@ namespace ValviVik.CribMaster.BOL.Util
                 return _values.TryGetValue(key, out value) ? value : null;
             }
             set { _values[key] = value; }
+        }
+
+        public void Add(string key, object value)
+        {
+            _values.Add(key, value);
+        }
+
+        public IEnumerator<KeyValuePair<string, object>> GetEnumerator()
+        {
+            return _values.GetEnumerator();
+        }
+
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
+        {
+            return GetEnumerator();
         }
 
         public bool Contains(string key)

@@ -360,6 +360,8 @@ namespace DevExpress.Utils
         }
     }
 
+    public delegate void ThumbnailImageEventHandler(object sender, ThumbnailImageEventArgs e);
+
     public class ThumbnailImageEventArgs : EventArgs
     {
         public int DataSourceIndex { get; set; }

@@ -712,7 +712,7 @@ namespace DevExpress.XtraBars
         public DefaultBoolean ScaleIcons { get; set; }
         public DefaultBoolean ShowLinksInMenu { get; set; }
         public DefaultBoolean LargeIcons { get; set; }
-        public int DefaultGlyphSize { get; set; }
+        public System.Drawing.Size DefaultGlyphSize { get; set; }
         public Size DefaultLargeGlyphSize { get; set; }
     }
     public class BarAppearances

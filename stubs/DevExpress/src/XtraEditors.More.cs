@@ -91,7 +91,7 @@ namespace DevExpress.XtraEditors
         public int IndentBetweenGroups { get; set; }
         public int RowCount { get; set; }
         public int ColumnCount { get; set; }
-        public int DragSize { get; set; }
+        public System.Drawing.Size DragSize { get; set; }
         public int MaxId { get; set; }
         public bool AllowDrag { get; set; }
         public bool AllowSelectedItem { get; set; }

@@ -952,6 +952,14 @@ namespace DevExpress.XtraEditors
                 return l;
             }
         }
+        /// <summary>Marks the token with this value as selected: it joins EditValue once.</summary>
+        public void CheckItem(object value)
+        {
+            string v = Convert.ToString(value);
+            if (SelectedItems.Exists(x => Equals(Convert.ToString(x.Value), v))) return;
+            string cur = Convert.ToString(EditValue);
+            EditValue = string.IsNullOrEmpty(cur) ? v : cur.TrimEnd(',', ' ') + ", " + v;
+        }
         protected override Control CreatePopupContent()
         {
             var list = new ListBox { IntegralHeight = false, BorderStyle = System.Windows.Forms.BorderStyle.None, Width = Math.Max(Width, 120) };
@@ -1073,6 +1081,14 @@ namespace DevExpress.XtraEditors
             finally { updating = false; }
         }
     }
+    /// <summary>Feeds a range control from a numeric scale: the range the user picks.</summary>
+    public class NumericRangeControlClient : System.ComponentModel.Component
+    {
+        public object Minimum { get; set; }
+        public object Maximum { get; set; }
+        public object RulerDelta { get; set; }
+    }
+
     public class ZoomTrackBarControl : TrackBarControl
     {
         public override string EditorTypeName { get { return "ZoomTrackBarControl"; } }
@@ -1464,6 +1480,11 @@ namespace DevExpress.XtraEditors
             return args.Owner != null ? MessageBox.Show(args.Owner, args.Text, args.Caption, mb) : MessageBox.Show(args.Text, args.Caption, mb);
         }
     }
+    /// <summary>The message box window: shows prepared arguments through XtraMessageBox.</summary>
+    public class XtraMessageBoxForm : XtraForm
+    {
+        public DialogResult ShowMessageBoxDialog(XtraMessageBoxArgs args) { return XtraMessageBox.Show(args); }
+    }
     public class XtraMessageBoxArgs
     {
         public XtraMessageBoxArgs() { }
@@ -1535,6 +1556,8 @@ namespace DevExpress.XtraEditors
         public void DoClick(NavigatorButtonBase button) { if (!Raise(Owner, button) && Navigate != null) Navigate(button.ButtonType); }
         internal object Owner;
     }
+    /// <summary>A control whose records a ControlNavigator moves through (the grid).</summary>
+    public interface INavigatableControl { }
     /// <summary>Record navigation buttons (first, previous, next, last, add, remove) over a binding position.</summary>
     public class ControlNavigator : BaseControl
     {

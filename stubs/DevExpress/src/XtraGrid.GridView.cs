@@ -856,6 +856,7 @@ namespace DevExpress.XtraGrid.Views.Card
         public int MaximumCardRows { get; set; } = -1;
         public ScrollVisibility VertScrollVisibility { get; set; }
         public event CardCaptionCustomDrawEventHandler CustomDrawCardCaption;
+        public event RowCellCustomDrawEventHandler CustomDrawCardField;
     }
     public class CardCaptionCustomDrawEventArgs : CustomDrawEventArgs
     {
@@ -1063,6 +1064,8 @@ namespace DevExpress.XtraGrid.Views.Tile
         public event TileViewItemClickEventHandler ItemClick;
         public event TileViewItemClickEventHandler ItemDoubleClick;
         public event TileViewItemCustomizeEventHandler ItemCustomize;
+        /// <summary>Asks for the picture of a tile's image column; not raised here (tiles show the bound image).</summary>
+        public event DevExpress.Utils.ThumbnailImageEventHandler GetThumbnailImage;
         public Color FocusBorderColor { get; set; }
         public void FocusInvalidRow() { FocusedRowHandle = GridControl.InvalidRowHandle; }
         /// <summary>The tile (shown row) under a point of the grid.</summary>

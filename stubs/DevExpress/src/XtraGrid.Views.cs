@@ -86,6 +86,10 @@ namespace DevExpress.XtraGrid.Views.Base
         object dataSource;
         internal IList List { get; private set; }
         internal PropertyDescriptorCollection Properties { get; private set; } = PropertyDescriptorCollection.Empty;
+        /// <summary>Binds the view to a source itself (the binding context is not needed here).</summary>
+        protected internal void SetDataSource(BindingContext context, object source, string member) { SetDataSource(source, member); }
+        DevExpress.LookAndFeel.UserLookAndFeel lookAndFeel;
+        public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get { return lookAndFeel ?? (lookAndFeel = new DevExpress.LookAndFeel.UserLookAndFeel(this)); } }
         /// <summary>Takes the grid's data source: resolves IListSource, DataSet+DataMember and DataTable to a list.</summary>
         internal virtual void SetDataSource(object source, string member)
         {

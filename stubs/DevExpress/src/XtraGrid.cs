@@ -32,7 +32,7 @@ namespace DevExpress.XtraGrid
 
     /// <summary>The grid control: hosts its views and shows the main view's rows.</summary>
     [ToolboxItem(true)]
-    public class GridControl : EditorContainer, ISupportInitialize, ISupportLookAndFeel
+    public class GridControl : EditorContainer, ISupportInitialize, ISupportLookAndFeel, DevExpress.XtraEditors.INavigatableControl
     {
         public const int InvalidRowHandle = int.MinValue;
         public const int NewItemRowHandle = int.MinValue + 1;

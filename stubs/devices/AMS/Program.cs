@@ -1,6 +1,7 @@
 // Console host of the AMS vending controller stand-in:
 //   AMSStandIn.exe <pty>
-// Commands on stdin: "stock <motor> <n>", "jam <motor>", "unlock", "lock", "dropsensor on|off", "quit".
+// Commands on stdin: "stock <motor> <n>", "jam <motor>", "unlock", "lock", "dropsensor on|off",
+// "noise" (the next request arrives garbled and is NAKed), "lose" (the next reply frame is lost), "quit".
 using System;
 
 namespace StandIns.AMS
@@ -27,6 +28,8 @@ namespace StandIns.AMS
                     else if (w[0] == "unlock") vmc.DoorLocked = false;
                     else if (w[0] == "lock") vmc.DoorLocked = true;
                     else if (w[0] == "dropsensor" && w.Length == 2) vmc.DropSensor = w[1] == "on";
+                    else if (w[0] == "noise") vmc.LineNoiseOnNextRequest = true;
+                    else if (w[0] == "lose") vmc.LoseNextReply = true;
                 }
             }
         }

@@ -2,7 +2,7 @@
 // 9600 8N1. A request is 02, ASCII lines each ended by CR and the message by one LF, 03, then the CRC-16/ARC
 // (reflected polynomial A001, seed 0) of 02..03, high byte first. The controller checks the CRC: a bad one gets
 // 15 (NAK); a good one gets 06 (ACK) and then the reply frame 02 "code*count\r" element lines "\r" 03 CRC(2),
-// which the host acknowledges with 06 (or 15).
+// which the host acknowledges with 06 (or 15 when the frame does not come).
 //   READ_VMC_STATUS              -> 203*1, element "motors*lastEvent*door*drop" (door 0 = locked, 1 = unlocked;
 //                                   drop 1 = drop sensor on)
 //   VEND_NOW*psn                 -> 201*1, element the vend event: 0 vended, 2 no drop seen (drop sensor on and the
@@ -42,6 +42,9 @@ namespace StandIns.AMS
 
         /// <summary>When set, the controller stops answering (powered off).</summary>
         public bool Silent { get; set; }
+
+        /// <summary>When set, the next request is acknowledged but its reply frame is lost on the line.</summary>
+        public bool LoseNextReply { get; set; }
 
         /// <summary>When set, the next request arrives with one byte changed on the line.</summary>
         public bool LineNoiseOnNextRequest { get; set; }
@@ -154,6 +157,11 @@ namespace StandIns.AMS
             body.Add((byte)(replyCrc >> 8));
             body.Add((byte)replyCrc);
             Send(new[] { Ack });
+            if (LoseNextReply)
+            {
+                LoseNextReply = false;
+                return;
+            }
             Send(body.ToArray());
         }
 

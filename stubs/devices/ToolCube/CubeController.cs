@@ -39,6 +39,9 @@ namespace StandIns.ToolCube
         /// <summary>The next vend trips the speed sensor (the drawer was pulled too fast).</summary>
         public bool SpeedFaultOnNextVend { get; set; }
 
+        /// <summary>The next frame arrives with one byte changed on the line (its check bytes no longer match).</summary>
+        public bool LineNoiseOnNextFrame { get; set; }
+
         /// <summary>The home switch of the drawers no longer answers.</summary>
         public bool HomeSwitchFailed { get; set; }
 
@@ -92,6 +95,11 @@ namespace StandIns.ToolCube
             Write("frame " + BitConverter.ToString(f));
             if (f[3] != 0x80 + Station)
                 return;
+            if (LineNoiseOnNextFrame)
+            {
+                LineNoiseOnNextFrame = false;
+                f[5] ^= 0x01;
+            }
             int sum = f[1] + f[2] + f[3] + f[4] + f[5] + f[6];
             if (f[7] != (byte)(sum | 0xF0) || f[8] != (byte)(sum | 0x0F))
             {

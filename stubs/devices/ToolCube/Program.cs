@@ -1,7 +1,7 @@
 // Console host of the ToolCube controller stand-in:
 //   ToolCubeStandIn.exe <pty> [station]
 // Commands on stdin: "speedfault" (the next vend trips the speed sensor), "nohome" (the home switch stops
-// answering), "ok" (clears both), "quit".
+// answering), "noise" (the next frame arrives garbled and is NAKed), "ok" (clears these), "quit".
 using System;
 
 namespace StandIns.ToolCube
@@ -25,6 +25,7 @@ namespace StandIns.ToolCube
                 {
                     if (input == "speedfault") cube.SpeedFaultOnNextVend = true;
                     else if (input == "nohome") cube.HomeSwitchFailed = true;
+                    else if (input == "noise") cube.LineNoiseOnNextFrame = true;
                     else if (input == "ok") { cube.SpeedFaultOnNextVend = false; cube.HomeSwitchFailed = false; }
                 }
             }

@@ -7,7 +7,6 @@ using System.Linq;
 using System.Windows.Forms;
 using ValviVik.CribMaster.UI.Controls;
 using ValviVik.CribMaster.UI.PropertyPage.BinControls;
-using ValviVik.CribMaster.UI.Wizards;
 
 namespace ValviVik.ATR.Controls.Wizards.BinWizard
 {

@@ -4,8 +4,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 
-using ValviVik.ATR.Controls.Util;
-using ValviVik.ATR.Controls.ScreenControls.Admin;
 using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.Data.Util;
 using ValviVik.CribMaster.Util;
@@ -17,15 +15,11 @@ using Csla.WORMapper;
 namespace ValviVik.ATR.Controls.Wizards.TransWizard
 {
     using ValviVik.ATR.BOL;
-    using ValviVik.ATR.BOL.Authentication;
-    using ValviVik.ATR.Controls.Shared;
-    using ValviVik.ATR.Controls.Util.Authentication;
-    using ValviVik.CribMaster.Data.Authentication;
-    using ValviVik.CribMaster.Data.Floor;
     using ValviVik.CribMaster.UI.PropertyPage.BinControls;
     using ValviVik.CribMaster.UI.PropertyPage.TransactionControls;
 
     using ATR.Data;
+    using STATION = ValviVik.CribMaster.Data.STATION;
 
     public class EditTransWizard : DevExpress.XtraEditors.XtraUserControl
     {

@@ -294,8 +294,28 @@ CREATE TABLE IF NOT EXISTS "Check" (
   "Value" TEXT
 );
 
+CREATE TABLE IF NOT EXISTS "ASN" (
+  "ASNID" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "RecordType" INTEGER,
+  "PackingListNumber" INTEGER,
+  "VendorNumber" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "ASNDETAIL" (
+  "ASNDetailID" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "ASNID" INTEGER,
+  "PODOriginalSeqNo" INTEGER,
+  "Quantity" INTEGER,
+  "UnitCost" NUMERIC,
+  "ScanCode" TEXT,
+  "CurrentStatus" INTEGER
+);
+
 CREATE TABLE IF NOT EXISTS "CheckList" (
-  "CheckListNo" INTEGER PRIMARY KEY AUTOINCREMENT
+  "CheckListNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "CheckListProcess" INTEGER,
+  "CheckListID" TEXT,
+  "CheckListInstruction" TEXT
 );
 
 CREATE TABLE IF NOT EXISTS "ClassDef" (
@@ -408,7 +428,9 @@ CREATE TABLE IF NOT EXISTS "CribGroupEmployeeJunction" (
 CREATE TABLE IF NOT EXISTS "CribSpace" (
   "CribSpaceNo" INTEGER PRIMARY KEY AUTOINCREMENT,
   "Crib" INTEGER,
-  "CribSpaceDescription" TEXT
+  "CribSpaceDescription" TEXT,
+  "CribBinPrefix" TEXT,
+  "BoxSize" TEXT
 );
 
 CREATE TABLE IF NOT EXISTS "CribType" (
@@ -549,9 +571,11 @@ CREATE TABLE IF NOT EXISTS "EMPLOYEE" (
   "DefaultLocale" TEXT,
   "PasswordExpiration" DATETIME,
   "LoginDisabled" INTEGER,
+  "SupplierLogin" INTEGER,
   "EmployeeEMailAddress" TEXT,
   "EmployeeInactive" INTEGER,
-  "FingerPrintTemplate" BLOB
+  "FingerPrintTemplate" BLOB,
+  "WindowsUserName" TEXT
 );
 
 CREATE TABLE IF NOT EXISTS "EmployeeCraft" (
@@ -1016,6 +1040,7 @@ CREATE TABLE IF NOT EXISTS "PODETAIL" (
   "Special" TEXT,
   "Type" INTEGER,
   "ReqDetNo" INTEGER,
+  "DateOrdered" DATETIME,
   "User1" TEXT,
   "User2" TEXT,
   "User3" TEXT,
@@ -1730,6 +1755,11 @@ CREATE TABLE IF NOT EXISTS "ToolbarFilterButton" (
   "ToolbarFilterButtonId" INTEGER PRIMARY KEY AUTOINCREMENT,
   "ToolbarName" TEXT,
   "ViewPaneClassId" INTEGER
+);
+
+CREATE TABLE IF NOT EXISTS "PODetailReasonCode" (
+  "ReasonCode" TEXT PRIMARY KEY,
+  "ReasonDescription" TEXT
 );
 
 CREATE TABLE IF NOT EXISTS "TransReason" (

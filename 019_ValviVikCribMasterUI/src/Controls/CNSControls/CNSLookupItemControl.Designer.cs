@@ -31,8 +31,8 @@ namespace ValviVik.CribMaster.UI.Controls.CNSControls
             this.components = new System.ComponentModel.Container();
             this.mainLayoutControl = new DevExpress.XtraLayout.LayoutControl();
             this.bCreateLike = new DevExpress.XtraEditors.SimpleButton();
-            this.CNSGrid = new ValviVik.CribMaster.UI.Controls.WxGrid();
-            this.wxGridView2 = new ValviVik.CribMaster.UI.Controls.WxGridView();
+            this.CNSGrid = new ValviVik.CribMaster.UI.WxGrid();
+            this.wxGridView2 = new ValviVik.CribMaster.UI.WxGridView();
             this.cCNSNo = new DevExpress.XtraGrid.Columns.GridColumn();
             this.cDesc1 = new DevExpress.XtraGrid.Columns.GridColumn();
             this.cDesc2 = new DevExpress.XtraGrid.Columns.GridColumn();
@@ -40,8 +40,8 @@ namespace ValviVik.CribMaster.UI.Controls.CNSControls
             this.bClose = new DevExpress.XtraEditors.SimpleButton();
             this.bSearch = new DevExpress.XtraEditors.SimpleButton();
             this.bOk = new DevExpress.XtraEditors.SimpleButton();
-            this.wxGrid1 = new ValviVik.CribMaster.UI.Controls.WxGrid();
-            this.wxGridView1 = new ValviVik.CribMaster.UI.Controls.WxGridView();
+            this.wxGrid1 = new ValviVik.CribMaster.UI.WxGrid();
+            this.wxGridView1 = new ValviVik.CribMaster.UI.WxGridView();
             this.col_AttributeName = new DevExpress.XtraGrid.Columns.GridColumn();
             this.col_FromValue = new DevExpress.XtraGrid.Columns.GridColumn();
             this.col_ToValue = new DevExpress.XtraGrid.Columns.GridColumn();
@@ -255,7 +255,7 @@ namespace ValviVik.CribMaster.UI.Controls.CNSControls
             this.wxGridView1.OptionsView.ShowGroupPanel = false;
             this.wxGridView1.TableName = null;
             this.wxGridView1.CustomRowCellEditForEditing += new DevExpress.XtraGrid.Views.Grid.CustomRowCellEditEventHandler(this.wxGridView1_CustomRowCellEditForEditing);
-            this.wxGridView1.ResettingColumns += new ValviVik.CribMaster.UI.Controls.WxGridView.WxGridViewEventHandler(this.wxGridView1_ResettingColumns);
+            this.wxGridView1.ResettingColumns += new ValviVik.CribMaster.UI.WxGridView.WxGridViewEventHandler(this.wxGridView1_ResettingColumns);
             // 
             // col_AttributeName
             // 

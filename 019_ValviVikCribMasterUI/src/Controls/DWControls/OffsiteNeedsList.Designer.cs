@@ -1,7 +1,6 @@
 using ValviVik.CribMaster.BOL.Util;
 using ValviVik.CribMaster.UI.Commands;
 using ValviVik.CribMaster.UI.Util;
-using ValviVik.CribMaster.UI.WxReport;
 
 namespace ValviVik.CribMaster.UI.Controls.DWControls
 {

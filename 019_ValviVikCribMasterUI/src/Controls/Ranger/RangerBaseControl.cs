@@ -8,7 +8,6 @@ using DevExpress.XtraLayout.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using Csla;
-using CustDefaultsNS;
 using ValviVik;
 using ValviVik.CribMaster.BOL;
 using ValviVik.CribMaster.BOL.Ranger;
@@ -16,9 +15,7 @@ using ValviVik.Crystal.Interface;
 using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.Data.Ranger;
 using ValviVik.CribMaster.BOL.Properties;
-using ValviVik.CribMaster.DATA;
 using ValviVik.CribMaster.UI.Util;
-using ValviVik.CribMaster.UI.Util.UtilityTypes;
 
 namespace ValviVik.CribMaster.UI.Controls.Ranger
 {

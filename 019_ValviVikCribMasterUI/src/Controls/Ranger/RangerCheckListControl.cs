@@ -8,7 +8,7 @@ using ValviVik.CribMaster.BOL;
 using ValviVik.CribMaster.BOL.Ranger;
 using ValviVik.CribMaster.BOL.Util;
 using ValviVik.CribMaster.Data.Ranger;
-using ValviVik.CribMaster.UI.Util.GridCheckMarksSelection;
+using static ValviVik.CribMaster.UI.Util.GridCheckMarksSelection;
 using ValviVik.CribMaster.Util;
 
 namespace ValviVik.CribMaster.UI.Controls.Ranger {

@@ -6,7 +6,7 @@ using System.Linq;
 using System.Windows.Forms;
 
 using ValviVik.CribMaster.BOL.Ranger;
-using ValviVik.CribMaster.UI.Util.GridCheckMarksSelection;
+using static ValviVik.CribMaster.UI.Util.GridCheckMarksSelection;
 using log4net;
 using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.Data.Ranger;

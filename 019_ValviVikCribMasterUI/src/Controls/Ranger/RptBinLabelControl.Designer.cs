@@ -39,9 +39,9 @@ namespace ValviVik.CribMaster.UI.Controls.Ranger
             this.layoutControlItem2 = new DevExpress.XtraLayout.LayoutControlItem();
             this.layoutControlItem5 = new DevExpress.XtraLayout.LayoutControlItem();
             this.layoutControlItem6 = new DevExpress.XtraLayout.LayoutControlItem();
-            this.wxGrid1 = new ValviVik.CribMaster.UI.Controls.WxGrid();
+            this.wxGrid1 = new ValviVik.CribMaster.UI.WxGrid();
             this.STATIONBindingSource = new System.Windows.Forms.BindingSource(this.components);
-            this.wxGridView1 = new ValviVik.CribMaster.UI.Controls.WxGridView();
+            this.wxGridView1 = new ValviVik.CribMaster.UI.WxGridView();
             this.gridColumn1 = new DevExpress.XtraGrid.Columns.GridColumn();
             this.repositoryItemCheckEdit1 = new DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit();
             this.layoutControlItem4 = new DevExpress.XtraLayout.LayoutControlItem();

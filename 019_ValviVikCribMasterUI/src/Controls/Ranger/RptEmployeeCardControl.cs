@@ -12,8 +12,6 @@ using DevExpress.XtraLayout.Utils;
 using ValviVik.CribMaster.Data.Ranger;
 using ValviVik.CribMaster.BOL.Ranger;
 using ValviVik.CribMaster.Data;
-using ValviVik.CribMaster.UI.UserControls;
-using ValviVik.CribMaster.UI.Interfaces;
 using ValviVik.CribMaster.BOL.Util;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.Utils;

@@ -2,12 +2,12 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 
+using ValviVik.CribMaster.BOL.Ranger;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 
 using Csla.WORMapper;
 
-using ValviVik.CribMaster.BOL.Ranger;
 using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.BOL.Util;
 using ValviVik.CribMaster.Data.Ranger;

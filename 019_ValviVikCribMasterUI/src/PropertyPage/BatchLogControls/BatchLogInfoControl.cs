@@ -4,7 +4,6 @@ using System.Windows.Forms;
  
 using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.UI.Controls;
-using ValviVik.CribMaster.UI.Events;
 
 using DevExpress.XtraEditors.Repository;
  

@@ -12,10 +12,8 @@ using ValviVik.CribMaster.Data.NameValueLists;
 using ValviVik.CribMaster.Data.Util;
 using ValviVik.CribMaster.UI.Commands;
 using ValviVik.CribMaster.UI.Controls;
-using ValviVik.CribMaster.UI.PropertyPage.Controls;
 using ValviVik.CribMaster.UI.Util;
 using ValviVik.CribMaster.Util;
-using ValviVik.CribMaster.Data.Interfaces;
 using Csla.WORMapper;
 using DevExpress.XtraEditors;
 

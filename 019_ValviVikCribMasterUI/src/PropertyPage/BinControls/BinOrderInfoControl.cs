@@ -9,8 +9,7 @@ using ValviVik.CribMaster.BOL.WxUser;
 using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.Data.Util;
 using ValviVik.CribMaster.UI.Controls;
-using ValviVik.CribMaster.UI.CustomControls;
-using SMC = ValviVik.CribMaster.BOL.WxUser.SecurityManager.Global;
+using SMC = ValviVik.CribMaster.BOL.WxUser.SecurityManager;
 
 namespace ValviVik.CribMaster.UI.PropertyPage.BinControls
 {
@@ -35,7 +34,7 @@ namespace ValviVik.CribMaster.UI.PropertyPage.BinControls
 
                 show =
                     (station.IsBinType(STATION.BinTypes.Tool) || station.IsBinType(STATION.BinTypes.Normal)) &&
-                    SMC.CurrentUserHasAccessTo("Crib/Bin:Order Information", (int)station.Crib);
+                    SMC.Global.CurrentUserHasAccessTo("Crib/Bin:Order Information", (int)station.Crib);
             }
              
             return show;
@@ -132,7 +131,7 @@ namespace ValviVik.CribMaster.UI.PropertyPage.BinControls
             else
             {
                 stationAutoPurchaseCheckEdit.Enabled = 
-                    SMC.CurrentUserHasAccessTo("Purchasing:Automatic Purchasing", (int)s.Crib);
+                    SMC.Global.CurrentUserHasAccessTo("Purchasing:Automatic Purchasing", (int)s.Crib);
             }
         }
 

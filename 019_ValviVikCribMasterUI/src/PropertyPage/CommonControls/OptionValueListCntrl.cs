@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Xml.XPath;
 using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.Data.Options;
-using ValviVik.CribMaster.UI.CommonControls;
 using ValviVik.CribMaster.UI.Controls;
 
 using DevExpress.Data;

@@ -11,15 +11,10 @@ using ValviVik.CribMaster.BOL;
 using ValviVik.CribMaster.BOL.Biometrics;
 using ValviVik.CribMaster.BOL.Managers;
 using ValviVik.CribMaster.BOL.WxUser;
-using ValviVik.CribMaster.BOL.WxUser.Permissions;
-using ValviVik.CribMaster.BOL.WxUser.RuleCommands;
-using ValviVik.CribMaster.BOL.WxUser.RuleCommands.PasswordRuleCommands;
-using ValviVik.CribMaster.BOL.WxUser.Extensions;
 using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.Data.NameValueLists;
 using ValviVik.CribMaster.Data.Util;
 using ValviVik.CribMaster.UI.Controls;
-using ValviVik.CribMaster.UI.Controls.Biometrics;
 using ValviVik.CribMaster.UI.Forms;
 using ValviVik.CribMaster.UI.Util;
 

@@ -19,7 +19,7 @@ using DevExpress.XtraTreeList.Columns;
 using ValviVik.CribMaster.UI.PropertyPage.EmployeeControls;
 using DevExpress.XtraBars;
 using DevExpress.XtraTreeList;
-using ValviVik.CribMaster.BOL.WxUser.SecurityManager;
+using static ValviVik.CribMaster.BOL.WxUser.SecurityManager;
 
 namespace ValviVik.CribMaster.UI.PropertyPage.EmployeeControls
 {

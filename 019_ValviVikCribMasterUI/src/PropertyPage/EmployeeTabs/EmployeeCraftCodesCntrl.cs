@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.UI.Util;
-using ValviVik.CribMaster.BOL.WxUser.SecurityManager;
+using static ValviVik.CribMaster.BOL.WxUser.SecurityManager;
 using Csla.WORMapper;
 using ValviVik.CribMaster.BOL;
 

@@ -5,7 +5,6 @@ using DevExpress.XtraEditors.Controls;
 
 using ValviVik.CribMaster.BOL;
 using ValviVik.CribMaster.BOL.Properties;
-using ValviVik.CribMaster.BOL.Services;
 using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.UI.Commands;
 using ValviVik.CribMaster.UI.Controls;

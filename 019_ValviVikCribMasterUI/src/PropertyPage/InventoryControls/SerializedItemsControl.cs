@@ -10,8 +10,6 @@ using ValviVik.CribMaster.UI.Util;
 using ValviVik.CribMaster.BOL;
 using Csla.Core;
 
-using ValviVik.CribMaster.Data.Parsing;
-using log4net;
 
 using System.Drawing;
 using ValviVik.CribMaster.UI.Properties;

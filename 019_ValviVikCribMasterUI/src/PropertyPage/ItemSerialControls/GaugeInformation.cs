@@ -11,17 +11,10 @@ using DevExpress.XtraEditors.Repository;
 
 using ValviVik.CribMaster.BOL;
 using ValviVik.CribMaster.UI.Controls;
-using ValviVik.CribMaster.UI.BOL_Pages;
 using ValviVik.CribMaster.BOL.Managers.SerialItemManager;
 using ValviVik.CribMaster.Data;
-using ValviVik.CribMaster.Data.Filters.UI;
 using WxDataReader = ValviVik.CribMaster.Data.Core.WxDataReader;
-using ValviVik.CribMaster.Data.MRO;
-using ValviVik.CribMaster.BOL.Rules.Validation;
-using ValviVik.CribMaster.UI.BOL_Pages.QC;
-using ValviVik.CribMaster.BOL.Hubble.Scan;
-using ValviVik.CribMaster.BOL.WxUser.SecurityManager;
-using ValviVik.CribMaster.Data.Ports;
+using static ValviVik.CribMaster.BOL.WxUser.SecurityManager;
 
 namespace ValviVik.CribMaster.UI.PropertyPage.ItemSerialControls
 {

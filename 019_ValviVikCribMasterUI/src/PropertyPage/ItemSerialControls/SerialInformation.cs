@@ -1,15 +1,11 @@
 namespace ValviVik.CribMaster.UI.PropertyPage.ItemSerialControls {
 	using System;
 	using ValviVik.CribMaster.BOL;
-	using ValviVik.CribMaster.BOL.MetaData;
 	using Csla.WORMapper;
 	using ValviVik.CribMaster.Data;
 	using ValviVik.CribMaster.BOL.WxUser;
-	using ValviVik.CribMaster.BOL.WxUI;
-	using ValviVik.CribMaster.UI.Constants;
 	using System.Collections.Generic;
-	using ValviVik.CribMaster.BOL.WxUtil;
-	using ValviVik.CribMaster.BOL.Managers.KitManager;
+	using static ValviVik.CribMaster.BOL.Managers.KitManager;
 	using ValviVik.CribMaster.BOL.Managers;
 	using ValviVik.CribMaster.Data.Util;
 	using DevExpress.XtraEditors.Controls;

@@ -68,7 +68,7 @@ namespace ValviVik.CribMaster.UI.PropertyPage.RequestControls
             this.reqDetCostNullableTextEdit = new DevExpress.XtraEditors.SpinEdit();
             this.blanketPOLookUpEdit = new ValviVik.CribMaster.UI.Controls.WxGridLookUpEdit();
             this.vAltVendorWithBlanketPOBindingSource = new System.Windows.Forms.BindingSource(this.components);
-            this.wxGridLookUpEdit1View = new ValviVik.CribMaster.UI.Controls.WxGridView();
+            this.wxGridLookUpEdit1View = new ValviVik.CribMaster.UI.WxGridView();
             this.mainLayoutControlGroup = new DevExpress.XtraLayout.LayoutControlGroup();
             this.layoutControlItem2 = new DevExpress.XtraLayout.LayoutControlItem();
             this.layoutControlItem4 = new DevExpress.XtraLayout.LayoutControlItem();
@@ -1439,7 +1439,7 @@ namespace ValviVik.CribMaster.UI.PropertyPage.RequestControls
         private DevExpress.XtraLayout.EmptySpaceItem emptySpaceItem10;
         private DevExpress.XtraLayout.EmptySpaceItem emptySpaceItem11;
         private ValviVik.CribMaster.UI.Controls.WxGridLookUpEdit blanketPOLookUpEdit;
-        private ValviVik.CribMaster.UI.Controls.WxGridView wxGridLookUpEdit1View;
+        private ValviVik.CribMaster.UI.WxGridView wxGridLookUpEdit1View;
         private Csla.Windows.BindingSourceRefresh bindingSourceRefresh1;
     }
 }

@@ -788,7 +788,7 @@ namespace ValviVik.CribMaster.UI.PropertyPage.ReservationControls
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem9;
         private WxGrid reservationDetailWxGrid;
         private System.Windows.Forms.BindingSource reservationDetailBindingSource;
-        private ValviVik.CribMaster.UI.Controls.WxGridView wxGridView1;
+        private ValviVik.CribMaster.UI.WxGridView wxGridView1;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem4;
         private DevExpress.XtraBars.StandaloneBarDockControl standaloneBarDockControl1;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem13;

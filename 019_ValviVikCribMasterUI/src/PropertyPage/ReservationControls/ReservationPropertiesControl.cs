@@ -13,7 +13,6 @@ using ValviVik.CribMaster.UI.Commands;
 using ValviVik.CribMaster.UI.Forms;
 using ValviVik.CPPNativeProxy;
 using ValviVik.CribMaster.BOL.Util;
-using ValviVik.CribMaster.UI.Settings;
 
 namespace ValviVik.CribMaster.UI.PropertyPage.ReservationControls
 {

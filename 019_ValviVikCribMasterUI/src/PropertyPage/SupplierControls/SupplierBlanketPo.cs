@@ -13,7 +13,6 @@ using ValviVik.CribMaster.UI.Commands;
 using ValviVik.CribMaster.UI.Controls;
 using ValviVik.CribMaster.UI.Forms;
 using ValviVik.CribMaster.UI.Util;
-using ValviVik.CribMaster.UI.Util.CriteriaHelpers;
 
 namespace ValviVik.CribMaster.UI.PropertyPage.SupplierControls
 {

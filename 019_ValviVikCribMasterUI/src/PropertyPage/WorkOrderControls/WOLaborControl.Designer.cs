@@ -522,7 +522,7 @@ namespace ValviVik.CribMaster.UI.PropertyPage.WorkOrderControls
             this.wOLaborEmployeeIDPopupGridEdit.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.Standard;
             this.wOLaborEmployeeIDPopupGridEdit.Validated += new System.EventHandler(this.wOLaborEmployeeIDPopupGridEdit_Validated);
             this.wOLaborEmployeeIDPopupGridEdit.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this.wOLaborEmployeeIDPopupGridEdit_ButtonClick);
-            this.wOLaborEmployeeIDPopupGridEdit.OnGetForceReload += new CribMaster.UI.Controls.GetResultEventHandler(this.wOLaborEmployeeIDPopupGridEdit_OnGetForceReload);
+            this.wOLaborEmployeeIDPopupGridEdit.OnGetForceReload += new CribMaster.UI.GetResultEventHandler(this.wOLaborEmployeeIDPopupGridEdit_OnGetForceReload);
             this.wOLaborEmployeeIDPopupGridEdit.GetDataEvent += new CribMaster.UI.Controls.GetDataEventHandler(this.wOLaborEmployeeIDPopupGridEdit_GetDataEvent);
             // 
             // mainLayoutControlGroup

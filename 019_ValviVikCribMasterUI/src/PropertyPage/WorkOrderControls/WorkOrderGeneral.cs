@@ -11,7 +11,7 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using ValviVik.CPPNativeProxy;
-using ValviVik.CribMaster.BOL.Managers.KitManager;
+using static ValviVik.CribMaster.BOL.Managers.KitManager;
 using ValviVik.CribMaster.BOL.Util;
 using ValviVik.CribMaster.BOL.WxUser;
 using ValviVik.CribMaster.Crystal;

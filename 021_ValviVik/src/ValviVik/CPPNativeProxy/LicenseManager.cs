@@ -38,7 +38,9 @@ namespace ValviVik.CPPNativeProxy
 			Admin = 3,
 			Tooltouch = 4,
 			CMServer = 5,
-			Web = 6
+			Web = 6,
+			Axis = 7,
+			scan = 8
 		}
 
 		/// <summary>

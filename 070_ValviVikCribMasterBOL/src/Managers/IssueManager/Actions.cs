@@ -6,6 +6,7 @@ namespace ValviVik.CribMaster.BOL.Managers.IssueManager
     public enum Actions
     {
         None,
-        Reissue
+        Reissue,
+        ReIssue = Reissue
     }
 }

@@ -6,6 +6,7 @@ using Csla.Validation;
 using Csla.WORMapper;
 using Csla.WORMapper.Util;
 using ValviVik.CribMaster.Data;
+using ValviVik.CribMaster.Data.Util;
 
 namespace ValviVik.CribMaster.BOL.Managers.IssueManager
 {
@@ -16,7 +17,7 @@ namespace ValviVik.CribMaster.BOL.Managers.IssueManager
     /// (CheckSerialID). The item limits of an employee are read by CheckItemLimitsStatus.
     /// </summary>
     [Serializable]
-    public class IssueBin : BusinessBase<IssueBin>
+    public class IssueBin : TransactionableObject<IssueBin>
     {
         /// <summary>
         /// What the item limits say of an issue: no check made (Undefined), no limit on the
@@ -40,6 +41,8 @@ namespace ValviVik.CribMaster.BOL.Managers.IssueManager
         private int? _reservationDetailNo;
         private string _serialID;
         private ItemLimitOverride _itemLimitOverride;
+        private Actions _action;
+        internal IssueManager Manager;
 
         public IssueBin()
         {
@@ -61,6 +64,37 @@ namespace ValviVik.CribMaster.BOL.Managers.IssueManager
             MarkDirty();
             ValidationRules.CheckRules();
         }
+
+        /// <summary>Sets the bin, quantity and what the issue does (a reissue of a serial ID).</summary>
+        public void Initialize(STATION bin, int quantity, IssueBinFlags flags, Actions action)
+        {
+            _action = action;
+            Initialize(bin, quantity, flags);
+        }
+
+        public Actions Action { get { return _action; } }
+
+        /// <summary>The bin of the issue; setting it takes the bin's item and serialization.</summary>
+        public STATION StationObject
+        {
+            get { return string.IsNullOrEmpty(_cribBin) ? null : STATION.Get(_cribBin); }
+            set
+            {
+                _cribBin = value == null ? null : value.CribBin;
+                _itemNumber = value == null ? null : value.Item;
+                _serialized = value != null && (value.Serialized ?? 0) != 0;
+            }
+        }
+
+        /// <summary>The lot taken (LotNumber.LotNo); 0 for none.</summary>
+        public int LotNo { get; set; }
+
+        /// <summary>Whether the item's check list was gone through before the issue.</summary>
+        public bool CheckListComplete { get; set; }
+
+        /// <summary>Set once the issue of this bin is written: the TRANS row it made.</summary>
+        public bool IsCommitted { get; internal set; }
+        public int TransNumber { get; internal set; }
 
         public string CribBin { get { return _cribBin; } }
 
@@ -100,7 +134,7 @@ namespace ValviVik.CribMaster.BOL.Managers.IssueManager
         public ItemLimitOverride ItemLimitOverride
         {
             get { return _itemLimitOverride; }
-            internal set { _itemLimitOverride = value; }
+            set { _itemLimitOverride = value; ValidationRules.CheckRules(); }
         }
 
         /// <summary>The serial IDs checked in to this bin.</summary>
@@ -123,6 +157,30 @@ namespace ValviVik.CribMaster.BOL.Managers.IssueManager
         {
             ValidationRules.AddRule<IssueBin>(CheckReservedQuantity, "Quantity");
             ValidationRules.AddRule<IssueBin>(CheckSerialID, "SerialID");
+            ValidationRules.AddRule<IssueBin>(CheckItemLimits, "Quantity");
+        }
+
+        /// <summary>
+        /// The issue must stay within the employee's item limit (CheckItemLimitsStatus), unless an
+        /// override is attached.
+        /// </summary>
+        private static bool CheckItemLimits(IssueBin target, RuleArgs e)
+        {
+            string employeeID = target.Manager == null ? null : target.Manager.EmployeeID;
+            if (string.IsNullOrEmpty(employeeID) || string.IsNullOrEmpty(target._itemNumber) || target._itemLimitOverride != null)
+                return true;
+            string message;
+            if (CheckItemLimits(target._itemNumber, employeeID, target._quantity, null, out message, true))
+                return true;
+            e.Description = message;
+            return false;
+        }
+
+        /// <summary>False when the quantity would exceed the employee's limit for the item, or the item is not allowed.</summary>
+        public static bool CheckItemLimits(string itemNumber, string employeeID, int quantity, DateTime? asOf, out string failMessage, bool resetLimits)
+        {
+            ItemLimitStatus status = CheckItemLimitsStatus(itemNumber, employeeID, quantity, 0, 0, asOf, out failMessage, resetLimits);
+            return status != ItemLimitStatus.LimitExceeded && status != ItemLimitStatus.NotAllowed;
         }
 
         private static bool CheckReservedQuantity(IssueBin target, RuleArgs e)

@@ -72,9 +72,122 @@ namespace ValviVik.CribMaster.BOL.Managers.IssueManager
         {
         }
 
+        /// <summary>The override that lets this issue past its item limits, once one is given.</summary>
+        public ItemLimitOverride ItemLimitOverride { get; set; }
+
         public static IssueManager Create()
         {
-            return new IssueManager();
+            var result = new IssueManager();
+            result.BinList = new IssueBinList(result);
+            return result;
+        }
+
+        /// <summary>The bins of this issue; AddNew gives a bin that belongs to it.</summary>
+        public IssueBinList BinList { get; private set; }
+
+        public int? ReservationNo { get; set; }
+
+        /// <summary>The TRANS batch of the issue; the first issue gives it one.</summary>
+        public int? BatchId { get; set; }
+
+        /// <summary>The bin issued last by IssueSingleBin.</summary>
+        public IssueBin SingleBin { get; private set; }
+
+        /// <summary>
+        /// Issues the bin to the employee (with work order, user fields, lot, reservation and
+        /// batch) in one transaction; the bin is then committed with its TRANS number. A reissue
+        /// takes the serial from its current checkout first.
+        /// </summary>
+        public IssueManager IssueSingleBin(IssueBin bin)
+        {
+            SingleBin = bin;
+            STATION station = bin.StationObject;
+            if (station == null)
+                throw new InvalidOperationException(string.Format("Bin {0} does not exist.", bin.CribBin));
+            TransactionContext.ExecuteInTransaction("Base", delegate(TransactionContext tx)
+            {
+                if (BatchId == null)
+                    BatchId = CribStock.NextBatchId(tx);
+                if (bin.Action == Actions.Reissue && !string.IsNullOrEmpty(bin.SerialID))
+                    tx.ExecuteCommand("DELETE FROM CHECKOUT WHERE SerialID = {0}", bin.SerialID);
+                var entry = new CribStock.Entry
+                {
+                    EmployeeID = _employeeID,
+                    SerialID = bin.SerialID,
+                    User1 = _user1, User2 = _user2, User3 = _user3, User4 = _user4, User5 = _user5, User6 = _user6,
+                    WONo = _woNo,
+                    LotNo = bin.LotNo == 0 ? (int?)null : bin.LotNo,
+                    ReservationNo = ReservationNo,
+                    BatchId = BatchId
+                };
+                bin.TransNumber = CribStock.Issue(tx, station, bin.Quantity, entry);
+                if (bin.ReservationDetailNo.HasValue)
+                    tx.ExecuteCommand("UPDATE ReservationDetail SET ReservationActualQuantity = COALESCE(ReservationActualQuantity, 0) + {0} WHERE ReservationDetailNo = {1}",
+                        bin.Quantity, bin.ReservationDetailNo.Value);
+            });
+            bin.IsCommitted = true;
+            return this;
+        }
+
+        /// <summary>A new reservation for the employee (with work order and user fields) holding the bins of the issue.</summary>
+        public Reservation CreateReservation()
+        {
+            Reservation reservation = Reservation.Create();
+            reservation.ReservedForEmployee = _employeeID;
+            reservation.CreatedByEmployee = EMPLOYEE.GetCurrentUserId() ?? _employeeID;
+            reservation.ReservationWONo = _woNo;
+            reservation.ReservationUser1 = _user1;
+            reservation.ReservationUser2 = _user2;
+            reservation.ReservationUser3 = _user3;
+            reservation.ReservationUser4 = _user4;
+            reservation.ReservationUser5 = _user5;
+            reservation.ReservationUser6 = _user6;
+            foreach (IssueBin bin in BinList.Where(b => !string.IsNullOrEmpty(b.CribBin)))
+                reservation.AddToReservation(bin.StationObject, bin.Quantity);
+            return reservation;
+        }
+
+        /// <summary>Saves the reservation; it becomes the reservation of this issue.</summary>
+        public Reservation SaveReservation(Reservation reservation)
+        {
+            reservation = reservation.Save();
+            ReservationNo = reservation.ReservationNo;
+            return reservation;
+        }
+
+        public Reservation GetReservation()
+        {
+            return ReservationNo.HasValue && ReservationNo.Value != 0 ? Reservation.Get(ReservationNo.Value) : null;
+        }
+
+        /// <summary>
+        /// Prints the labels of a batch: once for each crib of the bins, the printer given the
+        /// record filter of the batch's TRANS rows in that crib.
+        /// </summary>
+        public static void PrintIssueLabels(IEnumerable<IssueBin> bins, int batchId, Action<string, int> print)
+        {
+            foreach (int crib in bins.Where(b => !string.IsNullOrEmpty(b.CribBin)).Select(b => STATION.CribOf(b.CribBin)).Distinct())
+                print(string.Format("{{TRANS.BatchID}} = {0} AND {{TRANS.Crib}} = {1}", batchId, crib), crib);
+        }
+
+        /// <summary>The bins of an issue.</summary>
+        [Serializable]
+        public class IssueBinList : List<IssueBin>
+        {
+            private readonly IssueManager _manager;
+
+            internal IssueBinList(IssueManager manager)
+            {
+                _manager = manager;
+            }
+
+            public IssueBin AddNew()
+            {
+                IssueBin bin = IssueBin.Create();
+                bin.Manager = _manager;
+                Add(bin);
+                return bin;
+            }
         }
 
         public static OverdueOptionType OverdueOption

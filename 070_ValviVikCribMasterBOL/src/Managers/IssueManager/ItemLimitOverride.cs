@@ -34,7 +34,49 @@ namespace ValviVik.CribMaster.BOL.Managers.IssueManager
             ValidationRules.CheckRules();
         }
 
+        /// <summary>An override for the whole issue of the manager, asked for with the message.</summary>
+        public static ItemLimitOverride Create(IssueManager manager, string message)
+        {
+            var result = new ItemLimitOverride();
+            result.Initialize(manager, message);
+            return result;
+        }
+
+        public void Initialize(IssueManager manager, string message)
+        {
+            Message = message;
+            manager.ItemLimitOverride = this;
+            ValidationRules.CheckRules();
+        }
+
         public IssueBin IssueBin { get { return _issueBin; } }
+
+        /// <summary>Whether the approving employee must still give a password (false once done at the device).</summary>
+        public bool RequirePassword { get; set; } = true;
+
+        /// <summary>The employee who approved the override.</summary>
+        public string OverrideEmployeeID { get; set; }
+
+        /// <summary>Why the override is needed, as shown to the supervisor.</summary>
+        public string Message { get; set; }
+
+        /// <summary>The text the event log records for an accepted override.</summary>
+        public string EventLogMessage { get; set; }
+
+        /// <summary>Saves a valid override; false, with the override unchanged, when it is not valid.</summary>
+        public bool Save(out ItemLimitOverride saved)
+        {
+            saved = this;
+            if (!IsValid)
+                return false;
+            saved = Save();
+            return true;
+        }
+
+        protected override void DataPortal_Insert()
+        {
+            ValviVik.CribMaster.Data.EventLog.LogAnEvent("{0}", ValviVik.CribMaster.Data.EventLogTypes.SupervisorOverrideAccepted, "ItemLimitOverride", IssueToEmployee, EventLogMessage ?? Message ?? TransReason);
+        }
 
         public string IssueToEmployee
         {

@@ -12,7 +12,7 @@ namespace ValviVik.CribMaster.BOL.Managers.SerialItemManager
     /// status date to ItemSerial. The serial ID must exist.
     /// </summary>
     [Serializable]
-    public class StatusSetter : TransactionableObject<StatusSetter>
+    public class StatusSetter : TransactionableObject<StatusSetter>, IItemSerialStatusSetter
     {
         private string _serialID;
         private GaugeStatuses _status;
@@ -34,7 +34,62 @@ namespace ValviVik.CribMaster.BOL.Managers.SerialItemManager
 
         public string SerialID { get { return _serialID; } }
 
-        public GaugeStatuses Status { get { return _status; } }
+        public string SerialId
+        {
+            get { return _serialID; }
+            set { if (_serialID != value) { _serialID = value; PropertyHasChanged("SerialId"); } }
+        }
+
+        public GaugeStatuses Status
+        {
+            get { return _status; }
+            set { if (_status != value) { _status = value; PropertyHasChanged("Status"); } }
+        }
+
+        /// <summary>The bin the serial is in; a changed bin moves the serial with the status.</summary>
+        public string CribBin
+        {
+            get { return _cribBin; }
+            set { if (_cribBin != value) { _cribBin = value; PropertyHasChanged("CribBin"); } }
+        }
+        private string _cribBin;
+
+        public SerialStatusTransitionFlags Flags { get; set; }
+
+        public string ErrorMessage { get; set; }
+
+        public ItemSerial ItemSerialObject { get; set; }
+
+        /// <summary>
+        /// Forgets the serial's row as it was read, so the next save checks against the row as it
+        /// is then: this setter keeps no such copy.
+        /// </summary>
+        public void ClearConcurrencyCache()
+        {
+        }
+
+        /// <summary>
+        /// Gives the serial the status in the bin and saves; null when the serial is unknown or
+        /// the save fails its rules.
+        /// </summary>
+        public static StatusSetter SetStatus(string serialID, GaugeStatuses status, string cribBin)
+        {
+            StatusSetter setter = Create(serialID, status);
+            setter.CribBin = cribBin;
+            if (!setter.IsValid)
+                return null;
+            setter = setter.Save();
+            return setter.IsSaved() ? setter : null;
+        }
+
+        /// <summary>Whether the status went to the database (nothing left unsaved).</summary>
+        public bool IsSaved()
+        {
+            return !IsDirty;
+        }
+
+        /// <summary>The reason of the transaction that changed the status, as the caller gives it.</summary>
+        public string TransReasonCode { get; set; }
 
         public string StatusReasonCode
         {
@@ -63,6 +118,8 @@ namespace ValviVik.CribMaster.BOL.Managers.SerialItemManager
         {
             transaction.ExecuteCommand("UPDATE ItemSerial SET Status = {0}, StatusReasonCode = {1}, StatusDate = {2} WHERE SerialID = {3}",
                 (int)_status, _statusReasonCode, DateTimeHelper.CurrentTime, _serialID);
+            if (!string.IsNullOrEmpty(_cribBin))
+                transaction.ExecuteCommand("UPDATE ItemSerial SET CribBin = {0} WHERE SerialID = {1}", _cribBin, _serialID);
         }
     }
 }

@@ -3,50 +3,14 @@ using System;
 using Csla.WORMapper.Util;
 
 using ValviVik;
-using ValviVik.PrireZa;
-using ValviVik.PrireZa.Data;
-using ValviVik.PrireZa.BOL;
-using ValviVik.PrireZa.BOL.Managers;
+using ValviVik.CribMaster.Data;
+using ValviVik.CribMaster.BOL;
+using ValviVik.CribMaster.BOL.Managers;
 
-namespace ValviVik.PrireZa.Mobile
+namespace ValviVik.CribMaster.Mobile
 {
     public partial class RFMgr
     {
-        public const int RF_LOCATESOURCE = 179;
-        public const int RF_LOCATEBADSOURCE = 180;
-        public const int RF_LOCATESOURCESERIAL = 181;
-        public const int RF_LOCATEQUANTITY = 182;
-        public const int RF_LOCATEOUTOFRANGE = 183;
-        public const int RF_LOCATEQUANTITYBIG = 184;
-        public const int RF_LOCATEDESTINATION = 185;
-        public const int RF_LOCATEBADDESTINATION = 186;
-        public const int RF_LOCATENOWHERE = 187;
-        public const int RF_LOCATEFISHYDESTINATION = 188;
-        public const int RF_LOCATECONFIRM = 189;
-        public const int RF_LOCATECOMPLETE = 190;
-        public const int RF_LOCATEFAILED = 191;
-        public const int RF_LOCATEBADSERIAL = 192;
-        public const int RF_LOCATESERIALNOTIN = 193;
-        public const int RF_LOCATESOURCESCROLL = 194;
-        public const int RF_LOCATEDESTSCROLL = 195;
-        public const int RF_LOCATEIFNEW = 196;
-        public const int RF_LOCATEIFNEWOREXISTING = 197;
-        public const int RF_CHECKBADID = 40;
-        public const int RF_LOCATEBADCRIB = 199;
-        public const int RF_LOCATEENTERNEWBIN = 200;
-        public const int RF_LOCATELOTNUMBER = 230;
-        public const int RF_LOCATEDESTDENIED = 281;
-        public const int RF_LOCATEDESTUNASSIGNED = 288;
-        public const int RF_LOCATESOURCEEMPTY = 296;
-        public const int RF_LOCATECANNOTCREATE = 334;
-        public const int RF_LOCATESPACESOURCE = 400;
-        public const int RF_LOCATEASKHOMECRIB = 411;
-        public const int RF_LOCATENOPRIMARY = 466;	// Reject Transfers to a Primary Location.
-        public const int RF_LOCATEQUIKDEST = 729;
-        public const int RF_LOCATEQUIKMORE = 730;
-        public const int RF_LOCATEQUIKCOMPLETE = 731;
-        public const int RF_LOCATEQUIKBAD = 732;
-        public const int RF_LOCATEQUICKFAILED = 733;
 
         /// <summary>
         /// Handles the confirm screen. On output it shows quantity, source bin and destination bin;
@@ -82,17 +46,17 @@ namespace ValviVik.PrireZa.Mobile
             if (fOkay && mgr.fTransferInitiate)
             {
                 bool transferSuccessful = false;
-                ValviVik.PrireZa.BOL.Managers.TransferRequest req2 = ValviVik.PrireZa.BOL.Managers.TransferRequest.Create();
+                ValviVik.CribMaster.BOL.Managers.TransferRequest req2 = ValviVik.CribMaster.BOL.Managers.TransferRequest.Create();
 
-                req2.Flags |= ValviVik.PrireZa.BOL.Managers.TransferFlags.fRFTransfer;
+                req2.Flags |= ValviVik.CribMaster.BOL.Managers.TransferFlags.fRFTransfer;
                 req2.LotNo = mgr.Hot.LotNumberAuto;
 
 
                 req2.ItemNumber = mgr.Hot.ItemID;
                 req2.DateOrdered = DateTimeHelper.Now;
-                req2.ItemType = (ValviVik.PrireZa.Data.ItemTypes)(Int16)mgr.Hot.ItemType;
+                req2.ItemType = (ValviVik.CribMaster.Data.ItemTypes)(Int16)mgr.Hot.ItemType;
                 req2.Serialized = mgr.Hot.Serialized;
-                req2.TransferType = ValviVik.PrireZa.Data.Transfers.TransferTypes.Standard;
+                req2.TransferType = ValviVik.CribMaster.Data.Transfers.TransferTypes.Standard;
 
                 req2.SerialId = mgr.Hot.SerialId;
                 req2.Quantity = mgr.Hot.ItemQuantity;
@@ -110,25 +74,25 @@ namespace ValviVik.PrireZa.Mobile
                 // thanks" answer sets the same flag but leaves NewHomeCrib unset.
                 if (mgr.Hot.SerialReturnAndAssignOK)
                 {
-                    req2.Flags |= ValviVik.PrireZa.BOL.Managers.TransferFlags.fSerialReturnAndAssign;
+                    req2.Flags |= ValviVik.CribMaster.BOL.Managers.TransferFlags.fSerialReturnAndAssign;
                     req2.NewHomeCrib = STATION.CribOf(mgr.Hot.RelocateDestinationCribBin);
                 }
                 else if (mgr.Hot.SerialReturnAndAssignNoThanks)
                 {
-                    req2.Flags |= ValviVik.PrireZa.BOL.Managers.TransferFlags.fSerialReturnAndAssign;
+                    req2.Flags |= ValviVik.CribMaster.BOL.Managers.TransferFlags.fSerialReturnAndAssign;
                 }
 
                 // Log the transfer.
-                ValviVik.PrireZa.Data.Transfers log = ValviVik.PrireZa.Data.Transfers.Create();
+                ValviVik.CribMaster.Data.Transfers log = ValviVik.CribMaster.Data.Transfers.Create();
                 // The log row is saved as InProcess before CompleteOneTransfer runs, and nothing
                 // here updates its status afterwards. A failed transfer therefore still leaves an
                 // InProcess row.
-                log.TransferStatus = (Byte)ValviVik.PrireZa.Data.Transfers.TransferStatuses.InProcess;
+                log.TransferStatus = (Byte)ValviVik.CribMaster.Data.Transfers.TransferStatuses.InProcess;
                 log.LotNo = mgr.Hot.LotNumberAuto;
                 log.ItemNumber = mgr.Hot.ItemID;
                 log.DateOrdered = DateTimeHelper.Now;
                 log.TimeOrdered = DateTimeHelper.Now.ToLongTimeString();
-                log.TransferType = (Int32)ValviVik.PrireZa.Data.Transfers.TransferTypes.Standard;
+                log.TransferType = (Int32)ValviVik.CribMaster.Data.Transfers.TransferTypes.Standard;
 
                 log.SerialId = mgr.Hot.SerialId;
                 log.Quantity = mgr.Hot.ItemQuantity;
@@ -144,10 +108,10 @@ namespace ValviVik.PrireZa.Mobile
                 log = log.Save();
 
                 // Do the transfer.
-                req2 = ValviVik.PrireZa.BOL.Managers.TransferManager.CompleteOneTransfer(req2).TransferList[0];
+                req2 = ValviVik.CribMaster.BOL.Managers.TransferManager.CompleteOneTransfer(req2).TransferList[0];
 
                 // Note whether the transfer succeeded.
-                if (req2.IsFlagSet(ValviVik.PrireZa.BOL.Managers.TransferFlags.fTransferSuccess))
+                if (req2.IsFlagSet(ValviVik.CribMaster.BOL.Managers.TransferFlags.fTransferSuccess))
                     transferSuccessful = true;
                 else
                 {
@@ -209,14 +173,14 @@ namespace ValviVik.PrireZa.Mobile
             {
                 bool fSuccess = false;
 
-                ValviVik.PrireZa.BOL.Managers.TransferRequest req2 = ValviVik.PrireZa.BOL.Managers.TransferRequest.Create();
+                ValviVik.CribMaster.BOL.Managers.TransferRequest req2 = ValviVik.CribMaster.BOL.Managers.TransferRequest.Create();
 
                 req2.LotNo = mgr.Hot.LotNumberAuto;
                 req2.ItemNumber = mgr.Hot.ItemID;
                 req2.DateOrdered = DateTimeHelper.Now;
-                req2.ItemType = (ValviVik.PrireZa.Data.ItemTypes)(Int16)mgr.Hot.ItemType;
+                req2.ItemType = (ValviVik.CribMaster.Data.ItemTypes)(Int16)mgr.Hot.ItemType;
                 req2.Serialized = mgr.Hot.Serialized;
-                req2.TransferType = ValviVik.PrireZa.Data.Transfers.TransferTypes.Standard;
+                req2.TransferType = ValviVik.CribMaster.Data.Transfers.TransferTypes.Standard;
 
                 req2.SerialId = mgr.Hot.SerialId;
                 req2.Quantity = mgr.Hot.ItemQuantity;
@@ -230,19 +194,19 @@ namespace ValviVik.PrireZa.Mobile
                 req2.CribBinTo = mgr.Hot.RelocateDestinationCribBin;
                 if (mgr.Hot.SerialReturnAndAssignOK)
                 {
-                    req2.Flags |= ValviVik.PrireZa.BOL.Managers.TransferFlags.fSerialReturnAndAssign;
+                    req2.Flags |= ValviVik.CribMaster.BOL.Managers.TransferFlags.fSerialReturnAndAssign;
                     req2.NewHomeCrib = STATION.CribOf(mgr.Hot.RelocateDestinationCribBin);
                 }
                 else if (mgr.Hot.SerialReturnAndAssignNoThanks)
                 {
-                    req2.Flags |= ValviVik.PrireZa.BOL.Managers.TransferFlags.fSerialReturnAndAssign;
+                    req2.Flags |= ValviVik.CribMaster.BOL.Managers.TransferFlags.fSerialReturnAndAssign;
                 }
 
                 // Do the transfer.
-                req2 = ValviVik.PrireZa.BOL.Managers.TransferManager.CompleteOneTransfer(req2).TransferList[0];
+                req2 = ValviVik.CribMaster.BOL.Managers.TransferManager.CompleteOneTransfer(req2).TransferList[0];
 
                 // Note whether the transfer succeeded.
-                if (req2.IsFlagSet(ValviVik.PrireZa.BOL.Managers.TransferFlags.fTransferSuccess))
+                if (req2.IsFlagSet(ValviVik.CribMaster.BOL.Managers.TransferFlags.fTransferSuccess))
                     fSuccess = true;
                 else
                 {
@@ -697,7 +661,7 @@ namespace ValviVik.PrireZa.Mobile
                         // lot-tracked item.
                         if (mgr.Hot.ItemTrackLot && string.IsNullOrEmpty(mgr.Hot.LotNumber))
                         {
-                            LotNumberManager man = ValviVik.PrireZa.Data.Util.TransactionableObject<LotNumberManager>.Create();
+                            LotNumberManager man = ValviVik.CribMaster.Data.Util.TransactionableObject<LotNumberManager>.Create();
                             if (man.GetSingletonLotNo(mgr.Hot.ItemID) != 0)
                             {
                                 mgr.Hot.LotNumberAuto = man.GetCurrentLotNo();
@@ -802,7 +766,7 @@ namespace ValviVik.PrireZa.Mobile
                             // lot-tracked item.
                             if (mgr.Hot.ItemTrackLot && string.IsNullOrEmpty(mgr.Hot.LotNumber))
                             {
-                                LotNumberManager man = ValviVik.PrireZa.Data.Util.TransactionableObject<LotNumberManager>.Create();
+                                LotNumberManager man = ValviVik.CribMaster.Data.Util.TransactionableObject<LotNumberManager>.Create();
                                 if (man.GetSingletonLotNo(mgr.Hot.ItemID) != 0)
                                 {
                                     mgr.Hot.LotNumberAuto = man.GetCurrentLotNo();
@@ -913,27 +877,27 @@ namespace ValviVik.PrireZa.Mobile
                 {
                     bool transferSuccessful = false;
 
-                    ValviVik.PrireZa.BOL.Managers.TransferRequest req2 = ValviVik.PrireZa.BOL.Managers.TransferRequest.Create();
+                    ValviVik.CribMaster.BOL.Managers.TransferRequest req2 = ValviVik.CribMaster.BOL.Managers.TransferRequest.Create();
 
                     req2.ItemNumber = mgr.Hot.ItemID;
                     req2.DateOrdered = DateTimeHelper.Now;
-                    req2.ItemType = (ValviVik.PrireZa.Data.ItemTypes)(Int16)mgr.Hot.ItemType;
+                    req2.ItemType = (ValviVik.CribMaster.Data.ItemTypes)(Int16)mgr.Hot.ItemType;
                     // Quick moves are always serial, quantity 1, and return-and-assign, with no
                     // new home crib set.
                     req2.Serialized = true;
-                    req2.TransferType = ValviVik.PrireZa.Data.Transfers.TransferTypes.Standard;
+                    req2.TransferType = ValviVik.CribMaster.Data.Transfers.TransferTypes.Standard;
                     req2.SerialId = mgr.Hot.SerialId;
                     req2.Quantity = 1;
                     req2.CribBinTo = mgr.Hot.RelocateDestinationCribBin;
                     req2.CribBinFrom = mgr.Hot.CribBin;
 
-                    req2.Flags |= ValviVik.PrireZa.BOL.Managers.TransferFlags.fSerialReturnAndAssign;
+                    req2.Flags |= ValviVik.CribMaster.BOL.Managers.TransferFlags.fSerialReturnAndAssign;
 
                     // Do the transfer.
-                    req2 = ValviVik.PrireZa.BOL.Managers.TransferManager.CompleteOneTransfer(req2).TransferList[0];
+                    req2 = ValviVik.CribMaster.BOL.Managers.TransferManager.CompleteOneTransfer(req2).TransferList[0];
 
                     // Note whether the transfer succeeded.
-                    if (req2.IsFlagSet(ValviVik.PrireZa.BOL.Managers.TransferFlags.fTransferSuccess))
+                    if (req2.IsFlagSet(ValviVik.CribMaster.BOL.Managers.TransferFlags.fTransferSuccess))
                         transferSuccessful = true;
                     else
                     {
@@ -978,7 +942,7 @@ namespace ValviVik.PrireZa.Mobile
             bool found = false;
             int id = atol(ID);
 
-            ValviVik.PrireZa.Data.Crib c = Crib.Get(id);
+            ValviVik.CribMaster.Data.Crib c = Crib.Get(id);
             if (c != null) found = true;
             return found;
         }

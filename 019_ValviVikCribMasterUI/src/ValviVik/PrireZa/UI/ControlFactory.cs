@@ -29,24 +29,19 @@ using DevExpress.XtraTab;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraLayout;
 
-using ValviVik.PrireZa.BOL;
-using ValviVik.PrireZa.BOL.Util;
-using ValviVik.PrireZa.Data;
-using ValviVik.PrireZa.Data.ChangeLog;
-using ValviVik.PrireZa.Data.Security;
-using ValviVik.PrireZa.Data.Util;
-using ValviVik.PrireZa.UI.Commands;
-using ValviVik.PrireZa.UI.Controls;
-using ValviVik.PrireZa.UI.Diagnostics;
-using ValviVik.PrireZa.UI.Ext;
-using ValviVik.PrireZa.UI.Mdi;
-using ValviVik.PrireZa.UI.Util;
-using ValviVik.PrireZa.UI.Util.ValidationHelpers;
-using ValviVik.PrireZa.UI.Validators;
-using ValviVik.PrireZa.Util;
-using Editor = ValviVik.PrireZa.UI.Util.ColumnEditHelper.Editor;
+using ValviVik.CribMaster.BOL;
+using ValviVik.CribMaster.BOL.Util;
+using ValviVik.CribMaster.Data;
+using ValviVik.CribMaster.Data.Security;
+using ValviVik.CribMaster.Data.Util;
+using ValviVik.CribMaster.UI.Commands;
+using ValviVik.CribMaster.UI.Controls;
+using ValviVik.CribMaster.UI.Mdi;
+using ValviVik.CribMaster.UI.Util;
+using ValviVik.CribMaster.Util;
+using Editor = ValviVik.CribMaster.UI.Util.ColumnEditHelper.Editor;
 
-namespace ValviVik.PrireZa.UI
+namespace ValviVik.CribMaster.UI
 {
 	/// <summary>
 	/// Creates commonly needed UI components

@@ -1,8 +1,8 @@
 using System;
 using DevExpress.Utils.Menu;
-using ValviVik.PrireZa.UI.Commands;
+using ValviVik.CribMaster.UI.Commands;
 
-namespace ValviVik.PrireZa.UI.ContextMenus
+namespace ValviVik.CribMaster.UI.ContextMenus
 {
 	/// <summary>
 	/// Provides contextually aware menu items

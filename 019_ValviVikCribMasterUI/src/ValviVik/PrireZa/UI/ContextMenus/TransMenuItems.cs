@@ -1,12 +1,11 @@
 using System;
 using DevExpress.Utils.Menu;
 
-using ValviVik.PrireZa.BOL.Util;
-using ValviVik.PrireZa.Data;
-using ValviVik.PrireZa.Data.Workorders;
-using ValviVik.PrireZa.UI.Commands;
+using ValviVik.CribMaster.BOL.Util;
+using ValviVik.CribMaster.Data;
+using ValviVik.CribMaster.UI.Commands;
 
-namespace ValviVik.PrireZa.UI.ContextMenus
+namespace ValviVik.CribMaster.UI.ContextMenus
 {
 	/// <summary>
 	/// Provides contextually aware menu items

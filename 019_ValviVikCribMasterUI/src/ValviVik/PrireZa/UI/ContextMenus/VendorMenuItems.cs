@@ -1,10 +1,10 @@
 using DevExpress.Utils.Menu;
 
-using ValviVik.PrireZa.Data;
-using ValviVik.PrireZa.Data.Security;
-using ValviVik.PrireZa.UI.Commands;
+using ValviVik.CribMaster.Data;
+using ValviVik.CribMaster.Data.Security;
+using ValviVik.CribMaster.UI.Commands;
 
-namespace ValviVik.PrireZa.UI.ContextMenus
+namespace ValviVik.CribMaster.UI.ContextMenus
 {
 	/// <summary>
 	/// Provides contextually aware menu items

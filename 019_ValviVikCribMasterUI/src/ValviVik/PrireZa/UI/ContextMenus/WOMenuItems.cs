@@ -2,12 +2,12 @@ using System;
 using DevExpress.Utils.Menu;
 using DevExpress.XtraGrid.Menu;
 using DevExpress.XtraGrid.Views.Base;
-using ValviVik.PrireZa.UI.Controls;
-using ValviVik.PrireZa.UI.Properties;
-using ValviVik.PrireZa.UI.Commands;
-using ValviVik.PrireZa.Data;
+using ValviVik.CribMaster.UI.Controls;
+using ValviVik.CribMaster.UI.Properties;
+using ValviVik.CribMaster.UI.Commands;
+using ValviVik.CribMaster.Data;
 
-namespace ValviVik.PrireZa.UI.ContextMenus
+namespace ValviVik.CribMaster.UI.ContextMenus
 {
 	/// <summary>
 	/// Provides contextually aware menu items

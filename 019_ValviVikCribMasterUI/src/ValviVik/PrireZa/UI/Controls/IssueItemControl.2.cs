@@ -1,15 +1,10 @@
 using System;
 using System.Windows.Forms;
-using ValviVik.PrireZa.BOL;
-using ValviVik.PrireZa.BOL.Extensions;
-using ValviVik.PrireZa.BOL.Interfaces;
-using ValviVik.PrireZa.BOL.Managers;
-using ValviVik.PrireZa.BOL.Remoting;
-using ValviVik.PrireZa.Data;
-using ValviVik.PrireZa.UI.UtilityClasses;
-using ValviVik.PrireZa.Util;
-using ValviVik.PrireZa.Client.Util;
-namespace ValviVik.PrireZa.UI.Controls {
+using ValviVik.CribMaster.BOL;
+using ValviVik.CribMaster.BOL.Managers;
+using ValviVik.CribMaster.Data;
+using ValviVik.CribMaster.Util;
+namespace ValviVik.CribMaster.UI.Controls {
 	public partial class IssueItemControl : DelayedBindingControl {
 		private delegate void TransactionResultHandler(object o, IssueManager.IssueEventProxy.TransactionEventArgs e);
 

@@ -1,33 +1,29 @@
-namespace ValviVik.PrireZa.UI.Controls
+namespace ValviVik.CribMaster.UI.Controls
 {
     using System;
     using System.Collections.Generic;
     using System.Windows.Forms;
-    using ValviVik.AspHelper;
-    using ValviVik.PrireZa.BOL;
-    using ValviVik.PrireZa.BOL.Config;
-    using ValviVik.PrireZa.BOL.Managers;
-    using ValviVik.PrireZa.BOL.Managers.IssueManager;
-    using ValviVik.PrireZa.BOL.Managers.RestrictionsManager;
-    using ValviVik.PrireZa.BOL.Managers.SerialItemManager;
-    using ValviVik.PrireZa.BOL.Properties;
-    using ValviVik.PrireZa.BOL.Util;
-    using ValviVik.PrireZa.Crystal;
-    using ValviVik.PrireZa.Data;
-    using ValviVik.PrireZa.Data.Util;
-    using ValviVik.PrireZa.UI.Commands;
-    using ValviVik.PrireZa.UI.Forms;
-    using ValviVik.PrireZa.UI.Util;
+    using ValviVik.CribMaster.BOL;
+    using ValviVik.CribMaster.BOL.Managers;
+    using ValviVik.CribMaster.BOL.Managers.IssueManager;
+    using ValviVik.CribMaster.BOL.Managers.SerialItemManager;
+    using ValviVik.CribMaster.BOL.Properties;
+    using ValviVik.CribMaster.BOL.Util;
+    using ValviVik.CribMaster.Crystal;
+    using ValviVik.CribMaster.Data;
+    using ValviVik.CribMaster.Data.Util;
+    using ValviVik.CribMaster.UI.Commands;
+    using ValviVik.CribMaster.UI.Forms;
+    using ValviVik.CribMaster.UI.Util;
     using log4net;
-    using ValviVik.PrireZa.BOL.Managers.KitManager;
+    using static ValviVik.CribMaster.BOL.Managers.KitManager;
     using System.Linq;
 
     using Csla.WORMapper;
     using Csla;
     using Csla.Validation;
     using Csla.WORMapper.Validation;
-    using ExceptionHelper = ValviVik.PrireZa.Util.ExceptionHelper;
-    using Stimulsoft.Base.Drawing;
+    using ExceptionHelper = ValviVik.CribMaster.Util.ExceptionHelper;
 
 
     /// <summary>
@@ -705,7 +701,7 @@ namespace ValviVik.PrireZa.UI.Controls
 
                     // Issuing goes ahead only if the warnings and errors shown for both the
                     // manager and the pick list allow it.
-                    if (ValviVik.PrireZa.UI.Util.ExceptionHelper.ShowWarningsOrErrors(_manager) && ValviVik.PrireZa.UI.Util.ExceptionHelper.ShowWarningsOrErrors(PickList, PickList.IsValid))
+                    if (ValviVik.CribMaster.UI.Util.ExceptionHelper.ShowWarningsOrErrors(_manager) && ValviVik.CribMaster.UI.Util.ExceptionHelper.ShowWarningsOrErrors(PickList, PickList.IsValid))
                     {
                         for (int i = 0; i < CurrentPickCount; i++)
                         {

@@ -1,4 +1,4 @@
-namespace ValviVik.PrireZa.UI.Controls {
+namespace ValviVik.CribMaster.UI.Controls {
 	partial class LazyChildrenGridControl {
 		private System.ComponentModel.IContainer components;
 

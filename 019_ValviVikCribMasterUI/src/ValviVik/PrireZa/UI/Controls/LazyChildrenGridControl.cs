@@ -7,9 +7,9 @@ using System.Windows.Forms;
 using Csla.Core;
 using DevExpress.Data;
 using DevExpress.XtraGrid;
-using ValviVik.PrireZa.BOL.Util;
-using ValviVik.PrireZa.UI.Util;
-using ValviVik.PrireZa.Util;
+using ValviVik.CribMaster.BOL.Util;
+using ValviVik.CribMaster.UI.Util;
+using ValviVik.CribMaster.Util;
 using Csla;
 using Csla.WORMapper.Util;
 using DevExpress.XtraEditors;
@@ -17,10 +17,9 @@ using DevExpress.XtraEditors.Container;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Repository;
 using DevExpress.XtraGrid.Views.Base;
-using ValviVik.PrireZa.Data.Interfaces;
 using Object = System.Object;
 
-namespace ValviVik.PrireZa.UI.Controls {
+namespace ValviVik.CribMaster.UI.Controls {
 	public partial class LazyChildrenGridControl : DelayedBindingControl, IReadOnlyControl {
 		private Object _currentObject;
 		private Object _listObject;

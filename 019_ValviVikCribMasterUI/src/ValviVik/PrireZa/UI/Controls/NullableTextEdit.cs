@@ -2,7 +2,7 @@ using System;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors;
 
-namespace ValviVik.PrireZa.UI.Controls {
+namespace ValviVik.CribMaster.UI.Controls {
 	/// <summary>
 	/// A DevExpress TextEdit derivative that allows null values to be committed to data sources; 
 	/// this is useful for validation routines that uses null to determine whether the associated value has

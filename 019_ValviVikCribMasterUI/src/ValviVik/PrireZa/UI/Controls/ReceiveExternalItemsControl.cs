@@ -10,16 +10,15 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
-using ValviVik.PrireZa.BOL;
-using ValviVik.PrireZa.BOL.Util;
-using ValviVik.PrireZa.Data;
-using ValviVik.PrireZa.Data.CSLAModel;
-using ValviVik.PrireZa.UI.Commands;
-using ValviVik.PrireZa.UI.Properties;
-using ValviVik.PrireZa.UI.Util;
-using WxGridView = ValviVik.PrireZa.UI.Controls.WxGridView;
+using ValviVik.CribMaster.BOL;
+using ValviVik.CribMaster.BOL.Util;
+using ValviVik.CribMaster.Data;
+using ValviVik.CribMaster.UI.Commands;
+using ValviVik.CribMaster.UI.Properties;
+using ValviVik.CribMaster.UI.Util;
+using WxGridView = ValviVik.CribMaster.UI.WxGridView;
 
-namespace ValviVik.PrireZa.UI.Controls
+namespace ValviVik.CribMaster.UI.Controls
 {
 	public class ReceiveExternalItemsControl : DelayedBindingControl, ISavableControl
 	{
@@ -181,7 +180,7 @@ namespace ValviVik.PrireZa.UI.Controls
 			// in place, and Cancel aborts.
 			if (UnsavedChanges())
 			{
-				switch (WxMessageBox.Show(ValviVik.PrireZa.BOL.Properties.Resources.IDS_MSG_CONFIRMSAVECHANGES, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question))
+				switch (WxMessageBox.Show(ValviVik.CribMaster.BOL.Properties.Resources.IDS_MSG_CONFIRMSAVECHANGES, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question))
 				{
 					case DialogResult.Cancel:
 						return;
@@ -203,7 +202,7 @@ namespace ValviVik.PrireZa.UI.Controls
 			wxGridView1.CloseEditor();
 			if (UnsavedChanges())
 			{
-				switch (WxMessageBox.Show(ValviVik.PrireZa.BOL.Properties.Resources.IDS_MSG_CONFIRMSAVECHANGES, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question))
+				switch (WxMessageBox.Show(ValviVik.CribMaster.BOL.Properties.Resources.IDS_MSG_CONFIRMSAVECHANGES, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question))
 				{
 					case DialogResult.Cancel:
 						// The check button has already toggled before this handler runs. On cancel
@@ -438,8 +437,8 @@ namespace ValviVik.PrireZa.UI.Controls
             this.barDockControlBottom = new DevExpress.XtraBars.BarDockControl();
             this.barDockControlLeft = new DevExpress.XtraBars.BarDockControl();
             this.barDockControlRight = new DevExpress.XtraBars.BarDockControl();
-            this.wxGrid1 = new ValviVik.PrireZa.UI.Controls.WxGrid();
-            this.wxGridView1 = new ValviVik.PrireZa.UI.Controls.WxGridView();
+            this.wxGrid1 = new ValviVik.CribMaster.UI.WxGrid();
+            this.wxGridView1 = new ValviVik.CribMaster.UI.WxGridView();
             this.repositoryItemSpinEdit1 = new DevExpress.XtraEditors.Repository.RepositoryItemSpinEdit();
             this.externalRequestbindingSource = new System.Windows.Forms.BindingSource(this.components);
             ((System.ComponentModel.ISupportInitialize)(this.barManager1)).BeginInit();
@@ -489,17 +488,17 @@ namespace ValviVik.PrireZa.UI.Controls
             // barLargeButtonProcess
             // 
             this.barLargeButtonProcess.Caption = "Process";
-            this.barLargeButtonProcess.Glyph = ValviVik.PrireZa.UI.Properties.Resources.tools_ok_32;
+            this.barLargeButtonProcess.Glyph = ValviVik.CribMaster.UI.Properties.Resources.tools_ok_32;
             this.barLargeButtonProcess.Hint = "Process updated received quantities and comments";
             this.barLargeButtonProcess.Id = 2;
-            this.barLargeButtonProcess.LargeGlyph = ValviVik.PrireZa.UI.Properties.Resources.tools_ok_32;
+            this.barLargeButtonProcess.LargeGlyph = ValviVik.CribMaster.UI.Properties.Resources.tools_ok_32;
             this.barLargeButtonProcess.Name = "barLargeButtonProcess";
             this.barLargeButtonProcess.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barLargeButtonProcess_ItemClick);
             // 
             // barLargeButtonProperties
             // 
             this.barLargeButtonProperties.Caption = "Properties";
-            this.barLargeButtonProperties.Glyph = ValviVik.PrireZa.UI.Properties.Resources.edit_info_32;
+            this.barLargeButtonProperties.Glyph = ValviVik.CribMaster.UI.Properties.Resources.edit_info_32;
             this.barLargeButtonProperties.Hint = "View the property page for the selected item";
             this.barLargeButtonProperties.Id = 5;
             this.barLargeButtonProperties.Name = "barLargeButtonProperties";
@@ -510,10 +509,10 @@ namespace ValviVik.PrireZa.UI.Controls
             // 
             this.barLargeButtonShowAll.ButtonStyle = DevExpress.XtraBars.BarButtonStyle.Check;
             this.barLargeButtonShowAll.Caption = "Show All";
-            this.barLargeButtonShowAll.Glyph = ValviVik.PrireZa.UI.Properties.Resources.invoice_zoom_32;
+            this.barLargeButtonShowAll.Glyph = ValviVik.CribMaster.UI.Properties.Resources.invoice_zoom_32;
             this.barLargeButtonShowAll.Hint = "Show all external orders";
             this.barLargeButtonShowAll.Id = 1;
-            this.barLargeButtonShowAll.LargeGlyph = ValviVik.PrireZa.UI.Properties.Resources.invoice_zoom_32;
+            this.barLargeButtonShowAll.LargeGlyph = ValviVik.CribMaster.UI.Properties.Resources.invoice_zoom_32;
             this.barLargeButtonShowAll.Name = "barLargeButtonShowAll";
             this.barLargeButtonShowAll.PaintStyle = DevExpress.XtraBars.BarItemPaintStyle.CaptionGlyph;
             this.barLargeButtonShowAll.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barLargeButtonShowAll_ItemClick);
@@ -577,10 +576,10 @@ namespace ValviVik.PrireZa.UI.Controls
             this.wxGridView1.TableName = null;
             this.wxGridView1.TopRowChanged += new System.EventHandler(this.wxGridView1_TopRowChanged);
             this.wxGridView1.OnPostSetColumnEdits += new System.EventHandler(this.wxGridView1_OnPostSetColumnEdits);
-            this.wxGridView1.ResetColumns += new ValviVik.PrireZa.UI.Controls.WxGridView.GridViewEventHandler(this.wxGridView1_ResetColumns);
+            this.wxGridView1.ResetColumns += new ValviVik.CribMaster.UI.WxGridView.GridViewEventHandler(this.wxGridView1_ResetColumns);
             this.wxGridView1.ShowingEditor += new System.ComponentModel.CancelEventHandler(this.wxGridView1_ShowingEditor);
             this.wxGridView1.DoubleClick += new System.EventHandler(this.wxGridView1_DoubleClick);
-            this.wxGridView1.RowCellReadOnly += new ValviVik.PrireZa.UI.Controls.WxGridView.RowCellReadOnlyEventHandler(this.wxGridView1_RowCellReadOnly);
+            this.wxGridView1.RowCellReadOnly += new ValviVik.CribMaster.UI.WxGridView.RowCellReadOnlyEventHandler(this.wxGridView1_RowCellReadOnly);
             this.wxGridView1.CustomUnboundColumnData += new DevExpress.XtraGrid.Views.Base.CustomColumnDataEventHandler(this.wxGridView1_CustomUnboundColumnData);
             // 
             // repositoryItemSpinEdit1

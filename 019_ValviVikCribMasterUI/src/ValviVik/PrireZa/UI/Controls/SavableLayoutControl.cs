@@ -6,7 +6,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraLayout;
 using DevExpress.XtraLayout.Utils;
 
-namespace ValviVik.PrireZa.UI.Controls
+namespace ValviVik.CribMaster.UI.Controls
 {
     /// <summary>
     /// Hosts the first child LayoutControl and keeps the user's arrangement of it in the current

@@ -9,14 +9,13 @@ using Csla.WORMapper;
 using DevExpress.XtraEditors;
 using DevExpress.XtraLayout;
 using DevExpress.XtraLayout.Utils;
-using ValviVik.PrireZa.BOL;
-using ValviVik.PrireZa.BOL.Ranger;
-using ValviVik.PrireZa.Crystal;
-using ValviVik.PrireZa.Data;
+using ValviVik.CribMaster.BOL;
+using ValviVik.CribMaster.BOL.Ranger;
+using ValviVik.CribMaster.Crystal;
+using ValviVik.CribMaster.Data;
 using ValviVik.Crystal.Interface;
-using WxSystem;
 
-namespace ValviVik.PrireZa.UI.StartPageItems {
+namespace ValviVik.CribMaster.UI.StartPageItems {
 	public class StartPageControl : XtraUserControl  {
 		private IContainer components;
 		private LayoutControl layoutControl1;
@@ -57,7 +56,7 @@ namespace ValviVik.PrireZa.UI.StartPageItems {
 						layoutControl1.HiddenItems.AddRange(new BaseLayoutItem[]{
                                               layoutControlItem});
 						layoutControlItem.Control =
-							CmCrystal.CreateCrystalControl(strReportName);
+							(Control)CmCrystal.CreateCrystalControl(strReportName);
 						layoutControlItem.Control.Name = strReportName;
 						// The restored layout matches items by name, so this name has to stay the
 						// same for a given report file from session to session.
@@ -211,7 +210,7 @@ namespace ValviVik.PrireZa.UI.StartPageItems {
 				this.layoutControlItem2,
 				this.layoutControlItem8});
 			this.layoutControl1.Location = new Point(0, 0);
-			this.layoutControl1.Margin = new Padding(2);
+			this.layoutControl1.Margin = new System.Windows.Forms.Padding(2);
 			this.layoutControl1.Name = "layoutControl1";
 			this.layoutControl1.OptionsSerialization.RestoreLayoutItemText = false;
 			this.layoutControl1.Root = this.layoutControlGroup1;
@@ -251,7 +250,7 @@ namespace ValviVik.PrireZa.UI.StartPageItems {
 			// 
 			this.redLightGreenLightControl1.Location = new Point(12, 12);
 			this.redLightGreenLightControl1.MainLayoutControl = null;
-			this.redLightGreenLightControl1.Margin = new Padding(4, 4, 4, 4);
+			this.redLightGreenLightControl1.Margin = new System.Windows.Forms.Padding(4, 4, 4, 4);
 			this.redLightGreenLightControl1.Name = "redLightGreenLightControl1";
 			this.redLightGreenLightControl1.Size = new Size(710, 285);
 			this.redLightGreenLightControl1.TabIndex = 7;
@@ -270,7 +269,7 @@ namespace ValviVik.PrireZa.UI.StartPageItems {
 			// 
 			this.itemsPastDue1.Location = new Point(124, 7);
 			this.itemsPastDue1.MainLayoutControl = null;
-			this.itemsPastDue1.Margin = new Padding(4, 4, 4, 4);
+			this.itemsPastDue1.Margin = new System.Windows.Forms.Padding(4, 4, 4, 4);
 			this.itemsPastDue1.Name = "itemsPastDue1";
 			this.itemsPastDue1.Size = new Size(100, 567);
 			this.itemsPastDue1.TabIndex = 4;
@@ -280,7 +279,7 @@ namespace ValviVik.PrireZa.UI.StartPageItems {
 			// 
 			this.valueByCribGraph1.Location = new Point(235, 7);
 			this.valueByCribGraph1.MainLayoutControl = null;
-			this.valueByCribGraph1.Margin = new Padding(4, 4, 4, 4);
+			this.valueByCribGraph1.Margin = new System.Windows.Forms.Padding(4, 4, 4, 4);
 			this.valueByCribGraph1.Name = "valueByCribGraph1";
 			this.valueByCribGraph1.Size = new Size(246, 567);
 			this.valueByCribGraph1.TabIndex = 6;
@@ -290,7 +289,7 @@ namespace ValviVik.PrireZa.UI.StartPageItems {
 			// 
 			this.site24hrTrend1.Location = new Point(189, 348);
 			this.site24hrTrend1.MainLayoutControl = null;
-			this.site24hrTrend1.Margin = new Padding(4);
+			this.site24hrTrend1.Margin = new System.Windows.Forms.Padding(4);
 			this.site24hrTrend1.Name = "site24hrTrend1";
 			this.site24hrTrend1.Size = new Size(130, 181);
 			this.site24hrTrend1.TabIndex = 7;
@@ -428,7 +427,7 @@ namespace ValviVik.PrireZa.UI.StartPageItems {
 			this.AutoScaleDimensions = new SizeF(6F, 13F);
 			this.AutoScaleMode = AutoScaleMode.Font;
 			this.Controls.Add(this.layoutControl1);
-			this.Margin = new Padding(2);
+			this.Margin = new System.Windows.Forms.Padding(2);
 			this.Name = "StartPageControl";
 			this.Size = new Size(734, 580);
 			((ISupportInitialize)(this.layoutControl1)).EndInit();

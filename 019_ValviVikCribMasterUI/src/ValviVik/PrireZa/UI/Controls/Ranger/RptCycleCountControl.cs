@@ -1,9 +1,8 @@
 using System.Windows.Forms;
-using ValviVik.PrireZa.BOL.Ranger;
-using ValviVik.PrireZa.Data.Ranger;
-using ValviVik.PrireZa.UI.Ranger.Forms;
+using ValviVik.CribMaster.BOL.Ranger;
+using ValviVik.CribMaster.Data.Ranger;
 
-namespace ValviVik.PrireZa.UI.Controls.Ranger
+namespace ValviVik.CribMaster.UI.Controls.Ranger
 {
 	/// <summary>
 	/// Controls that allows users to select data for and then print the

@@ -1,4 +1,4 @@
-namespace ValviVik.PrireZa.UI.PropertyPage.CNSControls
+namespace ValviVik.CribMaster.UI.PropertyPage.CNSControls
 {
 	partial class ClassControl
 	{
@@ -185,7 +185,7 @@ namespace ValviVik.PrireZa.UI.PropertyPage.CNSControls
 			// 
 			// classDefBindingSource
 			// 
-			this.classDefBindingSource.DataSource = typeof(ValviVik.PrireZa.Data.ClassDef);
+			this.classDefBindingSource.DataSource = typeof(ValviVik.CribMaster.Data.ClassDef);
 			// 
 			// barManager1
 			// 
@@ -224,7 +224,7 @@ namespace ValviVik.PrireZa.UI.PropertyPage.CNSControls
 			// barButtonAddAttr
 			// 
 			this.barButtonAddAttr.Caption = "AddAttribute";
-			this.barButtonAddAttr.Glyph = global::ValviVik.PrireZa.UI.Properties.Resources.folder_add_16;
+			this.barButtonAddAttr.Glyph = global::ValviVik.CribMaster.UI.Properties.Resources.folder_add_16;
 			this.barButtonAddAttr.Id = 1;
 			this.barButtonAddAttr.Name = "barButtonAddAttr";
 			toolTipTitleItem1.Text = "New Attribute";
@@ -235,7 +235,7 @@ namespace ValviVik.PrireZa.UI.PropertyPage.CNSControls
 			// barItemProperties
 			// 
 			this.barItemProperties.Caption = "Properties";
-			this.barItemProperties.Glyph = global::ValviVik.PrireZa.UI.Properties.Resources.edit_info_16;
+			this.barItemProperties.Glyph = global::ValviVik.CribMaster.UI.Properties.Resources.edit_info_16;
 			this.barItemProperties.Id = 0;
 			this.barItemProperties.Name = "barItemProperties";
 			toolTipTitleItem2.Text = "Properties";
@@ -246,7 +246,7 @@ namespace ValviVik.PrireZa.UI.PropertyPage.CNSControls
 			// barButtonDeleteAttribute
 			// 
 			this.barButtonDeleteAttribute.Caption = "DeleteAttribute";
-			this.barButtonDeleteAttribute.Glyph = global::ValviVik.PrireZa.UI.Properties.Resources.close_16;
+			this.barButtonDeleteAttribute.Glyph = global::ValviVik.CribMaster.UI.Properties.Resources.close_16;
 			this.barButtonDeleteAttribute.Id = 2;
 			this.barButtonDeleteAttribute.Name = "barButtonDeleteAttribute";
 			toolTipTitleItem3.Text = "Delete Attribute";
@@ -257,7 +257,7 @@ namespace ValviVik.PrireZa.UI.PropertyPage.CNSControls
 			// barButtonListUp
 			// 
 			this.barButtonListUp.Caption = "barButtonListUp";
-			this.barButtonListUp.Glyph = global::ValviVik.PrireZa.UI.Properties.Resources.list_up_16;
+			this.barButtonListUp.Glyph = global::ValviVik.CribMaster.UI.Properties.Resources.list_up_16;
 			this.barButtonListUp.Id = 3;
 			this.barButtonListUp.Name = "barButtonListUp";
 			toolTipTitleItem4.Text = "Move Attribute Up";
@@ -268,7 +268,7 @@ namespace ValviVik.PrireZa.UI.PropertyPage.CNSControls
 			// barButtonListDwn
 			// 
 			this.barButtonListDwn.Caption = "barButtonListDwn";
-			this.barButtonListDwn.Glyph = global::ValviVik.PrireZa.UI.Properties.Resources.list_down_16;
+			this.barButtonListDwn.Glyph = global::ValviVik.CribMaster.UI.Properties.Resources.list_down_16;
 			this.barButtonListDwn.Id = 4;
 			this.barButtonListDwn.Name = "barButtonListDwn";
 			toolTipTitleItem5.Text = "Move Attribute Down";
@@ -301,7 +301,7 @@ namespace ValviVik.PrireZa.UI.PropertyPage.CNSControls
 			// 
 			// attributeDefBindingSource
 			// 
-			this.attributeDefBindingSource.DataSource = typeof(ValviVik.PrireZa.Data.AttributeDef);
+			this.attributeDefBindingSource.DataSource = typeof(ValviVik.CribMaster.Data.AttributeDef);
 			// 
 			// wxGridView2
 			// 
@@ -799,7 +799,7 @@ namespace ValviVik.PrireZa.UI.PropertyPage.CNSControls
 			// 
 			// attributeTypeListBindingSource
 			// 
-			this.attributeTypeListBindingSource.DataSource = typeof(ValviVik.PrireZa.Data.NameValueLists.AttributeTypeList);
+			this.attributeTypeListBindingSource.DataSource = typeof(ValviVik.CribMaster.Data.NameValueLists.AttributeTypeList);
 			// 
 			// ClassControl
 			// 

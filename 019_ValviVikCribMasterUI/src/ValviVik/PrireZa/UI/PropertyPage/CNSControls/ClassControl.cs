@@ -6,13 +6,13 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
-using ValviVik.PrireZa.Data;
-using ValviVik.PrireZa.Data.NameValueLists;
-using ValviVik.PrireZa.Data.Util;
-using ValviVik.PrireZa.UI.Commands;
-using ValviVik.PrireZa.UI.Controls;
-using ValviVik.PrireZa.UI.Controls.CNSControls;
-using ValviVik.PrireZa.Util;
+using ValviVik.CribMaster.Data;
+using ValviVik.CribMaster.Data.NameValueLists;
+using ValviVik.CribMaster.Data.Util;
+using ValviVik.CribMaster.UI.Commands;
+using ValviVik.CribMaster.UI.Controls;
+using ValviVik.CribMaster.UI.Controls.CNSControls;
+using ValviVik.CribMaster.Util;
 using Csla;
 using DevExpress.XtraGrid;
 using DevExpress.XtraLayout;
@@ -22,7 +22,7 @@ using DevExpress.XtraReports.UI;
 using DevExpress.Data;
 using DevExpress.Utils;
 
-namespace ValviVik.PrireZa.UI.PropertyPage.CNSControls
+namespace ValviVik.CribMaster.UI.PropertyPage.CNSControls
 {
 	public partial class ClassControl : DelayedBindingControl
 	{

@@ -1,4 +1,4 @@
-namespace ValviVik.PrireZa.UI.PropertyPage.CNSControls
+namespace ValviVik.CribMaster.UI.PropertyPage.CNSControls
 {
     partial class CommonItemProperty
     {
@@ -193,7 +193,7 @@ namespace ValviVik.PrireZa.UI.PropertyPage.CNSControls
             // 
             // commonItemBindingSource
             // 
-            this.commonItemBindingSource.DataSource = typeof(ValviVik.PrireZa.Data.CommonItem);
+            this.commonItemBindingSource.DataSource = typeof(ValviVik.CribMaster.Data.CommonItem);
             // 
             // cINumberButtonEdit
             // 
@@ -798,11 +798,11 @@ namespace ValviVik.PrireZa.UI.PropertyPage.CNSControls
             // 
             // iNVENTRYBindingSource
             // 
-            this.iNVENTRYBindingSource.DataSource = typeof(ValviVik.PrireZa.Data.INVENTRY);
+            this.iNVENTRYBindingSource.DataSource = typeof(ValviVik.CribMaster.Data.INVENTRY);
             // 
             // attributeDefBindingSource
             // 
-            this.attributeDefBindingSource.DataSource = typeof(ValviVik.PrireZa.Data.AttributeDef);
+            this.attributeDefBindingSource.DataSource = typeof(ValviVik.CribMaster.Data.AttributeDef);
             // 
             // CommonItemProperty
             // 

@@ -1,17 +1,17 @@
 using System;
 using System.Linq;
-using ValviVik.PrireZa.Data;
-using ValviVik.PrireZa.Data.Security.SecurityMgrProxy;
-using ValviVik.PrireZa.Data.Util;
-using ValviVik.PrireZa.UI.Commands;
-using ValviVik.PrireZa.UI.Controls;
-using ValviVik.PrireZa.UI.Util;
+using ValviVik.CribMaster.Data;
+using static ValviVik.CribMaster.Data.Security.SecurityMgrProxy;
+using ValviVik.CribMaster.Data.Util;
+using ValviVik.CribMaster.UI.Commands;
+using ValviVik.CribMaster.UI.Controls;
+using ValviVik.CribMaster.UI.Util;
 using Csla.WORMapper;
 using System.Windows.Forms;
-using Dispatcher = ValviVik.PrireZa.UI.Commands.Dispatcher;
-using ValviVik.PrireZa.UI.Controls.CNSControls;
+using Dispatcher = ValviVik.CribMaster.UI.Commands.Dispatcher;
+using ValviVik.CribMaster.UI.Controls.CNSControls;
 
-namespace ValviVik.PrireZa.UI.PropertyPage.CNSControls
+namespace ValviVik.CribMaster.UI.PropertyPage.CNSControls
 {
     public partial class CommonItemProperty : DelayedBindingControl
     {

@@ -1,14 +1,14 @@
 using System;
 using System.Collections.Generic;
 using Csla.WORMapper;
-using ValviVik.PrireZa.Data.Util;
-using ValviVik.PrireZa.Data.Security;
-using ValviVik.PrireZa.UI.Commands;
-using ValviVik.PrireZa.UI.Controls;
-using ValviVik.PrireZa.Data;
+using ValviVik.CribMaster.Data.Util;
+using ValviVik.CribMaster.Data.Security;
+using ValviVik.CribMaster.UI.Commands;
+using ValviVik.CribMaster.UI.Controls;
+using ValviVik.CribMaster.Data;
 using System.Collections;
 
-namespace ValviVik.PrireZa.UI.PropertyPage.CommonControls 
+namespace ValviVik.CribMaster.UI.PropertyPage.CommonControls 
 {
 	/// <summary>
 	/// Allows managment of the item limits a user has (CraftCode and EmployeeCraft)
@@ -20,12 +20,12 @@ namespace ValviVik.PrireZa.UI.PropertyPage.CommonControls
         DevExpress.XtraBars.BarButtonItem[] _employeeButtons;
         DevExpress.XtraBars.BarButtonItem[] _groupButtons;
 
-		private ValviVik.PrireZa.UI.Controls.WxGrid wxGridEmployee;
-		private ValviVik.PrireZa.UI.Controls.WxGridView wxGridView3;
-		private ValviVik.PrireZa.UI.Controls.WxGrid wxGrid2;
-		private ValviVik.PrireZa.UI.Controls.WxGridView wxGridView2;
-		private ValviVik.PrireZa.UI.Controls.WxGrid wxGridLeft;
-		private ValviVik.PrireZa.UI.Controls.WxGridView wxGridView1;
+		private ValviVik.CribMaster.UI.WxGrid wxGridEmployee;
+		private ValviVik.CribMaster.UI.WxGridView wxGridView3;
+		private ValviVik.CribMaster.UI.WxGrid wxGrid2;
+		private ValviVik.CribMaster.UI.WxGridView wxGridView2;
+		private ValviVik.CribMaster.UI.WxGrid wxGridLeft;
+		private ValviVik.CribMaster.UI.WxGridView wxGridView1;
 		private DevExpress.XtraLayout.LayoutControl mainLayoutControl;
 		private DevExpress.XtraLayout.LayoutControlGroup mainLayoutControlGroup;
 		private DevExpress.XtraLayout.LayoutControlItem layoutControlItem1;
@@ -891,9 +891,9 @@ namespace ValviVik.PrireZa.UI.PropertyPage.CommonControls
             this.components = new System.ComponentModel.Container();
             this.mainLayoutControl = new DevExpress.XtraLayout.LayoutControl();
             this.itemLimitGrpControl1 = new ItemLimitGrpControl();
-            this.wxGridEmployee = new ValviVik.PrireZa.UI.Controls.WxGrid();
+            this.wxGridEmployee = new ValviVik.CribMaster.UI.WxGrid();
             this.checkGridBindingSource = new System.Windows.Forms.BindingSource(this.components);
-            this.wxGridView3 = new ValviVik.PrireZa.UI.Controls.WxGridView();
+            this.wxGridView3 = new ValviVik.CribMaster.UI.WxGridView();
             this.gridColumn1 = new DevExpress.XtraGrid.Columns.GridColumn();
             this.repositoryItemCheckEdit1 = new DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit();
             this.barManager1 = new DevExpress.XtraBars.BarManager(this.components);
@@ -923,12 +923,12 @@ namespace ValviVik.PrireZa.UI.PropertyPage.CommonControls
             this.barDockControlBottom = new DevExpress.XtraBars.BarDockControl();
             this.barDockControlLeft = new DevExpress.XtraBars.BarDockControl();
             this.barDockControlRight = new DevExpress.XtraBars.BarDockControl();
-            this.wxGrid2 = new ValviVik.PrireZa.UI.Controls.WxGrid();
+            this.wxGrid2 = new ValviVik.CribMaster.UI.WxGrid();
             this.itemLimitBindingSource = new System.Windows.Forms.BindingSource(this.components);
-            this.wxGridView2 = new ValviVik.PrireZa.UI.Controls.WxGridView();
+            this.wxGridView2 = new ValviVik.CribMaster.UI.WxGridView();
             this.repositoryItemCheckEdit2 = new DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit();
-            this.wxGridLeft = new ValviVik.PrireZa.UI.Controls.WxGrid();
-            this.wxGridView1 = new ValviVik.PrireZa.UI.Controls.WxGridView();
+            this.wxGridLeft = new ValviVik.CribMaster.UI.WxGrid();
+            this.wxGridView1 = new ValviVik.CribMaster.UI.WxGridView();
             this.mainLayoutControlGroup = new DevExpress.XtraLayout.LayoutControlGroup();
             this.layoutControlItem1 = new DevExpress.XtraLayout.LayoutControlItem();
             this.layoutControlItemLimits = new DevExpress.XtraLayout.LayoutControlItem();
@@ -1024,7 +1024,7 @@ namespace ValviVik.PrireZa.UI.PropertyPage.CommonControls
             this.wxGridView3.OptionsHint.ShowCellHints = false;
             this.wxGridView3.OptionsView.ColumnAutoWidth = false;
             this.wxGridView3.TableName = null;
-            this.wxGridView3.ResettingColumns += new ValviVik.PrireZa.UI.Controls.WxGridView.WxGridViewEventHandler(this.wxGridView3_ResettingColumns);
+            this.wxGridView3.ResettingColumns += new ValviVik.CribMaster.UI.WxGridView.WxGridViewEventHandler(this.wxGridView3_ResettingColumns);
             this.wxGridView3.CustomUnboundColumnData += new DevExpress.XtraGrid.Views.Base.CustomColumnDataEventHandler(this.wxGridView3_CustomUnboundColumnData);
             // 
             // gridColumn1
@@ -1110,7 +1110,7 @@ namespace ValviVik.PrireZa.UI.PropertyPage.CommonControls
             // bbiNewCraft
             // 
             this.bbiNewCraft.Caption = "New Craft Code";
-            this.bbiNewCraft.Glyph = global::ValviVik.PrireZa.UI.Properties.Resources.machine_operator_add_32;
+            this.bbiNewCraft.Glyph = global::ValviVik.CribMaster.UI.Properties.Resources.machine_operator_add_32;
             this.bbiNewCraft.Hint = "Add new record";
             this.bbiNewCraft.Id = 16;
             this.bbiNewCraft.Name = "bbiNewCraft";
@@ -1120,7 +1120,7 @@ namespace ValviVik.PrireZa.UI.PropertyPage.CommonControls
             // bbiDelete
             // 
             this.bbiDelete.Caption = "Delete";
-            this.bbiDelete.Glyph = global::ValviVik.PrireZa.UI.Properties.Resources.close_32;
+            this.bbiDelete.Glyph = global::ValviVik.CribMaster.UI.Properties.Resources.close_32;
             this.bbiDelete.Hint = "Delete record";
             this.bbiDelete.Id = 17;
             this.bbiDelete.Name = "bbiDelete";
@@ -1132,7 +1132,7 @@ namespace ValviVik.PrireZa.UI.PropertyPage.CommonControls
             this.bbiGroups.ButtonStyle = DevExpress.XtraBars.BarButtonStyle.DropDown;
             this.bbiGroups.Caption = "Groups";
             this.bbiGroups.DropDownControl = this.popupMenuGroups;
-            this.bbiGroups.Glyph = global::ValviVik.PrireZa.UI.Properties.Resources.group_data_write_32;
+            this.bbiGroups.Glyph = global::ValviVik.CribMaster.UI.Properties.Resources.group_data_write_32;
             this.bbiGroups.Hint = "Toggle view between items and groups";
             this.bbiGroups.Id = 4;
             this.bbiGroups.Name = "bbiGroups";
@@ -1182,7 +1182,7 @@ namespace ValviVik.PrireZa.UI.PropertyPage.CommonControls
             // bbiNewGroup
             // 
             this.bbiNewGroup.Caption = "New Group";
-            this.bbiNewGroup.Glyph = global::ValviVik.PrireZa.UI.Properties.Resources.group_data_add_32;
+            this.bbiNewGroup.Glyph = global::ValviVik.CribMaster.UI.Properties.Resources.group_data_add_32;
             this.bbiNewGroup.Id = 20;
             this.bbiNewGroup.Name = "bbiNewGroup";
             this.bbiNewGroup.PaintStyle = DevExpress.XtraBars.BarItemPaintStyle.CaptionGlyph;
@@ -1193,7 +1193,7 @@ namespace ValviVik.PrireZa.UI.PropertyPage.CommonControls
             this.bbiEmployees.ButtonStyle = DevExpress.XtraBars.BarButtonStyle.DropDown;
             this.bbiEmployees.Caption = "Employees";
             this.bbiEmployees.DropDownControl = this.popupMenuEmployee;
-            this.bbiEmployees.Glyph = global::ValviVik.PrireZa.UI.Properties.Resources.our_team_zoom_32;
+            this.bbiEmployees.Glyph = global::ValviVik.CribMaster.UI.Properties.Resources.our_team_zoom_32;
             this.bbiEmployees.Hint = "View Employees";
             this.bbiEmployees.Id = 0;
             this.bbiEmployees.Name = "bbiEmployees";
@@ -1258,7 +1258,7 @@ namespace ValviVik.PrireZa.UI.PropertyPage.CommonControls
             // bbiRefresh
             // 
             this.bbiRefresh.Caption = "Refresh";
-            this.bbiRefresh.Glyph = global::ValviVik.PrireZa.UI.Properties.Resources.refresh_32;
+            this.bbiRefresh.Glyph = global::ValviVik.CribMaster.UI.Properties.Resources.refresh_32;
             this.bbiRefresh.Hint = "Reload list from database";
             this.bbiRefresh.Id = 15;
             this.bbiRefresh.Name = "bbiRefresh";
@@ -1268,7 +1268,7 @@ namespace ValviVik.PrireZa.UI.PropertyPage.CommonControls
             // bbiHelp
             // 
             this.bbiHelp.Caption = "Help";
-            this.bbiHelp.Glyph = global::ValviVik.PrireZa.UI.Properties.Resources.help_32;
+            this.bbiHelp.Glyph = global::ValviVik.CribMaster.UI.Properties.Resources.help_32;
             this.bbiHelp.Id = 6;
             this.bbiHelp.Name = "bbiHelp";
             this.bbiHelp.PaintStyle = DevExpress.XtraBars.BarItemPaintStyle.CaptionGlyph;
@@ -1276,7 +1276,7 @@ namespace ValviVik.PrireZa.UI.PropertyPage.CommonControls
             // bbiSearch
             // 
             this.bbiSearch.Caption = "Search";
-            this.bbiSearch.Glyph = global::ValviVik.PrireZa.UI.Properties.Resources.table_zoom_32;
+            this.bbiSearch.Glyph = global::ValviVik.CribMaster.UI.Properties.Resources.table_zoom_32;
             this.bbiSearch.Id = 7;
             this.bbiSearch.Name = "bbiSearch";
             this.bbiSearch.PaintStyle = DevExpress.XtraBars.BarItemPaintStyle.CaptionGlyph;
@@ -1285,7 +1285,7 @@ namespace ValviVik.PrireZa.UI.PropertyPage.CommonControls
             // bbiClear
             // 
             this.bbiClear.Caption = "Clear";
-            this.bbiClear.Glyph = global::ValviVik.PrireZa.UI.Properties.Resources.table_close_32;
+            this.bbiClear.Glyph = global::ValviVik.CribMaster.UI.Properties.Resources.table_close_32;
             this.bbiClear.Id = 10;
             this.bbiClear.Name = "bbiClear";
             this.bbiClear.PaintStyle = DevExpress.XtraBars.BarItemPaintStyle.CaptionGlyph;
@@ -1295,7 +1295,7 @@ namespace ValviVik.PrireZa.UI.PropertyPage.CommonControls
             // 
             this.bbiEditGrid.ButtonStyle = DevExpress.XtraBars.BarButtonStyle.Check;
             this.bbiEditGrid.Caption = "Edit";
-            this.bbiEditGrid.Glyph = global::ValviVik.PrireZa.UI.Properties.Resources.table_write_32;
+            this.bbiEditGrid.Glyph = global::ValviVik.CribMaster.UI.Properties.Resources.table_write_32;
             this.bbiEditGrid.Id = 19;
             this.bbiEditGrid.Name = "bbiEditGrid";
             this.bbiEditGrid.PaintStyle = DevExpress.XtraBars.BarItemPaintStyle.CaptionGlyph;

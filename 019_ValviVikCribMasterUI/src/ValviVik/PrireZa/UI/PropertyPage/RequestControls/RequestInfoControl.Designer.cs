@@ -1,8 +1,8 @@
-using ValviVik.PrireZa.BOL.Util;
-using ValviVik.PrireZa.UI.Controls;
-using ValviVik.PrireZa.UI.Util;
+using ValviVik.CribMaster.BOL.Util;
+using ValviVik.CribMaster.UI.Controls;
+using ValviVik.CribMaster.UI.Util;
 
-namespace ValviVik.PrireZa.UI.PropertyPage.RequestControls
+namespace ValviVik.CribMaster.UI.PropertyPage.RequestControls
 {
     partial class RequestInfoControl
     {
@@ -74,23 +74,23 @@ namespace ValviVik.PrireZa.UI.PropertyPage.RequestControls
             this.routeWithApprovalCheckEdit = new DevExpress.XtraEditors.CheckEdit();
             this.reqStatusNoLookUpEdit = new DevExpress.XtraEditors.LookUpEdit();
             this.assignedToNameTextEdit = new DevExpress.XtraEditors.TextEdit();
-            this.reqAssignedToIDPopupGridEdit = new ValviVik.PrireZa.UI.Controls.PopupGridEdit();
-            this.lazyChildrenGridControl1 = new ValviVik.PrireZa.UI.Controls.LazyChildrenGridControl();
+            this.reqAssignedToIDPopupGridEdit = new ValviVik.CribMaster.UI.Controls.PopupGridEdit();
+            this.lazyChildrenGridControl1 = new ValviVik.CribMaster.UI.Controls.LazyChildrenGridControl();
             this.reqCreatedByIDTextEdit = new DevExpress.XtraEditors.TextEdit();
-            this.customFieldsPanel1 = new ValviVik.PrireZa.UI.Controls.CustomFieldsPanel();
-            this.userFieldsControl1 = new ValviVik.PrireZa.UI.Controls.UserFieldsControl();
+            this.customFieldsPanel1 = new ValviVik.CribMaster.UI.Controls.CustomFieldsPanel();
+            this.userFieldsControl1 = new ValviVik.CribMaster.UI.Controls.UserFieldsControl();
             this.reqRequiredDateDateEdit = new DevExpress.XtraEditors.DateEdit();
             this.reqDeliverToTextEdit = new DevExpress.XtraEditors.TextEdit();
-            this.reqResearcherIDPopupGridEdit = new ValviVik.PrireZa.UI.Controls.PopupGridEdit();
-            this.reqRequestorIDPopupGridEdit = new ValviVik.PrireZa.UI.Controls.PopupGridEdit();
-            this.reqApproverIDPopupGridEdit = new ValviVik.PrireZa.UI.Controls.PopupGridEdit();
+            this.reqResearcherIDPopupGridEdit = new ValviVik.CribMaster.UI.Controls.PopupGridEdit();
+            this.reqRequestorIDPopupGridEdit = new ValviVik.CribMaster.UI.Controls.PopupGridEdit();
+            this.reqApproverIDPopupGridEdit = new ValviVik.CribMaster.UI.Controls.PopupGridEdit();
             this.approverNameTextEdit = new DevExpress.XtraEditors.TextEdit();
             this.requestorNameTextEdit = new DevExpress.XtraEditors.TextEdit();
             this.reqStatusDateDateEdit = new DevExpress.XtraEditors.DateEdit();
             this.reqCreatedDateDateEdit = new DevExpress.XtraEditors.DateEdit();
             this.createdByNameTextEdit = new DevExpress.XtraEditors.TextEdit();
             this.researcherNameTextEdit = new DevExpress.XtraEditors.TextEdit();
-            this.reqNoTextEdit = new ValviVik.PrireZa.UI.Controls.AutoNumberTextEdit();
+            this.reqNoTextEdit = new ValviVik.CribMaster.UI.Controls.AutoNumberTextEdit();
             this.mainLayoutControlGroup = new DevExpress.XtraLayout.LayoutControlGroup();
             this.layoutControlItem2 = new DevExpress.XtraLayout.LayoutControlItem();
             this.layoutControlItem6 = new DevExpress.XtraLayout.LayoutControlItem();
@@ -288,7 +288,7 @@ namespace ValviVik.PrireZa.UI.PropertyPage.RequestControls
             // 
             // requestBindingSource
             // 
-            this.requestBindingSource.DataSource = typeof(ValviVik.PrireZa.Data.Request);
+            this.requestBindingSource.DataSource = typeof(ValviVik.CribMaster.Data.Request);
             // 
             // barManager1
             // 
@@ -345,7 +345,7 @@ namespace ValviVik.PrireZa.UI.PropertyPage.RequestControls
             // barItemAdd
             // 
             this.barItemAdd.Caption = "Add";
-            this.barItemAdd.Glyph = ValviVik.PrireZa.UI.Properties.Resources.folder_add_16;
+            this.barItemAdd.Glyph = ValviVik.CribMaster.UI.Properties.Resources.folder_add_16;
             this.barItemAdd.Hint = "Add new request item";
             this.barItemAdd.Id = 1;
             this.barItemAdd.Name = "barItemAdd";
@@ -354,7 +354,7 @@ namespace ValviVik.PrireZa.UI.PropertyPage.RequestControls
             // barItemProperties
             // 
             this.barItemProperties.Caption = "Properties";
-            this.barItemProperties.Glyph = ValviVik.PrireZa.UI.Properties.Resources.edit_info_16;
+            this.barItemProperties.Glyph = ValviVik.CribMaster.UI.Properties.Resources.edit_info_16;
             this.barItemProperties.Hint = "Edit request item properties";
             this.barItemProperties.Id = 0;
             this.barItemProperties.Name = "barItemProperties";
@@ -363,7 +363,7 @@ namespace ValviVik.PrireZa.UI.PropertyPage.RequestControls
             // barItemDelete
             // 
             this.barItemDelete.Caption = "Delete";
-            this.barItemDelete.Glyph = ValviVik.PrireZa.UI.Properties.Resources.close_16;
+            this.barItemDelete.Glyph = ValviVik.CribMaster.UI.Properties.Resources.close_16;
             this.barItemDelete.Hint = "Delete request line item";
             this.barItemDelete.Id = 2;
             this.barItemDelete.Name = "barItemDelete";
@@ -372,7 +372,7 @@ namespace ValviVik.PrireZa.UI.PropertyPage.RequestControls
             // barItemSearchPrev
             // 
             this.barItemSearchPrev.Caption = "Search";
-            this.barItemSearchPrev.Glyph = ValviVik.PrireZa.UI.Properties.Resources.insert_row_zoom_16;
+            this.barItemSearchPrev.Glyph = ValviVik.CribMaster.UI.Properties.Resources.insert_row_zoom_16;
             this.barItemSearchPrev.Hint = "Search Previous Requests";
             this.barItemSearchPrev.Id = 14;
             this.barItemSearchPrev.Name = "barItemSearchPrev";
@@ -381,7 +381,7 @@ namespace ValviVik.PrireZa.UI.PropertyPage.RequestControls
             // barItemRelease
             // 
             this.barItemRelease.Caption = "Release";
-            this.barItemRelease.Glyph = ValviVik.PrireZa.UI.Properties.Resources.sign_dollar_ok_16;
+            this.barItemRelease.Glyph = ValviVik.CribMaster.UI.Properties.Resources.sign_dollar_ok_16;
             this.barItemRelease.Hint = "Release request to purchasing";
             this.barItemRelease.Id = 13;
             this.barItemRelease.Name = "barItemRelease";
@@ -390,7 +390,7 @@ namespace ValviVik.PrireZa.UI.PropertyPage.RequestControls
             // barItemMoveUp
             // 
             this.barItemMoveUp.Caption = "Move Up";
-            this.barItemMoveUp.Glyph = ValviVik.PrireZa.UI.Properties.Resources.list_up_16;
+            this.barItemMoveUp.Glyph = ValviVik.CribMaster.UI.Properties.Resources.list_up_16;
             this.barItemMoveUp.Hint = "Move entry up in sequence";
             this.barItemMoveUp.Id = 3;
             this.barItemMoveUp.Name = "barItemMoveUp";
@@ -399,7 +399,7 @@ namespace ValviVik.PrireZa.UI.PropertyPage.RequestControls
             // barItemMoveDown
             // 
             this.barItemMoveDown.Caption = "Move Down";
-            this.barItemMoveDown.Glyph = ValviVik.PrireZa.UI.Properties.Resources.list_down_16;
+            this.barItemMoveDown.Glyph = ValviVik.CribMaster.UI.Properties.Resources.list_down_16;
             this.barItemMoveDown.Hint = "Move entry down in sequence";
             this.barItemMoveDown.Id = 4;
             this.barItemMoveDown.Name = "barItemMoveDown";
@@ -409,7 +409,7 @@ namespace ValviVik.PrireZa.UI.PropertyPage.RequestControls
             // 
             this.barItemToggleSelect.ButtonStyle = DevExpress.XtraBars.BarButtonStyle.Check;
             this.barItemToggleSelect.Caption = "Toggle";
-            this.barItemToggleSelect.Glyph = ValviVik.PrireZa.UI.Properties.Resources.tools_ok_16;
+            this.barItemToggleSelect.Glyph = ValviVik.CribMaster.UI.Properties.Resources.tools_ok_16;
             this.barItemToggleSelect.Hint = "Toggle multi-select mode";
             this.barItemToggleSelect.Id = 5;
             this.barItemToggleSelect.Name = "barItemToggleSelect";
@@ -418,7 +418,7 @@ namespace ValviVik.PrireZa.UI.PropertyPage.RequestControls
             // barItemSelectAll
             // 
             this.barItemSelectAll.Caption = "Select All";
-            this.barItemSelectAll.Glyph = ValviVik.PrireZa.UI.Properties.Resources.group_data_ok_16;
+            this.barItemSelectAll.Glyph = ValviVik.CribMaster.UI.Properties.Resources.group_data_ok_16;
             this.barItemSelectAll.Hint = "Select all the items";
             this.barItemSelectAll.Id = 6;
             this.barItemSelectAll.Name = "barItemSelectAll";
@@ -427,7 +427,7 @@ namespace ValviVik.PrireZa.UI.PropertyPage.RequestControls
             // barItemClearAll
             // 
             this.barItemClearAll.Caption = "Clear All";
-            this.barItemClearAll.Glyph = ValviVik.PrireZa.UI.Properties.Resources.group_data_remove_16;
+            this.barItemClearAll.Glyph = ValviVik.CribMaster.UI.Properties.Resources.group_data_remove_16;
             this.barItemClearAll.Hint = "Clear the selection from all the items";
             this.barItemClearAll.Id = 7;
             this.barItemClearAll.Name = "barItemClearAll";
@@ -436,7 +436,7 @@ namespace ValviVik.PrireZa.UI.PropertyPage.RequestControls
             // barItemSplit
             // 
             this.barItemSplit.Caption = "Split";
-            this.barItemSplit.Glyph = ValviVik.PrireZa.UI.Properties.Resources.split_16;
+            this.barItemSplit.Glyph = ValviVik.CribMaster.UI.Properties.Resources.split_16;
             this.barItemSplit.Hint = "Split the order, moving the selected items to a copy of the order";
             this.barItemSplit.Id = 8;
             this.barItemSplit.Name = "barItemSplit";
@@ -508,7 +508,7 @@ namespace ValviVik.PrireZa.UI.PropertyPage.RequestControls
             // 
             // clearRemarkButton
             // 
-            this.clearRemarkButton.Image = ValviVik.PrireZa.UI.Properties.Resources.cancel_16;
+            this.clearRemarkButton.Image = ValviVik.CribMaster.UI.Properties.Resources.cancel_16;
             this.clearRemarkButton.Location = new System.Drawing.Point(495, 338);
             this.clearRemarkButton.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
             this.clearRemarkButton.Name = "clearRemarkButton";
@@ -520,7 +520,7 @@ namespace ValviVik.PrireZa.UI.PropertyPage.RequestControls
             // 
             // addRemarkButton
             // 
-            this.addRemarkButton.Image = ValviVik.PrireZa.UI.Properties.Resources.add_16;
+            this.addRemarkButton.Image = ValviVik.CribMaster.UI.Properties.Resources.add_16;
             this.addRemarkButton.Location = new System.Drawing.Point(495, 312);
             this.addRemarkButton.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
             this.addRemarkButton.Name = "addRemarkButton";
@@ -547,7 +547,7 @@ namespace ValviVik.PrireZa.UI.PropertyPage.RequestControls
             // 
             // requestRemarkHistoryBindingSource
             // 
-            this.requestRemarkHistoryBindingSource.DataSource = typeof(ValviVik.PrireZa.Data.RequestRemarkHistory);
+            this.requestRemarkHistoryBindingSource.DataSource = typeof(ValviVik.CribMaster.Data.RequestRemarkHistory);
             // 
             // reqRemDateDateEdit
             // 
@@ -751,7 +751,7 @@ namespace ValviVik.PrireZa.UI.PropertyPage.RequestControls
             this.userFieldsControl1.ShowInactiveEntries = false;
             this.userFieldsControl1.Size = new System.Drawing.Size(590, 125);
             this.userFieldsControl1.TabIndex = 20;
-            this.userFieldsControl1.UserTableContext = ValviVik.PrireZa.Data.Util.UserTableInfo.context.Request;
+            this.userFieldsControl1.UserTableContext = ValviVik.CribMaster.Data.Util.UserTableInfo.context.Request;
             this.userFieldsControl1.UserTableContextIndex = 3;
             this.userFieldsControl1.VisibilityIndex = 0;
             // 
@@ -1577,17 +1577,17 @@ namespace ValviVik.PrireZa.UI.PropertyPage.RequestControls
 
         private DevExpress.XtraLayout.LayoutControl mainLayoutControl;
         private DevExpress.XtraLayout.LayoutControlGroup mainLayoutControlGroup;
-        private ValviVik.PrireZa.UI.Controls.PopupGridEdit reqResearcherIDPopupGridEdit;
+        private ValviVik.CribMaster.UI.Controls.PopupGridEdit reqResearcherIDPopupGridEdit;
         private System.Windows.Forms.BindingSource requestBindingSource;
-        private ValviVik.PrireZa.UI.Controls.PopupGridEdit reqRequestorIDPopupGridEdit;
-        private ValviVik.PrireZa.UI.Controls.PopupGridEdit reqApproverIDPopupGridEdit;
+        private ValviVik.CribMaster.UI.Controls.PopupGridEdit reqRequestorIDPopupGridEdit;
+        private ValviVik.CribMaster.UI.Controls.PopupGridEdit reqApproverIDPopupGridEdit;
         private DevExpress.XtraEditors.TextEdit createdByNameTextEdit;
         private DevExpress.XtraEditors.TextEdit approverNameTextEdit;
         private DevExpress.XtraEditors.TextEdit researcherNameTextEdit;
         private DevExpress.XtraEditors.TextEdit requestorNameTextEdit;
         private DevExpress.XtraEditors.DateEdit reqStatusDateDateEdit;
         private DevExpress.XtraEditors.DateEdit reqCreatedDateDateEdit;
-        private ValviVik.PrireZa.UI.Controls.AutoNumberTextEdit reqNoTextEdit;
+        private ValviVik.CribMaster.UI.Controls.AutoNumberTextEdit reqNoTextEdit;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem2;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem4;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem5;
@@ -1602,19 +1602,19 @@ namespace ValviVik.PrireZa.UI.PropertyPage.RequestControls
         private DevExpress.XtraEditors.TextEdit reqDeliverToTextEdit;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem14;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem15;
-        private ValviVik.PrireZa.UI.Controls.UserFieldsControl userFieldsControl1;
+        private ValviVik.CribMaster.UI.Controls.UserFieldsControl userFieldsControl1;
         private DevExpress.XtraLayout.TabbedControlGroup tabbedControlGroup1;
         private DevExpress.XtraLayout.LayoutControlGroup layoutControlGroupCustom;
         private DevExpress.XtraLayout.LayoutControlGroup layoutControlGroupCostCenters;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem1;
-        private ValviVik.PrireZa.UI.Controls.CustomFieldsPanel customFieldsPanel1;
+        private ValviVik.CribMaster.UI.Controls.CustomFieldsPanel customFieldsPanel1;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem17;
         private DevExpress.XtraEditors.TextEdit reqCreatedByIDTextEdit;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem20;
-        private ValviVik.PrireZa.UI.Controls.LazyChildrenGridControl lazyChildrenGridControl1;
+        private ValviVik.CribMaster.UI.Controls.LazyChildrenGridControl lazyChildrenGridControl1;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem10;
         private DevExpress.XtraLayout.LayoutControlGroup layoutControlGroup3;
-        private ValviVik.PrireZa.UI.Controls.PopupGridEdit reqAssignedToIDPopupGridEdit;
+        private ValviVik.CribMaster.UI.Controls.PopupGridEdit reqAssignedToIDPopupGridEdit;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem19;
         private DevExpress.XtraLayout.LayoutControlGroup layoutControlGroup4;
         private DevExpress.XtraEditors.TextEdit assignedToNameTextEdit;

@@ -7,23 +7,24 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
-using ValviVik.PrireZa.BOL;
-using ValviVik.PrireZa.BOL.Util;
-using ValviVik.PrireZa.BOL.WxUser.SecurityManager;
-using ValviVik.PrireZa.Data;
-using ValviVik.PrireZa.Data.NameValueLists;
-using ValviVik.PrireZa.UI.Commands;
-using ValviVik.PrireZa.UI.Controls;
-using ValviVik.PrireZa.UI.Forms;
-using ValviVik.PrireZa.UI.PropertyPage;
-using ValviVik.PrireZa.UI.Util;
-using ValviVik.PrireZa.Util;
+using ValviVik.CribMaster.BOL;
+using ValviVik.CribMaster.BOL.Util;
+using static ValviVik.CribMaster.BOL.WxUser.SecurityManager;
+using ValviVik.CribMaster.Data;
+using ValviVik.CribMaster.Data.NameValueLists;
+using ValviVik.CribMaster.UI.Commands;
+using ValviVik.CribMaster.UI.Controls;
+using ValviVik.CribMaster.UI.Forms;
+using ValviVik.CribMaster.UI.PropertyPage;
+using ValviVik.CribMaster.UI.Util;
+using ValviVik.CribMaster.Util;
 using Csla.Core;
 using Csla.WORMapper;
 using DevExpress.XtraEditors.Controls;
-using ValviVik.PrireZa.UI.PropertyPage.RequestControls;
+using DevExpress.XtraEditors.Repository;
+using ValviVik.CribMaster.UI.PropertyPage.RequestControls;
 
-namespace ValviVik.PrireZa.UI.PropertyPage.RequestControls
+namespace ValviVik.CribMaster.UI.PropertyPage.RequestControls
 {
     /// <summary>
     /// Shared control between base request and detail
@@ -130,10 +131,10 @@ namespace ValviVik.PrireZa.UI.PropertyPage.RequestControls
             reqStatusNoLookUpEdit.Properties.DataSource = RequestStatusList.GetList();
             repositoryItemLookUpEdit1.DataSource = RequestDetailStatusList.GetList();
 
-            RepositoryItemGridLookUpEdit cribs = ColumnEditHelper.GetTableLookupEditor(typeof(ValviVik.PrireZa.Data.Crib), "Crib", true);
+            RepositoryItemGridLookUpEdit cribs = ColumnEditHelper.GetTableLookupEditor(typeof(ValviVik.CribMaster.Data.Crib), "Crib", true);
             returnToCribLookUpEdit.Properties.Assign(cribs);
             returnToCribLookUpEdit.Properties.AutoComplete = true;
-            returnToCribLookUpEdit.Properties.DataSource = ValviVik.PrireZa.Data.Crib.GetAllCachedCribs(true);
+            returnToCribLookUpEdit.Properties.DataSource = ValviVik.CribMaster.Data.Crib.GetAllCachedCribs(true);
 
             #endregion
 
@@ -597,13 +598,13 @@ namespace ValviVik.PrireZa.UI.PropertyPage.RequestControls
             }
         }
 
-        private ValviVik.PrireZa.Data.RequestRemarkHistory NullRemark
+        private ValviVik.CribMaster.Data.RequestRemarkHistory NullRemark
         {
             get
             {
                 if (_nullRemark == null)
                 {
-                    _nullRemark = ValviVik.PrireZa.Data.RequestRemarkHistory.GetNullEntry();
+                    _nullRemark = ValviVik.CribMaster.Data.RequestRemarkHistory.GetNullEntry();
                 }
                 return _nullRemark;
             }
@@ -683,7 +684,7 @@ namespace ValviVik.PrireZa.UI.PropertyPage.RequestControls
         /// </summary>
         private void reqStatusNoLookUpEdit_Validated(object sender, EventArgs e)
         {
-            if (Current.IsStatus(ValviVik.PrireZa.Data.Request.Status.CUSTOMER_NOT_AVAILABLE))
+            if (Current.IsStatus(ValviVik.CribMaster.Data.Request.Status.CUSTOMER_NOT_AVAILABLE))
             {
                 tabbedControlGroup1.SelectedTabPage = layoutControlGroupRemarks;
                 AddRemark();
@@ -753,7 +754,7 @@ namespace ValviVik.PrireZa.UI.PropertyPage.RequestControls
             int cribNo;
             if (e.Value != null && int.TryParse(e.Value.ToString(), out cribNo))
             {
-                var crib = ValviVik.PrireZa.Data.Crib.GetCachedCrib(cribNo);
+                var crib = ValviVik.CribMaster.Data.Crib.GetCachedCrib(cribNo);
                 if (crib != null && !string.IsNullOrEmpty(crib.Name))
                 {
                     e.DisplayText = string.Format("{0} - {1}",
@@ -838,7 +839,7 @@ namespace ValviVik.PrireZa.UI.PropertyPage.RequestControls
                         if (requestDetail != null)
                         {
                             e.ReadOnly = requestDetail.ReqDetOrderType.GetValueOrDefault(0) == 0 ||
-                                !SecurityManager.Global.CurrentUserHasAccessTo("Purchasing:Receive Inventory", Current.ReqCrib.GetValueOrDefault(ValviVik.PrireZa.Data.Crib.CurrentCribNo));
+                                !SecurityManager.Global.CurrentUserHasAccessTo("Purchasing:Receive Inventory", Current.ReqCrib.GetValueOrDefault(ValviVik.CribMaster.Data.Crib.CurrentCribNo));
                         }
                     }
                 }

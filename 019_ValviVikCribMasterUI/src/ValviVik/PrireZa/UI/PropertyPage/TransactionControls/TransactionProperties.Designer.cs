@@ -1,4 +1,4 @@
-namespace ValviVik.PrireZa.UI.PropertyPage.TransactionControls
+namespace ValviVik.CribMaster.UI.PropertyPage.TransactionControls
 {
     partial class TransactionProperties
     {
@@ -42,17 +42,17 @@ namespace ValviVik.PrireZa.UI.PropertyPage.TransactionControls
             this.employeeNameTextEdit1 = new DevExpress.XtraEditors.TextEdit();
             this.transCommentMemoEdit = new DevExpress.XtraEditors.MemoEdit();
             this.currentPriceTextEdit = new DevExpress.XtraEditors.TextEdit();
-            this.newPriceTextEdit = new ValviVik.PrireZa.UI.Controls.NullableTextEdit();
+            this.newPriceTextEdit = new ValviVik.CribMaster.UI.Controls.NullableTextEdit();
             this.newQuantitySpinEdit = new DevExpress.XtraEditors.SpinEdit();
             this.issuedToNameTextEdit = new DevExpress.XtraEditors.TextEdit();
-            this.issuedToPopupGridEdit = new ValviVik.PrireZa.UI.Controls.PopupGridEdit();
-            this.transUsageTextEdit = new ValviVik.PrireZa.UI.Controls.NullableTextEdit();
+            this.issuedToPopupGridEdit = new ValviVik.CribMaster.UI.Controls.PopupGridEdit();
+            this.transUsageTextEdit = new ValviVik.CribMaster.UI.Controls.NullableTextEdit();
             this.typeDescriptionTextEdit = new DevExpress.XtraEditors.TextEdit();
-            this.userFieldsControl1 = new ValviVik.PrireZa.UI.Controls.UserFieldsControl();
+            this.userFieldsControl1 = new ValviVik.CribMaster.UI.Controls.UserFieldsControl();
             this.costTextEdit = new DevExpress.XtraEditors.TextEdit();
             this.consignmentCheckEdit = new DevExpress.XtraEditors.CheckEdit();
             this.transDetailDateDateEdit = new DevExpress.XtraEditors.DateEdit();
-            this.quantityTextEdit = new ValviVik.PrireZa.UI.Controls.NullableTextEdit();
+            this.quantityTextEdit = new ValviVik.CribMaster.UI.Controls.NullableTextEdit();
             this.employeeNameTextEdit = new DevExpress.XtraEditors.TextEdit();
             this.repairCalCycleTextEdit = new DevExpress.XtraEditors.TextEdit();
             this.transdateDateEdit = new DevExpress.XtraEditors.DateEdit();
@@ -211,7 +211,7 @@ namespace ValviVik.PrireZa.UI.PropertyPage.TransactionControls
             // 
             // tRANSBindingSource
             // 
-            this.tRANSBindingSource.DataSource = typeof(ValviVik.PrireZa.Data.TRANS);
+            this.tRANSBindingSource.DataSource = typeof(ValviVik.CribMaster.Data.TRANS);
             // 
             // serialIDButtonEdit
             // 
@@ -282,7 +282,7 @@ namespace ValviVik.PrireZa.UI.PropertyPage.TransactionControls
             // 
             // tRANSDETAILBindingSource
             // 
-            this.tRANSDETAILBindingSource.DataSource = typeof(ValviVik.PrireZa.Data.TRANSDETAIL);
+            this.tRANSDETAILBindingSource.DataSource = typeof(ValviVik.CribMaster.Data.TRANSDETAIL);
             // 
             // transDetailEmployeeIDTextEdit
             // 
@@ -438,7 +438,7 @@ namespace ValviVik.PrireZa.UI.PropertyPage.TransactionControls
             this.userFieldsControl1.ShowInactiveEntries = false;
             this.userFieldsControl1.Size = new System.Drawing.Size(476, 144);
             this.userFieldsControl1.TabIndex = 26;
-            this.userFieldsControl1.UserTableContext = ValviVik.PrireZa.Data.Util.UserTableInfo.context.Transactions;
+            this.userFieldsControl1.UserTableContext = ValviVik.CribMaster.Data.Util.UserTableInfo.context.Transactions;
             this.userFieldsControl1.UserTableContextIndex = 3;
             this.userFieldsControl1.VisibilityIndex = 0;
             // 

@@ -2,13 +2,13 @@ using System;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.DXErrorProvider;
-using ValviVik.PrireZa.Data;
-using ValviVik.PrireZa.UI.Controls;
-using ValviVik.PrireZa.UI.Commands;
+using ValviVik.CribMaster.Data;
+using ValviVik.CribMaster.UI.Controls;
+using ValviVik.CribMaster.UI.Commands;
 
-namespace ValviVik.PrireZa.UI.PropertyPage.TransactionControls
+namespace ValviVik.CribMaster.UI.PropertyPage.TransactionControls
 {
-    public partial class TransactionProperties : ValviVik.PrireZa.UI.Controls.DelayedBindingControl
+    public partial class TransactionProperties : ValviVik.CribMaster.UI.Controls.DelayedBindingControl
     {
         /// <summary>
         /// This is compared by reference, so the reset happens only when a new object is bound.
@@ -27,7 +27,7 @@ namespace ValviVik.PrireZa.UI.PropertyPage.TransactionControls
         protected override void PrebindControls()
         {
             // populate the reason code lookup
-            this.transReasonCodeLookUpEdit.Properties.DataSource = ValviVik.PrireZa.Data.TransReason.ReasonCodeCache.GetList();
+            this.transReasonCodeLookUpEdit.Properties.DataSource = ValviVik.CribMaster.Data.TransReason.ReasonCodeCache.GetList();
         }
 
         protected override void UpdateBindingSource(BindingSource src)

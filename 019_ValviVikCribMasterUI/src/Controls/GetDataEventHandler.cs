@@ -1,0 +1,4 @@
+namespace ValviVik.CribMaster.UI.Controls
+{
+    public delegate void GetDataEventHandler(object sender, GetDataEventArgs args);
+}

@@ -1,0 +1,6 @@
+using ValviVik.CribMaster.UI.Controls;
+
+namespace ValviVik.CribMaster.UI
+{
+    public delegate PropertyPageControl PropertyPageControlCreationHandler();
+}
