@@ -59,7 +59,12 @@ namespace ValviVik.CribMaster.Data
           GridConditionalFormatting = 17,
           BARCODEMAPPINGS = 18,
           // the kiosk's camera settings, a named struct read back as one (ATR BinaryImage.GetCameraSettings)
-          CameraCrib = NamedStructs
+          CameraCrib = NamedStructs,
+          // the desktop client's saved custom grid views (GridViewManager.SaveCustomView, listed by the Explorer)
+          CustomView = SavedColumnView,
+          CustomViewColumn = SavedColumnView,
+          // the desktop client's conditional formatting of grids (GridViewManager)
+          GridFormatCondition = GridConditionalFormatting
         }
         
         /// <summary>

@@ -17,6 +17,8 @@ namespace ValviVik.CribMaster.Data
         private int _checkListProcess;
         private string _checkListID;
         private string _checkListInstruction;
+        private int? _checkListSequence;
+        private bool? _checkListScanRequired;
         #endregion
 
         #region Public Properties
@@ -65,6 +67,36 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        /// <summary>The step's place in its check list.</summary>
+        public int? CheckListSequence
+        {
+            get { return _checkListSequence; }
+            set
+            {
+                if (_checkListSequence != value)
+                {
+                    OnPropertyChanging("CheckListSequence", _checkListSequence, "_checkListSequence");
+                    _checkListSequence = value;
+                    OnPropertyChanged("CheckListSequence");
+                }
+            }
+        }
+
+        /// <summary>Whether the step is confirmed by scanning the step's ID.</summary>
+        public bool? CheckListScanRequired
+        {
+            get { return _checkListScanRequired; }
+            set
+            {
+                if (_checkListScanRequired != value)
+                {
+                    OnPropertyChanging("CheckListScanRequired", _checkListScanRequired, "_checkListScanRequired");
+                    _checkListScanRequired = value;
+                    OnPropertyChanged("CheckListScanRequired");
+                }
+            }
+        }
+
         public string CheckListInstruction
         {
             get { return _checkListInstruction; }
@@ -103,6 +135,8 @@ namespace ValviVik.CribMaster.Data
                     case "_checkListProcess": return _checkListProcess;
                     case "_checkListID": return _checkListID;
                     case "_checkListInstruction": return _checkListInstruction;
+                    case "_checkListSequence": return _checkListSequence;
+                    case "_checkListScanRequired": return _checkListScanRequired;
                     default: throw new Exception(string.Format("Mapping: IObjectHelper Get is missing member case {0}", memberName));
                 }
             }
@@ -115,6 +149,8 @@ namespace ValviVik.CribMaster.Data
                     case "_checkListProcess": _checkListProcess = value == null ? 0 : Convert.ToInt32(value); break;
                     case "_checkListID": _checkListID = (string)value; break;
                     case "_checkListInstruction": _checkListInstruction = (string)value; break;
+                    case "_checkListSequence": _checkListSequence = (int?)value; break;
+                    case "_checkListScanRequired": _checkListScanRequired = (bool?)value; break;
                     default: throw new Exception(string.Format("Mapping: IObjectHelper Set is missing member case {0}", memberName));
                 }
             }

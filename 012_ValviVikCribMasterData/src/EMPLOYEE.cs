@@ -525,8 +525,230 @@ namespace ValviVik.CribMaster.Data
                 }
                 _newExtPermissions = null;
             }
+            if (_securityGroups != null)
+            {
+                foreach (SecurityScope scope in new[] { SecurityScope.Primary, SecurityScope.Secondary })
+                {
+                    System.Collections.Generic.List<SecurityGrp> groups = _securityGroups[(int)scope];
+                    if (groups == null)
+                        continue;
+                    if (scope == SecurityScope.Primary)
+                        transaction.ExecuteCommand("DELETE FROM EmployeeSecurity WHERE EmployeeID = {0} AND (ScopeType = 0 OR ScopeType IS NULL)", ID);
+                    else
+                        transaction.ExecuteCommand("DELETE FROM EmployeeSecurity WHERE EmployeeID = {0} AND ScopeType = {1}", ID, (int)scope);
+                    foreach (SecurityGrp grp in groups)
+                        transaction.ExecuteCommand("INSERT INTO EmployeeSecurity (EmployeeID, SecurityGrpId, ScopeType) VALUES ({0}, {1}, {2})", ID, grp.SecurityGrpId, (int)scope);
+                }
+            }
+            if (_passwordChanger != null)
+            {
+                _passwordChanger.Update(transaction);
+                _passwordChanger = null;
+            }
             base.OnSaved(transaction);
         }
+
+        /// <summary>
+        /// Gives the employee access to a crib (again, when its row was marked for delete).
+        /// </summary>
+        public void AddCrib(Crib crib)
+        {
+            if (crib == null)
+                return;
+            foreach (EmployeeCrib item in EmployeeCribList)
+            {
+                if (item.Crib == crib.CribMember)
+                {
+                    item.DeferredDelete = false;
+                    return;
+                }
+            }
+            EmployeeCrib added = EmployeeCrib.Create();
+            added.EmployeeID = ID;
+            added.Crib = crib.CribMember;
+            EmployeeCribList.Add(added);
+        }
+
+        /// <summary>
+        /// Takes the crib away: its row is deleted when the employee is saved.
+        /// </summary>
+        public void RemoveCrib(Crib crib)
+        {
+            if (crib == null)
+                return;
+            foreach (EmployeeCrib item in EmployeeCribList)
+                if (item.Crib == crib.CribMember)
+                    item.DeferredDelete = true;
+        }
+
+        /// <summary>
+        /// Gives the employee a craft code (again, when its row was marked for delete).
+        /// </summary>
+        public void AddCraftCode(CraftCode craft)
+        {
+            if (craft == null)
+                return;
+            foreach (EmployeeCraft item in EmployeeCraftList)
+            {
+                if (string.Equals(item.CraftCode, craft.CraftCodeMember))
+                {
+                    item.DeferredDelete = false;
+                    return;
+                }
+            }
+            EmployeeCraft added = EmployeeCraft.Create();
+            added.EmployeeID = ID;
+            added.CraftCode = craft.CraftCodeMember;
+            EmployeeCraftList.Add(added);
+        }
+
+        /// <summary>
+        /// Takes the craft code away: its row is deleted when the employee is saved.
+        /// </summary>
+        public void RemoveCraftCode(CraftCode craft)
+        {
+            if (craft == null)
+                return;
+            foreach (EmployeeCraft item in EmployeeCraftList)
+                if (string.Equals(item.CraftCode, craft.CraftCodeMember))
+                    item.DeferredDelete = true;
+        }
+
+        #region Security groups
+
+        // The groups of each scope (index: SecurityScope), read on first use; written to
+        // EmployeeSecurity when the employee is saved.
+        private System.Collections.Generic.List<SecurityGrp>[] _securityGroups;
+
+        private System.Collections.Generic.List<SecurityGrp> SecurityGroups(SecurityScope scope)
+        {
+            if (_securityGroups == null)
+                _securityGroups = new System.Collections.Generic.List<SecurityGrp>[2];
+            int i = (int)scope;
+            if (_securityGroups[i] == null)
+            {
+                _securityGroups[i] = new System.Collections.Generic.List<SecurityGrp>();
+                if (!IsNew)
+                {
+                    if (scope == SecurityScope.Primary)
+                        _securityGroups[i].AddRange(SecurityGrp.GetList("SecurityGrpId IN (SELECT SecurityGrpId FROM EmployeeSecurity WHERE EmployeeID = {0} AND (ScopeType = 0 OR ScopeType IS NULL))", "SecurityGrpName", ID));
+                    else
+                        _securityGroups[i].AddRange(SecurityGrp.GetList("SecurityGrpId IN (SELECT SecurityGrpId FROM EmployeeSecurity WHERE EmployeeID = {0} AND ScopeType = {1})", "SecurityGrpName", ID, i));
+                }
+            }
+            return _securityGroups[i];
+        }
+
+        /// <summary>
+        /// The security groups the employee belongs to for the primary crib.
+        /// </summary>
+        public System.Collections.Generic.List<SecurityGrp> PrimarySecurityGroupList
+        {
+            get { return SecurityGroups(SecurityScope.Primary); }
+        }
+
+        /// <summary>
+        /// The security groups the employee belongs to for the other cribs.
+        /// </summary>
+        public System.Collections.Generic.List<SecurityGrp> SecondarySecurityGroupList
+        {
+            get { return SecurityGroups(SecurityScope.Secondary); }
+        }
+
+        /// <summary>
+        /// The employee's membership of the group in the scope; null when not a member.
+        /// </summary>
+        public SecurityGrp FindSecurityGroup(int securityGrpId, SecurityScope scope)
+        {
+            return SecurityGroups(scope).Find(g => g.SecurityGrpId == securityGrpId);
+        }
+
+        public void AddSecurityGroup(SecurityGrp grp, SecurityScope scope)
+        {
+            if (grp != null && FindSecurityGroup(grp.SecurityGrpId, scope) == null)
+            {
+                SecurityGroups(scope).Add(grp);
+                MarkDirty();
+            }
+        }
+
+        public void RemoveSecurityGroup(SecurityGrp grp, SecurityScope scope)
+        {
+            if (grp != null && SecurityGroups(scope).RemoveAll(g => g.SecurityGrpId == grp.SecurityGrpId) > 0)
+                MarkDirty();
+        }
+
+        public void RemoveAllSecurityGroups(SecurityScope scope)
+        {
+            if (SecurityGroups(scope).Count > 0)
+            {
+                SecurityGroups(scope).Clear();
+                MarkDirty();
+            }
+        }
+
+        /// <summary>
+        /// The permissions the employee's groups of the scope grant, one bit a node of
+        /// FunctionNames.GetBindableList (by Ordinal).
+        /// </summary>
+        private System.Collections.BitArray GetPermissionBits(FunctionNames.BindableList functions, SecurityScope scope)
+        {
+            System.Collections.BitArray bits = new System.Collections.BitArray(functions.Count);
+            System.Collections.Generic.HashSet<int> granted = new System.Collections.Generic.HashSet<int>();
+            foreach (SecurityGrp grp in SecurityGroups(scope))
+                foreach (SecurityGrpAccess access in SecurityGrpAccess.GetList("SecurityGrpId = {0}", "FunctionID", grp.SecurityGrpId))
+                    if (access.FunctionID.HasValue)
+                        granted.Add(access.FunctionID.Value);
+            foreach (FunctionNames.BindableObject node in functions)
+                bits[node.Ordinal] = granted.Contains(node.FunctionId);
+            return bits;
+        }
+
+        public System.Collections.BitArray Permissions
+        {
+            get { return GetPermissionBits(FunctionNames.GetBindableList(), SecurityScope.Primary); }
+        }
+
+        public System.Collections.BitArray SecondaryPermissions
+        {
+            get { return GetPermissionBits(FunctionNames.GetBindableList(), SecurityScope.Secondary); }
+        }
+
+        /// <summary>
+        /// The permissions denied in the primary scope. The schema stores grants only, so no bit
+        /// is set.
+        /// </summary>
+        public System.Collections.BitArray PrimaryDenyPermissions
+        {
+            get { return new System.Collections.BitArray(FunctionNames.GetBindableList().Count); }
+        }
+
+        /// <summary>
+        /// The permissions denied in the secondary scope; as PrimaryDenyPermissions.
+        /// </summary>
+        public System.Collections.BitArray SecondaryDenyPermissions
+        {
+            get { return new System.Collections.BitArray(FunctionNames.GetBindableList().Count); }
+        }
+
+        /// <summary>
+        /// Whether the employee's groups of the scope grant the "Group:Function" permission (or
+        /// its whole group).
+        /// </summary>
+        public bool HasPermission(string permission, SecurityScope scope)
+        {
+            FunctionNames.BindableList functions = FunctionNames.GetBindableList();
+            FunctionNames.BindableObject node = functions.Find(permission);
+            if (node == null)
+                return false;
+            System.Collections.BitArray bits = GetPermissionBits(functions, scope);
+            if (bits[node.Ordinal])
+                return true;
+            FunctionNames.BindableObject group = string.IsNullOrEmpty(node.FunctionName) ? null : functions.Find(node.FunctionGrpName ?? string.Empty);
+            return group != null && bits[group.Ordinal];
+        }
+
+        #endregion
 
         /// <summary>
         /// The tool bags assigned to the employee.
@@ -623,10 +845,39 @@ namespace ValviVik.CribMaster.Data
                 if (!string.Equals(_password, value))
                 {
                     _password = value;
+                    // Back to the stored password: no change is left to confirm.
+                    if (string.Equals(_password, EmployeePassword))
+                        _passwordChanger = null;
                     PropertyHasChanged("Password");
+                    // Static: subscribers hear of changes on every EMPLOYEE, and only when the new
+                    // value differs from the stored password.
+                    if (PasswordChanged != null && !string.Equals(_password, EmployeePassword))
+                        PasswordChanged(this, EventArgs.Empty);
                 }
             }
         }
+
+        private ISimpleTransaction _passwordChanger;
+
+        /// <summary>
+        /// The confirmed change of the password; it writes the new password when the employee is
+        /// saved.
+        /// </summary>
+        public ISimpleTransaction PasswordChanger
+        {
+            get { return _passwordChanger; }
+            set
+            {
+                if (!object.Equals(value, _passwordChanger))
+                {
+                    _passwordChanger = value;
+                    PropertyHasChanged("PasswordChanger");
+                }
+            }
+        }
+
+        public delegate void PasswordChangedEventHandler(object sender, EventArgs e);
+        public static event PasswordChangedEventHandler PasswordChanged;
 
         /// <summary>
         /// Whether the employee holds the permission, as the installed security manager answers.

@@ -10,8 +10,21 @@ namespace ValviVik.CribMaster.Data
     /// </summary>
     [Serializable()]
     [DataObject(true)]
-    public partial class EmployeeCraft : PersistBase<EmployeeCraft>, Wilson.ORMapper.IObjectHelper, IComparable<EmployeeCraft>
+    public partial class EmployeeCraft : PersistBase<EmployeeCraft>, Csla.WORMapper.Util.IDeferredDelete, Wilson.ORMapper.IObjectHelper, IComparable<EmployeeCraft>
     {
+        #region DeferredDelete Property
+        private static Csla.PropertyInfo<bool> DeferredDeleteProperty = RegisterProperty<bool>(new Csla.PropertyInfo<bool>("DeferredDelete"));
+
+        /// <summary>
+        /// Set to delete the row when the employee's list is saved.
+        /// </summary>
+        public bool DeferredDelete
+        {
+            get { return GetProperty<bool>(DeferredDeleteProperty); }
+            set { SetProperty<bool>(DeferredDeleteProperty, value); }
+        }
+        #endregion
+
         #region fields
         private int _employeeCraftNo;
         private string _employeeID;

@@ -234,6 +234,25 @@ namespace ValviVik.CribMaster.Data
         ReturnUsable = Return,
     }
 
+    /// <summary>
+    /// Where a return may go when the device scans another bin (Options/ReturnToAltLocationOption):
+    /// a bin of the same area, also a new bin created there, or no alternate bin.
+    /// </summary>
+    public enum ReturnToAltLocationOption
+    {
+        Area = 0,
+        AreaAllowingCreate = 1,
+        NotAllowed = 2,
+    }
+
+    /// <summary>The step a check list belongs to (CheckList.CheckListProcess).</summary>
+    public enum CheckListStages
+    {
+        OnIssue = 0,
+        OnReturn = 1,
+        OnReceive = 2,
+    }
+
     public enum TransferStatuses
     {
         Initiated = 0,
@@ -411,6 +430,16 @@ namespace ValviVik.CribMaster.Data
     public enum ExtSecurityType
     {
         Full = 0,
+    }
+
+    /// <summary>
+    /// The cribs an employee's security group membership (EmployeeSecurity.ScopeType) applies to:
+    /// the primary crib (0, or none stored) or the other cribs (1).
+    /// </summary>
+    public enum SecurityScope
+    {
+        Primary = 0,
+        Secondary = 1
     }
 
     /// <summary>

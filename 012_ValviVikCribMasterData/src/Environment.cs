@@ -12,6 +12,12 @@ namespace ValviVik.CribMaster.Data
     {
         private static readonly Dictionary<SchemaCategory, DataManager> _managers = new Dictionary<SchemaCategory, DataManager>();
 
+        /// <summary>The object space of a schema category's database (its key is the category's name).</summary>
+        public static ObjectSpace GetObjectSpace(SchemaCategory category)
+        {
+            return Csla.WORMapper.Cfg.GetObjectSpace(category.ToString());
+        }
+
         public static DataManager GetDataManager(SchemaCategory category)
         {
             lock (_managers)

@@ -177,6 +177,121 @@ namespace ValviVik.CribMaster.Data
 
         #endregion
 
+        #region Bindable list
+
+        /// <summary>
+        /// The kinds of grant a permission node is asked about: held through the employee's
+        /// primary or secondary security groups, or denied there.
+        /// </summary>
+        public enum GrantType
+        {
+            Primary,
+            PrimaryDeny,
+            Secondary,
+            SecondaryDeny
+        }
+
+        public enum PermissionAssignType
+        {
+            None,
+            Explicit
+        }
+
+        /// <summary>
+        /// Asks the list's owner how a permission node is granted; the handler sets AssignType.
+        /// </summary>
+        public class NodePermissionEventArgs : EventArgs
+        {
+            public readonly GrantType GrantType;
+            public readonly BindableObject PermissionObject;
+            public PermissionAssignType AssignType { get; set; }
+
+            public NodePermissionEventArgs(BindableObject obj, GrantType grantType)
+            {
+                PermissionObject = obj;
+                GrantType = grantType;
+            }
+        }
+
+        /// <summary>
+        /// One permission row as a node of the permission list; Ordinal is its place in the list,
+        /// the bit of an employee's permission sets.
+        /// </summary>
+        public class BindableObject
+        {
+            private readonly FunctionNames _function;
+            private readonly int _ordinal;
+
+            internal BindableObject(FunctionNames function, int ordinal)
+            {
+                _function = function;
+                _ordinal = ordinal;
+            }
+
+            public int Ordinal { get { return _ordinal; } }
+            public int FunctionId { get { return _function.FunctionId; } }
+            public string FunctionGrpName { get { return _function.FunctionGrpName; } }
+            public string FunctionName { get { return _function.FunctionName; } }
+        }
+
+        /// <summary>
+        /// Every permission row ordered by group and name (a group row before its functions).
+        /// The owner answers through GetNodePermissionEvent how a node is granted.
+        /// </summary>
+        public class BindableList : List<BindableObject>
+        {
+            public delegate void GetNodePermissionEventHandler(object sender, NodePermissionEventArgs e);
+            public event GetNodePermissionEventHandler GetNodePermissionEvent;
+            public event GetNodePermissionEventHandler SetNodePermissionEvent;
+
+            /// <summary>
+            /// How the node is granted, as the handler answers; None with no handler.
+            /// </summary>
+            public PermissionAssignType GetNodePermission(BindableObject node, GrantType type)
+            {
+                if (GetNodePermissionEvent == null)
+                    return PermissionAssignType.None;
+                NodePermissionEventArgs e = new NodePermissionEventArgs(node, type);
+                GetNodePermissionEvent(this, e);
+                return e.AssignType;
+            }
+
+            /// <summary>
+            /// Tells the owner to grant (Explicit) or remove a node's permission.
+            /// </summary>
+            public void SetNodePermission(BindableObject node, GrantType type, bool bPermit)
+            {
+                if (SetNodePermissionEvent != null)
+                {
+                    NodePermissionEventArgs e = new NodePermissionEventArgs(node, type);
+                    e.AssignType = bPermit ? PermissionAssignType.Explicit : PermissionAssignType.None;
+                    SetNodePermissionEvent(this, e);
+                }
+            }
+
+            /// <summary>
+            /// The node of a "group" or "group:function" name; null when there is none.
+            /// </summary>
+            public BindableObject Find(string permission)
+            {
+                int colon = permission.IndexOf(':');
+                string group = colon < 0 ? permission : permission.Substring(0, colon);
+                string name = colon < 0 ? null : permission.Substring(colon + 1);
+                return Find(o => string.Equals(o.FunctionGrpName ?? string.Empty, group, StringComparison.OrdinalIgnoreCase)
+                    && string.Equals(o.FunctionName ?? string.Empty, name ?? string.Empty, StringComparison.OrdinalIgnoreCase));
+            }
+        }
+
+        public static BindableList GetBindableList()
+        {
+            BindableList list = new BindableList();
+            foreach (FunctionNames f in GetList(string.Empty, "FunctionGrpName, FunctionName, FunctionId"))
+                list.Add(new BindableObject(f, list.Count));
+            return list;
+        }
+
+        #endregion
+
         public override object GetPrimaryKeyValue()
         {
             return _functionId;

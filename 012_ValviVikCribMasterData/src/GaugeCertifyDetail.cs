@@ -14,6 +14,7 @@ namespace ValviVik.CribMaster.Data
     {
         #region fields
         private int _gaugeCertifyDetailNo;
+        private int? _gaugeMeasureID;
         private int? _certifyNo;
         private decimal? _minValue;
         private decimal? _maxValue;
@@ -131,6 +132,28 @@ namespace ValviVik.CribMaster.Data
         {
             return "_gaugeCertifyDetailNo";
         }
+        /// <summary>The certification this detail belongs to (CertifyNo).</summary>
+        public int? GaugeCertifyID
+        {
+            get { return CertifyNo; }
+            set { CertifyNo = value; }
+        }
+
+        /// <summary>The gauge measurement the detail records.</summary>
+        public int? GaugeMeasureID
+        {
+            get { return _gaugeMeasureID; }
+            set
+            {
+                if (!System.Object.Equals(_gaugeMeasureID, value))
+                {
+                    OnPropertyChanging("GaugeMeasureID", _gaugeMeasureID, "_gaugeMeasureID");
+                    _gaugeMeasureID = value;
+                    OnPropertyChanged("GaugeMeasureID");
+                }
+            }
+        }
+
 
         object Wilson.ORMapper.IObjectHelper.this[string memberName]
         {
@@ -138,6 +161,7 @@ namespace ValviVik.CribMaster.Data
             {
                 switch (memberName)
                 {
+                    case "_gaugeMeasureID": return _gaugeMeasureID;
                     case "_gaugeCertifyDetailNo": return _gaugeCertifyDetailNo;
                     case "_certifyNo": return _certifyNo;
                     case "_minValue": return _minValue;
@@ -152,6 +176,7 @@ namespace ValviVik.CribMaster.Data
                 if (value == null && IsLoading) return;
                 switch (memberName)
                 {
+                    case "_gaugeMeasureID": _gaugeMeasureID = (int?)value; break;
                     case "_gaugeCertifyDetailNo": _gaugeCertifyDetailNo = (int)value; break;
                     case "_certifyNo": _certifyNo = (int?)value; break;
                     case "_minValue": _minValue = (decimal?)value; break;

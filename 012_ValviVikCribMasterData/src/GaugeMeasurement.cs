@@ -14,6 +14,7 @@ namespace ValviVik.CribMaster.Data
     {
         #region fields
         private int _gaugeMeasurementNo;
+        private decimal? _standard;
         private int? _calibrationReferenceID;
         private decimal? _minValue;
         private decimal? _maxValue;
@@ -90,6 +91,24 @@ namespace ValviVik.CribMaster.Data
         {
             return "_gaugeMeasurementNo";
         }
+        /// <summary>This row's key under the name the certification screens use.</summary>
+        public int GaugeMeasureID { get { return GaugeMeasurementNo; } }
+
+        /// <summary>The nominal value the measurement should show.</summary>
+        public decimal? Standard
+        {
+            get { return _standard; }
+            set
+            {
+                if (!System.Object.Equals(_standard, value))
+                {
+                    OnPropertyChanging("Standard", _standard, "_standard");
+                    _standard = value;
+                    OnPropertyChanged("Standard");
+                }
+            }
+        }
+
 
         object Wilson.ORMapper.IObjectHelper.this[string memberName]
         {
@@ -97,6 +116,7 @@ namespace ValviVik.CribMaster.Data
             {
                 switch (memberName)
                 {
+                    case "_standard": return _standard;
                     case "_gaugeMeasurementNo": return _gaugeMeasurementNo;
                     case "_calibrationReferenceID": return _calibrationReferenceID;
                     case "_minValue": return _minValue;
@@ -109,6 +129,7 @@ namespace ValviVik.CribMaster.Data
                 if (value == null && IsLoading) return;
                 switch (memberName)
                 {
+                    case "_standard": _standard = (decimal?)value; break;
                     case "_gaugeMeasurementNo": _gaugeMeasurementNo = (int)value; break;
                     case "_calibrationReferenceID": _calibrationReferenceID = (int?)value; break;
                     case "_minValue": _minValue = (decimal?)value; break;

@@ -98,6 +98,20 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        /// <summary>
+        /// The name a device is given for a linked file: a web address as it is, a file by its
+        /// full path when it exists; empty otherwise.
+        /// </summary>
+        public static string PrepareLinkName(string fileName)
+        {
+            if (string.IsNullOrWhiteSpace(fileName))
+                return string.Empty;
+            fileName = fileName.Trim();
+            if (fileName.Contains("://"))
+                return fileName;
+            return System.IO.File.Exists(fileName) ? System.IO.Path.GetFullPath(fileName) : string.Empty;
+        }
+
         public string FileName
         {
             get { return _fileName; }

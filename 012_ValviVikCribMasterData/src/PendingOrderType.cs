@@ -49,7 +49,9 @@ namespace ValviVik.CribMaster.Data
 			NoMoreTransfers = 4,
 			OpenTransfer = 5,
 			Pending = 6,
-			PendingOrder = 7
+			PendingOrder = 7,
+			// the bin's own replenishment order
+			Replenish = Auto
 		}
 
 		private static void AddClassReferentialIntegrityRules()

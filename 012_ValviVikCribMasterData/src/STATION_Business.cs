@@ -23,6 +23,12 @@ namespace ValviVik.CribMaster.Data
         /// its Auto and OffSiteAvailable pending orders to the result. When strOut is given it is
         /// cleared first and receives an explanation report.
         /// </summary>
+        /// <summary>ComputeOrderNeed with no explanation report.</summary>
+        public void ComputeOrderNeed()
+        {
+            ComputeOrderNeed(null);
+        }
+
         public void ComputeOrderNeed(StringBuilder strOut)
         {
             // Rules stay suspended for the whole calculation, so the many intermediate property

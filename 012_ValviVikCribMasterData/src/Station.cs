@@ -553,6 +553,13 @@ namespace ValviVik.CribMaster.Data
 		#endregion
 
 
+		/// <summary>The class of the bin's item.</summary>
+		[Browsable(false)]
+		public string ItemClass
+		{
+			get { INVENTRY item = InventoryItem; return item == null ? null : item.ItemClass; }
+		}
+
 		[Browsable(false)]
 		public INVENTRY InventoryItem
 		{

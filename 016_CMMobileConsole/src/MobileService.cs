@@ -2,7 +2,7 @@ using System;
 using System.ServiceProcess;
 using System.Threading;
 using ValviVik.CribMaster.Mobile;
-using ValviVik.CribMaster.Mobile.RFMgr;
+using static ValviVik.CribMaster.Mobile.RFMgr;
 using ValviVik.CribMaster.Util;
 
 namespace CMMobileConsole

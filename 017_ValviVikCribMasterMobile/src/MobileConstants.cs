@@ -34,6 +34,26 @@ namespace ValviVik.CribMaster.Mobile
         PendingReturn = STATION.BinTypes.Temporary,
     }
 
+    /// <summary>
+    /// Which serial status transitions the handheld may use: those for serial IDs (Enabled) that
+    /// are not internal-only (Disabled).
+    /// </summary>
+    public static class UnityFlags
+    {
+        public const SerialStatusTransitionFlags Enabled = SerialStatusTransitionFlags.Serial;
+        public const SerialStatusTransitionFlags Disabled = SerialStatusTransitionFlags.Internal;
+    }
+
+    /// <summary>
+    /// Transfer types (Hot.TransferType) whose quantity the worker chooses at the source bin, so a
+    /// larger quantity than requested is not refused: stocking from a crib.
+    /// </summary>
+    public enum TransferType
+    {
+        TransferSourceCribBinScannedItemFast = Transfers.TransferTypes.ItemStockFromCrib,
+        TransferSourceCribBinRetypeQuantityRequired = Transfers.TransferTypes.CribStockFromCrib,
+    }
+
     public enum ITEM_SERIAL_STATUS
     {
         REMOVED = GaugeStatuses.Missing,

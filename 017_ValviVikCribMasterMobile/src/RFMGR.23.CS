@@ -8,6 +8,7 @@ using Csla.Data;
 using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.Data.Util;
 using ValviVik.CribMaster.BOL;
+using ValviVik.CribMaster.BOL.Managers;
 using static ValviVik.CribMaster.BOL.Managers.TransferManager;
 using ValviVik.CribMaster.BOL.Managers.IssueManager;
 #if MOBILE

@@ -6,6 +6,7 @@ using Csla;
 using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.Data.Util;
 using ValviVik.CribMaster.BOL;
+using ValviVik.CribMaster.BOL.Managers;
 using ValviVik.CribMaster.BOL.Util;
 
 namespace ValviVik.CribMaster.Mobile

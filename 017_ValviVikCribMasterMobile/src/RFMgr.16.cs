@@ -71,7 +71,7 @@ namespace ValviVik.CribMaster.Mobile
                 // Despite the name, this flag turns true as soon as two different items are found,
                 // which ends the loop early.
                 bool fIdentical = false; // presume more than one
-                STATIONList tStations = STATION.GetList(newString);
+                var tStations = STATION.GetList(newString);
 
                 if (tStations.Count > 0)
                 {

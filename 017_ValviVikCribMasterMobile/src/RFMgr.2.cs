@@ -10,6 +10,7 @@ using ValviVik.CribMaster.Util;
 using ValviVik.CPPNativeProxy;
 using ValviVik.CribMaster.BOL.Util;
 using ValviVik.CribMaster.BOL.Managers.IssueManager;
+using BarCodeMappingList = ValviVik.CribMaster.BOL.Util.BarCodeMappingList;
 
 namespace ValviVik.CribMaster.Mobile
 {

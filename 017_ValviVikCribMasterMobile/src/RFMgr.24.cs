@@ -428,7 +428,7 @@ namespace ValviVik.CribMaster.Mobile
 					if (theWO != null)
 					{
 						theWO.AssignedToEmployee = mgr.Hot.TentativeEmployeeID;
-						theWO.WOStatusNo = (byte)(WoStatus.Released);
+						theWO.WOStatusNo = (byte)(WOStatus.Statuses.Assigned);
 						theWO.Save();
 					}
 					// The overdue result selects the next screen: 1 gives a warning, 2 denies the

@@ -690,8 +690,8 @@ namespace ValviVik.CribMaster.Mobile
                 D.ReservationItemNumber = Hot.ItemID;
                 D.ReservationSerialID = Hot.SerialId;
                 D.ReservationQuantity = Hot.ItemQuantity;
-                D.UsageType = (byte) UsageTypesList.UsageTypeCode.ISSUE;
-                D.ReservationDetailStatus = (byte)ReservationDetailStatusList.ReservationDetailStatusCode.NotIssued;
+                D.UsageType = (byte) UsageType.Issue;
+                D.ReservationDetailStatus = (byte)ReservationDetail.Statuses.Unfilled;
 
                 pReservation.Save();
                 Result = true;

@@ -8,10 +8,11 @@ namespace ValviVik.CribMaster.Mobile
 {
     /// <summary>
     /// Session-clearing helpers (Not*), scan classifiers (Like*) and the lookups that the other
-    /// parts of RFMgr call. A scan carries a "/" and a type character ahead of its value ("/B" bin,
-    /// "/I" item, "/S" serial, "/E" employee, "/W" work order, "/V" supplier, "/L" lot, "/R"
-    /// reservation, "/$C" crib, "/$T" transfer, "/$P" PO line, "/$R" reason, "/$L" lot, "/$N"
-    /// ASN, "/A" alternate scan code) as the callers strip it.
+    /// parts of RFMgr call. A scan carries a "/" and a type code ahead of its value, of the
+    /// length the callers strip: "/B" bin, "/I" item, "/S" serial, "/E" employee, "/W" work
+    /// order, "/V" supplier, "/L" lot, "/R" reservation; "/$B" bin prefix, "/$C" crib, "/$T"
+    /// transfer, "/$P" PO line, "/$R" reason, "/$L" lot, "/$N" ASN, "/$S" alternate scan code;
+    /// "/$WT" work-order task, "/$KT" task, "/$WL" work-order location, "/$AT" asset.
     /// </summary>
     public partial class RFMgr
     {

@@ -621,7 +621,7 @@ namespace ValviVik.CribMaster.Mobile
 					Hot.EmployeeFOD = pEmployee.EmployeeFODControl.GetValueOrDefault((byte) 0);
 					Hot.EmployeeName = pEmployee.Name;
 					
-					Collection<UserTableInfo> info = UserTableInfoList.GlobalList;
+					UserTableInfoList info = UserTableInfoList.GlobalList;
 					if (info[0].IsUsed(Hot.UserContext))
 					{
 						Hot.UserID[0] = pEmployee.User1;
@@ -659,7 +659,7 @@ namespace ValviVik.CribMaster.Mobile
 		/// </summary>
 		private void RetNewNextStop()
 		{
-			Collection<UserTableInfo> info = UserTableInfoList.GlobalList;
+			UserTableInfoList info = UserTableInfoList.GlobalList;
 			
 			if (string.IsNullOrEmpty(Hot.CribBin))
 			{

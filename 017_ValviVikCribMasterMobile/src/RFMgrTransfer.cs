@@ -3,6 +3,7 @@ using System;
 using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.BOL;
 using ValviVik.CribMaster.BOL.Managers;
+using ValviVik.CribMaster.BOL.Managers.BinManager;
 using Csla;
 using Csla.WORMapper;
 

@@ -1212,7 +1212,7 @@ namespace ValviVik.CribMaster.Mobile
         {
             bool CheckedIt = true;
 
-            if (Hot.SerialStatus == ValviVik.CribMaster.Data.ItemSerial.SerialItemStatus.CheckedOut
+            if (Hot.SerialStatus == (int)ValviVik.CribMaster.Data.GaugeStatuses.CheckedOut
                 && Perm.fReIssue == true
                 && ValviVik.CribMaster.Data.Util.GlobalSettingsCache.Get("Options", "EnableSerialIDReissue", false))
             {

@@ -694,7 +694,7 @@ namespace ValviVik.CribMaster.Mobile
 					// already set elsewhere is kept.
 					if (iAsmSts == 0)
 					{
-						its.AssemblyStatus = ((byte)ItemSerial.AssemblyStatusEnum.PendingAction);
+						its.AssemblyStatus = ((byte)ItemSerial.AssemblyStatuses.TransferPending);
 						its = its.Save();
 					}
 				}

@@ -27,6 +27,7 @@ namespace ValviVik.CribMaster.UI
 	using DevExpress.XtraGrid.Views.Grid;
     using DevExpress.XtraEditors;
     using Csla.Core.FieldManager;
+    using DataHelper = Csla.WORMapper.DataHelper;
 
 	/// <summary>
 	/// Provides services for managing grids.
@@ -239,13 +240,13 @@ namespace ValviVik.CribMaster.UI
 			{
 				key = view.ColumnProfileKey;
 			}
-			else if (view.GridControl != null && (entityType != view.GridControl.EntityType))
+			else if (view.GridControl != null && (entityType != ((WxGrid)view.GridControl).EntityType))
 			{
-				if (view.GridControl.EntityType != null)
+				if (((WxGrid)view.GridControl).EntityType != null)
 				{
 					if (entityType == null)
 					{
-						key = GetCacheKey(view.GridControl.EntityType);
+						key = GetCacheKey(((WxGrid)view.GridControl).EntityType);
 					}
 					else
 					{
@@ -816,7 +817,7 @@ namespace ValviVik.CribMaster.UI
 
         private static void AddCustomFieldColumns(CachedColumnList list, string tableName)
         {
-            AddCustomFieldColumns(list, tableName, dd => dd.SchemaStatus == DataDictionary.SchemaStatusType.Custom);
+            AddCustomFieldColumns(list, tableName, dd => dd.SchemaStatus == DataDictionary.SchemaStatusType.Valid);
         }
 
 		private static void AddCustomFieldColumns(CachedColumnList list, string tableName, Func<DataDictionary, bool> decide)

@@ -2099,7 +2099,7 @@ namespace ValviVik.CribMaster.UI
 					// The filter builder is made TopMost for lookups so it is not hidden behind
 					// the form, and it is shown only if OnFilterEditorCreated leaves
 					// ShowFilterEditor set.
-					if (WorkAsLookup)
+					if (IsLookup)
 					{
 						builderForm.TopMost = true;
 					}

@@ -37,7 +37,7 @@ namespace ValviVik.CribMaster.UI
 			// form or the data source is locked.
 			while (!success)
 			{
-				if (!Cfg.IsEmptyDatabaseConfiguration(Convert.ToString(SchemaCategory.CribMaster)))
+				if (!Cfg.IsEmptyDatabaseConfiguration(Convert.ToString(SchemaCategory.Base)))
 				{
 					try
 					{
@@ -45,7 +45,7 @@ namespace ValviVik.CribMaster.UI
 
 						if (!CustomFieldManager.IsInitialized)
 						{
-							CustomFieldManager.Initialize(SchemaCategory.CribMaster);
+							CustomFieldManager.Initialize(SchemaCategory.Base);
 						}
 
 						success = true;
@@ -67,9 +67,9 @@ namespace ValviVik.CribMaster.UI
 					}
 				}
 
-				// The Banner schema is checked on each pass regardless of the CribMaster outcome;
+				// The Pending schema is checked on each pass regardless of the Base outcome;
 				// any failure here is ignored and does not affect success.
-				if (!Cfg.IsEmptyDatabaseConfiguration(Convert.ToString(SchemaCategory.Banner)))
+				if (!Cfg.IsEmptyDatabaseConfiguration(Convert.ToString(SchemaCategory.Pending)))
 				{
 					try
 					{
@@ -107,7 +107,7 @@ namespace ValviVik.CribMaster.UI
 				{
 					try
 					{
-						ValviVik.CribMaster.Data.Environment.GetObjectSpace(SchemaCategory.CribMaster).SetInterceptor(interceptor);
+						ValviVik.CribMaster.Data.Environment.GetObjectSpace(SchemaCategory.Base).SetInterceptor(interceptor);
 					}
 					catch (Exception) { }
 				}

@@ -75,6 +75,21 @@ namespace Csla.WORMapper
             return item == null || item.PropertyType == typeof(object) ? null : item.PropertyType;
         }
 
+        /// <summary>
+        /// Whether the items of a data source have child lists (browsable list properties), which a
+        /// grid shows as detail rows.
+        /// </summary>
+        public bool HasChildCollections(object dataSource)
+        {
+            Type itemType = System.Windows.Forms.ListBindingHelper.GetListItemType(dataSource);
+            foreach (System.ComponentModel.PropertyDescriptor pd in ListBindingHelper.GetListItemProperties(itemType))
+            {
+                if (typeof(System.Collections.IList).IsAssignableFrom(pd.PropertyType) && !pd.PropertyType.IsArray)
+                    return true;
+            }
+            return false;
+        }
+
         public Type GetEntityType(string tableName)
         {
             return Type.GetType(GetEntityTypeName(tableName), false, true);

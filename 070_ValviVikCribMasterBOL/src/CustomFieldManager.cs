@@ -51,6 +51,16 @@ namespace ValviVik.CribMaster.BOL
             }
         }
 
+        /// <summary>
+        /// Whether the current user may edit the column of the table: a column that is no custom
+        /// field always; a custom field as its data dictionary entry allows (CanEditValues).
+        /// </summary>
+        public bool CanEdit(string tableName, string columnName)
+        {
+            DataDictionary entry = GetFieldEntry(GetFieldList(tableName), columnName);
+            return entry == null || entry.CanEditValues();
+        }
+
         /// <summary>The entry of the list for a column, whatever its case; null when none.</summary>
         public static DataDictionary GetFieldEntry(List<DataDictionary> fieldList, string columnName)
         {

@@ -197,5 +197,35 @@ namespace CCHandling.Tests
 
             Assert.Equal(5.40m, CCBatchTrans.GetList("CCUSERNO = {0}", "", card.CCUserNo).Single().TotalPrice);
         }
+
+        [Fact]
+        public void UploadRetriesABatchPaymentThatHasNoConfirmationYet()
+        {
+            CCUser card = CCUser.Create();
+            card.Token = "RETRY-TOKEN-0004";
+            card.CCName = "LOE";
+            card.CCExp = new DateTime(2028, 1, 1);
+            card = card.Save();
+            rig.Payments.SetCredit(card.Token, 100m);
+            AtrLiteTrans trans = AtrLiteTrans.Create(KioskRig.Crib);
+            trans.CribBin = "4-A1";
+            trans.Item = "EAR-PLUGS";
+            trans.Quantity = 1;
+            trans = trans.Save();
+            CCBatchTrans bt = CCBatchTrans.Create();
+            bt.ATRLiteTransID = trans.Id;
+            bt.CCUserNo = card.CCUserNo;
+            bt.TotalPrice = 5.40m;
+            bt = bt.Save();
+
+            DataUploader.RetryBatchTrans(new[] { bt });
+
+            var payment = rig.Payments.Transactions.Values.Single(t => t.Token == card.Token);
+            Assert.Equal("Settled", payment.State);
+            Assert.Equal(5.40m, payment.Settled);
+            AtrLiteTrans retried = AtrLiteTrans.Get(trans.Id);
+            Assert.Equal("A" + payment.Id, retried.ConfirmationNumber);
+            Assert.Equal("REF-" + payment.Id, retried.AuthReferenceCode);
+        }
     }
 }

@@ -1,8 +1,4 @@
 using System;
-using System.Data.SQLite;
-using System.IO;
-using Csla.WORMapper;
-using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.Mobile;
 using Xunit;
 
@@ -15,37 +11,10 @@ namespace ValviVikCribMasterMobile.Tests
     /// </summary>
     public class LicenceTests
     {
-        private static string _path;
-
-        private static void EnsureDatabase()
-        {
-            if (_path != null)
-                return;
-            string dataDir = Path.GetDirectoryName(new Uri(typeof(PersistBase<>).Assembly.CodeBase).LocalPath);
-            string schema = File.ReadAllText(Path.Combine(dataDir, "SQL", "SQLite", "schema.sql"));
-            _path = Path.Combine(Path.GetTempPath(), "cmmobile-tests-" + Guid.NewGuid().ToString("N") + ".db");
-            using (var connection = new SQLiteConnection("Data Source=" + _path))
-            {
-                connection.Open();
-                using (var create = new SQLiteCommand(schema, connection))
-                    create.ExecuteNonQuery();
-            }
-            Cfg.MissingDatabaseKey += (sender, args) =>
-            {
-                if (args.DatabaseKey == "Base" || args.DatabaseKey == "CNS")
-                {
-                    args.Connectionstring = "Data Source=" + _path;
-                    args.ProviderName = "System.Data.SQLite";
-                    args.Handled = true;
-                }
-            };
-            GlobalSettings.ForceDatabaseInitialization();
-        }
-
         [Fact]
         public void EachRadioIsItsOwnSeatAndIsRefusedWithoutAKey()
         {
-            EnsureDatabase();
+            TestDatabase.EnsureCreated();
             var radio = new MobileLicenseMgr("42");
             Assert.Equal(System.Environment.MachineName + "42", radio.GetMachineID());
             Assert.NotEqual(new MobileLicenseMgr("43").GetMachineID(), radio.GetMachineID());

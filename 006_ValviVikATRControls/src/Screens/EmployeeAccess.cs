@@ -109,7 +109,7 @@ namespace ValviVik.ATR.Controls.Screens
             bool bRtn = base.VisibilityRule(currentDataObject);
             // Both the base rule and the Employee:Employee Access permission are needed for the
             // screen to show.
-            return (bRtn && WxUser.SecurityManager.Global.CurrentUserHasAccessTo("Employee:Employee Access"));
+            return (bRtn && CribMaster.BOL.WxUser.SecurityManager.Global.CurrentUserHasAccessTo("Employee:Employee Access"));
         }
         protected override void PrebindControls()
         {
@@ -152,7 +152,7 @@ namespace ValviVik.ATR.Controls.Screens
                 layoutControlItemShowPrimary.Visibility = LayoutVisibility.Never;
             }
 
-            if (!WxUser.SecurityManager.Global.CurrentUserHasAccessTo("Misc:Security"))
+            if (!CribMaster.BOL.WxUser.SecurityManager.Global.CurrentUserHasAccessTo("Misc:Security"))
             {
                 // Greys out groups the current user cannot change. It is hooked only for users
                 // without Misc:Security, because for them every group passes CheckCanChangeGroup.
@@ -185,7 +185,7 @@ namespace ValviVik.ATR.Controls.Screens
             {
                 SecurityGrp grp = view.GetRow(e.RowHandle) as SecurityGrp;
                 if (grp != null 
-                        && !CheckCanChangeGroup(WxUser.SecurityManager.Global.CurrentEmployee, grp.SecurityGrpId))
+                        && !CheckCanChangeGroup(CribMaster.BOL.WxUser.SecurityManager.Global.CurrentEmployee, grp.SecurityGrpId))
                 {
                     e.CombineAppearance(view.InactiveTextAppearance);
                 }
@@ -440,7 +440,7 @@ namespace ValviVik.ATR.Controls.Screens
         private void checkGridControl1_SelectionChanging(object sender, GridCheckMarksSelection.SelectionChangingEventArgs e)
         {
             EMPLOYEE current = CurrentEmployee;
-            EMPLOYEE admin = WxUser.SecurityManager.Global.CurrentEmployee;
+            EMPLOYEE admin = CribMaster.BOL.WxUser.SecurityManager.Global.CurrentEmployee;
             // The non-primary membership test applies only when crib security is on and the
             // primary scope is being edited. In that case a membership the user holds only for
             // non-primary cribs still lets them change the employee's primary groups.

@@ -286,7 +286,7 @@ namespace ValviVik.ATR.Controls.Screens
                         // assigned and set the redraw below.
                         foreach (EmployeeCrib crib in emp.EmployeeCribList)
                         {
-                            if (HasAccessToCrib(crib.Crib))
+                            if (HasAccessToCrib((short)crib.Crib))
                                 crib.DeferredDelete = true;
                             else
                                 isDenied = true;

@@ -21,6 +21,7 @@ namespace ValviVik.ATR.Controls.Screens
         private readonly TextEdit _verify = new TextEdit();
         private readonly LabelControl _message = new LabelControl();
         private Employee _employee;
+        private string _employeeId;
 
         public event Action<PinChangeScreen, bool> NewPinCreated;
 
@@ -31,8 +32,17 @@ namespace ValviVik.ATR.Controls.Screens
         {
         }
 
+        /// <summary>
+        /// The change of a central employee's password (the employee wizard's confirmation).
+        /// </summary>
+        public PinChangeScreen(string employeeId) : this((Employee)null)
+        {
+            _employeeId = employeeId;
+        }
+
         public PinChangeScreen(Employee employee)
         {
+            AutoSave = true;
             Name = "PinChangeScreen";
             _employee = employee;
             RequireOldPassword = true;
@@ -62,6 +72,43 @@ namespace ValviVik.ATR.Controls.Screens
             set { _old.Enabled = value; }
         }
 
+        /// <summary>
+        /// OK saves the change itself; otherwise the owner attaches the changer to the employee.
+        /// </summary>
+        public bool AutoSave { get; set; }
+
+        /// <summary>
+        /// The change of a central employee's password that OK fills in.
+        /// </summary>
+        public ValviVik.CribMaster.BOL.WxUser.PasswordChanger changer;
+
+        /// <summary>
+        /// The change of a kiosk employee's password that OK fills in.
+        /// </summary>
+        public PasswordChanger OfflineChanger { get; set; }
+
+        /// <summary>
+        /// Makes the change OK fills in, when the owner gave none, and shows its instructions.
+        /// </summary>
+        public void CreateChanger()
+        {
+            if (changer == null && OfflineChanger == null)
+            {
+                if (_employee == null)
+                {
+                    changer = ValviVik.CribMaster.BOL.WxUser.PasswordChanger.Create();
+                    changer.Credential = ValviVik.CribMaster.BOL.WxUser.WxCredential.Create(ValviVik.CribMaster.Data.EMPLOYEE.Get(_employeeId), false);
+                }
+                else
+                {
+                    OfflineChanger = PasswordChanger.Create();
+                    OfflineChanger.UserID = _employee.Id;
+                    OfflineChanger.OldPasswd = _employee.EmployeePassword;
+                }
+            }
+            _message.Text = changer != null ? changer.InstructionText : OfflineChanger.InstructionText;
+        }
+
         public UIController.States MyState
         {
             get { return UIController.States.PinChange; }
@@ -73,18 +120,40 @@ namespace ValviVik.ATR.Controls.Screens
         /// </summary>
         public void Confirm()
         {
-            var changer = PasswordChanger.Create();
-            changer.UserID = _employee.Id;
-            changer.OldPasswd = RequireOldPassword ? _old.Text : _employee.EmployeePassword;
-            changer.NewPasswd = _new.Text;
-            changer.VerificationPasswd = _verify.Text;
-            if (!changer.IsValid)
+            if (changer == null && OfflineChanger == null)
+                CreateChanger();
+            if (changer != null)
             {
-                _message.Text = string.Join(Environment.NewLine, changer.BrokenRulesCollection.Select(r => r.Description));
+                changer.VerifyOldPassword = RequireOldPassword;
+                if (RequireOldPassword)
+                    changer.OldPasswd = _old.Text;
+                changer.NewPasswd = _new.Text;
+                changer.VerificationPasswd = _verify.Text;
+                if (!changer.IsValid)
+                {
+                    _message.Text = string.Join(Environment.NewLine, changer.BrokenRulesCollection.Select(r => r.Description));
+                    return;
+                }
+                if (AutoSave)
+                    changer.Save();
+                OnNewPinCreated(true);
                 return;
             }
-            _employee.PasswordChanger = changer;
-            _employee.Save();
+            var offline = OfflineChanger;
+            offline.UserID = _employee.Id;
+            offline.OldPasswd = RequireOldPassword ? _old.Text : _employee.EmployeePassword;
+            offline.NewPasswd = _new.Text;
+            offline.VerificationPasswd = _verify.Text;
+            if (!offline.IsValid)
+            {
+                _message.Text = string.Join(Environment.NewLine, offline.BrokenRulesCollection.Select(r => r.Description));
+                return;
+            }
+            if (AutoSave)
+            {
+                _employee.PasswordChanger = offline;
+                _employee.Save();
+            }
             OnNewPinCreated(true);
         }
 

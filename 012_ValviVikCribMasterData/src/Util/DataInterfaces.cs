@@ -288,6 +288,22 @@ namespace ValviVik.CribMaster.Data
 
 namespace ValviVik.CribMaster.Data.Util
 {
+    /// <summary>
+    /// The design-time type of a binding source that carries an entity's user field values
+    /// (User1..User6); the source is given the entity at run time.
+    /// </summary>
+    public interface IUserFieldData
+    {
+    }
+
+    /// <summary>
+    /// The design-time type of a binding source that carries the user table descriptions of an
+    /// entity's user fields; the source is given the entity's UserTableDataCache at run time.
+    /// </summary>
+    public interface IUserTableDescription
+    {
+    }
+
     public interface IUserTableData
     {
         string Id { get; }

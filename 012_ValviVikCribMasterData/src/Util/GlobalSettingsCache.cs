@@ -191,6 +191,12 @@ namespace ValviVik.CribMaster.Data.Util
             get { return Get("Options", "LegacyCompatible", false); }
         }
 
+        /// <summary>Where client software updates are published (Options/UpdatePath).</summary>
+        public static string UpdatePath
+        {
+            get { return Get("Options", "UpdatePath", string.Empty); }
+        }
+
         public static bool UseExtendedItemAccessCodes
         {
             get { return Get("Options", "UseExtendedItemAccessCodes", false); }
@@ -204,6 +210,21 @@ namespace ValviVik.CribMaster.Data.Util
         public static bool CribSecurity
         {
             get { return Get("Options", "CribSecurity", false); }
+        }
+
+        /// <summary>The data warehouse is in use when its database (key "WH") is configured.</summary>
+        public static bool IsWarehouseEnabled
+        {
+            get { return !Cfg.IsEmptyDatabaseConfiguration(SchemaCategory.WH.ToString()); }
+        }
+
+        /// <summary>
+        /// The workstation may not change its data source. A local setting: it is read when the
+        /// database could not be opened.
+        /// </summary>
+        public static bool LockDataSource
+        {
+            get { return LocalSettingsCache.Get("Options", "LockDataSource", false); }
         }
 
         public static bool IsFIFOEnabled

@@ -297,6 +297,14 @@ namespace ValviVik.CribMaster.Data.Util
             _globalList = null;
         }
 
+        /// <summary>
+        /// Whether any of the user tables is used in the context.
+        /// </summary>
+        public bool IsUsed(UserTableInfo.context ctx)
+        {
+            return Exists(info => info.IsUsed(ctx));
+        }
+
         public UserTableInfoList Clone()
         {
             UserTableInfoList copy = new UserTableInfoList();

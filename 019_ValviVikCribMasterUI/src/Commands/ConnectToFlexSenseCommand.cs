@@ -20,7 +20,7 @@ namespace ValviVik.CribMaster.UI.Commands
                 var summary = (NetStatDetail)e.Target;
                 // Needs a non-empty host name and a station whose crib is the FlexSense type. The
                 // crib lookup runs each time enablement is checked.
-                e.Enabled = !string.IsNullOrEmpty(summary.DeviceComputerName) && WORMapperBusinessBase<Crib>.Get(summary.StationNumber).CribType.Value == CribTypes.FlexSense;
+                e.Enabled = !string.IsNullOrEmpty(summary.DeviceComputerName) && WORMapperBusinessBase<Crib>.Get(summary.StationNumber).CribType.Value == (short)CribTypes.FlexSense;
 
             }
         }
@@ -47,7 +47,7 @@ namespace ValviVik.CribMaster.UI.Commands
                 var summary = (NetStatDetail)e.Target;
                 // Here SystemInfo is used as the IP address. If it is empty, the command stays
                 // disabled.
-                e.Enabled = !string.IsNullOrEmpty(summary.SystemInfo) && WORMapperBusinessBase<Crib>.Get(summary.StationNumber).CribType.Value == CribTypes.FlexSense;
+                e.Enabled = !string.IsNullOrEmpty(summary.SystemInfo) && WORMapperBusinessBase<Crib>.Get(summary.StationNumber).CribType.Value == (short)CribTypes.FlexSense;
 
             }
         }

@@ -3,6 +3,7 @@ using Csla.Core;
 using ValviVik.CribMaster.BOL.Properties;
 using ValviVik.CribMaster.BOL.Util;
 using ValviVik.CribMaster.Data;
+using ValviVik.CribMaster.UI.Util;
 using System.Windows.Forms;
 
 namespace ValviVik.CribMaster.UI.Commands

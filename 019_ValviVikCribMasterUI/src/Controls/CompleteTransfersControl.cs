@@ -19,6 +19,7 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using ValviVik.CPPNativeProxy;
 using ValviVik.CribMaster.BOL.Managers;
+using SerialItemManager = ValviVik.CribMaster.BOL.Managers.SerialItemManager;
 using ValviVik.CribMaster.BOL.Managers.Receiving;
 using ValviVik.CribMaster.BOL.Properties;
 using ValviVik.CribMaster.BOL.Util;

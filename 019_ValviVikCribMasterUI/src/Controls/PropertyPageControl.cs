@@ -31,6 +31,8 @@ using Csla.Reflection;
 using DevExpress.XtraLayout.Utils;
 using STATION = ValviVik.CribMaster.Data.STATION;
 using TRANS = ValviVik.CribMaster.Data.TRANS;
+using ExceptionHelper = ValviVik.CribMaster.UI.Util.ExceptionHelper;
+using System.Globalization;
 
 namespace ValviVik.CribMaster.UI.Controls
 {

@@ -29,6 +29,12 @@ using ValviVik.CribMaster.UI.Commands;
 
 using Csla.WORMapper.Util;
 using DevExpress.Data.Mask;
+using Crib = ValviVik.CribMaster.Data.Crib;
+using SecurityManager = ValviVik.CribMaster.BOL.WxUser.SecurityManager;
+using SiteProfile = ValviVik.CribMaster.Data.SiteProfile;
+using Utility = ValviVik.CribMaster.Data.DW.Utility;
+using WO = ValviVik.CribMaster.Data.WO;
+using ReservationHeader = ValviVik.CribMaster.Data.Reservation;
 
 namespace ValviVik.CribMaster.UI.Controls
 {
@@ -701,7 +707,7 @@ namespace ValviVik.CribMaster.UI.Controls
             CriteriaOperator orTypeFilter = null, andTypeFilter = null;
             ArrayList statusFilterValues = new ArrayList();
             if (openReservationButton.Down)
-                statusFilterValues.Add((int)ReservationStatus.Statuses.Ordered);
+                statusFilterValues.Add((int)ReservationStatus.Statuses.Open);
             if (approvedReservationButton.Down)
                 statusFilterValues.Add((int)ReservationStatus.Statuses.Approved);
             if (partialReservationButton.Down)

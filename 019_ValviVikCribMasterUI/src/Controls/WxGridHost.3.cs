@@ -23,6 +23,9 @@ using DevExpress.Utils.Menu;
 using DevExpress.XtraGrid;
 using DevExpress.XtraPrinting;
 using ValviVik.CribMaster.Data.Security;
+using System.Drawing;
+using SiteProfile = ValviVik.CribMaster.Data.SiteProfile;
+using VENDOR = ValviVik.CribMaster.Data.VENDOR;
 
 namespace ValviVik.CribMaster.UI.Controls
 {

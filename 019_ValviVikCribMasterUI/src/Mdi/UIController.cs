@@ -271,7 +271,7 @@ namespace ValviVik.CribMaster.UI.Mdi {
         }
 
         public static Form OpenSplitScreenEntityForm(object mdiTag, string entityTypeName, string name) {
-            Type entityType = GarreFen.DataHelper.GetEntityType(entityTypeName);
+            Type entityType = Csla.WORMapper.DataHelper.Global.GetEntityType(entityTypeName);
             return OpenSplitScreenEntityForm(mdiTag, entityType, name);
         }
 

@@ -12,5 +12,11 @@ namespace Csla.WORMapper.Util
 		{
 			return TypeDescriptor.GetProperties(itemType, new Attribute[] { BrowsableAttribute.Yes });
 		}
+
+		/// <summary>The list behind a data source (an IListSource gives its list; anything else is itself).</summary>
+		public static object GetList(object dataSource)
+		{
+			return System.Windows.Forms.ListBindingHelper.GetList(dataSource);
+		}
 	}
 }

@@ -15,6 +15,15 @@ namespace ValviVik.CribMaster.BOL.Managers
         }
 
         /// <summary>
+        /// Whether a password that an administrator sets for another employee is expired at once
+        /// (Options/ExpireChangedPassword).
+        /// </summary>
+        public static bool GetExpireChangedPasswordOption()
+        {
+            return GlobalSettingsCache.Get("Options", "ExpireChangedPassword", false);
+        }
+
+        /// <summary>
         /// The candidate matches the stored password; with plain passwords, case is ignored and no
         /// password matches an empty one.
         /// </summary>

@@ -81,6 +81,12 @@ namespace ValviVik.CribMaster.BOL.Util
                 new[] { typeof(string), typeof(string), typeof(object[]) }, whereClause ?? string.Empty, sortClause ?? string.Empty, parameters);
         }
 
+        /// <summary>The rows of a table (by its table name) that the filter selects, as an editable list.</summary>
+        public static IList GetEditableRootList(string tableName, string whereClause)
+        {
+            return GetEditableRootList(Csla.WORMapper.DataHelper.Global.GetEntityType(tableName), whereClause, string.Empty);
+        }
+
         public static IList GetPagedEditableRootList(Type objectType, string whereClause)
         {
             return GetPagedEditableRootList(objectType, whereClause, string.Empty);

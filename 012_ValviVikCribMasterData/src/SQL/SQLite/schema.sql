@@ -315,7 +315,9 @@ CREATE TABLE IF NOT EXISTS "CheckList" (
   "CheckListNo" INTEGER PRIMARY KEY AUTOINCREMENT,
   "CheckListProcess" INTEGER,
   "CheckListID" TEXT,
-  "CheckListInstruction" TEXT
+  "CheckListInstruction" TEXT,
+  "CheckListSequence" INTEGER,
+  "CheckListScanRequired" INTEGER
 );
 
 CREATE TABLE IF NOT EXISTS "ClassDef" (
@@ -609,6 +611,12 @@ CREATE TABLE IF NOT EXISTS "IMAGES" (
   "Sequence" INTEGER
 );
 
+CREATE TABLE IF NOT EXISTS "EmployeeSecurity" (
+  "EmployeeID" TEXT,
+  "SecurityGrpId" INTEGER,
+  "ScopeType" INTEGER
+);
+
 CREATE TABLE IF NOT EXISTS "EmployeeSecurityExt" (
   "EmployeeSecurityExtNo" INTEGER PRIMARY KEY AUTOINCREMENT,
   "EmployeeID" TEXT,
@@ -698,6 +706,7 @@ CREATE TABLE IF NOT EXISTS "GaugeCertify" (
 );
 
 CREATE TABLE IF NOT EXISTS "GaugeCertifyDetail" (
+  "GaugeMeasureID" INTEGER,
   "GaugeCertifyDetailNo" INTEGER PRIMARY KEY AUTOINCREMENT,
   "CertifyNo" INTEGER,
   "MinValue" NUMERIC,
@@ -707,6 +716,7 @@ CREATE TABLE IF NOT EXISTS "GaugeCertifyDetail" (
 );
 
 CREATE TABLE IF NOT EXISTS "GaugeMeasurement" (
+  "Standard" NUMERIC,
   "GaugeMeasurementNo" INTEGER PRIMARY KEY AUTOINCREMENT,
   "CalibrationReferenceID" INTEGER,
   "MinValue" NUMERIC,
@@ -1500,6 +1510,11 @@ CREATE TABLE IF NOT EXISTS "STATION" (
   "UsageThisMonth" INTEGER
 );
 
+CREATE TABLE IF NOT EXISTS "SecurityGrp" (
+  "SecurityGrpId" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "SecurityGrpName" TEXT
+);
+
 CREATE TABLE IF NOT EXISTS "SecurityGrpAccess" (
   "SecurityGrpAccessNo" INTEGER PRIMARY KEY AUTOINCREMENT,
   "SecurityGrpId" INTEGER,
@@ -1683,7 +1698,9 @@ CREATE TABLE IF NOT EXISTS "TRANS" (
   "CribOutOfStock" INTEGER,
   "Description1" TEXT,
   "Description2" TEXT,
-  "ItemClass" TEXT
+  "ItemClass" TEXT,
+  "TransReasonCode" TEXT,
+  "TransComment" TEXT
 );
 
 CREATE TABLE IF NOT EXISTS "TRANSDETAIL" (

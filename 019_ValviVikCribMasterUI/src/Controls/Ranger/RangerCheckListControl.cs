@@ -7,6 +7,7 @@ using DevExpress.XtraGrid.Columns;
 using ValviVik.CribMaster.BOL;
 using ValviVik.CribMaster.BOL.Ranger;
 using ValviVik.CribMaster.BOL.Util;
+using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.Data.Ranger;
 using static ValviVik.CribMaster.UI.Util.GridCheckMarksSelection;
 using ValviVik.CribMaster.Util;

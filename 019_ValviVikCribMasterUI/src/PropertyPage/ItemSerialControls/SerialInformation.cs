@@ -7,6 +7,7 @@ namespace ValviVik.CribMaster.UI.PropertyPage.ItemSerialControls {
 	using System.Collections.Generic;
 	using static ValviVik.CribMaster.BOL.Managers.KitManager;
 	using ValviVik.CribMaster.BOL.Managers;
+	using SerialItemManager = ValviVik.CribMaster.BOL.Managers.SerialItemManager;
 	using ValviVik.CribMaster.Data.Util;
 	using DevExpress.XtraEditors.Controls;
 	using Csla;

@@ -23,6 +23,8 @@ namespace ValviVik.CribMaster.BOL.Managers.IssueManager
         private bool _requiresCheckList;
         private bool _checkListComplete;
         private TimeSpan? _checkListTimespan;
+        private readonly STATION _station;
+        private string _cribBin;
 
         public ReturnBin(CHECKOUT checkout, int quantity, ReturnCodes action)
         {
@@ -37,9 +39,32 @@ namespace ValviVik.CribMaster.BOL.Managers.IssueManager
             ValidationRules.CheckRules();
         }
 
+        /// <summary>A return into the bin with no checkout (stock given back that was not issued).</summary>
+        public ReturnBin(STATION station)
+        {
+            _station = station;
+            _action = ReturnCodes.Good;
+            _cribBin = station.CribBin;
+            INVENTRY item = INVENTRY.Get(station.Item);
+            _requiresCheckList = item != null && (item.UseCheckList ?? false);
+            MarkAsChild();
+            MarkDirty();
+            ValidationRules.CheckRules();
+        }
+
         public CHECKOUT CurrentCheckOut { get { return _checkout; } }
 
-        public string ItemNumber { get { return _checkout.Item; } }
+        public string ItemNumber { get { return _checkout != null ? _checkout.Item : _station.Item; } }
+
+        /// <summary>The bin the return goes into: the checkout's bin unless another is set.</summary>
+        public string CribBin
+        {
+            get { return _cribBin ?? (_checkout == null ? null : _checkout.CribBin); }
+            set { if (_cribBin != value) { _cribBin = value; PropertyHasChanged("CribBin"); } }
+        }
+
+        /// <summary>The home crib a returned serial ID takes (null: unchanged).</summary>
+        public int? HomeCrib { get; set; }
 
         public int Quantity
         {
@@ -145,6 +170,13 @@ namespace ValviVik.CribMaster.BOL.Managers.IssueManager
 
         private static bool CheckReturnQuantity(ReturnBin target, RuleArgs e)
         {
+            if (target._checkout == null)
+            {
+                if (target._quantity > 0)
+                    return true;
+                e.Description = "The return quantity must be more than 0.";
+                return false;
+            }
             int outstanding = target._checkout.Quantity ?? 0;
             if (target._quantity <= 0 || target._quantity > outstanding)
             {
@@ -172,6 +204,14 @@ namespace ValviVik.CribMaster.BOL.Managers.IssueManager
         public ReturnBin Add(CHECKOUT checkout, ReturnCodes action)
         {
             var bin = new ReturnBin(checkout, checkout.Quantity ?? 0, action);
+            Add(bin);
+            return bin;
+        }
+
+        /// <summary>A return into the bin with no checkout.</summary>
+        public ReturnBin Add(STATION station)
+        {
+            var bin = new ReturnBin(station);
             Add(bin);
             return bin;
         }

@@ -24,6 +24,9 @@ namespace ValviVik.CribMaster.BOL.Managers.IssueManager
         {
         }
 
+        /// <summary>The TRANS batch of the return; the first save gives it one.</summary>
+        public int? BatchId { get; set; }
+
         public string EmployeeID
         {
             get { return _employeeID; }
@@ -90,10 +93,24 @@ namespace ValviVik.CribMaster.BOL.Managers.IssueManager
         public override void Update(TransactionContext transaction)
         {
             DateTime now = DateTimeHelper.CurrentTime;
+            if (BatchId == null || BatchId.Value == 0)
+                BatchId = CribStock.NextBatchId(transaction);
             foreach (ReturnBin bin in _returnList)
             {
                 if (bin.Action == ReturnCodes.NoSave || bin.Action == ReturnCodes.Issue)
                     continue;
+                if (bin.CurrentCheckOut == null)
+                {
+                    Data.STATION into = Data.STATION.Get(bin.CribBin);
+                    transaction.ExecuteCommand("UPDATE STATION SET BinQuantity = COALESCE(BinQuantity, 0) + {0} WHERE CribBin = {1}", bin.Quantity, bin.CribBin);
+                    CribStock.Record(transaction, into, CribStock.ReturnType, bin.Quantity, new CribStock.Entry
+                    {
+                        EmployeeID = _employeeID,
+                        User1 = _user1, User2 = _user2, User3 = _user3, User4 = _user4, User5 = _user5, User6 = _user6,
+                        LotNo = bin.LotNo, BatchId = BatchId, ReasonCode = bin.TransReasonCode, TransDate = now
+                    });
+                    continue;
+                }
                 var entry = new CribStock.Entry
                 {
                     EmployeeID = _employeeID,
@@ -102,9 +119,16 @@ namespace ValviVik.CribMaster.BOL.Managers.IssueManager
                     User1 = _user1 ?? bin.CurrentCheckOut.User1, User2 = _user2 ?? bin.CurrentCheckOut.User2, User3 = _user3 ?? bin.CurrentCheckOut.User3,
                     User4 = _user4 ?? bin.CurrentCheckOut.User4, User5 = _user5 ?? bin.CurrentCheckOut.User5, User6 = _user6 ?? bin.CurrentCheckOut.User6,
                     LotNo = bin.LotNo,
+                    BatchId = BatchId,
+                    ReasonCode = bin.TransReasonCode,
                     TransDate = now
                 };
                 CribStock.Return(transaction, bin.CurrentCheckOut, bin.Quantity, bin.ReturnsToStock, bin.SerialStatus, entry);
+                string checkoutBin = bin.CurrentCheckOut.CribBin;
+                if (bin.ReturnsToStock && !string.IsNullOrEmpty(bin.CribBin) && !string.Equals(bin.CribBin, checkoutBin, StringComparison.OrdinalIgnoreCase))
+                    CribStock.Transfer(transaction, checkoutBin, bin.CribBin, bin.Quantity, bin.CurrentCheckOut.SerialID, bin.LotNo);
+                if (bin.HomeCrib.HasValue && !string.IsNullOrEmpty(bin.CurrentCheckOut.SerialID))
+                    transaction.ExecuteCommand("UPDATE ItemSerial SET HomeCrib = {0} WHERE SerialID = {1}", bin.HomeCrib.Value, bin.CurrentCheckOut.SerialID);
             }
         }
     }

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -40,6 +41,12 @@ using ValviVik.CribMaster.UI.Mdi;
 using ValviVik.CribMaster.UI.Util;
 using ValviVik.CribMaster.Util;
 using Editor = ValviVik.CribMaster.UI.Util.ColumnEditHelper.Editor;
+using DataHelper = Csla.WORMapper.DataHelper;
+using ExceptionHelper = ValviVik.CribMaster.Util.ExceptionHelper;
+using ListBindingHelper = System.Windows.Forms.ListBindingHelper;
+using Utilities = Csla.Utilities;
+using Debug = ValviVik.CribMaster.UI.Diagnostics.Debug;
+using WxFilterCriteria = DevExpress.Data.Filtering.CriteriaOperator;
 
 namespace ValviVik.CribMaster.UI
 {
@@ -323,7 +330,7 @@ namespace ValviVik.CribMaster.UI
                         } else {
                         
 		                    // the filter window uses keys for related items
-		                    string filteringKey = DataHelper.Global.GetPrimaryKey(entityType.Name);
+		                    string filteringKey = DataHelper.Global.GetPrimaryKey(entityType.Name).FirstOrDefault();
 		              
 		                    // Passing the cached count lets the prompt show how many rows an
 		                    // unfiltered load would return.
@@ -429,7 +436,7 @@ namespace ValviVik.CribMaster.UI
                     }
                     string sortColumn = (entityType == null)
                                             ? null
-                                            : ObjectListFactory.GetDefaultSortOrderAttribute(entityType);
+                                            : ObjectListFactory.GetDefaultSortOrderAttribute(entityType)?.ColumnName;
                     child.Grid.DataSource = dataSource;
                     child.Grid.HookServerBindingSource();
                     child.HookBindingSource(child.Grid.BindingSource);

@@ -1,0 +1,389 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Csla.Core;
+using DevExpress.XtraGrid;
+
+namespace ValviVik.CribMaster.UI.Util
+{
+	/// <summary>
+	/// Keeps the edits of open screens. A screen (grid, tree or property page) registers the
+	/// BindingSource it shows; its tracker puts the current business object into edit, and applies
+	/// and saves that edit when the current row moves on, when the screen is left
+	/// (SaveDataForControl) or when it is unregistered. CancelEdit undoes the edit.
+	/// </summary>
+	public static class EditManager
+	{
+		public interface IBindingSourceTracker
+		{
+			Control Control { get; }
+			BindingSource BindingSource { get; }
+			/// <summary>The child-list member of the parent object that the list comes from, if any.</summary>
+			string DataMember { get; }
+			object Current { get; }
+			/// <summary>Applies the edit of the current object and saves it when it is a dirty root object.</summary>
+			bool ApplyEdit();
+			void CancelEdit();
+			void Refresh(bool force);
+		}
+
+		private class BindingSourceTracker : IBindingSourceTracker
+		{
+			private BusinessBase _current;
+
+			public BindingSourceTracker(Control control, BindingSource bindingSource, string dataMember)
+			{
+				Control = control;
+				BindingSource = bindingSource;
+				DataMember = dataMember;
+				BindingSource.CurrentChanged += BindingSource_CurrentChanged;
+				Track(BindingSource.Current as BusinessBase);
+			}
+
+			public Control Control { get; private set; }
+			public BindingSource BindingSource { get; private set; }
+			public string DataMember { get; private set; }
+			public object Current { get { return _current; } }
+
+			public bool Contains(object obj)
+			{
+				if (obj == null) return false;
+				if (ReferenceEquals(_current, obj) || ReferenceEquals(BindingSource.DataSource, obj)) return true;
+				IList list = BindingSource.List;
+				return list != null && list.Contains(obj);
+			}
+
+			private void Track(BusinessBase obj)
+			{
+				_current = obj;
+				if (_current != null && _current.EditLevel == 0)
+					_current.BeginEdit();
+			}
+
+			private void BindingSource_CurrentChanged(object sender, EventArgs e)
+			{
+				if (ReferenceEquals(_current, BindingSource.Current)) return;
+				ApplyEdit();
+				Track(BindingSource.Current as BusinessBase);
+			}
+
+			public bool ApplyEdit()
+			{
+				BusinessBase obj = _current;
+				if (obj == null) return true;
+				BindingSource.EndEdit();
+				while (obj.EditLevel > 0)
+					obj.ApplyEdit();
+				bool saved = true;
+				if (!obj.IsChild && (obj.IsDirty || obj.IsDeleted))
+				{
+					saved = EditManager.Save(obj, true) == null;
+				}
+				// The saved copy (or the same object when nothing was saved) goes back into edit.
+				if (ReferenceEquals(BindingSource.Current, _current))
+					Track(_current);
+				return saved;
+			}
+
+			public void CancelEdit()
+			{
+				BindingSource.CancelEdit();
+				BusinessBase obj = _current;
+				if (obj == null) return;
+				while (obj.EditLevel > 0)
+					obj.CancelEdit();
+				Track(obj);
+			}
+
+			public void Refresh(bool force)
+			{
+				BusinessBase obj = _current;
+				if (obj != null && (force || !obj.IsDirty) && !obj.IsNew && ReferenceEquals(BindingSource.DataSource, obj))
+				{
+					while (obj.EditLevel > 0)
+						obj.CancelEdit();
+					ReloadFromDatabase(obj);
+					Track(obj);
+				}
+				BindingSource.ResetBindings(false);
+			}
+
+			/// <summary>Replaces the object just saved with the copy that Save returned.</summary>
+			public void Replace(object oldObject, object newObject)
+			{
+				if (ReferenceEquals(BindingSource.DataSource, oldObject))
+				{
+					BindingSource.DataSource = newObject;
+				}
+				else
+				{
+					IList list = BindingSource.List;
+					int index = list == null ? -1 : list.IndexOf(oldObject);
+					if (index >= 0 && !list.IsReadOnly)
+					{
+						bool raise = BindingSource.RaiseListChangedEvents;
+						BindingSource.RaiseListChangedEvents = false;
+						try { list[index] = newObject; }
+						finally { BindingSource.RaiseListChangedEvents = raise; }
+						BindingSource.ResetItem(index);
+					}
+				}
+				if (ReferenceEquals(_current, oldObject))
+					_current = newObject as BusinessBase;
+			}
+
+			public void Detach()
+			{
+				BindingSource.CurrentChanged -= BindingSource_CurrentChanged;
+			}
+		}
+
+		private static readonly Dictionary<Control, BindingSourceTracker> _trackers = new Dictionary<Control, BindingSourceTracker>();
+
+		#region Registration
+
+		/// <summary>Registers a grid (or any control bound through a BindingSource) by its own binding source.</summary>
+		public static void Register(Control control)
+		{
+			Register(control, FindBindingSource(control), null);
+		}
+
+		public static void Register(Control control, BindingSource bindingSource)
+		{
+			Register(control, bindingSource, null);
+		}
+
+		public static void Register(Control control, BindingSource bindingSource, string dataMember)
+		{
+			if (control == null || bindingSource == null) return;
+			if (_trackers.ContainsKey(control))
+				Unregister(control, false);
+			_trackers.Add(control, new BindingSourceTracker(control, bindingSource, dataMember));
+			control.Disposed += Control_Disposed;
+		}
+
+		public static void Unregister(Control control)
+		{
+			Unregister(control, true);
+		}
+
+		/// <summary>Stops tracking the control; with save the pending edit is applied and saved first.</summary>
+		public static void Unregister(Control control, bool save)
+		{
+			BindingSourceTracker tracker;
+			if (control == null || !_trackers.TryGetValue(control, out tracker)) return;
+			if (save)
+				tracker.ApplyEdit();
+			tracker.Detach();
+			_trackers.Remove(control);
+			control.Disposed -= Control_Disposed;
+		}
+
+		public static bool IsRegistered(Control control)
+		{
+			return control != null && _trackers.ContainsKey(control);
+		}
+
+		public static IBindingSourceTracker GetTracker(Control control)
+		{
+			BindingSourceTracker tracker;
+			return control != null && _trackers.TryGetValue(control, out tracker) ? tracker : null;
+		}
+
+		private static void Control_Disposed(object sender, EventArgs e)
+		{
+			Unregister((Control)sender, false);
+		}
+
+		private static BindingSource FindBindingSource(Control control)
+		{
+			if (control == null) return null;
+			var grid = control as GridControl;
+			if (grid != null && grid.DataSource is BindingSource)
+				return (BindingSource)grid.DataSource;
+			foreach (string name in new[] { "BindingSource", "DataSource" })
+			{
+				PropertyInfo p = control.GetType().GetProperty(name, BindingFlags.Public | BindingFlags.Instance);
+				if (p != null && p.GetIndexParameters().Length == 0)
+				{
+					var bs = p.GetValue(control, null) as BindingSource;
+					if (bs != null) return bs;
+				}
+			}
+			return null;
+		}
+
+		#endregion
+
+		#region Objects
+
+		/// <summary>The tracker of an open screen that holds obj, or null.</summary>
+		public static IBindingSourceTracker GetCurrentObjectTrackerReference(object obj)
+		{
+			return GetCurrentObjectTrackerReference(obj, false);
+		}
+
+		/// <summary>
+		/// The tracker of an open screen whose current object is obj; with anyItem, also one whose
+		/// list holds obj. Null when no screen shows it.
+		/// </summary>
+		public static IBindingSourceTracker GetCurrentObjectTrackerReference(object obj, bool anyItem)
+		{
+			if (obj == null) return null;
+			foreach (BindingSourceTracker tracker in _trackers.Values.ToList())
+			{
+				if (ReferenceEquals(tracker.Current, obj) || (anyItem && tracker.Contains(obj)))
+					return tracker;
+			}
+			return null;
+		}
+
+		/// <summary>The object was deleted elsewhere: screens that show it drop it without saving.</summary>
+		public static void NotifyObjectRemoved(object obj)
+		{
+			foreach (BindingSourceTracker tracker in _trackers.Values.ToList())
+			{
+				if (!tracker.Contains(obj)) continue;
+				var bb = obj as BusinessBase;
+				if (bb != null)
+					while (bb.EditLevel > 0) bb.CancelEdit();
+				if (ReferenceEquals(tracker.BindingSource.DataSource, obj))
+				{
+					Unregister(tracker.Control, false);
+				}
+				else
+				{
+					bool raise = tracker.BindingSource.RaiseListChangedEvents;
+					tracker.BindingSource.RaiseListChangedEvents = false;
+					try { tracker.BindingSource.Remove(obj); }
+					finally { tracker.BindingSource.RaiseListChangedEvents = raise; }
+					tracker.BindingSource.ResetBindings(false);
+				}
+			}
+		}
+
+		/// <summary>The object was changed elsewhere: screens that show it are redrawn with its values.</summary>
+		public static void RefreshObjectTracker(BusinessBase obj)
+		{
+			foreach (BindingSourceTracker tracker in _trackers.Values.ToList())
+			{
+				if (!tracker.Contains(obj)) continue;
+				IList list = tracker.BindingSource.List;
+				int index = list == null ? -1 : list.IndexOf(obj);
+				if (index >= 0) tracker.BindingSource.ResetItem(index);
+				else tracker.BindingSource.ResetBindings(false);
+			}
+		}
+
+		/// <summary>Undoes the edits of obj, through the screen that tracks it when there is one.</summary>
+		public static void CancelEdit(BusinessBase obj)
+		{
+			if (obj == null) return;
+			var tracker = GetCurrentObjectTrackerReference(obj) as BindingSourceTracker;
+			if (tracker != null)
+			{
+				tracker.CancelEdit();
+				return;
+			}
+			while (obj.EditLevel > 0)
+				obj.CancelEdit();
+		}
+
+		public static string Save(BusinessBase obj)
+		{
+			return Save(obj, true);
+		}
+
+		/// <summary>
+		/// Shows the errors, or asks about the warnings, of obj. Returns null when the object may be
+		/// saved (no errors, warnings accepted), else the first broken rule's text. With save, a
+		/// savable object is then saved and the saved copy replaces it in the screens that show it.
+		/// </summary>
+		public static string Save(BusinessBase obj, bool save)
+		{
+			if (obj == null) return null;
+			string message;
+			if (!ExceptionHelper.ShowWarningsOrErrors(obj))
+			{
+				if (!ExceptionHelper.GetFirstBrokenRule(obj, out message) || string.IsNullOrEmpty(message))
+					ExceptionHelper.GetFirstBrokenRule(obj, Csla.Validation.RuleSeverity.Warning, out message);
+				return string.IsNullOrEmpty(message) ? obj.GetType().Name : message;
+			}
+			if (!save || obj.IsChild || !(obj.IsDirty || obj.IsDeleted))
+				return null;
+
+			while (obj.EditLevel > 0)
+				obj.ApplyEdit();
+			object saved;
+			try
+			{
+				saved = ((ISavable)obj).Save();
+			}
+			catch (Exception ex)
+			{
+				ExceptionHelper.ShowFriendlyException(ex, "Save");
+				return ex.Message;
+			}
+			if (!ReferenceEquals(saved, obj))
+			{
+				foreach (BindingSourceTracker tracker in _trackers.Values.ToList())
+					if (tracker.Contains(obj))
+						tracker.Replace(obj, saved);
+			}
+			return null;
+		}
+
+		#endregion
+
+		#region Screens
+
+		/// <summary>Applies and saves the pending edits of every screen inside control.</summary>
+		public static void SaveDataForControl(Control control)
+		{
+			foreach (BindingSourceTracker tracker in TrackersIn(control))
+				tracker.ApplyEdit();
+		}
+
+		/// <summary>
+		/// Reloads the single records shown inside control from the database (unless they hold
+		/// unsaved edits; force reloads them anyway) and redraws the bound screens.
+		/// </summary>
+		public static void RefreshDataForControl(Control control, bool force)
+		{
+			foreach (BindingSourceTracker tracker in TrackersIn(control))
+				tracker.Refresh(force);
+		}
+
+		private static List<BindingSourceTracker> TrackersIn(Control control)
+		{
+			var found = new List<BindingSourceTracker>();
+			if (control == null) return found;
+			foreach (KeyValuePair<Control, BindingSourceTracker> pair in _trackers.ToList())
+			{
+				for (Control c = pair.Key; c != null; c = c.Parent)
+				{
+					if (c == control)
+					{
+						found.Add(pair.Value);
+						break;
+					}
+				}
+			}
+			return found;
+		}
+
+		private static void ReloadFromDatabase(BusinessBase obj)
+		{
+			// The data layer's static Refresh(T) reads the row again into the same instance.
+			Type t = obj.GetType();
+			MethodInfo refresh = t.GetMethod("Refresh", BindingFlags.Public | BindingFlags.Static | BindingFlags.FlattenHierarchy, null, new[] { t }, null);
+			if (refresh != null)
+				refresh.Invoke(null, new object[] { obj });
+		}
+
+		#endregion
+	}
+}

@@ -1,0 +1,125 @@
+using System;
+using System.Linq;
+using Csla.WORMapper;
+using ValviVik.CribMaster.BOL.Managers;
+using ValviVik.CribMaster.BOL.Managers.IssueManager;
+using ValviVik.CribMaster.BOL.Managers.Receiving;
+using ValviVik.CribMaster.Data;
+using Xunit;
+
+namespace ValviVikCribMasterMobile.Tests
+{
+    /// <summary>
+    /// The business steps the handheld screens finish with (behind the radio licence): an issue
+    /// from a bin (IssueItNow), a one-step relocation (TransferManager.CompleteOneTransfer with a
+    /// new request) and PO receiving (into inspection, then into the bin).
+    /// </summary>
+    public class WorkflowTests
+    {
+        private static void Bin(string cribBin, string item, int quantity)
+        {
+            TestDatabase.Execute("INSERT OR IGNORE INTO INVENTRY (ItemNumber, Description1) VALUES (@p0, @p0)", item);
+            TestDatabase.Execute("INSERT INTO STATION (CribBin, Crib, Item, BinQuantity) VALUES (@p0, 1, @p1, @p2)", cribBin, item, quantity);
+        }
+
+        private static int Quantity(string cribBin)
+        {
+            return Convert.ToInt32(TestDatabase.Scalar("SELECT BinQuantity FROM STATION WHERE CribBin = @p0", cribBin));
+        }
+
+        /// <summary>
+        /// The issue leaves the bin, becomes a checkout of the employee and an ISSUE row in a new
+        /// batch, which the next issue of the session joins.
+        /// </summary>
+        [Fact]
+        public void IssueTakesStockIntoACheckoutInOneBatch()
+        {
+            TestDatabase.EnsureCreated();
+            Bin("1-WF-A", "WF-ITEM-A", 10);
+
+            IssueManager manager = IssueManager.Create();
+            manager.EmployeeID = "E200";
+            IssueBin bin = manager.BinList.AddNew();
+            bin.Initialize(STATION.Get("1-WF-A"), 3, IssueBinFlags.None, Actions.None);
+            manager = manager.IssueSingleBin(bin);
+
+            Assert.True(manager.SingleBin.IsCommitted);
+            Assert.NotEqual(0, manager.SingleBin.TransNumber);
+            Assert.Equal(7, Quantity("1-WF-A"));
+            Assert.Equal(3L, TestDatabase.Scalar("SELECT Quantity FROM CHECKOUT WHERE Employee = 'E200' AND CribBin = '1-WF-A'"));
+            int batch = manager.BatchId.Value;
+            Assert.Equal(batch, Convert.ToInt32(TestDatabase.Scalar("SELECT BatchId FROM TRANS WHERE Transnumber = @p0", manager.SingleBin.TransNumber)));
+
+            IssueBin second = manager.BinList.AddNew();
+            second.Initialize(STATION.Get("1-WF-A"), 2, IssueBinFlags.None, Actions.None);
+            manager = manager.IssueSingleBin(second);
+            Assert.Equal(batch, manager.BatchId.Value);
+            Assert.Equal(5, Quantity("1-WF-A"));
+        }
+
+        /// <summary>
+        /// A relocation with no transfer row moves the stock and writes the completed transfer;
+        /// one to a bin that does not exist is refused and moves nothing.
+        /// </summary>
+        [Fact]
+        public void RelocationMovesStockAndRefusesAnUnknownBin()
+        {
+            TestDatabase.EnsureCreated();
+            Bin("1-WF-B", "WF-ITEM-B", 8);
+            Bin("1-WF-C", "WF-ITEM-B", 0);
+
+            TransferRequest request = TransferRequest.Create();
+            request.ItemNumber = "WF-ITEM-B";
+            request.CribBinFrom = "1-WF-B";
+            request.CribBinTo = "1-WF-C";
+            request.Quantity = 5;
+            request.TsfQuantity = 5;
+            request.TransferType = Transfers.TransferTypes.Standard;
+            TransferRequest done = TransferManager.CompleteOneTransfer(request).TransferList[0];
+
+            Assert.True(done.IsFlagSet(TransferFlags.Succeeded));
+            Assert.Equal(3, Quantity("1-WF-B"));
+            Assert.Equal(5, Quantity("1-WF-C"));
+            Assert.Equal((long)TransferStatus.TransferStatusValues.Complete,
+                TestDatabase.Scalar("SELECT TransferStatus FROM Transfers WHERE CribBinFrom = '1-WF-B' AND CribBinTo = '1-WF-C'"));
+
+            TransferRequest bad = TransferRequest.Create();
+            bad.ItemNumber = "WF-ITEM-B";
+            bad.CribBinFrom = "1-WF-B";
+            bad.CribBinTo = "1-NOWHERE";
+            bad.Quantity = 1;
+            bad.TsfQuantity = 1;
+            Assert.False(TransferManager.CompleteOneTransfer(bad).TransferList[0].IsFlagSet(TransferFlags.Succeeded));
+            Assert.Equal(3, Quantity("1-WF-B"));
+        }
+
+        /// <summary>
+        /// Receiving into inspection moves no stock; receiving the line then puts it into its bin
+        /// and closes the line.
+        /// </summary>
+        [Fact]
+        public void ReceivingToInspectionHoldsStockUntilTheLineIsReceived()
+        {
+            TestDatabase.EnsureCreated();
+            Bin("1-WF-D", "WF-ITEM-D", 0);
+            TestDatabase.Execute("INSERT INTO PODETAIL (PONumber, Item, Quantity, CribBin) VALUES (900, 'WF-ITEM-D', 4, '1-WF-D')");
+            PODETAIL line = PODETAIL.GetFirst("PONumber = {0}", string.Empty, 900);
+
+            ReceiveSelector toInspection = ReceiveSelector.Create();
+            toInspection.ReceiveMode = ReceiveSelector.Mode.ToInspectionNoBin;
+            toInspection.Add(ReceiveOneItem.Create(line));
+            toInspection.Save();
+            Assert.Equal(0, Quantity("1-WF-D"));
+            Assert.NotNull(PODETAIL.Get(line.ID).ToInspectionDate);
+
+            ReceiveSelector pass = ReceiveSelector.Create();
+            pass.ReceiveMode = ReceiveSelector.Mode.InspectPass;
+            pass.Add(ReceiveOneItem.Create(PODETAIL.Get(line.ID)));
+            pass.Save();
+            Assert.Equal(4, Quantity("1-WF-D"));
+            PODETAIL received = PODETAIL.Get(line.ID);
+            Assert.NotNull(received.Received);
+            Assert.Null(received.ToInspectionDate);
+        }
+    }
+}
