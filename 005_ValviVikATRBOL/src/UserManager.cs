@@ -10,6 +10,7 @@ using ValviVik.CribMaster.Data;
 using CommonResources;
 using ValviVik.CribMaster.BOL;
 using WxUser = ValviVik.CribMaster.BOL.WxUser;
+using LoginHistory = ValviVik.ATR.Data.LoginHistory;
 
 namespace ValviVik.ATR.BOL
 {

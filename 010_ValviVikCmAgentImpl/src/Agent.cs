@@ -536,7 +536,7 @@ namespace ValviVik.CmAgentImpl
 					{
 						if (AgentSecondsBetweenFailoverCheck > 0 && DateTimeHelper.Now > NextFailoverCheck)
 						{
-							if (!string.Equals(Cfg.DatabaseServerName(WORMapperBusinessBase<ValviVik.CribMaster.Data.License>.DatabaseKey), ((ValviVik.CribMaster.BOL.Managers.CMLicenseManager)LicenseManager).ServerName))
+							if (!string.Equals(Cfg.DatabaseServerName(WORMapperBusinessBase<GlobalSettings>.DatabaseKey), ((ValviVik.CribMaster.BOL.Managers.CMLicenseManager)LicenseManager).ServerName))
 							{
 								_licensemanager = null;
 								flushLicensing = true;

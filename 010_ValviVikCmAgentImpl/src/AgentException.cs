@@ -23,5 +23,11 @@ namespace ValviVik.CmAgentImpl
             this.Action = action;
             this.Key = key;
         }
+
+        public AgentException(EventLogTypes severity, Boolean sendEMailNotification,
+            String action, String key, String message)
+            : this(severity, sendEMailNotification, action, key, message, null)
+        {
+        }
     }
 }

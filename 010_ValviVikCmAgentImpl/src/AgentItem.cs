@@ -125,6 +125,16 @@ namespace ValviVik.CmAgentImpl
 		/// name with no schedule number picks its job from the extension, otherwise the item is an
 		/// Info no-op.
 		/// </summary>
+		public AgentItem(AgentJob aj)
+			: this(aj, string.Empty, 0, 0)
+		{
+		}
+
+		public AgentItem(AgentJob aj, string filename, int bino)
+			: this(aj, filename, bino, 0)
+		{
+		}
+
 		public AgentItem(AgentJob aj, string filename, int bino, int reportscheduleno)
 		{
 			MyJob = aj;

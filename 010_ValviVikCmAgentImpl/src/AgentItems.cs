@@ -21,7 +21,6 @@ using ValviVik.CribMaster.BOL.Ranger;
 using ValviVik.CribMaster.BOL.Util;
 using ValviVik.CribMaster.Util;
 using ValviVik.CribMaster.BOL.Managers;
-using EnumContracts = ValviVik.CribMaster.BOL.Util.EnumContracts;
 
 namespace ValviVik.CmAgentImpl
 {
@@ -561,7 +560,7 @@ namespace ValviVik.CmAgentImpl
             try
             {
                 ai.ItemState = AgentItemState.Started;
-                RangerBO rbo = ai.TheReportSchedule.RangerBO;
+                RangerBO rbo = (RangerBO)ai.TheReportSchedule.RangerBO;
                 if (ai.TheReportSchedule.IsCppSchedule)
                 {
                     rbo.SwitchLabelNamesToDataNames();

@@ -78,7 +78,7 @@ namespace ValviVik.CmAgentImpl
 			{
 				lock (Logger)
 				{
-					if (Environment.UserInteractive)
+					if (System.Environment.UserInteractive)
 					{
 						Console.WriteLine(format, args);
 					}
@@ -93,7 +93,7 @@ namespace ValviVik.CmAgentImpl
 			{
 				lock (Logger)
 				{
-					if (Environment.UserInteractive)
+					if (System.Environment.UserInteractive)
 					{
 						Console.WriteLine(format, args);
 					}

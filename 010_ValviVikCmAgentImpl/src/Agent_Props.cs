@@ -15,6 +15,12 @@ namespace ValviVik.CmAgentImpl
 {
 	public partial class Agent
 	{
+		/// <summary>ReportSchedule.ExecuteInterval values (see ReportSchedule.GetNextScheduledReportDate).</summary>
+		public enum ExecuteIntervals : byte
+		{
+			Daily = 3,
+		}
+
 		private static int itemsPendingAssignment = 0;
 
 		public static int itemsRunning = 0;

@@ -7,17 +7,15 @@ using System.Runtime.InteropServices;
 using Microsoft.Win32;
 
 using Csla.Validation;
-using ValviVik.CribMaster.BOL.Factory;
 using ValviVik.CribMaster.Util;
 using ValviVik.CribMaster.Crystal;
 using ValviVik.CmAgentImpl.Properties;
 
 using ValviVik.CribMaster.BOL.Managers;
 using ValviVik.CribMaster.BOL.Ranger;
-using WilsonORMapper;
 using ValviVik.CribMaster.BOL;
+using ValviVik.CribMaster.BOL.Importing;
 using Csla.WORMapper.Util;
-using static ValviVik.CribMaster.Util.ExtensionOperations;
 
 namespace ValviVik.CmAgentImpl
 {
@@ -285,9 +283,19 @@ namespace ValviVik.CmAgentImpl
         Any = 1
     }
 
+    /// <summary>
+    /// What an auto-purchase job's NumericParam asks for (ProcessAgentJob, AutoPurchase).
+    /// </summary>
+    public enum AgentCommand
+    {
+        None = 0,
+        PurchaseOnceOnly = 1,
+    }
+
     public enum AgentItemState
     {
         PendingAssignment = 0,
+        PendingStart = PendingAssignment,
         Started = 1,
         Finished = 2,
         Error = 3

@@ -938,7 +938,7 @@ namespace ValviVik.CmAgentImpl
                 DateTime cutoff = DateTimeHelper.Now;
                 // Milliseconds are stripped so the status date written below matches the date in
                 // the history rows exactly.
-                Utilities.StripMilliseconds(ref cutoff);
+                ValviVik.CribMaster.Data.Util.Utilities.StripMilliseconds(ref cutoff);
                 SQLFilterBuilder builder = new SQLFilterBuilder();
                 builder.AppendFormat("ReservationStatus IN ({0}, {1}, {2}) AND ExpirationDate < {3}",
                     (int)ReservationStatus.New, (int)ReservationStatus.Open, (int)ReservationStatus.Partial, cutoff.Date.AddDays(-GlobalSettingsCache.Get("Purchasing", "ReservationExpiryInterval", (int)0)));

@@ -14,14 +14,12 @@ using Csla.WORMapper.Util;
 using ValviVik.CPPNativeProxy;
 using ValviVik.CribMaster.Crystal;
 using ValviVik.CribMaster.Data;
-using ValviVik.CribMaster.Data.Line;
 using ValviVik.CribMaster.Data.Ranger;
 using ValviVik.CribMaster.Data.Util;
 using ValviVik.CribMaster.BOL.Managers;
-using ValviVik.CribMaster.BOL.Managers.Requests;
 using ValviVik.CribMaster.BOL.Ranger;
-using ValviVik.CribMaster.BOL.Ranger.POP;
 using ValviVik.CribMaster.BOL.Util;
+using ValviVik.CribMaster.BOL.Importing;
 
 using ValviVik.Crystal.Interface;
 
@@ -30,6 +28,7 @@ using NotificationRecord = ValviVik.CribMaster.BOL.CMLockAPI.NotificationRecord;
 using ActivityType = ValviVik.CribMaster.BOL.CMLockAPI.BoxLockAPIClient.ActivityType;
 
 using BinManager = ValviVik.CribMaster.BOL.Managers.BinManager.BinManager;
+using IssueManager = ValviVik.CribMaster.BOL.Managers.IssueManager;
 using Resources = ValviVik.CribMaster.BOL.Properties.Resources;
 
 #pragma warning disable 1591

@@ -81,6 +81,31 @@ namespace ValviVik.CribMaster.Data
 
         protected BinLabel() { /* require use of factory methods */ }
 
+        /// <summary>
+        /// A label of a bin, an employee (card) or a serial ID: the label row carries the record's
+        /// key in CribBin, which the label reports of the batch join on.
+        /// </summary>
+        public static BinLabel Create(STATION bin)
+        {
+            BinLabel label = Create();
+            label.CribBin = bin.CribBin;
+            return label;
+        }
+
+        public static BinLabel Create(EMPLOYEE employee)
+        {
+            BinLabel label = Create();
+            label.CribBin = employee.ID;
+            return label;
+        }
+
+        public static BinLabel Create(ItemSerial serial)
+        {
+            BinLabel label = Create();
+            label.CribBin = serial.SerialID;
+            return label;
+        }
+
         public override object GetPrimaryKeyValue()
         {
             return _binLabelNo;

@@ -64,7 +64,13 @@ namespace ValviVik.CribMaster.Data
           CustomView = SavedColumnView,
           CustomViewColumn = SavedColumnView,
           // the desktop client's conditional formatting of grids (GridViewManager)
-          GridFormatCondition = GridConditionalFormatting
+          GridFormatCondition = GridConditionalFormatting,
+          // the agent's names for the job rows it reads (Agent.FillJobQueue) and the type it gives a row it cannot process
+          Parts = CMServerTmpFile,
+          Text1 = CMServerDataFile,
+          PurchaseOrderEDIDownload = PersistantJob,
+          NotificationRequest = RequestNotificationSet,
+          Null = LoserRecord
         }
         
         /// <summary>

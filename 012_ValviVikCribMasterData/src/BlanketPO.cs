@@ -96,6 +96,47 @@ namespace ValviVik.CribMaster.Data
 
         protected BlanketPO() { /* require use of factory methods */ }
 
+        protected BlanketPO(bool startTracking)
+            : base(startTracking)
+        {
+        }
+
+        /// <summary>The inactive flag (InactiveBlanketPO).</summary>
+        public bool? BlanketPOInactive
+        {
+            get { return InactiveBlanketPO; }
+        }
+
+        /// <summary>The supplier lines (items) bought under this blanket PO.</summary>
+        public System.Collections.Generic.IList<AltVendor> AltVendorListWithDescriptions
+        {
+            get { return AltVendor.GetList("VENDORNUMBER = {0} AND BLANKETPONO = {1}", "ITEMNUMBER", VendorNumber, BlanketPONo); }
+        }
+
+        /// <summary>
+        /// Gives the blanket's lines the blanket's expiration date in the database: all lines, or
+        /// (updateAll false) only those that had the old expiration date.
+        /// </summary>
+        public void UpdateItemExpirationDatesSQL(bool updateAll, DateTime? previousExpiration)
+        {
+            if (updateAll)
+                SQLCommandParams.Execute("UPDATE ALTVENDOR SET PriceExpiration = @p0 WHERE BLANKETPONO = @p1", "Base", (object)ExpirationDate, BlanketPONo);
+            else if (previousExpiration.HasValue)
+                SQLCommandParams.Execute("UPDATE ALTVENDOR SET PriceExpiration = @p0 WHERE BLANKETPONO = @p1 AND PriceExpiration = @p2", "Base", (object)ExpirationDate, BlanketPONo, previousExpiration.Value);
+            else
+                SQLCommandParams.Execute("UPDATE ALTVENDOR SET PriceExpiration = @p0 WHERE BLANKETPONO = @p1 AND PriceExpiration IS NULL", "Base", (object)ExpirationDate, BlanketPONo);
+        }
+
+        /// <summary>The same on lines in memory (saved with them).</summary>
+        public void UpdateItemExpirationDates(bool updateAll, DateTime? previousExpiration, System.Collections.Generic.IList<AltVendor> lines)
+        {
+            foreach (AltVendor line in lines)
+            {
+                if (updateAll || Equals(line.PriceExpiration, previousExpiration))
+                    line.PriceExpiration = ExpirationDate;
+            }
+        }
+
         public override object GetPrimaryKeyValue()
         {
             return _blanketPONo;

@@ -79,6 +79,12 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        /// <summary>The bin prefix, under the name the screens read it by.</summary>
+        public string CribBinPrefix
+        {
+            get { return _cribBinPrefix; }
+        }
+
         public string BoxSize
         {
             get { return _boxSize; }

@@ -326,6 +326,21 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        /// <summary>
+        /// Whether the employee may take an item of the access code: a blank code or one starting
+        /// with '-' is open to all; with extended codes (Options/UseExtendedItemAccessCodes) the
+        /// code must be in the employee's comma-wrapped AccessCodeEx list, else the code's first
+        /// character must be in AccessCode.
+        /// </summary>
+        public bool CanAccessItem(string code)
+        {
+            if (string.IsNullOrEmpty(code) || code[0] == '-')
+                return true;
+            if (GlobalSettingsCache.UseExtendedItemAccessCodes)
+                return !string.IsNullOrEmpty(AccessCodeEx) && AccessCodeEx.IndexOf("," + code + ",") >= 0;
+            return !string.IsNullOrEmpty(AccessCode) && AccessCode.IndexOf(code[0]) >= 0;
+        }
+
         public string EmployeeLocalID
         {
             get { return _employeeLocalID; }

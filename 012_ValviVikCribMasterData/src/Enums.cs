@@ -31,6 +31,10 @@ namespace ValviVik.CribMaster.Data
         // Items that are not returned offline; new value.
         Discrete = 6,
         CONSUMPTION = Expendable,
+        DurableGoodsType = Durable,
+        Rework = Reworkable,
+        GaugeType = Gauge,
+        KitAssembly = Kit,
     }
 
     public enum GaugeStatuses
@@ -159,16 +163,6 @@ namespace ValviVik.CribMaster.Data
         ProLockScales = 21,
     }
 
-    [Flags]
-    public enum DelayedUpdateFlags
-    {
-        None = 0,
-        ComputeOrderNeed = 0x1,
-        ResetPlantQuantity = 0x2,
-        UpdateNewStockOf = 0x4,
-        RebuildLeadTime = 0x8,
-    }
-
     public enum PriceTypes
     {
         Fixed = 0,
@@ -289,18 +283,6 @@ namespace ValviVik.CribMaster.Data
         Completed = 1,
     }
 
-    public enum enumListKeyType
-    {
-        ktString = 0,
-        ktEnum = 1,
-    }
-
-    public enum enumKVUse
-    {
-        None = 0,
-        Value = 1,
-    }
-
     public enum OrderMethodType
     {
         None = 0,
@@ -363,6 +345,13 @@ namespace ValviVik.CribMaster.Data
         Trace = 15,
         Transaction = 16,
         ToolScan = 17,
+        // the agent's names (Agent_Logging, DailyAgentTask purges)
+        Deletion = Deletes,
+        Debug = Trace,
+        Connect = 18,
+        ExceptionLog = 19,
+        Success = 20,
+        EventLogging = 21,
     }
 }
 
@@ -502,5 +491,110 @@ namespace ValviVik.CribMaster.Data
         Fixed = 0,
         AverageCost = 1,
         FIFO = 2,
+    }
+}
+
+namespace ValviVik.CribMaster.Data.Util
+{
+    using System;
+
+    /// <summary>
+    /// What the agent recomputes for a bin in a delayed bin update (ProcessAgentJob.UpdateBinRecord).
+    /// </summary>
+    [Flags]
+    public enum DelayedUpdateFlags
+    {
+        None = 0,
+        ComputeOrderNeed = 0x1,
+        ResetPlantQuantity = 0x2,
+        UpdateNewStockOf = 0x4,
+        RebuildLeadTime = 0x8,
+        ComputeOnOrderForRList = 0x10,
+        UpdateAutoAdd = 0x20,
+        DoNotSubtract = 0x40,
+        DoNotUpdatePrimary = 0x80,
+        AutoScrap = 0x100,
+        NeedDateLastIssue = 0x200,
+        NumberUsedInNeed = 0x400,
+        ForceOrderReset = 0x800,
+        OrderNowReset = 0x1000,
+        ReworkMaterialUpdate = 0x2000,
+    }
+}
+
+namespace ValviVik.CribMaster.Data.Ranger
+{
+    /// <summary>The key type of a Ranger check list: string keys are quoted in the selection, others are written bare.</summary>
+    public enum enumListKeyType
+    {
+        ktString = 0,
+        ktEnum = 1,
+        Integer = 2,
+        String = ktString,
+    }
+
+    public enum enumKVUse
+    {
+        None = 0,
+        Value = 1,
+    }
+}
+
+namespace ValviVik.CribMaster.Data
+{
+    // Names the agent uses in its SQL filters and purges (DailyAgentTask). The numbers are this
+    // build's own, each kept to the scale of the column it is compared with.
+
+    /// <summary>PO status numbers (POSTATUSNO, see POStatuses) and reservation-detail status.</summary>
+    public enum OrderStatus
+    {
+        Open = POStatuses.Ordered,
+        Partial = POStatuses.Partial,
+        Received = POStatuses.Closed,
+        Closed = POStatuses.Closed,
+        Shipped = 8,
+    }
+
+    /// <summary>LoginHistory.LoginEventType: the lower the code, the more it matters to keep.</summary>
+    public enum LoginEventType
+    {
+        Success = 0,
+        Failed = 1,
+        Logout = 2,
+        PasswordChange = 3,
+    }
+
+    /// <summary>CribStatistics.StatisticsType.</summary>
+    public enum StatisticsKeyCode
+    {
+        AverageInventory = 1,
+    }
+
+    /// <summary>Kinds of image rows the agent purges (BinaryImage.ImageSourceType).</summary>
+    public enum ImageSourceType
+    {
+        QualityControl = BinaryImage.ImageSourceTypes.CameraImage,
+    }
+
+    /// <summary>STATION.BinType values by the agent's names.</summary>
+    public enum BinType
+    {
+        TemporaryBin = STATION.BinTypes.Temporary,
+    }
+
+    /// <summary>INVENTRY.AutoScrapOption: checkouts the agent scraps by itself, at once or once overdue.</summary>
+    public enum AutoScrapOption
+    {
+        None = 0,
+        Now = 1,
+        Overdue = 2,
+    }
+
+    /// <summary>What an agent bin-edit job (AutoBinDelete) is asked to do.</summary>
+    [Flags]
+    public enum EditRequestFlags
+    {
+        None = 0,
+        AutoDelete = 0x1,
     }
 }

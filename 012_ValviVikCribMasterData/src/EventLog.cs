@@ -163,6 +163,11 @@ namespace ValviVik.CribMaster.Data
             return TrimToFitDatabaseField(fieldValue, fieldName);
         }
 
+        public static void LogAnEvent(string message, EventLogTypes eventType, string action)
+        {
+            LogAnEvent(message, eventType, action, string.Empty);
+        }
+
         public static void LogAnEvent(string messageFormat, EventLogTypes eventType, string action, string key, params object[] extraParams)
         {
             LogAnEvent(Csla.WORMapper.Util.DateTimeHelper.Now, messageFormat, eventType, action, key, extraParams);

@@ -24,6 +24,7 @@ using Csla.WORMapper.Validation;
 using ValviVik.CribMaster.Data.NameValueLists;
 using ValviVik.CribMaster.Data.Util;
 using ValviVik.CribMaster.Util;
+using ValviVik.CribMaster.Data.Query;
 
 using ItemTypeList = ValviVik.CribMaster.Data.NameValueLists.ItemTypeList;
 using Utilities = ValviVik.CribMaster.Data.Util.Utilities;

@@ -1,7 +1,7 @@
 using System;
 using Csla.WORMapper.Util;
 
-namespace ValviVik.CribMaster.Data
+namespace ValviVik.CribMaster.Data.Query
 {
     /// <summary>
     /// The kits an item is a component of: KIT rows read as a field set.
@@ -13,6 +13,10 @@ namespace ValviVik.CribMaster.Data
         {
             TableSpecification = "KIT";
         }
+
+        /// <summary>The KIT row's key (its KITSEQUENCE).</summary>
+        private static readonly FieldMappedProperty<int> IdProperty = RegisterProperty(new FieldMappedProperty<int>("Id", "KITSEQUENCE"));
+        public int Id { get { return GetProperty(IdProperty); } }
 
         private static readonly FieldMappedProperty<string> KitNumberProperty = RegisterProperty(new FieldMappedProperty<string>("KitNumber", "KITNUMBER"));
         public string KitNumber { get { return GetProperty(KitNumberProperty); } }

@@ -217,7 +217,7 @@ namespace ValviVik.CribMaster.Data
 			{
 				// Reprocessing is queued only when a schedule field changed, and it is keyed by
 				// this item number. The zero arguments carry no quantity or amount.
-				MarkProcessingNeededFunctions.MarkProcessingNeeded(ValviVik.CribMaster.Data.Util.ProcessingCodes.CalibrationSchedule, 0,0, 0.0,this.ItemNumber);
+				MarkProcessingNeededFunctions.MarkProcessingNeeded(ValviVik.CribMaster.Data.Util.ProcessingCodes.RecomputeCalDateByItem, 0,0, 0.0,this.ItemNumber);
 			}
 		}
 

@@ -158,6 +158,22 @@ namespace ValviVik.CribMaster.Data
             transaction.ExecuteCommand("UPDATE ITEMSERIAL SET ASSEMBLYSTATUS = {0} WHERE ITEMNUMBER = {1}", (byte)status, kitItemNumber);
         }
 
+        /// <summary>How many serial IDs of a component item the kit serial ID holds.</summary>
+        public static int GetSerializedQuantity(string kitSerialId, string componentItemNumber)
+        {
+            System.Data.DataTable rows = SQLCommandDataTableParams.Execute(
+                "SELECT COUNT(*) FROM ItemSerial WHERE ParentID = {0} AND ItemNumber = {1}", "Base", kitSerialId, componentItemNumber);
+            return rows.Rows.Count == 0 ? 0 : Convert.ToInt32(rows.Rows[0][0]);
+        }
+
+        /// <summary>How many of a component item the kit item's bill of materials calls for.</summary>
+        public static int GetBOMQuantity(string kitItemNumber, string componentItemNumber)
+        {
+            System.Data.DataTable rows = SQLCommandDataTableParams.Execute(
+                "SELECT SUM(QUANTITY) FROM KIT WHERE KITNUMBER = {0} AND ITEMNUMBER = {1}", "Base", kitItemNumber, componentItemNumber);
+            return rows.Rows.Count == 0 || rows.Rows[0][0] == DBNull.Value ? 0 : Convert.ToInt32(rows.Rows[0][0]);
+        }
+
         public override object GetPrimaryKeyValue()
         {
             return _kITSEQUENCE;

@@ -101,6 +101,8 @@ namespace ValviVik.CribMaster.Data
         private string _machineData;
         private string _deviceComputerName;
         private int? _batteryLevel;
+        private byte? _notifyStatus;
+        private DateTime? _notifyStatusDate;
         #endregion
 
         #region Public Properties
@@ -231,6 +233,34 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        public byte? NotifyStatus
+        {
+            get { return _notifyStatus; }
+            set
+            {
+                if (!(System.Object.Equals(_notifyStatus, value)))
+                {
+                    OnPropertyChanging("NotifyStatus", _notifyStatus, "_notifyStatus");
+                    _notifyStatus = value;
+                    OnPropertyChanged("NotifyStatus");
+                }
+            }
+        }
+
+        public DateTime? NotifyStatusDate
+        {
+            get { return _notifyStatusDate; }
+            set
+            {
+                if (!(System.Object.Equals(_notifyStatusDate, value)))
+                {
+                    OnPropertyChanging("NotifyStatusDate", _notifyStatusDate, "_notifyStatusDate");
+                    _notifyStatusDate = value;
+                    OnPropertyChanged("NotifyStatusDate");
+                }
+            }
+        }
+
         #endregion
 
         protected NetStatX() { /* require use of factory methods */ }
@@ -260,6 +290,8 @@ namespace ValviVik.CribMaster.Data
                     case "_machineData": return _machineData;
                     case "_deviceComputerName": return _deviceComputerName;
                     case "_batteryLevel": return _batteryLevel;
+                    case "_notifyStatus": return _notifyStatus;
+                    case "_notifyStatusDate": return _notifyStatusDate;
                     default: throw new Exception(string.Format("Mapping: IObjectHelper Get is missing member case {0}", memberName));
                 }
             }
@@ -277,6 +309,8 @@ namespace ValviVik.CribMaster.Data
                     case "_machineData": _machineData = (string)value; break;
                     case "_deviceComputerName": _deviceComputerName = (string)value; break;
                     case "_batteryLevel": _batteryLevel = (int?)value; break;
+                    case "_notifyStatus": _notifyStatus = (byte?)value; break;
+                    case "_notifyStatusDate": _notifyStatusDate = (DateTime?)value; break;
                     default: throw new Exception(string.Format("Mapping: IObjectHelper Set is missing member case {0}", memberName));
                 }
             }

@@ -40,6 +40,8 @@ namespace ValviVik.CribMaster.Data
         private string _user4;
         private string _user5;
         private string _user6;
+        private string _receivedToCribBin;
+        private DateTime? _dateOrdered;
         #endregion
 
         #region Public Properties
@@ -422,9 +424,130 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        public DateTime? DateOrdered
+        {
+            get { return _dateOrdered; }
+            set
+            {
+                if (!(System.Object.Equals(_dateOrdered, value)))
+                {
+                    OnPropertyChanging("DateOrdered", _dateOrdered, "_dateOrdered");
+                    _dateOrdered = value;
+                    OnPropertyChanged("DateOrdered");
+                }
+            }
+        }
+
         #endregion
 
+        /// <summary>The bin the line was received into (may differ from CribBin).</summary>
+        public string ReceivedToCribBin
+        {
+            get { return _receivedToCribBin; }
+            set
+            {
+                if (!(_receivedToCribBin == value))
+                {
+                    OnPropertyChanging("ReceivedToCribBin", _receivedToCribBin, "_receivedToCribBin");
+                    _receivedToCribBin = value;
+                    OnPropertyChanged("ReceivedToCribBin");
+                }
+            }
+        }
+
         protected PODETAIL() { /* require use of factory methods */ }
+
+        /// <summary>A new line of the order: its supplier and type, quantity 1.</summary>
+        public static PODETAIL Create(PO po)
+        {
+            PODETAIL line = Create();
+            line.PONumber = po.PONumber;
+            line.VendorNumber = po.VendorNumber;
+            line.Type = po.Type;
+            line.Quantity = 1;
+            return line;
+        }
+
+        /// <summary>Set by the PO screen on a line the user took off the order.</summary>
+        [Browsable(false)]
+        public bool ManuallyRemoved { get; set; }
+
+        public bool IsPOType(PoType.Types type)
+        {
+            return _type.GetValueOrDefault() == (short)type;
+        }
+
+        /// <summary>The supplier line (with its blanket PO) the line is bought under.</summary>
+        [Browsable(false)]
+        public VAltVendorWithBlanketPO VAltVendorObject
+        {
+            get { return AltVendorNo.GetValueOrDefault() == 0 ? null : VAltVendorWithBlanketPO.Get(AltVendorNo.Value); }
+            set
+            {
+                if (value == null)
+                {
+                    AltVendorNo = 0;
+                    VendorItemNumber = null;
+                    return;
+                }
+                AltVendorNo = value.RecNumber;
+                VendorNumber = value.VendorNumber;
+                VendorItemNumber = ((Util.IAltVendorData)value).VendorItemNumber;
+                Cost = Util.PriceStruct.GetCost(value, Quantity.GetValueOrDefault());
+            }
+        }
+
+        /// <summary>Prices the line from its supplier's breaks for the line quantity.</summary>
+        public void ComputeCost()
+        {
+            if (AltVendorNo.GetValueOrDefault() == 0)
+                return;
+            AltVendor vendor = AltVendor.Get(AltVendorNo.Value);
+            if (vendor != null)
+                Cost = vendor.GetCost(Quantity.GetValueOrDefault());
+        }
+
+        /// <summary>Takes the item's descriptions, and with withVendor its primary supplier.</summary>
+        public void CopyFromItem(INVENTRY item, bool withVendor)
+        {
+            ItemDescription = item.Description1;
+            Description2 = item.Description2;
+            Special = item.Special;
+            RequiresInspection = item.RequiresInspection;
+            if (withVendor && item.PrimaryVendor != null)
+            {
+                AltVendor vendor = item.PrimaryVendor;
+                AltVendorNo = vendor.RecNumber;
+                VendorNumber = vendor.VendorNumber;
+                VendorItemNumber = vendor.VendorItemNumber;
+                Cost = vendor.GetCost(Quantity.GetValueOrDefault());
+            }
+        }
+
+        /// <summary>
+        /// Takes the item's data, a bin of the item in the current crib that the filter allows,
+        /// and the item's primary supplier; a line with no item keeps its own text.
+        /// </summary>
+        public void SyncItemData(SQLFilterBuilder stationFilter)
+        {
+            INVENTRY item = InventoryItem;
+            if (item == null)
+                return;
+            STATION bin = Util.BinLocator.GetBinObjectWithFilter(ValviVik.CribMaster.Data.Crib.CurrentCribNo, stationFilter);
+            if (bin != null)
+                CribBin = bin.CribBin;
+            CopyFromItem(item, true);
+        }
+
+        /// <summary>A new item made from a free-form line's text, for the user to complete.</summary>
+        public static INVENTRY CreateInventoryItem(PODETAIL order)
+        {
+            INVENTRY item = INVENTRY.Create();
+            item.Description1 = order.ItemDescription;
+            item.Description2 = order.Description2;
+            item.Special = order.Special;
+            return item;
+        }
 
         /// <summary>
         /// The line's ID (the key).
@@ -513,6 +636,8 @@ namespace ValviVik.CribMaster.Data
                     case "_user4": return _user4;
                     case "_user5": return _user5;
                     case "_user6": return _user6;
+                    case "_receivedToCribBin": return _receivedToCribBin;
+                    case "_dateOrdered": return _dateOrdered;
                     default: throw new Exception(string.Format("Mapping: IObjectHelper Get is missing member case {0}", memberName));
                 }
             }
@@ -548,6 +673,8 @@ namespace ValviVik.CribMaster.Data
                     case "_user4": _user4 = (string)value; break;
                     case "_user5": _user5 = (string)value; break;
                     case "_user6": _user6 = (string)value; break;
+                    case "_receivedToCribBin": _receivedToCribBin = (string)value; break;
+                    case "_dateOrdered": _dateOrdered = (DateTime?)value; break;
                     default: throw new Exception(string.Format("Mapping: IObjectHelper Set is missing member case {0}", memberName));
                 }
             }

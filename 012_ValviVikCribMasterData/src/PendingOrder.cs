@@ -43,6 +43,16 @@ namespace ValviVik.CribMaster.Data
       All = 0x1,
       ThisArea = 0x2,
       ReviewedOnly = 0x4,
+      // purchasing selections: past review only, every site, an order already dealt with
+      Approved = 0x8,
+      Global = 0x10,
+      Closed = 0x20,
+      ThisCribOrIntegration = 0x40,
+      AllOrders = 0x80,
+      // the agent's auto-purchase selections: one site's cribs, one crib, every site
+      None = ThisSite,
+      Crib = ThisCribOrIntegration,
+      AllSites = Global,
     }
     #endregion
 

@@ -11,6 +11,9 @@ namespace ValviVik.CribMaster.Data
     [Serializable(), DataObject(true)]
     public class ReportSection : PersistBase<ReportSection>, INameValueBase<short, string>, IObjectHelper, IComparable<ReportSection>
     {
+        /// <summary>The section of the reports the agent runs from server XML requests (its report page is RptDlg.ServerXmlFile).</summary>
+        public const int ServerReports = (int)Ranger.RptDlg.ServerXmlFile;
+
         private IList<Reports> _reportList;
         private int _reportSectionId;
         private string _reportSectionName;

@@ -426,7 +426,7 @@ namespace ValviVik.CribMaster.Data
 				ApproveRequest = false;
 			}
 			if (assignedToChanged)
-				MarkProcessingNeededFunctions.MarkProcessingNeeded (ProcessingCodes.RequestSentToMobile, 0, history.ReqStatHistoryNo);
+				MarkProcessingNeededFunctions.MarkProcessingNeeded (ProcessingCodes.StatusChange, 0, history.ReqStatHistoryNo);
 
 			// CancelRelease is set only by AllowedStatusChange, when the status moves off Released
 			// or PartiallyReleased while released line items exist.
@@ -594,7 +594,7 @@ namespace ValviVik.CribMaster.Data
 			ReloadChildProperty (RequestStatusHistoryListProperty.Name);
 			// A history entry with no detail number is flagged as a request-level change, and any
 			// other entry as a detail-level change.
-			MarkProcessingNeededFunctions.MarkProcessingNeeded (history.ReqDetNo.GetValueOrDefault (0) == 0 ? ProcessingCodes.RequestStatusChange : ProcessingCodes.RequestDetailStatusChange, 0, history.ReqStatHistoryNo);
+			MarkProcessingNeededFunctions.MarkProcessingNeeded (history.ReqDetNo.GetValueOrDefault (0) == 0 ? ProcessingCodes.DetailStatusChange : ProcessingCodes.DetailTransactionStatusChange, 0, history.ReqStatHistoryNo);
 		}
 
 		internal RequestStatusHistory CreateStatusHistory (String employeeId, DateTime date, String assignedToID, Boolean ApproveRequest)

@@ -38,6 +38,7 @@ namespace ValviVik.CribMaster.Data
             Closed = 3,
             Rejected = 4,
             Deferred = 5,
+            Expired = 6,
             Filling = Partial,
             // the names the handheld server uses: a reservation not yet (or already) approved
             Tentative = Open,
@@ -47,6 +48,11 @@ namespace ValviVik.CribMaster.Data
         }
 
         public const byte Closed = (byte)Statuses.Closed;
+        // the agent's names: Open is not yet approved, New is approved and waiting, Expired is past its date
+        public const byte Open = (byte)Statuses.Open;
+        public const byte New = (byte)Statuses.Approved;
+        public const byte Partial = (byte)Statuses.Partial;
+        public const byte Expired = (byte)Statuses.Expired;
 
 
         private static void AddClassReferentialIntegrityRules()

@@ -133,6 +133,25 @@ namespace ValviVik.CribMaster.Data
         {
             get { return ((int)Wilson.ORMapper.LinkedTableType.STATION); }
         }
+
+        private static Csla.PropertyInfo<Csla.WORMapper.WORMapperBusinessListBase<LinkedFiles>> LinkedFilesListProperty =
+            RegisterProperty<Csla.WORMapper.WORMapperBusinessListBase<LinkedFiles>>(new Csla.PropertyInfo<Csla.WORMapper.WORMapperBusinessListBase<LinkedFiles>>("LinkedFilesList"));
+
+        /// <summary>The files linked to the bin (LinkedFiles rows of the bin's key and table type).</summary>
+        [System.ComponentModel.Browsable(false)]
+        public Csla.WORMapper.WORMapperBusinessListBase<LinkedFiles> LinkedFilesList
+        {
+            get { return GetRelatedChildList<LinkedFiles>(LinkedFilesListProperty); }
+        }
+
+        /// <summary>
+        /// The bin's linked files follow its key and go with it. The table type in the key must
+        /// stay equal to LinkedTableType.
+        /// </summary>
+        protected override void AddReferentialIntegrityRules()
+        {
+            IMPLEMENT_RELATEDTABLEEX("LinkedFiles", "KeyName\nTableType=1", Csla.WORMapper.Util.IntegrityRule.Delete);
+        }
         #endregion
 
 

@@ -246,9 +246,28 @@ namespace ValviVik.CribMaster.Data
             _primaryVendor = null;
         }
 
-        private void ResetPlantQuantity()
+        private void MarkResetPlantQuantity()
         {
             _ForceRecalc |= DelayedUpdateFlags.ResetPlantQuantity;
+        }
+
+        /// <summary>
+        /// Sets the plant quantity (Quantity) again from what the bin holds plus what is checked
+        /// out of it.
+        /// </summary>
+        public void ResetPlantQuantity()
+        {
+            Quantity = BinQuantity.GetValueOrDefault(0) + CHECKOUT.Sum<int>("Quantity", "CribBin = {0}", CribBin);
+        }
+
+        /// <summary>
+        /// The lead times found from the receipts (items is how many receipts gave them), plus the
+        /// supplier's build time.
+        /// </summary>
+        public void UpdateLeadTimes(int items, int days, int maxDays, int buildTime)
+        {
+            AvgLeadTime = days + buildTime;
+            MaxLeadTime = Math.Max(days, maxDays) + buildTime;
         }
 
         private void OnCribSpaceIdChanged()

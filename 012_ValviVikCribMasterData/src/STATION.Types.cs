@@ -15,6 +15,10 @@ namespace ValviVik.CribMaster.Data
             Beacon = 4,
             Container = 5,
             Max = 5,
+            // the agent's names: a usage bin draws on its primary bin, equipment usage bins are removed when empty
+            Active = Normal,
+            Usage = 6,
+            UsageEquipment = 7,
         }
     }
 }

@@ -24,6 +24,12 @@ namespace ValviVik.CribMaster.Data
         /// cleared first and receives an explanation report.
         /// </summary>
         /// <summary>ComputeOrderNeed with no explanation report.</summary>
+        /// <summary>True when no bin of the crib holds any of the item.</summary>
+        public static bool IsCribOutOfStock(int crib, string item)
+        {
+            return STATION.Sum<int>("BINQUANTITY", "Crib = {0} AND Item = {1}", crib, item) <= 0;
+        }
+
         public void ComputeOrderNeed()
         {
             ComputeOrderNeed(null);

@@ -659,7 +659,7 @@ namespace ValviVik.CribMaster.Data
 		public bool IsEmpty(bool bResetQuantity)
 		{
 			if (bResetQuantity)
-				ResetPlantQuantity();
+				MarkResetPlantQuantity();
 			
 			// A bin is empty only when both BinQuantity and Quantity are zero or null.
 			if (BinQuantity.GetValueOrDefault(0) == 0)
@@ -705,6 +705,12 @@ namespace ValviVik.CribMaster.Data
 		public bool IsSerialized
 		{
 			get { return _serialized.GetValueOrDefault(0) == (int) ItemIsSerializedOption.Serialized; }
+		}
+
+		/// <summary>The common item number of the bin's item (the number it goes by between sites).</summary>
+		public int? CINo
+		{
+			get { return InventoryItem == null ? null : InventoryItem.CINo; }
 		}
 
 		public bool IsTrackLotNumber

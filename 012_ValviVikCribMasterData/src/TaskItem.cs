@@ -92,6 +92,29 @@ namespace ValviVik.CribMaster.Data
             return item.Price.GetValueOrDefault() * TaskQuantity.GetValueOrDefault();
         }
 
+        private static readonly DependencyPropertyInfo<Task, int?> TaskObjectProperty =
+            (DependencyPropertyInfo<Task, int?>)RegisterProperty(
+                new DependencyPropertyInfo<Task, int?>("TaskObject", "TaskNo"));
+
+        /// <summary>The task the item belongs to.</summary>
+        [Browsable(false)]
+        public Task TaskObject
+        {
+            get { return GetDependencyProperty(TaskObjectProperty, TaskNo); }
+        }
+
+        /// <summary>A new item of the task; added to the task's item list when addToTask is set.</summary>
+        public static TaskItem Create(Task task, bool addToTask)
+        {
+            TaskItem item = Create();
+            item.TaskNo = task.TaskNo;
+            if (addToTask)
+            {
+                task.TaskItemList.Add(item);
+            }
+            return item;
+        }
+
         public override object GetPrimaryKeyValue()
         {
             return _taskItemNo;

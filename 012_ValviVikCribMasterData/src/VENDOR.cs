@@ -109,7 +109,7 @@ this.VendorInactive = (bool)(false);
 		            return;
 		        }
 
-		        MarkProcessingNeededFunctions.MarkProcessingNeeded(ProcessingCodes.VendorLeadTime, 0, 0, 0d, VendorNumber);
+		        MarkProcessingNeededFunctions.MarkProcessingNeeded(ProcessingCodes.RebuildBuildTimesForSupplier, 0, 0, 0d, VendorNumber);
 		    }
 		}
 		#endregion

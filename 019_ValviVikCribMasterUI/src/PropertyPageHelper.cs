@@ -48,6 +48,7 @@ using ValviVik.CribMaster.UI.PropertyPage.BatchLogControls;
 using ValviVik.CribMaster.UI.PropertyPage.CNSControls;
 using ValviVik.CribMaster.UI.PropertyPage.CribControls;
 using ValviVik.CribMaster.UI.PropertyPage.CameraControls;
+using BarCodeMapping = ValviVik.CribMaster.Data.BarCodeMapping;
 namespace ValviVik.CribMaster.UI
 {
     /// <summary>

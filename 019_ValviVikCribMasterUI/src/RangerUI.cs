@@ -11,6 +11,7 @@ using ValviVik.CribMaster.Data.Util;
 using System.IO;
 using System.Globalization;
 
+using ValviVik.CribMaster.BOL.Importing;
 using ValviVik.CribMaster.BOL.Managers;
 
 

@@ -42,6 +42,11 @@ namespace Csla.WORMapper
             return ((TransactionalCommand<T, V>)DataPortal.Execute(CreateCommand(arg, databaseKey)))._arg;
         }
 
+        public static T CreateCommand(V arg)
+        {
+            return CreateCommand(arg, "Base");
+        }
+
         public static T CreateCommand(V arg, string databaseKey)
         {
             T cmd = Activator.CreateInstance<T>();

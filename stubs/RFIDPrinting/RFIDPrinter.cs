@@ -27,6 +27,20 @@ namespace ValviVik.CribMaster.RFIDPrinting
             return epcs;
         }
 
+        /// <summary>
+        /// Prints the labels of a report run: for each record key, its requested number of tags.
+        /// No RFID printer is attached, so every record's labels fail and are listed.
+        /// </summary>
+        public static RFIDLabelPrintResult PrintRangerBO<TRequest>(object rangerBO, Dictionary<string, TRequest> requests,
+            RFIDDataType dataType, string reportName, bool assignTagToItem)
+        {
+            var result = new RFIDLabelPrintResult();
+            foreach (string key in requests.Keys)
+                result.FailedAssignments.Add(string.Format("{0} {1}: no RFID printer was found", dataType, key));
+            result.Success = result.FailedAssignments.Count == 0;
+            return result;
+        }
+
         public static void PrintTag(List<string> epcs, string item, string description, string printerName,
             RFIDDataType dataType, string reportName, int xOffset, int yOffset)
         {
@@ -34,5 +48,12 @@ namespace ValviVik.CribMaster.RFIDPrinting
                 "RFID printer '{0}' was not found; {1} tag(s) for {2} were not printed.",
                 printerName, epcs == null ? 0 : epcs.Count, item));
         }
+    }
+
+    /// <summary>The outcome of printing a run's labels: the records whose tags failed.</summary>
+    public class RFIDLabelPrintResult
+    {
+        public bool Success { get; set; }
+        public List<string> FailedAssignments { get; } = new List<string>();
     }
 }

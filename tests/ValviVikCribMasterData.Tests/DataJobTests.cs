@@ -100,7 +100,7 @@ namespace ValviVikCribMasterData.Tests
 		[Fact]
 		public void ServerJobIsQueuedAsAnXmlImageRow()
 		{
-			ServerJobXMLRequest job = ServerJobXMLRequest.Create(ProcessingCodes.VendorLeadTime, 0, 0);
+			ServerJobXMLRequest job = ServerJobXMLRequest.Create(ProcessingCodes.RebuildBuildTimesForSupplier, 0, 0);
 			job.Description = "Rebuild lead times";
 			job.StringParam = "V100";
 			job.Save();
@@ -108,7 +108,7 @@ namespace ValviVikCribMasterData.Tests
 			byte[] data = (byte[])TestDatabase.Scalar("SELECT ImageData FROM BinaryImage WHERE ImageDescription = @p0 AND FileExt = 'XML' AND ImageSourceType = 1", "Rebuild lead times");
 			var xml = new System.Xml.XmlDocument();
 			xml.LoadXml(System.Text.Encoding.ASCII.GetString(data));
-			Assert.Equal(((short)ProcessingCodes.VendorLeadTime).ToString(), xml.SelectSingleNode("/serverrequest/serverjob/processingcode").InnerText);
+			Assert.Equal(((short)ProcessingCodes.RebuildBuildTimesForSupplier).ToString(), xml.SelectSingleNode("/serverrequest/serverjob/processingcode").InnerText);
 			Assert.Equal("V100", xml.SelectSingleNode("/serverrequest/serverjob/stringparam").InnerText);
 			Assert.Equal("0", xml.SelectSingleNode("/serverrequest/serverjob/numericparam2").InnerText);
 		}

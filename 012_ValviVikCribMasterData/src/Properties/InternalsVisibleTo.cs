@@ -5,3 +5,5 @@ using System.Runtime.CompilerServices;
 [assembly: InternalsVisibleTo("ValviVikCribMasterMobile")]
 // The business layer recomputes gauge dates (Gauge.NextCertifyDate).
 [assembly: InternalsVisibleTo("CMBOL")]
+// The agent refreshes bin quantities and dates in its delayed bin update (ProcessAgentJob.UpdateBinRecord).
+[assembly: InternalsVisibleTo("ValviVikCmAgentImpl")]

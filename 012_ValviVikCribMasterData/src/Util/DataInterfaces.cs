@@ -24,6 +24,7 @@ namespace ValviVik.CribMaster.Data.Util
 
     public interface ILinkedFiles
     {
+        Csla.WORMapper.WORMapperBusinessListBase<LinkedFiles> LinkedFilesList { get; }
     }
 
     public interface ILinkToAsset
@@ -181,7 +182,7 @@ namespace ValviVik.CribMaster.Data
     /// </summary>
     public interface IRangerBO
     {
-        BinaryImage BinaryImageObject { get; }
+        BinaryImage BinaryImageObject { get; set; }
         Ranger.ChosenReportsList ReportsChoosen { get; }
         string ReportRptName { get; }
         void ModifyChosenReportPath(string oldPath, string newPath);
@@ -324,17 +325,120 @@ namespace ValviVik.CribMaster.Data.Util
 namespace ValviVik.CribMaster.Data.Util
 {
     /// <summary>
-    /// Work the agent is asked to do for a record (MarkProcessingNeededFunctions).
+    /// Work the agent is asked to do for a record (MarkProcessingNeededFunctions), what a queued server job asks the agent to do. Only AutoPurchase = 5 is stated by the agent
+    /// (its site auto-purchase request file); the other numbers are this build's own.
     /// </summary>
     public enum ProcessingCodes
     {
-        UPDATE_BIN_ASYNCH = 1,
+        None = 0,
+        UpdateBin = 1,
         Costing = 2,
-        VendorLeadTime = 3,
-        CalibrationSchedule = 4,
-        RequestSentToMobile = 5,
-        RequestStatusChange = 6,
-        RequestDetailStatusChange = 7,
+        RebuildBuildTimesForSupplier = 3,
+        RecomputeCalDateByItem = 4,
+        AutoPurchase = 5,
+        StatusChange = 6,
+        DetailStatusChange = 7,
+        DetailTransactionStatusChange = 8,
+        APrintOutput = 9,
+        AddSiteAutoPurchaseXmlFile = 10,
+        AdvantageWebImport = 11,
+        AgentNoOp = 12,
+        AutoBinDelete = 13,
+        AutoDeliverPO = 14,
+        AutoPurchaseOnPOReceiving = 15,
+        CMLockAlert = 16,
+        CheckATRConnection = 17,
+        CheckAutomaticSatelliteTransfers = 18,
+        CheckBatchLog = 19,
+        CheckCMLocks = 20,
+        CheckCribOutOfStock = 21,
+        CheckInTray = 22,
+        CheckPrinterLPRConnection = 23,
+        CopyFileToFTPLocation = 24,
+        DailyProcessing = 25,
+        DailyProcessingTask = 26,
+        DisableSubAssemblies = 27,
+        DoScheduledReport = 28,
+        DownMachineProcessing = 29,
+        EdiMonthlyFileExport = 30,
+        EnableSubAssemblies = 31,
+        ErpTicketDownload = 32,
+        ExportAgentConfig = 33,
+        ExportAgentLog = 34,
+        ExportFile = 35,
+        Export_To_Host = 36,
+        GenericPurchasingAction = 37,
+        ImportBatchFile = 38,
+        ImportCribEntries = 39,
+        ImportCsv = 40,
+        ImportFch = 41,
+        ImportFile = 42,
+        ImportRanGeneralField = 43,
+        ImportRex = 44,
+        LowPointReached = 45,
+        Mp21RangerGeneralField = 46,
+        OfficialPdfAndMail = 47,
+        P21PROPHET850REQ = 48,
+        PORSPrint = 49,
+        Print = 50,
+        PrintFCH = 51,
+        PrintREX = 52,
+        Print_Invoice = 53,
+        Print_PO = 54,
+        Print_Report = 55,
+        Print_Route = 56,
+        ProcessAndDeleteXmlRequest = 57,
+        ProcessBarCodes = 58,
+        ProcessBch = 59,
+        ProcessCSENewHemzscoorDownload = 60,
+        ProcessCXml = 61,
+        ProcessFTPEDIFile = 62,
+        ProcessFchFile = 63,
+        ProcessJob = 64,
+        ProcessRequestNotifications = 65,
+        ProcessRexFile = 66,
+        ProcessSendFile = 67,
+        ProcessSql = 68,
+        ProcessTmpFile = 69,
+        ProcessXMLRequest = 70,
+        ProcessXmlRequest = 71,
+        Purchasing = 72,
+        RebuildLeadTime = 73,
+        RebuildLeadTimesForItem = 74,
+        RebuildLeadTimesForItemWOBuildTime = 75,
+        RecalculateMRP = 76,
+        RecalculateNeedsForOneCrib = 77,
+        RecomputeCalDate = 78,
+        ReportEMail = 79,
+        ReportExport = 80,
+        ReportOutput = 81,
+        RequestCommunication2 = 82,
+        RequestCommunication3 = 83,
+        RequestCommunication4 = 84,
+        RequestCommunication5 = 85,
+        RngPrintOutput = 86,
+        RunSQL = 87,
+        SQLFile = 88,
+        ScheduledReportProcess = 89,
+        SendEMail = 90,
+        SendEMailMessage = 91,
+        ServerEMailErrorReport = 92,
+        ServerFormPrint = 93,
+        ServerPlainEMail = 94,
+        ServerPlainEMail1 = 95,
+        ServerPrint = 96,
+        ServerSendEmail = 97,
+        ServerSendEmailDirect = 98,
+        SimpleSendFile = 99,
+        StartWindowsService = 100,
+        StopWindowsService = 101,
+        UnPrintedPOs = 102,
+        Uninstall = 103,
+        Update100Suppliers = 104,
+        UpdateAllBins = 105,
+        UpdateDirAgent = 106,
+        UpdateTcsPartsDatabase = 107,
+        UserNotification = 108,
     }
 }
 

@@ -191,6 +191,12 @@ namespace ValviVik.CribMaster.Data.Util
             get { return Get("Options", "LegacyCompatible", false); }
         }
 
+        /// <summary>The server's data folder (Options/DataPath): the agent's Update, Imports and Backup folders are under it.</summary>
+        public static string DataPath
+        {
+            get { return Get("Options", "DataPath", string.Empty); }
+        }
+
         /// <summary>Where client software updates are published (Options/UpdatePath).</summary>
         public static string UpdatePath
         {

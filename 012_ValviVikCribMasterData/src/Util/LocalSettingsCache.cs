@@ -82,6 +82,19 @@ namespace ValviVik.CribMaster.Data.Util
 		///<summary>
 		///flush the provider's cache of known values
 		///</summary>
+		/// <summary>As the typed Get of the value's type (bool, int or string).</summary>
+		public static T Get<T>(string section, string key, T defaultValue)
+		{
+			object value;
+			if (typeof(T) == typeof(bool))
+				value = Get(section, key, (bool)(object)defaultValue);
+			else if (typeof(T) == typeof(int))
+				value = Get(section, key, (int)(object)defaultValue);
+			else
+				value = Get(section, key, (string)(object)defaultValue);
+			return (T)value;
+		}
+
 		public static void Reset()
 		{
 			Provider.Reset();

@@ -16,7 +16,7 @@ namespace ValviVik.CribMaster.Data.Util
         {
             // Generate a server job to update what the server thinks the bin quantity should be
 
-            ServerJobXMLRequest SJXR = ServerJobXMLRequest.Create(ProcessingCodes.UPDATE_BIN_ASYNCH, (int)flags, quantity);
+            ServerJobXMLRequest SJXR = ServerJobXMLRequest.Create(ProcessingCodes.UpdateBin, (int)flags, quantity);
             SJXR.StringParam = key;
             SJXR.Save();
         }

@@ -36,13 +36,18 @@ namespace ValviVik.CribMaster.Data.Util
             WorkOrder = fWO,
             WOINFO = fWO,
             context_WO = fWO,
+            wo = fWO,
             Adj = 0x10,
             Start = fAny,
             // A field entered on an employee's record, on the kiosk's transaction management
             // screens, and the cost centres (any use).
             EmployeeEntry = 0x20,
             TransactionManagement = 0x40,
+            // A field of a crib (and of the records that take crib defaults).
+            CRIB = 0x80,
             CostCenter = fAny,
+            // the fields of a pending order (its rules take any context)
+            PendingOrder = fAny,
         }
 
         public const string SettingsSection = "UserTables";
@@ -59,6 +64,7 @@ namespace ValviVik.CribMaster.Data.Util
         private char _barCodeCharacter;
         private int _issueTransOption;
         private bool _excludeUnrestricted;
+        private bool _menuItem;
 
         internal UserTableInfo(int tableNumber)
         {
@@ -74,6 +80,7 @@ namespace ValviVik.CribMaster.Data.Util
             _barCodeCharacter = string.IsNullOrEmpty(barCodeCharacter) ? ' ' : barCodeCharacter[0];
             _issueTransOption = GlobalSettingsCache.Get(SettingsSection, "User" + tableNumber + "IssueTransOption", 1);
             _excludeUnrestricted = GlobalSettingsCache.Get(SettingsSection, "User" + tableNumber + "ExcludeUnrestricted", false);
+            _menuItem = GlobalSettingsCache.Get(SettingsSection, "User" + tableNumber + "MenuItem", false);
         }
 
         public UserTableInfo Clone()
@@ -110,6 +117,10 @@ namespace ValviVik.CribMaster.Data.Util
         public string DefaultValue { get { return _defaultValue; } }
         /// <summary>Whether a value of this table restricts which items may be issued (User{n}RestrictedItem).</summary>
         public bool IsRestrictedItem { get { return _restrictedItem; } }
+        public bool Restricted { get { return _restrictedItem; } }
+
+        /// <summary>Whether the table is offered as a menu item of its own (User{n}MenuItem).</summary>
+        public bool IsMenuItem { get { return _menuItem; } }
 
         /// <summary>The first character of a barcode that fills this field (blank for none).</summary>
         public char BarCodeCharacter { get { return _barCodeCharacter; } }
@@ -329,5 +340,19 @@ namespace ValviVik.CribMaster.Data.Util
         }
 
         public bool IsLoaded { get; set; }
+
+        /// <summary>The description of the row of table n (1-6) that the entity names; empty for none.</summary>
+        private string Description(int tableIndex)
+        {
+            IPrimaryDescription row = _rows[tableIndex] as IPrimaryDescription;
+            return row == null ? string.Empty : row.PrimaryDescription;
+        }
+
+        public string User1Description { get { return Description(0); } }
+        public string User2Description { get { return Description(1); } }
+        public string User3Description { get { return Description(2); } }
+        public string User4Description { get { return Description(3); } }
+        public string User5Description { get { return Description(4); } }
+        public string User6Description { get { return Description(5); } }
     }
 }

@@ -17,6 +17,13 @@ namespace ValviVik.CribMaster.Data
             return node == null ? string.Empty : node.InnerText;
         }
 
+        /// <summary>The number in the element, null when it is missing or not a number.</summary>
+        public double? GetNullableDoubleFromNode(XmlNode parent, string elementName)
+        {
+            double value;
+            return double.TryParse(GetStringFromNode(parent, elementName), NumberStyles.Float, CultureInfo.InvariantCulture, out value) ? value : (double?)null;
+        }
+
         public int GetIntFromNode(XmlNode parent, string elementName)
         {
             int value;

@@ -8,6 +8,7 @@ using DevExpress.XtraEditors.Mask;
 
 using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.BOL.Managers;
+using IssueManager = ValviVik.CribMaster.BOL.Managers.IssueManager;
 using ValviVik.CribMaster.UI.Util;
 
 namespace ValviVik.CribMaster.UI.Commands

@@ -1,4 +1,5 @@
 using DevExpress.XtraBars;
+using ValviVik.CribMaster.BOL.Managers;
 using ValviVik.CribMaster.UI.Controls;
 
 namespace ValviVik.CribMaster.UI.Commands

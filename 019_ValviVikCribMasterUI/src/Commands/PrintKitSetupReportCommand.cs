@@ -15,7 +15,7 @@ namespace ValviVik.CribMaster.UI.Commands
 			var inventory = e.Target as INVENTRY;
 			// Test for null is for defensive programming of the property page.
 			e.Enabled = (inventory != null) &&
-				inventory.IsItemType(ItemTypes.KIT);
+				inventory.IsItemType(ItemTypes.Kit);
 		}
 
 		private static void OnInvoke(object sender, InvokeEventArgs e)

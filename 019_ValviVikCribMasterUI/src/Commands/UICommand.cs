@@ -69,7 +69,7 @@ namespace ValviVik.CribMaster.UI.Commands
             AutoSaveActivePage = true;
         }
 
-        public string CommandName { get; protected set; }
+        public string CommandName { get; set; }
 
         public string Description { get; set; }
 

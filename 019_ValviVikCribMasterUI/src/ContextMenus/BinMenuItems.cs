@@ -18,6 +18,8 @@ using ValviVik.CribMaster.UI.Controls;
 using ValviVik.CribMaster.UI.Mdi;
 using ValviVik.CribMaster.UI.Util;
 using ValviVik.CribMaster.Util;
+using ExceptionHelper = ValviVik.CribMaster.Util.ExceptionHelper;
+using BinManager = ValviVik.CribMaster.BOL.Managers.BinManager.BinManager;
 
 namespace ValviVik.CribMaster.UI.ContextMenus
 {

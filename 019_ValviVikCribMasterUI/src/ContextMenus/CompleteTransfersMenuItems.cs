@@ -9,6 +9,7 @@ using ValviVik.CribMaster.BOL.WxUser;
 using ValviVik.CribMaster.Data;
 using static ValviVik.CribMaster.Data.Transfers;
 using ValviVik.CribMaster.UI.Controls;
+using TransferStatuses = ValviVik.CribMaster.Data.TransferStatuses;
 namespace ValviVik.CribMaster.UI.ContextMenus
 {
     /// <summary>

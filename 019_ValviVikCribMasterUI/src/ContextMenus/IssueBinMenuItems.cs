@@ -6,11 +6,13 @@ namespace ValviVik.CribMaster.UI.ContextMenus
     using DevExpress.Utils.Menu;
 
     using ValviVik.CribMaster.BOL.Managers;
+using IssueManager = ValviVik.CribMaster.BOL.Managers.IssueManager;
     using ValviVik.CribMaster.Data;
     using ValviVik.CribMaster.Data.Security;
     using ValviVik.CribMaster.UI.Forms;
     using ValviVik.CribMaster.UI.Util;
     using ValviVik.CribMaster.Util;
+    using ExceptionHelper = ValviVik.CribMaster.UI.Util.ExceptionHelper;
 
     #endregion
 

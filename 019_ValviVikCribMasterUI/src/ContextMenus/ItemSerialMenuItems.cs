@@ -70,7 +70,7 @@ namespace ValviVik.CribMaster.UI.ContextMenus
             });
 
             // Specialized options for Kits
-            if (itemSerial != null && itemSerial.IsItemType(ItemTypes.KitType))
+            if (itemSerial != null && itemSerial.IsItemType(ItemTypes.Kit))
             {
                 // Print Kit Component Label
                 WxContextMenuManager.AddMenuItem(new WxMenuCommandDispatcherArgs(menu, "PrintKitComponentLabels", itemSerial) { StartNewGroup = true });
@@ -255,7 +255,7 @@ namespace ValviVik.CribMaster.UI.ContextMenus
             // Candidate kits exclude the child itself, so a serial cannot be assigned to itself.
             // They also exclude kits that are out of service, disposed, disassembled or damaged.
             // The child SerialID is formatted into the filter text as given.
-            filter.AppendFormat("ItemType={0} AND ItemSerial.SerialID<>{1} AND ItemSerial.Status NOT IN ({2},{3},{4}, {5})", (int)ItemTypes.KitType, childSerialId.SerialID, (int)GaugeStatuses.OutOfService, (int)GaugeStatuses.Disposed, (int)GaugeStatuses.Disassembled, (int)GaugeStatuses.Damaged);
+            filter.AppendFormat("ItemType={0} AND ItemSerial.SerialID<>{1} AND ItemSerial.Status NOT IN ({2},{3},{4}, {5})", (int)ItemTypes.Kit, childSerialId.SerialID, (int)GaugeStatuses.OutOfService, (int)GaugeStatuses.Disposed, (int)GaugeStatuses.Disassembled, (int)GaugeStatuses.Damaged);
             // A kit is hidden only when it is both certified and locked. Either flag being null or
             // zero keeps it in the list.
             filter.AppendWhereSQL("AND", "(CertifiedSystem IS NULL OR CertifiedSystem =0 OR ItemSerial.Locked IS NULL OR ItemSerial.Locked=0)");
@@ -387,8 +387,8 @@ namespace ValviVik.CribMaster.UI.ContextMenus
             checkItem.CheckedChanged += (object s, EventArgs e) => { gridHost.ToggleItemTypeFilter(ItemTypes.GaugeType); };
             menuItem.Items.Add(checkItem);
 
-            checkItem = new DXMenuCheckItem("Kit", gridHost.GetItemTypeFilter(ItemTypes.KitType));
-            checkItem.CheckedChanged += (object s, EventArgs e) => { gridHost.ToggleItemTypeFilter(ItemTypes.KitType); };
+            checkItem = new DXMenuCheckItem("Kit", gridHost.GetItemTypeFilter(ItemTypes.Kit));
+            checkItem.CheckedChanged += (object s, EventArgs e) => { gridHost.ToggleItemTypeFilter(ItemTypes.Kit); };
             menuItem.Items.Add(checkItem);
 
             checkItem = new DXMenuCheckItem("Inspected Tool", gridHost.GetInspectedToolFilter());

@@ -46,7 +46,7 @@ namespace ValviVik.CribMaster.UI.ContextMenus
             // otherwise the record itself is deleted.
             if (resDetail != null && resDetail.GetParent() is IChild)
             {
-                WxContextMenuManager.AddMenuItem(new WxMenuCommandDispatcherArgs(e, typeof(ValviVik.CribMaster.Data.Commands.DeleteChildObjectCommand).Name, resDetail) { Caption = "Delete Item from Reservation" });
+                WxContextMenuManager.AddMenuItem(new WxMenuCommandDispatcherArgs(e, typeof(ValviVik.CribMaster.UI.Commands.DeleteChildObjectCommand).Name, resDetail) { Caption = "Delete Item from Reservation" });
             }
             else
             {

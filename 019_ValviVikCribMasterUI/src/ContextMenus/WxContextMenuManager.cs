@@ -7,6 +7,7 @@ using DevExpress.Utils.Menu;
 using Csla.WORMapper;
 using DevExpress.XtraGrid.Menu;
 using ValviVik.CribMaster.Data;
+using ValviVik.CribMaster.Data.Query;
 using ValviVik.CribMaster.UI.Commands;
 using ValviVik.CribMaster.UI.Mdi;
 using ValviVik.CribMaster.UI.Util;

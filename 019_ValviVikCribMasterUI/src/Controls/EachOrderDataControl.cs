@@ -163,7 +163,7 @@ namespace ValviVik.CribMaster.UI.Controls
       {
         ControlHelper.ProtectEditField( this.costSpinEdit, true );
       }
-      if ( ContextHelper.CustomFieldManager.HasCustomFields( typeof( PendingOrder ) ) )
+      if ( BOL.ContextHelper.CustomFieldManager.HasCustomFields( typeof( PendingOrder ) ) )
       {
         // The tab saved at handle destruction is restored only when pending orders have custom
         // fields. Otherwise the designer's default tab is used.

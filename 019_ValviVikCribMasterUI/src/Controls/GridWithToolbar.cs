@@ -44,6 +44,9 @@ namespace ValviVik.CribMaster.UI.Controls
         public event EditCommandEventHandler OnEditCommand;
         public event EditCommandEventHandler OnDeleteCommand;
 
+        /// <summary>Raised when the record shown changes, so that a handler can set AllowAdd/AllowEdit/AllowDelete for it.</summary>
+        public event EventHandler OnCheckToolbarState;
+
         public GridWithToolbar()
             : this(null)
         {
@@ -148,6 +151,14 @@ namespace ValviVik.CribMaster.UI.Controls
             item.LargeGlyph = image;
             _bar.ItemLinks.Add(item, beginGroup);
             return item;
+        }
+
+        protected override void UpdateBindingSource(BindingSource src)
+        {
+            if (OnCheckToolbarState != null)
+            {
+                OnCheckToolbarState(this, EventArgs.Empty);
+            }
         }
 
         private object CurrentRow

@@ -31,6 +31,7 @@ using ValviVik.CribMaster.UI.Commands;
 using ValviVik.CribMaster.UI.Forms;
 using ValviVik.CribMaster.UI.Util;
 using ValviVik.Crystal.Interface;
+using BinManager = ValviVik.CribMaster.BOL.Managers.BinManager.BinManager;
 
 namespace ValviVik.CribMaster.UI.Controls
 {
@@ -78,7 +79,6 @@ namespace ValviVik.CribMaster.UI.Controls
                 barItemReturn.Enabled = _manager.Employee != null && Dispatcher.IsEnabled("ReturnItems", this);
                 barItemToolbag.Enabled = (_manager.Employee != null);
 
-                CheckEnablePM();
             }
         }
 

@@ -23,6 +23,8 @@ using ValviVik.CribMaster.UI;
 using ValviVik.CribMaster.UI.Commands;
 using ValviVik.CribMaster.UI.Forms;
 using ValviVik.CribMaster.UI.Mdi;
+using Environment = System.Environment;
+using BinManager = ValviVik.CribMaster.BOL.Managers.BinManager.BinManager;
 
 namespace ValviVik.CribMaster.UI.Controls
 {

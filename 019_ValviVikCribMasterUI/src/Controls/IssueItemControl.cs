@@ -45,6 +45,10 @@ namespace ValviVik.CribMaster.UI.Controls
 {
   public partial class IssueItemControl : DelayedBindingControl
   {
+    private IssueManager _manager;
+    private BrokenRulesAnalyzer _analyzer;
+    private DevExpress.XtraEditors.Repository.RepositoryItemGridLookUpEdit repositoryItemLookUpEdit1;
+
     #region Methods
 
     private void AddWOItems(IList iList)
@@ -89,7 +93,7 @@ namespace ValviVik.CribMaster.UI.Controls
         {
           bResult = true;
           ReflectHelper.SetPropertyValue
-            (IssueManager, info.FieldName, barcodevalue);
+            (_manager, info.FieldName, barcodevalue);
         }
       }
       return bResult;
@@ -674,7 +678,7 @@ namespace ValviVik.CribMaster.UI.Controls
         {
           switch (tag.TagType)
           {
-            case RFID.TagTypes.SerialId:
+            case RFID.TagTypes.SerialID:
               foundSerializedRFID = AddBinItem(tag.SerialID, BinOption.fSetSerialID);
               if (foundSerializedRFID != null)
               {

@@ -9,6 +9,7 @@ namespace ValviVik.CribMaster.UI.Controls
   using DevExpress.XtraLayout;
   using DevExpress.XtraLayout.Converter;
 
+  using ValviVik.CribMaster.BOL.Managers;
   using ValviVik.CribMaster.UI.Util;
 
   /// <summary>

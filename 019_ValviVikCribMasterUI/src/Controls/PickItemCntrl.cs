@@ -22,6 +22,7 @@ using ValviVik.CribMaster.UI.Util;
 using ValviVik.CribMaster.UI.Commands;
 using ValviVik.CribMaster.UI.Properties;
 using Debug = ValviVik.CribMaster.UI.Diagnostics.Debug;
+using BinManager = ValviVik.CribMaster.BOL.Managers.BinManager.BinManager;
 
 namespace ValviVik.CribMaster.UI.Controls
 {
@@ -511,7 +512,7 @@ namespace ValviVik.CribMaster.UI.Controls
                         // Issue and never get a usage crib.
                         if (reservationDetail.ItemType.GetValueOrDefault() != 0)
                         {
-                            issueBin.UsageType = IssueManager.UsageType.Issue;
+                            issueBin.UsageType = UsageType.Issue;
 
                             //When scanning bins/trays, default to the scanned path for non-regular items.
                             if (_pickObject.CribSpaceId > 0)
@@ -570,11 +571,11 @@ namespace ValviVik.CribMaster.UI.Controls
 
                             if (!string.IsNullOrEmpty(issueBin.UsageCribBin))
                             {
-                                issueBin.UsageType = IssueManager.UsageType.OtherCrib;
+                                issueBin.UsageType = UsageType.OtherCrib;
                             }
                             else
                             {
-                                issueBin.UsageType = IssueManager.UsageType.Standard;
+                                issueBin.UsageType = UsageType.Standard;
                             }
                         }
 

@@ -21,6 +21,7 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using ValviVik.CribMaster.UI.Forms;
 using System.Linq;
+using ExceptionHelper = ValviVik.CribMaster.UI.Util.ExceptionHelper;
 
 namespace ValviVik.CribMaster.UI.Controls
 {

@@ -1032,7 +1032,7 @@ namespace ValviVik.CribMaster.UI.Controls
             {
                 string currentBin = item.CribBin;
                 POManager.AltReceiveOption explicitAllow = POManager.AltBinReceiveOption;
-                int currentCrib = item.Crib;
+                int currentCrib = item.Crib.GetValueOrDefault();
 
                 // Determine if we should clear the allowed bin due to it being the same
                 // as the current field, and explicit allow is the default allow

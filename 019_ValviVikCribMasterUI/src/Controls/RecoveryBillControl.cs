@@ -24,6 +24,8 @@ using ValviVik.CribMaster.BOL;
 using ValviVik.CribMaster.BOL.Managers;
 using ValviVik.CribMaster.BOL.Util;
 using ValviVik.CribMaster.UI.Util;
+using WxUser = ValviVik.CribMaster.BOL.WxUser;
+using NameValueLists = ValviVik.CribMaster.Data.NameValueLists;
 
 namespace ValviVik.CribMaster.UI.Controls
 {

@@ -27,6 +27,7 @@ using ValviVik.CribMaster.Crystal;
 using ValviVik.CribMaster.Util;
 using ValviVik.Crystal.Interface;
 using System.Collections;
+using ExceptionHelper = ValviVik.CribMaster.UI.Util.ExceptionHelper;
 
 namespace ValviVik.CribMaster.UI.Controls
 {

@@ -21,6 +21,7 @@ using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.UI.Forms;
 using ValviVik.CribMaster.UI.Util;
 using ValviVik.CribMaster.UI.Commands;
+using BinManager = ValviVik.CribMaster.BOL.Managers.BinManager.BinManager;
 
 namespace ValviVik.CribMaster.UI.Controls
 {

@@ -28,6 +28,7 @@ using ValviVik.CribMaster.Data.Schema;
 using ValviVik.CribMaster.UI.Commands;
 using ValviVik.CribMaster.UI.Controls;
 using ValviVik.CribMaster.UI.Properties;
+using Environment = System.Environment;
 
 namespace ValviVik.CribMaster.UI.Controls
 {

@@ -33,6 +33,7 @@ using System.ServiceModel;
 using SiteProfile = ValviVik.CribMaster.Data.DW.SiteProfile;
 using DW_STATION = ValviVik.CribMaster.Data.DW.STATION;
 using DW_VCribItemSummary = ValviVik.CribMaster.Data.DW.VCribItemSummary;
+using ExceptionHelper = ValviVik.CribMaster.UI.Util.ExceptionHelper;
 
 #endregion
 

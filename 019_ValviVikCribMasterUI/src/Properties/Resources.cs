@@ -37,11 +37,29 @@ namespace ValviVik.CribMaster.UI.Properties
             }
         }
 
+        public static Bitmap cashbox_help_32 { get { return GetImage("cashbox_help_32"); } }
+
+        public static Bitmap CM_ClientSplashScreen { get { return GetImage("CM_ClientSplashScreen"); } }
+
         public static Bitmap Gauge_32 { get { return GetImage("Gauge_32"); } }
+
+        public static Bitmap group_back_24 { get { return GetImage("group_back_24"); } }
+
+        public static Bitmap group_data_ok_24 { get { return GetImage("group_data_ok_24"); } }
+
+        public static Bitmap ImageNotAccessible { get { return GetImage("ImageNotAccessible"); } }
+
+        public static Bitmap invoice_zoom_24 { get { return GetImage("invoice_zoom_24"); } }
 
         public static Bitmap Issue_Items_32 { get { return GetImage("Issue_Items_32"); } }
 
+        public static Bitmap list_down_24 { get { return GetImage("list_down_24"); } }
+
+        public static Bitmap list_up_24 { get { return GetImage("list_up_24"); } }
+
         public static Bitmap Print_approved_PO_32 { get { return GetImage("Print_approved_PO_32"); } }
+
+        public static Bitmap rfid_details_32 { get { return GetImage("rfid_details_32"); } }
 
         public static Bitmap Unreceive_16 { get { return GetImage("Unreceive_16"); } }
 

@@ -107,9 +107,9 @@ namespace ValviVik.CribMaster.UI.Test
 
                 switch (rfid.TagType)
                 {
-                    case RFID.TagTypes.Durable: if (doItems) doneOne = true; break;
+                    case RFID.TagTypes.Item: if (doItems) doneOne = true; break;
                     case RFID.TagTypes.Bin: if (doCribBins) doneOne = true; break;
-                    case RFID.TagTypes.Serial: if (doSerialIDs) doneOne = true; break;
+                    case RFID.TagTypes.SerialID: if (doSerialIDs) doneOne = true; break;
                 }
             }
             return rfid;
@@ -137,9 +137,9 @@ namespace ValviVik.CribMaster.UI.Test
                 {
                     switch (rfid.TagType)
                     {
-                        case RFID.TagTypes.Durable: if (doItems) doneOne = true; break;
+                        case RFID.TagTypes.Item: if (doItems) doneOne = true; break;
                         case RFID.TagTypes.Bin: if (doCribBins) doneOne = true; break;
-                        case RFID.TagTypes.Serial: if (doSerialIDs) doneOne = true; break;
+                        case RFID.TagTypes.SerialID: if (doSerialIDs) doneOne = true; break;
                     }
                 }
             }

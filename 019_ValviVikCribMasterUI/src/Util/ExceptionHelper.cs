@@ -136,6 +136,25 @@ namespace ValviVik.CribMaster.UI.Util
 			return ShowFriendlyException(e, Caption, MessageBoxIcon.Error);
 		}
 
+		/// <summary>
+		/// Whether the object may be deleted: an object that refuses (ICheckDeleteConstraint) shows
+		/// why and gives false; one that warns (IWarnDeleteConstraint) asks, and Cancel gives false.
+		/// </summary>
+		public static bool CheckDeleteConstraints(object target)
+		{
+			string message;
+			var check = target as ICheckDeleteConstraint;
+			if (check != null && !check.CanDeleteObject(out message))
+			{
+				WxMessageBox.Show(message, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return false;
+			}
+			var warn = target as IWarnDeleteConstraint;
+			if (warn != null && warn.CheckForDeleteWarnings(out message))
+				return WxMessageBox.Show(message, MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) == DialogResult.OK;
+			return true;
+		}
+
 		public static DialogResult ShowBrokenObjectErrors(object bo, MessageBoxButtons buttons, MessageBoxIcon icon)
 		{
 			string message;

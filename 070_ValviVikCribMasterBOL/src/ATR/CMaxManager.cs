@@ -31,9 +31,13 @@ namespace ValviVik.CribMaster.BOL.ATR
             int quantity;
             int? requested = int.TryParse(Quantity, NumberStyles.Integer, CultureInfo.InvariantCulture, out quantity) ? quantity : (int?)null;
             STATION bin = string.IsNullOrEmpty(CribBin) ? null : STATION.Get(CribBin);
-            transaction.ExecuteCommand("INSERT INTO CMAXREQUESTS (Status, ComputerName, RequestDate, Requestor, Action, CribBin, Quantity, BinQuantity, Instructions) VALUES ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8})",
+            int given;
+            int? binQuantity = int.TryParse(BinQuantity, NumberStyles.Integer, CultureInfo.InvariantCulture, out given) ? given : (bin == null ? null : bin.BinQuantity);
+            int batch;
+            int? batchId = int.TryParse(BatchID, NumberStyles.Integer, CultureInfo.InvariantCulture, out batch) ? batch : (int?)null;
+            transaction.ExecuteCommand("INSERT INTO CMAXREQUESTS (Status, ComputerName, RequestDate, Requestor, Action, CribBin, Quantity, BinQuantity, BatchID, Instructions) VALUES ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9})",
                 RequestOpen, System.Environment.MachineName, DateTimeHelper.CurrentTime, Person, Action, CribBin,
-                requested, bin == null ? null : bin.BinQuantity, Instructions);
+                requested, binQuantity, batchId, Instructions);
         }
 
         public string Action { get; set; }
@@ -41,6 +45,12 @@ namespace ValviVik.CribMaster.BOL.ATR
         public string Person { get; set; }
         public string Quantity { get; set; }
         public string Instructions { get; set; }
+
+        /// <summary>The bin quantity the machine is told (the bin's own when not given).</summary>
+        public string BinQuantity { get; set; }
+
+        /// <summary>The batch the request belongs to (a pick list's batch).</summary>
+        public string BatchID { get; set; }
     }
 
     /// <summary>

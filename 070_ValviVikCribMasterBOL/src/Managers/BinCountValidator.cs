@@ -28,6 +28,13 @@ namespace ValviVik.CribMaster.BOL.Managers
             return result;
         }
 
+        /// <summary>The bin verified to hold the quantity it records.</summary>
+        public static BinCountValidator Create(string cribBin)
+        {
+            STATION bin = STATION.Get(cribBin);
+            return Create(cribBin, bin == null ? (int?)null : bin.BinQuantity);
+        }
+
         public string CribBin { get; private set; }
         public int CountedQuantity { get; private set; }
 

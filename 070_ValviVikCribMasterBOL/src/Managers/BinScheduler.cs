@@ -33,6 +33,37 @@ namespace ValviVik.CribMaster.BOL.Managers
             return new BinScheduler(crib, allBins);
         }
 
+        /// <summary>
+        /// Moves each cycle-count cycle that has ended on to its current cycle: the end date goes
+        /// forward by the cycle's length (CycleDuration days) until it is today or later.
+        /// </summary>
+        public static void AutoAdvanceCycleDate()
+        {
+            DateTime today = DateTimeHelper.Today;
+            TransactionContext.ExecuteInTransaction("Base", delegate(TransactionContext tx)
+            {
+                foreach (CycleCountSettings settings in WORMapperBusinessBase<CycleCountSettings>.GetList("CycleEndDate < {0} AND CycleDuration > 0", string.Empty, today))
+                {
+                    DateTime end = settings.CycleEndDate.Value;
+                    while (end < today)
+                        end = end.AddDays(settings.CycleDuration.Value);
+                    tx.ExecuteCommand("UPDATE CycleCountSettings SET CycleEndDate = {0} WHERE CycleCountSettingsNo = {1}", end, settings.CycleCountSettingsNo);
+                }
+            });
+        }
+
+        /// <summary>Schedules the bins of every crib whose cycle-count settings ask for automatic scheduling; the number of bins scheduled.</summary>
+        public static int AutoScheduleAllCribs(bool allBins)
+        {
+            var cribs = new System.Collections.Generic.SortedSet<int>();
+            foreach (CycleCountSettings settings in WORMapperBusinessBase<CycleCountSettings>.GetList("AutoScheduleOption = {0}", string.Empty, 1))
+                cribs.Add(settings.Crib);
+            int scheduled = 0;
+            foreach (int crib in cribs)
+                scheduled += Create(crib, allBins).Save(CountBins.ScheduleSpecified);
+            return scheduled;
+        }
+
         /// <summary>Writes the count list; the number of bins scheduled.</summary>
         public int Save(CountBins which)
         {

@@ -48,6 +48,12 @@ namespace ValviVik.CribMaster.BOL.Managers
             /// <summary>The component's serial, for a serial that is in the kit; empty for a bill row.</summary>
             public string SerialId { get; private set; }
 
+            /// <summary>Whether the component is a serial in the kit.</summary>
+            public bool Serialized
+            {
+                get { return !string.IsNullOrEmpty(SerialId); }
+            }
+
             /// <summary>How many of this entry are in the kit now.</summary>
             public int KitQuantity { get; private set; }
 

@@ -46,6 +46,23 @@ namespace ValviVik.CribMaster.BOL.Managers
             });
         }
 
+        /// <summary>
+        /// Disables the login of employees who have logged in before but not for
+        /// Options/DisableInactiveUsersDays days (0, the default: never).
+        /// </summary>
+        public static int DisableInactiveUsers()
+        {
+            int days = GlobalSettingsCache.Get("Options", "DisableInactiveUsersDays", 0);
+            if (days <= 0)
+                return 0;
+            DateTime cutoff = DateTimeHelper.Now.AddDays(-days);
+            string login = LoginType.Login.ToString();
+            return SQLCommandParams.Execute("UPDATE EMPLOYEE SET LoginDisabled = 1 WHERE (LoginDisabled IS NULL OR LoginDisabled = 0)" +
+                " AND EXISTS (SELECT * FROM EventLog WHERE EventLogKey = EMPLOYEE.ID AND EventLogAction = {0})" +
+                " AND NOT EXISTS (SELECT * FROM EventLog WHERE EventLogKey = EMPLOYEE.ID AND EventLogAction = {0} AND EventLogDate >= {1})", "Base",
+                login, cutoff);
+        }
+
         /// <summary>A wrong password: counted towards the lockout.</summary>
         public void ProcessFailedLogin(string employeeID)
         {

@@ -90,5 +90,15 @@ namespace ValviVik.CribMaster.BOL.Managers
                     });
             }
         }
+
+        /// <summary>Scrapping a bin's items: what is scrapped, the bin's stock or its pending rework.</summary>
+        public class BinToScrap
+        {
+            public enum Operation
+            {
+                ScrapBin,
+                ScrapBinFromPendingRework
+            }
+        }
     }
 }

@@ -60,14 +60,18 @@ namespace ValviVik.CribMaster.BOL.Managers
             public string Address { get; set; }
             public string Subject { get; set; }
             public string ExportFileName { get; set; }
+            /// <summary>The format prefix as written, with its colon ("Pdf:"), or empty.</summary>
+            public string TagThatWasFound { get; set; }
         }
 
         public static void ParseEMailAddress(ParseEMailAddressArgs args)
         {
             string rest = args.RawAddress.Trim();
             FormatInfo format;
+            args.TagThatWasFound = string.Empty;
             if (rest.IndexOf(':') == 3 && _formats.TryGetValue(rest.Substring(0, 3), out format))
             {
+                args.TagThatWasFound = rest.Substring(0, 4);
                 rest = rest.Substring(4).Trim();
             }
             else if (!_formats.TryGetValue(Path.GetExtension(rest).TrimStart('.'), out format) || rest.IndexOf('@') >= 0)
@@ -169,6 +173,55 @@ namespace ValviVik.CribMaster.BOL.Managers
             return new TransportManager(scheme);
         }
 
+        /// <summary>A manager whose way is set later (ParseRawAddress, Scheme or UseEMail).</summary>
+        public static TransportManager Create()
+        {
+            return new TransportManager(TransportScheme.Unknown);
+        }
+
+        /// <summary>Setting it true sends by e-mail.</summary>
+        public bool UseEMail
+        {
+            get { return Scheme == TransportScheme.Email; }
+            set { if (value) Scheme = TransportScheme.Email; }
+        }
+
+        /// <summary>The e-mail recipients, ';' or ',' between them (the destination address).</summary>
+        public string EMailRecipients
+        {
+            get { return DestinationAddress; }
+            set { DestinationAddress = value; }
+        }
+
+        /// <summary>The display name of a single recipient.</summary>
+        public string EMailRecipientName { get; set; }
+        public string EMailCC { get; set; }
+        public string EMailBCC { get; set; }
+        public string WebFilename { get; set; }
+
+        /// <summary>The mail client the site set (EMail/EMailClient), SMTP when none.</summary>
+        public string EMailClient
+        {
+            get { return GlobalSettingsCache.Get("EMail", "EMailClient", "SMTP"); }
+        }
+
+        /// <summary>The address as it was given, with its format prefix and file name.</summary>
+        public string DecoratedFileName
+        {
+            get { return ParseEMailAddressParts == null ? DestinationAddress : ParseEMailAddressParts.RawAddress; }
+        }
+
+        public string DesiredExtension
+        {
+            get { return ParseEMailAddressParts == null ? string.Empty : ParseEMailAddressParts.DesiredExtension; }
+        }
+
+        /// <summary>The format named in front of the address ("Pdf"), empty when none was.</summary>
+        public string FileExportType
+        {
+            get { return ParseEMailAddressParts == null || string.IsNullOrEmpty(ParseEMailAddressParts.TagThatWasFound) ? string.Empty : ParseEMailAddressParts.TagThatWasFound.TrimEnd(':'); }
+        }
+
         public TransportScheme Scheme { get; set; }
         public ParseEMailAddressArgs ParseEMailAddressParts { get; private set; }
         public string DestinationAddress { get; set; }
@@ -194,6 +247,34 @@ namespace ValviVik.CribMaster.BOL.Managers
             _files.Add(file);
         }
 
+        public void AddFile(string fileName)
+        {
+            AddFile(fileName, 0, false);
+        }
+
+        public void AddFile(string fileName, int sensitivity, bool isExport)
+        {
+            _files.Add(new AddedFileInfo(fileName, sensitivity, isExport));
+        }
+
+        public void AddFiles(IEnumerable<AddedFileInfo> files)
+        {
+            _files.AddRange(files);
+        }
+
+        /// <summary>
+        /// Adds files, first dropping those added before when replaceFiles is set (a caller that
+        /// sends after each report sends each report's files once).
+        /// </summary>
+        public void AddFiles(IEnumerable<AddedFileInfo> files, bool replaceFiles)
+        {
+            if (replaceFiles)
+            {
+                _files.Clear();
+            }
+            AddFiles(files);
+        }
+
         public void Send()
         {
             if (Scheme != TransportScheme.Email)
@@ -213,9 +294,18 @@ namespace ValviVik.CribMaster.BOL.Managers
             using (SmtpClient client = new SmtpClient(host, GlobalSettingsCache.Get("EMail", "SMTPPort", 25)))
             {
                 message.From = new MailAddress(GlobalSettingsCache.Get("EMail", "FromAddress", "CribMaster@" + Environment.MachineName));
-                foreach (string to in DestinationAddress.Split(new[] { ';', ',' }, StringSplitOptions.RemoveEmptyEntries))
+                string[] recipients = DestinationAddress.Split(new[] { ';', ',' }, StringSplitOptions.RemoveEmptyEntries);
+                foreach (string to in recipients)
                 {
-                    message.To.Add(to.Trim());
+                    message.To.Add(recipients.Length == 1 && !string.IsNullOrEmpty(EMailRecipientName) ? new MailAddress(to.Trim(), EMailRecipientName) : new MailAddress(to.Trim()));
+                }
+                foreach (string cc in (EMailCC ?? string.Empty).Split(new[] { ';', ',' }, StringSplitOptions.RemoveEmptyEntries))
+                {
+                    message.CC.Add(cc.Trim());
+                }
+                foreach (string bcc in (EMailBCC ?? string.Empty).Split(new[] { ';', ',' }, StringSplitOptions.RemoveEmptyEntries))
+                {
+                    message.Bcc.Add(bcc.Trim());
                 }
                 message.Subject = EMailSubject ?? string.Empty;
                 message.Body = EMailMessage ?? string.Empty;

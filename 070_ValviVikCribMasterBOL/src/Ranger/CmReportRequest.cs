@@ -33,6 +33,45 @@ namespace ValviVik.CribMaster.BOL.Ranger
             RangerBO1 = RangerBO.Create();
         }
 
+        public CmReportRequest()
+            : this(string.Empty)
+        {
+        }
+
+        /// <summary>A request for one PO (print, fax, e-mail... as printCode says).</summary>
+        public CmReportRequest(int poNumber, PrintCode printCode)
+            : this(string.Empty)
+        {
+            PONumbers.Add(poNumber);
+            RangerBO1.PONumber = poNumber;
+            ThePrintCode = printCode;
+        }
+
+        /// <summary>A report formula and the value it is set to.</summary>
+        [Serializable]
+        public class FormulaSetting
+        {
+            public FormulaSetting(string name, string value)
+            {
+                Name = name;
+                Value = value;
+            }
+
+            public string Name { get; private set; }
+            public string Value { get; private set; }
+        }
+
+        private readonly List<FormulaSetting> _formulaSettings = new List<FormulaSetting>();
+
+        /// <summary>Further formulas that Setup sets on the report.</summary>
+        public List<FormulaSetting> FormulaSettings
+        {
+            get { return _formulaSettings; }
+        }
+
+        public string EMailCC { get; set; }
+        public string EMailBCC { get; set; }
+
         public CmReportRequest(string reportFile, string aSelectionFormula, PrintCode printCode, string printer)
             : this(reportFile)
         {
@@ -109,6 +148,10 @@ namespace ValviVik.CribMaster.BOL.Ranger
             foreach (KeyValuePair<string, string> formula in _formulas)
             {
                 cReport.SetFormula(formula.Key, formula.Value);
+            }
+            foreach (FormulaSetting formula in _formulaSettings)
+            {
+                cReport.SetFormula(formula.Name, formula.Value ?? string.Empty);
             }
         }
 

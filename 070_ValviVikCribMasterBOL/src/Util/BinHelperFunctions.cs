@@ -10,6 +10,13 @@ namespace ValviVik.CribMaster.BOL.Util
         /// Records that a bin was found out of stock: an EventLog row (action OUTOFSTOCK, key the
         /// bin) naming the item, by the current user.
         /// </summary>
+        /// <summary>Records that the bin was found out of stock (for the item it holds).</summary>
+        public static void RecordOutOfStock(STATION bin)
+        {
+            INVENTRY item = bin.InventoryItem;
+            RecordOutOfStock(bin.CribBin, bin.Item, item == null ? string.Empty : item.Description1);
+        }
+
         public static void RecordOutOfStock(string cribBin, string itemNumber, string itemName)
         {
             string user = EMPLOYEE.GetCurrentUserId();

@@ -68,6 +68,22 @@ namespace ValviVik.CribMaster.BOL.Util
             return (ObjectList)Activator.CreateInstance(listType, items);
         }
 
+        /// <summary>
+        /// The name-value list (Key, Value pairs) of the data layer named listName, e.g.
+        /// "TransTypeList", from its class's own static GetList.
+        /// </summary>
+        public static IList GetNameValueList(string listName)
+        {
+            Type listType = typeof(ValviVik.CribMaster.Data.NameValueLists.TransTypeList).Assembly
+                .GetType("ValviVik.CribMaster.Data.NameValueLists." + listName, true);
+            MethodInfo getList = listType.GetMethod("GetList", BindingFlags.Public | BindingFlags.Static | BindingFlags.FlattenHierarchy, null, Type.EmptyTypes, null);
+            if (getList == null)
+            {
+                throw new MissingMethodException(listType.FullName, "GetList");
+            }
+            return (IList)getList.Invoke(null, null);
+        }
+
         #endregion
 
         #region Grid lists

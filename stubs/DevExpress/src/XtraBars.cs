@@ -129,7 +129,7 @@ namespace DevExpress.XtraBars
         public bool AllowRightClickInMenu { get; set; } = true;
         public int Width { get; set; }
         public Font Font { get { return ItemAppearance.Normal.Font; } set { ItemAppearance.Normal.Font = value; } }
-        public bool OwnFont { get; set; }
+        public Font OwnFont { get { return Font; } set { Font = value; } }
         public bool UseOwnFont { get; set; }
         public BarItemEventFireMode ItemClickFireMode { get; set; }
         public RibbonItemStyles RibbonStyle { get; set; }
@@ -265,6 +265,7 @@ namespace DevExpress.XtraBars
         public bool ShowCaptionOnBar { get; set; } = true;
         public int LargeImageIndexHot { get; set; } = -1;
         public Image LargeGlyphHot { get; set; }
+        public Image LargeImage { get { return ImageOptions.LargeImage; } set { ImageOptions.LargeImage = value; } }
     }
     public class BarCheckItem : BarItem
     {
@@ -325,6 +326,7 @@ namespace DevExpress.XtraBars
         public bool AutoFillWidth { get; set; }
         public BarItemCaptionAlignment CaptionAlignment { get; set; }
         public bool CanOpenEdit { get; set; } = true;
+        public DevExpress.Utils.EditorShowMode EditorShowMode { get; set; }
         public object EditValue
         {
             get { return editValue; }

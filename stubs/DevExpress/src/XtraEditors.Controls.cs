@@ -259,9 +259,10 @@ namespace DevExpress.XtraEditors.Controls
         public object Tag { get; set; }
         public override string ToString() { return Description; }
     }
-    public class RadioGroupItemCollection : CollectionBase
+    public class RadioGroupItemCollection : CollectionBase, IEnumerable<RadioGroupItem>
     {
         public event EventHandler CollectionChanged;
+        IEnumerator<RadioGroupItem> IEnumerable<RadioGroupItem>.GetEnumerator() { foreach (RadioGroupItem i in List) yield return i; }
         public RadioGroupItem this[int index] { get { return (RadioGroupItem)List[index]; } }
         public int Add(RadioGroupItem item) { return List.Add(item); }
         public void AddRange(RadioGroupItem[] items) { foreach (var i in items) List.Add(i); }

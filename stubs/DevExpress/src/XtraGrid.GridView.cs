@@ -630,6 +630,7 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         public GridColumn Column { get; private set; }
         public Rectangle Bounds { get; set; }
         public Rectangle CellValueRect { get; set; }
+        public Rectangle CellButtonRect { get; set; }
         public DevExpress.XtraEditors.ViewInfo.BaseEditViewInfo ViewInfo { get; set; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public object CellValue { get; set; }

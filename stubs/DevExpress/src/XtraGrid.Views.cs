@@ -877,6 +877,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public ViewColumnFilterInfo this[GridColumn column] { get { return Items().FirstOrDefault(i => i.Column == column); } }
         public string Expression { get { return view.ActiveFilterString; } }
         public CriteriaOperator Criteria { get { return hasOwnCriteria ? criteria : view.ActiveFilterCriteria; } }
+        public bool IsEmpty { get { return ReferenceEquals(Criteria, null) && Count == 0; } }
         public void Add(GridColumn column, ColumnFilterInfo filter) { column.FilterInfo = filter; }
         public void Add(ViewColumnFilterInfo info) { info.Column.FilterInfo = info.Filter; }
         public void Remove(GridColumn column) { column.FilterInfo = ColumnFilterInfo.Empty; }

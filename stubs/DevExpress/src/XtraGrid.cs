@@ -446,7 +446,7 @@ namespace DevExpress.XtraEditors
         public string Expression { get; set; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
     }
-    public abstract class FormatConditionRuleMinMaxBase : FormatConditionRuleBase
+    public class FormatConditionRuleMinMaxBase : FormatConditionRuleBase
     {
         public FormatConditionValueType MinimumType { get; set; }
         public FormatConditionValueType MaximumType { get; set; }

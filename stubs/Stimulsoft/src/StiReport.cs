@@ -41,6 +41,21 @@ namespace Stimulsoft.Report
             _document = null;
         }
 
+        /// <summary>The report template as a designer saves it.</summary>
+        public byte[] SavePackedReportToByteArray()
+        {
+            if (_template == null)
+            {
+                throw new InvalidOperationException("No report template has been loaded.");
+            }
+            return _template;
+        }
+
+        /// <summary>The designer window is not here: nothing is opened.</summary>
+        public void Design()
+        {
+        }
+
         public void Render()
         {
             if (_template == null)

@@ -9,6 +9,15 @@ CREATE TABLE IF NOT EXISTS "ACCESSCODEEX" (
   "AccessCodeDescription" TEXT
 );
 
+CREATE TABLE IF NOT EXISTS "CribStatistics" (
+  "CribStatisticsNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "StatisticsType" INTEGER,
+  "Crib" INTEGER,
+  "BinCount" INTEGER,
+  "StatisticsDate" TEXT,
+  "StatisticsValue" NUMERIC
+);
+
 CREATE TABLE IF NOT EXISTS "ATRSettings" (
   "ATRSettingsNo" INTEGER PRIMARY KEY AUTOINCREMENT,
   "SettingsTemplateNo" INTEGER,
@@ -432,7 +441,8 @@ CREATE TABLE IF NOT EXISTS "CribSpace" (
   "Crib" INTEGER,
   "CribSpaceDescription" TEXT,
   "CribBinPrefix" TEXT,
-  "BoxSize" TEXT
+  "BoxSize" TEXT,
+  "FreeSpace" INTEGER
 );
 
 CREATE TABLE IF NOT EXISTS "CribType" (
@@ -1008,6 +1018,13 @@ CREATE TABLE IF NOT EXISTS "NetStat" (
   "Action" TEXT
 );
 
+CREATE TABLE IF NOT EXISTS "LoginHistory" (
+  "LoginHistoryNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "EmployeeID" TEXT,
+  "LoginHistoryDate" DATETIME,
+  "LoginEventType" INTEGER
+);
+
 CREATE TABLE IF NOT EXISTS "NetStatX" (
   "StationNumber" INTEGER PRIMARY KEY,
   "StationOwner" INTEGER,
@@ -1017,7 +1034,9 @@ CREATE TABLE IF NOT EXISTS "NetStatX" (
   "LastSyncDate" DATETIME,
   "MachineData" TEXT,
   "DeviceComputerName" TEXT,
-  "BatteryLevel" INTEGER
+  "BatteryLevel" INTEGER,
+  "NotifyStatus" INTEGER,
+  "NotifyStatusDate" DATETIME
 );
 
 CREATE TABLE IF NOT EXISTS "PO" (
@@ -1025,7 +1044,11 @@ CREATE TABLE IF NOT EXISTS "PO" (
   "VendorPO" TEXT,
   "VendorNumber" TEXT,
   "POStatusNo" INTEGER,
-  "Type" INTEGER
+  "Type" INTEGER,
+  "SiteID" TEXT,
+  "SalesTaxPercent" NUMERIC,
+  "EMailAddress" TEXT,
+  "PODate" DATETIME
 );
 
 CREATE TABLE IF NOT EXISTS "PODETAIL" (
@@ -1056,7 +1079,8 @@ CREATE TABLE IF NOT EXISTS "PODETAIL" (
   "User3" TEXT,
   "User4" TEXT,
   "User5" TEXT,
-  "User6" TEXT
+  "User6" TEXT,
+  "ReceivedToCribBin" TEXT
 );
 
 CREATE TABLE IF NOT EXISTS "POStatus" (
@@ -1221,6 +1245,19 @@ CREATE TABLE IF NOT EXISTS "ReportSchedule" (
 CREATE TABLE IF NOT EXISTS "ReportScheduleInterval" (
   "ReportScheduleIntervalNo" INTEGER PRIMARY KEY AUTOINCREMENT,
   "IntervalDescription" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "RangerSelection" (
+  "RangerSelectionNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "ReportSectionId" INTEGER,
+  "SelOrder" INTEGER,
+  "DataName" TEXT,
+  "LabelName" TEXT,
+  "SelType" INTEGER,
+  "SortDir" INTEGER,
+  "LuTable" TEXT,
+  "LuColumns" TEXT,
+  "LuColumn" TEXT
 );
 
 CREATE TABLE IF NOT EXISTS "ReportSection" (
@@ -2298,3 +2335,59 @@ CREATE TABLE IF NOT EXISTS "_SessionData" (
 INSERT OR IGNORE INTO "GlobalSettings" ("KeyName", "Int") VALUES ('Database_UpdateRevision2', 932);
 INSERT OR IGNORE INTO "GlobalSettings" ("KeyName", "Int") VALUES ('Database_Revision', 932);
 INSERT OR IGNORE INTO "GlobalSettings" ("KeyName", "Int") VALUES ('CNSDatabase_UpdateRevision', 8);
+
+CREATE TABLE IF NOT EXISTS "Template" (
+  "TemplateID" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "TemplateName" TEXT,
+  "Label1" TEXT,
+  "Label2" TEXT,
+  "Label3" TEXT,
+  "Label4" TEXT,
+  "Label5" TEXT,
+  "Label6" TEXT,
+  "Label7" TEXT,
+  "Label8" TEXT,
+  "Label9" TEXT,
+  "Label10" TEXT,
+  "Label11" TEXT,
+  "Label12" TEXT,
+  "Label13" TEXT,
+  "Label14" TEXT,
+  "Label15" TEXT,
+  "Label16" TEXT,
+  "Label17" TEXT,
+  "Label18" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "RecoveryBill" (
+  "RecoveryBillNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "RecBillNumber" TEXT,
+  "RecBillVendorNumber" TEXT,
+  "RecBillSiteID" TEXT,
+  "RecBillStatusNo" INTEGER,
+  "RecBillStatusDate" DATETIME,
+  "RecBillCreateDate" DATETIME,
+  "RecBillCreatedByID" TEXT,
+  "RecBillApproveDate" DATETIME,
+  "RecBillApprovedByID" TEXT,
+  "RecBillInvoiceDate" DATETIME,
+  "RecBillInvoicedByID" TEXT,
+  "RecBillStartDate" DATETIME,
+  "RecBillEndDate" DATETIME,
+  "RecBillComments" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "RecoveryBillDetail" (
+  "RecBillDetailNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "RecoveryBillNo" INTEGER,
+  "RecBillTransNo" INTEGER,
+  "RecBillItemNumber" TEXT,
+  "RecBillCribBin" TEXT,
+  "RecoveryQuantity" INTEGER,
+  "RecBillPrice" NUMERIC
+);
+
+-- supplier lines with their blanket PO (read by VAltVendorWithBlanketPO)
+CREATE VIEW IF NOT EXISTS "VAltVendorWithBlanketPO" AS
+  SELECT AltVendor."RecNumber", AltVendor."ItemNumber", AltVendor."VendorNumber", AltVendor."Comments", AltVendor."VendorItemNumber", AltVendor."MinOrder", AltVendor."CaseSize", AltVendor."PriceExpiration", AltVendor."Cost", AltVendor."BreakQuantity1", AltVendor."Cost1", AltVendor."BreakQuantity2", AltVendor."Cost2", AltVendor."BreakQuantity3", AltVendor."Cost3", AltVendor."BreakQuantity4", AltVendor."Cost4", AltVendor."BreakQuantity5", AltVendor."Cost5", AltVendor."BreakQuantity6", AltVendor."Cost6", AltVendor."SalesTaxable", AltVendor."AutoPurchase", AltVendor."DistCost", AltVendor."UnitOfMeasure", AltVendor."AllowAsSubstitute", AltVendor."BlanketPONo", BlanketPO."BlanketNumber", BlanketPO."ExpirationDate", BlanketPO."InactiveBlanketPO" AS "BlanketPOInactive"
+  FROM AltVendor LEFT JOIN BlanketPO ON BlanketPO."BlanketPONo" = AltVendor."BlanketPONo";

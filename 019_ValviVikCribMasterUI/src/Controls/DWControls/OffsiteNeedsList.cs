@@ -24,6 +24,7 @@ using DevExpress.Accessibility;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
 using STATION = ValviVik.CribMaster.Data.DW.STATION;
+using Crib = ValviVik.CribMaster.Data.Crib;
 
 namespace ValviVik.CribMaster.UI.Controls.DWControls
 {

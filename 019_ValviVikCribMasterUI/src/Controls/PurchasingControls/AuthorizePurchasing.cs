@@ -182,7 +182,7 @@ namespace ValviVik.CribMaster.UI.Controls.PurchasingControls
 
             else if (ActionType == PurchaseActionType.Check)
             {
-                NewPOStatus = POStatuses.Request;
+                NewPOStatus = POStatuses.Requested;
                 // Check mode starts with a batch id of -1 rather than null, so the purchaser is
                 // created with a batch.
                 BatchId = -1;
@@ -214,9 +214,9 @@ namespace ValviVik.CribMaster.UI.Controls.PurchasingControls
             }
             // Users without the "Create Purchase Orders" right are forced to Request, and every
             // other status choice is disabled.
-            if (NewPOStatus != POStatuses.Request && !SecurityManager.Global.CurrentUserHasAccessTo("Purchasing:Create Purchase Orders"))
+            if (NewPOStatus != POStatuses.Requested && !SecurityManager.Global.CurrentUserHasAccessTo("Purchasing:Create Purchase Orders"))
             {
-                this.NewPOStatus = POStatuses.Request;
+                this.NewPOStatus = POStatuses.Requested;
                 this.barItemApproved.Enabled = false;
                 this.barItemOrder.Enabled = false;
                 this.barItemQuote.Enabled = false;
@@ -673,7 +673,7 @@ namespace ValviVik.CribMaster.UI.Controls.PurchasingControls
             bool bNewTransfersMade = false;
             // Surplus transfers are only looked for when authorizing straight to OnOrder, the
             // global TransferSurplus setting is on, and the user may transfer items.
-            if (purchaser.Action == PurchaseActionType.Authorize && NewPOStatus == POStatuses.OnOrder
+            if (purchaser.Action == PurchaseActionType.Authorize && NewPOStatus == POStatuses.Ordered
                 && GlobalSettingsCache.Get("Purchasing", "TransferSurplus", false)
                 && SecurityManager.Global.CurrentUserHasAccessTo("Transfers:Transfer Items"))
             {

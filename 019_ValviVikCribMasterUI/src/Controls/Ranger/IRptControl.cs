@@ -1,3 +1,5 @@
+using ValviVik.CribMaster.BOL.Ranger;
+
 namespace ValviVik.CribMaster.UI.Controls.Ranger
 {
     /// <summary>
@@ -13,5 +15,7 @@ namespace ValviVik.CribMaster.UI.Controls.Ranger
         bool AllowsWarehouse();
 
         void EndEdit();
+
+        void SetRangerBO(RangerBO therangerbo);
     }
 }

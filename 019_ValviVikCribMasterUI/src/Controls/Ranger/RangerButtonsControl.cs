@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using Csla.Core;
 using DevExpress.XtraBars;
 using DevExpress.XtraTab;
+using ValviVik.CribMaster.BOL.Importing;
 using ValviVik.CribMaster.BOL.Managers;
 using ValviVik.CribMaster.BOL.Ranger;
 using ValviVik.CribMaster.Crystal;

@@ -24,7 +24,7 @@ namespace ValviVik.CribMaster.UI.Controls.Ranger {
         /// </summary>
         private void InitializeComponent() {
             this.mainLayoutControl = new DevExpress.XtraLayout.LayoutControl();
-            this.checkGridControl1 = new ValviVik.CribMaster.UI.Controls.Ranger.CheckGridControl();
+            this.checkGridControl1 = new ValviVik.CribMaster.UI.Controls.CheckGridControl();
             this.mainLayoutControlGroup = new DevExpress.XtraLayout.LayoutControlGroup();
             this.layoutControlItem1 = new DevExpress.XtraLayout.LayoutControlItem();
             ((System.ComponentModel.ISupportInitialize)(this.mainLayoutControl)).BeginInit();

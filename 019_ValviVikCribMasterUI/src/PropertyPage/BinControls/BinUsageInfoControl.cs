@@ -10,6 +10,7 @@ using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.UI.Controls;
 using ValviVik.CribMaster.UI.Util;
 using Csla.WORMapper.Util;
+using SecurityManager = ValviVik.CribMaster.BOL.WxUser.SecurityManager;
 
 namespace ValviVik.CribMaster.UI.PropertyPage.BinControls
 {

@@ -20,6 +20,7 @@ using ValviVik.CribMaster.UI.PropertyPage.EmployeeControls;
 using DevExpress.XtraBars;
 using DevExpress.XtraTreeList;
 using static ValviVik.CribMaster.BOL.WxUser.SecurityManager;
+using WxUser = ValviVik.CribMaster.BOL.WxUser;
 
 namespace ValviVik.CribMaster.UI.PropertyPage.EmployeeControls
 {

@@ -6,6 +6,7 @@ using ValviVik.CribMaster.UI.Util;
 using static ValviVik.CribMaster.BOL.WxUser.SecurityManager;
 using Csla.WORMapper;
 using ValviVik.CribMaster.BOL;
+using SecurityManager = ValviVik.CribMaster.BOL.WxUser.SecurityManager;
 
 namespace ValviVik.CribMaster.UI.PropertyPage.EmployeeTabs {
     public  partial class EmployeeCraftCodesCntrl : ValviVik.CribMaster.UI.Controls.DelayedBindingControl {

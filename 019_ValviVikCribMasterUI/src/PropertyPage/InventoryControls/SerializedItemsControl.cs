@@ -14,6 +14,7 @@ using Csla.Core;
 using System.Drawing;
 using ValviVik.CribMaster.UI.Properties;
 using Dispatcher = ValviVik.CribMaster.UI.Commands.Dispatcher;
+using WxUser = ValviVik.CribMaster.BOL.WxUser;
 
 namespace ValviVik.CribMaster.UI.PropertyPage.InventoryControls
 {

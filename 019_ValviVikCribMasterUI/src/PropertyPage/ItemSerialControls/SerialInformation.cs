@@ -137,7 +137,7 @@ namespace ValviVik.CribMaster.UI.PropertyPage.ItemSerialControls {
 			if (null != item) {
 				// Only certified-system kits can be locked, and only by users holding the kit lock
 				// permission.
-				bool itemIsLockableKit = (null != item.Item) && item.Item.IsCertifiedSystem && item.Item.IsItemType(ItemTypes.KIT);
+				bool itemIsLockableKit = (null != item.Item) && item.Item.IsCertifiedSystem && item.Item.IsItemType(ItemTypes.Kit);
 				lockedCheckEdit.Enabled = itemIsLockableKit && SecurityManager.Global.CurrentUserHasAccessTo("Kit:Lock/Unlock Assembly");
 
 				// The bin as loaded, used to restore it when the user toggles through a status
@@ -315,7 +315,7 @@ namespace ValviVik.CribMaster.UI.PropertyPage.ItemSerialControls {
 		protected void ShowOrHideExpirationDateRecalcButton() {
 			ItemSerial item = this.CurrentItemSerial;
 			if (item != null) {
-				if (item.IsItemType(ItemTypes.KIT) == true) {
+				if (item.IsItemType(ItemTypes.Kit) == true) {
 					// Buttons[1] is the Redo recalculate button added in InitializeComponent;
 					// expiration recalculation is offered only for kits.
 					this.expirationDateDateEdit.Properties.Buttons[1].Visible = true;

@@ -544,7 +544,7 @@ namespace ValviVik.CribMaster.UI.PropertyPage.RequestControls
             this.reqDetVendorNumberPopupGridEdit.TableName = "VENDOR";
             this.reqDetVendorNumberPopupGridEdit.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.Standard;
             this.reqDetVendorNumberPopupGridEdit.GetDataEvent += new ValviVik.CribMaster.UI.Controls.GetDataEventHandler(this.vendorNumberPopupGridEdit_GetDataEvent);
-            this.reqDetVendorNumberPopupGridEdit.OnGetForceReload += new ValviVik.CribMaster.UI.Controls.GetResultEventHandler(this.vendorNumberPopupGridEdit_OnGetForceReload);
+            this.reqDetVendorNumberPopupGridEdit.OnGetForceReload += new ValviVik.CribMaster.UI.GetResultEventHandler(this.vendorNumberPopupGridEdit_OnGetForceReload);
             this.reqDetVendorNumberPopupGridEdit.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this.vendorNumberPopupGridEdit_ButtonClick);
             // 
             // reqDetMfrNumberTextEdit
@@ -654,7 +654,7 @@ namespace ValviVik.CribMaster.UI.PropertyPage.RequestControls
             this.reqDetItemNumberPopupGridEdit.TableName = "INVENTRY";
             this.reqDetItemNumberPopupGridEdit.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.Standard;
             this.reqDetItemNumberPopupGridEdit.GetDataEvent += new ValviVik.CribMaster.UI.Controls.GetDataEventHandler(this.reqDetItemNumberPopupGridEdit_GetDataEvent);
-            this.reqDetItemNumberPopupGridEdit.OnGetForceReload += new ValviVik.CribMaster.UI.Controls.GetResultEventHandler(this.reqDetItemNumberPopupGridEdit_OnGetForceReload);
+            this.reqDetItemNumberPopupGridEdit.OnGetForceReload += new ValviVik.CribMaster.UI.GetResultEventHandler(this.reqDetItemNumberPopupGridEdit_OnGetForceReload);
             // 
             // reqDetNoTextEdit
             // 

@@ -65,6 +65,12 @@ namespace ValviVik.CribMaster.BOL.Managers.IssueManager
             ValidationRules.CheckRules();
         }
 
+        /// <summary>Sets the bin and quantity of the issue.</summary>
+        public void Initialize(STATION bin, int quantity)
+        {
+            Initialize(bin, quantity, IssueBinFlags.None);
+        }
+
         /// <summary>Sets the bin, quantity and what the issue does (a reissue of a serial ID).</summary>
         public void Initialize(STATION bin, int quantity, IssueBinFlags flags, Actions action)
         {
@@ -100,9 +106,125 @@ namespace ValviVik.CribMaster.BOL.Managers.IssueManager
 
         public string ItemNumber { get { return _itemNumber; } }
 
-        public int Quantity { get { return _quantity; } }
+        public int Quantity { get { return _quantity; } set { if (_quantity != value) { _quantity = value; PropertyHasChanged("Quantity"); } } }
 
-        public IssueBinFlags Flags { get { return _flags; } }
+        /// <summary>The bin read once for this line (its stock, its item).</summary>
+        public STATION CurrentStation
+        {
+            get
+            {
+                if (_currentStation == null && !string.IsNullOrEmpty(_cribBin))
+                    _currentStation = STATION.Get(_cribBin);
+                return _currentStation;
+            }
+        }
+        [NonSerialized]
+        private STATION _currentStation;
+
+        /// <summary>The item's type and description.</summary>
+        public ItemTypes ItemType
+        {
+            get
+            {
+                INVENTRY item = CurrentStation == null ? null : CurrentStation.InventoryItem;
+                return (ItemTypes)(item == null ? 0 : item.ItemType ?? 0);
+            }
+        }
+
+        public string Description1
+        {
+            get
+            {
+                INVENTRY item = CurrentStation == null ? null : CurrentStation.InventoryItem;
+                return item == null ? null : item.Description1;
+            }
+        }
+
+        /// <summary>What the bin holds.</summary>
+        public int BinQuantity
+        {
+            get { return CurrentStation == null ? 0 : CurrentStation.BinQuantity ?? 0; }
+        }
+
+        /// <summary>The work order task item the line is picked for (0: none).</summary>
+        public int WOTaskItemNo { get; set; }
+
+        /// <summary>The item's issue step (its default quantity, at least 1).</summary>
+        public int DefaultQty
+        {
+            get
+            {
+                INVENTRY item = CurrentStation == null ? null : CurrentStation.InventoryItem;
+                return Math.Max(1, item == null ? 1 : item.DefaultQty ?? 1);
+            }
+        }
+
+        /// <summary>The most one line can issue: one of a serialized bin, else what the bin holds.</summary>
+        public int MaxQty
+        {
+            get { return _serialized ? 1 : Math.Max(BinQuantity, DefaultQty); }
+        }
+
+        /// <summary>The serial taken; setting it sets SerialID.</summary>
+        public ItemSerial ItemSerialObject
+        {
+            get { return string.IsNullOrEmpty(_serialID) ? null : WORMapperBusinessBase<ItemSerial>.Get(_serialID); }
+            set { SerialID = value == null ? null : value.SerialID; }
+        }
+
+        /// <summary>The RFID tag the line was scanned by, if any.</summary>
+        public RFID RFIDObject { get; set; }
+
+        public int? RFIDNo
+        {
+            get { return RFIDObject == null ? (int?)null : RFIDObject.RFIDNo; }
+        }
+
+        /// <summary>How the issue records usage, and the bin charged when it is another crib's.</summary>
+        public UsageType UsageType { get; set; } = UsageType.Standard;
+        public string UsageCribBin { get; set; }
+
+        /// <summary>Usage goes to the bin itself.</summary>
+        public void SetDefaultUsageType()
+        {
+            UsageType = UsageType.Standard;
+            UsageCribBin = null;
+        }
+
+        /// <summary>Takes the line from another bin of the same item.</summary>
+        public void ChangeCribBin(string cribBin)
+        {
+            StationObject = STATION.Get(cribBin);
+            _currentStation = null;
+            MarkDirty();
+            ValidationRules.CheckRules();
+        }
+
+        /// <summary>The components in the serialized kit taken (serials whose parent is its serial ID).</summary>
+        public List<KitManager.KitEssence> KitComponentList
+        {
+            get
+            {
+                if (string.IsNullOrEmpty(_serialID))
+                    return new List<KitManager.KitEssence>();
+                return WORMapperBusinessBase<ItemSerial>.GetList("ParentID = {0}", "SerialID", _serialID)
+                    .Select(s => new KitManager.KitEssence(_itemNumber, s)).ToList();
+            }
+        }
+
+        /// <summary>Whether the posting of this bin went through (ExecutedOK).</summary>
+        public TransactionFlags Flags { get; internal set; }
+
+        /// <summary>Marks the bin as added (issued) by its issue.</summary>
+        internal void MarkAdded()
+        {
+            _flags |= IssueBinFlags.Added;
+        }
+
+        public bool IsFlagSet(IssueBinFlags flag)
+        {
+            return (_flags & flag) == flag;
+        }
 
         public int? ReservationDetailNo
         {

@@ -16,7 +16,7 @@ namespace ValviVik.CribMaster.BOL.Managers.IssueManager
     /// warn (Options/OverdueItems 1) or stop (2) the issue.
     /// </summary>
     [Serializable]
-    public class IssueManager : BusinessBase<IssueManager>
+    public class IssueManager : BusinessBase<IssueManager>, IUserTableDataCache
     {
         /// <summary>What overdue checkouts do to an issue (Options/OverdueItems).</summary>
         public enum OverdueOptionType
@@ -31,7 +31,11 @@ namespace ValviVik.CribMaster.BOL.Managers.IssueManager
         public enum FilterOptions
         {
             None = 0,
-            PulledQuantities = 0x01
+            PulledQuantities = 0x01,
+            GlobalCrib = 0x02,
+            LimitToCrib = 0x04,
+            AllItems = 0x08,
+            KitItemsOnly = 0x10
         }
 
         /// <summary>The employee, work order, user fields and cribs an issue is fetched for.</summary>
@@ -126,7 +130,35 @@ namespace ValviVik.CribMaster.BOL.Managers.IssueManager
                         bin.Quantity, bin.ReservationDetailNo.Value);
             });
             bin.IsCommitted = true;
+            bin.Flags |= TransactionFlags.ExecutedOK;
+            bin.MarkAdded();
+            if (!string.IsNullOrEmpty(bin.SerialID) && bin.ItemType == ItemTypes.Gauge)
+            {
+                Gauge gauge = Gauge.Get(bin.SerialID);
+                if (gauge != null)
+                    GaugeCalibrationStatusList.Add(new GaugeCalibrationStatus(gauge.SerialId, gauge.NextCertifyDate));
+            }
             return this;
+        }
+
+        /// <summary>The gauges issued, with their calibration dates after the issue.</summary>
+        public List<GaugeCalibrationStatus> GaugeCalibrationStatusList { get; } = new List<GaugeCalibrationStatus>();
+
+        public int GaugeCalibrationStatusCount
+        {
+            get { return GaugeCalibrationStatusList.Count; }
+        }
+
+        /// <summary>Saved, the issue issues each of its bins not yet issued.</summary>
+        protected override void DataPortal_Insert()
+        {
+            foreach (IssueBin bin in BinList.Where(b => !b.IsCommitted && !string.IsNullOrEmpty(b.CribBin)).ToList())
+                IssueSingleBin(bin);
+        }
+
+        protected override void DataPortal_Update()
+        {
+            DataPortal_Insert();
         }
 
         /// <summary>A new reservation for the employee (with work order and user fields) holding the bins of the issue.</summary>
@@ -198,38 +230,136 @@ namespace ValviVik.CribMaster.BOL.Managers.IssueManager
         public string EmployeeID
         {
             get { return _employeeID; }
-            set { if (_employeeID != value) { _employeeID = value; PropertyHasChanged("EmployeeID"); } }
+            set { if (_employeeID != value) { _employeeID = value; _employee = null; PropertyHasChanged("EmployeeID"); OnChanged(EmployeeChanged); } }
         }
 
         public int? WONo
         {
             get { return _woNo; }
-            set { if (_woNo != value) { _woNo = value; PropertyHasChanged("WONo"); } }
+            set { if (_woNo != value) { _woNo = value; PropertyHasChanged("WONo"); OnChanged(WorkOrderChanged); } }
         }
 
-        public string User1 { get { return _user1; } set { if (_user1 != value) { _user1 = value; PropertyHasChanged("User1"); } } }
-        public string User2 { get { return _user2; } set { if (_user2 != value) { _user2 = value; PropertyHasChanged("User2"); } } }
-        public string User3 { get { return _user3; } set { if (_user3 != value) { _user3 = value; PropertyHasChanged("User3"); } } }
-        public string User4 { get { return _user4; } set { if (_user4 != value) { _user4 = value; PropertyHasChanged("User4"); } } }
-        public string User5 { get { return _user5; } set { if (_user5 != value) { _user5 = value; PropertyHasChanged("User5"); } } }
-        public string User6 { get { return _user6; } set { if (_user6 != value) { _user6 = value; PropertyHasChanged("User6"); } } }
+        public string User1 { get { return _user1; } set { if (_user1 != value) { _user1 = value; UserFieldChanged("User1"); } } }
+        public string User2 { get { return _user2; } set { if (_user2 != value) { _user2 = value; UserFieldChanged("User2"); } } }
+        public string User3 { get { return _user3; } set { if (_user3 != value) { _user3 = value; UserFieldChanged("User3"); } } }
+        public string User4 { get { return _user4; } set { if (_user4 != value) { _user4 = value; UserFieldChanged("User4"); } } }
+        public string User5 { get { return _user5; } set { if (_user5 != value) { _user5 = value; UserFieldChanged("User5"); } } }
+        public string User6 { get { return _user6; } set { if (_user6 != value) { _user6 = value; UserFieldChanged("User6"); } } }
+
+        [field: NonSerialized]
+        public event EventHandler EmployeeChanged;
+        [field: NonSerialized]
+        public event EventHandler WorkOrderChanged;
+        [field: NonSerialized]
+        public event EventHandler UserFieldContextChanged;
+
+        private void OnChanged(EventHandler handler)
+        {
+            if (handler != null)
+                handler(this, EventArgs.Empty);
+        }
+
+        private void UserFieldChanged(string name)
+        {
+            _userTableDataCache.IsLoaded = false;
+            PropertyHasChanged(name);
+            OnChanged(UserFieldContextChanged);
+        }
+
+        [NonSerialized]
+        private EMPLOYEE _employee;
+
+        /// <summary>The employee the items go to; null while none is chosen.</summary>
+        public EMPLOYEE Employee
+        {
+            get
+            {
+                if (_employee == null && !string.IsNullOrEmpty(_employeeID))
+                    _employee = EMPLOYEE.Get(_employeeID);
+                return _employee;
+            }
+        }
+
+        public string EmployeeName
+        {
+            get { return Employee == null ? null : Employee.Name; }
+        }
+
+        public WO GetWO()
+        {
+            return _woNo.HasValue ? WORMapperBusinessBase<WO>.Get(_woNo.Value) : null;
+        }
+
+        public string WOID
+        {
+            get { WO wo = GetWO(); return wo == null ? null : wo.WOID; }
+        }
+
+        /// <summary>Whether issues may take from bins of other cribs (Options/AllowIssueFromOtherCribs).</summary>
+        public static bool AllowIssueFromOtherCribs
+        {
+            get { return GlobalSettingsCache.Get("Options", "AllowIssueFromOtherCribs", false); }
+        }
+
+        /// <summary>Whether a user field value is set whose table refuses unrestricted items (User{n}ExcludeUnrestricted).</summary>
+        public bool IsExcludeUnrestricted()
+        {
+            string[] values = { _user1, _user2, _user3, _user4, _user5, _user6 };
+            return UserTableInfoList.GlobalList.Any(info => info.ExcludeUnrestricted && !string.IsNullOrEmpty(values[info.TableIndex]));
+        }
+
+        /// <summary>Whether a bin of the issue raises a FOD event.</summary>
+        public bool IsFODTransaction()
+        {
+            return BinList.Any(b => !b.IsCommitted && b.IsFlagSet(IssueBinFlags.FodEvent));
+        }
+
+        /// <summary>The filter (over INVENTRY) of the items the issue may pick: with KitItemsOnly only kit items.</summary>
+        public SQLFilterBuilder GetItemFilter(FilterOptions options)
+        {
+            var filter = new SQLFilterBuilder("INVENTRY.ItemNumber IN (SELECT STATION.Item FROM STATION WHERE ");
+            filter.Append(GetBinItemFilter(options));
+            filter.Append(")");
+            if ((options & FilterOptions.KitItemsOnly) != 0)
+                filter.Append(" AND INVENTRY.ItemNumber IN (SELECT KitNumber FROM KIT)");
+            return filter;
+        }
+
+        private readonly UserTableDataCache _userTableDataCache = new UserTableDataCache();
+
+        bool IUserTableDataCache.IsCacheLoaded { get { return _userTableDataCache.IsLoaded; } }
+
+        UserTableDataCache IUserTableDataCache.UserTableDataCache
+        {
+            get
+            {
+                if (!_userTableDataCache.IsLoaded)
+                    UserTableInfo.LoadUserTableDataCache(this);
+                return _userTableDataCache;
+            }
+        }
 
         /// <summary>
-        /// The filter (over STATION joined to INVENTRY) of the bins of the fetched cribs this
+        /// The filter (over STATION) of the bins of the fetched cribs (else the current crib) this
         /// issue may take from: with PulledQuantities only bins holding stock; items with item
         /// limits only where a limit row is for no craft or for one of the employee's crafts.
         /// </summary>
         public SQLFilterBuilder GetBinItemFilter(FilterOptions options)
         {
             var filter = new SQLFilterBuilder();
-            if (_cribList.Count > 0)
+            if ((options & FilterOptions.LimitToCrib) != 0)
+                filter.Append(new SQLFilterBuilder("STATION.Crib = {0}", ContextHelper.CurrentCrib));
+            else if ((options & (FilterOptions.GlobalCrib | FilterOptions.AllItems)) != 0)
+                filter.Append("1 = 1");
+            else if (_cribList.Count > 0)
                 filter.Append("STATION.Crib IN (" + string.Join(", ", _cribList.Select(c => c.ToString())) + ")");
             else
-                filter.Append("1 = 0");
+                filter.Append(new SQLFilterBuilder("STATION.Crib = {0}", ContextHelper.CurrentCrib));
             if ((options & FilterOptions.PulledQuantities) != 0)
                 filter.Append(" AND COALESCE(STATION.BinQuantity, 0) > 0");
-            filter.Append(new SQLFilterBuilder(" AND (NOT EXISTS (SELECT 1 FROM ITEMLIMIT L WHERE L.ItemNumber = INVENTRY.ItemNumber)"
-                + " OR EXISTS (SELECT 1 FROM ITEMLIMIT L WHERE L.ItemNumber = INVENTRY.ItemNumber AND (L.CraftCode IS NULL OR L.CraftCode = ''"
+            if ((options & FilterOptions.AllItems) == 0)
+                filter.Append(new SQLFilterBuilder(" AND (NOT EXISTS (SELECT 1 FROM ITEMLIMIT L WHERE L.ItemNumber = STATION.Item)"
+                + " OR EXISTS (SELECT 1 FROM ITEMLIMIT L WHERE L.ItemNumber = STATION.Item AND (L.CraftCode IS NULL OR L.CraftCode = ''"
                 + " OR L.CraftCode IN (SELECT CraftCode FROM EmployeeCraft WHERE EmployeeID = {0}))))", _employeeID ?? string.Empty));
             return filter;
         }

@@ -54,6 +54,9 @@ namespace ValviVik.CribMaster.BOL.Managers.IssueManager
 
         public CHECKOUT CurrentCheckOut { get { return _checkout; } }
 
+        /// <summary>Set once the return has been posted by ReturnManager.Update.</summary>
+        public bool IsCommitted { get; internal set; }
+
         public string ItemNumber { get { return _checkout != null ? _checkout.Item : _station.Item; } }
 
         /// <summary>The bin the return goes into: the checkout's bin unless another is set.</summary>

@@ -109,6 +109,7 @@ namespace ValviVik.CribMaster.BOL.Managers.IssueManager
                         User1 = _user1, User2 = _user2, User3 = _user3, User4 = _user4, User5 = _user5, User6 = _user6,
                         LotNo = bin.LotNo, BatchId = BatchId, ReasonCode = bin.TransReasonCode, TransDate = now
                     });
+                    bin.IsCommitted = true;
                     continue;
                 }
                 var entry = new CribStock.Entry
@@ -129,6 +130,7 @@ namespace ValviVik.CribMaster.BOL.Managers.IssueManager
                     CribStock.Transfer(transaction, checkoutBin, bin.CribBin, bin.Quantity, bin.CurrentCheckOut.SerialID, bin.LotNo);
                 if (bin.HomeCrib.HasValue && !string.IsNullOrEmpty(bin.CurrentCheckOut.SerialID))
                     transaction.ExecuteCommand("UPDATE ItemSerial SET HomeCrib = {0} WHERE SerialID = {1}", bin.HomeCrib.Value, bin.CurrentCheckOut.SerialID);
+                bin.IsCommitted = true;
             }
         }
     }

@@ -39,7 +39,35 @@ namespace ValviVik.CribMaster.BOL.Managers.Receiving
             DefaultQuantities,
             OnlyRecordIfNotReceived,
             ToInspectionNoBin,
-            InspectPass
+            InspectPass,
+            Receive = DefaultQuantities,
+            Received = DefaultQuantities,
+            Inspect = ToInspectionNoBin,
+            SendToInspection = ToInspectionNoBin
+        }
+
+        /// <summary>The UPC (or item number, or confirm number) last scanned or typed.</summary>
+        public string UPCorBarCode { get; set; }
+
+        /// <summary>The TRANS batch of the last receive.</summary>
+        public int? BatchId { get; private set; }
+
+        /// <summary>How many lines the last save went through.</summary>
+        public int ProcessedCount { get; private set; }
+
+        /// <summary>One more of the line comes in.</summary>
+        public void IncrementReceiveQty(ReceiveOneItem item)
+        {
+            item.RecdQuantity = item.RecdQuantity + 1;
+        }
+
+        /// <summary>The lines sent to inspection and not yet received, of the current crib unless AllCribs.</summary>
+        public string GetInspectFilter()
+        {
+            string filter = "RECEIVED IS NULL AND TOINSPECTIONDATE IS NOT NULL";
+            if (!AllCribs)
+                filter += string.Format(" AND CRIB = {0}", ContextHelper.CurrentCrib);
+            return filter;
         }
 
         public Mode ReceiveMode { get; set; }
@@ -81,6 +109,7 @@ namespace ValviVik.CribMaster.BOL.Managers.Receiving
                 items.AddRange(_receiveList);
             string employee = EMPLOYEE.GetCurrentUserId();
             DateTime now = DateTimeHelper.CurrentTime;
+            ProcessedCount = 0;
             foreach (ReceiveOneItem item in items)
             {
                 if (item.RecdQuantity <= 0 && !item.MarkedComplete)
@@ -91,11 +120,15 @@ namespace ValviVik.CribMaster.BOL.Managers.Receiving
                     if (line != null && line.Received.HasValue)
                         continue;
                 }
+                ProcessedCount++;
+                item.Saved = true;
                 if (ReceiveMode == Mode.ToInspectionNoBin)
                 {
                     transaction.ExecuteCommand("UPDATE PODETAIL SET ToInspectionDate = {0} WHERE ID = {1}", now, item.PODetailID);
                     continue;
                 }
+                if (BatchId == null && item.RecdQuantity > 0)
+                    BatchId = CribStock.NextBatchId(transaction);
                 if (ReceiveMode == Mode.InspectPass)
                     transaction.ExecuteCommand("UPDATE PODETAIL SET ToInspectionDate = NULL WHERE ID = {0}", item.PODetailID);
                 if (item.RecdQuantity > 0)
@@ -105,7 +138,7 @@ namespace ValviVik.CribMaster.BOL.Managers.Receiving
                     if (bin == null)
                         throw new InvalidOperationException(string.Format("Receive into '{0}': no such bin.", cribBin));
                     transaction.ExecuteCommand("UPDATE STATION SET BinQuantity = COALESCE(BinQuantity, 0) + {0} WHERE CribBin = {1}", item.RecdQuantity, cribBin);
-                    CribStock.Record(transaction, bin, ReceiveType, item.RecdQuantity, new CribStock.Entry { EmployeeID = employee, LotNo = item.LotNo, TransDate = now });
+                    CribStock.Record(transaction, bin, ReceiveType, item.RecdQuantity, new CribStock.Entry { EmployeeID = employee, LotNo = item.LotNo, TransDate = now, BatchId = BatchId });
                     transaction.ExecuteCommand("UPDATE PODETAIL SET Quantity = Quantity - {0} WHERE ID = {1}", item.RecdQuantity, item.PODetailID);
                     if (!string.IsNullOrEmpty(FirstSerialID))
                     {
@@ -251,6 +284,31 @@ namespace ValviVik.CribMaster.BOL.Managers.Receiving
             return WORMapperBusinessBase<PODETAIL>.Get(ID);
         }
 
+        /// <summary>Whether the last save of the selector went through this line.</summary>
+        internal bool Saved { get; set; }
+
+        public bool IsSaved()
+        {
+            return Saved;
+        }
+
+        /// <summary>When the line was sent to inspection (null: not in inspection).</summary>
+        public DateTime? ToInspectionDate
+        {
+            get { PODETAIL line = GetPODetail(); return line == null ? null : line.ToInspectionDate; }
+        }
+
+        /// <summary>The UPC and the vendor's confirmation number of the line, which a scan may match.</summary>
+        public string UPCCode
+        {
+            get { PODETAIL line = GetPODetail(); return line == null ? null : line.UPCCode; }
+        }
+
+        public string ConfirmNumber
+        {
+            get { PODETAIL line = GetPODetail(); return line == null ? null : line.ConfirmNumber; }
+        }
+
         /// <summary>The PO line that holds what was received of this line (this line, or the part split off from it).</summary>
         public int ActualPODReceiveID { get; internal set; }
 
@@ -312,7 +370,7 @@ namespace ValviVik.CribMaster.BOL.Managers.Receiving
 
         public static ReceiveOneItemList GetList(string filter)
         {
-            string sql = "SELECT ID, PONUMBER, ITEM, CRIBBIN, CRIB, QUANTITY, ITEMDESCRIPTION, VENDORPO, DATEORDERED FROM (SELECT P.ID AS ID, P.PONumber AS PONUMBER, P.Item AS ITEM, P.CribBin AS CRIBBIN, S.Crib AS CRIB, P.Quantity AS QUANTITY, P.Received AS RECEIVED, P.ItemDescription AS ITEMDESCRIPTION, O.VendorPO AS VENDORPO, P.DateOrdered AS DATEORDERED"
+            string sql = "SELECT ID, PONUMBER, ITEM, CRIBBIN, CRIB, QUANTITY, ITEMDESCRIPTION, VENDORPO, DATEORDERED FROM (SELECT P.ID AS ID, P.PONumber AS PONUMBER, P.Item AS ITEM, P.CribBin AS CRIBBIN, S.Crib AS CRIB, P.Quantity AS QUANTITY, P.Received AS RECEIVED, P.ToInspectionDate AS TOINSPECTIONDATE, P.ItemDescription AS ITEMDESCRIPTION, O.VendorPO AS VENDORPO, P.DateOrdered AS DATEORDERED"
                 + " FROM PODETAIL P LEFT JOIN STATION S ON S.CribBin = P.CribBin LEFT JOIN PO O ON O.PONumber = P.PONumber) R"
                 + (string.IsNullOrEmpty(filter) ? string.Empty : " WHERE " + filter)
                 + " ORDER BY PONUMBER, ID";
@@ -339,8 +397,22 @@ namespace ValviVik.CribMaster.BOL.Managers.Receiving
         {
             ScrapOneItem result = Create();
             result._poDetailID = detail.ID;
+            result.Quantity = detail.Quantity ?? 0;
+            result.Item = detail.Item;
+            PO po = detail.PONumber.HasValue ? WORMapperBusinessBase<PO>.Get(detail.PONumber.Value) : null;
+            result.VendorPONumber = po == null ? null : po.VendorPO;
             result.MarkDirty();
             return result;
+        }
+
+        /// <summary>The line's open quantity when the scrap was made, its item and its vendor PO number.</summary>
+        public int Quantity { get; private set; }
+        public string Item { get; private set; }
+        public string VendorPONumber { get; private set; }
+
+        public PODETAIL GetPODetail()
+        {
+            return WORMapperBusinessBase<PODETAIL>.Get(_poDetailID);
         }
 
         public int ScrapQuantity { get; set; }
@@ -357,6 +429,40 @@ namespace ValviVik.CribMaster.BOL.Managers.Receiving
                     new CribStock.Entry { EmployeeID = EMPLOYEE.GetCurrentUserId(), ReasonCode = TransReasonCode });
             transaction.ExecuteCommand("UPDATE PODETAIL SET Quantity = Quantity - {0} WHERE ID = {1}", ScrapQuantity, _poDetailID);
             transaction.ExecuteCommand("UPDATE PODETAIL SET Received = {0} WHERE ID = {1} AND Quantity <= 0", DateTimeHelper.CurrentTime, _poDetailID);
+        }
+    }
+
+    /// <summary>
+    /// Takes a PO line back out of inspection: saved, the line is no longer dated into
+    /// inspection and is received again as any open line.
+    /// </summary>
+    [Serializable]
+    public class UninspectOneItem : TransactionableObject<UninspectOneItem>
+    {
+        private int _poDetailID;
+
+        public static UninspectOneItem Create(ReceiveOneItem item)
+        {
+            UninspectOneItem result = Create();
+            result._poDetailID = item.PODetailID;
+            result.MarkDirty();
+            return result;
+        }
+
+        public PODETAIL GetPODetail()
+        {
+            return WORMapperBusinessBase<PODETAIL>.Get(_poDetailID);
+        }
+
+        /// <summary>When the line went into inspection, as the line is now (null once taken out).</summary>
+        public DateTime? ToInspectionDate
+        {
+            get { PODETAIL line = GetPODetail(); return line == null ? null : line.ToInspectionDate; }
+        }
+
+        public override void Update(TransactionContext transaction)
+        {
+            transaction.ExecuteCommand("UPDATE PODETAIL SET ToInspectionDate = NULL WHERE ID = {0} AND Received IS NULL", _poDetailID);
         }
     }
 
@@ -384,6 +490,12 @@ namespace ValviVik.CribMaster.BOL.Managers.Receiving
 
         /// <summary>The purchase order the failed part goes back on.</summary>
         public int? ReturnPONumber { get; private set; }
+
+        /// <summary>The pending (return) order the failed part is bought back through, if any.</summary>
+        public int? PendingOrderID { get; set; }
+
+        /// <summary>Whether the return goes on the line's original PO (replacement expected).</summary>
+        public bool AddToOriginalPOforReturns { get; set; }
 
         public override void Update(TransactionContext transaction)
         {

@@ -69,6 +69,12 @@ namespace ValviVik.CribMaster.BOL.Managers.SerialItemManager
             return Gauge.CalibrationReason.None;
         }
 
+        public static bool CanIssueGauge(Gauge gauge)
+        {
+            string reason;
+            return CanIssueGauge(gauge, out reason);
+        }
+
         public static bool CanIssueGauge(Gauge gauge, out string reason)
         {
             reason = null;

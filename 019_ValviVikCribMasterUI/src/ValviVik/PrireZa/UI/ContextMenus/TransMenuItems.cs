@@ -45,7 +45,7 @@ namespace ValviVik.CribMaster.UI.ContextMenus
 			});
 			// Starts a new group, so the reprint and lot-number items are separated from the item
 			// actions above.
-			WxContextMenuManager.AddMenuItem(new WxMenuCommandDispatcherArgs(e, "ReprintIssueReturnLabels", target), startNewGroup: true);
+			WxContextMenuManager.AddMenuItem(new WxMenuCommandDispatcherArgs(e, "ReprintIssueReturnLabels", target), bStartNewGroup: true);
 
             WxContextMenuManager.AddMenuItem(new WxMenuCommandDispatcherArgs(e, "ChangeTransactionLotNumber", target)
             {

@@ -2,11 +2,12 @@ using System;
 using System.Windows.Forms;
 using ValviVik.CribMaster.BOL;
 using ValviVik.CribMaster.BOL.Managers;
+using ValviVik.CribMaster.BOL.Managers.IssueManager;
 using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.Util;
 namespace ValviVik.CribMaster.UI.Controls {
 	public partial class IssueItemControl : DelayedBindingControl {
-		private delegate void TransactionResultHandler(object o, IssueManager.IssueEventProxy.TransactionEventArgs e);
+		private delegate void TransactionResultHandler(object o, IssueEventProxy.TransactionEventArgs e);
 
 		private enum BinOption { none = 0, fNoAccessCheck = 0x01, fAllowMissingUserFields = 0x02, fReissue = 0x04, fSetSerialID = 0x08 };
 

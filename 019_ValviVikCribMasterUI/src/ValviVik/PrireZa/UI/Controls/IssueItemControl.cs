@@ -313,7 +313,7 @@ namespace ValviVik.CribMaster.UI.Controls
 
         private void popupGridEdit1_EditValueChanged(object sender, EventArgs e)
         {
-            Employee emp = _manager.Employee;
+            EMPLOYEE emp = _manager.Employee;
         }
 
         private void barItemRecentlyIssued_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -346,7 +346,7 @@ namespace ValviVik.CribMaster.UI.Controls
             // issue came from.
             IssueManager.PrintIssueLabels(PickList, batchID, delegate(string filter, int crib)
             {
-                CmCrystal.PrintOneRecordReport("TransLab.Rpt", filter, Crystal.Interface.PrintCode.Printer,
+                CmCrystal.PrintOneRecordReport("TransLab.Rpt", filter, global::ValviVik.Crystal.Interface.PrintCode.Printer,
                                                 Crib.GetCachedCrib(crib).LabelPrinterName);
             });
         }
@@ -361,7 +361,7 @@ namespace ValviVik.CribMaster.UI.Controls
                     // Lines that are already committed are skipped.
                     if (!bin.IsCommitted && bin.IsFlagSet(IssueBinFlags.HasIncompleteKit))
                     {
-                        CmCrystal.PrintAReport("Kit Status.Rpt", Crystal.Interface.PrintCode.PrinterNoDialog, "", "",
+                        CmCrystal.PrintAReport("Kit Status.Rpt", global::ValviVik.Crystal.Interface.PrintCode.PrinterNoDialog, "", "",
                                 string.Format("Kit Issued Short - Serial ID = '{0}'", bin.SerialID), "TheItem", bin.ItemNumber, "TheSerialID", bin.SerialID);
                     }
                 }
@@ -375,7 +375,7 @@ namespace ValviVik.CribMaster.UI.Controls
             bool bRet = LocalSettingsCache.Get("Options", "AutoPrintReserve", false);
             if (bRet)
             {
-                CmCrystal.PrintOneRecordReport("Reserve.rpt", "Reservation.ReservationNo", r.ReservationNo, Crystal.Interface.PrintCode.PrinterNoDialog);
+                CmCrystal.PrintOneRecordReport("Reserve.rpt", "Reservation.ReservationNo", r.ReservationNo, global::ValviVik.Crystal.Interface.PrintCode.PrinterNoDialog);
             }
             return bRet;
         }
@@ -528,9 +528,9 @@ namespace ValviVik.CribMaster.UI.Controls
 
                 if (LocalSettingsCache.Get("Options", "AutoPrint", false) && batchID > 0)
                 {
-                    CmCrystal.PrintOneRecordReport("TranPick.rpt", "Trans.BatchID", batchID, Crystal.Interface.PrintCode.Printer);
+                    CmCrystal.PrintOneRecordReport("TranPick.rpt", "Trans.BatchID", batchID, global::ValviVik.Crystal.Interface.PrintCode.Printer);
 
-                    CmCrystal.PrintAReportIfExists("TranPic2.Rpt", Crystal.Interface.PrintCode.Printer, "{Trans.BatchId} = " + batchID);
+                    CmCrystal.PrintAReportIfExists("TranPic2.Rpt", global::ValviVik.Crystal.Interface.PrintCode.Printer, "{Trans.BatchId} = " + batchID);
                 }
 
             }
@@ -543,7 +543,7 @@ namespace ValviVik.CribMaster.UI.Controls
                     // With CORptIssueFODOnly set, the checkout report prints only for employees
                     // with a positive FOD control value.
                     if (!LocalSettingsCache.Get("Options", "CORptIssueFODOnly", false) || (LocalSettingsCache.Get("Options", "CORptIssueFODOnly", false) && _manager.Employee.EmployeeFODControl.GetValueOrDefault(0) > 0))
-                        CmCrystal.PrintOneRecordReport("EmployeeCheckout.Rpt", "Employee.ID", _manager.EmployeeID, Crystal.Interface.PrintCode.Printer);
+                        CmCrystal.PrintOneRecordReport("EmployeeCheckout.Rpt", "Employee.ID", _manager.EmployeeID, global::ValviVik.Crystal.Interface.PrintCode.Printer);
                 }
 
             }

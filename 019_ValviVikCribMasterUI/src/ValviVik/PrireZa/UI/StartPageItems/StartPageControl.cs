@@ -115,13 +115,13 @@ namespace ValviVik.CribMaster.UI.StartPageItems {
 		private void SaveLayoutToUserProfile() {
 			MemoryStream objMemoryStream = new MemoryStream();
 			layoutControl1.SaveLayoutToStream(objMemoryStream);
-			UserManager.CurrentUser.Profile.SetLayout(
+			WxSystem.UserManager.CurrentUser.Profile.SetLayout(
 				typeof(StartPageControl),
 				objMemoryStream.ToArray());
 		}
 
 		private bool GetLayoutFromUserProfile() {
-			byte[] dataArray = (byte[])UserManager.CurrentUser.Profile.GetLayout(typeof(StartPageControl));
+			byte[] dataArray = (byte[])WxSystem.UserManager.CurrentUser.Profile.GetLayout(typeof(StartPageControl));
 
 			// Null means nothing is saved, so the default layout stays in place.
 			if (dataArray == null)

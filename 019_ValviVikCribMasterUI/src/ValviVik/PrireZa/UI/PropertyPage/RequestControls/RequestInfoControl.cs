@@ -23,6 +23,8 @@ using Csla.WORMapper;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using ValviVik.CribMaster.UI.PropertyPage.RequestControls;
+using ExceptionHelper = ValviVik.CribMaster.UI.Util.ExceptionHelper;
+using SecurityManager = ValviVik.CribMaster.BOL.WxUser.SecurityManager;
 
 namespace ValviVik.CribMaster.UI.PropertyPage.RequestControls
 {

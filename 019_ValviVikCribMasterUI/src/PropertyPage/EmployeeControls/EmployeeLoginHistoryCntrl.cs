@@ -1,0 +1,11 @@
+using ValviVik.CribMaster.UI.Controls;
+
+namespace ValviVik.CribMaster.UI.PropertyPage.EmployeeControls
+{
+    /// <summary>
+    /// The login history tab of an employee, added to the property page by PropertyPageHelper.
+    /// </summary>
+    public class EmployeeLoginHistoryCntrl : DelayedBindingControl
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using ValviVik.CribMaster.UI.Controls;
+
+namespace ValviVik.CribMaster.UI.PropertyPage.InventoryControls
+{
+    /// <summary>
+    /// The check list tab of an item, added to the property page by PropertyPageHelper.
+    /// </summary>
+    public class CheckListControl : DelayedBindingControl
+    {
+    }
+}

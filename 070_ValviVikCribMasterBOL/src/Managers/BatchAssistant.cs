@@ -1,0 +1,85 @@
+using System;
+using System.ComponentModel;
+using ValviVik.CribMaster.Data;
+
+namespace ValviVik.CribMaster.BOL.Managers
+{
+    /// <summary>
+    /// The fields of a batch log that the editor shows apart: the item qualifier ("/B" a bin,
+    /// "/I" an item, "/S" a serial ID, then the value) split into CribBin, ItemNumber and
+    /// SerialID, the employees and the user fields.
+    /// </summary>
+    [Serializable]
+    public class BatchAssistant : INotifyPropertyChanged
+    {
+        private string _cribBin;
+        private string _itemNumber;
+        private string _serialID;
+        private string _issuedToID;
+        private string _employeeID;
+        private string _user1, _user2, _user3, _user4, _user5, _user6;
+
+        [field: NonSerialized]
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        private BatchAssistant()
+        {
+        }
+
+        public static BatchAssistant Create(BatchLog log)
+        {
+            var result = new BatchAssistant();
+            result.BatchItemQualifier = log.BatchItemQualifier;
+            result._issuedToID = log.BatchIssuedTo;
+            result._employeeID = log.BatchEmployee;
+            result._user1 = log.BatchUser1;
+            result._user2 = log.BatchUser2;
+            result._user3 = log.BatchUser3;
+            result._user4 = log.BatchUser4;
+            result._user5 = log.BatchUser5;
+            result._user6 = log.BatchUser6;
+            return result;
+        }
+
+        private void Set(ref string field, string value, string name)
+        {
+            if (field == value)
+                return;
+            field = value;
+            if (PropertyChanged != null)
+                PropertyChanged(this, new PropertyChangedEventArgs(name));
+        }
+
+        /// <summary>The qualifier as the log holds it; setting it fills the one field it names and clears the others.</summary>
+        public string BatchItemQualifier
+        {
+            get
+            {
+                if (!string.IsNullOrEmpty(_cribBin)) return "/B" + _cribBin;
+                if (!string.IsNullOrEmpty(_itemNumber)) return "/I" + _itemNumber;
+                if (!string.IsNullOrEmpty(_serialID)) return "/S" + _serialID;
+                return string.Empty;
+            }
+            set
+            {
+                string kind = value != null && value.Length >= 2 && value[0] == '/' ? value.Substring(0, 2).ToUpperInvariant() : string.Empty;
+                string rest = kind.Length == 2 ? value.Substring(2) : null;
+                Set(ref _cribBin, kind == "/B" ? rest : null, "CribBin");
+                Set(ref _itemNumber, kind == "/I" ? rest : null, "ItemNumber");
+                Set(ref _serialID, kind == "/S" ? rest : null, "SerialID");
+            }
+        }
+
+        public string CribBin { get { return _cribBin; } set { Set(ref _cribBin, value, "CribBin"); } }
+        public string ItemNumber { get { return _itemNumber; } set { Set(ref _itemNumber, value, "ItemNumber"); } }
+        public string SerialID { get { return _serialID; } set { Set(ref _serialID, value, "SerialID"); } }
+        public string IssuedToID { get { return _issuedToID; } set { Set(ref _issuedToID, value, "IssuedToID"); } }
+        public string EmployeeID { get { return _employeeID; } set { Set(ref _employeeID, value, "EmployeeID"); } }
+        public string User1 { get { return _user1; } set { Set(ref _user1, value, "User1"); } }
+        public string User2 { get { return _user2; } set { Set(ref _user2, value, "User2"); } }
+        public string User3 { get { return _user3; } set { Set(ref _user3, value, "User3"); } }
+        public string User4 { get { return _user4; } set { Set(ref _user4, value, "User4"); } }
+        public string User5 { get { return _user5; } set { Set(ref _user5, value, "User5"); } }
+        public string User6 { get { return _user6; } set { Set(ref _user6, value, "User6"); } }
+    }
+}

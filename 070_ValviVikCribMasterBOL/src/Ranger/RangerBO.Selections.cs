@@ -1,0 +1,220 @@
+using System;
+using System.ComponentModel;
+using System.Globalization;
+using System.Linq;
+using System.Threading;
+using Csla.Core;
+using ValviVik.CribMaster.Data;
+using ValviVik.CribMaster.Data.Ranger;
+using ValviVik.CribMaster.Data.Util;
+
+namespace ValviVik.CribMaster.BOL.Ranger
+{
+    /// <summary>
+    /// The record selection of a report run as the report pages edit it: the report dialog (and so
+    /// the report section), the sequence and its range, the check lists, additional criteria, the
+    /// one item or PO range a label or PO print is limited to, and the chosen reports.
+    /// </summary>
+    public partial class RangerBO : INotifyPropertyChanged
+    {
+        private RptDlg _rptDialog;
+        private string _sequence1;
+        private ChecksSaverList _selectionList;
+        private AdditionalCriteriaList _additionalCriteria;
+
+        [field: NonSerialized]
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        [field: NonSerialized]
+        public event EventHandler<ChildChangedEventArgs> ChildChanged;
+
+        protected void OnPropertyChanged(string propertyName)
+        {
+            if (PropertyChanged != null)
+                PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+        }
+
+        /// <summary>
+        /// The report dialog (page) this selection belongs to. Setting it sets the report section
+        /// to the dialog's number; a selection made elsewhere (a server job) sets its section itself.
+        /// </summary>
+        public RptDlg RptDialog
+        {
+            get { return _rptDialog; }
+            set
+            {
+                _rptDialog = value;
+                SectionId = (int)value;
+                OnPropertyChanged("RptDialog");
+            }
+        }
+
+        public int SectionId { get; set; }
+
+        /// <summary>The name of the report page control the selection was made on.</summary>
+        public string RptControlName { get; set; }
+
+        /// <summary>The data name of the field the reports are sequenced (and ranged) by.</summary>
+        public string Sequence1
+        {
+            get { return _sequence1; }
+            set
+            {
+                _sequence1 = value;
+                OnPropertyChanged("Sequence1");
+            }
+        }
+
+        /// <summary>The first value of the sequence's range.</summary>
+        public string From { get; set; }
+
+        /// <summary>The last value of the sequence's range.</summary>
+        public string To { get; set; }
+
+        /// <summary>Reports of this page are not sequenced by the user.</summary>
+        public bool NoSort { get; set; }
+
+        public void ClearSequence()
+        {
+            _sequence1 = null;
+            From = null;
+            To = null;
+        }
+
+        /// <summary>
+        /// Makes the field the user chose the sequence, and drops the range of the sequence before;
+        /// a field that is not one of the section's selection fields clears the sequence.
+        /// </summary>
+        public void ResetSequence(SelDataClass selData, RangerSelectionData chosen)
+        {
+            if (chosen == null || !selData.Contains(chosen))
+            {
+                ClearSequence();
+                return;
+            }
+            From = null;
+            To = null;
+            Sequence1 = chosen.DataName;
+        }
+
+        /// <summary>The selection reads the data warehouse rather than the suite database.</summary>
+        public bool IsWarehouse { get; set; }
+
+        /// <summary>Whether the client has the data warehouse (the global warehouse setting).</summary>
+        public static bool ClientHasPurchasedWarehouse()
+        {
+            return GlobalSettingsCache.IsWarehouseEnabled;
+        }
+
+        public int? Days { get; set; }
+
+        public int StartingPONumber { get; set; }
+
+        public int EndingPONumber { get; set; }
+
+        /// <summary>The key of the one record (bin, item, PO) a label run is limited to.</summary>
+        public string OneItemKey { get; set; }
+
+        public int? BinLabelBatchID { get; set; }
+
+        public int? BinaryImageNo { get; set; }
+
+        public string RFIDEPCPrefix { get; set; }
+
+        public string RFIDOneItemKey { get; set; }
+
+        public short RFIDOneItemType { get; set; }
+
+        /// <summary>Label counts by key, for RFID labels of several records.</summary>
+        public System.Collections.Generic.Dictionary<string, int> RFIDMultiItemKeys { get; set; }
+
+        public bool RFIDPrintGenericLabel { get; set; }
+
+        /// <summary>The check lists (chosen values of a field) of the selection, by name.</summary>
+        public ChecksSaverList SelectionList
+        {
+            get
+            {
+                if (_selectionList == null)
+                    _selectionList = new ChecksSaverList();
+                return _selectionList;
+            }
+        }
+
+        public void AddChecksList(ChecksSaver saver)
+        {
+            SelectionList.Add(saver);
+            OnChildChanged(saver);
+        }
+
+        public ChecksSaver GetChecksList(string name)
+        {
+            return SelectionList.FindCheckSaver(name);
+        }
+
+        public AdditionalCriteriaList AdditionalCriteria
+        {
+            get
+            {
+                if (_additionalCriteria == null)
+                    _additionalCriteria = AdditionalCriteriaList.Create();
+                return _additionalCriteria;
+            }
+        }
+
+        public void AddReport(Reports report)
+        {
+            if (report == null)
+                return;
+            ReportsChoosen.Add(ChosenReport.Create(report.ReportFilename, report.ReportName));
+            OnChildChanged(ReportsChoosen);
+        }
+
+        public void RemoveReport(Reports report)
+        {
+            if (report == null)
+                return;
+            var chosen = ReportsChoosen.FirstOrDefault(x => x.ReportFilename == report.ReportFilename);
+            if (chosen != null)
+            {
+                ReportsChoosen.Remove(chosen);
+                OnChildChanged(ReportsChoosen);
+            }
+        }
+
+        [NonSerialized]
+        private CultureInfo _savedCulture;
+
+        /// <summary>
+        /// Runs what follows (a report engine call) in the invariant culture, so that the numbers
+        /// and dates written into report formulas read the same on every machine.
+        /// </summary>
+        public void SetCulture()
+        {
+            _savedCulture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
+        }
+
+        /// <summary>Returns to the culture SetCulture found.</summary>
+        public void RestoreCulture()
+        {
+            if (_savedCulture != null)
+            {
+                Thread.CurrentThread.CurrentCulture = _savedCulture;
+                _savedCulture = null;
+            }
+        }
+
+        /// <summary>Tells the listeners that the chosen reports may have changed.</summary>
+        public void ReportListChanged()
+        {
+            OnPropertyChanged("ReportsChoosen");
+        }
+
+        private void OnChildChanged(object child)
+        {
+            if (ChildChanged != null)
+                ChildChanged(this, new ChildChangedEventArgs(child, null, null));
+        }
+    }
+}
