@@ -69,7 +69,7 @@ namespace ValviVik.CmAgentImpl
             {
                 if (_cmAgentPrintExe == string.Empty)
                 {
-                    _cmAgentPrintExe = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetModules(false)[0].FullyQualifiedName), "CmAgentPrint.Exe");
+                    _cmAgentPrintExe = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetModules(false)[0].FullyQualifiedName), "CmAgentPrint.exe");
                 }
                 return _cmAgentPrintExe;
             }

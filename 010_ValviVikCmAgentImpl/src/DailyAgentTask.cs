@@ -813,8 +813,8 @@ namespace ValviVik.CmAgentImpl
 
         public static void PurgeTmpFiles(TransactionContext context)
         {
-            Misc.CleanTempDirectory(Agent.UpdateDir + "\\Temp", 7);
-            Misc.CleanTempDirectory(Agent.UpdateDir + "\\Error", 90);
+            Misc.CleanTempDirectory(Path.Combine(Agent.UpdateDir, "Temp"), 7);
+            Misc.CleanTempDirectory(Path.Combine(Agent.UpdateDir, "Error"), 90);
 
             int tmpCleanupDays = GlobalSettingsCache.Get("Options", "DaysToRetainEmailDropBoxFiles", 0);
             if (tmpCleanupDays > 0)

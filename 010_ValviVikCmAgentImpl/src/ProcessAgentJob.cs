@@ -895,7 +895,7 @@ namespace ValviVik.CmAgentImpl {
         if (sepPos > 1)
           strImportFile = strImportFile.Substring(0, sepPos);
 
-        string strRuleFile = Path.Combine(Agent.DataDir, string.Format(@"Imports\WebImports\{0}.rul", strImportFile));
+        string strRuleFile = Path.Combine(Agent.DataDir, "Imports", "WebImports", strImportFile + ".rul");
 
         // A file already in the temp folder is reused. Otherwise a move is tried first and then a
         // copy, since the shared folder may not allow deletes.
@@ -982,7 +982,7 @@ namespace ValviVik.CmAgentImpl {
       int sepPos = strImportFile.IndexOf('-');
       if (sepPos > 1)
         strImportFile = strImportFile.Substring(0, sepPos);
-      string strRuleFile = Agent.DataDir + @"\Imports\" + strImportFile + ".Rul";
+      string strRuleFile = Path.Combine(Agent.DataDir, "Imports", strImportFile + ".Rul");
       string message;
       if (File.Exists(strRuleFile)) {
         message = "Import: " + fileName;

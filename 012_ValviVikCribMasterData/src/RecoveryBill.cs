@@ -83,7 +83,13 @@ namespace ValviVik.CribMaster.Data
 
         public WORMapperBusinessListBase<RecoveryBillDetail> RecoveryBillDetailList
         {
-            get { return GetRelatedChildList<RecoveryBillDetail>(RecoveryBillDetailListProperty); }
+            get
+            {
+                // the relation is registered with the rules, which are built on first use
+                if (ReferentialIntegrityRules == null)
+                    return null;
+                return GetRelatedChildList<RecoveryBillDetail>(RecoveryBillDetailListProperty);
+            }
         }
 
         protected override void AddReferentialIntegrityRules()

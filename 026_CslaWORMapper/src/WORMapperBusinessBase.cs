@@ -2125,7 +2125,7 @@ namespace Csla.WORMapper {
                         return false;
                     }
                 }
-                else if (!actual.Equals(value)) {
+                else if (value is string && !actual.Equals(value)) {
                     ReflectHelper.SetPropertyValue(target, e.PropertyName, actual);
                 }
             }

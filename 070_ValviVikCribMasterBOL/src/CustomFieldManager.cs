@@ -51,6 +51,13 @@ namespace ValviVik.CribMaster.BOL
             }
         }
 
+        /// <summary>Whether the data dictionary lists custom fields for the table the type is mapped to.</summary>
+        public bool HasCustomFields(Type type)
+        {
+            Wilson.ORMapper.Internals.EntityMap map = Cfg.GetObjectSpace(SchemaCategory.Base.ToString()).Context.Mappings[type];
+            return map != null && GetFieldList(map.Table).Count > 0;
+        }
+
         /// <summary>
         /// Whether the current user may edit the column of the table: a column that is no custom
         /// field always; a custom field as its data dictionary entry allows (CanEditValues).

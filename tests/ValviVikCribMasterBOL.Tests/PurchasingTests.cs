@@ -23,8 +23,8 @@ namespace ValviVikCribMasterBOL.Tests
         public void PurchaserPutsOrderedQuantitiesOnNewPOs()
         {
             TestDatabase.Execute("INSERT INTO VENDOR (VendorNumber, VendorName) VALUES ('V71', 'Supplier 71')");
-            TestDatabase.Execute("INSERT INTO Crib (Crib, SiteID) VALUES (71, 'S71')");
-            TestDatabase.Execute("INSERT INTO PendingOrder (VendorNumber, ItemNumber, Quantity, Cost, Crib, PendingOrderType) VALUES ('V71', 'IT71A', 5, 2.5, 71, 1), ('V71', 'IT71B', 8, 1, 71, 1), ('NOV71', 'IT71C', 3, 1, 71, 1)");
+            TestDatabase.Execute("INSERT OR IGNORE INTO Crib (Crib, SiteID) VALUES (771, 'S771')");
+            TestDatabase.Execute("INSERT INTO PendingOrder (VendorNumber, ItemNumber, Quantity, Cost, Crib, PendingOrderType) VALUES ('V71', 'IT71A', 5, 2.5, 771, 1), ('V71', 'IT71B', 8, 1, 771, 1), ('NOV71', 'IT71C', 3, 1, 771, 1)");
 
             Purchaser purchaser = Purchaser.Create(PurchaseActionType.Purchase);
             purchaser.SelectionFlags = PendingOrder.SelectionFlags.Global;
@@ -32,6 +32,7 @@ namespace ValviVikCribMasterBOL.Tests
             EachOrderData full = purchaser.EachOrderList.Single(x => x.ItemNumber == "IT71A");
             EachOrderData part = purchaser.EachOrderList.Single(x => x.ItemNumber == "IT71B");
             EachOrderData unknown = purchaser.EachOrderList.Single(x => x.ItemNumber == "IT71C");
+            Assert.Same(purchaser, full.GetAncestor(typeof(IPendingOrderSelector)));
             full.OrderQuantity = full.OriginalQuantity;
             part.OrderQuantity = 3;
             unknown.OrderQuantity = 3;
@@ -84,6 +85,68 @@ namespace ValviVikCribMasterBOL.Tests
             again.IsNewBlanketPo = true;
             again.ToBlanketPoNumber = "B72";
             Assert.False(again.IsValid);
+        }
+
+        /// <summary>
+        /// A PO line not yet received moves to another supplier line of its item: it goes on a new
+        /// PO of that supplier at the supplier's price, and its old PO, left empty, is deleted.
+        /// </summary>
+        [Fact]
+        public void ChangePODetailSupplierMovesTheLineToTheNewSuppliersPO()
+        {
+            TestDatabase.Execute("INSERT INTO AltVendor (ItemNumber, VendorNumber, VendorItemNumber, Cost) VALUES ('IT75', 'V75', 'A', 2), ('IT75', 'V76', 'B', 3)");
+            long oldLine = Scalar("SELECT RecNumber FROM AltVendor WHERE VendorNumber = 'V75' AND ItemNumber = 'IT75'");
+            long newLine = Scalar("SELECT RecNumber FROM AltVendor WHERE VendorNumber = 'V76' AND ItemNumber = 'IT75'");
+            TestDatabase.Execute("INSERT INTO PO (VendorNumber, POStatusNo, Type) VALUES ('V75', 3, 2)");
+            long oldPO = Scalar("SELECT MAX(PONumber) FROM PO");
+            TestDatabase.Execute("INSERT INTO PODETAIL (PONumber, Item, Quantity, VendorNumber, AltVendorNo, Cost) VALUES (@p0, 'IT75', 4, 'V75', @p1, 2)", oldPO, oldLine);
+            int id = (int)Scalar("SELECT MAX(ID) FROM PODETAIL");
+
+            ChangePODetailSupplier change = ChangePODetailSupplier.Create(id);
+            Assert.Equal(oldPO, change.PONumber);
+            change.AltVendorNo = (int)oldLine;
+            Assert.False(change.IsValid);
+            change.AltVendorNo = (int)newLine;
+            change = change.Save();
+
+            Assert.True(change.DeleteExistingPO);
+            Assert.NotEqual(oldPO, change.PONumber);
+            Assert.Equal(0, Scalar("SELECT COUNT(*) FROM PO WHERE PONumber = @p0", oldPO));
+            Assert.Equal("V76", TestDatabase.Scalar("SELECT VendorNumber FROM PO WHERE PONumber = @p0", change.PONumber));
+            Assert.Equal(3, Scalar("SELECT Cost FROM PODETAIL WHERE ID = @p0 AND PONumber = @p1 AND VendorItemNumber = 'B'", id, change.PONumber));
+        }
+
+        /// <summary>
+        /// A recovery bill takes in the unbilled transactions of its supplier's consigned bins of
+        /// its site (once); processing sells an invoiced bill's lines out of consignment and marks it
+        /// paid, while an open bill stays open.
+        /// </summary>
+        [Fact]
+        public void RecoveryBillCollectsConsignedUsageAndIsPaidWhenProcessed()
+        {
+            TestDatabase.Execute("INSERT OR IGNORE INTO Crib (Crib, SiteID) VALUES (776, 'S776')");
+            TestDatabase.Execute("INSERT INTO AltVendor (ItemNumber, VendorNumber) VALUES ('IT76', 'V77')");
+            long altVendor = Scalar("SELECT RecNumber FROM AltVendor WHERE ItemNumber = 'IT76'");
+            TestDatabase.Execute("INSERT INTO INVENTRY (ItemNumber, AltVendorNo) VALUES ('IT76', @p0)", altVendor);
+            TestDatabase.Execute("INSERT INTO STATION (CribBin, Crib, Item, BinQuantity, ConsignmentOption, ConsignedQuantity) VALUES ('776-A1', 776, 'IT76', 10, 1, 10)");
+            TestDatabase.Execute("INSERT INTO TRANS (CribBin, Item, Quantity, Cost, Type, Transdate) VALUES ('776-A1', 'IT76', 3, 1.5, 'ISSUE', '2024-05-02')");
+
+            RecoveryBill bill = RecoveryBill.Create();
+            bill.RecBillSiteID = "S776";
+            bill.RecBillVendorNumber = "V77";
+            bill.AdjustForRecentChanges();
+            RecoveryBillDetail line = Assert.Single(bill.RecoveryBillDetailList);
+            Assert.Equal(3, line.RecoveryQuantity);
+            bill = bill.Save();
+            bill.AdjustForRecentChanges();
+            Assert.Single(bill.RecoveryBillDetailList);
+
+            Assert.True(SellTransaction.ProcessRecoveryBill(bill).IsStatus(RecoveryBillStatus.Open));
+            Assert.Equal(10, Scalar("SELECT ConsignedQuantity FROM STATION WHERE CribBin = '776-A1'"));
+            bill.RecBillStatusNo = (int)RecoveryBillStatus.Invoiced;
+            bill = bill.Save();
+            Assert.True(SellTransaction.ProcessRecoveryBill(bill).IsStatus(RecoveryBillStatus.Paid));
+            Assert.Equal(7, Scalar("SELECT ConsignedQuantity FROM STATION WHERE CribBin = '776-A1'"));
         }
 
         /// <summary>

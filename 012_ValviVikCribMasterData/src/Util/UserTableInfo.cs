@@ -192,6 +192,14 @@ namespace ValviVik.CribMaster.Data.Util
             return target.UserValuePrefix ?? string.Empty;
         }
 
+        /// <summary>The user table whose barcode character (User{n}BarCodeCharacter) is the one given; null for none.</summary>
+        public static UserTableInfo GetBarCodeAssociation(char barCodeCharacter)
+        {
+            if (barCodeCharacter == ' ')
+                return null;
+            return UserTableInfoList.GlobalList.Find(info => info.BarCodeCharacter == barCodeCharacter);
+        }
+
         public static UserTableInfo FromType(Type userTableType)
         {
             foreach (UserTableInfo info in UserTableInfoList.GlobalList)

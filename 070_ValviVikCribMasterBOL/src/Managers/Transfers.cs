@@ -749,17 +749,45 @@ namespace ValviVik.CribMaster.BOL.Managers
 
         public Type GetSourceBinListType()
         {
-            return typeof(STATION);
+            return RemoteSource ? typeof(Data.DW.STATION) : typeof(STATION);
+        }
+
+        private bool RemoteDestination
+        {
+            get { return _transferType == IntersiteTransferType && _destType != 0; }
         }
 
         public Type GetDestCribListType()
         {
-            return typeof(Crib);
+            return RemoteDestination ? typeof(Data.DW.Crib) : typeof(Crib);
         }
 
         public Type GetDestBinListType()
         {
-            return typeof(STATION);
+            return RemoteDestination ? typeof(Data.DW.STATION) : typeof(STATION);
+        }
+
+        /// <summary>The bins of the other site (FromSiteNo) the transfer may leave from, from the data warehouse.</summary>
+        public IList<Data.DW.STATION> SourceWHBinList
+        {
+            get
+            {
+                SQLFilterBuilder filter = GetSourceFilter("CribBin", "Item");
+                filter.Append(new SQLFilterBuilder(" AND SiteNo = {0}", _fromSiteNo ?? 0));
+                return WORMapperBusinessBase<Data.DW.STATION>.GetReadOnlyList(filter.GetFilterString(), "CribBin", filter.Parameters);
+            }
+        }
+
+        /// <summary>The cribs of the other site (ToSiteNo), from the data warehouse.</summary>
+        public IList<Data.DW.Crib> DestinationWHCribList
+        {
+            get { return WORMapperBusinessBase<Data.DW.Crib>.GetReadOnlyList("SiteNo = {0}", "CribMember", _toSiteNo ?? 0); }
+        }
+
+        /// <summary>The bins of the other site (ToSiteNo) of the item, by its common item number, from the data warehouse.</summary>
+        public IList<Data.DW.STATION> DestinationWHBinList
+        {
+            get { return WORMapperBusinessBase<Data.DW.STATION>.GetReadOnlyList("SiteNo = {0} AND CINo = {1}", "CribBin", _toSiteNo ?? 0, _ciNo ?? 0); }
         }
 
         /// <summary>The cribs of this site holding stock of the source item.</summary>

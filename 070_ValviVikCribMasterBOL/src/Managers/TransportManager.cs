@@ -275,7 +275,21 @@ namespace ValviVik.CribMaster.BOL.Managers
             AddFiles(files);
         }
 
+        /// <summary>Delivers the output; TransportClient counts it while it is on its way.</summary>
         public void Send()
+        {
+            TransportClient.Begin();
+            try
+            {
+                SendNow();
+            }
+            finally
+            {
+                TransportClient.End();
+            }
+        }
+
+        private void SendNow()
         {
             if (Scheme != TransportScheme.Email)
             {

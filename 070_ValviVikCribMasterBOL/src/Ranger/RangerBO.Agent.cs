@@ -7,6 +7,9 @@ namespace ValviVik.CribMaster.BOL.Ranger
     /// <summary>What the agent asks of a report run: jobs of the older job-stream format, older schedules, the custom folder.</summary>
     public partial class RangerBO
     {
+        /// <summary>The language the reports of the run are wanted in (a culture name such as "de-DE").</summary>
+        public string LanguageCode { get; set; }
+
         /// <summary>The folder for the site's own report and request files: Custom in the report folder.</summary>
         public static string GetCustomPath()
         {

@@ -2,7 +2,7 @@ namespace ValviVik.CribMaster.BOL.Util
 {
     /// <summary>
     /// What becomes of an agent job and its source: done, failed, to be tried again, stopped,
-    /// still being prepared, not a job the agent knows, a scheduled run, a saved job stream.
+    /// not a job the agent knows, a scheduled run.
     /// </summary>
     public enum JobDispensation
     {
@@ -14,9 +14,11 @@ namespace ValviVik.CribMaster.BOL.Util
         Retry,
         RetryLater,
         Stop,
-        SourceBrewing,
-        NotRecognized,
-        ScheduledRun,
-        CmrpJ01Saved
+        // a job whose work is done and whose source (file or BinaryImage row) is to be removed;
+        // the agent reads a loaded job stream and a finished job under all three names
+        SourceBrewing = Success,
+        NotRecognized = 8,
+        ScheduledRun = 9,
+        CmrpJ01Saved = Success
     }
 }

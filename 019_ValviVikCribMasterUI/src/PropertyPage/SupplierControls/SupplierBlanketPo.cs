@@ -701,7 +701,7 @@ namespace ValviVik.CribMaster.UI.PropertyPage.SupplierControls
             }
         }
 
-        private void Inventry_FormCreated(object sender, ObjectEventArgs<Form> args)
+        private void Inventry_FormCreated(object sender, UI.ObjectEventArgs<Form> args)
         {
             // The page control is expected as the form's first control. Otherwise the default page
             // is left showing.

@@ -69,10 +69,11 @@ namespace ValviVik.CribMaster.BOL.Managers.SerialItemManager
             return Gauge.CalibrationReason.None;
         }
 
-        public static bool CanIssueGauge(Gauge gauge)
+        /// <summary>Whether the gauge record of the serial ID may be issued (see CanIssueGauge(Gauge, out string)).</summary>
+        public static bool CanIssueGauge(ItemSerial serial)
         {
             string reason;
-            return CanIssueGauge(gauge, out reason);
+            return CanIssueGauge(serial == null ? null : Gauge.Get(serial.SerialID), out reason);
         }
 
         public static bool CanIssueGauge(Gauge gauge, out string reason)
