@@ -72,7 +72,7 @@ namespace RalriBex.Tests
             Assert.NotEqual("", guid);
             SEResponse token = p2pe.getResponse(guid);
             Assert.False(token.inError);
-            Assert.Equal("VISA", token.CardType);
+            Assert.Equal("0", token.CardType);
             Assert.Equal("1111", token.LastFour);
             Assert.Equal("2512", token.ExpDate);
             Assert.Matches("^[0-9A-F]{12}1111$", token.Token);

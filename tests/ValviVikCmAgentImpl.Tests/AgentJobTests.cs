@@ -134,8 +134,9 @@ namespace ValviVikCmAgentImpl.Tests
 
         /// <summary>
         /// J029: the console start runs the agent's timers (the fill at once, the first
-        /// assignment after about six seconds); with no licence it takes no job: a file dropped in
-        /// its Update folder stays there and is not imported.
+        /// assignment after about six seconds); its database check becomes ready, but with no
+        /// licence it takes no job: a file dropped in its Update folder stays there and is not
+        /// imported.
         /// </summary>
         [Fact]
         public void ConsoleStartTakesNoJobWithoutLicence()
@@ -145,6 +146,7 @@ namespace ValviVikCmAgentImpl.Tests
             string dropped = Path.Combine(Agent.UpdateDir, "Crib-drop.csv");
             File.WriteAllText(dropped, "401,Dropped\r\n");
             FieldInfo licenceGood = typeof(Agent).GetField("_licenseCodeIsGood", BindingFlags.NonPublic | BindingFlags.Static);
+            FieldInfo databaseGood = typeof(Agent).GetField("_databaseIsGoodToGo", BindingFlags.NonPublic | BindingFlags.Static);
 
             var service = new CmAgent.CmAgentClass();
             service.StartInteractive(new string[0]);
@@ -152,6 +154,7 @@ namespace ValviVikCmAgentImpl.Tests
             {
                 Assert.True(Agent.KeepWorking);
                 Thread.Sleep(8000);
+                Assert.True((bool)databaseGood.GetValue(null));
                 Assert.False((bool)licenceGood.GetValue(null));
                 Assert.True(File.Exists(dropped));
                 Assert.Equal(0L, TestDatabase.Scalar("SELECT COUNT(*) FROM Crib WHERE Crib = 401"));

@@ -118,15 +118,15 @@ namespace StandIns.RalriBex
             return answer;
         }
 
+        // The card type is answered as the code the kiosk reads: 0 Visa, 1 Mastercard, 2 Amex.
         static string CardType(char first)
         {
             switch (first)
             {
-                case '3': return "AMEX";
-                case '4': return "VISA";
-                case '5': return "MASTERCARD";
-                case '6': return "DISCOVER";
-                default: return "UNKNOWN";
+                case '3': return "2";
+                case '4': return "0";
+                case '5': return "1";
+                default: return "";
             }
         }
 

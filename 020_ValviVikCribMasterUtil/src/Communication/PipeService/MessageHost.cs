@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ServiceModel;
+using System.ServiceModel.Channels;
 
 namespace ValviVik.CribMaster.Util.Communication.PipeService
 {
@@ -42,7 +43,11 @@ namespace ValviVik.CribMaster.Util.Communication.PipeService
             if (_host == null)
             {
                 ServiceHost host = new ServiceHost(_service);
-                host.AddServiceEndpoint(typeof(IPipeService), new NetTcpBinding(SecurityMode.None), Address);
+                // No transactions flow here; under Mono the transaction-flow listener of a plain
+                // NetTcpBinding leaves a TransactionScope open on the thread that opens the host.
+                CustomBinding binding = new CustomBinding(new NetTcpBinding(SecurityMode.None));
+                binding.Elements.Remove<TransactionFlowBindingElement>();
+                host.AddServiceEndpoint(typeof(IPipeService), binding, Address);
                 host.Open();
                 _host = host;
             }
