@@ -79,6 +79,13 @@ namespace ValviVik.CribMaster.Data
             get { return WORMapperBusinessBase<ASNDETAIL>.GetList("ASNID = {0}", "ASNDetailID", _aSNID); }
         }
 
+        /// <summary>Whether any of the notice's lines is still open.</summary>
+        [Browsable(false)]
+        public bool OpenASNRecords
+        {
+            get { return WORMapperBusinessBase<ASNDETAIL>.Count("ASNID = {0} AND CurrentStatus = {1}", _aSNID, (byte)ASNDetailStatus.Open) > 0; }
+        }
+
         protected ASN() { /* require use of factory methods */ }
 
         public override object GetPrimaryKeyValue()
@@ -116,6 +123,25 @@ namespace ValviVik.CribMaster.Data
                     default: throw new Exception(string.Format("Mapping: IObjectHelper Set is missing member case {0}", memberName));
                 }
             }
+        }
+
+        /// <summary>
+        /// The filter "fieldName IN (...)" over the given notice IDs, each one a parameter; empty
+        /// with no IDs.
+        /// </summary>
+        public static SQLFilterBuilder GetASNListFilter(System.Collections.Generic.List<int> asnIds, string fieldName)
+        {
+            SQLFilterBuilder builder = new SQLFilterBuilder();
+            if (asnIds.Count == 0)
+                return builder;
+            builder.Append(fieldName + " IN (");
+            for (int i = 0; i < asnIds.Count; i++)
+            {
+                if (i > 0) builder.Append(",");
+                builder.AppendFormat("{0}", asnIds[i]);
+            }
+            builder.Append(")");
+            return builder;
         }
 
         public int CompareTo(ASN other)

@@ -18,6 +18,7 @@ namespace ValviVik.CribMaster.Data
         private decimal? _unitCost;
         private string _scanCode;
         private byte? _currentStatus;
+        private int? _recdQuantity;
 
         public int ASNDetailID
         {
@@ -118,6 +119,40 @@ namespace ValviVik.CribMaster.Data
         }
 
 
+        /// <summary>The quantity set to receive from this line (none: not to be received).</summary>
+        public int? RecdQuantity
+        {
+            get { return _recdQuantity; }
+            set
+            {
+                if (!Equals(_recdQuantity, value))
+                {
+                    OnPropertyChanging("RecdQuantity", _recdQuantity, "_recdQuantity");
+                    _recdQuantity = value;
+                    OnPropertyChanged("RecdQuantity");
+                }
+            }
+        }
+
+        /// <summary>The purchase order line this line ships.</summary>
+        public PODETAIL PODetailObject
+        {
+            get { return _pODOriginalSeqNo.HasValue ? PODETAIL.Get(_pODOriginalSeqNo.Value) : null; }
+        }
+
+        public bool IsStatus(ASNDetailStatus status)
+        {
+            return _currentStatus.GetValueOrDefault() == (byte)status;
+        }
+
+        /// <summary>Sets the quantity to receive (null clears it), saving the line when save.</summary>
+        public void AdjustReceiveQuantity(int? quantity, bool save)
+        {
+            RecdQuantity = quantity;
+            if (save && IsDirty)
+                Save();
+        }
+
         protected ASNDETAIL() { /* require use of factory methods */ }
 
         public override object GetPrimaryKeyValue()
@@ -143,6 +178,7 @@ namespace ValviVik.CribMaster.Data
                     case "_unitCost": return _unitCost;
                     case "_scanCode": return _scanCode;
                     case "_currentStatus": return _currentStatus;
+                    case "_recdQuantity": return _recdQuantity;
                     default: throw new Exception(string.Format("Mapping: IObjectHelper Get is missing member case {0}", memberName));
                 }
             }
@@ -158,6 +194,7 @@ namespace ValviVik.CribMaster.Data
                     case "_unitCost": _unitCost = value == null ? (decimal?)null : Convert.ToDecimal(value); break;
                     case "_scanCode": _scanCode = (string)value; break;
                     case "_currentStatus": _currentStatus = value == null ? (byte?)null : Convert.ToByte(value); break;
+                    case "_recdQuantity": _recdQuantity = value == null ? (int?)null : Convert.ToInt32(value); break;
                     default: throw new Exception(string.Format("Mapping: IObjectHelper Set is missing member case {0}", memberName));
                 }
             }

@@ -109,6 +109,12 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        /// <summary>A new, empty reference, shown where a calibration has none.</summary>
+        public static CalibrationReference GetNullReference()
+        {
+            return Create();
+        }
+
         public int CompareTo(CalibrationReference other)
         {
             return System.Collections.Generic.Comparer<int>.Default.Compare(_calibrationReferenceID, other._calibrationReferenceID);

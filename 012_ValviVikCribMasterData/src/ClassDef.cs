@@ -23,6 +23,7 @@ namespace ValviVik.CribMaster.Data
         private bool? _useSeqID;
         private int? _nextSeqID;
         private int? _minSeqDigits;
+        private string _className;
         #endregion
 
         #region Public Properties
@@ -167,6 +168,20 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        public string ClassName
+        {
+            get { return _className; }
+            set
+            {
+                if (!(_className == value))
+                {
+                    OnPropertyChanging("ClassName", _className, "_className");
+                    _className = value;
+                    OnPropertyChanged("ClassName");
+                }
+            }
+        }
+
         #endregion
 
         protected ClassDef() { /* require use of factory methods */ }
@@ -174,6 +189,12 @@ namespace ValviVik.CribMaster.Data
         /// <summary>
         /// The highest attribute sequence of the class's attribute definitions (0 when none).
         /// </summary>
+        /// <summary>A minor class is one under a major class (a parent class is set).</summary>
+        public bool IsMinorClass
+        {
+            get { return ParentClassNo.GetValueOrDefault() != 0; }
+        }
+
         public int GetMaxAttributeSequence()
         {
             return AttributeDef.GetScalar<int>("MAX(AttributeSequence)", "ClassNo = {0}", ClassNo).GetValueOrDefault(0);
@@ -205,6 +226,7 @@ namespace ValviVik.CribMaster.Data
                     case "_useSeqID": return _useSeqID;
                     case "_nextSeqID": return _nextSeqID;
                     case "_minSeqDigits": return _minSeqDigits;
+                    case "_className": return _className;
                     default: throw new Exception(string.Format("Mapping: IObjectHelper Get is missing member case {0}", memberName));
                 }
             }
@@ -223,6 +245,7 @@ namespace ValviVik.CribMaster.Data
                     case "_useSeqID": _useSeqID = (bool?)value; break;
                     case "_nextSeqID": _nextSeqID = (int?)value; break;
                     case "_minSeqDigits": _minSeqDigits = (int?)value; break;
+                    case "_className": _className = (string)value; break;
                     default: throw new Exception(string.Format("Mapping: IObjectHelper Set is missing member case {0}", memberName));
                 }
             }

@@ -585,6 +585,24 @@ namespace ValviVik.CribMaster.Data
         }
 
         /// <summary>
+        /// True when access is granted per site (site filtering is on), so the employee's site
+        /// access applies.
+        /// </summary>
+        public bool IsPerSiteSecurity()
+        {
+            return GlobalSettingsCache.EnableSiteFiltering;
+        }
+
+        /// <summary>
+        /// True for an employee of access level 3, who has access to every crib without a crib
+        /// access row.
+        /// </summary>
+        public bool IsGlobalAccess()
+        {
+            return EmployeeAccessLevel == 3;
+        }
+
+        /// <summary>
         /// Takes the crib away: its row is deleted when the employee is saved.
         /// </summary>
         public void RemoveCrib(Crib crib)
@@ -798,6 +816,61 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        private static PropertyInfo<WORMapperBusinessListBase<EmployeeBuyerGroup>> EmployeeBuyerGroupListProperty =
+            RegisterProperty<WORMapperBusinessListBase<EmployeeBuyerGroup>>(new PropertyInfo<WORMapperBusinessListBase<EmployeeBuyerGroup>>("EmployeeBuyerGroupList"));
+
+        /// <summary>
+        /// The employee's buyer groups (EmployeeBuyerGroup rows with this EmployeeID).
+        /// </summary>
+        public WORMapperBusinessListBase<EmployeeBuyerGroup> EmployeeBuyerGroupList
+        {
+            get
+            {
+                if (!FieldManager.FieldExists(EmployeeBuyerGroupListProperty))
+                    LoadProperty(EmployeeBuyerGroupListProperty, EmployeeBuyerGroup.GetList("EmployeeID = {0}", "BuyerGroupID", ID));
+                return GetProperty(EmployeeBuyerGroupListProperty);
+            }
+        }
+
+        /// <summary>
+        /// Gives the employee a buyer group (again, when its row was marked for delete).
+        /// </summary>
+        public void AddBuyerGroup(BuyerGroup group)
+        {
+            if (group == null)
+                return;
+            foreach (EmployeeBuyerGroup item in EmployeeBuyerGroupList)
+            {
+                if (string.Equals(item.BuyerGroupID, group.BuyerGroupID))
+                {
+                    item.DeferredDelete = false;
+                    return;
+                }
+            }
+            EmployeeBuyerGroup added = EmployeeBuyerGroup.Create();
+            added.EmployeeID = ID;
+            added.BuyerGroupID = group.BuyerGroupID;
+            EmployeeBuyerGroupList.Add(added);
+        }
+
+        /// <summary>
+        /// Takes the buyer group away: its row is deleted when the employee is saved.
+        /// </summary>
+        public void RemoveBuyerGroup(BuyerGroup group)
+        {
+            if (group == null)
+                return;
+            foreach (EmployeeBuyerGroup item in EmployeeBuyerGroupList)
+                if (string.Equals(item.BuyerGroupID, group.BuyerGroupID))
+                    item.DeferredDelete = true;
+        }
+
+        /// <summary>The employee's name, as the pages that show one line for a record read it.</summary>
+        public string PrimaryDescription
+        {
+            get { return Name; }
+        }
+
         private static PropertyInfo<WORMapperBusinessListBase<EmployeeCrib>> EmployeeCribListProperty =
             RegisterProperty<WORMapperBusinessListBase<EmployeeCrib>>(new PropertyInfo<WORMapperBusinessListBase<EmployeeCrib>>("EmployeeCribList"));
 
@@ -811,6 +884,22 @@ namespace ValviVik.CribMaster.Data
                 if (!FieldManager.FieldExists(EmployeeCribListProperty))
                     LoadProperty(EmployeeCribListProperty, EmployeeCrib.GetList("EmployeeID = {0}", "Crib", ID));
                 return GetProperty(EmployeeCribListProperty);
+            }
+        }
+
+        private static PropertyInfo<WORMapperBusinessListBase<EmployeeSite>> EmployeeSiteListProperty =
+            RegisterProperty<WORMapperBusinessListBase<EmployeeSite>>(new PropertyInfo<WORMapperBusinessListBase<EmployeeSite>>("EmployeeSiteList"));
+
+        /// <summary>
+        /// The employee's site access (EmployeeSite rows with this EmployeeID).
+        /// </summary>
+        public WORMapperBusinessListBase<EmployeeSite> EmployeeSiteList
+        {
+            get
+            {
+                if (!FieldManager.FieldExists(EmployeeSiteListProperty))
+                    LoadProperty(EmployeeSiteListProperty, EmployeeSite.GetList("EmployeeID = {0}", "SiteID", ID));
+                return GetProperty(EmployeeSiteListProperty);
             }
         }
 
@@ -841,6 +930,13 @@ namespace ValviVik.CribMaster.Data
             }
             set { Name = string.Format("{0}, {1}", LastName, value); }
         }
+
+        // The table and the names of its ID and badge columns and of the name properties.
+        public const string TableName = "EMPLOYEE";
+        public const string FN_CM_EMPLOYEE_ID = "ID";
+        public const string FN_CM_EMPLOYEE_BADGENUMBER = "BadgeNumber";
+        public const string FN_CM_EMPLOYEE_LASTNAME = "LastName";
+        public const string FN_CM_EMPLOYEE_FIRSTNAME = "FirstName";
 
         private string _password;
 
@@ -910,6 +1006,48 @@ namespace ValviVik.CribMaster.Data
         {
             Security.ICurrentUserPermissions security = Security.SecurityMgrProxy.SecurityMgr;
             return security != null && security.UserHasPermission(ID, permission, nCrib);
+        }
+
+        /// <summary>
+        /// Whether the employee may work in the crib and holds at least one grant there (any of
+        /// their grants when crib security is off).
+        /// </summary>
+        public bool HasAnyPermission(int nCrib)
+        {
+            if (!HasPermission(string.Empty, nCrib))
+                return false;
+            var grants = EmployeeSecurityExt.GetReadOnlyList("EmployeeID = {0}", null, ID);
+            if (!GlobalSettingsCache.CribSecurity)
+                return grants.Count > 0;
+            Crib crib = Crib.GetCachedCrib(nCrib);
+            string site = crib == null ? null : crib.SiteID;
+            foreach (EmployeeSecurityExt grant in grants)
+            {
+                if (grant.Crib.HasValue ? grant.Crib.Value == nCrib
+                    : string.IsNullOrEmpty(grant.SiteID) || string.Equals(grant.SiteID, site, StringComparison.OrdinalIgnoreCase))
+                    return true;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// A filter on ID for the employees who hold the permission in the crib (anywhere when no
+        /// crib is given); it matches no one when no employee holds it.
+        /// </summary>
+        public static SQLFilterBuilder GetPermissionFilter(string permission, int? nCrib)
+        {
+            var ids = new System.Collections.Generic.List<object>();
+            foreach (EMPLOYEE employee in GetReadOnlyList(string.Empty, "ID"))
+            {
+                if (nCrib.HasValue ? employee.HasPermission(permission, nCrib.Value) : employee.HasPermission(permission))
+                    ids.Add(employee.ID);
+            }
+            if (ids.Count == 0)
+                return new SQLFilterBuilder("1 = 0");
+            string[] marks = new string[ids.Count];
+            for (int i = 0; i < marks.Length; i++)
+                marks[i] = "{" + i + "}";
+            return new SQLFilterBuilder("ID IN (" + string.Join(",", marks) + ")", ids.ToArray());
         }
 
         /// <summary>

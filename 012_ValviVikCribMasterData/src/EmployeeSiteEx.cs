@@ -19,6 +19,7 @@ namespace ValviVik.CribMaster.Data
         private int? _parentID;
         private string _parentSiteID;
         private int? _crib;
+        private bool? _siteInactive;
         #endregion
 
         #region Public Properties
@@ -121,6 +122,60 @@ namespace ValviVik.CribMaster.Data
             _list = list;
         }
 
+        /// <summary>
+        /// False for a site marked inactive.
+        /// </summary>
+        public bool IsActiveRecord
+        {
+            get { return !_siteInactive.GetValueOrDefault(); }
+        }
+
+        /// <summary>
+        /// The None, Primary and Secondary cells of the node: the list asks its owner whether the
+        /// grant is assigned to this node, and hands a change of a cell to the owner.
+        /// </summary>
+        public bool SiteAccessNone
+        {
+            get { return GetPermission(Security.EmployeeSiteExList.GrantType.None); }
+            set { SetPermission(Security.EmployeeSiteExList.GrantType.None, value); }
+        }
+
+        public bool SiteAccessPrimary
+        {
+            get { return GetPermission(Security.EmployeeSiteExList.GrantType.Primary); }
+            set { SetPermission(Security.EmployeeSiteExList.GrantType.Primary, value); }
+        }
+
+        public bool SiteAccessSecondary
+        {
+            get { return GetPermission(Security.EmployeeSiteExList.GrantType.Secondary); }
+            set { SetPermission(Security.EmployeeSiteExList.GrantType.Secondary, value); }
+        }
+
+        private bool GetPermission(Security.EmployeeSiteExList.GrantType type)
+        {
+            return _list != null && _list.GetNodePermission(this, type) == Security.EmployeeSiteExList.PermissionAssignType.Assigned;
+        }
+
+        private void SetPermission(Security.EmployeeSiteExList.GrantType type, bool value)
+        {
+            if (_list != null)
+            {
+                _list.SetNodePermission(this, type, value);
+                Invalidate();
+            }
+        }
+
+        /// <summary>
+        /// Tells bound views that the access cells of the node may read differently now.
+        /// </summary>
+        public void Invalidate()
+        {
+            OnPropertyChanged("SiteAccessNone");
+            OnPropertyChanged("SiteAccessPrimary");
+            OnPropertyChanged("SiteAccessSecondary");
+        }
+
         public override object GetPrimaryKeyValue()
         {
             return _iD;
@@ -143,6 +198,7 @@ namespace ValviVik.CribMaster.Data
                     case "_parentID": return _parentID;
                     case "_parentSiteID": return _parentSiteID;
                     case "_crib": return _crib;
+                    case "_siteInactive": return _siteInactive;
                     default: throw new Exception(string.Format("Mapping: IObjectHelper Get is missing member case {0}", memberName));
                 }
             }
@@ -157,6 +213,7 @@ namespace ValviVik.CribMaster.Data
                     case "_parentID": _parentID = (int?)value; break;
                     case "_parentSiteID": _parentSiteID = (string)value; break;
                     case "_crib": _crib = (int?)value; break;
+                    case "_siteInactive": _siteInactive = (bool?)value; break;
                     default: throw new Exception(string.Format("Mapping: IObjectHelper Set is missing member case {0}", memberName));
                 }
             }

@@ -17,6 +17,8 @@ namespace ValviVik.CribMaster.Data
         WebDshBrdExt = 5,
         // New value.
         Crib = 6,
+        // New values.
+        IndustryPro = 7,
     }
 
     public enum ItemTypes
@@ -35,6 +37,15 @@ namespace ValviVik.CribMaster.Data
         Rework = Reworkable,
         GaugeType = Gauge,
         KitAssembly = Kit,
+        Assemblies = Kit,
+        // New values: serialized tools and inspected tool gauges.
+        TOOL = 7,
+        InspectedToolGauge = 8,
+        // New values.
+        Piece = 9,
+        Repairable_Pending = 10,
+        Service = 11,
+        Assembly = Kit,
     }
 
     public enum GaugeStatuses
@@ -84,6 +95,16 @@ namespace ValviVik.CribMaster.Data
         Onloan = CheckedOut,
         // No status; never stored.
         NotSet = -1,
+        // New value: available in a crib bin.
+        CribBin = 23,
+        // New values.
+        InService = 24,
+        Disposed = 25,
+        Disassembled = 26,
+        Damaged = 27,
+        Inventory = INVENTORY,
+        // New value.
+        Reserved = 28,
     }
 
     [Flags]
@@ -125,6 +146,8 @@ namespace ValviVik.CribMaster.Data
         Closed = 5,
         Rejected = 6,
         Error = 7,
+        Requisition = Requested,
+        RequisitionForQuote = Quote,
     }
 
     [Flags]
@@ -596,5 +619,19 @@ namespace ValviVik.CribMaster.Data
     {
         None = 0,
         AutoDelete = 0x1,
+    }
+
+    /// <summary>Enumerations of settings values, grouped by the setting.</summary>
+    public static class DataEnums
+    {
+        /// <summary>
+        /// The Purchasing/AutoPurchase setting: 0 off (1 and 2, the marked orders or all, are read
+        /// as numbers); by crib is a new value.
+        /// </summary>
+        public enum AutoPurchaseMode
+        {
+            AutoPurchaseOff = 0,
+            ByCrib = 3,
+        }
     }
 }

@@ -174,6 +174,21 @@ namespace ValviVik.CribMaster.Data
             return rows.Rows.Count == 0 || rows.Rows[0][0] == DBNull.Value ? 0 : Convert.ToInt32(rows.Rows[0][0]);
         }
 
+        /// <summary>
+        /// The user-defined values of the kit line (ExtendUserData of an item record, keyed by the
+        /// kit and the component item); null when it has none.
+        /// </summary>
+        public ExtendUserData ExtendUserDataObject
+        {
+            get { return WORMapperBusinessBase<ExtendUserData>.GetFirst("TableType = 0 AND UDKEY1 = {0} AND UDKEY2 = {1}", "UDKEY1", KITNUMBER, ItemNumber); }
+        }
+
+        /// <summary>The key of the row (KITSEQUENCE).</summary>
+        public int Id
+        {
+            get { return _kITSEQUENCE; }
+        }
+
         public override object GetPrimaryKeyValue()
         {
             return _kITSEQUENCE;

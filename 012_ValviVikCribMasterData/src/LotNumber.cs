@@ -18,6 +18,7 @@ namespace ValviVik.CribMaster.Data
         private bool _lotInactive;
         private string _lotItemNumber;
         private DateTime? _lotExpirationDate;
+        private int? _lotTotalQuantity;
         #endregion
 
         #region Public Properties
@@ -94,6 +95,39 @@ namespace ValviVik.CribMaster.Data
 
         #endregion
 
+        /// <summary>How many of the lot's item are in stock as this lot.</summary>
+        public int? LotTotalQuantity
+        {
+            get { return _lotTotalQuantity; }
+            set
+            {
+                if (!Equals(_lotTotalQuantity, value))
+                {
+                    OnPropertyChanging("LotTotalQuantity", _lotTotalQuantity, "_lotTotalQuantity");
+                    _lotTotalQuantity = value;
+                    OnPropertyChanged("LotTotalQuantity");
+                }
+            }
+        }
+
+        /// <summary>
+        /// One lot per bin holds for the lot's item when no bin of the item that holds stock is
+        /// without a lot number.
+        /// </summary>
+        public bool IsOneLotperBin()
+        {
+            return WORMapperBusinessBase<STATION>.Count("Item = {0} AND BinQuantity > 0 AND (StationLotNo IS NULL OR StationLotNo = 0)", _lotItemNumber) == 0;
+        }
+
+        /// <summary>The lot's quantity under one lot per bin: the quantities of the bins holding this lot.</summary>
+        public int RecalcOneLotperBinQuantity()
+        {
+            int total = 0;
+            foreach (STATION bin in WORMapperBusinessBase<STATION>.GetList("Item = {0} AND StationLotNo = {1}", "CribBin", _lotItemNumber, _lotNo))
+                total += bin.BinQuantity ?? 0;
+            return total;
+        }
+
         protected LotNumber() { /* require use of factory methods */ }
 
         public override object GetPrimaryKeyValue()
@@ -117,6 +151,7 @@ namespace ValviVik.CribMaster.Data
                     case "_lotInactive": return _lotInactive;
                     case "_lotItemNumber": return _lotItemNumber;
                     case "_lotExpirationDate": return _lotExpirationDate;
+                    case "_lotTotalQuantity": return _lotTotalQuantity;
                     default: throw new Exception(string.Format("Mapping: IObjectHelper Get is missing member case {0}", memberName));
                 }
             }
@@ -130,6 +165,7 @@ namespace ValviVik.CribMaster.Data
                     case "_lotInactive": _lotInactive = (bool)value; break;
                     case "_lotItemNumber": _lotItemNumber = (string)value; break;
                     case "_lotExpirationDate": _lotExpirationDate = (DateTime?)value; break;
+                    case "_lotTotalQuantity": _lotTotalQuantity = value == null ? (int?)null : Convert.ToInt32(value); break;
                     default: throw new Exception(string.Format("Mapping: IObjectHelper Set is missing member case {0}", memberName));
                 }
             }

@@ -51,7 +51,10 @@ namespace ValviVik.CribMaster.Data
 			Pending = 6,
 			PendingOrder = 7,
 			// the bin's own replenishment order
-			Replenish = Auto
+			Replenish = Auto,
+			// New values.
+			Unspecified = 8,
+			Purchase = 9
 		}
 
 		private static void AddClassReferentialIntegrityRules()

@@ -10,12 +10,17 @@ namespace ValviVik.CribMaster.Data
     /// </summary>
     [Serializable()]
     [DataObject(true)]
-    public partial class PriceType : PersistBase<PriceType>, Wilson.ORMapper.IObjectHelper, IComparable<PriceType>
+    public partial class PriceType : PersistBase<PriceType>, Csla.WORMapper.INameValueBase<short, string>, Wilson.ORMapper.IObjectHelper, IComparable<PriceType>
     {
         #region fields
         private short _priceTypeMember;
         private string _priceTypeDesc;
         #endregion
+
+        public Csla.NameValueListBase<short, string>.NameValuePair ToNameValuePair()
+        {
+            return new Csla.NameValueListBase<short, string>.NameValuePair(_priceTypeMember, _priceTypeDesc);
+        }
 
         #region Public Properties
         [DataObjectField(true, false)]

@@ -814,6 +814,7 @@ namespace ValviVik.CribMaster.Data
             ClientDomestic = 7,
             CommonUse = 8,
             Transient = 9,
+            Temporary = Transient,
         };
 
         /// <summary>

@@ -36,6 +36,18 @@ namespace ValviVik.CribMaster.Data
 
         protected ReasonCode() { /* require use of factory methods */ }
 
+        private static Csla.WORMapper.Util.ObjectCache<ReasonCode, int> _reasonCodeCache;
+
+        public static Csla.WORMapper.Util.ObjectCache<ReasonCode, int> ReasonCodeCache
+        {
+            get
+            {
+                if (_reasonCodeCache == null)
+                    _reasonCodeCache = new Csla.WORMapper.Util.ObjectCache<ReasonCode, int>();
+                return _reasonCodeCache;
+            }
+        }
+
         public override object GetPrimaryKeyValue()
         {
             return _reasonCodeNo;

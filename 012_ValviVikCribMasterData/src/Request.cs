@@ -36,6 +36,16 @@ namespace ValviVik.CribMaster.Data
 			PropertyHasChanged(propertyName);
 		}
 
+		/// <summary>
+		/// The names of the table and of the columns that queries use.
+		/// </summary>
+		public static class Info
+		{
+			public const string TableName = "Request";
+			public static readonly Csla.PropertyInfo<object> ReqNoProperty = new Csla.PropertyInfo<object>("ReqNo");
+			public static readonly Csla.PropertyInfo<object> ReqStatusNoProperty = new Csla.PropertyInfo<object>("ReqStatusNo");
+		}
+
 		public enum Status : byte
 		{
 			New					=	0,
@@ -45,7 +55,11 @@ namespace ValviVik.CribMaster.Data
 			Released			=	4,
 			Rejected			=	5,
 			Closed				=	6,
-			Unknown				=	7
+			Unknown				=	7,
+			// New values.
+			CUSTOMER_NOT_AVAILABLE = 8,
+			Approved = 9,
+			Outstanding = 10,
 		}
 
 		LightWeightDescription<EMPLOYEE> _createdByName;

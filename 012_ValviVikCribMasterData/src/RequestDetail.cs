@@ -45,6 +45,37 @@ using Utilities = ValviVik.CribMaster.Data.Util.Utilities;
         private string _lastItemForCheckItemFilter;
         [NonSerialized()]
         private Csla.WORMapper.SQLFilterBuilder _lastItemCheckedForSupplierFilter;
+        /// <summary>
+        /// The names of the table and of the columns that queries and grids use.
+        /// </summary>
+        public static class Info
+        {
+            public const string TableName = "RequestDetail";
+            public static readonly Csla.PropertyInfo<object> ReqDetNoProperty = new Csla.PropertyInfo<object>("ReqDetNo");
+            public static readonly Csla.PropertyInfo<object> ReqNoProperty = new Csla.PropertyInfo<object>("ReqNo");
+            public static readonly Csla.PropertyInfo<object> ReqDetQuantityProperty = new Csla.PropertyInfo<object>("ReqDetQuantity");
+            public static readonly Csla.PropertyInfo<object> ReqDetReceiveQtyProperty = new Csla.PropertyInfo<object>("ReqDetReceiveQty");
+            public static readonly Csla.PropertyInfo<object> ReqDetItemNumberProperty = new Csla.PropertyInfo<object>("ReqDetItemNumber");
+            public static readonly Csla.PropertyInfo<object> ReqDetDescription1Property = new Csla.PropertyInfo<object>("ReqDetDescription1");
+            public static readonly Csla.PropertyInfo<object> ReqDetDescription2Property = new Csla.PropertyInfo<object>("ReqDetDescription2");
+            public static readonly Csla.PropertyInfo<object> ReqDetStatusNoProperty = new Csla.PropertyInfo<object>("ReqDetStatusNo");
+            public static readonly Csla.PropertyInfo<object> ReqDetVendorNumberProperty = new Csla.PropertyInfo<object>("ReqDetVendorNumber");
+            public static readonly Csla.PropertyInfo<object> ReqDetVendorItemNumberProperty = new Csla.PropertyInfo<object>("ReqDetVendorItemNumber");
+            public static readonly Csla.PropertyInfo<object> ReqDetStatusDateProperty = new Csla.PropertyInfo<object>("ReqDetStatusDate");
+            public static readonly Csla.PropertyInfo<object> ReqDetOrderTypeProperty = new Csla.PropertyInfo<object>("ReqDetOrderType");
+            public static readonly Csla.PropertyInfo<object> ReqDetCommentsProperty = new Csla.PropertyInfo<object>("ReqDetComments");
+        }
+
+        /// <summary>
+        /// Where a line is ordered: 0 (no type) is an ordinary line, ordered through a pending
+        /// order; an external line is ordered outside the suite.
+        /// </summary>
+        public enum OrderType : byte
+        {
+            // New value.
+            External = 1,
+        }
+
         public enum Status : byte
         {
             Pending,
@@ -56,7 +87,9 @@ using Utilities = ValviVik.CribMaster.Data.Util.Utilities;
             Received,
             Closed,
             PartiallyReceived,
-            Unknown
+            Unknown,
+            // New values.
+            OpenPartiallyFilled = 10,
         }
 
         #region Factory Methods

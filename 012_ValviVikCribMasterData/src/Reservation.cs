@@ -59,7 +59,10 @@ namespace ValviVik.CribMaster.Data
             WalkIn = 1,
             System = 2,
             Broker = 3,
-            Issue = 4
+            Issue = 4,
+            RemoteReservation = 5,
+            // New values.
+            CustomerReservation = 6,
         }
         #endregion
 

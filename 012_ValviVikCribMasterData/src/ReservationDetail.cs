@@ -35,6 +35,9 @@ namespace ValviVik.CribMaster.Data
             Filled = Complete,
             CheckedIn = 5,
             Issued = Complete,
+            // New values.
+            Active = 6,
+            NewReq = 7,
         }
         #endregion
 

@@ -66,6 +66,18 @@ namespace ValviVik.CribMaster.Data
         }
 
         /// <summary>
+        /// The crib of a crib bin; one that doesn't parse gives 0, or a FormatException when
+        /// throwOnError.
+        /// </summary>
+        public static int CribOf(string cribBin, bool throwOnError)
+        {
+            int crib = CribOf(cribBin);
+            if (crib == 0 && throwOnError)
+                throw new FormatException(cribBin);
+            return crib;
+        }
+
+        /// <summary>
         /// The bin part of a crib bin, after the first dash.
         /// </summary>
         public static string BinOf(string cribBin)
@@ -185,6 +197,51 @@ namespace ValviVik.CribMaster.Data
         public STATION PrimaryBin
         {
             get { return string.IsNullOrEmpty(PrimaryCribBin) ? null : Get(PrimaryCribBin); }
+        }
+
+        /// <summary>
+        /// The bins this bin may name as its primary bin: the primary bins of its item in the
+        /// primary crib of its crib.
+        /// </summary>
+        public SQLFilterBuilder GetPrimaryCribBinFilter()
+        {
+            return GetPrimaryCribBinFilter(Crib, Item);
+        }
+
+        /// <summary>The item's number after rework, as copied from the item.</summary>
+        public string ReworkedItemNumber
+        {
+            get { return _reworkedItemNumber; }
+        }
+
+        /// <summary>The name of the item's type, as copied from the item.</summary>
+        public string ItemTypeDescription
+        {
+            get
+            {
+                if (_itemType != null)
+                    return ValviVik.CribMaster.Data.NameValueLists.ItemTypeList.GetList()[(short)_itemType].ToString();
+                return String.Empty;
+            }
+        }
+
+        /// <summary>
+        /// The supplier entries the bin may take as its override: those of its item, keeping the
+        /// current override and the item's default supplier.
+        /// </summary>
+        public WORMapperReadOnlyListBase<VAltVendorWithBlanketPO> GetOverrideVendorList()
+        {
+            INVENTRY item = InventoryItem;
+            SQLFilterBuilder filter = AltVendor.GetAltVendorListFilter(Item, false, OvrAltVendorNo.GetValueOrDefault(),
+                item == null ? 0 : item.AltVendorNo.GetValueOrDefault());
+            return WORMapperBusinessBase<VAltVendorWithBlanketPO>.GetReadOnlyList(filter.GetFilterString(), "BLANKETNUMBER, RECNUMBER", filter.Parameters);
+        }
+
+        public static SQLFilterBuilder GetPrimaryCribBinFilter(int crib, string item)
+        {
+            Crib cribObject = crib > 0 ? ValviVik.CribMaster.Data.Crib.Get((short)crib) : null;
+            int primaryCrib = cribObject != null ? cribObject.GetPrimaryCrib() : crib;
+            return new SQLFilterBuilder("CRIB={0} AND ITEM={1} AND BINTYPE={2}", primaryCrib, item, (int)BinTypes.Primary);
         }
 
         /// <summary>

@@ -19,6 +19,10 @@ namespace ValviVik.CribMaster.Data
             Active = Normal,
             Usage = 6,
             UsageEquipment = 7,
+            // New values: tool bins and the summary bins of primary and secondary bins.
+            Tool = 8,
+            PrimarySummary = 9,
+            SecondarySummary = 10,
         }
     }
 }

@@ -15,6 +15,15 @@ namespace ValviVik.CribMaster.Data
         // The status code of an available serial.
         public const int Available = (int)GaugeStatuses.Available;
 
+        // Statuses of a serial out of the crib (to a crib, a work order, a daily issue); new
+        // values, numbered after the GaugeStatuses values.
+        public enum Statuses
+        {
+            OutByCrib = 29,
+            OutByWO = 30,
+            OutByDailyIssue = 31,
+        }
+
         #region fields
         private int _status;
         private string _statusDescription;
@@ -73,6 +82,25 @@ namespace ValviVik.CribMaster.Data
                 if (_serialStatusCache == null)
                     _serialStatusCache = new Csla.WORMapper.Util.ObjectCache<SerialStatus, int>();
                 return _serialStatusCache;
+            }
+        }
+
+        /// <summary>
+        /// The reason codes that may be given for this status (the StatusReasonCodeExt rows of
+        /// the status).
+        /// </summary>
+        public System.Collections.Generic.List<StatusReasonCode> StatusReasonCodes
+        {
+            get
+            {
+                var codes = new System.Collections.Generic.List<StatusReasonCode>();
+                foreach (StatusReasonCodeExt ext in StatusReasonCodeExt.GetList("SerialStatusNo = {0}", "StatusReasonCode", _status))
+                {
+                    StatusReasonCode code = ext.ReasonCode;
+                    if (code != null)
+                        codes.Add(code);
+                }
+                return codes;
             }
         }
 

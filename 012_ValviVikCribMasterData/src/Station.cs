@@ -560,6 +560,13 @@ namespace ValviVik.CribMaster.Data
 			get { INVENTRY item = InventoryItem; return item == null ? null : item.ItemClass; }
 		}
 
+		/// <summary>The base cost of the bin's item (0 with no item).</summary>
+		[Browsable(false)]
+		public decimal BaseCost
+		{
+			get { INVENTRY item = InventoryItem; return item == null ? 0m : item.BaseCost; }
+		}
+
 		[Browsable(false)]
 		public INVENTRY InventoryItem
 		{

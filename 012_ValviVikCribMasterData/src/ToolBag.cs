@@ -234,6 +234,22 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        /// <summary>
+        /// The filter "fieldName IN (...)" over the given tool bag numbers, each one a parameter.
+        /// </summary>
+        public static SQLFilterBuilder GetListFilter(System.Collections.Generic.List<int> toolBagNumbers, string fieldName)
+        {
+            SQLFilterBuilder builder = new SQLFilterBuilder();
+            builder.Append(fieldName + " IN (");
+            for (int i = 0; i < toolBagNumbers.Count; i++)
+            {
+                if (i > 0) builder.Append(",");
+                builder.AppendFormat("{0}", toolBagNumbers[i]);
+            }
+            builder.Append(")");
+            return builder;
+        }
+
         public int CompareTo(ToolBag other)
         {
             return System.Collections.Generic.Comparer<int>.Default.Compare(_toolBagNo, other._toolBagNo);

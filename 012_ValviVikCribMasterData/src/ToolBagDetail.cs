@@ -118,6 +118,13 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        public static ToolBagDetail Create(int toolBagNo)
+        {
+            ToolBagDetail item = ToolBagDetail.Create();
+            item.ToolBagNo = toolBagNo;
+            return item;
+        }
+
         public int CompareTo(ToolBagDetail other)
         {
             return System.Collections.Generic.Comparer<int>.Default.Compare(_toolBagDetailNo, other._toolBagDetailNo);

@@ -71,7 +71,13 @@ namespace ValviVik.CribMaster.Data
 			/// to the enum cannot tell the pair apart.
 			/// </summary>
 			AssemblyQtyIn = 3,
-			AssemblyQtyOut = 4
+			AssemblyQtyOut = 4,
+			// New values.
+			REPLENISH = 15,
+			SerialIdAssembly = 16,
+			StockTransfer = 17,
+			SerialIssue = 18,
+			SerialReceipt = 19,
 		}
 		#endregion
 

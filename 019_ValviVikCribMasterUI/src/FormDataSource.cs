@@ -87,9 +87,9 @@ namespace ValviVik.CribMaster.UI
 
             #region Save connection data
 
-            // Only the CentralStore descriptor decides between remote and direct access. In remote
+            // Only the Base descriptor decides between remote and direct access. In remote
             // mode the other categories are not written.
-            ConnectionDescriptor descriptor = _connectionDescriptors[(int)SchemaCategory.CentralStore];
+            ConnectionDescriptor descriptor = _connectionDescriptors[(int)SchemaCategory.Base];
             if (descriptor.IsRemoteDataPortal)
             {
                 //add setting for proxy connection
@@ -166,9 +166,9 @@ namespace ValviVik.CribMaster.UI
                 //remove setting for proxy connection
                 m_config.AppSettings.Settings.Remove("CslaDataPortalProxy");
 
-                // Same object as the CentralStore slot, which Load assigned from
+                // Same object as the Base slot, which Load assigned from
                 // _connectionDescriptor.
-                _connectionDescriptor.ConnectionName = SchemaCategory.CentralStore.ToString();
+                _connectionDescriptor.ConnectionName = SchemaCategory.Base.ToString();
                 _connectionDescriptor.Save(m_config.ConnectionStrings.ConnectionStrings);
             }
 
@@ -176,7 +176,7 @@ namespace ValviVik.CribMaster.UI
             if (!descriptor.IsRemoteDataPortal)
             {
                 //configure other databases
-                for (SchemaCategory category = SchemaCategory.CribStore; category <= MaxCategory; category++)
+                for (SchemaCategory category = SchemaCategory.CNS; category <= MaxCategory; category++)
                 {
                     if (_connectionDescriptors[(int)category] != null)
                     {
@@ -282,10 +282,10 @@ namespace ValviVik.CribMaster.UI
                     m_config = ConfigurationManager.OpenExeConfiguration(AlternativeConfigurationFile);
             }
 
-            _connectionDescriptor = ConnectionDescriptor.CreateFromConnectionStringSettings(m_config.ConnectionStrings.ConnectionStrings[SchemaCategory.CentralStore.ToString()]);
+            _connectionDescriptor = ConnectionDescriptor.CreateFromConnectionStringSettings(m_config.ConnectionStrings.ConnectionStrings[SchemaCategory.Base.ToString()]);
             // Filling this slot now lets the category handler reuse this descriptor instead of
             // creating a second one.
-            _connectionDescriptors[(int)SchemaCategory.CentralStore] = _connectionDescriptor;
+            _connectionDescriptors[(int)SchemaCategory.Base] = _connectionDescriptor;
 
             // The presence of the proxy setting, not the connection string, marks remote mode. In
             // that mode DatabaseName carries the service URL.
@@ -301,7 +301,7 @@ namespace ValviVik.CribMaster.UI
             else
             {
                 //load central store connection information - should exist
-                ConnectionStringSettings databaseConnection = m_config.ConnectionStrings.ConnectionStrings[SchemaCategory.CentralStore.ToString()];
+                ConnectionStringSettings databaseConnection = m_config.ConnectionStrings.ConnectionStrings[SchemaCategory.Base.ToString()];
                 if (databaseConnection != null)
                     _connectionDescriptor.ConnectionStringSettings = databaseConnection;
             }

@@ -12,7 +12,7 @@ namespace ValviVik.CribMaster.UI
     /// </summary>
     public class GridManager
     {
-        public void ShowColumns(WxGrid grid, string[] columnNames)
+        public void ShowColumns(WxGrid grid, params string[] columnNames)
         {
             GridViewManager.ShowColumns(grid.MainGridView, columnNames);
         }

@@ -765,9 +765,7 @@ namespace ValviVik.CribMaster.UI
                 }
                 else
                 {
-                    // GetOtherTable is used directly as the list index, unlike nTableIndex above,
-                    // which has 1 subtracted.
-                    UserTableInfo odt = UserTableInfoList.GlobalList[userTableRec.GetOtherTable];
+                    UserTableInfo odt = UserTableInfoList.GlobalList[userTableRec.GetFromIDType - 1];
                     tabName = odt.Name + " Assignments";
                     fromIDType = odt.TableObjectType;
                 }

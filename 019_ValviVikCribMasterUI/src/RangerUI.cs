@@ -78,7 +78,7 @@ namespace ValviVik.CribMaster.UI
                 printCode == PrintCode.Email)
             {
               //Increment PrintCount
-              POManager.IncrementPrintCount(rpPO);
+              POManager.IncrementPrintCount(rpPO.PONumber);
             }
 
             // This is a bitwise test, unlike the equality checks around it. The exported files are

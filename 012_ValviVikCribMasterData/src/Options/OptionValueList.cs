@@ -18,6 +18,18 @@ namespace ValviVik.CribMaster.Data.Options
 
         public string KeyName { get; private set; }
         public string Type { get; private set; }
+
+        /// <summary>
+        /// The choices of a boolean option: the text shown (Key) and the value stored (Value).
+        /// </summary>
+        public static List<KeyValuePair<string, bool>> GetBooleanKeyValuePairs()
+        {
+            return new List<KeyValuePair<string, bool>>
+            {
+                new KeyValuePair<string, bool>("True", true),
+                new KeyValuePair<string, bool>("False", false)
+            };
+        }
     }
 
     /// <summary>

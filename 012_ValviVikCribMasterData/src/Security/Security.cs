@@ -55,14 +55,18 @@ namespace ValviVik.CribMaster.Data.Security {
 			/// Deny has the same bits as Primary and Secondary together, so a flag test for either
 			/// one is also true for Deny.
 			/// </summary>
-			Deny = 0x03
+			Deny = 0x03,
+			None = Default,
+			Combined = Primary | Secondary
 		}
 
 		[Flags]
 		public enum PermissionAssignType {
 			fNone = 0,
 			fDirect = 0x1,
-			fInherit = 0x2
+			fInherit = 0x2,
+			Unassigned = fNone,
+			Assigned = fDirect
 		}
 
 		public class SitePermissionEventArgs : EventArgs {

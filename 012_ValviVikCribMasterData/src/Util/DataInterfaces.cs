@@ -30,6 +30,7 @@ namespace ValviVik.CribMaster.Data.Util
     public interface ILinkToAsset
     {
         string AssetID { get; }
+        int? AssetNo { get; }
         bool EnablePreventiveMaintenance { get; set; }
         Asset AssetObject { get; set; }
         bool UnlinkPending { get; set; }
@@ -129,6 +130,7 @@ namespace ValviVik.CribMaster.Data
     {
         int? SettingsTemplateNo { get; set; }
         void AttachOption(ATRSettings value);
+        ValviVik.CribMaster.Data.Options.OptionValueList OptionValueList { get; }
     }
 
     public interface IPODeliveryInfo

@@ -213,6 +213,11 @@ namespace ValviVik.CribMaster.Data.Util
             get { return Get("Options", "EnableSiteFiltering", false); }
         }
 
+        public static bool EnableScheduledPriceChange
+        {
+            get { return Get("Options", "EnableScheduledPriceChange", false); }
+        }
+
         public static bool CribSecurity
         {
             get { return Get("Options", "CribSecurity", false); }

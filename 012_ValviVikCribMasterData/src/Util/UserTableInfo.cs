@@ -48,6 +48,18 @@ namespace ValviVik.CribMaster.Data.Util
             CostCenter = fAny,
             // the fields of a pending order (its rules take any context)
             PendingOrder = fAny,
+            // the employee record's defaults page
+            eEmployee = EmployeeEntry,
+            // New bits: the fields of a batch log, a reservation and a work-order labor record.
+            BATCH = 0x100,
+            RESERVATION = 0x200,
+            WOLabor = 0x400,
+            Base = fAny,
+            // New bits: a purchase order detail and a transaction detail.
+            PoDetail = 0x800,
+            TRANSDETAILLABELS = 0x1000,
+            // the fields of a transaction record (an ordinary transaction)
+            Transactions = standard,
         }
 
         public const string SettingsSection = "UserTables";
@@ -92,6 +104,8 @@ namespace ValviVik.CribMaster.Data.Util
         public int TableIndex { get { return _tableNumber - 1; } }
         public string Name { get { return _name; } set { _name = value; } }
         public string FieldName { get { return "User" + _tableNumber; } }
+        /// <summary>The caption of the table's menu item and list window: its name.</summary>
+        public string MenuItemText { get { return _name; } }
         public bool IsTableEntry { get { return _tableEntry; } set { _tableEntry = value; } }
         public int GetFromIDType { get { return _fromIDType; } }
         public bool IsDependentItem { get { return _fromIDType != 0; } }
@@ -322,6 +336,14 @@ namespace ValviVik.CribMaster.Data.Util
         public bool IsUsed(UserTableInfo.context ctx)
         {
             return Exists(info => info.IsUsed(ctx));
+        }
+
+        /// <summary>
+        /// The table stored under the name (User1..User6); null for none.
+        /// </summary>
+        public UserTableInfo this[string table]
+        {
+            get { return Find(info => info.Table == table); }
         }
 
         public UserTableInfoList Clone()

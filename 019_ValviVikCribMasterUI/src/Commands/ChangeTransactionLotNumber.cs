@@ -3,6 +3,7 @@ using ValviVik.CribMaster.BOL;
 using ValviVik.CribMaster.Data;
 using Csla.WORMapper;
 using ValviVik.CribMaster.UI.Forms;
+using ValviVik.CribMaster.BOL.Managers;
 
 namespace ValviVik.CribMaster.UI.Commands 
 {

@@ -55,6 +55,15 @@ namespace ValviVik.CribMaster.UI.Commands
 			}
 		}
 
+		/// <summary>
+		/// A child object can be deleted when it is new, or when the user may edit it.
+		/// </summary>
+		public static void OnEnable(object sender, EnableEventArgs e)
+		{
+			var b = e.Target as Csla.Core.BusinessBase;
+			e.Enabled = b != null && (b.IsNew || SecurityMgrProxy.HasObjectPermission(b, PermissionType.Edit));
+		}
+
 		public static void OnInvoke(object sender, InvokeEventArgs e)
 		{
 			var b = e.Target as Csla.Core.BusinessBase;

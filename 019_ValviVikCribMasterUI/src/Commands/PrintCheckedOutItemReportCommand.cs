@@ -16,7 +16,7 @@ namespace ValviVik.CribMaster.UI.Commands
 			// Doubling each single quote keeps an ID that contains an apostrophe from ending the
 			// quoted literal in the Crystal selection formula.
 			var empId = e.Target.ToString().Replace("'", "''");
-			CmCrystal.PrintAReportIfExists("EmployeeCheckout.Rpt", Crystal.Interface.PrintCode.PRINT_ALL,
+			CmCrystal.PrintAReportIfExists("EmployeeCheckout.Rpt", global::ValviVik.Crystal.Interface.PrintCode.PRINT_ALL,
 				$@"{{Employee.ID}} = '{empId}'");
 		}
 	}

@@ -30,7 +30,7 @@ namespace ValviVik.CribMaster.UI.Commands
 					"KitSetup.rpt", // Crystal report file path
 					"Kit.KitNumber", // Crystal report package primary key id
 					inventory.ItemNumber, // keyId for selecting specific Crystal report row.
-					Crystal.Interface.PrintCode.PRINT_ALL); // Crystal report print disposition.
+					global::ValviVik.Crystal.Interface.PrintCode.PRINT_ALL); // Crystal report print disposition.
 			}
 		}
 	}

@@ -56,7 +56,7 @@ namespace ValviVik.CribMaster.UI.Commands
 					selectFormula.AppendFormat("{{Transfers.TimeOrdered}} = '{0}' AND ", row.TimeOrdered);
 					selectFormula.AppendFormat("{{Transfers.TransferType}} = {0}", (int)Transfers.TransferTypes.REPLENISH);
 
-					CmCrystal.PrintAReport("KitRepl.Rpt", Crystal.Interface.PrintCode.PRINT_PREVIEW, selectFormula.ToString());
+					CmCrystal.PrintAReport("KitRepl.Rpt", global::ValviVik.Crystal.Interface.PrintCode.PRINT_PREVIEW, selectFormula.ToString());
 				}
 			}
 

@@ -31,7 +31,7 @@ namespace ValviVik.CribMaster.UI.Commands
 				"Request.Rpt", // Crystal report file path
 				"Request.ReqNo", // Crystal report package primary key id
 				reqNo, // keyId for selecting specific Crystal report row.
-				Crystal.Interface.PrintCode.PRINT_ALL); // Crystal report print disposition.
+				global::ValviVik.Crystal.Interface.PrintCode.PRINT_ALL); // Crystal report print disposition.
 		}
 	}
 }

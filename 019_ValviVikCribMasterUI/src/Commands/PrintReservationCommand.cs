@@ -33,7 +33,7 @@ namespace ValviVik.CribMaster.UI.Commands
 				"Reserve.Rpt", // Crystal report file path
 				"Reservation.ReservationNo", // Crystal report package primary key id
 				reservationNo, // keyId for selecting specific Crystal report row.
-				Crystal.Interface.PrintCode.PRINT_ALL); // Crystal report print disposition.
+				global::ValviVik.Crystal.Interface.PrintCode.PRINT_ALL); // Crystal report print disposition.
 		}
 	}
 }

@@ -39,7 +39,7 @@ namespace ValviVik.CribMaster.UI.Commands
 						selectFormula = $"{{Transfers.SiteTransferBatchId}} = {request.SiteTransferBatchId}";
 					}
 
-					CmCrystal.PrintAReport("Transfer Batch.Rpt", Crystal.Interface.PrintCode.PRINT_ALL, selectFormula);
+					CmCrystal.PrintAReport("Transfer Batch.Rpt", global::ValviVik.Crystal.Interface.PrintCode.PRINT_ALL, selectFormula);
 				}
 			}
 		}

@@ -27,7 +27,7 @@ namespace ValviVik.CribMaster.UI.Commands
 					"LabelTsf.Rpt", // Crystal report file path
 					"Transfers.Counter", // Crystal report package primary key id
 					request.Counter, // keyId for selecting specific Crystal report row.
-					Crystal.Interface.PrintCode.PRINT_ONE); // Crystal report print disposition.
+					global::ValviVik.Crystal.Interface.PrintCode.PRINT_ONE); // Crystal report print disposition.
 			}
 			else if (e.Target is IList<TransferRequest>)
 			{
@@ -39,7 +39,7 @@ namespace ValviVik.CribMaster.UI.Commands
 						"LabelTsf.Rpt", // Crystal report file path
 						"Transfers.Counter", // Crystal report package primary key id
 						request.Counter, // keyId for selecting specific Crystal report row.
-						Crystal.Interface.PrintCode.PRINT_ONE); // Crystal report print disposition.
+						global::ValviVik.Crystal.Interface.PrintCode.PRINT_ONE); // Crystal report print disposition.
 				}
 			}
 		}

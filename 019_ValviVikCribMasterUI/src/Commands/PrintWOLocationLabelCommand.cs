@@ -25,7 +25,7 @@ namespace ValviVik.CribMaster.UI.Commands
 				"Label WoLocation.rpt", // Crystal report file path
 				"WOLOCATION.WOLOCATIONID", // Crystal report package primary key id
 				wolocation.WOLocationId, // wolocationid for selecting specific Crystal report row.
-				Crystal.Interface.PrintCode.PRINT_ONE); // Crystal report print disposition.
+				global::ValviVik.Crystal.Interface.PrintCode.PRINT_ONE); // Crystal report print disposition.
 		}
 	}
 }

@@ -29,5 +29,13 @@ namespace ValviVik.CribMaster.UI.Commands
 			e.Enabled = ControlFactory.HasPropertyPageCreator(t) &&
 				SecurityMgrProxy.HasObjectPermission(e.Target, PermissionType.VIEW);
 		}
+
+		/// <summary>
+		/// Responds to the invoke event by showing the property page of the target.
+		/// </summary>
+		public static void OnInvoke(object sender, InvokeEventArgs e)
+		{
+			UIController.OpenPropertyPageInForm(e.Target.GetType(), e.Target);
+		}
 	}
 }

@@ -20,6 +20,7 @@ using ValviVik.CribMaster.UI.Forms;
 using ValviVik.CribMaster.UI.Mdi;
 using ValviVik.CribMaster.UI.PropertyPage.ItemSerialControls;
 using ValviVik.CribMaster.UI.Util;
+using SerialItemManager = ValviVik.CribMaster.BOL.Managers.SerialItemManager;
 
 namespace ValviVik.CribMaster.UI.ContextMenus
 {

@@ -291,7 +291,7 @@ namespace ValviVik.CribMaster.UI.Controls
 					if (item != null)
 					{
 						// If the transaction was completed, then don't add it to the _checked list
-						if ((item.BatchStatusCode ?? 0) == BatchStatusCode.Pending)
+						if (item.IsStatus(BatchStatusCode.Pending))
 						{
 							_checked[item.BatchLogNo] = null;
 						}
@@ -422,7 +422,7 @@ namespace ValviVik.CribMaster.UI.Controls
 			}
 			else
 			{
-				return ((i.BatchStatusCode ?? 0) == BatchStatusCode.Pending);
+				return (i.IsStatus(BatchStatusCode.Pending));
 			}
 		}
 
@@ -448,7 +448,7 @@ namespace ValviVik.CribMaster.UI.Controls
 							{
 								_checked[item.BatchLogNo] = item;
 							}
-							else if ((item.BatchStatusCode ?? 0) == BatchStatusCode.Pending)
+							else if (item.IsStatus(BatchStatusCode.Pending))
 							{
 								_checked[item.BatchLogNo] = null;
 							}

@@ -50,7 +50,7 @@ namespace ValviVik.CribMaster.UI.Controls
                 // source is reloaded.
                 if (!string.IsNullOrEmpty(_entityTypeName))
                 {
-                    EntityType = ValviVik.CribMaster.Util.DataHelper.Global.GetEntityType(_entityTypeName);
+                    EntityType = Csla.WORMapper.DataHelper.Global.GetEntityType(_entityTypeName);
                     wxGridView1.EntityType = EntityType;
                     SetColumns();
                 }

@@ -338,7 +338,7 @@ namespace ValviVik.CribMaster.UI.Controls
             bool isDirty = false;
             IssueBin iBin = (IssueBin)bo;
 
-            using (CompleteCheckListForm dlgChecklist = new CompleteCheckListForm() { ItemObject = iBin.StationObject.InventoryItem, CheckListProcess = CheckListProcess.ISSUE, StartPosition = FormStartPosition.CenterParent })
+            using (CompleteCheckListForm dlgChecklist = new CompleteCheckListForm() { ItemObject = iBin.StationObject.InventoryItem, CheckListProcess = (int)CheckListStages.OnIssue, StartPosition = FormStartPosition.CenterParent })
             {
                 ControlFactory.RestoreAndSaveFormSize("FormSize", "CompleteCheckListForm", dlgChecklist);
                 if (dlgChecklist.ShowDialog() == DialogResult.OK)

@@ -110,7 +110,7 @@ namespace ValviVik.CribMaster.UI.Controls {
             if (wxGridView.SelectedRowsCount > 0) {
                 int[] selectedRowHandles = wxGridView.GetSelectedRows();
                 SerialStatusHistory historyRecord = wxGridView.GetRow(selectedRowHandles[0]) as SerialStatusHistory;
-                PropertyPageViewByKeyCommand.CommandArgs args = new PropertyPageViewByKeyCommand.CommandArgs(typeof(SerialStatusHistory), historyRecord.StatusHistoryID);
+                PropertyPageViewByKeyCommand.CommandArgs args = new PropertyPageViewByKeyCommand.CommandArgs(typeof(SerialStatusHistory), historyRecord.SerialStatusHistoryNo);
                 Dispatcher.ExecuteCommand("PropertyPageByKey", this, args);
             }
         }

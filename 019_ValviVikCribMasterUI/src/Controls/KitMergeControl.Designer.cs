@@ -108,7 +108,7 @@ namespace ValviVik.CribMaster.UI.Controls {
 			// 
 			// kitComponentMergerBindingSource
 			// 
-			this.kitComponentMergerBindingSource.DataSource = typeof(ValviVik.CribMaster.BOL.Managers.KitManager.KitComponentMerger);
+			this.kitComponentMergerBindingSource.DataSource = typeof(ValviVik.CribMaster.Data.Util.KitComponentMerger);
 			// 
 			// createXREFCheckEdit
 			// 

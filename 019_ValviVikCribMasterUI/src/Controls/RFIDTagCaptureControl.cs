@@ -17,6 +17,7 @@ using ValviVik.CribMaster.UI.Forms;
 using ValviVik.CribMaster.UI.Util;
 using ValviVik.CribMaster.Util;
 using ValviVik.CribMaster.Util.Communication;
+using ViewTechnologies;
 using ExceptionHelper = ValviVik.CribMaster.UI.Util.ExceptionHelper;
 
 namespace ValviVik.CribMaster.UI.Controls

@@ -33,5 +33,18 @@ namespace ValviVik.CribMaster.UI.Controls
         protected virtual void OnSetReadOnly(bool bReadOnly)
         {
         }
+
+        /// <summary>
+        /// Set by pages that switch their editors read-only by their own rules as well.
+        /// </summary>
+        protected bool AllowToggle { get; set; }
+
+        /// <summary>
+        /// Switches the editors only, leaving IsReadOnly and OnSetReadOnly to the caller.
+        /// </summary>
+        protected void SetControlsReadOnly(bool bReadOnly)
+        {
+            ROControls.SetReadOnly(bReadOnly);
+        }
     }
 }

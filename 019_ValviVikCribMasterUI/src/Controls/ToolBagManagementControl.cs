@@ -16,6 +16,7 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using ValviVik.CribMaster.UI.Controls;
 using ValviVik.CribMaster.BOL;
+using Csla.WORMapper;
 
 
 namespace ValviVik.CribMaster.UI.Controls
@@ -307,7 +308,7 @@ namespace ValviVik.CribMaster.UI.Controls
         /// </summary>
         private void wxGridView1_DataReloaded(object sender, EventArgs e)
         {
-            if (wxGridView1.MainGridView.SelectedRowsCount == 0)
+            if (wxGridView1.SelectedRowsCount == 0)
             {
                 wxGridView1.SelectFocusedRow();
             }

@@ -275,6 +275,35 @@ namespace ValviVik.CribMaster.UI.Controls
             }
         }
 
+        /// <summary>
+        /// The value the field's list depends on: for the supervisor type the employee ID (from
+        /// the OnGetDependentEmployee subscriber, else from a bound IEmployeeIDContext), otherwise
+        /// the text of the field it names (GetFromIDType is that field's 1-based number).
+        /// </summary>
+        private string GetDependentValue(UserTableInfo tableInfo)
+        {
+            int t = tableInfo.GetFromIDType;
+            string val = string.Empty;
+            if (t == SupervisorIDType)
+            {
+                if (OnGetDependentEmployee != null)
+                {
+                    GetDependentEmployeeArgs args = new GetDependentEmployeeArgs();
+                    OnGetDependentEmployee(this, args);
+                    val = args.EmployeeID;
+                }
+                else if (_userValuePrefix is IEmployeeIDContext)
+                {
+                    val = ((IEmployeeIDContext)_userValuePrefix).GetEmployeeID();
+                }
+            }
+            else
+            {
+                val = GetEditor(t - 1).DisplayText;
+            }
+            return val;
+        }
+
         private PopupGridEdit GetEditor(int i)
         {
             return (PopupGridEdit)this.UserLayouts[i].Control;

@@ -35,6 +35,8 @@ using SiteProfile = ValviVik.CribMaster.Data.SiteProfile;
 using Utility = ValviVik.CribMaster.Data.DW.Utility;
 using WO = ValviVik.CribMaster.Data.WO;
 using ReservationHeader = ValviVik.CribMaster.Data.Reservation;
+using INVENTRY = ValviVik.CribMaster.Data.INVENTRY;
+using TRANS = ValviVik.CribMaster.Data.TRANS;
 
 namespace ValviVik.CribMaster.UI.Controls
 {

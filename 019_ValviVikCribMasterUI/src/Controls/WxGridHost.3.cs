@@ -26,6 +26,7 @@ using ValviVik.CribMaster.Data.Security;
 using System.Drawing;
 using SiteProfile = ValviVik.CribMaster.Data.SiteProfile;
 using VENDOR = ValviVik.CribMaster.Data.VENDOR;
+using INVENTRY = ValviVik.CribMaster.Data.INVENTRY;
 
 namespace ValviVik.CribMaster.UI.Controls
 {

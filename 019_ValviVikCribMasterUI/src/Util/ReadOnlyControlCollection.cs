@@ -67,7 +67,7 @@ namespace ValviVik.CribMaster.UI.Util
             {
                 Clear();
 
-                List<Control> controls = ControlFactory.FindAllControls(parent);
+                List<Control> controls = ControlFactory.FindAllControls(parent).ToList();
 
                 foreach (Control ctl in controls)
                 {

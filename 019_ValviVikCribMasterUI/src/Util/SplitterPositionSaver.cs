@@ -71,7 +71,7 @@ namespace ValviVik.CribMaster.UI.Util {
                     int newPercentage = GetSplitterPositionPercentage();
 					// Writes to the profile only when the rounded percentage has changed.
 					if(newPercentage != this._splitterPercentage) {
-                        ((HybridDictionary)(WxSystem.UserManager.CurrentUser.Profile))[this._key] = newPercentage;
+                        WxSystem.UserManager.CurrentUser.Profile[this._key] = newPercentage;
 						this._splitterPercentage = newPercentage;
 					}
 				}

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using ValviVik.CribMaster.Data;
+using ValviVik.CribMaster.Data.Util;
 
 namespace ValviVik.CribMaster.BOL.Managers
 {
@@ -10,7 +11,7 @@ namespace ValviVik.CribMaster.BOL.Managers
     /// SerialID, the employees and the user fields.
     /// </summary>
     [Serializable]
-    public class BatchAssistant : INotifyPropertyChanged
+    public class BatchAssistant : Csla.BusinessBase<BatchAssistant>, IUserTableDataCache
     {
         private string _cribBin;
         private string _itemNumber;
@@ -18,9 +19,6 @@ namespace ValviVik.CribMaster.BOL.Managers
         private string _issuedToID;
         private string _employeeID;
         private string _user1, _user2, _user3, _user4, _user5, _user6;
-
-        [field: NonSerialized]
-        public event PropertyChangedEventHandler PropertyChanged;
 
         private BatchAssistant()
         {
@@ -46,8 +44,7 @@ namespace ValviVik.CribMaster.BOL.Managers
             if (field == value)
                 return;
             field = value;
-            if (PropertyChanged != null)
-                PropertyChanged(this, new PropertyChangedEventArgs(name));
+            OnPropertyChanged(name);
         }
 
         /// <summary>The qualifier as the log holds it; setting it fills the one field it names and clears the others.</summary>
@@ -81,5 +78,27 @@ namespace ValviVik.CribMaster.BOL.Managers
         public string User4 { get { return _user4; } set { Set(ref _user4, value, "User4"); } }
         public string User5 { get { return _user5; } set { Set(ref _user5, value, "User5"); } }
         public string User6 { get { return _user6; } set { Set(ref _user6, value, "User6"); } }
+
+        [NonSerialized]
+        private UserTableDataCache _userTableDataCache;
+
+        /// <summary>The user-table rows that User1-User6 name, read on first use.</summary>
+        public UserTableDataCache UserTableDataCache
+        {
+            get
+            {
+                if (_userTableDataCache == null)
+                {
+                    _userTableDataCache = new UserTableDataCache();
+                    UserTableInfo.LoadUserTableDataCache(this);
+                }
+                return _userTableDataCache;
+            }
+        }
+
+        public bool IsCacheLoaded
+        {
+            get { return _userTableDataCache != null; }
+        }
     }
 }

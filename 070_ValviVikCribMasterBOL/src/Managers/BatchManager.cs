@@ -137,5 +137,13 @@ namespace ValviVik.CribMaster.BOL.Managers
                 throw new InvalidDataException(string.Format("Unknown batch transaction {0}", line.Type));
             }
         }
+
+        /// <summary>
+        /// Deletes the batch lines that have been posted (status Completed).
+        /// </summary>
+        public static void PurgeReconciledTransactions()
+        {
+            TransactionContext.ExecuteInTransaction("Base", tx => tx.ExecuteCommand("DELETE FROM BatchLog WHERE BatchStatusCode = {0}", (int)BatchStatusCode.Completed));
+        }
     }
 }

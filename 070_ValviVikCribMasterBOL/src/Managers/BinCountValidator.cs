@@ -38,6 +38,15 @@ namespace ValviVik.CribMaster.BOL.Managers
         public string CribBin { get; private set; }
         public int CountedQuantity { get; private set; }
 
+        /// <summary>The quantity changes the counts ask for: one for each counted bin whose count differs from its quantity.</summary>
+        public static System.Collections.Generic.List<BinQuantityChangerArgs> ValidateBinCounts(System.Collections.Generic.IEnumerable<ItemInventory> counts)
+        {
+            var result = new System.Collections.Generic.List<BinQuantityChangerArgs>();
+            foreach (ItemInventory count in ATR.BinCountValidator.ValidateBinCounts(counts))
+                result.Add(new BinQuantityChangerArgs(count.CribBin, count.BinCount.Value));
+            return result;
+        }
+
         protected override void AddBusinessRules()
         {
             ValidationRules.AddRule<BinCountValidator>(BinExists, "CribBin");

@@ -106,6 +106,43 @@ namespace ValviVik.CribMaster.BOL.Managers
             }
         }
 
+        /// <summary>The bin whose quantity changes.</summary>
+        public STATION StationObject()
+        {
+            return _station;
+        }
+
+        /// <summary>The bin.</summary>
+        public string CribBin
+        {
+            get { return _station.CribBin; }
+        }
+
+        /// <summary>Saving also records the count date as the bin's last count.</summary>
+        public bool UpdateLastCount { get; set; }
+
+        /// <summary>The object of the type this change belongs to: its bin; null for another type.</summary>
+        public object GetAncestor(Type type)
+        {
+            return type.IsInstanceOfType(_station) ? _station : null;
+        }
+
+        /// <summary>Takes the entries of another change (employee, options, date, reason, comment), not its quantity or lot.</summary>
+        public void CopySettingsFrom(BinQuantityChanger other)
+        {
+            EmployeeId = other._employeeId;
+            CountOptions = other._countOptions;
+            _countDateTime = other._countDateTime;
+            ReasonCode = other._reasonCode;
+            Comment = other._comment;
+        }
+
+        /// <summary>The bin's item.</summary>
+        public string ItemNumber
+        {
+            get { return _station.Item; }
+        }
+
         private static string LotNumberEntity(int lotNo)
         {
             var lot = Data.LotNumber.Get(lotNo);
@@ -134,6 +171,8 @@ namespace ValviVik.CribMaster.BOL.Managers
         {
             bool count = (_countOptions & InventoryManager.CountFlags.OverrideIsAdjustCountInbound) != 0;
             transaction.ExecuteCommand("UPDATE STATION SET BinQuantity = {0} WHERE CribBin = {1}", _newBinQuantity, _station.CribBin);
+            if (UpdateLastCount)
+                transaction.ExecuteCommand("UPDATE STATION SET DateLastCount = {0} WHERE CribBin = {1}", CountDateTime, _station.CribBin);
             var entry = new CribStock.Entry { EmployeeID = _employeeId, LotNo = _lotNo, TransDate = CountDateTime, ReasonCode = _reasonCode, Comment = _comment };
             CribStock.Record(transaction, _station, count ? CribStock.CountType : CribStock.AdjustType, AdjustmentAmount, entry);
             _oldBinQuantity = _newBinQuantity;

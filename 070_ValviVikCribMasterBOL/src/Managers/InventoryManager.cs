@@ -23,7 +23,9 @@ namespace ValviVik.CribMaster.BOL.Managers
             Adjust = UseAdjustUsageOption,
             Adjusted = UseAdjustUsageOption,
             AdjustUsage = UseAdjustUsageOption,
-            NoAdjust = None
+            NoAdjust = None,
+            // New values.
+            PerformingCountOrIssue = 0x04,
         }
     }
 }

@@ -80,6 +80,21 @@ namespace ValviVik.CribMaster.BOL.Managers
                 int held = BinQuantities.Sum(b => b.BinQuantity ?? 0);
                 return held >= Quantity ? 0 : Quantity - held;
             }
+
+            /// <summary>The shortage of the component (ComputeShortage).</summary>
+            public int Shortage
+            {
+                get { return ComputeShortage(); }
+            }
+
+            /// <summary>Orders components by their kit number.</summary>
+            public class KitNumberSorter : IComparer<KitEssence>
+            {
+                public int Compare(KitEssence x, KitEssence y)
+                {
+                    return string.Compare(x.KitNumber, y.KitNumber, StringComparison.OrdinalIgnoreCase);
+                }
+            }
         }
 
         /// <summary>
@@ -169,6 +184,47 @@ namespace ValviVik.CribMaster.BOL.Managers
             }
 
             /// <summary>
+            /// Reserves the components from their located bins (after LocateBins), each taking its
+            /// quantity from its bins in turn. A component the bins cannot fully supply is reserved,
+            /// as far as they go, only with useIncomplete.
+            /// </summary>
+            public void AddKitItemsToReservation(Reservation reservation, bool useIncomplete)
+            {
+                foreach (KitEssence component in _components)
+                {
+                    if (component.ComputeShortage() > 0 && !useIncomplete)
+                        continue;
+                    int remaining = component.Quantity;
+                    foreach (STATION bin in component.BinQuantities)
+                    {
+                        int take = Math.Min(bin.BinQuantity ?? 0, remaining);
+                        if (take <= 0)
+                            continue;
+                        reservation.AddToReservation(bin, take);
+                        remaining -= take;
+                    }
+                }
+            }
+
+            /// <summary>Adds each component, with its quantity, to the work order's items.</summary>
+            public void AddKitItemsToWorkOrder(WO workOrder)
+            {
+                foreach (KitEssence component in _components)
+                {
+                    WOTaskItem item = workOrder.WOTaskItemList.AddNew();
+                    item.WONo = workOrder.WONo;
+                    item.ItemNumber = component.ItemNumber;
+                    item.TaskQuantity = component.Quantity;
+                }
+            }
+
+            /// <summary>The components that their located bins cannot fully supply (after LocateBins).</summary>
+            public IList<KitEssence> ComputeShortages()
+            {
+                return _components.Where(c => c.ComputeShortage() > 0).ToList();
+            }
+
+            /// <summary>
             /// Whether a kit serial lacks serials that its bill asks for (a serialized component
             /// with fewer serials in the kit than the bill's quantity).
             /// </summary>
@@ -190,6 +246,24 @@ namespace ValviVik.CribMaster.BOL.Managers
 
             public string SerialID { get; private set; }
             public string CribBin { get; private set; }
+
+            /// <summary>
+            /// The expiration date of a kit serial worked out again from the serials in it: the
+            /// earliest of their expiration dates; null when none of them expires.
+            /// </summary>
+            public DateTime? GetRecalculatedKitExpirationDate(string kitNumber, string serialId)
+            {
+                DateTime? result = null;
+                foreach (KitEssence component in _components.Where(c => c.Serialized
+                    && string.Equals(c.KitNumber, kitNumber, StringComparison.OrdinalIgnoreCase)
+                    && string.Equals(c.ParentId, serialId, StringComparison.OrdinalIgnoreCase)))
+                {
+                    ItemSerial serial = WORMapperBusinessBase<ItemSerial>.Get(component.SerialId);
+                    if (serial != null && serial.ExpirationDate.HasValue && (!result.HasValue || serial.ExpirationDate.Value < result.Value))
+                        result = serial.ExpirationDate;
+                }
+                return result;
+            }
 
             public List<KitEssence> Components { get { return _components; } }
 

@@ -24,6 +24,14 @@ namespace ValviVik.CribMaster.BOL.Managers
         }
 
         /// <summary>
+        /// Whether an employee must give a password to log in (Options/RequirePassword).
+        /// </summary>
+        public static bool GetRequirePasswordOption()
+        {
+            return GlobalSettingsCache.Get("Options", "RequirePassword", false);
+        }
+
+        /// <summary>
         /// The candidate matches the stored password; with plain passwords, case is ignored and no
         /// password matches an empty one.
         /// </summary>

@@ -205,10 +205,57 @@ namespace ValviVik.CribMaster.BOL.Managers
             get { return GlobalSettingsCache.Get("EMail", "EMailClient", "SMTP"); }
         }
 
-        /// <summary>The address as it was given, with its format prefix and file name.</summary>
+        /// <summary>The address as it was given, with its format prefix and file name; setting it parses it.</summary>
         public string DecoratedFileName
         {
             get { return ParseEMailAddressParts == null ? DestinationAddress : ParseEMailAddressParts.RawAddress; }
+            set { ParseRawAddress(value); }
+        }
+
+        /// <summary>
+        /// The address made again from its parts, as ParseEMailAddress reads it: "[Fmt:]" and the
+        /// destination; an e-mail address takes ":subject|file name" when it has either.
+        /// </summary>
+        public string BuildRawAddress()
+        {
+            string tag = string.IsNullOrEmpty(FileExportType) ? string.Empty : FileExportType + ":";
+            if (Scheme == TransportScheme.File)
+                return tag + FileFilename;
+            string address = DestinationAddress ?? string.Empty;
+            if (Scheme == TransportScheme.Email && (!string.IsNullOrEmpty(EMailSubject) || !string.IsNullOrEmpty(FileFilename)))
+                address += ":" + EMailSubject + "|" + FileFilename;
+            return tag + address;
+        }
+
+        private const int PreviousEmailCount = 5;
+
+        /// <summary>The last five e-mail recipients saved here (EMail/PreviousEMail1..5), newest first.</summary>
+        public string[] PreviousFiveEmails
+        {
+            get
+            {
+                var emails = new List<string>();
+                for (int i = 1; i <= PreviousEmailCount; i++)
+                {
+                    string email = LocalSettingsCache.Get("EMail", "PreviousEMail" + i, string.Empty);
+                    if (!string.IsNullOrEmpty(email))
+                        emails.Add(email);
+                }
+                return emails.ToArray();
+            }
+        }
+
+        /// <summary>Saves an e-mail's recipients at the head of the previous e-mails (each kept once).</summary>
+        public void SaveLocalData()
+        {
+            if (Scheme != TransportScheme.Email || string.IsNullOrEmpty(EMailRecipients))
+                return;
+            var emails = new List<string> { EMailRecipients };
+            foreach (string email in PreviousFiveEmails)
+                if (!string.Equals(email, EMailRecipients, StringComparison.OrdinalIgnoreCase))
+                    emails.Add(email);
+            for (int i = 1; i <= PreviousEmailCount; i++)
+                LocalSettingsCache.Write("EMail", "PreviousEMail" + i, i <= emails.Count ? emails[i - 1] : string.Empty);
         }
 
         public string DesiredExtension
@@ -216,11 +263,18 @@ namespace ValviVik.CribMaster.BOL.Managers
             get { return ParseEMailAddressParts == null ? string.Empty : ParseEMailAddressParts.DesiredExtension; }
         }
 
-        /// <summary>The format named in front of the address ("Pdf"), empty when none was.</summary>
+        /// <summary>The format named in front of the address ("Pdf"), empty when none was; or the one chosen since.</summary>
         public string FileExportType
         {
-            get { return ParseEMailAddressParts == null || string.IsNullOrEmpty(ParseEMailAddressParts.TagThatWasFound) ? string.Empty : ParseEMailAddressParts.TagThatWasFound.TrimEnd(':'); }
+            get
+            {
+                if (_fileExportType != null)
+                    return _fileExportType;
+                return ParseEMailAddressParts == null || string.IsNullOrEmpty(ParseEMailAddressParts.TagThatWasFound) ? string.Empty : ParseEMailAddressParts.TagThatWasFound.TrimEnd(':');
+            }
+            set { _fileExportType = value ?? string.Empty; }
         }
+        private string _fileExportType;
 
         public TransportScheme Scheme { get; set; }
         public ParseEMailAddressArgs ParseEMailAddressParts { get; private set; }
@@ -233,6 +287,7 @@ namespace ValviVik.CribMaster.BOL.Managers
         {
             ParseEMailAddressParts = new ParseEMailAddressArgs(rawAddress);
             ParseEMailAddress(ParseEMailAddressParts);
+            _fileExportType = null;
             Scheme = ParseEMailAddressParts.ReportDisposition;
             DestinationAddress = ParseEMailAddressParts.Address;
             FileFilename = ParseEMailAddressParts.ExportFileName;
@@ -275,13 +330,14 @@ namespace ValviVik.CribMaster.BOL.Managers
             AddFiles(files);
         }
 
-        /// <summary>Delivers the output; TransportClient counts it while it is on its way.</summary>
-        public void Send()
+        /// <summary>Delivers the output (true once sent); TransportClient counts it while it is on its way.</summary>
+        public bool Send()
         {
             TransportClient.Begin();
             try
             {
                 SendNow();
+                return true;
             }
             finally
             {

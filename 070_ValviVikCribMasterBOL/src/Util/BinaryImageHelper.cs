@@ -81,6 +81,14 @@ namespace ValviVik.CribMaster.BOL.Util
             return filter;
         }
 
+        /// <summary>
+        /// The object of type V stored in the record's data; null when it holds none.
+        /// </summary>
+        public static V DeserializeBinary<V>(T image) where V : class
+        {
+            return image == null ? null : DeserializeBinary<V>(image.ImageData);
+        }
+
         public static V DeserializeBinary<V>(byte[] data) where V : class
         {
             if (data == null || data.Length == 0)

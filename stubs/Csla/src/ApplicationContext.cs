@@ -140,4 +140,11 @@ namespace Csla
 namespace Csla.Security
 {
     public enum NoAccessBehavior { SuppressException, ThrowException }
+
+    /// <summary>An object that answers whether a property may be read or written.</summary>
+    public interface IAuthorizeReadWrite
+    {
+        bool CanReadProperty(string propertyName);
+        bool CanWriteProperty(string propertyName);
+    }
 }

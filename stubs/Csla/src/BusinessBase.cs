@@ -16,7 +16,8 @@ namespace Csla.Core
 {
     [Serializable]
     public abstract class BusinessBase : UndoableBase, IEditableBusinessObject, IEditableObject, System.ICloneable,
-        ISavable, IParent, IDataPortalTarget, IManageProperties, INotifyPropertyChanged, INotifyPropertyChanging, IDataErrorInfo
+        ISavable, IParent, IDataPortalTarget, IManageProperties, INotifyPropertyChanged, INotifyPropertyChanging, IDataErrorInfo,
+        Security.IAuthorizeReadWrite
     {
         private bool _isNew = true;
         private bool _isDeleted;

@@ -1626,6 +1626,8 @@ namespace DevExpress.XtraEditors.ViewInfo
         public object EditValue { get; set; }
         public string DisplayText { get; set; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public Rectangle ErrorIconBounds { get; set; }
+        public string ErrorIconText { get; set; }
     }
     public class TextEditViewInfo : BaseEditViewInfo { public TextEditViewInfo(DevExpress.XtraEditors.Repository.RepositoryItem item) : base(item) { } }
     public class ButtonEditViewInfo : TextEditViewInfo { public ButtonEditViewInfo(DevExpress.XtraEditors.Repository.RepositoryItem item) : base(item) { } }

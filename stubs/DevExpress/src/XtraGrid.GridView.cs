@@ -233,6 +233,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridColumnReadOnlyCollection GroupedColumns { get { return new GridColumnReadOnlyCollection(new GridColumn[0]); } }
         public bool IsDetailViewVisible { get { return false; } }
         public CustomizationForm CustomizationForm { get; private set; }
+        public Rectangle CustomizationFormBounds { get; set; }
         public GridViewInfo ViewInfo { get { return viewInfo ?? (GridControl == null ? new GridViewInfo(this) : (viewInfo = CreateViewInfo())); } }
         GridViewInfo viewInfo;
         /// <summary>The view info its registrator makes (so a custom registrator's view info is used), else a GridViewInfo.</summary>

@@ -681,6 +681,7 @@ namespace DevExpress.XtraGrid.Columns
         public GridColumn AddVisible(string fieldName, string caption) { var c = AddVisible(fieldName); c.Caption = caption; return c; }
         public void AddRange(GridColumn[] columns) { foreach (var c in columns) Add(c); }
         public void Insert(int index, GridColumn column) { List.Insert(index, column); }
+        public GridColumn Insert(int index) { var c = view == null ? new GridColumn() : view.CreateColumn(); Insert(index, c); return c; }
         public void Remove(GridColumn column) { List.Remove(column); }
         public bool Contains(GridColumn column) { return List.Contains(column); }
         public int IndexOf(GridColumn column) { return List.IndexOf(column); }

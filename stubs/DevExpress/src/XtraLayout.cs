@@ -574,7 +574,8 @@ namespace DevExpress.XtraLayout
         public void EndInit() { if (initCount > 0) initCount--; Relayout(); }
         public void BeginUpdate() { updateCount++; }
         public void EndUpdate() { if (updateCount > 0) updateCount--; Relayout(); }
-        public void HideCustomization() { }
+        public event EventHandler HideCustomization;
+        public void HideCustomizationForm() { HideCustomization?.Invoke(this, EventArgs.Empty); }
         public void ShowCustomizationForm() { ShowCustomization?.Invoke(this, EventArgs.Empty); }
         public void HideItem(BaseLayoutItem item) { if (item != null) item.HideToCustomization(); }
         public void BestFit() { Relayout(); }

@@ -801,6 +801,35 @@ namespace DevExpress.XtraTreeList.ViewInfo
         public TreeListViewInfo(TreeList treeList) { TreeList = treeList; }
         public TreeList TreeList { get; private set; }
         public Rectangle Bounds { get { return TreeList.ClientRectangle; } }
+        /// <summary>The shown rows, by node.</summary>
+        public RowsInfo RowsInfo { get { return new RowsInfo(); } }
+    }
+    public class RowsInfo
+    {
+        public RowInfo this[DevExpress.XtraTreeList.Nodes.TreeListNode node] { get { return node == null ? null : new RowInfo(node); } }
+    }
+    /// <summary>A shown row: its cells, by column.</summary>
+    public class RowInfo
+    {
+        public RowInfo(DevExpress.XtraTreeList.Nodes.TreeListNode node) { Node = node; }
+        public DevExpress.XtraTreeList.Nodes.TreeListNode Node { get; private set; }
+        public CellInfo this[DevExpress.XtraTreeList.Columns.TreeListColumn column] { get { return column == null ? null : new CellInfo(Node, column); } }
+    }
+    /// <summary>A shown cell: the view info of the editor (the column's ColumnEdit) that paints its value.</summary>
+    public class CellInfo
+    {
+        public CellInfo(DevExpress.XtraTreeList.Nodes.TreeListNode node, DevExpress.XtraTreeList.Columns.TreeListColumn column)
+        {
+            Column = column;
+            object value = node.GetValue(column);
+            var check = column.ColumnEdit as DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit;
+            if (check != null)
+                EditorViewInfo = new DevExpress.XtraEditors.ViewInfo.CheckEditViewInfo(check) { EditValue = value, CheckState = value is bool && (bool)value ? System.Windows.Forms.CheckState.Checked : System.Windows.Forms.CheckState.Unchecked };
+            else
+                EditorViewInfo = new DevExpress.XtraEditors.ViewInfo.TextEditViewInfo(column.ColumnEdit) { EditValue = value, DisplayText = value == null ? string.Empty : value.ToString() };
+        }
+        public DevExpress.XtraTreeList.Columns.TreeListColumn Column { get; private set; }
+        public DevExpress.XtraEditors.ViewInfo.BaseEditViewInfo EditorViewInfo { get; private set; }
     }
 }
 namespace DevExpress.XtraTreeList.Registrator { internal class TreeListRegistratorNamespace { } }

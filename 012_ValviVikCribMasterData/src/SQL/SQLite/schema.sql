@@ -317,7 +317,8 @@ CREATE TABLE IF NOT EXISTS "ASNDETAIL" (
   "Quantity" INTEGER,
   "UnitCost" NUMERIC,
   "ScanCode" TEXT,
-  "CurrentStatus" INTEGER
+  "CurrentStatus" INTEGER,
+  "RecdQuantity" INTEGER
 );
 
 CREATE TABLE IF NOT EXISTS "CheckList" (
@@ -339,7 +340,8 @@ CREATE TABLE IF NOT EXISTS "ClassDef" (
   "DefaultSerialized" INTEGER,
   "UseSeqID" INTEGER,
   "NextSeqID" INTEGER,
-  "MinSeqDigits" INTEGER
+  "MinSeqDigits" INTEGER,
+  "ClassName" TEXT
 );
 
 CREATE TABLE IF NOT EXISTS "ClassKeyword" (
@@ -649,7 +651,8 @@ CREATE TABLE IF NOT EXISTS "EmployeeSiteEx" (
   "SiteName" TEXT,
   "ParentID" INTEGER,
   "ParentSiteID" TEXT,
-  "Crib" INTEGER
+  "Crib" INTEGER,
+  "SiteInactive" INTEGER
 );
 
 CREATE TABLE IF NOT EXISTS "EventLog" (
@@ -1002,7 +1005,8 @@ CREATE TABLE IF NOT EXISTS "LotNumber" (
   "LotNumber" TEXT,
   "LotInactive" INTEGER,
   "LotItemNumber" TEXT,
-  "LotExpirationDate" DATETIME
+  "LotExpirationDate" DATETIME,
+  "LotTotalQuantity" INTEGER
 );
 
 CREATE TABLE IF NOT EXISTS "NamedSearchTBFilter" (

@@ -982,7 +982,7 @@ namespace ValviVik.CribMaster.UI.PropertyPage.BinControls
 			this.primaryCribBinPopupGridEdit.TableName = null;
 			this.primaryCribBinPopupGridEdit.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.Standard;
 			this.primaryCribBinPopupGridEdit.GetDataEvent += new ValviVik.CribMaster.UI.Controls.GetDataEventHandler(this.primaryCribBinPopupGridEdit_GetDataEvent);
-			this.primaryCribBinPopupGridEdit.OnGetForceReload += new ValviVik.CribMaster.UI.Controls.GetResultEventHandler(this.primaryCribBinPopupGridEdit_OnGetForceReload);
+			this.primaryCribBinPopupGridEdit.OnGetForceReload += new ValviVik.CribMaster.UI.GetResultEventHandler(this.primaryCribBinPopupGridEdit_OnGetForceReload);
 			this.primaryCribBinPopupGridEdit.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this.primaryCribBinPopupGridEdit_ButtonClick);
 			// 
 			// cribSpaceIdGridLookUpEdit

@@ -179,7 +179,7 @@ namespace ValviVik.CribMaster.UI.PropertyPage.CNSControls
             DataPortal.DataPortalInvokeComplete += DataPortal_DataPortalInvokeComplete;
 
             this.repositoryItemLookUpEdit1.DataSource =
-                (WORMapperNameValueListBase<short, string, ItemType, ItemTypeList>.GetList());
+                (ItemTypeList.GetList());
 
             // load data into our tree and grid views
             LoadClassList();

@@ -781,7 +781,7 @@ namespace ValviVik.CribMaster.UI.PropertyPage.CribControls
             // the same row skip GetSiteAccessType.
             if (empCribCache == null || !empCribCache.SiteAccessOption.HasValue)
             {
-                siteAccessOpt = emp.GetSiteAccessType(_currentCrib.SiteID);
+                siteAccessOpt = (byte)emp.GetSiteAccessType(_currentCrib.SiteID);
                 if (empCribCache != null)
                 {
                     empCribCache.SiteAccessOption = siteAccessOpt;

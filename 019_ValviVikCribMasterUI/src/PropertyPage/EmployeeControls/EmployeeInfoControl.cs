@@ -224,7 +224,7 @@ namespace ValviVik.CribMaster.UI.PropertyPage.EmployeeControls
             if ((CurrentEmployee != null) && CurrentEmployee.CurrentUserCanChangePassword())
             {
                 employeePasswordTextEdit.Properties.ReadOnly = false;
-                if (_pwdMgr.GetEncryptionOption != PasswordManager.EncryptionOption.Unencrypted)
+                if (_pwdMgr.GetEncryptionOption != PasswordManager.EncryptionOption.None)
                     employeePasswordTextEdit.Properties.PasswordChar = '*';
                 else
                     employeePasswordTextEdit.Properties.PasswordChar = '\0';
@@ -265,7 +265,7 @@ namespace ValviVik.CribMaster.UI.PropertyPage.EmployeeControls
         private void CheckLaborAccess()
         {
             if (!SecurityManager.Global.CurrentUserHasAccessTo("Employee:Labor Rate"))
-                employeeLaborRateSpinEdit.ProtectEditField(true);
+                ControlHelper.ProtectEditField(employeeLaborRateSpinEdit, true);
         }
 
         /// <summary>

@@ -334,7 +334,7 @@ namespace ValviVik.CribMaster.UI.PropertyPage.EmployeeControls
             // 
             // employeeSiteExBindingSource
             // 
-            this.employeeSiteExBindingSource.DataSource = typeof(ValviVik.CribMaster.Data.Security.EmployeeSiteEx);
+            this.employeeSiteExBindingSource.DataSource = typeof(ValviVik.CribMaster.Data.EmployeeSiteEx);
             // 
             // mainLayoutControlGroup
             // 

@@ -300,7 +300,7 @@ namespace ValviVik.CribMaster.UI.PropertyPage.EmployeeControls
             // Only top-level sites, with no crib and no parent, are scanned. Every other row
             // returns false, so a sub-site with no access of its own is hidden even if its cribs
             // have access.
-            if (nodeObject.Crib == null && string.IsNullOrEmpty(nodeObject.ParentID))
+            if (nodeObject.Crib == null && string.IsNullOrEmpty(nodeObject.ParentSiteID))
             {
                 EmployeeSiteEx siteNode = null;
                 // This scan relies on the list being ordered depth-first, with a site's
@@ -310,8 +310,8 @@ namespace ValviVik.CribMaster.UI.PropertyPage.EmployeeControls
                 for (int i = treeListNode.Id + 1; i < _list.Count; i++)
                 {
                     EmployeeSiteEx child = _list[i];
-                    if (! (string.Equals(child.ParentID, nodeObject.SiteID) ||
-                        (siteNode != null && string.Equals(child.ParentID, siteNode.SiteID))))
+                    if (! (string.Equals(child.ParentSiteID, nodeObject.SiteID) ||
+                        (siteNode != null && string.Equals(child.ParentSiteID, siteNode.SiteID))))
                     {
                         break;
                     }

@@ -13,7 +13,7 @@ using ValviVik.CribMaster.BOL;
 using ValviVik.CribMaster.UI.Controls;
 using ValviVik.CribMaster.BOL.Managers.SerialItemManager;
 using ValviVik.CribMaster.Data;
-using WxDataReader = ValviVik.CribMaster.Data.Core.WxDataReader;
+using NameValueLists = ValviVik.CribMaster.Data.NameValueLists;
 using static ValviVik.CribMaster.BOL.WxUser.SecurityManager;
 
 namespace ValviVik.CribMaster.UI.PropertyPage.ItemSerialControls

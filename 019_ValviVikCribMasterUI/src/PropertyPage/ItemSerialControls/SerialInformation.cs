@@ -13,6 +13,7 @@ namespace ValviVik.CribMaster.UI.PropertyPage.ItemSerialControls {
 	using Csla;
 	using ValviVik.CribMaster.UI.Controls;
 	using ValviVik.CribMaster.UI.Util;
+	using ValviVik.CribMaster.UI.Forms;
 
 	public class SerialInformation : PropertyPageWithProtectedKeyControl {
 		object _prev;

@@ -170,7 +170,7 @@ public class WOScheduleControl : DelayedBindingControl
 		reasonCodeBindingSource.DataSource = CribMaster.Data.ReasonCode.ReasonCodeCache.GetList();
 		priorityComboBoxEdit.Properties.Items.AddRange(CribMaster.Data.NameValueLists.WODefSchedulePriorityList.GetList());
 		intervalTypeObjectComboBoxEdit.Properties.Items.AddRange(CribMaster.Data.NameValueLists.IntervalTypeList.GetList());
-		((RepositoryItemLookUpEditBase)(object)partsCribLookUpEdit.Properties).DataSource = CribMaster.Data.Crib.GetAllCachedCribs(logicalDelete: true);
+		((RepositoryItemLookUpEditBase)(object)partsCribLookUpEdit.Properties).DataSource = CribMaster.Data.Crib.GetAllCachedCribs(true);
 		ColumnEditHelper.InitTableLookupEditor((RepositoryItemGridLookUpEdit)(object)assetNoGridLookUpEdit.Properties, typeof(CribMaster.Data.Asset), "Asset ID");
 		// The lookup offers only assets that are not inactive, sorted by asset ID.
 		_assetList = CribMaster.BOL.Util.ObjectListFactory.GetLookupList(typeof(CribMaster.Data.Asset), "NOT ASSETINACTIVE={0}", "ASSETID", true);

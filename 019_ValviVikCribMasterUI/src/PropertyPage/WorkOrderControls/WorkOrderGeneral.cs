@@ -16,6 +16,7 @@ using ValviVik.CribMaster.BOL.Util;
 using ValviVik.CribMaster.BOL.WxUser;
 using ValviVik.CribMaster.Crystal;
 using ValviVik.CribMaster.Data;
+using ValviVik.CribMaster.Data.NameValueLists;
 using ValviVik.CribMaster.Data.Util;
 using ValviVik.CribMaster.UI.Commands;
 using ValviVik.CribMaster.UI.Controls;
@@ -89,15 +90,15 @@ namespace ValviVik.CribMaster.UI.PropertyPage.WorkOrderControls
             reasonCodeLookUpEdit.Properties.DataSource = ReasonCode.ReasonCodeCache.GetList();
 
             //Add all types
-            wOTypeNameValuePairComboBoxEdit.Properties.Items.AddRange(WOType.GetList());
-            wOStatusNameValuePairComboBoxEdit.Properties.Items.AddRange(WOStatus.GetList());
+            wOTypeNameValuePairComboBoxEdit.Properties.Items.AddRange(WOTypeList.GetList());
+            wOStatusNameValuePairComboBoxEdit.Properties.Items.AddRange(WOStatusList.GetList());
 
             // Clear the columns of Generic WOTask grid
             wxGridView1.Columns.Clear();
 
             wxGridView1.ColumnProfileKey = "WOPROPERTIES-TASKS";
             wxGrid1.EntityType = typeof(WOTask);
-            wxGridView1.EnableInactiveRecordDisplay();
+            wxGridView1.EnableInactiveRecordDisplay(true);
 
             wOCraftCodeLookUpEdit.Properties.DataSource = CraftCode.CraftCodeCache.GetList();
 
@@ -468,7 +469,7 @@ namespace ValviVik.CribMaster.UI.PropertyPage.WorkOrderControls
             // Taking focus off the grid first ends any open cell edit, so the new object is added
             // to a list with no pending edits.
             Focus();    //Removes focus from the grid before adding item
-            wxGridView1.AddNewObject(wOTaskBindingSource);
+            wxGridView1.AddNewObject(wOTaskBindingSource, true);
         }
 
         /// <summary>

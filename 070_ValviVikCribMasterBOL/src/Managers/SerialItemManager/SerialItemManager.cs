@@ -69,6 +69,27 @@ namespace ValviVik.CribMaster.BOL.Managers.SerialItemManager
             return Gauge.CalibrationReason.None;
         }
 
+        /// <summary>
+        /// Sets the inactive days of the serial's gauge again: the whole days since the serial was
+        /// last issued; null when it was never issued. The page that shows the gauge saves it.
+        /// </summary>
+        public static void RecalcInactiveDays(ItemSerial serial)
+        {
+            Gauge gauge = serial == null ? null : serial.Gauge;
+            if (gauge == null)
+                return;
+            gauge.InactiveDays = serial.DateLastIssue.HasValue
+                ? (int?)(Csla.WORMapper.Util.DateTimeHelper.CurrentTime.Date - serial.DateLastIssue.Value.Date).Days
+                : null;
+        }
+
+        /// <summary>Whether the serial's gauge is scheduled for certification by the days it was used.</summary>
+        public static bool DoesGaugeUseUsageDaysForCalibrationScheduling(ItemSerial serial)
+        {
+            Gauge gauge = serial == null ? null : Gauge.Get(serial.SerialID);
+            return gauge != null && gauge.CertifyIntervalType == Gauge.IntervalTypes.DaysUsed;
+        }
+
         /// <summary>Whether the gauge record of the serial ID may be issued (see CanIssueGauge(Gauge, out string)).</summary>
         public static bool CanIssueGauge(ItemSerial serial)
         {

@@ -27,8 +27,17 @@ namespace ValviVik.CribMaster.BOL.Managers.SerialItemManager
             StatusSetter result = Create();
             result._serialID = serialID;
             result._status = status;
+            result._previousStatus = status;
             result.MarkDirty();
             result.ValidationRules.CheckRules();
+            return result;
+        }
+
+        /// <summary>The status change that also moves the serial into cribBin.</summary>
+        public static StatusSetter Create(string serialID, GaugeStatuses status, string cribBin)
+        {
+            StatusSetter result = Create(serialID, status);
+            result._cribBin = cribBin;
             return result;
         }
 
@@ -45,6 +54,10 @@ namespace ValviVik.CribMaster.BOL.Managers.SerialItemManager
             get { return _status; }
             set { if (_status != value) { _status = value; PropertyHasChanged("Status"); } }
         }
+
+        /// <summary>The status the setter was created with: the serial's status before the change.</summary>
+        public GaugeStatuses PreviousStatus { get { return _previousStatus; } }
+        private GaugeStatuses _previousStatus;
 
         /// <summary>The bin the serial is in; a changed bin moves the serial with the status.</summary>
         public string CribBin

@@ -1633,7 +1633,7 @@ namespace ValviVik.CribMaster.UI.PropertyPage.CommonControls
 
         private void EnableGridEditing(bool bEnable)
         {
-            Controls.WxGrid grid = wxGridLeft;
+            WxGrid grid = wxGridLeft;
             // The editable type follows the list mode, so the same button edits either items or
             // groups.
             Type editType = _nViewGroups != LIST_MODE_ITEMS ? typeof(ItemLimitGrp) : typeof(INVENTRY);
