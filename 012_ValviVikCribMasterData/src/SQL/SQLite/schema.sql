@@ -623,6 +623,38 @@ CREATE TABLE IF NOT EXISTS "IMAGES" (
   "Sequence" INTEGER
 );
 
+CREATE TABLE IF NOT EXISTS "EmployeeBuyerGroup" (
+  "EmployeeBuyerGroupNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "EmployeeID" TEXT,
+  "BuyerGroupID" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "ExtendUserData" (
+  "ExtendUserDataNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "TableType" INTEGER,
+  "UDKEY1" TEXT,
+  "UDKEY2" TEXT,
+  "TemplateID" INTEGER,
+  "Data1" TEXT,
+  "Data2" TEXT,
+  "Data3" TEXT,
+  "Data4" TEXT,
+  "Data5" TEXT,
+  "Data6" TEXT,
+  "Data7" TEXT,
+  "Data8" TEXT,
+  "Data9" TEXT,
+  "Data10" TEXT,
+  "Data11" TEXT,
+  "Data12" TEXT,
+  "Data13" TEXT,
+  "Data14" TEXT,
+  "Data15" TEXT,
+  "Data16" TEXT,
+  "Data17" TEXT,
+  "Data18" TEXT
+);
+
 CREATE TABLE IF NOT EXISTS "EmployeeSecurity" (
   "EmployeeID" TEXT,
   "SecurityGrpId" INTEGER,
