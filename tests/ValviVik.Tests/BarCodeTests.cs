@@ -3,6 +3,9 @@ using System.Collections.Generic;
 using ValviVik.CPPNativeProxy;
 using Xunit;
 
+// Mono's test host crashes now and then when these classes run side by side; they run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace ValviVik.Tests
 {
     // J068: rules of the barcode manager that the applications rely on once a code is captured:
