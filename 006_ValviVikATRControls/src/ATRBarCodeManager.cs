@@ -14,6 +14,7 @@ using ValviVik.ATR.Hardware.Hardware;
 using Csla.WORMapper;
 using ValviVik.CribMaster.BOL.Util;
 using ValviVik.ATR.MachineManagement;
+using BarCodeMappingList = ValviVik.CribMaster.Data.Util.BarCodeMappingList;
 
 
 namespace ValviVik.ATR.Controls

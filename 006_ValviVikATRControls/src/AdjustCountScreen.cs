@@ -599,7 +599,7 @@ namespace ValviVik.ATR.Controls
                  // differences are passed on to BinQuantityChangeCommand.
                  counter.MarkVerified = false;
                  counter = counter.Save();
-                 var counts = BinCountValidator.ValidateBinCounts(CribMaster.Data.ItemInventory.GetList("ITEMINVENTORY.CRIBBIN = {0}", "CRIBBIN", station.CribBin));
+                 var counts = CribMaster.BOL.Managers.BinCountValidator.ValidateBinCounts(CribMaster.Data.ItemInventory.GetList("ITEMINVENTORY.CRIBBIN = {0}", "CRIBBIN", station.CribBin));
 
                  if (counts.Count > 0)
                      Dispatcher.ExecuteCommand("BinQuantityChangeCommand", this, counts);

@@ -35,6 +35,7 @@ using ValviVik.CribMaster.Data.Util;
 using STATION = ValviVik.ATR.Data.STATION;
 using CHECKOUT = ValviVik.ATR.Data.CHECKOUT;
 using Environment = System.Environment;
+using UserManager = ValviVik.ATR.BOL.UserManager;
 
 namespace ValviVik.ATR.Controls
 
@@ -779,6 +780,8 @@ namespace ValviVik.ATR.Controls
         private void BuildStateTransitionTable()
         {
             _transitionTable.Add(States.PreAuthenticate, new Dictionary<Transitions, Action>());
+            _transitionTable.Add(States.WIWSEnterTransStopping2, new Dictionary<Transitions, Action>());
+            _transitionTable.Add(States.WIWSCostCenterAdmin, new Dictionary<Transitions, Action>());
             _transitionTable[States.PreAuthenticate].Add(Transitions.LoginAccepted, UserAuthenticated);
             _transitionTable[States.PreAuthenticate].Add(Transitions.UserAuthenticated, this.UserAuthenticated);
             _transitionTable[States.PreAuthenticate].Add(Transitions.ShowAdminMode, this.ShowAdminScreen);
@@ -1161,7 +1164,17 @@ namespace ValviVik.ATR.Controls
             ToolbagEdit, 
             ShoppingCart, 
             SubstituteItems,
-            RegisterFingerprint
+            RegisterFingerprint,
+            WIWSEnterTransStopping2,
+            WIWSEnterEmptyOut,
+            WIWSCostCenterAdmin,
+            CostCentersAdministrator,
+            AdministratorMenu,
+            AdministratorAction,
+            CommonAdministrator,
+            AdministratorItemList,
+            MaintenanceShuffleStop,
+            MaintenanceMenu
         };
 
         public enum Transitions
@@ -1205,7 +1218,15 @@ namespace ValviVik.ATR.Controls
             ShowToolbags,
             ToolbagEdit,
             ShowShoppingCart,
-            RegisterFingerprint
+            RegisterFingerprint,
+            TransactionAccepted,
+            CancelInWeighStation,
+            GoBackInWeighStation,
+            IssueAccepted,
+            ItemAccepted,
+            BarCodeAccepted,
+            LoadBox,
+            NoPendingTransactions
         };
 
         public States CurrentState

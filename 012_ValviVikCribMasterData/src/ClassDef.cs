@@ -1,6 +1,8 @@
 using System;
 using System.ComponentModel;
+using Csla;
 using Csla.WORMapper;
+using Csla.WORMapper.Util;
 using ValviVik.CribMaster.Data.Util;
 
 namespace ValviVik.CribMaster.Data
@@ -184,20 +186,66 @@ namespace ValviVik.CribMaster.Data
 
         #endregion
 
-        protected ClassDef() { /* require use of factory methods */ }
+        #region Childs
+        static PropertyInfo<WORMapperBusinessListBase<ClassKeyword>> ClassKeywordListProperty =
+           RegisterProperty<WORMapperBusinessListBase<ClassKeyword>>(new PropertyInfo<WORMapperBusinessListBase<ClassKeyword>>("ClassKeywordList"));
+
+        static PropertyInfo<WORMapperBusinessListBase<AttributeDef>> AttributeDefListProperty =
+           RegisterProperty<WORMapperBusinessListBase<AttributeDef>>(new PropertyInfo<WORMapperBusinessListBase<AttributeDef>>("AttributeDefList"));
+
+        /// <summary>The keywords of the class; saved with the class.</summary>
+        public WORMapperBusinessListBase<ClassKeyword> ClassKeywordList
+        {
+            get { return GetRelatedChildList<ClassKeyword>(ClassKeywordListProperty, "ClassNo"); }
+        }
+
+        /// <summary>The attribute definitions of the class in sequence order; saved with the class.</summary>
+        public WORMapperBusinessListBase<AttributeDef> AttributeDefList
+        {
+            get { return GetRelatedChildList<AttributeDef>(AttributeDefListProperty, "AttributeClassNo", "AttributeSequence"); }
+        }
+        #endregion
 
         /// <summary>
-        /// The highest attribute sequence of the class's attribute definitions (0 when none).
+        /// The keyword typed on the class page before it is added to or removed from the keyword
+        /// list; not stored.
         /// </summary>
+        [Browsable(false)]
+        public string NewClassKeyword { get; set; }
+
+        protected ClassDef() { /* require use of factory methods */ }
+
+        protected override void AddReferentialIntegrityRules()
+        {
+            // The keywords and attribute definitions of a class go with it.
+            IMPLEMENT_RELATEDTABLEEX("ClassKeyword", "ClassNo", IntegrityRule.Cascade);
+            IMPLEMENT_RELATEDTABLEEX("AttributeDef", "AttributeClassNo", IntegrityRule.Cascade);
+        }
+
+        /// <summary>
+        /// Sets NextSeqID one past the highest sequence given to a common item of this class or of
+        /// a minor class under it; with no such item NextSeqID stays as it is.
+        /// </summary>
+        public void RecalculateMaxSequentialID()
+        {
+            int? max = CommonItem.GetScalar<int>("MAX(CIGenSequence)",
+                "ClassNo = {0} OR ClassNo IN (SELECT ClassNo FROM ClassDef WHERE ParentClassNo = {0})", ClassNo);
+            if (max.HasValue)
+                NextSeqID = max.Value + 1;
+        }
+
         /// <summary>A minor class is one under a major class (a parent class is set).</summary>
         public bool IsMinorClass
         {
             get { return ParentClassNo.GetValueOrDefault() != 0; }
         }
 
+        /// <summary>
+        /// The highest attribute sequence of the class's attribute definitions (0 when none).
+        /// </summary>
         public int GetMaxAttributeSequence()
         {
-            return AttributeDef.GetScalar<int>("MAX(AttributeSequence)", "ClassNo = {0}", ClassNo).GetValueOrDefault(0);
+            return AttributeDef.GetScalar<int>("MAX(AttributeSequence)", "AttributeClassNo = {0}", ClassNo).GetValueOrDefault(0);
         }
 
         public override object GetPrimaryKeyValue()

@@ -15,7 +15,7 @@ namespace ValviVik.CribMaster.Data
         #region fields
         private int _classKeywordNo;
         private int? _classNo;
-        private int? _keywordNo;
+        private string _keyword;
         #endregion
 
         #region Public Properties
@@ -48,16 +48,16 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
-        public int? KeywordNo
+        public string Keyword
         {
-            get { return _keywordNo; }
+            get { return _keyword; }
             set
             {
-                if (!(System.Object.Equals(_keywordNo, value)))
+                if (!(_keyword == value))
                 {
-                    OnPropertyChanging("KeywordNo", _keywordNo, "_keywordNo");
-                    _keywordNo = value;
-                    OnPropertyChanged("KeywordNo");
+                    OnPropertyChanging("Keyword", _keyword, "_keyword");
+                    _keyword = value;
+                    OnPropertyChanged("Keyword");
                 }
             }
         }
@@ -84,7 +84,7 @@ namespace ValviVik.CribMaster.Data
                 {
                     case "_classKeywordNo": return _classKeywordNo;
                     case "_classNo": return _classNo;
-                    case "_keywordNo": return _keywordNo;
+                    case "_keyword": return _keyword;
                     default: throw new Exception(string.Format("Mapping: IObjectHelper Get is missing member case {0}", memberName));
                 }
             }
@@ -95,7 +95,7 @@ namespace ValviVik.CribMaster.Data
                 {
                     case "_classKeywordNo": _classKeywordNo = (int)value; break;
                     case "_classNo": _classNo = (int?)value; break;
-                    case "_keywordNo": _keywordNo = (int?)value; break;
+                    case "_keyword": _keyword = (string)value; break;
                     default: throw new Exception(string.Format("Mapping: IObjectHelper Set is missing member case {0}", memberName));
                 }
             }

@@ -1009,6 +1009,16 @@ namespace ValviVik.CribMaster.Data
         }
 
         /// <summary>
+        /// Whether the logged-in user may set this employee's password: the user holds
+        /// "Employee:Change Password".
+        /// </summary>
+        public bool CurrentUserCanChangePassword()
+        {
+            Security.ICurrentUserPermissions security = Security.SecurityMgrProxy.SecurityMgr;
+            return security != null && security.CurrentUserHasAccessTo("Employee:Change Password");
+        }
+
+        /// <summary>
         /// Whether the employee may work in the crib and holds at least one grant there (any of
         /// their grants when crib security is off).
         /// </summary>

@@ -119,6 +119,40 @@ namespace ValviVik.CribMaster.Data
             return WORMapperBusinessBase<STATION>.Count("Item = {0} AND BinQuantity > 0 AND (StationLotNo IS NULL OR StationLotNo = 0)", _lotItemNumber) == 0;
         }
 
+        /// <summary>
+        /// What a transaction type does to the stock of its lot: TypeDescription is the type
+        /// (empty for a type that moves no lot stock) and Sign +1 when it brings stock in, -1 when
+        /// it takes stock out.
+        /// </summary>
+        public class LotTransInfo
+        {
+            internal LotTransInfo(string typeDescription, int sign)
+            {
+                TypeDescription = typeDescription;
+                Sign = sign;
+            }
+
+            public string TypeDescription { get; private set; }
+            public int Sign { get; private set; }
+        }
+
+        public static LotTransInfo GetLotTransInfo(string typeDescription)
+        {
+            switch (typeDescription)
+            {
+                case "ISSUE":
+                case "ISSRT":
+                    return new LotTransInfo(typeDescription, -1);
+                case "RETURN":
+                case "RETUR":
+                case "RETNE":
+                case "RECVE":
+                    return new LotTransInfo(typeDescription, 1);
+                default:
+                    return new LotTransInfo(string.Empty, 0);
+            }
+        }
+
         /// <summary>The lot's quantity under one lot per bin: the quantities of the bins holding this lot.</summary>
         public int RecalcOneLotperBinQuantity()
         {

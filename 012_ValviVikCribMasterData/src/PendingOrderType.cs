@@ -52,6 +52,8 @@ namespace ValviVik.CribMaster.Data
 			PendingOrder = 7,
 			// the bin's own replenishment order
 			Replenish = Auto,
+			// the purchasing screen's own rows of its batch, dropped when the screen closes
+			Purchasing = Temp,
 			// New values.
 			Unspecified = 8,
 			Purchase = 9

@@ -815,6 +815,8 @@ namespace ValviVik.CribMaster.Data
             CommonUse = 8,
             Transient = 9,
             Temporary = Transient,
+            Serial = SerialID,
+            Structural = CribBin,
         };
 
         /// <summary>

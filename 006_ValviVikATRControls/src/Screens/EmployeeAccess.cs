@@ -373,7 +373,7 @@ namespace ValviVik.ATR.Controls.Screens
                     case GridCheckMarksSelection.SelectionType.Select:
                         current.AddSecurityGroup(e.Target as ValviVik.CribMaster.Data.SecurityGrp, _scopeType);
                         break;
-                    case GridCheckMarksSelection.SelectionType.UnSelect:
+                    case GridCheckMarksSelection.SelectionType.Deselect:
                         current.RemoveSecurityGroup(e.Target as ValviVik.CribMaster.Data.SecurityGrp, _scopeType);
                         break;
                     case GridCheckMarksSelection.SelectionType.SelectAll:
@@ -382,7 +382,7 @@ namespace ValviVik.ATR.Controls.Screens
                             current.AddSecurityGroup(grp as ValviVik.CribMaster.Data.SecurityGrp, _scopeType);
                         }
                         break;
-                    case GridCheckMarksSelection.SelectionType.UnSelectAll:
+                    case GridCheckMarksSelection.SelectionType.DeselectAll:
                         current.RemoveAllSecurityGroups(_scopeType);
                         break;
                     default:
@@ -452,7 +452,7 @@ namespace ValviVik.ATR.Controls.Screens
                 switch (e.Type)
                 {
                     case GridCheckMarksSelection.SelectionType.Select:
-                    case GridCheckMarksSelection.SelectionType.UnSelect:
+                    case GridCheckMarksSelection.SelectionType.Deselect:
                         grp = e.Target as ValviVik.CribMaster.Data.SecurityGrp;
                         e.Cancel = !CheckCanChangeGroup(admin, grp.SecurityGrpId, bCheckSecondary);
                         break;
@@ -468,7 +468,7 @@ namespace ValviVik.ATR.Controls.Screens
                             current.AddSecurityGroup(grp2 as ValviVik.CribMaster.Data.SecurityGrp, _scopeType);
                         }
                         break;
-                    case GridCheckMarksSelection.SelectionType.UnSelectAll:
+                    case GridCheckMarksSelection.SelectionType.DeselectAll:
                         // Removal is all or nothing. No group is removed unless the user passes
                         // the check for every group in the list.
                         foreach (object grp3 in (System.Collections.ICollection)securityGrpBindingSource.DataSource)

@@ -160,22 +160,22 @@ namespace ValviVik.ATR.Controls.Screens
             {
                 switch (e.Type)
                 {
-                    case GridCheckMarksSelection.SelectionType.Check:
+                    case GridCheckMarksSelection.SelectionType.Select:
                         ei.AddCraftCode(e.Target as CraftCode);
                         break;
-                    case GridCheckMarksSelection.SelectionType.Uncheck:
+                    case GridCheckMarksSelection.SelectionType.Deselect:
                         ei.RemoveCraftCode(e.Target as CraftCode);
                         break;
-                    case GridCheckMarksSelection.SelectionType.CheckAll:
-                        // CheckAll passes the affected rows as a collection, and each row is added
+                    case GridCheckMarksSelection.SelectionType.SelectAll:
+                        // SelectAll passes the affected rows as a collection, and each row is added
                         // as a craft code.
                         foreach (Object c in (System.Collections.ICollection)e.Target)
                         {
                             ei.AddCraftCode(c as CraftCode);
                         }
                         break;
-                    case GridCheckMarksSelection.SelectionType.UncheckAll:
-                        // UncheckAll marks every existing link for deferred delete rather than
+                    case GridCheckMarksSelection.SelectionType.DeselectAll:
+                        // DeselectAll marks every existing link for deferred delete rather than
                         // calling RemoveCraftCode on each one. This avoids removing from
                         // EmployeeCraftList while it is being enumerated.
                         foreach (EmployeeCraft ob in ei.EmployeeCraftList)

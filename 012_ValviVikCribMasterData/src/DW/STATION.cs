@@ -51,5 +51,15 @@ namespace ValviVik.CribMaster.Data.DW
 			get { return GetProperty(CINoProperty); }
 			set { SetProperty(CINoProperty, value); }
 		}
+
+		/// <summary>
+		/// Surplus bins of the common item that hold at least nMinQuantity.
+		/// </summary>
+		public static SQLFilterBuilder GetSurplusBinFilter(int nCINo, int nMinQuantity)
+		{
+			SQLFilterBuilder filter = new SQLFilterBuilder();
+			filter.AppendFormat("CINO={0} AND ISSURPLUS={1} AND BINQUANTITY>={2}", nCINo, 1, nMinQuantity);
+			return filter;
+		}
 	}
 }

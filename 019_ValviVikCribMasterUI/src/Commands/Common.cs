@@ -22,6 +22,7 @@ using ValviVik.CribMaster.UI.Controls.Ranger;
 using ValviVik.CribMaster.UI.Forms;
 using ValviVik.CribMaster.UI.Mdi;
 using ValviVik.CribMaster.UI.Util;
+using ViewTechnologies;
 
 namespace ValviVik.CribMaster.UI.Commands
 {
@@ -401,10 +402,10 @@ namespace ValviVik.CribMaster.UI.Commands
                         // The old crib's field is cleared and saved first, then its CribZone link
                         // is deleted. Only after that is the zone assigned to the current crib and
                         // saved. Declining the prompt leaves both cribs unchanged.
-                        crib["UDFVTZONENAME"] = null;
+                        ((IWxCustomFields)crib)["UDFVTZONENAME"] = null;
                         crib.Save();
 
-                        currentCrib["UDFVTZONENAME"] = selectedZone.name;
+                        ((IWxCustomFields)currentCrib)["UDFVTZONENAME"] = selectedZone.name;
 
                         new CribZone( (int)crib.CribMember, selectedZone.id ).Delete();
 
@@ -414,7 +415,7 @@ namespace ValviVik.CribMaster.UI.Commands
                 }
                 else
                 {
-                    currentCrib["UDFVTZONENAME"] = selectedZone.name;
+                    ((IWxCustomFields)currentCrib)["UDFVTZONENAME"] = selectedZone.name;
                     new CribZone( (int)currentCrib.CribMember, selectedZone.id ).Assign();
                     currentCrib.Save();
                 }

@@ -326,7 +326,7 @@ namespace ValviVik.CribMaster.UI.Commands
             SystemStatusCommand command = (SystemStatusCommand)args.Command;
             Type itemType = ControlFactory.GetDataSourceListObjectType(item.DetailList);
             Type listType = typeof(Csla.WORMapper.WORMapperEditableRootList<>).MakeGenericType(new Type[] { itemType });
-            string primaryKey = DataHelper.Global.GetPrimaryKey(itemType.Name);
+            string primaryKey = DataHelper.GetPrimaryKey(itemType);
             // The detail collection is used as-is in three cases: it is a server-mode list, it is
             // already the editable root list of its item type, or the type has no primary key to
             // reload by.
@@ -821,7 +821,7 @@ namespace ValviVik.CribMaster.UI.Commands
                         if (theManager != null)
                         {
                             Cursor.Current = Cursors.WaitCursor;
-                            CmReportRequest request = new CmReportRequest(thePO.PONumber);
+                            CmReportRequest request = new CmReportRequest(thePO.PONumber, PrintCode.Export);
                             // The address as edited in the dialog is parsed again, so the send
                             // uses the user's final value.
                             theManager.ParseRawAddress(theManager.DecoratedFileName);

@@ -47,6 +47,29 @@ namespace ValviVik.CribMaster.UI.Controls
         public event EmployeeChangingEventHandler EmployeeChanging;
         public event ReservationCreatedEventHandler ReservationCreated;
 
+        /// <summary>The issue in progress, for the program that hosts the screen.</summary>
+        public IssueManager IssueManager
+        {
+            get { return _manager; }
+        }
+
+        /// <summary>The screen's toolbar and status bar, which a hosting program adds its own items to.</summary>
+        public DevExpress.XtraBars.BarManager BarManager
+        {
+            get { return barManager1; }
+        }
+
+        public UserFieldsControl UserFieldControl
+        {
+            get { return userFieldsControl1; }
+        }
+
+        /// <summary>Shows a message on the screen's status bar.</summary>
+        public void ShowStatusMessage(string message)
+        {
+            barStaticItem1.Caption = message;
+        }
+
         private IssuePickList PickList
         {
             get { return _pickList; }
@@ -90,7 +113,7 @@ namespace ValviVik.CribMaster.UI.Controls
         }
 
         /// <summary>Reads the bin list again with the current filter.</summary>
-        private void RefreshBinList()
+        public void RefreshBinList()
         {
             _binFilter = GetBinListFilter();
             _binList = STATION.GetEditableRootList(_binFilter.GetFilterString(), "CRIBBIN", _binFilter.Parameters);

@@ -40,6 +40,9 @@ namespace ValviVik.CribMaster.UI.Forms
 			this.Controls.Add(buttons);
 			this.AcceptButton = this.bOk;
 			this.CancelButton = this.bCancel;
+			// Shown modeless as a notification, the buttons close it themselves.
+			this.bOk.Click += (s, e) => { if (!this.Modal) this.Close(); };
+			this.bCancel.Click += (s, e) => { if (!this.Modal) this.Close(); };
 		}
 
 		/// <summary>

@@ -24,6 +24,12 @@ namespace Csla.WORMapper.Util
 		public int Count { get; private set; }
 
 		public bool IsRequired { get; private set; }
+
+		/// <summary>The entity type of the referencing table.</summary>
+		public Type TargetType { get; internal set; }
+
+		/// <summary>The key value the references point at.</summary>
+		public object KeyValue { get; internal set; }
 	}
 
 	/// <summary>
@@ -86,7 +92,7 @@ namespace Csla.WORMapper.Util
 
 				int count = rule.GetReferenceCount(criteria.KeyValue, ruleContext);
 				if (count > 0)
-					Add(new ForeignKeyReference(rule.ForeignKeyTable, rule.ForeignColumnName, count, (rule.Flags & IntegrityRule.DRT_REQUIRED) != 0));
+					Add(new ForeignKeyReference(rule.ForeignKeyTable, rule.ForeignColumnName, count, (rule.Flags & IntegrityRule.DRT_REQUIRED) != 0) { TargetType = rule.ForeignType, KeyValue = criteria.KeyValue });
 			}
 			IsReadOnly = true;
 		}

@@ -3,6 +3,7 @@ using Csla;
 using Csla.Validation;
 using Csla.WORMapper;
 using ValviVik.CribMaster.Data;
+using ValviVik.CribMaster.Data.Util;
 
 namespace ValviVik.CribMaster.BOL.ATR
 {
@@ -12,7 +13,7 @@ namespace ValviVik.CribMaster.BOL.ATR
     /// kept in BatchLog for later (WriteToBatchLog).
     /// </summary>
     [Serializable]
-    public class RFIDTransaction : BusinessBase<RFIDTransaction>
+    public class RFIDTransaction : TransactionableObject<RFIDTransaction>
     {
         private int _crib;
         private string _employeeID;
@@ -34,7 +35,7 @@ namespace ValviVik.CribMaster.BOL.ATR
             MarkAsChild();
         }
 
-        public static RFIDTransaction Create()
+        public static new RFIDTransaction Create()
         {
             var result = new RFIDTransaction();
             result.ValidationRules.CheckRules();
@@ -58,6 +59,22 @@ namespace ValviVik.CribMaster.BOL.ATR
         public bool IsStale { get { return _isStale; } set { if (_isStale != value) { _isStale = value; PropertyHasChanged("IsStale"); } } }
         public int? WoNo { get { return _woNo; } set { if (_woNo != value) { _woNo = value; PropertyHasChanged("WoNo"); } } }
         public string TransReasonCode { get { return _transReasonCode; } set { if (_transReasonCode != value) { _transReasonCode = value; PropertyHasChanged("TransReasonCode"); } } }
+
+        /// <summary>The tag RFIDNo names; null for none.</summary>
+        public RFID RFIDObject
+        {
+            get { return _rfidNo == 0 ? null : WORMapperBusinessBase<RFID>.Get(_rfidNo); }
+        }
+
+        /// <summary>
+        /// Sets the tag's status, last crib, time and employee to what saving this transaction
+        /// writes for it (issued after an issue, in stock after anything else). The tag is not
+        /// saved here.
+        /// </summary>
+        public void UpdateRFIDToMatch(RFID rfid)
+        {
+            rfid.SetStatus(_transType == RFIDTransType.Issue ? RFIDStatus.Issued : RFIDStatus.Stock, _crib, _transDate, _employeeID);
+        }
 
         public int? TransNumber { get { return _transNumber; } internal set { _transNumber = value; } }
         public int? BatchLogNo { get { return _batchLogNo; } }

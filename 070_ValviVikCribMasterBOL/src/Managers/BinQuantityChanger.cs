@@ -55,6 +55,7 @@ namespace ValviVik.CribMaster.BOL.Managers
         }
 
         public int AdjustmentAmount { get { return _newBinQuantity - _oldBinQuantity; } }
+        public int OldBinQuantity { get { return _oldBinQuantity; } }
 
         public string EmployeeId
         {

@@ -23,9 +23,22 @@ namespace ValviVik.CribMaster.BOL.Managers
             Adjust = UseAdjustUsageOption,
             Adjusted = UseAdjustUsageOption,
             AdjustUsage = UseAdjustUsageOption,
+            IsAdjustment = UseAdjustUsageOption,
             NoAdjust = None,
             // New values.
             PerformingCountOrIssue = 0x04,
+        }
+
+        /// <summary>
+        /// Brings the crib's count list (its uncounted ItemInventory rows) up to date with what
+        /// the bins hold now (CurrentBinQuantity).
+        /// </summary>
+        public static void InitBinData(int crib)
+        {
+            Csla.WORMapper.TransactionContext.ExecuteInTransaction("Base", delegate(Csla.WORMapper.TransactionContext tx)
+            {
+                tx.ExecuteCommand("UPDATE ItemInventory SET CurrentBinQuantity = (SELECT S.BinQuantity FROM STATION S WHERE S.CribBin = ItemInventory.CribBin) WHERE Crib = {0} AND DateCounted IS NULL", crib);
+            });
         }
     }
 }

@@ -14,6 +14,38 @@ namespace ValviVik.CribMaster.BOL.Managers
     /// </summary>
     public static class KitManager
     {
+        /// <summary>
+        /// Takes a kit apart. A kit serial lets go of the serials in it (they keep their bin) and
+        /// becomes Disassembled; a kit in a bin without a serial leaves the bin one less, and
+        /// each component of its bill goes, with its quantity, into the first bin of the
+        /// component's item in the kit's crib.
+        /// </summary>
+        public static void DisassembleKit(string cribBin, string serialId)
+        {
+            STATION kitBin = string.IsNullOrEmpty(cribBin) ? null : STATION.Get(cribBin);
+            var entry = new CribStock.Entry { EmployeeID = EMPLOYEE.GetCurrentUserId(), SerialID = string.IsNullOrEmpty(serialId) ? null : serialId };
+            TransactionContext.ExecuteInTransaction("Base", delegate(TransactionContext tx)
+            {
+                if (!string.IsNullOrEmpty(serialId))
+                {
+                    tx.ExecuteCommand("UPDATE ItemSerial SET ParentID = NULL WHERE ParentID = {0}", serialId);
+                    tx.ExecuteCommand("UPDATE ItemSerial SET Status = {0}, StatusDate = {1} WHERE SerialID = {2}", (int)GaugeStatuses.Disassembled, DateTimeHelper.CurrentTime, serialId);
+                    return;
+                }
+                if (kitBin == null)
+                    throw new InvalidOperationException(string.Format("Bin {0} does not exist.", cribBin));
+                int crib = STATION.CribOf(kitBin.CribBin);
+                foreach (KitEssence component in KitBOM.Get(new KitBOM.Criteria(kitBin.Item, kitBin.CribBin, 1)).Components)
+                {
+                    STATION into = WORMapperBusinessBase<STATION>.GetList("Item = {0} AND Crib = {1}", "CribBin", component.ItemNumber, crib).FirstOrDefault();
+                    if (into == null)
+                        throw new InvalidOperationException(string.Format("No bin of item {0} in crib {1}.", component.ItemNumber, crib));
+                    CribStock.Adjust(tx, into, component.Quantity, entry);
+                }
+                CribStock.Adjust(tx, kitBin, -1, entry);
+            });
+        }
+
         /// <summary>One component of a kit: how many belong and how many came back good.</summary>
         [Serializable]
         public class KitEssence
@@ -72,13 +104,33 @@ namespace ValviVik.CribMaster.BOL.Managers
             }
 
             /// <summary>The bins that hold the component, after KitBOM.LocateBins.</summary>
-            public List<STATION> BinQuantities { get; internal set; } = new List<STATION>();
+            public List<ComponentQuantity> BinQuantities { get; internal set; } = new List<ComponentQuantity>();
 
             /// <summary>What the located bins cannot supply of the quantity the kit needs.</summary>
             public int ComputeShortage()
             {
-                int held = BinQuantities.Sum(b => b.BinQuantity ?? 0);
+                int held = BinQuantities.Sum(b => b.Quantity);
                 return held >= Quantity ? 0 : Quantity - held;
+            }
+
+            /// <summary>A bin that holds the component and how many of the component to take from it.</summary>
+            [Serializable]
+            public class ComponentQuantity
+            {
+                internal ComponentQuantity(STATION bin, int quantity)
+                {
+                    Bin = bin;
+                    Quantity = quantity;
+                }
+
+                public STATION Bin { get; private set; }
+                public string CribBin { get { return Bin.CribBin; } }
+
+                /// <summary>What the bin holds.</summary>
+                public int? BinQuantity { get { return Bin.BinQuantity; } }
+
+                /// <summary>What the kit takes from the bin (0 once earlier bins supply the component).</summary>
+                public int Quantity { get; private set; }
             }
 
             /// <summary>The shortage of the component (ComputeShortage).</summary>
@@ -179,7 +231,16 @@ namespace ValviVik.CribMaster.BOL.Managers
             public KitBOM LocateBins()
             {
                 foreach (KitEssence component in _components)
-                    component.BinQuantities = WORMapperBusinessBase<STATION>.GetList("Item = {0} AND BinQuantity > 0", "CribBin", component.ItemNumber).ToList();
+                {
+                    int remaining = component.Quantity;
+                    component.BinQuantities = new List<KitEssence.ComponentQuantity>();
+                    foreach (STATION bin in WORMapperBusinessBase<STATION>.GetList("Item = {0} AND BinQuantity > 0", "CribBin", component.ItemNumber))
+                    {
+                        int take = Math.Max(0, Math.Min(bin.BinQuantity ?? 0, remaining));
+                        component.BinQuantities.Add(new KitEssence.ComponentQuantity(bin, take));
+                        remaining -= take;
+                    }
+                }
                 return this;
             }
 
@@ -194,14 +255,10 @@ namespace ValviVik.CribMaster.BOL.Managers
                 {
                     if (component.ComputeShortage() > 0 && !useIncomplete)
                         continue;
-                    int remaining = component.Quantity;
-                    foreach (STATION bin in component.BinQuantities)
+                    foreach (KitEssence.ComponentQuantity quant in component.BinQuantities)
                     {
-                        int take = Math.Min(bin.BinQuantity ?? 0, remaining);
-                        if (take <= 0)
-                            continue;
-                        reservation.AddToReservation(bin, take);
-                        remaining -= take;
+                        if (quant.Quantity > 0)
+                            reservation.AddToReservation(quant.Bin, quant.Quantity);
                     }
                 }
             }
@@ -216,6 +273,50 @@ namespace ValviVik.CribMaster.BOL.Managers
                     item.ItemNumber = component.ItemNumber;
                     item.TaskQuantity = component.Quantity;
                 }
+            }
+
+            /// <summary>
+            /// Writes the kit's netting (after LocateBins) as pick list rows keyed by the current
+            /// user: a row for each bin a component is taken from and one with no bin for what the
+            /// bins cannot supply. The user's earlier rows go first.
+            /// </summary>
+            public void GenerateKitNettingData(string employeeId, IssueManager.IssueManager manager)
+            {
+                string userId = EMPLOYEE.GetCurrentUserId();
+                string userName = EMPLOYEE.GetCurrentUserName();
+                TransactionContext.ExecuteInTransaction("Base", delegate(TransactionContext tx)
+                {
+                    tx.ExecuteCommand("DELETE FROM PICKLIST WHERE CribEmplNumber = {0}", userId);
+                });
+                foreach (KitEssence component in _components)
+                {
+                    foreach (KitEssence.ComponentQuantity quant in component.BinQuantities.Where(q => q.Quantity > 0))
+                        SaveNettingRow(userId, userName, employeeId, manager, component, quant.CribBin, quant.Quantity);
+                    int need = component.ComputeShortage();
+                    if (need != 0)
+                        SaveNettingRow(userId, userName, employeeId, manager, component, null, need);
+                }
+            }
+
+            private static void SaveNettingRow(string userId, string userName, string employeeId, IssueManager.IssueManager manager, KitEssence component, string cribBin, int quantity)
+            {
+                PickList row = PickList.Create();
+                row.CribEmplNumber = userId;
+                row.CribEmplName = userName;
+                row.EmployeeNumber = employeeId;
+                row.EmployeeName = manager.EmployeeName;
+                row.User1 = manager.User1;
+                row.User2 = manager.User2;
+                row.User3 = manager.User3;
+                row.User4 = manager.User4;
+                row.User5 = manager.User5;
+                row.User6 = manager.User6;
+                row.ItemNumber = component.ItemNumber;
+                row.ItemName = component.Description1;
+                row.CribBin = cribBin;
+                row.Quantity = quantity;
+                row.KitItemNumber = component.KitNumber;
+                row.Save();
             }
 
             /// <summary>The components that their located bins cannot fully supply (after LocateBins).</summary>

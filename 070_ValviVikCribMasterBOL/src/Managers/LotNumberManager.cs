@@ -41,6 +41,35 @@ namespace ValviVik.CribMaster.BOL.Managers
             return _current == null ? 0 : _current.LotNo;
         }
 
+        /// <summary>
+        /// Moves the transaction to another lot: the transaction (and the checkout an issue made)
+        /// carries the new lot, and its quantity moves from the old lot's total to the new one's
+        /// as the transaction type moved it (LotNumber.GetLotTransInfo).
+        /// </summary>
+        public static void AdjustLotNumber(TRANS trans, int lotNo)
+        {
+            int? oldLotNo = trans.LotNo;
+            if (oldLotNo == lotNo)
+                return;
+            int moved = LotNumber.GetLotTransInfo(trans.TypeDescription).Sign * (trans.Quantity ?? 0);
+            TransactionContext.ExecuteInTransaction("Base", delegate(TransactionContext tx)
+            {
+                tx.ExecuteCommand("UPDATE TRANS SET LotNo = {0} WHERE Transnumber = {1}", lotNo, trans.Transnumber);
+                if (moved < 0)
+                {
+                    string employee = string.IsNullOrEmpty(trans.IssuedTo) ? trans.Employee : trans.IssuedTo;
+                    tx.ExecuteCommand("UPDATE CHECKOUT SET LotNo = {0} WHERE Employee = {1} AND Item = {2} AND CribBin = {3} AND DateIssued = {4}",
+                        lotNo, employee, trans.Item, trans.CribBin, trans.Transdate);
+                }
+                if (moved != 0)
+                {
+                    if (oldLotNo.GetValueOrDefault() != 0)
+                        tx.ExecuteCommand("UPDATE LotNumber SET LotTotalQuantity = COALESCE(LotTotalQuantity, 0) - {0} WHERE LotNo = {1}", moved, oldLotNo.Value);
+                    tx.ExecuteCommand("UPDATE LotNumber SET LotTotalQuantity = COALESCE(LotTotalQuantity, 0) + {0} WHERE LotNo = {1}", moved, lotNo);
+                }
+            });
+        }
+
         public int GetCurrentLotNo()
         {
             return _current == null ? 0 : _current.LotNo;

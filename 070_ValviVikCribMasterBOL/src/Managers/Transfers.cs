@@ -388,6 +388,20 @@ namespace ValviVik.CribMaster.BOL.Managers
         {
         }
 
+        /// <summary>
+        /// Adds the serial to the assembly: a bin transfer of the serial into the assembly's bin,
+        /// and the assembly becomes its parent.
+        /// </summary>
+        public static void AddToAssembly(ItemSerial child, ItemSerial parent)
+        {
+            TransactionContext.ExecuteInTransaction("Base", delegate(TransactionContext tx)
+            {
+                if (!string.Equals(child.CribBin, parent.CribBin, StringComparison.OrdinalIgnoreCase))
+                    CribStock.Transfer(tx, child.CribBin, parent.CribBin, 1, child.SerialID, child.LotNo);
+                tx.ExecuteCommand("UPDATE ItemSerial SET ParentID = {0} WHERE SerialID = {1}", parent.SerialID, child.SerialID);
+            });
+        }
+
         /// <summary>The requests this manager carries out.</summary>
         public List<TransferRequest> TransferList
         {
@@ -509,6 +523,13 @@ namespace ValviVik.CribMaster.BOL.Managers
                 {
                     // Put back to open, not under way.
                     transaction.ExecuteCommand("UPDATE Transfers SET TransferStatus = {0} WHERE Counter = {1}", (int)TransferStatus.TransferStatusValues.Open, request.Counter);
+                    request.Flags |= TransferFlags.Succeeded;
+                    continue;
+                }
+                if (request.Counter != 0 && request.IsFlagSet(TransferFlags.SetTrackingCrib) && !request.IsFlagSet(TransferFlags.InitiateTransfers) && !request.IsFlagSet(TransferFlags.CompleteTransfers))
+                {
+                    // Only given the crib that tracks it; no stock moves.
+                    transaction.ExecuteCommand("UPDATE Transfers SET TrackingCrib = {0} WHERE Counter = {1}", request.TrackingCrib, request.Counter);
                     request.Flags |= TransferFlags.Succeeded;
                     continue;
                 }

@@ -117,6 +117,40 @@ namespace ValviVik.CribMaster.BOL.Managers
         }
         #endregion
 
+        /// <summary>
+        /// What GetPOEMailAddress finds for a PO: the address to send it to (as ParseRawAddress
+        /// reads it) and the report that makes it (several joined by '+').
+        /// </summary>
+        public class GetPOEMailAddressArgs
+        {
+            public GetPOEMailAddressArgs(int poNumber)
+            {
+                PONumber = poNumber;
+            }
+
+            public int PONumber { get; private set; }
+            public string RawAddress { get; set; }
+            public string theRptName { get; set; }
+        }
+
+        /// <summary>
+        /// The PO's own e-mail address; when it has none and useVendorAddress, its vendor's. The
+        /// report is the PO report.
+        /// </summary>
+        public static void GetPOEMailAddress(GetPOEMailAddressArgs args, bool useVendorAddress)
+        {
+            ValviVik.CribMaster.Data.PO po = ValviVik.CribMaster.Data.PO.Get(args.PONumber);
+            string address = po == null ? null : po.EMailAddress;
+            if (string.IsNullOrEmpty(address) && useVendorAddress && po != null && !string.IsNullOrEmpty(po.Vendor))
+            {
+                ValviVik.CribMaster.Data.VENDOR vendor = Csla.WORMapper.WORMapperBusinessBase<ValviVik.CribMaster.Data.VENDOR>.Get(po.Vendor);
+                if (vendor != null)
+                    address = vendor.EMailAddress;
+            }
+            args.RawAddress = address ?? string.Empty;
+            args.theRptName = "PO.Rpt";
+        }
+
         #region Temporary export files
         public static string GetTempExportPath(int sensitivity)
         {

@@ -33,5 +33,24 @@ namespace ValviVik.CribMaster.BOL.Util
                 });
             }
         }
+
+        /// <summary>
+        /// Loads an already fetched list of mappings (a site's, or the kiosk's stored copy) into
+        /// the parser, in the list's order, in place of the parser's mappings.
+        /// </summary>
+        public static void LoadMappings(this ValviVik.CribMaster.Data.Util.BarCodeMappingList list, BarCodeParsingManager parser)
+        {
+            parser.PurgeMappingList();
+            foreach (DataMapping row in list)
+            {
+                parser.MappingList.Add(new ValviVik.CPPNativeProxy.BarCodeMapping
+                {
+                    Type = row.MappingType,
+                    SourceMask = row.SourceMask,
+                    DestinationMask = row.DestinationMask,
+                    ScanFilter = row.ScanFilter
+                });
+            }
+        }
     }
 }

@@ -639,6 +639,17 @@ namespace Csla
             return result;
         }
 
+        /// <summary>Saves the object; with forceUpdate a new object is saved as an update of an existing one.</summary>
+        public T Save(bool forceUpdate)
+        {
+            if (forceUpdate && IsNew)
+            {
+                MarkOld();
+                MarkDirty(true);
+            }
+            return Save();
+        }
+
         internal override object SaveObject() { return Save(); }
     }
 }

@@ -347,7 +347,7 @@ CREATE TABLE IF NOT EXISTS "ClassDef" (
 CREATE TABLE IF NOT EXISTS "ClassKeyword" (
   "ClassKeywordNo" INTEGER PRIMARY KEY AUTOINCREMENT,
   "ClassNo" INTEGER,
-  "KeywordNo" INTEGER
+  "Keyword" TEXT
 );
 
 CREATE TABLE IF NOT EXISTS "CommonItem" (
@@ -1431,23 +1431,23 @@ CREATE TABLE IF NOT EXISTS "Reservation" (
   "CreatedByEmployee" TEXT,
   "ReservedForEmployee" TEXT,
   "ApprovedByEmployee" TEXT,
-  "DateCreated" TEXT,
-  "DateRequired" TEXT,
-  "ReservationType" TEXT,
-  "ReservationStatus" TEXT,
+  "DateCreated" DATETIME,
+  "DateRequired" DATETIME,
+  "ReservationType" INTEGER,
+  "ReservationStatus" INTEGER,
   "ReservationUser1" TEXT,
   "ReservationUser3" TEXT,
   "ReservationUser2" TEXT,
   "ReservationUser4" TEXT,
   "ReservationUser5" TEXT,
   "ReservationUser6" TEXT,
-  "ReservationWONo" TEXT,
-  "ReservationPriority" TEXT,
+  "ReservationWONo" INTEGER,
+  "ReservationPriority" INTEGER,
   "ReservationComments" TEXT,
   "ReservationSpecialInstructions" TEXT,
   "ReservationWOCreateOption" INTEGER,
   "ReservationOrderOption" INTEGER,
-  "ReservationWODefScheduleNo" TEXT,
+  "ReservationWODefScheduleNo" INTEGER,
   "ExpirationDate" DATETIME,
   "ExternalID" TEXT,
   "ExternalSyncDate" DATETIME,
@@ -2427,3 +2427,12 @@ CREATE TABLE IF NOT EXISTS "RecoveryBillDetail" (
 CREATE VIEW IF NOT EXISTS "VAltVendorWithBlanketPO" AS
   SELECT AltVendor."RecNumber", AltVendor."ItemNumber", AltVendor."VendorNumber", AltVendor."Comments", AltVendor."VendorItemNumber", AltVendor."MinOrder", AltVendor."CaseSize", AltVendor."PriceExpiration", AltVendor."Cost", AltVendor."BreakQuantity1", AltVendor."Cost1", AltVendor."BreakQuantity2", AltVendor."Cost2", AltVendor."BreakQuantity3", AltVendor."Cost3", AltVendor."BreakQuantity4", AltVendor."Cost4", AltVendor."BreakQuantity5", AltVendor."Cost5", AltVendor."BreakQuantity6", AltVendor."Cost6", AltVendor."SalesTaxable", AltVendor."AutoPurchase", AltVendor."DistCost", AltVendor."UnitOfMeasure", AltVendor."AllowAsSubstitute", AltVendor."BlanketPONo", BlanketPO."BlanketNumber", BlanketPO."ExpirationDate", BlanketPO."InactiveBlanketPO" AS "BlanketPOInactive"
   FROM AltVendor LEFT JOIN BlanketPO ON BlanketPO."BlanketPONo" = AltVendor."BlanketPONo";
+
+CREATE VIEW IF NOT EXISTS "VItemWithRelatedCribBin" AS
+  SELECT ItemRelationship."ItemNumber", INVENTRY."Description1", INVENTRY."Description2", INVENTRY."Price", INVENTRY."AccessCode", INVENTRY."AccessCodeEx", INVENTRY."VendorNumber", INVENTRY."ItemType", INVENTRY."ItemClass", INVENTRY."ReworkedItemNumber", INVENTRY."UPCCode", INVENTRY."Comments", INVENTRY."Serialized", INVENTRY."PriceType", INVENTRY."Manufacturer", INVENTRY."MfrNumber", INVENTRY."DefaultQty", INVENTRY."Restricted", INVENTRY."ItemStatusCode", INVENTRY."TrackLotNumber", INVENTRY."CINo", INVENTRY."ClassNo", INVENTRY."CIRevision", INVENTRY."CINumber", INVENTRY."UseCheckList", INVENTRY."ItemFODControl", INVENTRY."AltVendorNo", INVENTRY."RequiresInspection", INVENTRY."InactiveItem", INVENTRY."IssueUnitOfMeasure", ItemRelationship."ItemRelationshipId", ItemRelationship."RelatedItemNumber", ItemRelationship."RelatedQuantity", ItemRelationship."Precedence", ItemRelationship."RelationshipCode", ItemRelationship."Comments" AS "RelationshipComment", ItemRelationship."SpecialInstructions", ItemRelationship."RelationshipWODefNo", ItemRelationship."RelationshipTypeId", RelationshipType."RelationshipTypeDescription" AS "RelationshipTypeName", RelationshipType."Predefined", RelationshipType."UsageType", STATION."CribBin", STATION."Crib", STATION."BinQuantity", STATION."Quantity", STATION."OnOrder", STATION."Comments" AS "BinComments", STATION."StopOrdering", STATION."BinCapacity", STATION."PendingRework"
+  FROM ItemRelationship JOIN INVENTRY ON INVENTRY."ItemNumber" = ItemRelationship."RelatedItemNumber" LEFT JOIN RelationshipType ON RelationshipType."RelationshipTypeNo" = ItemRelationship."RelationshipTypeId" JOIN STATION ON STATION."Item" = ItemRelationship."RelatedItemNumber";
+
+CREATE VIEW IF NOT EXISTS "VCribRelatedItemSummary" AS
+  SELECT INVENTRY."Description1", INVENTRY."Description2", INVENTRY."Price", INVENTRY."AccessCode", INVENTRY."AccessCodeEx", INVENTRY."VendorNumber", INVENTRY."ItemType", INVENTRY."ItemClass", INVENTRY."ReworkedItemNumber", INVENTRY."UPCCode", INVENTRY."Comments", INVENTRY."PriceType", INVENTRY."Manufacturer", INVENTRY."MfrNumber", INVENTRY."DefaultQty", INVENTRY."Restricted", INVENTRY."ItemStatusCode", INVENTRY."TrackLotNumber", INVENTRY."CINo", INVENTRY."ClassNo", INVENTRY."CIRevision", INVENTRY."CINumber", INVENTRY."ItemFODControl", INVENTRY."AltVendorNo", INVENTRY."RequiresInspection", INVENTRY."InactiveItem", INVENTRY."IssueUnitOfMeasure", ItemRelationship."ItemRelationshipId", ItemRelationship."RelatedItemNumber", ItemRelationship."ItemNumber", ItemRelationship."RelatedQuantity", Crib."Crib", Crib."Name", SUM(STATION."BinQuantity") AS "SumBinQuantity", SUM(STATION."Quantity") AS "SumQuantity", SUM(STATION."MonthlyUsage") AS "SumMonthlyUsage", SUM(STATION."OnOrder") AS "SumOnOrder", Crib."EnableSiteTransfers", ItemRelationship."RelationshipTypeId", ItemRelationship."RelationshipCode", ItemRelationship."SpecialInstructions", RelationshipType."RelationshipTypeDescription" AS "RelationshipTypeName", RelationshipType."Predefined", RelationshipType."UsageType", ItemRelationship."Precedence"
+  FROM ItemRelationship JOIN INVENTRY ON INVENTRY."ItemNumber" = ItemRelationship."RelatedItemNumber" LEFT JOIN RelationshipType ON RelationshipType."RelationshipTypeNo" = ItemRelationship."RelationshipTypeId" JOIN STATION ON STATION."Item" = ItemRelationship."RelatedItemNumber" JOIN Crib ON Crib."Crib" = STATION."Crib"
+  GROUP BY ItemRelationship."ItemRelationshipId", Crib."Crib";

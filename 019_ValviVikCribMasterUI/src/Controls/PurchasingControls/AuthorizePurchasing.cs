@@ -32,6 +32,7 @@ using WxMessageBox = ValviVik.CribMaster.UI.WxMessageBox;
 using ValviVik.CribMaster.UI.Forms;
 using ValviVik.CribMaster.BOL.Util;
 using ValviVik.Crystal.Interface;
+using OrderSourceTypes = ValviVik.CribMaster.Data.PendingOrderType.Types;
 
 namespace ValviVik.CribMaster.UI.Controls.PurchasingControls
 {

@@ -12,8 +12,9 @@ namespace ValviVik.CribMaster.BOL.Managers.IssueManager
     /// Cancels an issue transaction as if it had not happened: the quantity goes back into the
     /// bin, the checkout it made ends (a serial ID is checked in again) and the transaction is
     /// marked cancelled (TRANS_STATUS_WITH_CANCEL_NOFIFOADJ). Only a transaction the TRANS allows
-    /// to cancel, whose checkout is still wholly out, can be cancelled; otherwise only a partial
-    /// return is left.
+    /// to cancel, whose checkout still holds the quantity cancelled, can be cancelled. A partial
+    /// cancel (Quantity below the transaction's) takes that quantity, at NewPrice, off the
+    /// transaction instead of marking it cancelled.
     /// </summary>
     [Serializable]
     public class TransactionCanceller : TransactionableObject<TransactionCanceller>
@@ -38,7 +39,66 @@ namespace ValviVik.CribMaster.BOL.Managers.IssueManager
             get { return _trans; }
         }
 
-        /// <summary>The checkout the issue made, while it is still out in full; null otherwise.</summary>
+        private int? _quantity;
+        private decimal? _newPrice;
+        private string _reasonCode;
+        private string _statusReasonCode;
+        private TRANSDETAIL _newDetail;
+
+        /// <summary>The quantity cancelled: the whole transaction unless less is given (a partial cancel).</summary>
+        public int? Quantity
+        {
+            get { return _quantity ?? OriginalQuantity; }
+            set { if (Quantity != value) { _quantity = value; PropertyHasChanged("Quantity"); } }
+        }
+
+        public int? OriginalQuantity { get { return _trans.Quantity; } }
+        public decimal? OriginalPrice { get { return _trans.OriginalPrice; } }
+        public decimal? CurrentPrice { get { return _trans.CurrentPrice; } }
+
+        /// <summary>The unit price the cancelled quantity is taken off the transaction's cost at (the original price until set).</summary>
+        public decimal? NewPrice
+        {
+            get { return _newPrice ?? OriginalPrice; }
+            set { if (NewPrice != value) { _newPrice = value; PropertyHasChanged("NewPrice"); } }
+        }
+
+        /// <summary>What the cancelled quantity is worth at NewPrice.</summary>
+        public decimal? Cost { get { return (Quantity ?? 0) * NewPrice; } }
+
+        /// <summary>The transaction reason recorded with the cancel (a TRANSDETAIL row, with NewDetail's comment).</summary>
+        public string ReasonCode
+        {
+            get { return _reasonCode; }
+            set { if (_reasonCode != value) { _reasonCode = value; PropertyHasChanged("ReasonCode"); } }
+        }
+
+        public string StatusReasonCode
+        {
+            get { return _statusReasonCode; }
+            set { if (_statusReasonCode != value) { _statusReasonCode = value; PropertyHasChanged("StatusReasonCode"); } }
+        }
+
+        /// <summary>The note the cancel records; saved only with a comment or a reason.</summary>
+        public TRANSDETAIL NewDetail
+        {
+            get { return _newDetail ?? (_newDetail = TRANSDETAIL.Create()); }
+        }
+
+        public int Transnumber { get { return _trans.Transnumber; } }
+        public string ItemNumber { get { return _trans.Item; } }
+        public string ItemDescription { get { return _trans.Description1; } }
+        public string CribBin { get { return _trans.CribBin; } }
+        public string SerialID { get { return _trans.SerialID; } }
+        public string TypeDescription { get { return _trans.TypeDescription; } }
+        public DateTime? TransDate { get { return _trans.Transdate; } }
+        public string TransEmployee { get { return _trans.Employee; } }
+        public string TransEmployeeName { get { return _trans.EmployeeName; } }
+        public string IssuedTo { get { return _trans.IssuedTo; } }
+        public int? TransUsage { get { return _trans.TransUsage; } }
+        public short? RepairCalCycle { get { return _trans.RepairCalCycle; } }
+
+        /// <summary>The checkout the issue made, while it still holds the quantity cancelled; null otherwise.</summary>
         private CHECKOUT FindCheckout()
         {
             string employee = string.IsNullOrEmpty(_trans.IssuedTo) ? _trans.Employee : _trans.IssuedTo;
@@ -46,12 +106,13 @@ namespace ValviVik.CribMaster.BOL.Managers.IssueManager
             if (!string.IsNullOrEmpty(_trans.SerialID))
                 filter.Append(new SQLFilterBuilder(" AND SerialID = {0}", _trans.SerialID));
             return WORMapperBusinessBase<CHECKOUT>.GetList(filter.GetFilterString(), "Id", filter.Parameters)
-                .FirstOrDefault(c => (c.Quantity ?? 0) >= (_trans.Quantity ?? 0));
+                .FirstOrDefault(c => (c.Quantity ?? 0) >= (Quantity ?? 0));
         }
 
         protected override void AddBusinessRules()
         {
             ValidationRules.AddRule<TransactionCanceller>(CanCancel, "Transaction");
+            ValidationRules.AddDependentProperty("Quantity", "Transaction");
         }
 
         private static bool CanCancel(TransactionCanceller target, RuleArgs e)
@@ -76,7 +137,7 @@ namespace ValviVik.CribMaster.BOL.Managers.IssueManager
             CHECKOUT checkout = FindCheckout();
             if (!_trans.IsCancelAllowed() || checkout == null)
                 throw new InvalidOperationException(string.Format("Transaction {0} cannot be cancelled.", _trans.Transnumber));
-            int quantity = _trans.Quantity ?? 0;
+            int quantity = Quantity ?? 0;
             transaction.ExecuteCommand("UPDATE STATION SET BinQuantity = COALESCE(BinQuantity, 0) + {0} WHERE CribBin = {1}", quantity, _trans.CribBin);
             if ((checkout.Quantity ?? 0) > quantity)
                 transaction.ExecuteCommand("UPDATE CHECKOUT SET Quantity = Quantity - {0} WHERE Id = {1}", quantity, checkout.Id);
@@ -84,7 +145,12 @@ namespace ValviVik.CribMaster.BOL.Managers.IssueManager
                 transaction.ExecuteCommand("DELETE FROM CHECKOUT WHERE Id = {0}", checkout.Id);
             if (!string.IsNullOrEmpty(_trans.SerialID))
                 transaction.ExecuteCommand("UPDATE ItemSerial SET Status = {0}, CribBin = {1} WHERE SerialID = {2}", (int)GaugeStatuses.CheckedIn, _trans.CribBin, _trans.SerialID);
-            transaction.ExecuteCommand("UPDATE TRANS SET Status = {0} WHERE Transnumber = {1}", TRANS.TRANS_STATUS_WITH_CANCEL_NOFIFOADJ, _trans.Transnumber);
+            if (quantity < (_trans.Quantity ?? 0))
+                transaction.ExecuteCommand("UPDATE TRANS SET Quantity = Quantity - {0}, Cost = COALESCE(Cost, 0) - {1} WHERE Transnumber = {2}", quantity, Cost ?? 0, _trans.Transnumber);
+            else
+                transaction.ExecuteCommand("UPDATE TRANS SET Status = {0} WHERE Transnumber = {1}", TRANS.TRANS_STATUS_WITH_CANCEL_NOFIFOADJ, _trans.Transnumber);
+            if (!string.IsNullOrEmpty(NewDetail.TransComment) || !string.IsNullOrEmpty(ReasonCode))
+                TRANSDETAIL.CreateAndSave(transaction, _trans, ReasonCode, NewDetail.TransComment);
         }
     }
 }

@@ -292,6 +292,12 @@ namespace ValviVik.CribMaster.BOL.Managers.Receiving
             return Saved;
         }
 
+        /// <summary>Serial IDs passed over when the received units were numbered (they were taken).</summary>
+        public int SkippedSerialIDCount { get; internal set; }
+
+        /// <summary>The counter of the transfer the save created for the line (0: none).</summary>
+        public int SaveNewTransferCounter { get; internal set; }
+
         /// <summary>When the line was sent to inspection (null: not in inspection).</summary>
         public DateTime? ToInspectionDate
         {
@@ -364,7 +370,7 @@ namespace ValviVik.CribMaster.BOL.Managers.Receiving
     /// purchase order and line. Manager is the selector that last saved the list.
     /// </summary>
     [Serializable]
-    public class ReceiveOneItemList : List<ReceiveOneItem>
+    public class ReceiveOneItemList : System.ComponentModel.BindingList<ReceiveOneItem>
     {
         public ReceiveSelector Manager { get; set; }
 

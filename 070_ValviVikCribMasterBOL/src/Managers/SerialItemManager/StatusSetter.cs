@@ -41,6 +41,29 @@ namespace ValviVik.CribMaster.BOL.Managers.SerialItemManager
             return result;
         }
 
+        /// <summary>
+        /// The status change that also records why (comment), by whom (employee, -1 for none),
+        /// the serial's new parent (parentSerialID, none when empty) and the kind of move.
+        /// </summary>
+        public static StatusSetter Create(string serialID, GaugeStatuses status, string comment, int employee, string parentSerialID, Transfers.TransferTypes transferType, SerialStatusTransitionFlags flags)
+        {
+            StatusSetter result = Create(serialID, status);
+            result.Comment = comment;
+            result.Employee = employee;
+            result.ParentSerialID = parentSerialID;
+            result.TransferType = transferType;
+            result.Flags = flags;
+            return result;
+        }
+
+        public string Comment { get; set; }
+        public int Employee { get; set; } = -1;
+
+        /// <summary>The serial the serial goes into (ItemSerial.ParentID); none when empty.</summary>
+        public string ParentSerialID { get; set; }
+
+        public Transfers.TransferTypes TransferType { get; set; }
+
         public string SerialID { get { return _serialID; } }
 
         public string SerialId
@@ -133,6 +156,8 @@ namespace ValviVik.CribMaster.BOL.Managers.SerialItemManager
                 (int)_status, _statusReasonCode, DateTimeHelper.CurrentTime, _serialID);
             if (!string.IsNullOrEmpty(_cribBin))
                 transaction.ExecuteCommand("UPDATE ItemSerial SET CribBin = {0} WHERE SerialID = {1}", _cribBin, _serialID);
+            if (!string.IsNullOrEmpty(ParentSerialID))
+                transaction.ExecuteCommand("UPDATE ItemSerial SET ParentID = {0} WHERE SerialID = {1}", ParentSerialID, _serialID);
         }
     }
 }
