@@ -10,7 +10,7 @@ using CommonResources;
 using Csla.WORMapper;
 using DevExpress.XtraEditors;
 using ValviVik.ATR.BOL;
-using ValviVik.ATR.BOL.ATRLiteRFID;
+using static ValviVik.ATR.BOL.ATRLiteRFID;
 using ValviVik.ATR.Controls;
 using ValviVik.ATR.Controls.Screens;
 using ValviVik.ATR.Data;
@@ -202,7 +202,7 @@ namespace AccuportHardware
 
         /// <summary>
         /// Rewrites the UI transition table in place, once per machine instance (_alreadyFired).
-        /// Only transitions already present in a state are replaced, except NewAuth on Welcome,
+        /// Only transitions already present in a state are replaced, except LoginAccepted on TransactionDetail (the Show screen),
         /// which is always set.
         /// </summary>
         private void CustomScreenLogic(ref Dictionary<UIController.States, Dictionary<UIController.Transitions, Action>> transitionTable)
@@ -214,12 +214,12 @@ namespace AccuportHardware
 
             Log("Adding custom screen flow logic");
             // Enter authentication successful means save off the current employee and look at transactions
-            var logicalStatesThatWillStartExit = transitionTable.Where(o => o.Value.ContainsKey(UIController.Transitions.NewAuth)).Select(o => o.Key).ToList();
+            var logicalStatesThatWillStartExit = transitionTable.Where(o => o.Value.ContainsKey(UIController.Transitions.LoginAccepted)).Select(o => o.Key).ToList();
             // A successful login in any state goes to the port's own login handling instead of the
             // default flow.
             foreach (var st in logicalStatesThatWillStartExit)
             {
-                transitionTable[st][UIController.Transitions.NewAuth] = PortLoginAccepted;
+                transitionTable[st][UIController.Transitions.LoginAccepted] = PortLoginAccepted;
             }
 
             // Good to enter
@@ -237,40 +237,40 @@ namespace AccuportHardware
                 };
             }
 
-            var logicalStatesThatHaveAuthSuccess = transitionTable.Where(o => o.Value.ContainsKey(UIController.Transitions.HaveAuthenticatedEmployee) ||
-                                                                              o.Value.ContainsKey(UIController.Transitions.EnterOk)).Select(o => o.Key).ToList();
+            var logicalStatesThatHaveAuthSuccess = transitionTable.Where(o => o.Value.ContainsKey(UIController.Transitions.UserAuthenticated) ||
+                                                                              o.Value.ContainsKey(UIController.Transitions.OpenDrawer)).Select(o => o.Key).ToList();
             // Both transitions skip straight to transaction detail, which decides itself whether
             // to unlock.
             foreach (var st in logicalStatesThatHaveAuthSuccess)
             {
                 // Redirect all transitions to authenticated to transaction screen, as long as the employee is authenticated...
-                if (transitionTable[st].ContainsKey(UIController.Transitions.HaveAuthenticatedEmployee))
+                if (transitionTable[st].ContainsKey(UIController.Transitions.UserAuthenticated))
                 {
-                    transitionTable[st][UIController.Transitions.HaveAuthenticatedEmployee] = ShowTransactionDetail;
+                    transitionTable[st][UIController.Transitions.UserAuthenticated] = ShowTransactionDetail;
                 }
 
                 // Skip the unlock and enter ok button
-                if (transitionTable[st].ContainsKey(UIController.Transitions.EnterOk))
+                if (transitionTable[st].ContainsKey(UIController.Transitions.OpenDrawer))
                 {
-                    transitionTable[st][UIController.Transitions.EnterOk] = ShowTransactionDetail;
+                    transitionTable[st][UIController.Transitions.OpenDrawer] = ShowTransactionDetail;
                 }
             }
 
             // Any states that allow cancel will actually first cancel port entry, exit
-            var logicalStatesThatAllowCancel = transitionTable.Where(o => o.Value.ContainsKey(UIController.Transitions.Cancel)).Select(o => o.Key).ToList();
+            var logicalStatesThatAllowCancel = transitionTable.Where(o => o.Value.ContainsKey(UIController.Transitions.Logout)).Select(o => o.Key).ToList();
             foreach (var state in logicalStatesThatAllowCancel)
             {
                 // The transaction screen cannot be cancelled; the pass ends only through pad, door
                 // or badge events.
-                if (state == UIController.States.Transaction)
+                if (state == UIController.States.TransactionHistory)
                 {
-                    transitionTable[state].Remove(UIController.Transitions.Cancel);
+                    transitionTable[state].Remove(UIController.Transitions.Logout);
                 }
                 else
                 {
                     // Captured per state so each wrapper calls its own original action. Forms are
                     // closed before the original runs, and admin state is left after it.
-                    var originalFunction = transitionTable[state][UIController.Transitions.Cancel];
+                    var originalFunction = transitionTable[state][UIController.Transitions.Logout];
                     var newFunction = new Action(() =>
                     {
                         UIController.Global.CloseAllOpenForms();
@@ -279,17 +279,17 @@ namespace AccuportHardware
                     }
                         );
 
-                    transitionTable[state][UIController.Transitions.Cancel] = newFunction;
+                    transitionTable[state][UIController.Transitions.Logout] = newFunction;
                 }
             }
 
             // Same for hot button 
-            var logicalStatesThatHaveHotButtons = transitionTable.Where(o => o.Value.ContainsKey(UIController.Transitions.AdminButton)).Select(o => o.Key).ToList();
+            var logicalStatesThatHaveHotButtons = transitionTable.Where(o => o.Value.ContainsKey(UIController.Transitions.ShowAdminMode)).Select(o => o.Key).ToList();
             foreach (var state in logicalStatesThatHaveHotButtons)
             {
                 // Admin state is entered before the original action, so pad and tag events are
                 // detached while the admin screen opens.
-                var originalFunction = transitionTable[state][UIController.Transitions.AdminButton];
+                var originalFunction = transitionTable[state][UIController.Transitions.ShowAdminMode];
                 var newFunction = new Action(() =>
                 {
                     EnterAdminState(null);
@@ -297,17 +297,17 @@ namespace AccuportHardware
                 }
                     );
 
-                transitionTable[state][UIController.Transitions.AdminButton] = newFunction;
+                transitionTable[state][UIController.Transitions.ShowAdminMode] = newFunction;
             }
 
             // Add welcome screen exceptions
-            if (!transitionTable.ContainsKey(UIController.States.Welcome))
+            if (!transitionTable.ContainsKey(UIController.States.TransactionDetail))
             {
-                transitionTable.Add(UIController.States.Welcome, new Dictionary<UIController.Transitions, Action>());
+                transitionTable.Add(UIController.States.TransactionDetail, new Dictionary<UIController.Transitions, Action>());
             }
 
-            // A login arriving while Welcome shows is only logged and does not move the screen.
-            transitionTable[UIController.States.Welcome][UIController.Transitions.NewAuth] = () =>
+            // A login arriving while the Show screen (TransactionDetail) shows is only logged and does not move the screen.
+            transitionTable[UIController.States.TransactionDetail][UIController.Transitions.LoginAccepted] = () =>
             {
                 Log("Login accepted while on Show Screen...that's ok!");
             };
@@ -362,7 +362,7 @@ namespace AccuportHardware
                     var emp = _currentEmployeesInsidePort.Where(o => o.Id.Equals(Global.CurrentEmployee)).SingleOrDefault();
                     if (emp != null)
                     {
-                        Log(string.Format("Accuport Setting employee default user values on exit:{0}{1}", Environment.NewLine, new System.Diagnostics.StackTrace()));
+                        Log(string.Format("Accuport Setting employee default user values on exit:{0}{1}", System.Environment.NewLine, new System.Diagnostics.StackTrace()));
                         Global.CurrentUser1 = emp.User1;
                         Global.CurrentUser2 = emp.User2;
                         Global.CurrentUser3 = emp.User3;
@@ -390,7 +390,7 @@ namespace AccuportHardware
                     {
                         Global.OnWarningMessage(ATRMessage.This_portal_only_allows_one_user_entry_at_a_time,
                                                 MessageBoxButtons.OK, true);
-                        UIController.Global.TransitionState(UIController.Global.CurrentState, UIController.Transitions.Cancel);
+                        UIController.Global.TransitionState(UIController.Global.CurrentState, UIController.Transitions.Logout);
                         return;
                     }
 
@@ -428,7 +428,7 @@ namespace AccuportHardware
             {
                 // This would happen in an exit where the employee has left.
                 Log("Attempting to switch screens when no employee is logged in...going back to login screen");
-                UIController.Global.TransitionState(UIController.Global.CurrentState, UIController.Transitions.Cancel);
+                UIController.Global.TransitionState(UIController.Global.CurrentState, UIController.Transitions.Logout);
             }
             else
             {
@@ -512,7 +512,7 @@ namespace AccuportHardware
                 }
                 else
                 {
-                    UIController.Global.TransitionState(UIController.Global.CurrentState, UIController.Transitions.Cancel);
+                    UIController.Global.TransitionState(UIController.Global.CurrentState, UIController.Transitions.Logout);
                 }
             }
             else
@@ -1370,7 +1370,7 @@ namespace AccuportHardware
             }
 
 
-            UIController.Global.TransitionState(UIController.Global.CurrentState, UIController.Transitions.Cancel);
+            UIController.Global.TransitionState(UIController.Global.CurrentState, UIController.Transitions.Logout);
             // Cleared so the next employee tag can log someone in.
             _rfidEmployee = string.Empty;
             CameraManager.Global.StopImageCapture(Crib);
@@ -1514,7 +1514,7 @@ namespace AccuportHardware
                 {
                     Speecher.Speak(ATRMessage.Speak_Goodbye);
                 }
-                UIController.Global.TransitionState(UIController.Global.CurrentState, UIController.Transitions.Cancel);
+                UIController.Global.TransitionState(UIController.Global.CurrentState, UIController.Transitions.Logout);
                 _rfidEmployee = string.Empty;
 
                 CameraManager.Global.StopImageCapture(Crib);
@@ -1552,7 +1552,7 @@ namespace AccuportHardware
 
             Global.ClearPendingTransactions(Crib, true);
             ChangePortState(PortState.Arrived);
-            UIController.Global.TransitionState(UIController.Global.CurrentState, UIController.Transitions.Cancel);
+            UIController.Global.TransitionState(UIController.Global.CurrentState, UIController.Transitions.Logout);
             ClearCurrentTags();
 
             if (_settings.SayGoodbye)
@@ -1583,7 +1583,7 @@ namespace AccuportHardware
             {
                 Global.ClearPendingTransactions(Crib, true);
                 ChangePortState(PortState.Arrived);
-                UIController.Global.TransitionState(UIController.Global.CurrentState, UIController.Transitions.Cancel);
+                UIController.Global.TransitionState(UIController.Global.CurrentState, UIController.Transitions.Logout);
                 ClearCurrentTags();
 
                 Speecher.Speak(ATRMessage.Speak_Going_back_in);
@@ -1860,7 +1860,7 @@ namespace AccuportHardware
             if (_settings.FullTagSync)
             {
                 localRfids = _rfidCache.GetCacheContents(false).Where(r => tagValues.Contains(r.RFID))
-                    .Where(r => r.TagType != RFID.TagTypes.Unassigned)
+                    .Where(r => r.TagType != RFID.TagTypes.Unknown)
                         .Where(r => r.TagType != RFID.TagTypes.Employee).Select(r => new TempTagHolder(r));
 
                 // Enumerating here builds the holders; later uses build them again.
@@ -1928,7 +1928,7 @@ namespace AccuportHardware
                 // FullTagSync. When offline or in full sync, an unmatched tag still gets a
                 // transaction as a locally saved unknown tag.
                 var knownTag = matchingTag != null &&
-                               GetTagType(matchingTag) != RFID.TagTypes.Unassigned 
+                               GetTagType(matchingTag) != RFID.TagTypes.Unknown 
                                || !onLine || _settings.FullTagSync;
 
                 if (knownTag == false)
@@ -1942,7 +1942,7 @@ namespace AccuportHardware
                     {
                         // Foreign tag FODCRIB logic
 
-                        if (matchingTag.SERIALSTATUS == GaugeStatuses.KitReceived ||
+                        if (matchingTag.SERIALSTATUS == GaugeStatuses.KitCheckIn ||
                             matchingTag.SERIALSTATUS == GaugeStatuses.Returned)
                         {
                             // In this case, the serial item has been sent to another station
@@ -1977,7 +1977,7 @@ namespace AccuportHardware
                                 rfidNumber = tag.LocalRFIDNo;
                             }
                         }
-                        else if (matchingTag != null && GetTagType(matchingTag) != RFID.TagTypes.Unassigned)
+                        else if (matchingTag != null && GetTagType(matchingTag) != RFID.TagTypes.Unknown)
                         {
                             count = matchingTag.RFIDNO;
                             itemNumber = matchingTag.ITEMNUMBER;
@@ -2046,7 +2046,7 @@ namespace AccuportHardware
                         }
                         else
                         {
-                            type = ATRTransType.UsualReply;
+                            type = ATRTransType.Return;
                         }
                     }
                     else
@@ -2068,7 +2068,7 @@ namespace AccuportHardware
                     Log("{0} transaction for item {1}", type, localTransRecord.Item);
 
 
-                    localTransRecord.UpdateStatus = (byte)ATRTransStatus.ReadyToUpload;
+                    localTransRecord.UpdateStatus = (byte)ValviVik.ATR.StatusCodes.Pending;
 
 
                     localTransRecord.User1 = Global.CurrentUser1;
@@ -2078,10 +2078,10 @@ namespace AccuportHardware
                     localTransRecord.User5 = Global.CurrentUser5;
                     localTransRecord.User6 = Global.CurrentUser6;
 
-                    STATION stationDefaults = null;
+                    ValviVik.ATR.Data.STATION stationDefaults = null;
                     if (string.IsNullOrEmpty(cribBin) == false)
                     {
-                        stationDefaults = STATION.Get(cribBin);
+                        stationDefaults = ValviVik.ATR.Data.STATION.Get(cribBin);
                     }
                     // The station default quantity and lot apply when the bin resolves; otherwise
                     // the quantity is 1.
@@ -2413,13 +2413,13 @@ namespace AccuportHardware
             }
             if (string.IsNullOrEmpty(rfid.SERIALID) == false)
             {
-                return RFID.TagTypes.Serial;
+                return RFID.TagTypes.SerialID;
             }
             if (string.IsNullOrEmpty(rfid.ITEMNUMBER) == false)
             {
-                return RFID.TagTypes.Inventory;
+                return RFID.TagTypes.Item;
             }
-            return RFID.TagTypes.Unassigned;
+            return RFID.TagTypes.Unknown;
         }
         private bool SerialIDIsForeignFugitive(VRFIDSTATUS rfid)
         {
@@ -2429,7 +2429,7 @@ namespace AccuportHardware
                 var serial = ItemSerial.Get(rfid.SERIALID);
                 if (serial != null)
                 {
-                    foreignFugitive = serial.Status.GetValueOrDefault(0) == 1 && string.IsNullOrEmpty(serial.CribBin) == false && Utilities.CribOf(serial.CribBin) != this.Crib;
+                    foreignFugitive = serial.Status.GetValueOrDefault(0) == 1 && string.IsNullOrEmpty(serial.CribBin) == false && ValviVik.ATR.MachineManagement.Utilities.CribOf(serial.CribBin) != this.Crib;
                 }
             }
             return foreignFugitive;
@@ -2464,7 +2464,7 @@ namespace AccuportHardware
 
         public Type ControlType
         {
-            get { return typeof(AccuportAdmin); }
+            get { return typeof(AdminAllTags); }
         }
 
         #endregion

@@ -4,8 +4,6 @@ using System.Linq;
 using System.Timers;
 using System.Windows.Forms;
 using ValviVik.ATR.BOL;
-using ValviVik.ATR.DATA;
-using ValviVik.ATR.DataSets;
 using ValviVik.ATR.Hardware;
 using ValviVik.ATR.Hardware.MachineSpecificBL;
 using ValviVik.ATR.MachineManagement;
@@ -201,7 +199,7 @@ namespace AccuportHardware
 				string errorMessage = string.Empty;
 				// If the log fails with an error message, the warning is shown and the door stays
 				// locked. If it fails without a message, the door still unlocks.
-				if (!EventLogger.Log(out errorMessage, message, ValviVik.CribMaster.Data.EventLogTypes.DeviceOpen, "DEVICE OPEN", ATRLiteManager.Global.CurrentEmployee))
+				if (!EventLogger.Log(out errorMessage, message, ValviVik.CribMaster.Data.EventLogTypes.Hardware, "DEVICE OPEN", ATRLiteManager.Global.CurrentEmployee))
 				{
 					if (!string.IsNullOrEmpty(errorMessage))
 					{

@@ -519,7 +519,6 @@ namespace ValviVik.ATR.Controls
             this.gridView1.RowClick += new RowClickEventHandler(this.gridView1_RowClick);
             this.gridView1.RowCellStyle += new RowCellStyleEventHandler(this.gridView1_RowCellStyle);
             this.gridView1.CustomUnboundColumnData += new CustomColumnDataEventHandler(this.gridView1_CustomUnboundColumnData);
-            this.gridView1.ColumnFilterChanged += new EventHandler(this.gridView_ColumnFilterChanged);
             this.binTile.ItemClick += new TileViewItemClickEventHandler(this.tileView1_ItemClick);
             this.binTile.ItemCustomize += new TileViewItemCustomizeEventHandler(this.binTile_ItemCustomize);
             this.binTile.CustomUnboundColumnData += new CustomColumnDataEventHandler(this.binTile_CustomUnboundColumnData);
@@ -613,7 +612,6 @@ namespace ValviVik.ATR.Controls
             this.gridView2.RowClick += new RowClickEventHandler(this.gridView2_RowClick);
             this.gridView2.RowCellStyle += new RowCellStyleEventHandler(this.gridView2_RowCellStyle);
             this.gridView2.SelectionChanged += new DevExpress.Data.SelectionChangedEventHandler(this.GridView2_SelectionChanged);
-            this.gridView2.ColumnFilterChanged += new EventHandler(this.gridView_ColumnFilterChanged);
             this.itemTile.ItemClick += new TileViewItemClickEventHandler(this.tileView2_ItemClick);
             this.itemTile.CustomUnboundColumnData += new CustomColumnDataEventHandler(this.layoutView2_CustomUnboundColumnData);
             // layoutControl2: the details of the chosen bin or item

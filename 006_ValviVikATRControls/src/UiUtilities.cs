@@ -15,7 +15,7 @@ namespace ValviVik.ATR.Controls
     /// Shared pieces of the touch screens: number entry on the numeric pad, the touch keyboard on
     /// text boxes, finger scrolling of grids, layout walking and a few texts and images.
     /// </summary>
-    internal static class UiUtilities
+    public static class UiUtilities
     {
         /// <summary>
         /// Shows the numeric pad with the current quantity. True with the entered quantity on

@@ -49,6 +49,17 @@ namespace ValviVik.ATR.Data
         {
         }
 
+        /// <summary>
+        /// Registers this assembly's mapping under the ATR key before the kiosk reads any local
+        /// entity: RetrieveBase's own registration runs only once a member of RetrieveBase is
+        /// touched, which a static query inherited from the mapper base (LocalSettings.GetAll)
+        /// is not.
+        /// </summary>
+        static DataManager()
+        {
+            Csla.WORMapper.Cfg.RegisterMappingAssembly("ATR", typeof(DataManager).Assembly);
+        }
+
         #endregion
 
         #region Public Properties

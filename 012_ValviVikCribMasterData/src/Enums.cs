@@ -21,7 +21,7 @@ namespace ValviVik.CribMaster.Data
         IndustryPro = 7,
     }
 
-    public enum ItemTypes
+    public enum ItemTypes : short
     {
         Expendable = 0,
         Durable = 1,

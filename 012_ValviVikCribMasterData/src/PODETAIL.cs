@@ -41,6 +41,7 @@ namespace ValviVik.CribMaster.Data
         private string _user5;
         private string _user6;
         private string _receivedToCribBin;
+        private short? _crib;
         private DateTime? _dateOrdered;
         #endregion
 
@@ -637,6 +638,7 @@ namespace ValviVik.CribMaster.Data
                     case "_user5": return _user5;
                     case "_user6": return _user6;
                     case "_receivedToCribBin": return _receivedToCribBin;
+                    case "_crib": return _crib;
                     case "_dateOrdered": return _dateOrdered;
                     default: throw new Exception(string.Format("Mapping: IObjectHelper Get is missing member case {0}", memberName));
                 }
@@ -674,6 +676,7 @@ namespace ValviVik.CribMaster.Data
                     case "_user5": _user5 = (string)value; break;
                     case "_user6": _user6 = (string)value; break;
                     case "_receivedToCribBin": _receivedToCribBin = (string)value; break;
+                    case "_crib": _crib = (short?)value; break;
                     case "_dateOrdered": _dateOrdered = (DateTime?)value; break;
                     default: throw new Exception(string.Format("Mapping: IObjectHelper Set is missing member case {0}", memberName));
                 }

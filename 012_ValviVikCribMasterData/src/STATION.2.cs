@@ -239,13 +239,12 @@ namespace ValviVik.CribMaster.Data
 		}
 
 		/// <summary>
-		/// A leading hyphen or space is rejected. A null Bin is left to the StringRequired rule,
-		/// but this rule calls StartsWith on Bin without a null check.
+		/// A leading hyphen or space is rejected. A null Bin (a new bin) is left to the StringRequired rule.
 		/// </summary>
 		protected static bool ValidateBinEntry(STATION target, RuleArgs e)
 		{
 			bool result = true;
-			if (target.Bin.StartsWith("-") || target.Bin.StartsWith(" "))
+			if (target.Bin != null && (target.Bin.StartsWith("-") || target.Bin.StartsWith(" ")))
 			{
 				result = false;
 				e.Severity = RuleSeverity.Error;

@@ -37,6 +37,9 @@ namespace ValviVik.CribMaster.UI
         /// </summary>
         public static BinaryImage ReadColumnWidthData(UserManager.User user, string key)
         {
+            // Before anyone logs on there is no user whose columns could be saved.
+            if (user == null)
+                return null;
             return BinaryImage.GetFirst("IMAGESOURCETYPE={0} AND FILENAME={1} AND EMPLOYEEID={2}",
                 string.Empty,
                 new object[] { (int)BinaryImage.ImageSourceTypes.SavedColumnList, key.ToUpperInvariant(), user.ID });

@@ -43,7 +43,7 @@ namespace ValviVik.CribMaster.UI
             else if (Opacity <= 0)
             {
                 _timer.Stop();
-                Close();
+                DialogResult = DialogResult.Cancel;
             }
         }
 

@@ -7,6 +7,7 @@ using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.Data.Util;
 using ValviVik.CribMaster.Util;
 using ValviVik.CribMaster.UI.Util;
+using ExceptionHelper = ValviVik.CribMaster.UI.Util.ExceptionHelper;
 
 using log4net;
 using log4net.Config;

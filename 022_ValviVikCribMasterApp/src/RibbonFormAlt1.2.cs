@@ -42,6 +42,7 @@ namespace ValviVik.CribMaster.App
     using ValviVik.CribMaster.UI.Controls;
     using ValviVik.CribMaster.UI.Mdi;
     using ValviVik.CribMaster.BOL.WxUser;
+    using WxUser = ValviVik.CribMaster.BOL.WxUser;
     using ValviVik.CribMaster.BOL.Managers;
     using ValviVik.CribMaster.BOL.Managers.ReportDesigner;
     using WORMapper = Csla.WORMapper;
@@ -630,7 +631,7 @@ namespace ValviVik.CribMaster.App
             // CurrentUser being non-null here.
             if (((Control)e.GridView.GridControl).Parent is XtraForm)
             {
-                WORMapper.SQLFilterBuilder f = ValviVik.CribMaster.BOL.Util.BinaryImageHelper<BinaryImage>.GetFilter(BinaryImage.ImageSourceTypes.GridView, ValviVik.CribMaster.UI.WxSystem.UserManager.CurrentUser.ID, (e.EventObject).ToString());
+                WORMapper.SQLFilterBuilder f = ValviVik.CribMaster.BOL.Util.BinaryImageHelper<BinaryImage>.GetFilter(BinaryImage.ImageSourceTypes.SavedColumnView, ValviVik.CribMaster.UI.WxSystem.UserManager.CurrentUser.ID, (e.EventObject).ToString());
                 BinaryImage bi = WORMapper.WORMapperBusinessBase<BinaryImage>.GetFirst(f.GetFilterString(), string.Empty, f.Parameters);
                 if (bi != null)
                 {
@@ -644,7 +645,7 @@ namespace ValviVik.CribMaster.App
         #region WxSystem_AfterLoadDataSource
         private void WxSystem_AfterLoadDataSource(object sender, EventArgs e)
         {
-            SchemaCategory category = SchemaCategory.WORDataSource;
+            SchemaCategory category = SchemaCategory.Base;
             #region Set Database Name/SiteID
             string dbName = WORMapper.Cfg.GetDatabaseName(category.ToString());
             if (!string.IsNullOrEmpty(dbName))

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors.Repository;
 using ValviVik.CribMaster.App.Properties;
-using ValviVik.Util;
 namespace ValviVik.CribMaster.App {
     /// <summary>
     /// Class that represents CM's main form for the alternate skin.  

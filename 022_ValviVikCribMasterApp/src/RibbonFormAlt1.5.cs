@@ -16,13 +16,7 @@ using System.Windows.Forms;
 using ValviVik.CPPNativeProxy;
 using ValviVik.CribMaster.App.Properties;
 using ValviVik.CribMaster.BOL;
-using ValviVik.CribMaster.Console.Proxy;
-using ValviVik.CribMaster.DAO;
-using ValviVik.CribMaster.DTO;
-using ValviVik.CribMaster.Exceptions;
 using ValviVik.CribMaster.UI;
-using ValviVik.Util;
-using ValviVik.Util.Popups;
 
 namespace ValviVik.CribMaster.App
 {

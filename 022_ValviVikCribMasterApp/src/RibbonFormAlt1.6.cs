@@ -26,11 +26,8 @@ using Csla;
 using System.Diagnostics;
 using ValviVik.CPPNativeProxy;
 using ValviVik.CribMaster.BOL;
-using ValviVik.CribMaster.BOL.Inventory;
-using ValviVik.CribMaster.BOL.Reporting;
 using ValviVik.CribMaster.Util;
 using ValviVik.CribMaster.Data;
-using ValviVik.CribMaster.UserInterface;
 
 namespace ValviVik.CribMaster.App
 {

@@ -70,7 +70,7 @@ namespace CribMaster.Remote
             // The security manager is assigned before the data source loads so that data-layer
             // permission checks have something to ask.
             Data.Security.SecurityMgrProxy.SecurityMgr = (Data.Security.ICurrentUserPermissions)BOL.WxUser.SecurityManager.Global;
-            Data.STATION.SetQuantityChangeFactory(new Data.STATION.QuantityChangeFactory(BOL.Managers.BinQuantityChanger.Create));
+            Data.STATION.SetQuantityChangeFactory(new Data.QuantityChangeFactory(BOL.Managers.BinQuantityChanger.Create));
 
             // Without a data source nothing else can load, so the form closes before licensing,
             // the crib or the scanner are touched.
@@ -97,7 +97,7 @@ namespace CribMaster.Remote
             // Set up the BarCode Parser...
             _BarCoder = new BarCodeParsingManager();            // Create new instance of the barCode parser
             
-            BarCodeMappingList.LoadDefaultMappings(_BarCoder);  // Load all the known scanner vendor mapping.
+            BOL.Util.BarCodeMappingList.LoadDefaultMappings(_BarCoder);  // Load all the known scanner vendor mapping.
             
             // The hook needs the window handle and the UI thread ID, which is why it runs in Load
             // rather than in the constructor.
@@ -563,7 +563,7 @@ namespace CribMaster.Remote
         private void WxSystem_AfterLoadDataSource(object sender, EventArgs e)
         {
             string sDb;
-            Data.SchemaCategory cat = SchemaCategory.Cmdb;
+            Data.SchemaCategory cat = SchemaCategory.Base;
             sDb = Csla.WORMapper.Cfg.GetDatabaseName(cat.ToString());
             // An empty database name hides the database item instead of showing a blank one.
             if (!string.IsNullOrEmpty(sDb))

@@ -8,6 +8,7 @@ using ValviVik.CribMaster.Data.Util;
 using ValviVik.CribMaster.UI;
 using ValviVik.CribMaster.UI.Util;
 using ValviVik.CribMaster.Util;
+using ExceptionHelper = ValviVik.CribMaster.UI.Util.ExceptionHelper;
 
 namespace CribMaster.Remote {
     static class Program {

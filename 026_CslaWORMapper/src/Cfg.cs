@@ -177,10 +177,11 @@ namespace Csla.WORMapper
 			}
 		}
 
+		/// <summary>True when the key has no connection; it asks the settings only, so no mapping need be registered yet.</summary>
 		public static bool IsEmptyDatabaseConfiguration(string databaseKey)
 		{
-			DatabaseConfiguration configuration = GetDatabaseConfiguration(databaseKey);
-			return configuration == null || configuration.IsEmpty;
+			ConnectionStringSettings settings = GetConnectionSettings(databaseKey);
+			return settings == null || DatabaseConfiguration.NewDatabaseConfiguration(settings).IsEmpty;
 		}
 
 		/// <summary>

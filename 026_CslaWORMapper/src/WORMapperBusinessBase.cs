@@ -1163,6 +1163,7 @@ namespace Csla.WORMapper {
 
         public WORMapperBusinessListBase<X> GetRelatedList<X>()
                 where X : WORMapperBusinessBase<X> {
+            _ = ReferentialIntegrityRules;   // this type's rules, built once
             List<ReferentialIntegrityRule> rules = RefIntRulesManager.GetRulesForForeignTable(typeof(X));
 
             // This uses the first rule registered for X. If there are no rules, indexing the list
@@ -1177,6 +1178,7 @@ namespace Csla.WORMapper {
 
         public WORMapperBusinessListBase<X> GetRelatedList<X>(string foreignColumnName, string sortExpression)
             where X : WORMapperBusinessBase<X> {
+            _ = ReferentialIntegrityRules;   // this type's rules, built once
             ReferentialIntegrityRule rule = RefIntRulesManager.GetRuleForForeignTable(typeof(X), foreignColumnName);
 
             if (rule == null)
@@ -1239,6 +1241,7 @@ namespace Csla.WORMapper {
             // returned, even if it is out of date.
             if (list == null) {
                 // use the first rule associated with the reference type
+                _ = ReferentialIntegrityRules;   // this type's rules, built once
                 List<ReferentialIntegrityRule> rules = RefIntRulesManager.GetRulesForForeignTable(typeof(X));
                 list = GetRelatedChildList(property, rules[0]);
             }
@@ -1255,6 +1258,7 @@ namespace Csla.WORMapper {
 
             if (list == null) {
                 ReferentialIntegrityRule rule;
+                _ = ReferentialIntegrityRules;   // this type's rules, built once
                 if (!string.IsNullOrEmpty(foreignColumnName))
                     rule = RefIntRulesManager.GetRuleForForeignTable(typeof(X), foreignColumnName);
                 else

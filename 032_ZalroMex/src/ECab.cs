@@ -1,6 +1,6 @@
 using System;
 using ValviVik.ATR.MachineManagement;
-using ValviVik.ATR.Controls.UIController;
+using static ValviVik.ATR.Controls.UIController;
 using ValviVik.ATR.Controls.Screens;
 using ValviVik.ATR.Hardware.MachineSpecificBL;
 using ValviVik.ATR.Hardware;
@@ -50,15 +50,15 @@ namespace ZalroMex
         /// </summary>
         void Hardware_DoorSwitch(ValviVik.ATR.MachineManagement.Hardware.SwitchState obj)
         {
-            if (obj == ValviVik.ATR.MachineManagement.Hardware.SwitchState.CLOSED && !string.IsNullOrEmpty(ATRLiteManager.Global.CurrentEmployee))
+            if (obj == ValviVik.ATR.MachineManagement.Hardware.SwitchState.Closed && !string.IsNullOrEmpty(ATRLiteManager.Global.CurrentEmployee))
             {
-                Global.TransitionState(States.SCREEN_SHOPPING_LIST, Transitions.SHOW_SHOPPING_LIST);
+                Global.TransitionState(States.Take, Transitions.ShowTake);
             }
         }
 
         void Hardware_LockStateChanged(LockState obj)
         {
-            if (obj == LockState.LOCKED)
+            if (obj == LockState.Locked)
                 Global.TakeScreenIssue();
         }
     }

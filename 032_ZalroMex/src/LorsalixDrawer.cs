@@ -8,7 +8,7 @@ using ValviVik.ATR.MachineManagement.MachineSpecificBL;
 using ValviVik.ATR.BOL;
 
 using ValviVik.ATR.Controls;
-using ValviVik.ATR.Controls.UIController;
+using static ValviVik.ATR.Controls.UIController;
 using ValviVik.ATR.Controls.Screens;
 
 using ValviVik.ATR.Hardware.MachineSpecificBL;
@@ -45,7 +45,7 @@ namespace ZalroMex
         void GlobalManager_DoorSwitch(ValviVik.ATR.MachineManagement.Hardware.SwitchState obj)
         {
             // enable the logout button if the door is closed.
-            ValviVik.ATR.Controls.UIController.Global.SetLogoutEnabled(obj == ValviVik.ATR.MachineManagement.Hardware.SwitchState.CLOSED);
+            ValviVik.ATR.Controls.UIController.Global.SetLogoutEnabled(obj == ValviVik.ATR.MachineManagement.Hardware.SwitchState.Closed);
         }
 
         /// <summary>
@@ -63,41 +63,41 @@ namespace ZalroMex
             // The matching keys are copied into a new list first, because assigning into the
             // dictionary while enumerating it with LINQ would invalidate the enumerator.
             foreach (States state in
-                new List<States>(from o in transitionTable where o.Value.ContainsKey(Transitions.LOGIN_ACCEPTED) select o.Key))
+                new List<States>(from o in transitionTable where o.Value.ContainsKey(Transitions.LoginAccepted) select o.Key))
             {
-                transitionTable[state][Transitions.LOGIN_ACCEPTED] = LorsalixDrawerLoginAccepted;
+                transitionTable[state][Transitions.LoginAccepted] = LorsalixDrawerLoginAccepted;
             }
 
-            foreach (States state in new List<States>(from o in transitionTable where o.Value.ContainsKey(Transitions.SHOW_SHOPPING_LIST) select o.Key))
+            foreach (States state in new List<States>(from o in transitionTable where o.Value.ContainsKey(Transitions.ShowTake) select o.Key))
             {
-                transitionTable[state][Transitions.SHOW_SHOPPING_LIST] = ShowShoppingList;
+                transitionTable[state][Transitions.ShowTake] = ShowShoppingList;
             }
 
             // Removed after the loop above so the shopping-list screen has no action for showing
             // itself, even though the loop just set one there.
-            transitionTable[States.SCREEN_SHOPPING_LIST].Remove(Transitions.SHOW_SHOPPING_LIST);
+            transitionTable[States.Take].Remove(Transitions.ShowTake);
 
             // Added only when absent, since Dictionary.Add throws on a duplicate key.
-            if (!transitionTable[States.SCREEN_SHOPPING_LIST].ContainsKey(Transitions.SHOW_FIND_SCREEN))
-                transitionTable[States.SCREEN_SHOPPING_LIST].Add(Transitions.SHOW_FIND_SCREEN, Global.ShowFindItems);
+            if (!transitionTable[States.Take].ContainsKey(Transitions.ShowFindItems))
+                transitionTable[States.Take].Add(Transitions.ShowFindItems, Global.ShowFindItems);
 
-            if (!transitionTable[States.SCREEN_SHOPPING_LIST].ContainsKey(Transitions.SHOW_NOTES))
+            if (!transitionTable[States.Take].ContainsKey(Transitions.ShowNotes))
             {
-                transitionTable[States.SCREEN_SHOPPING_LIST].Add(Transitions.SHOW_NOTES, Global.ShowNotes);
+                transitionTable[States.Take].Add(Transitions.ShowNotes, Global.ShowNotes);
             }
 
             // When the login screen lacks the transition it is added there alone; otherwise every
             // state that already has it is pointed at ShowNonRFIDItemsOut.
-            if (!transitionTable[States.SCREEN_LOGIN].ContainsKey(Transitions.SHOW_NON_RFID_ITEMS_OUT))
+            if (!transitionTable[States.PreLogin].ContainsKey(Transitions.ShowItemsOut))
             {
-                transitionTable[States.SCREEN_LOGIN].Add(Transitions.SHOW_NON_RFID_ITEMS_OUT, ShowNonRFIDItemsOut);
+                transitionTable[States.PreLogin].Add(Transitions.ShowItemsOut, ShowNonRFIDItemsOut);
             }
             else
             {
                 foreach (States state in
-                new List<States>(from o in transitionTable where o.Value.ContainsKey(Transitions.SHOW_NON_RFID_ITEMS_OUT) select o.Key))
+                new List<States>(from o in transitionTable where o.Value.ContainsKey(Transitions.ShowItemsOut) select o.Key))
                 {
-                    transitionTable[state][Transitions.SHOW_NON_RFID_ITEMS_OUT] = ShowNonRFIDItemsOut;
+                    transitionTable[state][Transitions.ShowItemsOut] = ShowNonRFIDItemsOut;
                 }
             }
         }
@@ -200,7 +200,7 @@ namespace ZalroMex
             }
             else 
             {
-                Global.TransitionState(Global.CurrentState, Transitions.LOAD_BOX);
+                Global.TransitionState(Global.CurrentState, Transitions.LoadBox);
             }
         }        
 

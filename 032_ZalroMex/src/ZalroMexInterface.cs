@@ -45,7 +45,7 @@ namespace ZalroMex
                 DoorSwitch(obj);
             if (_unlockOnClose)
             {
-                if (obj == SwitchState.OPEN)
+                if (obj == SwitchState.Open)
                 {
                     
                     Lock();

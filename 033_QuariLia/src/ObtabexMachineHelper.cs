@@ -56,29 +56,29 @@ namespace QuariLia {
 
         /// <summary>
         /// Every opened bin reports exactly one result to OnReceive. Error, excluded, and
-        /// user-cancel count as not received. Complete or Success still counts as failed when an
+        /// user-cancel count as not received. Done still counts as failed when an
         /// error message is set. Any other state reports nothing.
         /// </summary>
         private void mgr_Success(HardwareOpenCommand hoc) {
             var cmd = hoc as OpenCommand;
             if (cmd == null) return;
             string bin = cmd.CribBin;
-            if (cmd.CurrentState == CommandState.Error) {
+            if (cmd.CurrentState == CommandState.Unsuccessful) {
                 // Prefer the detailed error text and fall back to the short message when details
                 // are empty.
                 string userMsg = string.IsNullOrEmpty(cmd.ErrorDetails) ? cmd.ErrorMessage : cmd.ErrorDetails;
                 ATRLiteManager.Global.OnErrorMessage(string.Format("Unable to receive {0} items\r\n({1})\r\ninto {2}\n{3}", cmd.GetTotalQuantity(), cmd.GetItemNumber() + " : " + cmd.GetItemDescription(), bin, userMsg));
                 OnReceive(bin, false);
             }
-            else if (cmd.CurrentState == CommandState.OpenExcluded) {
+            else if (cmd.CurrentState == CommandState.ExcludedByError) {
                 ATRLiteManager.Logger.WarnFormat("Carousel excluded by previous error: Unable to receive {0} items ({1}) into {2}", cmd.GetTotalQuantity(), cmd.GetItemNumber() + " : " + cmd.GetItemDescription(), bin);
                 OnReceive(bin, false);
             }
-            else if (cmd.CurrentState == CommandState.UserCancel) {
+            else if (cmd.CurrentState == CommandState.UserCancelled) {
                 ATRLiteManager.Logger.WarnFormat("User cancelled: Unable to receive {0} items ({1}) into {2}", cmd.GetTotalQuantity(), cmd.GetItemNumber() + " : " + cmd.GetItemDescription(), bin);
                 OnReceive(bin, false);
             }
-            else if (cmd.CurrentState == CommandState.Complete || cmd.CurrentState == CommandState.Success) {
+            else if (cmd.CurrentState == CommandState.Done) {
                 bool noError = string.IsNullOrEmpty(cmd.ErrorMessage);
                 if (!noError) {
                     ATRLiteManager.Global.OnErrorMessage(string.Format(ATRMessage._0_Transaction_will_not_be_booked, cmd.ErrorMessage));
@@ -113,7 +113,7 @@ namespace QuariLia {
             // A bin qualifies only if it has a positive capacity and is not full; a null quantity
             // counts as empty.
             filter.Append(" AND (BINCAPACITY IS NOT NULL AND BINCAPACITY > 0 AND (BINQUANTITY IS NULL OR BINCAPACITY > BINQUANTITY)) AND ITEM IS NOT NULL");
-            return filter + " AND (BinType IS NULL OR BinType <> 1) ";
+            return filter.ToString() + " AND (BinType IS NULL OR BinType <> 1) ";
         }
 
         public ObtabexMachine Machine {

@@ -9,6 +9,7 @@ using System.Timers;
 using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.BOL.Util;
 
+using ValviVik.ATR;
 using ValviVik.ATR.Data;
 using ValviVik.ATR.Hardware;
 using ValviVik.ATR.BOL;
@@ -24,6 +25,7 @@ using ValviVik.ATR.Controls.Screens;
 using Csla.WORMapper;
 using AccuportHardware;
 using CommonResources;
+using STATION = ValviVik.ATR.Data.STATION;
 
 namespace RFIDKioskMachine
 {
@@ -96,24 +98,24 @@ namespace RFIDKioskMachine
 			}
 
 			// This allows the user to use login on a given employee id while still on the "show" screen
-			transitionTable[States.Show][Transitions.LoginAccepted] = () =>
+			transitionTable[States.TransactionDetail][Transitions.LoginAccepted] = () =>
 			{
 				Log("Login accepted while on Show Screen...that's ok!");
 			};
 			
 			// This allows trans to be displayed when the trans history screen is still seeking data (say on first visit after upload trans's)
-			foreach (var state in (from o in transitionTable where o.Value.ContainsKey(Transitions.HistoryShown) select o.Key).ToList())
+			foreach (var state in (from o in transitionTable where o.Value.ContainsKey(Transitions.ShowTransHistory) select o.Key).ToList())
 			{
-				Action originalAction = transitionTable[state][Transitions.HistoryShown];
-				// Wraps the existing HistoryShown action: pending transactions without a Mode
+				Action originalAction = transitionTable[state][Transitions.ShowTransHistory];
+				// Wraps the existing ShowTransHistory action: pending transactions without a Mode
 				// default to Issue and are saved before the original action runs.
-				transitionTable[state][Transitions.HistoryShown] = () =>
+				transitionTable[state][Transitions.ShowTransHistory] = () =>
 				{
 					// look at any pending transes and re-set the mode to Issue if it is null!  Cool, eh?
 					foreach (var s in ATRLiteManager.Global.GetPendingTransactionsInProgress().Select(t => t))
 					{
 						if (!s.Mode.HasValue)
-							s.Mode = (byte)Mode.Issue;
+							s.Mode = (byte)AtrLiteTrans.Modes.Issue;
 					}
 
 					// save any changes made above
@@ -169,7 +171,7 @@ namespace RFIDKioskMachine
 			}
 			else
 			{
-				UIController.Global.TransitionState(UIController.Global.CurrentState, Transitions.HistoryShown);
+				UIController.Global.TransitionState(UIController.Global.CurrentState, Transitions.ShowTransHistory);
 			}
 		}
 		
@@ -343,8 +345,8 @@ namespace RFIDKioskMachine
 				{
 					// requirement:  If we presently have an employee -- bring up the "Hello Employee Screen" first;
 					// NOTE:  the audit can't be avoided if the auth fails
-					if (UIController.Global.CurrentState != States.Authentication && UIController.Global.CurrentState != States.AuditFields)
-						UIController.Global.TransitionState(UIController.Global.CurrentState, Transitions.HistoryShown);
+					if (UIController.Global.CurrentState != States.PreAuthenticate && UIController.Global.CurrentState != States.CostCenters)
+						UIController.Global.TransitionState(UIController.Global.CurrentState, Transitions.ShowTransHistory);
 
 					Authenticate(empId, !ValviVik.ATR.BOL.Properties.Settings.Default.BadgeGoodAsPIN);
 
@@ -536,7 +538,7 @@ namespace RFIDKioskMachine
 						tr.CribBin = cu;
 						tr.SerialID = cv;
 						tr.TransTime = LocalDateTimeHelper.CurrentTime;
-						tr.UpdateStatus = (byte)STATUS.Waiting;
+						tr.UpdateStatus = (byte)StatusCodes.Waiting;
 						tr.User1 = ATRLiteManager.Global.CurrentUser1;
 						tr.User2 = ATRLiteManager.Global.CurrentUser2;
 						tr.User3 = ATRLiteManager.Global.CurrentUser3;
@@ -615,7 +617,7 @@ namespace RFIDKioskMachine
 			}
 
 			string errorMsg = string.Empty;
-			if (!UserManager.Global.AttemptLogin(emp, password, true, out errorMsg, requirePassword, UIController.Global.CurrentState == States.Authentication))
+			if (!UserManager.Global.AttemptLogin(emp, password, true, out errorMsg, requirePassword, UIController.Global.CurrentState == States.PreAuthenticate))
 			{
 				UIController.Global.UserInteractionRequest(errorMsg, ATRMessage.Login_rejected, MessageBoxButtons.OK, true);
 			}
@@ -645,7 +647,7 @@ namespace RFIDKioskMachine
 
 		public int CribType
 		{
-			get { return (int) CribTypes.Kiosk; }
+			get { return (int) CribTypes.RFIDKiosk; }
 		}
 
 		public void Dispose()
@@ -803,7 +805,7 @@ namespace RFIDKioskMachine
 				if (!IsHex(rawBarCode2) || !IsGoodLength(rawBarCode2) || !(ATRLiteRFID.GlobalManager.AssignMode || IsInRfidTable(rawBarCode2)))
 				{
 					// see that the screen is in the location needed
-					if (UIController.Global.CurrentState == States.Kiosk)
+					if (UIController.Global.CurrentState == States.TransactionHistory)
 					{
 						string id = null;
 						
@@ -862,7 +864,7 @@ namespace RFIDKioskMachine
 			tr.CribBin = bin;
 			tr.EmployeeID = ATRLiteManager.Global.CurrentEmployee;
 			tr.Item = itm;
-			tr.Mode = (byte)Mode.Issue;
+			tr.Mode = (byte)AtrLiteTrans.Modes.Issue;
 			tr.SerialID = serialId;
 			STATION s2 = null;
 			if (!string.IsNullOrEmpty(bin))
@@ -878,7 +880,7 @@ namespace RFIDKioskMachine
 			{
 				tr.Quantity = 1;
 			}
-			tr.UpdateStatus = (byte)STATUS.Waiting;
+			tr.UpdateStatus = (byte)StatusCodes.Waiting;
 			tr.User1 = ATRLiteManager.Global.CurrentUser1;
 			tr.User2 = ATRLiteManager.Global.CurrentUser2;
 			tr.User3 = ATRLiteManager.Global.CurrentUser3;
@@ -931,9 +933,9 @@ namespace RFIDKioskMachine
 					tr.CribBin = station.CribBin;
 					tr.EmployeeID = ATRLiteManager.Global.CurrentEmployee;
 					tr.Item = station.Item;
-					tr.Mode = (byte)Mode.Issue;
+					tr.Mode = (byte)AtrLiteTrans.Modes.Issue;
 					tr.Quantity = station.EffectiveDefaultQty;
-					tr.UpdateStatus = (byte)STATUS.Waiting;
+					tr.UpdateStatus = (byte)StatusCodes.Waiting;
 					tr.User1 = ATRLiteManager.Global.CurrentUser1;
 					tr.User2 = ATRLiteManager.Global.CurrentUser2;
 					tr.User3 = ATRLiteManager.Global.CurrentUser3;

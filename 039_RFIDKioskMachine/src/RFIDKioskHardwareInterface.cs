@@ -1,5 +1,5 @@
 using System.Linq;
-using ValviVik.ATR.Hardware.MachineManager;
+using static ValviVik.ATR.Hardware.MachineManager;
 using ValviVik.ATR.MachineManagement.Hardware;
 
 namespace RFIDKioskMachine

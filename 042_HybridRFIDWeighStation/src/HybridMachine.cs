@@ -9,11 +9,9 @@ using ValviVik.ATR.Hardware.MachineSpecificBL;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using WeighStationMachine.WeightBuffer;
 using System.Collections.Concurrent;
 using System.Threading;
 using ValviVik.ATR.BOL;
-using ValviVik.ATR.MachineManagement.Hardware.Interfaces;
 
 namespace HybridRFIDWeighStation
 {

@@ -15,7 +15,7 @@ namespace ModuLockHardware
     /// host differs.
     /// </summary>
     [FriendlyName("DevLock")]
-    class DevLockerMachine : ProLockerMachine
+    public class DevLockerMachine : ProLockerMachine
     {
         public override int CribType
         {

@@ -7,7 +7,6 @@ using System.Threading;
 using System.Windows.Forms;
 using ValviVik.ATR.BOL;
 using ValviVik.ATR.Controls;
-using ValviVik.ATR.Controls.Configuration;
 using ValviVik.ATR.Controls.Screens;
 using ValviVik.ATR.Data;
 using ValviVik.ATR.Hardware;
@@ -48,7 +47,7 @@ namespace WeighStationUtilities
 			{
 				ProcessAbsentTranses(Machine.Crib, arg2, ((FreeStock)Machine).HideTransactions);
 			}
-			else if (Machine is WalkInWeighStation && UIController.Global.CurrentState == UIController.States.Receive)
+			else if (Machine is WalkInWeighStation && UIController.Global.CurrentState == UIController.States.Receiving)
 			{
 				ReceiveScreen receiveScreen = UIController.Global.ActiveScreen as ReceiveScreen;
 				// List change events are suspended while quantities are filled in, then the grid
@@ -272,7 +271,7 @@ namespace WeighStationUtilities
 
 		public void Machine_WeightAdded(string cribBin, double weightAdded)
 		{
-			Settings settings = (Settings)Settings.Default.GetCribSettings(Utilities.CribOf(cribBin), Machine.GetType());
+			Settings settings = (Settings)Settings.Default.GetCribSettings(ValviVik.ATR.MachineManagement.Utilities.CribOf(cribBin), Machine.GetType());
 			if (settings.RecordWeightGains)
 			{
 				if (string.IsNullOrEmpty(settings.RestockEmployeeId) || (!string.IsNullOrEmpty(ATRLiteManager.Global.CurrentEmployee) && !settings.RestockEmployeeId.Equals(ATRLiteManager.Global.CurrentEmployee)))
@@ -287,7 +286,7 @@ namespace WeighStationUtilities
 		{
 			string[] kitBinParts = cribBin.Split('-');
 			// Only static scale bins whose second dash-separated part contains K are kits.
-			if (!WeighStation.IsScaleBinStatic(cribBin))
+			if (!WeighStation.IsScaleBin(cribBin))
 			{
 				return;
 			}
@@ -560,7 +559,7 @@ namespace WeighStationUtilities
 				double num2 = weight / (double)num;
 				if (num2 < 0.0001)
 				{
-					ATRLiteManager.Global.OnErrorMessage(string.Format(CommonResources.ATRMessage.Unable_to_set_unit_weight_on_cribbin_0, cribBin), string.Format(CommonResources.ATRMessage.Unable_to_set_unit_weight_on_cribbin_0_Unit_weight_of_1_is_too_small_Please_try_again, cribBin, weight), MessageBoxButtons.OK, reportUnexpected: false);
+					ATRLiteManager.Global.OnErrorMessage(string.Format(CommonResources.ATRMessage.Unable_to_set_unit_weight_on_cribbin_0, cribBin), string.Format(CommonResources.ATRMessage.Unable_to_set_unit_weight_on_cribbin_0_Unit_weight_of_1_is_too_small_Please_try_again, cribBin, weight), MessageBoxButtons.OK, false);
 					return false;
 				}
 				ATRLiteManager.Logger.InfoFormat("New unit weight on crib-bin {0} = {1}", cribBin, num2);

@@ -86,8 +86,8 @@ namespace MatrixMachine
         /// </summary>
         public bool Issue(string cribBin, int quantity, int currentBinQty)
         {
-            if (UIController.Global.CurrentState == UIController.States.IssueScreen
-                    || UIController.Global.CurrentState == UIController.States.IssueConfirmedItemScreen
+            if (UIController.Global.CurrentState == UIController.States.Issue
+                    || UIController.Global.CurrentState == UIController.States.Take
                 )
             {
                 MatrixIssueResult issueHelper = new MatrixIssuer(this._machineInterface).IssueBin(cribBin);
@@ -108,7 +108,7 @@ namespace MatrixMachine
 
                 return result;
             }
-            else if (UIController.Global.CurrentState == UIController.States.Shopping_Opening_Drawer)
+            else if (UIController.Global.CurrentState == UIController.States.ShoppingCart)
             {
                 return new MatrixIssuer(this._machineInterface).IssueShoppingCartBin(cribBin);
             }

@@ -94,7 +94,7 @@ namespace LannoNix
         }
 
         /// <summary>
-        /// Wraps every DoneCarry transition so that carousel doors close before the original action
+        /// Wraps every Logout transition so that carousel doors close before the original action
         /// runs. The _alreadyFired guard stops the table from being wrapped twice.
         /// </summary>
         private void CustomScreenLogic(ref Dictionary<ValviVik.ATR.Controls.UIController.States, Dictionary<ValviVik.ATR.Controls.UIController.Transitions, Action>> transitionTable)
@@ -106,9 +106,9 @@ namespace LannoNix
             _alreadyFired = true;
 
             // The keys are copied into a list because the loop changes the dictionary it reads.
-            foreach (var state in new List<ValviVik.ATR.Controls.UIController.States>(transitionTable.Where(o => o.Value.ContainsKey(ValviVik.ATR.Controls.UIController.Transitions.DoneCarry)).Select(o => o.Key)))
+            foreach (var state in new List<ValviVik.ATR.Controls.UIController.States>(transitionTable.Where(o => o.Value.ContainsKey(ValviVik.ATR.Controls.UIController.Transitions.Logout)).Select(o => o.Key)))
             {
-                var finallyAction = transitionTable[state][ValviVik.ATR.Controls.UIController.Transitions.DoneCarry];
+                var finallyAction = transitionTable[state][ValviVik.ATR.Controls.UIController.Transitions.Logout];
 
                 Action outerAction = new Action(() =>
                                     {
@@ -116,7 +116,7 @@ namespace LannoNix
                                         finallyAction();
                                     });
 
-                transitionTable[state][ValviVik.ATR.Controls.UIController.Transitions.DoneCarry] = outerAction;
+                transitionTable[state][ValviVik.ATR.Controls.UIController.Transitions.Logout] = outerAction;
             }
         }
 
@@ -205,7 +205,7 @@ namespace LannoNix
         #region IIssue Members
 
         /// <summary>
-        /// Records the bin so that its carousel door can be closed at DoneCarry. Debug mode records
+        /// Records the bin so that its carousel door can be closed at Logout. Debug mode records
         /// nothing.
         /// </summary>
         public bool Issue(string cribBin, int quantity, int currentBinQty)

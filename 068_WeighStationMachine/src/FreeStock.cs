@@ -5,7 +5,6 @@ using System.Threading;
 using ValviVik.ATR.MachineManagement.MachineSpecificBL;
 using ValviVik.ATR.MachineManagement;
 using ValviVik.ATR.MachineManagement.Hardware;
-using ValviVik.ATR.MachineManagement.MacroMachine;
 using ValviVik.ATR.Hardware.Hardware;
 using ValviVik.ATR.Hardware.MachineSpecificBL;
 using WeighStationMachine.ScaleDiagnostics;

@@ -171,7 +171,7 @@ namespace WeighStationMachine
                 if (UIController.Global.CurrentState == States.WIWSEnterTransStopping2
                     || UIController.Global.CurrentState == States.WIWSEnterEmptyOut)
                 {
-                    UIController.Global.SwitchScreens(typeof(ShowScreen));
+                    UIController.Global.SwitchScreens(typeof(ValviVik.ATR.Controls.Screens.ShowScreen));
                 }
             }
             else
@@ -304,7 +304,7 @@ namespace WeighStationMachine
                 .ToList();
             foreach (var state in weighStationCancelStates)
             {
-                transitionTable[state][Transitions.CancelInWeighStation] = () => UIController.Global.SwitchScreens(typeof(ShowScreen));
+                transitionTable[state][Transitions.CancelInWeighStation] = () => UIController.Global.SwitchScreens(typeof(ValviVik.ATR.Controls.Screens.ShowScreen));
             }
 
             //  Change every go back in WIWS to employee inside screen
@@ -325,7 +325,7 @@ namespace WeighStationMachine
 
             //  Change the issue accepted to home screen...this allows the customer to complete transactions after a restock if they
             //  must take items out of the WIWS
-            transitionTable[States.WIWSEnterTransStopping2][Transitions.IssueAccepted] = () => UIController.Global.SwitchScreens(typeof(ShowScreen));
+            transitionTable[States.WIWSEnterTransStopping2][Transitions.IssueAccepted] = () => UIController.Global.SwitchScreens(typeof(ValviVik.ATR.Controls.Screens.ShowScreen));
         }
 
         /// <summary>
@@ -429,7 +429,7 @@ namespace WeighStationMachine
                 Log("Attempting to switch screens when no employee is logged in...going back to login screen");
                 // With no employee logged in, a Cancel transition is fired from the current state
                 // in place of the requested screen.
-                UIController.Global.TransitionState(UIController.Global.CurrentState, Transitions.Cancel);
+                UIController.Global.TransitionState(UIController.Global.CurrentState, Transitions.Logout);
             }
             else
             {

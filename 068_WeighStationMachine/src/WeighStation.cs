@@ -270,12 +270,12 @@ namespace WeighStationMachine
 				return;
 			_alreadyFired = true;
 
-			var screensWithInsertLogic = new List<UIController.States>(transitionTable.Where(o => o.Value.ContainsKey(UIController.Transitions.insert)).Select(o => o.Key));
+			var screensWithInsertLogic = new List<UIController.States>(transitionTable.Where(o => o.Value.ContainsKey(UIController.Transitions.LoginAccepted)).Select(o => o.Key));
 
 			foreach (UIController.States screen in screensWithInsertLogic)
 			{
-				Action theAction = transitionTable[screen][UIController.Transitions.insert];
-				transitionTable[screen][UIController.Transitions.insert] = () =>
+				Action theAction = transitionTable[screen][UIController.Transitions.LoginAccepted];
+				transitionTable[screen][UIController.Transitions.LoginAccepted] = () =>
 				{
 					theAction(); // default action - should go direct to the issue screen
 
@@ -293,12 +293,12 @@ namespace WeighStationMachine
 				};
 			}
 
-			var screensWithLogoutLogic = new List<UIController.States>(transitionTable.Where(o => o.Value.ContainsKey(UIController.Transitions.logout)).Select(o => o.Key));
+			var screensWithLogoutLogic = new List<UIController.States>(transitionTable.Where(o => o.Value.ContainsKey(UIController.Transitions.Logout)).Select(o => o.Key));
 
 			foreach (UIController.States screen in screensWithLogoutLogic)
 			{
-				Action theAction = transitionTable[screen][UIController.Transitions.logout];
-				transitionTable[screen][UIController.Transitions.logout] = () =>
+				Action theAction = transitionTable[screen][UIController.Transitions.Logout];
+				transitionTable[screen][UIController.Transitions.Logout] = () =>
 				{
 					theAction(); // default action
 

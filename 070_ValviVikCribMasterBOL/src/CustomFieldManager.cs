@@ -34,13 +34,13 @@ namespace ValviVik.CribMaster.BOL
             Initialize((SchemaCategory)Enum.Parse(typeof(SchemaCategory), databaseKey, true));
         }
 
-        /// <summary>The data dictionary entries of a table.</summary>
+        /// <summary>The data dictionary entries of a table; none before a schema is chosen.</summary>
         public List<DataDictionary> GetFieldList(string tableName)
         {
             lock (_lock)
             {
                 if (!IsInitialized)
-                    throw new InvalidOperationException("CustomFieldManager is not initialized.");
+                    return new List<DataDictionary>();
                 List<DataDictionary> list;
                 if (!_fieldLists.TryGetValue(tableName, out list))
                 {
@@ -49,6 +49,19 @@ namespace ValviVik.CribMaster.BOL
                 }
                 return list;
             }
+        }
+
+        /// <summary>
+        /// The custom fields that take their values from a code table (a joined table or a UDT data
+        /// source), one per code table, sorted by label: the client lists each table in its menu.
+        /// </summary>
+        public DataDictionary[] GetUniqueSortedCustomFieldCodes()
+        {
+            return WORMapperBusinessBase<DataDictionary>.GetList("(JoinedTable IS NOT NULL AND JoinedTable <> '') OR DataSrcTable LIKE 'UDT%'", "ColumnLabel")
+                .GroupBy(dd => dd.GetValidationListCriteria().TableName, StringComparer.OrdinalIgnoreCase)
+                .Select(g => g.First())
+                .OrderBy(dd => dd.ColumnLabel, StringComparer.CurrentCultureIgnoreCase)
+                .ToArray();
         }
 
         /// <summary>Whether the data dictionary lists custom fields for the table the type is mapped to.</summary>

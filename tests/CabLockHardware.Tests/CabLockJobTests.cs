@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Configuration;
+using System.Data.SQLite;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
+using Csla.WORMapper;
 using StandIns.CABoard;
 using ValviVik.ATR.Hardware;
 using ValviVik.ATR.Hardware.MachineSpecificBL;
@@ -17,7 +19,8 @@ using Xunit;
 
 namespace CabLockHardware.Tests
 {
-    /// <summary>A socat pty pair; each test puts a fresh relay board stand-in on the device end.</summary>
+    /// <summary>A socat pty pair; each test puts a fresh relay board stand-in on the device end. Also the kiosk's
+    /// local database where a test needs one.</summary>
     public sealed class PtyPair : IDisposable
     {
         public readonly string DriverEnd;
@@ -32,12 +35,48 @@ namespace CabLockHardware.Tests
                 Thread.Sleep(100);
         }
 
+        /// <summary>The kiosk's local database, from the shipped schema, with the given bins and quantities.</summary>
+        public void KioskDatabase(params object[] binsAndQuantities)
+        {
+            string path = DriverEnd + ".db";
+            SQLiteConnection.ClearAllPools();
+            File.Delete(path);
+            using (var connection = new SQLiteConnection("Data Source=" + path))
+            {
+                connection.Open();
+                using (var stream = typeof(ValviVik.ATR.Data.DataManager).Assembly.GetManifestResourceStream("ValviVik.ATR.Data.Schema.sql"))
+                using (var create = new SQLiteCommand(new StreamReader(stream).ReadToEnd(), connection))
+                    create.ExecuteNonQuery();
+                for (int i = 0; i < binsAndQuantities.Length; i += 2)
+                    using (var insert = new SQLiteCommand("INSERT INTO STATION (CribBin, Crib, BinQuantity) VALUES (@bin, 4, @qty)", connection))
+                    {
+                        insert.Parameters.AddWithValue("@bin", binsAndQuantities[i]);
+                        insert.Parameters.AddWithValue("@qty", binsAndQuantities[i + 1]);
+                        insert.ExecuteNonQuery();
+                    }
+            }
+            // the kiosk's local entities are mapped under "ATR" once DataManager is touched, as at start-up
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ValviVik.ATR.Data.DataManager).TypeHandle);
+            if (!databaseHooked)
+                Cfg.MissingDatabaseKey += (sender, args) =>
+                {
+                    if (args.DatabaseKey != "ATR") return;
+                    args.Connectionstring = "Data Source=" + path;
+                    args.ProviderName = "System.Data.SQLite";
+                    args.Handled = true;
+                };
+            databaseHooked = true;
+        }
+        bool databaseHooked;
+
         public void Dispose()
         {
             socat.Kill();
             socat.WaitForExit(2000);
             File.Delete(DriverEnd);
             File.Delete(DriverEnd + "-dev");
+            SQLiteConnection.ClearAllPools();
+            File.Delete(DriverEnd + ".db");
         }
     }
 
@@ -143,6 +182,19 @@ namespace CabLockHardware.Tests
                 Thread.Sleep(50);
             Assert.Equal(new[] { string.Format(CommonResources.ATRMessage.Invalid_CribBin_Format_0, "4-XX") }, machineErrors);
             Assert.Empty(board.History());
+        }
+
+        [Fact]
+        public void AfterAMultiStoreIssueTheStockedBinsBehindTheSameDoorAreListed()
+        {
+            pty.KioskDatabase("4-02-A", 2, "4-02-B", 0, "4-02-C", 5, "4-03-A", 1, "4-020-A", 1);
+            LoadMachine("MultiStore", "4-01-A", "4-02-A", "4-02-B", "4-02-C", "4-03-A");
+
+            Assert.True(MachineManager.GlobalManager.Issue("4-02-A", 1, 1));
+            ValviVik.ATR.BOL.ATRLiteManager.Global.MostRecentIssueBin = "4-02-A";   // as the kiosk's issue records it
+
+            Assert.Equal(new[] { "4-02-A", "4-02-C" }, ValviVik.ATR.BOL.ATRLiteManager.Global.TakeAfterIssue().Select(s => s.CribBin));
+            Assert.Equal(new[] { "1 on", "1 off" }, WaitForDoors(2));
         }
     }
 }

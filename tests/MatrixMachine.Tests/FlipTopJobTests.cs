@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -8,6 +9,7 @@ using System.Threading.Tasks;
 using MatrixMachine;
 using StandIns.Ralnotro;
 using ValviVik.ATR.Hardware;
+using ValviVik.ATR.MachineManagement;
 using ValviVik.ATR.MachineManagement.Hardware;
 using Xunit;
 
@@ -22,19 +24,32 @@ namespace MatrixMachine.Tests
         class Cabinet : IDisposable
         {
             public readonly MatrixController Controller = new MatrixController(0, 8);
-            public readonly MatrixMachineInterface Interface = new MatrixMachineInterface();
+            public readonly IMachine Machine;
+            public readonly MatrixMachineInterface Interface;
             public readonly BlockingCollection<MatrixDrawerEvent> Events = new BlockingCollection<MatrixDrawerEvent>();
             public readonly ConcurrentQueue<string> Commands = new ConcurrentQueue<string>();
 
+            /// <summary>Finds the plug-in by its friendly name among the program's assemblies, points the crib's
+            /// settings at the stand-in, adds it to GlobalManager for the crib and initializes it there.</summary>
             public Cabinet(int crib)
             {
                 Controller.Log += line => { if (line.StartsWith("command")) Commands.Enqueue(line); };
-                var settings = (global::MatrixMachine.Properties.Settings)global::MatrixMachine.Properties.Settings.Default.GetCribSettings(crib, typeof(global::MatrixMachine.MatrixMachine));
+                Type type = Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "*.dll")
+                    .SelectMany(file =>
+                    {
+                        try { return Assembly.LoadFrom(file).GetExportedTypes(); }
+                        catch (Exception) { return new Type[0]; }
+                    })
+                    .Single(t => typeof(IMachine).IsAssignableFrom(t) && t.GetCustomAttributes(typeof(FriendlyNameAttribute), false)
+                        .Cast<FriendlyNameAttribute>().Any(a => a.Name == "FlipTop"));
+                var settings = (global::MatrixMachine.Properties.Settings)global::MatrixMachine.Properties.Settings.Default.GetCribSettings(crib, type);
                 settings.ControllerIP = "127.0.0.1";
                 settings.ControllerPort = Controller.Port;
                 settings.CommandDelay = 0;
-                Interface.Crib = crib;
-                Interface.Initialize();
+                Machine = (IMachine)Activator.CreateInstance(type);
+                MachineManager.GlobalManager.AddMachine(Machine, crib);
+                MachineManager.GlobalManager.Initialize();
+                Interface = (MatrixMachineInterface)Machine.HardwareInterface;
                 Interface.DrawerEvent += e => Events.Add(e);
             }
 
@@ -47,21 +62,23 @@ namespace MatrixMachine.Tests
 
             public void Dispose()
             {
+                MachineManager.GlobalManager.Dispose();
                 Interface.Dispose();
                 Controller.Dispose();
             }
         }
 
         [Fact]
-        public void OpeningABinMarksItsCompartmentsOpensItsDrawerAndFollowsTheDrawerUntilClosed()
+        public void IssuingABinMarksItsCompartmentsOpensItsDrawerAndFollowsTheDrawerUntilClosed()
         {
             using (var cabinet = new Cabinet(41))
             {
-                Assert.True(cabinet.Interface.Open("A-3-2-1-2"));
+                // Away from the issue and shopping screens an issue only opens the drawer.
+                Assert.True(MachineManager.GlobalManager.Issue("41-3-2-1-2", 1, 5));
 
                 Assert.Equal(MatrixMachineInterface.DrawerEventType.Opened, cabinet.Next().EventType);
                 Assert.True(cabinet.Interface.DrawerOpen);
-                Assert.Equal(HardwareStatus.NotAvailable, cabinet.Interface.QueryStatus(string.Empty));
+                Assert.Equal(HardwareStatus.NotAvailable, MachineManager.GlobalManager.QueryStatus("41-3-2-1-2"));
                 // Both compartments of the double-wide bin, then the drawer.
                 Assert.Equal(new[] { "command 0x05 drawer 3 col 2 row 1", "command 0x05 drawer 3 col 3 row 1", "command 0x0A drawer 3 col 0 row 0" },
                     cabinet.Commands.ToArray());
@@ -69,7 +86,7 @@ namespace MatrixMachine.Tests
                 cabinet.Controller.CloseDrawer(3);
                 Assert.Equal(MatrixMachineInterface.DrawerEventType.Closed, cabinet.Next().EventType);
                 Assert.False(cabinet.Interface.DrawerOpen);
-                Assert.Equal(HardwareStatus.Available, cabinet.Interface.QueryStatus(string.Empty));
+                Assert.Equal(HardwareStatus.Available, MachineManager.GlobalManager.QueryStatus("41-3-2-1-2"));
             }
         }
 
@@ -111,7 +128,7 @@ namespace MatrixMachine.Tests
         }
 
         [Fact]
-        public void IssueWaitsForTheDrawerToBeShutAndReportsARejectedDrawer()
+        public void IssueWaitsForTheDrawerToBeShutAndReportsARejectedOrUnpulledDrawer()
         {
             using (var cabinet = new Cabinet(43))
             {
@@ -132,6 +149,15 @@ namespace MatrixMachine.Tests
                 issuing = Task.Run(() => Issuer(cabinet.Interface)("A-5-1-1"));
                 Assert.True(issuing.Wait(3000));
                 Assert.Equal("Rejected Drawer_is_not_close_one_or_more", Outcome(issuing.Result));
+
+                // A released drawer that nobody pulls open ends the wait as not opened.
+                cabinet.Controller.CloseDrawer(2);
+                for (int i = 0; i < 60 && cabinet.Interface.DrawerOpen; i++)
+                    Thread.Sleep(50);
+                cabinet.Controller.LeaveShut(6);
+                issuing = Task.Run(() => Issuer(cabinet.Interface)("A-6-1-1"));
+                Assert.True(issuing.Wait(3000));
+                Assert.Equal("NotOpened", Outcome(issuing.Result));
             }
         }
 

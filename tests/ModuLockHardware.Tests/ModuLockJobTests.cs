@@ -183,11 +183,13 @@ namespace ModuLockHardware.Tests
             Assert.Equal(new[] { CommonResources.ATRMessage.Error_communicating_with_ModuLock_Hardware_No_transaction_booked_2 }, machineErrors);
         }
 
-        [Fact]
-        public void ProLockIssuePulsesTheLockersDoorThroughTheRelayBoard()
+        [Theory]
+        [InlineData("ProLock")]
+        [InlineData("DevLock")]
+        public void ProLockIssuePulsesTheLockersDoorThroughTheRelayBoard(string friendlyName)
         {
             var board = Board();
-            LoadMachine("ProLock", LockerCrib, pty.BoardEnd);
+            LoadMachine(friendlyName, LockerCrib, pty.BoardEnd);
 
             Assert.True(MachineManager.GlobalManager.Issue("8-03", 1, 1));
 
@@ -206,6 +208,23 @@ namespace ModuLockHardware.Tests
             WaitFor(() => board.History().Contains("group ended"));
             Assert.Equal("group fired 2,3,4,5,6,7", board.History().First());
             Assert.Empty(Enumerable.Range(0, 32).Where(board.IsOn));
+        }
+
+        [Fact]
+        public void MultiStoreIssueOpensTheUnbinnedDoorsBeforeItsDoorAsOneGroupAndHandsOverTakeAfterIssue()
+        {
+            var board = Board();
+            MachineManager.GlobalManager.CribBinProvider = crib => new[] { "9-02", "9-05" };
+            LoadMachine("MultiStore-EL", 9, pty.BoardEnd);
+            ValviVik.ATR.BOL.ATRLiteManager.Global.TakeAfterIssue = null;
+
+            // doors 1 and 4 (zero-based) hold bins: 0-1 and 2-4 are the groups
+            Assert.True(MachineManager.GlobalManager.Issue("9-05", 1, 1));
+
+            WaitFor(() => board.History().Contains("group ended"));
+            Assert.Equal("group fired 2,3,4", board.History().First());
+            Assert.Equal(new Func<IList<ValviVik.ATR.Data.STATION>>(CabLockHardware.CabLockMultistore.TakeAfterIssue),
+                ValviVik.ATR.BOL.ATRLiteManager.Global.TakeAfterIssue);
         }
     }
 }

@@ -65,6 +65,8 @@ namespace ScaleLockerMachine.Tests
                 using (var create = new SQLiteCommand(schema, connection))
                     create.ExecuteNonQuery();
             }
+            // The kiosk has its local entities registered under "ATR" (by their first use) before the scales run.
+            Csla.WORMapper.Cfg.RegisterMappingAssembly("ATR", typeof(DataManager).Assembly);
         }
 
         public static void WaitFor(Func<bool> condition)

@@ -51,6 +51,8 @@ namespace WeighStationMachine.Tests
                 using (var create = new SQLiteCommand(schema, connection))
                     create.ExecuteNonQuery();
             }
+            // The kiosk has its local entities registered under "ATR" (by their first use) before the scales run.
+            Csla.WORMapper.Cfg.RegisterMappingAssembly("ATR", typeof(DataManager).Assembly);
         }
 
         public void Dispose()

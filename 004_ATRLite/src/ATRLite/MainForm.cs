@@ -11,9 +11,10 @@ using ValviVik.ATR.BOL;
 using ValviVik.ATR.BOL.Properties;
 using ValviVik.ATR.Controls;
 using ValviVik.ATR.Controls.Screens;
-using ValviVik.ATR.Hardware.MachineManager;
+using static ValviVik.ATR.Hardware.MachineManager;
 using ValviVik.CPPNativeProxy;
-using ValviVik.CribMaster.BOL.MqttMessaging.Messenger;
+using ValviVik.CribMaster.BOL.MqttMessaging;
+using static ValviVik.CribMaster.BOL.MqttMessaging.Messenger;
 using ValviVik.CribMaster.BOL.Util;
 using ValviVik.CribMaster.Data.Util;
 using ValviVik.CribMaster.UI;
@@ -21,6 +22,7 @@ using static CommonResources.ATRMessage;
 
 using ATRSettings = ValviVik.ATR.BOL.Properties.Settings;
 using UIController = ValviVik.ATR.Controls.UIController;
+using BarCodeMappingList = ValviVik.CribMaster.Data.Util.BarCodeMappingList;
 
 namespace ATRLite
 {
@@ -230,7 +232,7 @@ namespace ATRLite
                     }
                     SwitchScreen(c, null);
                     if (Settings.Default.ItemsOutHomeScreen)
-                        mainControl1.ShowButtons(UIController.States.Checkout);
+                        mainControl1.ShowButtons(UIController.States.ItemsOut);
                 });
             initApplication.RunWorkerAsync();
         }

@@ -17,8 +17,8 @@ using DevExpress.XtraEditors;
 using ValviVik.ATR.BOL;
 using ValviVik.ATR.BOL.Properties;
 using ValviVik.ATR.Controls;
-using ValviVik.ATR.Controls.Dialogs;
 using ValviVik.CribMaster.BOL;
+using ValviVik.CribMaster.BOL.MqttMessaging;
 using ValviVik.CribMaster.Data.Util;
 using ValviVik.CribMaster.Localization;
 using ValviVik.CribMaster.Util;
@@ -70,9 +70,9 @@ namespace ATRLite
 				}
 
                 string path = Application.ExecutablePath;
-                // Keeps the folder with its trailing backslash, e.g. "C:\App\ATRLite.exe" becomes
+                // Keeps the folder with its trailing separator, e.g. "C:\App\ATRLite.exe" becomes
                 // "C:\App\", so relative paths resolve against the install folder.
-                path = path.Substring(0, path.LastIndexOf('\\') + 1);
+                path = Path.GetDirectoryName(path) + Path.DirectorySeparatorChar;
                 Directory.SetCurrentDirectory(path);
 
 				// Standard startup stuff

@@ -16,5 +16,15 @@ namespace ValviVik.ATR.Controls.Screens
         {
             get { return UIController.States.ReIssue; }
         }
+
+        /// <summary>
+        /// The items (item, crib bin, serial id) scanned while this screen is shown, to be reissued.
+        /// </summary>
+        public System.Collections.Generic.List<string[]> ItemsToReissue { get; } = new System.Collections.Generic.List<string[]>();
+
+        public void HandleItem(string item, string cribBin, string serialId)
+        {
+            ItemsToReissue.Add(new[] { item, cribBin, serialId });
+        }
     }
 }

@@ -60,6 +60,9 @@ namespace ValviVik.CribMaster.Data.Util
             TRANSDETAILLABELS = 0x1000,
             // the fields of a transaction record (an ordinary transaction)
             Transactions = standard,
+            // the work-order and request contexts together, which the client's screens set by
+            // number (UserTableContextIndex = 3)
+            WORequest = fWO | Request,
         }
 
         public const string SettingsSection = "UserTables";

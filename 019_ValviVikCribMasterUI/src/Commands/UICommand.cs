@@ -130,6 +130,12 @@ namespace ValviVik.CribMaster.UI.Commands
 
         public virtual bool IsEnabled(object sender, object target)
         {
+            // The PM and enterprise licences gate the command whatever its own enable handler says.
+            if (RequiresPM && !ContextHelper.IsPMLicensed || RequiresEnterprise && !ContextHelper.IsEnterprise)
+            {
+                return false;
+            }
+
             if (EnabledHandler == null)
             {
                 return CheckStateAndPermissions(sender, target);

@@ -101,6 +101,22 @@ namespace ValviVik.CribMaster.UI.Mdi {
 
         }
 
+        /// <summary>
+        /// Enables each button of the ribbon page whose Tag names a command as far as the
+        /// dispatcher allows that command for the current user.
+        /// </summary>
+        public static void EnableRibbonPageItems(DevExpress.XtraBars.Ribbon.RibbonPage page) {
+            if (page == null)
+                return;
+            foreach (DevExpress.XtraBars.Ribbon.RibbonPageGroup group in page.Groups) {
+                foreach (DevExpress.XtraBars.BarItemLink link in group.ItemLinks) {
+                    string command = link.Item.Tag as string;
+                    if (!string.IsNullOrEmpty(command) && Commands.Dispatcher.CommandTable.ContainsKey(command))
+                        link.Item.Enabled = Commands.Dispatcher.IsEnabled(command, MainForm);
+                }
+            }
+        }
+
         public static void RefreshCurrentMDIPage() {
             RefreshCurrentMDIPage(false);
         }

@@ -114,6 +114,9 @@ namespace ValviVik.CribMaster.UI.Util
 			/// <summary>Replaces the object just saved with the copy that Save returned.</summary>
 			public void Replace(object oldObject, object newObject)
 			{
+				// Tracked first, so the CurrentChanged the rebinding raises doesn't save the old copy again.
+				if (ReferenceEquals(_current, oldObject))
+					_current = newObject as BusinessBase;
 				if (ReferenceEquals(BindingSource.DataSource, oldObject))
 				{
 					BindingSource.DataSource = newObject;
@@ -131,8 +134,6 @@ namespace ValviVik.CribMaster.UI.Util
 						BindingSource.ResetItem(index);
 					}
 				}
-				if (ReferenceEquals(_current, oldObject))
-					_current = newObject as BusinessBase;
 			}
 
 			public void Detach()

@@ -145,7 +145,7 @@ namespace Csla.WORMapper.Util
 			collection.KeyGenerateType = map.KeyType;
 
 			DataTable schema;
-			using (IDataReader reader = context.ObjectSpace.Context.Connection.GetSchemaReader(type, "SELECT * FROM " + map.Table + " WHERE 1=0"))
+			using (IDataReader reader = context.ObjectSpace.Context.Connection.GetSchemaReader(type, "SELECT * FROM " + context.ObjectSpace.Context.Mappings.Commands(type).GetDelimited(map.Table) + " WHERE 1=0"))
 			{
 				schema = reader.GetSchemaTable();
 			}

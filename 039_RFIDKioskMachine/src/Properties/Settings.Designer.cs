@@ -101,7 +101,7 @@ namespace RFIDKioskMachine.Properties {
 
 		public int? GetCribType()
 		{
-			return (int)CRIB_TYPE.KIOSK_RFID;
+			return (int)ValviVik.CribMaster.Data.CribTypes.RFIDKiosk;
 		}
     }
 }

@@ -36,6 +36,7 @@ namespace ValviVik.CribMaster.BOL.Managers
             result._station = station;
             result._oldBinQuantity = station.BinQuantity ?? 0;
             result._newBinQuantity = result._oldBinQuantity;
+            result._employeeId = EMPLOYEE.GetCurrentUserId();
             result.ValidationRules.CheckRules();
             return result;
         }
@@ -166,6 +167,12 @@ namespace ValviVik.CribMaster.BOL.Managers
                 return false;
             }
             return true;
+        }
+
+        /// <summary>Saved on its own rather than with its bin, the change is written in a transaction of its own.</summary>
+        protected override void DataPortal_Insert()
+        {
+            TransactionContext.ExecuteInTransaction("Base", tx => ((ISimpleTransaction)this).Update(tx));
         }
 
         void ISimpleTransaction.Update(TransactionContext transaction)

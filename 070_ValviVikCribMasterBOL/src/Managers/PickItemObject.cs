@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Csla;
 using Csla.WORMapper;
 using Csla.WORMapper.Util;
@@ -93,6 +94,53 @@ namespace ValviVik.CribMaster.BOL.Managers
             if (!ShowZeroQty)
                 filter.Append(" AND COALESCE(BinQuantity, 0) > 0");
             return filter;
+        }
+
+        public string ReservationComments
+        {
+            get { return CurrentDetail == null || CurrentDetail.ReservationObject == null ? null : CurrentDetail.ReservationObject.ReservationComments; }
+        }
+
+        public string ReservationSpecialInstructions
+        {
+            get { return CurrentDetail == null || CurrentDetail.ReservationObject == null ? null : CurrentDetail.ReservationObject.ReservationSpecialInstructions; }
+        }
+
+        // The pick summary of the focused line's item: its open reservation lines, their
+        // quantity still to pick and the stock on hand, in all locations and in the selected bin
+        // or tray (the line's own bin while none is selected).
+        public int TotalResAll { get { return OpenLines(false).Count; } }
+        public int TotalResSelected { get { return OpenLines(true).Count; } }
+        public int ReservedQtyAll { get { return OpenLines(false).Sum(d => d.ReservationQuantity - d.ReservationActualQuantity); } }
+        public int ReservedQtySelected { get { return OpenLines(true).Sum(d => d.ReservationQuantity - d.ReservationActualQuantity); } }
+        public int OnHandAll { get { return Bins(false).Sum(b => b.BinQuantity ?? 0); } }
+        public int OnHandTray { get { return Bins(true).Sum(b => b.BinQuantity ?? 0); } }
+
+        private SQLFilterBuilder SelectedBins(string column)
+        {
+            if (_cribSpaceId > 0)
+                return new SQLFilterBuilder(" AND " + column + " IN (SELECT CribBin FROM STATION WHERE CribSpaceId = {0})", _cribSpaceId);
+            return new SQLFilterBuilder(" AND " + column + " = {0}", string.IsNullOrEmpty(CribBin) ? CurrentDetail.ReservationCribBin : CribBin);
+        }
+
+        private IList<ReservationDetail> OpenLines(bool selected)
+        {
+            if (CurrentDetail == null)
+                return new List<ReservationDetail>();
+            var filter = new SQLFilterBuilder("COALESCE(ReservationDetailStatus, 0) <> {0} AND ReservationItemNumber = {1}", (int)ReservationDetail.Statuses.Complete, CurrentDetail.ReservationItemNumber);
+            if (selected)
+                filter.Append(SelectedBins("ReservationCribBin"));
+            return WORMapperBusinessBase<ReservationDetail>.GetList(filter.GetFilterString(), "ReservationDetailNo", filter.Parameters);
+        }
+
+        private IList<STATION> Bins(bool selected)
+        {
+            if (CurrentDetail == null)
+                return new List<STATION>();
+            var filter = new SQLFilterBuilder("Item = {0}", CurrentDetail.ReservationItemNumber);
+            if (selected)
+                filter.Append(SelectedBins("CribBin"));
+            return WORMapperBusinessBase<STATION>.GetList(filter.GetFilterString(), "CribBin", filter.Parameters);
         }
 
         /// <summary>Drops the lines read, so the next read of Reservations fetches them again.</summary>

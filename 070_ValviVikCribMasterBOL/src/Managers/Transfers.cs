@@ -523,21 +523,21 @@ namespace ValviVik.CribMaster.BOL.Managers
                 {
                     // Put back to open, not under way.
                     transaction.ExecuteCommand("UPDATE Transfers SET TransferStatus = {0} WHERE Counter = {1}", (int)TransferStatus.TransferStatusValues.Open, request.Counter);
-                    request.Flags |= TransferFlags.Succeeded;
+                    request.Flags |= TransferFlags.Succeeded | TransferFlags.TransferProcessed;
                     continue;
                 }
                 if (request.Counter != 0 && request.IsFlagSet(TransferFlags.SetTrackingCrib) && !request.IsFlagSet(TransferFlags.InitiateTransfers) && !request.IsFlagSet(TransferFlags.CompleteTransfers))
                 {
                     // Only given the crib that tracks it; no stock moves.
                     transaction.ExecuteCommand("UPDATE Transfers SET TrackingCrib = {0} WHERE Counter = {1}", request.TrackingCrib, request.Counter);
-                    request.Flags |= TransferFlags.Succeeded;
+                    request.Flags |= TransferFlags.Succeeded | TransferFlags.TransferProcessed;
                     continue;
                 }
                 if (request.Counter != 0 && request.IsFlagSet(TransferFlags.InitiateTransfers) && !request.IsFlagSet(TransferFlags.CompleteTransfers))
                 {
                     // Under way from its bin; the stock moves when it is completed.
                     transaction.ExecuteCommand("UPDATE Transfers SET CribBinFrom = {0}, TransferStatus = {1} WHERE Counter = {2}", request.CribBinFrom, (int)TransferStatus.TransferStatusValues.InTransit, request.Counter);
-                    request.Flags |= TransferFlags.Succeeded;
+                    request.Flags |= TransferFlags.Succeeded | TransferFlags.TransferProcessed;
                     continue;
                 }
                 CribStock.Transfer(transaction, request.CribBinFrom, request.CribBinTo, request.TsfQuantity, request.SerialId, request.LotNo);
@@ -561,7 +561,7 @@ namespace ValviVik.CribMaster.BOL.Managers
                     else if (request.TransferType == Transfers.TransferTypes.Disassembly)
                         transaction.ExecuteCommand("UPDATE ItemSerial SET ParentID = NULL WHERE SerialID = {0}", request.SerialId);
                 }
-                request.Flags |= TransferFlags.Succeeded;
+                request.Flags |= TransferFlags.Succeeded | TransferFlags.TransferProcessed;
             }
         }
     }
@@ -599,6 +599,8 @@ namespace ValviVik.CribMaster.BOL.Managers
         private string _singleCribBin;
         private string _filterByItemNumber;
         private int _transferGroupNo;
+        private bool _includeEmptyBins;
+        private string _transferComment;
 
         [NonSerialized] private IList<VCribItemSummary> _sourceCribList;
         [NonSerialized] private IList<STATION> _sourceBinList;
@@ -693,6 +695,15 @@ namespace ValviVik.CribMaster.BOL.Managers
         public bool FromCribsOnly { get { return _fromCribsOnly; } set { if (_fromCribsOnly != value) { _fromCribsOnly = value; PropertyHasChanged("FromCribsOnly"); } } }
         public bool ToCribsOnly { get { return _toCribsOnly; } set { if (_toCribsOnly != value) { _toCribsOnly = value; if (value) _cribBinTo = string.Empty; PropertyHasChanged("ToCribsOnly"); } } }
 
+        /// <summary>The other site the source is picked from (the source lists of that site).</summary>
+        public int? FilterFromSiteNo { get { return _fromSiteNo; } set { if (_fromSiteNo != value) { _fromSiteNo = value; PropertyHasChanged("FilterFromSiteNo"); OnSourceFilterChanged(); } } }
+
+        /// <summary>Why the transfer is made; kept in its Why.</summary>
+        public string TransferComment { get { return _transferComment; } set { if (_transferComment != value) { _transferComment = value; PropertyHasChanged("TransferComment"); } } }
+
+        /// <summary>The source bins include those holding none of the item.</summary>
+        public bool IncludeEmptyBins { get { return _includeEmptyBins; } set { if (_includeEmptyBins != value) { _includeEmptyBins = value; PropertyHasChanged("IncludeEmptyBins"); OnSourceFilterChanged(); } } }
+
         /// <summary>Whether transfers are gathered into a group (TransferGroupNo) as they are scheduled.</summary>
         public bool MultipleItemTransfer { get { return _multipleItemTransfer; } set { if (_multipleItemTransfer != value) { _multipleItemTransfer = value; PropertyHasChanged("MultipleItemTransfer"); } } }
 
@@ -752,7 +763,7 @@ namespace ValviVik.CribMaster.BOL.Managers
         /// <summary>The filter of the source bins: stock of the item (or the serial's bin, or the single bin).</summary>
         private SQLFilterBuilder GetSourceFilter(string cribBinColumn, string itemColumn)
         {
-            var filter = new SQLFilterBuilder(" COALESCE(BinQuantity, 0) > 0");
+            var filter = new SQLFilterBuilder(_includeEmptyBins ? " 1 = 1" : " COALESCE(BinQuantity, 0) > 0");
             if (!string.IsNullOrEmpty(_singleCribBin))
                 filter.Append(new SQLFilterBuilder(" AND " + cribBinColumn + " = {0}", _singleCribBin));
             if (!string.IsNullOrEmpty(_filterByItemNumber))
@@ -999,10 +1010,10 @@ namespace ValviVik.CribMaster.BOL.Managers
                     _transferGroupNo = Convert.ToInt32(transaction.ExecuteScalar("SELECT COALESCE(MAX(TransferBatchId), 0) + 1 FROM Transfers"));
                 batchId = _transferGroupNo;
             }
-            transaction.ExecuteCommand("INSERT INTO Transfers (DateOrdered, TimeOrdered, ItemNumber, Quantity, CribBinFrom, CribBinTo, SerialId, TransferStatus, CribFrom, CribTo, TransferType, FromSiteNo, ToSiteNo, CINo, TransferBatchId, OrderingEmployee) VALUES ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15})",
+            transaction.ExecuteCommand("INSERT INTO Transfers (DateOrdered, TimeOrdered, ItemNumber, Quantity, CribBinFrom, CribBinTo, SerialId, TransferStatus, CribFrom, CribTo, TransferType, FromSiteNo, ToSiteNo, CINo, TransferBatchId, OrderingEmployee, Why) VALUES ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16})",
                 now, now.ToString("hh:mmtt"), item, _quantity, _cribBinFrom, _cribBinTo, _serialId,
                 (int)(_completeNow ? TransferStatus.TransferStatusValues.Complete : TransferStatus.TransferStatusValues.InTransit),
-                _cribFrom, CribTo, _transferType, _fromSiteNo, _toSiteNo, _ciNo, batchId, EMPLOYEE.GetCurrentUserId());
+                _cribFrom, CribTo, _transferType, _fromSiteNo, _toSiteNo, _ciNo, batchId, EMPLOYEE.GetCurrentUserId(), _transferComment);
             _lastCounter = Convert.ToInt32(transaction.ExecuteScalar("SELECT MAX(Counter) FROM Transfers"));
             if (_completeNow)
                 CribStock.Transfer(transaction, _cribBinFrom, _cribBinTo, _quantity, _serialId, null);

@@ -33,6 +33,10 @@ namespace ValviVik.CribMaster.BOL.Ranger
         public bool RFIDLabel { get; set; }
         public string Printer { get; set; }
 
+        /// <summary>The label pages' copies of each record and the first spot used on the sheet (1-based).</summary>
+        public int NumberOfLabels { get; set; } = 1;
+        public int StartingLabel { get; set; } = 1;
+
         public ChosenReportsList ReportsChoosen
         {
             get

@@ -112,6 +112,7 @@ namespace DevExpress.XtraBars.Ribbon
         }
         public List<GalleryItem> GetCheckedItems() { return Groups.Cast<GalleryItemGroup>().SelectMany(g => g.Items.Cast<GalleryItem>()).Where(i => i.Checked).ToList(); }
         public void SetItemCheck(GalleryItem item, bool check) { item.Checked = check; }
+        public DevExpress.Utils.Locations ItemImageLocation { get; set; }
     }
     public class GalleryAppearances { public StateAppearances ItemCaptionAppearance { get; } = new StateAppearances(); public StateAppearances ItemDescriptionAppearance { get; } = new StateAppearances(); }
     public class RibbonGalleryBarItemGallery : BaseGallery { }
@@ -242,7 +243,7 @@ namespace DevExpress.XtraBars.Ribbon
         public BarItemLinkCollection PageHeaderItemLinks { get; } = new BarItemLinkCollection();
         public BarButtonItem ExpandCollapseItem { get; } = new BarButtonItem();
         public RibbonStatusBar StatusBar { get; set; }
-        public Control ApplicationButtonDropDownControl { get; set; }
+        public object ApplicationButtonDropDownControl { get; set; }
         public Image ApplicationIcon { get; set; }
         public string ApplicationButtonText { get; set; }
         public string ApplicationCaption { get; set; }
@@ -277,7 +278,7 @@ namespace DevExpress.XtraBars.Ribbon
         public DevExpress.XtraBars.Ribbon.ViewInfo.RibbonViewInfo ViewInfo { get { return new DevExpress.XtraBars.Ribbon.ViewInfo.RibbonViewInfo(this); } }
         public RibbonPage SelectedPage
         {
-            get { var p = tabs.SelectedTab?.Tag as RibbonPage; return p ?? Pages.Cast<RibbonPage>().FirstOrDefault(x => x.Visible); }
+            get { var p = (tabs.TabPages.Count > 0 ? tabs.SelectedTab : null)?.Tag as RibbonPage; return p ?? Pages.Cast<RibbonPage>().FirstOrDefault(x => x.Visible); }
             set { var t = tabs.TabPages.Cast<TabPage>().FirstOrDefault(x => x.Tag == value); if (t != null) tabs.SelectedTab = t; }
         }
         public event EventHandler SelectedPageChanged;
@@ -310,7 +311,7 @@ namespace DevExpress.XtraBars.Ribbon
         internal void Rebuild()
         {
             if (initCount > 0 || DesignMode) return;
-            var selected = tabs.SelectedTab?.Tag;
+            var selected = (tabs.TabPages.Count > 0 ? tabs.SelectedTab : null)?.Tag;
             selecting = true;
             try
             {
@@ -348,6 +349,7 @@ namespace DevExpress.XtraBars.Ribbon
         public void Remove(BarItem item) { List.Remove(item); }
         public bool Contains(BarItem item) { return List.Contains(item); }
         public BarItem FindById(int id) { return this.FirstOrDefault(i => i.Id == id); }
+        public BarCheckItem CreateCheckItem(string caption, bool check) { var item = new BarCheckItem { Caption = caption, Checked = check }; Add(item); return item; }
         IEnumerator<BarItem> IEnumerable<BarItem>.GetEnumerator() { return InnerList.Cast<BarItem>().GetEnumerator(); }
     }
 

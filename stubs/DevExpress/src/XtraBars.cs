@@ -144,7 +144,8 @@ namespace DevExpress.XtraBars
         public BarItemLinkReadOnlyCollection Links { get { return new BarItemLinkReadOnlyCollection(links); } }
         internal readonly List<BarItemLink> links = new List<BarItemLink>();
 
-        public event ItemClickEventHandler ItemClick;
+        static readonly object itemClick = new object();
+        public event ItemClickEventHandler ItemClick { add { Events.AddHandler(itemClick, value); } remove { Events.RemoveHandler(itemClick, value); } }
         public event ItemClickEventHandler ItemDoubleClick;
         public event ItemClickEventHandler ItemPress;
         public event EventHandler HyperlinkClick;
@@ -157,7 +158,7 @@ namespace DevExpress.XtraBars
             var e = new ItemClickEventArgs(this, link);
             ItemPress?.Invoke(this, e);
             OnClick(link);
-            ItemClick?.Invoke(this, e);
+            (Events[itemClick] as ItemClickEventHandler)?.Invoke(this, e);
             Manager?.RaiseItemClick(e);
             Ribbon?.RaiseItemClick(e);
         }
@@ -722,7 +723,7 @@ namespace DevExpress.XtraBars
         public AppearanceObject Bar { get; } = new AppearanceObject();
         public AppearanceObject MainMenu { get; } = new AppearanceObject();
         public AppearanceObject StatusBar { get; } = new AppearanceObject();
-        public AppearanceObject ItemsFont { get; } = new AppearanceObject();
+        public Font ItemsFont { get; set; }
         public AppearanceObject Dock { get; } = new AppearanceObject();
         public AppearanceObject SubMenu { get; } = new AppearanceObject();
         public AppearanceObject PageHeader { get; } = new AppearanceObject();
@@ -869,12 +870,14 @@ namespace DevExpress.XtraBars
         protected void RaiseCloseUp() { Visible = false; CloseUp?.Invoke(this, EventArgs.Empty); }
     }
     /// <summary>A context menu of bar items, shown as a ContextMenuStrip.</summary>
-    public class PopupMenu : PopupControl
+    public class PopupMenu : PopupControl, ISupportInitialize
     {
         ContextMenuStrip strip;
         public PopupMenu() { ItemLinks = new BarItemLinkCollection(this); }
         public PopupMenu(IContainer container) : this() { container?.Add(this); }
         public PopupMenu(BarManager manager) : this() { Manager = manager; }
+        public void BeginInit() { }
+        public void EndInit() { }
         public LinksInfo LinksPersistInfo { get; } = new LinksInfo();
         public BarItemLinkCollection ItemLinks { get; private set; }
         public string MenuCaption { get; set; }

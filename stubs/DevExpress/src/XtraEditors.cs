@@ -1262,6 +1262,8 @@ namespace DevExpress.XtraEditors
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(null);
         public SuperToolTip SuperTip { get; set; }
         public ToolTipController ToolTipController { get; set; }
+        // A control whose Text answers null makes a window on Windows; Mono's X11 driver fails on the null caption.
+        protected override CreateParams CreateParams { get { var cp = base.CreateParams; if (cp.Caption == null) cp.Caption = string.Empty; return cp; } }
     }
     /// <summary>A form.</summary>
     public class XtraForm : Form

@@ -160,7 +160,7 @@ namespace DevExpress.XtraLayout
         void RestoreFromCustomization(LayoutGroup parent, BaseLayoutItem baseItem, InsertType insertType)
         {
             var o = Owner;
-            if (o == null) return;
+            if (o == null || !o.HiddenItems.Contains(this)) return;   // an item that is not hidden stays where it is
             o.HiddenItems.Remove(this);
             hidden = false;
             (parent ?? o.Root).AddItem(this, baseItem, insertType);

@@ -94,7 +94,7 @@ namespace DevExpress.XtraTab
         public int Add(XtraTabPage page) { if (List.Contains(page)) return List.IndexOf(page); return List.Add(page); }
         public void AddRange(XtraTabPage[] pages) { foreach (var p in pages) Add(p); }
         public void Insert(int index, XtraTabPage page) { List.Insert(index, page); }
-        public void Remove(XtraTabPage page) { List.Remove(page); }
+        public void Remove(XtraTabPage page) { if (List.Contains(page)) List.Remove(page); }
         public bool Contains(XtraTabPage page) { return List.Contains(page); }
         public int IndexOf(XtraTabPage page) { return List.IndexOf(page); }
         protected override void OnInsertComplete(int index, object value) { owner.PageAdded((XtraTabPage)value); }
@@ -364,7 +364,7 @@ namespace DevExpress.XtraWizard
         public int Add(BaseWizardPage page) { if (List.Contains(page)) return List.IndexOf(page); return List.Add(page); }
         public void AddRange(BaseWizardPage[] pages) { foreach (var p in pages) Add(p); }
         public void Insert(int index, BaseWizardPage page) { List.Insert(index, page); }
-        public void Remove(BaseWizardPage page) { List.Remove(page); }
+        public void Remove(BaseWizardPage page) { if (List.Contains(page)) List.Remove(page); }
         public bool Contains(BaseWizardPage page) { return List.Contains(page); }
         public int IndexOf(BaseWizardPage page) { return List.IndexOf(page); }
         protected override void OnInsertComplete(int index, object value) { owner.PageAdded((BaseWizardPage)value); }

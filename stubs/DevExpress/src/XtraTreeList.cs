@@ -679,7 +679,7 @@ namespace DevExpress.XtraTreeList.Nodes
         public TreeListNode Add(object nodeData) { var t = Tree; return t == null ? null : t.AppendNode(nodeData, ParentNode); }
         public TreeListNode Add(params object[] nodeData) { var t = Tree; return t == null ? null : t.AppendNode(nodeData, ParentNode); }
         public void Add(TreeListNode node) { node.Owner?.nodes.Remove(node); AddCore(node); Tree?.NodeChanged(); }
-        public void Remove(TreeListNode node) { nodes.Remove(node); }
+        public void Remove(TreeListNode node) { node.Owner?.nodes.Remove(node); }
         public void Clear() { nodes.Clear(); }
         public int IndexOf(TreeListNode node) { return nodes.IndexOf(node); }
         public bool Contains(TreeListNode node) { return nodes.Contains(node); }

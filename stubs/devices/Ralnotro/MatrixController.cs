@@ -15,12 +15,13 @@ namespace StandIns.Ralnotro
         const byte OpenBin = 0x05, OpenAllBins = 0x06, OpenSingleDrawer = 0x0A, Reset = 0x1E, StatusRequest = 0x2D,
             ClearBuffer = 0x2E, CtrlVersionRequest = 0x2F, PreOpenGridBins = 0x3A, OpenGridCompartments = 0x3B,
             DrawersStatusRequest = 0x49;
-        const byte Ready = 0x3C, DrawerOpen = 0x3D, DrawerClosed = 0x3E, Reject = 0x46, Error = 0x47, Status = 0x50,
+        const byte Ready = 0x3C, DrawerOpen = 0x3D, DrawerClosed = 0x3E, DrawerRemainedClosed = 0x41, Reject = 0x46, Error = 0x47, Status = 0x50,
             CtrlVersion = 0x51, DrawersStatus = 0x59;
         public const byte Version = 1, CpuFirmware = 2, DistFirmware = 3;
 
         readonly TcpListener listener;
         readonly bool[] open;
+        readonly HashSet<int> leftShut = new HashSet<int>();
         readonly List<byte> unacked = new List<byte>();
         readonly object sync = new object();
         Stream stream;
@@ -49,6 +50,12 @@ namespace StandIns.Ralnotro
                 open[drawer] = false;
                 SendData(DrawerClosed, drawer, 0, 0);
             }
+        }
+
+        /// <summary>Nobody pulls the drawer once it is released: the controller reports DrawerRemainedClosed.</summary>
+        public void LeaveShut(int drawer)
+        {
+            lock (sync) leftShut.Add(drawer);
         }
 
         void AcceptLoop()
@@ -108,6 +115,7 @@ namespace StandIns.Ralnotro
                     if (drawer >= open.Length) SendReject(drawer, 2);
                     else if (open[drawer]) SendReject(drawer, 5);
                     else if (Array.IndexOf(open, true) >= 0) SendReject(drawer, 4);
+                    else if (leftShut.Contains(drawer)) SendData(DrawerRemainedClosed, drawer, 0, 0);
                     else { open[drawer] = true; SendData(DrawerOpen, drawer, 0, 0); }
                     break;
                 case OpenBin:

@@ -1,5 +1,6 @@
 // Console host of the Matrix/FlipTop controller stand-in: MatrixControllerStandIn.exe [port=8001] [drawers=16].
-// Type "close N" to shut drawer N (the controller then reports DrawerClosed), "quit" to stop.
+// Type "close N" to shut drawer N (the controller then reports DrawerClosed), "leave N" so that nobody pulls
+// drawer N when it is released (DrawerRemainedClosed), "quit" to stop.
 using System;
 
 namespace StandIns.Ralnotro
@@ -19,6 +20,7 @@ namespace StandIns.Ralnotro
                 {
                     string[] w = input.Split(' ');
                     if (w.Length == 2 && w[0] == "close") controller.CloseDrawer(int.Parse(w[1]));
+                    if (w.Length == 2 && w[0] == "leave") controller.LeaveShut(int.Parse(w[1]));
                 }
             }
         }

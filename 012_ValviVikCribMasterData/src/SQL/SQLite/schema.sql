@@ -1084,7 +1084,9 @@ CREATE TABLE IF NOT EXISTS "PO" (
   "SiteID" TEXT,
   "SalesTaxPercent" NUMERIC,
   "EMailAddress" TEXT,
-  "PODate" DATETIME
+  "PODate" DATETIME,
+  "Terms" TEXT,
+  "Shipping" TEXT
 );
 
 CREATE TABLE IF NOT EXISTS "PODETAIL" (
@@ -1116,7 +1118,8 @@ CREATE TABLE IF NOT EXISTS "PODETAIL" (
   "User4" TEXT,
   "User5" TEXT,
   "User6" TEXT,
-  "ReceivedToCribBin" TEXT
+  "ReceivedToCribBin" TEXT,
+  "Crib" INTEGER
 );
 
 CREATE TABLE IF NOT EXISTS "POStatus" (

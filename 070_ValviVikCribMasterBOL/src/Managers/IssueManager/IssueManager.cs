@@ -16,7 +16,7 @@ namespace ValviVik.CribMaster.BOL.Managers.IssueManager
     /// warn (Options/OverdueItems 1) or stop (2) the issue.
     /// </summary>
     [Serializable]
-    public class IssueManager : BusinessBase<IssueManager>, IUserTableDataCache
+    public class IssueManager : BusinessBase<IssueManager>, IUserTableDataCache, IUserValuePrefix
     {
         /// <summary>What overdue checkouts do to an issue (Options/OverdueItems).</summary>
         public enum OverdueOptionType
@@ -193,12 +193,12 @@ namespace ValviVik.CribMaster.BOL.Managers.IssueManager
         }
 
         /// <summary>
-        /// Prints the labels of a batch: once for each crib of the bins, the printer given the
-        /// record filter of the batch's TRANS rows in that crib.
+        /// Prints the labels of a batch's serialized or kit items: once for each crib of those bins,
+        /// the printer given the record filter of the batch's TRANS rows in that crib.
         /// </summary>
         public static void PrintIssueLabels(IEnumerable<IssueBin> bins, int batchId, Action<string, int> print)
         {
-            foreach (int crib in bins.Where(b => !string.IsNullOrEmpty(b.CribBin)).Select(b => STATION.CribOf(b.CribBin)).Distinct())
+            foreach (int crib in bins.Where(b => !string.IsNullOrEmpty(b.CribBin) && (b.IsFlagSet(IssueBinFlags.IsSerialized) || b.ItemType == ItemTypes.Kit)).Select(b => STATION.CribOf(b.CribBin)).Distinct())
                 print(string.Format("{{TRANS.BatchID}} = {0} AND {{TRANS.Crib}} = {1}", batchId, crib), crib);
         }
 
@@ -237,6 +237,13 @@ namespace ValviVik.CribMaster.BOL.Managers.IssueManager
         {
             get { return _woNo; }
             set { if (_woNo != value) { _woNo = value; PropertyHasChanged("WONo"); OnChanged(WorkOrderChanged); } }
+        }
+
+        /// <summary>The user fields are the issue's own User1..User6, with no prefix.</summary>
+        [System.ComponentModel.Browsable(false)]
+        public string UserValuePrefix
+        {
+            get { return string.Empty; }
         }
 
         public string User1 { get { return _user1; } set { if (_user1 != value) { _user1 = value; UserFieldChanged("User1"); } } }
@@ -334,7 +341,12 @@ namespace ValviVik.CribMaster.BOL.Managers.IssueManager
             get
             {
                 if (!_userTableDataCache.IsLoaded)
+                {
+                    // The loader reads the cache back through this property, so it counts as
+                    // loaded from the start.
+                    _userTableDataCache.IsLoaded = true;
                     UserTableInfo.LoadUserTableDataCache(this);
+                }
                 return _userTableDataCache;
             }
         }

@@ -17,7 +17,7 @@ namespace ValviVik.CribMaster.BOL.Managers.IssueManager
     /// transaction instead of marking it cancelled.
     /// </summary>
     [Serializable]
-    public class TransactionCanceller : TransactionableObject<TransactionCanceller>
+    public class TransactionCanceller : TransactionableObject<TransactionCanceller>, IUserValuePrefix
     {
         private TRANS _trans;
 
@@ -97,6 +97,15 @@ namespace ValviVik.CribMaster.BOL.Managers.IssueManager
         public string IssuedTo { get { return _trans.IssuedTo; } }
         public int? TransUsage { get { return _trans.TransUsage; } }
         public short? RepairCalCycle { get { return _trans.RepairCalCycle; } }
+
+        /// <summary>The transaction's user fields, shown read-only beside the cancel.</summary>
+        public string UserValuePrefix { get { return string.Empty; } }
+        public string User1 { get { return _trans.User1; } }
+        public string User2 { get { return _trans.User2; } }
+        public string User3 { get { return _trans.User3; } }
+        public string User4 { get { return _trans.User4; } }
+        public string User5 { get { return _trans.User5; } }
+        public string User6 { get { return _trans.User6; } }
 
         /// <summary>The checkout the issue made, while it still holds the quantity cancelled; null otherwise.</summary>
         private CHECKOUT FindCheckout()

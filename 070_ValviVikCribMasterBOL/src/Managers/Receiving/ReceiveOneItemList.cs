@@ -12,8 +12,8 @@ namespace ValviVik.CribMaster.BOL.Managers.Receiving
     /// <summary>
     /// Which purchase order lines are to be received: the lines not yet received, of the current
     /// crib unless AllCribs. The filter names the columns of the receive list (ID, PONUMBER,
-    /// ITEM, CRIBBIN, CRIB, QUANTITY, RECEIVED). Saved, it receives its lines (those added and
-    /// those of ReceiveList): the received quantity goes into the line's bin (or its alternate
+    /// ITEM, CRIBBIN, CRIB, QUANTITY, RECEIVED). Saved, it receives the lines of
+    /// ReceiveList (Add appends to it): the received quantity goes into the line's bin (or its alternate
     /// bin) with a RECEIVE transaction, and the line's open quantity drops by it; a line with
     /// nothing left open, or marked complete, is closed.
     /// </summary>
@@ -22,8 +22,7 @@ namespace ValviVik.CribMaster.BOL.Managers.Receiving
     {
         public const string ReceiveType = "RECEIVE";
 
-        private readonly List<ReceiveOneItem> _items = new List<ReceiveOneItem>();
-        private ReceiveOneItemList _receiveList;
+        private ReceiveOneItemList _receiveList = new ReceiveOneItemList();
 
         private ReceiveSelector()
         {
@@ -98,13 +97,13 @@ namespace ValviVik.CribMaster.BOL.Managers.Receiving
 
         public void Add(ReceiveOneItem item)
         {
-            _items.Add(item);
-            PropertyHasChanged("Items");
+            _receiveList.Add(item);
+            PropertyHasChanged("ReceiveList");
         }
 
         public override void Update(TransactionContext transaction)
         {
-            var items = new List<ReceiveOneItem>(_items);
+            var items = new List<ReceiveOneItem>();
             if (_receiveList != null)
                 items.AddRange(_receiveList);
             string employee = EMPLOYEE.GetCurrentUserId();

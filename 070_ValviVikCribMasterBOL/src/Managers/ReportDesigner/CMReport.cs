@@ -81,6 +81,15 @@ namespace ValviVik.CribMaster.BOL.Managers.ReportDesigner
             }
         }
 
+        /// <summary>
+        /// Prepares the report engine for an Oracle suite database. The report engine here (the
+        /// stand-in under stubs/Stimulsoft) reads every database through the connection string that
+        /// SetupStimulsoftConnection gives each report, so there is nothing to register.
+        /// </summary>
+        public static void SetupStimulsoftForOracle()
+        {
+        }
+
         /// <summary>Points the report at the suite database (connection "Base").</summary>
         public static void SetupStimulsoftConnection(Stimulsoft.Report.StiReport report)
         {

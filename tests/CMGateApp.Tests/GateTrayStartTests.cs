@@ -1,0 +1,74 @@
+using System;
+using System.Diagnostics;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using CMGateApp;
+using Xunit;
+
+namespace CMGateApp.Tests
+{
+    /// <summary>J107 start (needs a display: xvfb-run -a). Expects no CMGateService installed on this machine.</summary>
+    public class GateTrayStartTests
+    {
+        static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+        }
+
+        /// <summary>The first open form that is not of the given types; 20 s at most.</summary>
+        static Form WaitForFormOtherThan(Thread ui, params Type[] not)
+        {
+            var clock = Stopwatch.StartNew();
+            while (clock.Elapsed < TimeSpan.FromSeconds(20) && ui.IsAlive)
+            {
+                try
+                {
+                    Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => !not.Contains(f.GetType()) && f.IsHandleCreated && f.Visible);
+                    if (form != null)
+                        return form;
+                }
+                catch (InvalidOperationException) { }
+                Thread.Sleep(100);
+            }
+            throw new TimeoutException("no window showed");
+        }
+
+        [Fact]
+        public void The_tray_starts_asks_to_install_the_missing_service_and_exits_from_its_menu()
+        {
+            Exception error = null;
+            var ui = new Thread(() => { try { typeof(CMGateTray).Assembly.EntryPoint.Invoke(null, null); } catch (Exception ex) { error = ex; } });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.Start();
+
+            // The first status check, in the tray's constructor, finds the service missing and asks.
+            Form question = WaitForFormOtherThan(ui, typeof(CMGateTray));
+            Assert.Equal("Install CribMaster MGate Service?", question.Text);
+            question.Invoke(new Action(() => question.DialogResult = DialogResult.No));
+
+            var clock = Stopwatch.StartNew();
+            CMGateTray tray = null;
+            while (tray == null && clock.Elapsed < TimeSpan.FromSeconds(20))
+            {
+                tray = Application.OpenForms.OfType<CMGateTray>().FirstOrDefault(f => f.IsHandleCreated);
+                Thread.Sleep(100);
+            }
+            Assert.NotNull(tray);
+            tray.Invoke(new Action(() =>
+            {
+                var icon = Field<NotifyIcon>(tray, "trayIcon");
+                Assert.True(icon.Visible);
+                Assert.Equal("CribMaster MGate Service is not installed", icon.Text);
+                var menu = Field<ContextMenu>(tray, "trayMenu");
+                Assert.Same(menu, icon.ContextMenu);
+                Assert.False(menu.MenuItems[0].Enabled);
+                // Exit: with no service running the tray closes without asking.
+                menu.MenuItems[2].PerformClick();
+            }));
+            Assert.True(ui.Join(TimeSpan.FromSeconds(20)));
+            Assert.Null(error);
+        }
+    }
+}

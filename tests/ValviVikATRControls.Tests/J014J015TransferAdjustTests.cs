@@ -1,0 +1,31 @@
+using ValviVik.ATR.BOL;
+using ValviVik.ATR.Controls;
+using Xunit;
+
+namespace ValviVikATRControls.Tests
+{
+    /// <summary>
+    /// J014/J015: completing transfers, adjusting and counting bins are offered in admin mode
+    /// only while the kiosk is connected, and the kiosk connects (DataUploader's connect step)
+    /// only after the licence check passes. The licence stays in force here, so the connect
+    /// attempt stops at the refusal and admin mode offers none of these screens.
+    /// </summary>
+    public class J014J015TransferAdjustTests
+    {
+        [Fact]
+        public void J014_J015_AnUnlicensedKioskOffersNoTransferAdjustOrCountScreens()
+        {
+            using (new J01xKiosk())
+            {
+                DataUploader.UploadPendingTransactions(true, null);
+
+                Assert.False(LicenseHelper.CheckLicense());
+                Assert.False(ATRLiteManager.Connected);
+                var offered = UIController.Global.GetAvailableTransitions(UIController.States.AdminMode);
+                Assert.DoesNotContain(UIController.Transitions.ShowTransfer, offered);
+                Assert.DoesNotContain(UIController.Transitions.ShowAdjust, offered);
+                Assert.DoesNotContain(UIController.Transitions.ShowCount, offered);
+            }
+        }
+    }
+}

@@ -1,0 +1,108 @@
+using System;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using DevExpress.Utils.Menu;
+using DevExpress.XtraGrid.Menu;
+using DevExpress.XtraGrid.Views.Grid;
+using ValviVik.CribMaster.BOL.WxUser;
+using ValviVik.CribMaster.Data;
+using ValviVik.CribMaster.Data.Util;
+using ValviVik.CribMaster.UI;
+using ValviVik.CribMaster.UI.Commands;
+using ValviVik.CribMaster.UI.ContextMenus;
+using ValviVik.CribMaster.UI.Controls;
+using ValviVik.CribMaster.UI.Mdi;
+using ValviVik.CribMaster.UI.Util;
+using Xunit;
+
+namespace ValviVikCribMasterUI.Tests
+{
+    /// <summary>
+    /// J053: a business table browsed in its object list, its rows edited, created and deleted
+    /// through the row's context menu and property pages, as the desktop client runs them behind
+    /// its licence check (the menu's commands are run from the command table).
+    /// </summary>
+    public class J053ObjectListTests
+    {
+        private static DXMenuItem RowMenuItem(GridView view, object row, string caption)
+        {
+            var menu = new GridViewMenu(view) { Tag = row };
+            WxContextMenuManager.AddMenuItems(row.GetType(), menu);
+            return menu.Items.Cast<DXMenuItem>().Single(i => i.Caption == caption);
+        }
+
+        private static void Run(string command, DXMenuItem item)
+        {
+            Assert.True(item.Enabled);
+            Dispatcher.CommandTable[command].Invoke(item, item.Tag);
+        }
+
+        [Fact]
+        public void CraftCodesAreListedEditedCreatedAndDeleted()
+        {
+            TestDatabase.EnsureCreated();
+            TestDatabase.Execute("INSERT INTO CraftCode (CraftCode, CraftDescription) VALUES ('C531', 'Welder'), ('C532', 'Fitter')");
+            WxPrincipal.Login(WxIdentity.GetATRIdentity(WxIdentity.SuperUserId, "Superuser"));
+            Dispatcher.Enabled = true;
+            // The PM tables stay shut: their lists need the PM licence, which is refused.
+            Assert.False(Dispatcher.IsEnabled("WorkOrderList", null));
+            Assert.True(Dispatcher.IsEnabled("CraftCodeList", null));
+            // As the client does once its database is open (WxSystem.LoadDataSource).
+            if (!ValviVik.CribMaster.BOL.ContextHelper.CustomFieldManager.IsInitialized)
+                ValviVik.CribMaster.BOL.ContextHelper.CustomFieldManager.Initialize(SchemaCategory.Base);
+
+            Exception screenError = null;
+            ThreadExceptionEventHandler onError = (s, e) => screenError = screenError ?? e.Exception;
+            Application.ThreadException += onError;
+            try
+            {
+                using (var main = new Form { IsMdiContainer = true })
+                using (var tabs = new DevExpress.XtraTabbedMdi.XtraTabbedMdiManager { MdiParent = main })
+                {
+                    var dialogs = new System.Text.StringBuilder();
+                    using (J054IssueReturnTests.Answer(DialogResult.Cancel, dialogs)) // an unexpected dialog is noted and closed
+                    {
+                        UIController.Attach(main, tabs);
+                        main.Show();
+
+                        // Browse: the list shows the table's rows.
+                        Dispatcher.CommandTable["CraftCodeList"].Invoke(null, null);
+                        var listPage = tabs.SelectedPage;
+                        var view = (GridView)J054IssueReturnTests.Descendants(listPage.MdiChild).OfType<WxGrid>().First().MainView;
+                        var rows = Enumerable.Range(0, view.RowCount).Select(i => view.GetRow(i)).OfType<CraftCode>().ToList();
+                        Assert.Equal(new[] { "C531", "C532" }, rows.Select(r => r.CraftCodeMember).Where(c => c.StartsWith("C53")).OrderBy(c => c));
+
+                        // Edit: the row's property page opens; the change is saved when the user goes back to the list.
+                        Run("PropertyPageByKey", RowMenuItem(view, rows.Single(r => r.CraftCodeMember == "C531"), "Edit Properties"));
+                        var page = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<PropertyPageControl>().Single().BindingSource;
+                        ((CraftCode)page.Current).CraftDescription = "Pipe welder";
+                        tabs.SelectedPage = listPage;
+                        Assert.Equal("Pipe welder", TestDatabase.Scalar("SELECT CraftDescription FROM CraftCode WHERE CraftCode = 'C531'"));
+
+                        // Create: New entry opens an empty page; it is saved the same way.
+                        Run("NewObject:CraftCode", RowMenuItem(view, rows[0], "New entry"));
+                        page = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<PropertyPageControl>().Single().BindingSource;
+                        ((CraftCode)page.Current).CraftCodeMember = "C533";
+                        ((CraftCode)page.Current).CraftDescription = "Rigger";
+                        tabs.SelectedPage = listPage;
+                        Assert.Equal("Rigger", TestDatabase.Scalar("SELECT CraftDescription FROM CraftCode WHERE CraftCode = 'C533'"));
+
+                        // Delete: the row's Delete asks on its own page; Delete there removes it.
+                        Run("DeleteObjectRecord", RowMenuItem(view, rows.Single(r => r.CraftCodeMember == "C532"), "Delete"));
+                        var confirm = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<DeleteRecordConfirmation>().Single();
+                        J054IssueReturnTests.Descendants(confirm).OfType<Button>().Single(b => b.Text == "Delete").PerformClick();
+                        Assert.Equal(0L, TestDatabase.Scalar("SELECT COUNT(*) FROM CraftCode WHERE CraftCode = 'C532'"));
+                        Assert.Equal(2L, TestDatabase.Scalar("SELECT COUNT(*) FROM CraftCode WHERE CraftCode LIKE 'C53%'"));
+                        Assert.True(dialogs.Length == 0, dialogs.ToString());
+                    }
+                }
+            }
+            finally
+            {
+                Application.ThreadException -= onError;
+            }
+            Assert.Null(screenError);
+        }
+    }
+}

@@ -1,0 +1,76 @@
+using System;
+using ValviVik.CribMaster.BOL;
+using ValviVik.CribMaster.UI.Controls;
+using Xunit;
+
+namespace ValviVikCribMasterUI.Tests
+{
+    /// <summary>
+    /// J056 receiving: the Receive Items screen (ReceiveItemsControl, as the "ReceiveItems" command
+    /// makes it) lists the open PO lines of the crib and, on Receive, the BOL ReceiveSelector puts
+    /// the received quantity into the line's bin and closes the line.
+    /// </summary>
+    public class J056ReceivingTests
+    {
+        [Fact]
+        public void J056_ReceiveItems_ReceiveMovesQuantityIntoBinAndClosesLine()
+        {
+            J055PurchasingTests.SignIn();
+            TestDatabase.Execute("INSERT OR REPLACE INTO Crib (Crib, Name, SiteID) VALUES (56, 'J056', 'S56')");
+            ContextHelper.CurrentCrib = 56;
+            TestDatabase.Execute("INSERT OR REPLACE INTO STATION (CribBin, Crib, Bin, Item, BinQuantity) VALUES ('56-A', 56, 'A', 'I56', 1)");
+            TestDatabase.Execute("INSERT INTO PO (VendorNumber, POStatusNo, Type) VALUES ('V56', 1, 0)");
+            object poNumber = TestDatabase.Scalar("SELECT MAX(PONumber) FROM PO");
+            TestDatabase.Execute("INSERT INTO PODETAIL (PONumber, Item, Quantity, CribBin, VendorNumber) VALUES (@p0, 'I56', 4, '56-A', 'V56')", poNumber);
+            object lineId = TestDatabase.Scalar("SELECT MAX(ID) FROM PODETAIL");
+
+            using (var dialogs = new J055PurchasingTests.DialogCloser())
+            using (var control = new ReceiveItemsControl())
+            {
+                IntPtr handle = control.Handle; // binds as when the tab shows it
+                // Each listed line comes in whole unless the user types less.
+                ((DevExpress.XtraBars.BarItem)J055PurchasingTests.Field(control, "barItemReceive")).PerformClick();
+                Assert.Empty(dialogs.Texts);
+            }
+
+            Assert.Equal(5L, TestDatabase.Scalar("SELECT BinQuantity FROM STATION WHERE CribBin = '56-A'"));
+            Assert.NotNull(TestDatabase.Scalar("SELECT Received FROM PODETAIL WHERE ID = @p0", lineId) as DateTime?);
+        }
+
+        [Fact]
+        public void J056_ASNList_ReceiveASNsReceivesTheLinkedPOLines()
+        {
+            J055PurchasingTests.SignIn();
+            TestDatabase.Execute("INSERT OR REPLACE INTO Crib (Crib, Name, SiteID) VALUES (57, 'J056b', 'S57')");
+            ContextHelper.CurrentCrib = 57;
+            TestDatabase.Execute("INSERT OR REPLACE INTO STATION (CribBin, Crib, Bin, Item, BinQuantity) VALUES ('57-A', 57, 'A', 'I57', 0)");
+            TestDatabase.Execute("INSERT INTO PO (VendorNumber, POStatusNo, Type) VALUES ('V57', 1, 0)");
+            object poNumber = TestDatabase.Scalar("SELECT MAX(PONumber) FROM PO");
+            TestDatabase.Execute("INSERT INTO PODETAIL (PONumber, Item, Quantity, CribBin, VendorNumber) VALUES (@p0, 'I57', 3, '57-A', 'V57')", poNumber);
+            object lineId = TestDatabase.Scalar("SELECT MAX(ID) FROM PODETAIL");
+            TestDatabase.Execute("INSERT INTO ASN (RecordType, PackingListNumber, VendorNumber) VALUES (1, 5701, 'V57')");
+            object asnId = TestDatabase.Scalar("SELECT MAX(ASNID) FROM ASN");
+            TestDatabase.Execute("INSERT INTO ASNDETAIL (ASNID, PODOriginalSeqNo, Quantity, UnitCost, CurrentStatus) VALUES (@p0, @p1, 3, 1.25, 1)", asnId, lineId);
+
+            using (var dialogs = new J055PurchasingTests.DialogCloser())
+            using (var control = new ASNListControl())
+            using (var form = new System.Windows.Forms.Form())
+            {
+                form.Controls.Add(control);
+                form.Show(); // loads the ASNs and their lines
+                ((System.Windows.Forms.Control)J055PurchasingTests.Field(control, "asnDetailGrid")).Focus(); // the user goes to the lines
+                System.Windows.Forms.Application.DoEvents();
+                ((DevExpress.XtraBars.BarItem)J055PurchasingTests.Field(control, "chooseAllButton")).PerformClick();
+                // The toolbar is worked out again when the user moves between the grids.
+                ((System.Windows.Forms.Control)J055PurchasingTests.Field(control, "asnGrid")).Focus();
+                ((System.Windows.Forms.Control)J055PurchasingTests.Field(control, "asnDetailGrid")).Focus();
+                System.Windows.Forms.Application.DoEvents();
+                ((DevExpress.XtraBars.BarItem)J055PurchasingTests.Field(control, "receiveASNsButton")).PerformClick();
+                Assert.Empty(dialogs.Texts);
+            }
+
+            Assert.Equal(3L, TestDatabase.Scalar("SELECT BinQuantity FROM STATION WHERE CribBin = '57-A'"));
+            Assert.NotNull(TestDatabase.Scalar("SELECT Received FROM PODETAIL WHERE ID = @p0", lineId) as DateTime?);
+        }
+    }
+}

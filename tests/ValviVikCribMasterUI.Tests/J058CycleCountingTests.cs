@@ -1,0 +1,79 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Csla.WORMapper;
+using DevExpress.XtraBars;
+using ValviVik.CribMaster.BOL;
+using ValviVik.CribMaster.BOL.WxUser;
+using ValviVik.CribMaster.Data;
+using ValviVik.CribMaster.UI;
+using ValviVik.CribMaster.UI.Controls;
+using ValviVik.CribMaster.UI.Forms;
+using Xunit;
+
+namespace ValviVikCribMasterUI.Tests
+{
+    public class J058CycleCountingTests
+    {
+        private static long Scalar(string sql, params object[] values)
+        {
+            return Convert.ToInt64(TestDatabase.Scalar(sql, values));
+        }
+
+        private static T Field<T>(CycleCountingControl control, string name)
+        {
+            return (T)typeof(CycleCountingControl).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(control);
+        }
+
+        /// <summary>
+        /// The Cycle Counting screen: Auto Schedule All Cribs writes the count list of a crib set
+        /// to schedule itself and the grid lists it; the user enters a count that differs and
+        /// chooses Adjust, which the licence check refuses, so the bin keeps its quantity.
+        /// </summary>
+        [Fact]
+        public void CycleCountingSchedulesCountsAndPostsBehindTheLicence()
+        {
+            TestDatabase.Execute("INSERT INTO Crib (Crib, Name) VALUES (58, 'Crib 58')");
+            TestDatabase.Execute("INSERT INTO CycleCountSettings (Crib, AutoScheduleOption) VALUES (58, 1)");
+            TestDatabase.Execute("INSERT INTO INVENTRY (ItemNumber) VALUES ('J58IT')");
+            TestDatabase.Execute("INSERT INTO STATION (CribBin, Crib, Item, BinQuantity) VALUES ('58-A1', 58, 'J58IT', 4), ('58-A2', 58, 'J58IT', 3)");
+            WxPrincipal.Login(WxIdentity.GetATRIdentity("J58EMP", "Jo"));
+            if (!ContextHelper.CustomFieldManager.IsInitialized)
+                ContextHelper.CustomFieldManager.Initialize(SchemaCategory.Base); // as the client does on opening the database
+
+            using (var form = new Form())
+            {
+                var control = new CycleCountingControl { Dock = DockStyle.Fill };
+                form.Controls.Add(control);
+                form.Show();
+                Application.DoEvents();
+
+                Field<BarItem>(control, "autoScheduleAllCribsButton").PerformClick();
+                Application.DoEvents();
+                Assert.Equal(2, Scalar("SELECT COUNT(*) FROM ItemInventory WHERE Crib = 58 AND BinQuantity IS NOT NULL AND DateReconciled IS NULL"));
+
+                WxGrid grid = Field<WxGrid>(control, "itemInventoryGrid");
+                var counts = ((BindingSource)grid.DataSource).DataSource as WORMapperEditableRootList<ItemInventory>;
+                Assert.NotNull(counts);
+                ItemInventory a1 = counts.Single(c => c.CribBin == "58-A1");
+                a1.BinCount = 6;
+                grid.MainGridView.ClearSelection();
+                grid.MainGridView.SelectRow(grid.MainGridView.FindRowHandleByRowObject(a1));
+
+                bool licenceAsked = false;
+                J057InventoryMaintenanceTests.AnswerDialogs(() => control.Adjust(control, EventArgs.Empty), f =>
+                {
+                    if (!(f is LicenseNotificationForm))
+                        return false;
+                    licenceAsked = true;
+                    f.DialogResult = DialogResult.Cancel;
+                    return true;
+                });
+                Assert.True(licenceAsked);
+                Assert.Equal(4, Scalar("SELECT BinQuantity FROM STATION WHERE CribBin = '58-A1'"));
+                form.Close();
+            }
+        }
+    }
+}
