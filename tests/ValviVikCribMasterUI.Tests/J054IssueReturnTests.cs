@@ -23,6 +23,8 @@ namespace ValviVikCribMasterUI.Tests
         /// <summary>Answers the modal dialogs: the first choice of a MultiChoiceForm, else the given result (noting a message box's text in seen).</summary>
         internal static System.Windows.Forms.Timer Answer(DialogResult result, System.Text.StringBuilder seen = null)
         {
+            // what earlier steps left queued is handled first: under Mono it could end the next dialog's modal loop before it is answered
+            Application.DoEvents();
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {

@@ -76,6 +76,8 @@ namespace ValviVikCribMasterUI.Tests
 
             public DialogCloser()
             {
+                // what earlier steps left queued is handled first: under Mono it could end the next dialog's modal loop before it is answered
+                Application.DoEvents();
                 _timer.Tick += (s, e) =>
                 {
                     foreach (Form f in Application.OpenForms.Cast<Form>().Where(x => x.Modal).ToList())

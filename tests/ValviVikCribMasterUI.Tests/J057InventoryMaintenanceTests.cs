@@ -16,6 +16,8 @@ namespace ValviVikCribMasterUI.Tests
         /// </summary>
         internal static void AnswerDialogs(Action run, Func<Form, bool> answer)
         {
+            // what earlier steps left queued is handled first: under Mono it could end the next dialog's modal loop before it is answered
+            Application.DoEvents();
             string unexpected = null;
             var answered = new System.Collections.Generic.HashSet<Form>();
             var timer = new Timer { Interval = 50 };
