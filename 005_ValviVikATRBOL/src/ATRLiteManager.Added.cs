@@ -37,6 +37,8 @@ namespace ValviVik.ATR.BOL
                 if (pair.Crib == ClientCrib)
                     MachineManager.GlobalManager.ClientMachine = machine;
             }
+            // The machines ask for their crib's bins; the kiosk's local STATION table holds them.
+            MachineManager.GlobalManager.CribBinProvider = crib => Csla.WORMapper.WORMapperBusinessBase<STATION>.GetList("CRIB = {0}", "", crib).Select(s => s.CribBin).ToList();
             MachineManager.GlobalManager.Initialize();
             ATRLiteRFID.InitializeRFID();
             BeginTimedSync();
