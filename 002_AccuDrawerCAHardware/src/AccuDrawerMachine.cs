@@ -658,7 +658,7 @@ namespace AccuDrawerCAHardware
             // the drawer for a further take.
             if (_issuing)
             {
-                if (obj == SwitchState.OPEN)
+                if (obj == SwitchState.Open)
                 {
                     _someoneOpenedDoor = true;
                     TagReader.StopHarvesting();

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using GenericLLRPTagReader;
+using ImpinjRFIDReader;
 using StandIns.LLRP;
 using ValviVik.ATR.Hardware;
 using ValviVik.ATR.MachineManagement.Hardware;
@@ -14,16 +15,12 @@ using Xunit;
 namespace GenericLLRPTagReader.Tests
 {
     /// <summary>
-    /// J102: AbstractLLRPTagReader against the LLRP reader stand-in. Each test's reader sits on a loopback
-    /// address of its own (port 5084), so a disposed driver's timers never reach another test's reader.
+    /// J102: AbstractLLRPTagReader, as the suite's reader Revolution44, against the LLRP reader stand-in. Each test's
+    /// reader sits on a loopback address of its own (port 5084), so a disposed driver's timers never reach another
+    /// test's reader.
     /// </summary>
     public class LLRPTagReaderTests
     {
-        /// <summary>The concrete reader of the suite is missing; the abstract driver needs no more than this.</summary>
-        class TestReader : AbstractLLRPTagReader
-        {
-        }
-
         const string EpcA = "E20034120000000000000A01";
         const string EpcB = "E20034120000000000000B02";
 
@@ -44,7 +41,7 @@ namespace GenericLLRPTagReader.Tests
             {
                 device.AddTag(EpcA, LLRPReader.TextToWords("SN1001|PN-A"), antenna: 2, rssi: -51);
                 device.AddTag(EpcB, new ushort[0], antenna: 1);
-                var reader = new TestReader { IpAddress = "127.0.0.2" };
+                var reader = new Revolution44 { IpAddress = "127.0.0.2" };
                 try
                 {
                     var seen = new ConcurrentDictionary<string, RFIDTagInfo>();
@@ -87,7 +84,7 @@ namespace GenericLLRPTagReader.Tests
         {
             using (var device = new LLRPReader("127.0.0.3"))
             {
-                var reader = new TestReader { IpAddress = "127.0.0.3", TransmitPowerIndex = LLRPReader.PowerLevels + 1 };
+                var reader = new Revolution44 { IpAddress = "127.0.0.3", TransmitPowerIndex = LLRPReader.PowerLevels + 1 };
                 try
                 {
                     var refused = Assert.Throws<Exception>(() => reader.Initialize());
@@ -109,8 +106,8 @@ namespace GenericLLRPTagReader.Tests
             using (var live = new LLRPReader("127.0.0.4"))
             using (var silent = new LLRPReader("127.0.0.5") { SendKeepalives = false })
             {
-                var liveReader = new TestReader { IpAddress = "127.0.0.4" };
-                var silentReader = new TestReader { IpAddress = "127.0.0.5" };
+                var liveReader = new Revolution44 { IpAddress = "127.0.0.4" };
+                var silentReader = new Revolution44 { IpAddress = "127.0.0.5" };
                 try
                 {
                     Assert.True(liveReader.Initialize());
@@ -140,7 +137,7 @@ namespace GenericLLRPTagReader.Tests
                 var untouched = LLRPReader.TextToWords("KEEP ME");
                 device.AddTag(EpcA, LLRPReader.TextToWords("OLD"));
                 device.AddTag(EpcB, untouched);
-                var reader = new TestReader { IpAddress = "127.0.0.6" };
+                var reader = new Revolution44 { IpAddress = "127.0.0.6" };
                 try
                 {
                     var results = new BlockingCollection<TagWriteResultArgs>();

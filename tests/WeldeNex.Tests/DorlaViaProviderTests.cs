@@ -5,17 +5,22 @@ using System.Threading;
 using LPRManagement;
 using Newtonsoft.Json.Linq;
 using StandIns.DorlaVia;
+using StandIns.LLRP;
 using Xunit;
 
 namespace WeldeNex.Tests
 {
     /// <summary>
-    /// The DorlaVia stand-in on two free loopback ports, and the LPR engine started with the
-    /// WeldeNex provider (App.config LprProviderDll).
+    /// The DorlaVia stand-in on two free loopback ports, the LLRP reader stand-in that its device
+    /// list names, and the LPR engine started with the WeldeNex provider (App.config LprProviderDll).
     /// </summary>
     public class CloudFixture : IDisposable
     {
         public readonly DorlaViaCloud Cloud;
+        /// <summary>The reader the cloud names, an LLRP reader stand-in on a loopback address of its own.</summary>
+        public const string ReaderIp = "127.0.17.1";
+        public const string Epc = "E20034120000000000001701";
+        public readonly LLRPReader Reader = new LLRPReader(ReaderIp);
 
         public CloudFixture()
         {
@@ -37,9 +42,10 @@ namespace WeldeNex.Tests
                 DataTopic = "site7/data",
                 MonitorTopic = "site7/mon"
             };
+            Reader.AddTag(Epc, new ushort[0], antenna: 1);
             Cloud.Devices.Add(new DorlaViaCloud.Device
             {
-                IpAddress = "127.0.0.1",
+                IpAddress = ReaderIp,
                 Name = "Gate",
                 ReportingInterval = 120,
                 Antennas = new[] { new DorlaViaCloud.Antenna { AntennaPort = 1, AntennaPower = 30.0, Name = "North" } }
@@ -66,6 +72,7 @@ namespace WeldeNex.Tests
 
         public void Dispose()
         {
+            Reader.Dispose();
             Cloud.Dispose();
         }
     }
@@ -95,23 +102,18 @@ namespace WeldeNex.Tests
             Assert.Equal("LPR Service: gw1 - online", (string)JObject.Parse(_cloud.PublishedOn("site7/mon/info/lpr/gw1")[0].Payload)["Message"]);
 
             // the reader list and settings come from the cloud's device list
-            Assert.Equal(new[] { "127.0.0.1" }, GeneralOptions.GetServiceOptions(LPRManager.HostName).ReaderIps.Cast<string>());
-            var settings = LPRManagement.Properties.Settings.GetReaderSettings("127.0.0.1");
+            Assert.Equal(new[] { CloudFixture.ReaderIp }, GeneralOptions.GetServiceOptions(LPRManager.HostName).ReaderIps.Cast<string>());
+            var settings = LPRManagement.Properties.Settings.GetReaderSettings(CloudFixture.ReaderIp);
             Assert.Equal("Gate", settings.ReaderName);
             Assert.True(settings.RecordPerAntenna);
             Assert.Equal(120, settings.RecordingInterval);
             Assert.Equal("North", settings.Antenna1Name);
             Assert.StartsWith("ImpinjRFIDReader.Revolution44, ImpinjRFIDReader", settings.ReaderType);
 
-            // with a reader plug-in at hand, its tag reads go to the data topic
-            // (the engine fills in the address as it builds a reader from the list)
-            settings.IpAddress = "127.0.0.1";
-            settings.ReaderType = typeof(TestReader).AssemblyQualifiedName;
-            LPRManager.Global.AddReader(settings);
-            TestReader.Last.See("E2001234", 1, DateTime.Now);
+            // the engine built that reader type, which reads the LLRP reader's tags; they go to the data topic
             CloudFixture.WaitFor(() => _cloud.PublishedOn("site7/data/lpr/gw1").Count > 0);
-            var read = JObject.Parse(_cloud.PublishedOn("site7/data/lpr/gw1").Single().Payload);
-            Assert.Equal("E2001234", (string)read["RFIDTagNumber"]);
+            var read = JObject.Parse(_cloud.PublishedOn("site7/data/lpr/gw1").First().Payload);
+            Assert.Equal(CloudFixture.Epc, (string)read["RFIDTagNumber"]);
             Assert.Equal("GateNorth", (string)read["SourceLPRID"]);
             Assert.Equal("gw1", (string)read["SourceGateway"]);
         }
