@@ -1,7 +1,9 @@
 using System;
+using System.Configuration;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
+using AccuDrawerCAHardware;
 using log4net;
 using ValviVik.ATR.Hardware;
 
@@ -28,12 +30,7 @@ namespace ACAB
                     return;
             }
 
-            Properties.Settings settings = Properties.Settings.Default;
-            Logger.Info(string.Format("ATR Classic host {0}:{1}", settings.ATRIPAddress, settings.ATRPortTalking));
-
-            MachineManager.GlobalManager.Initialize();
-            ATRSocket atrSocket = new ATRSocket();
-            atrSocket.Initialize();
+            ATRSocket atrSocket = Start();
 
             ManualResetEvent stop = new ManualResetEvent(false);
             Console.CancelKeyPress += (sender, e) =>
@@ -46,6 +43,29 @@ namespace ACAB
             atrSocket.Dispose();
             atrSocket.CloseATRSocket();
             MachineManager.GlobalManager.Dispose();
+        }
+
+        /// <summary>
+        /// Creates the cabinet's machine, initializes the machines and connects to the ATR Classic host.
+        /// </summary>
+        public static ATRSocket Start()
+        {
+            Properties.Settings settings = Properties.Settings.Default;
+            Logger.Info(string.Format("ATR Classic host {0}:{1}", settings.ATRIPAddress, settings.ATRPortTalking));
+
+            // The cabinet: its machine reads its settings from the RFIDManagement ones (mirrored into
+            // ACAB.ini), as the kiosk gives a machine's settings its own provider before creating it.
+            AccuDrawerCAHardware.Properties.Settings cabinetSettings = AccuDrawerCAHardware.Properties.Settings.Default;
+            RFIDMgmtSettingsProvider provider = new RFIDMgmtSettingsProvider();
+            cabinetSettings.Providers.Add(provider);
+            foreach (SettingsProperty property in cabinetSettings.Properties)
+                property.Provider = provider;
+            cabinetSettings.Reload();
+            MachineManager.GlobalManager.AddMachine(new AccuDrawerMachine(), 1);
+            MachineManager.GlobalManager.Initialize();
+            ATRSocket atrSocket = new ATRSocket();
+            atrSocket.Initialize();
+            return atrSocket;
         }
     }
 }
