@@ -1,4 +1,4 @@
-// In-test stand-in for the RFID cabinet machine (002's AccuDrawerMachine is not in the build): it
+// In-test stand-in for the RFID cabinet machine (the bridge tests run without 002's reader and switches): it
 // holds the tags its reader sees, raises the door switch, and on an issue compares the tags seen
 // after the door closed with those before it, reporting the scan and the issue as the cabinet does.
 using System;
