@@ -18,6 +18,8 @@ namespace ScaleLockerMachine
         /// </summary>
         public static void Main(params string[] args)
         {
+            // The scales read the bins' offsets from the local STATION table: register its mapping (ATR) first.
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ValviVik.ATR.Data.RetrieveBase<ValviVik.ATR.Data.STATION>).TypeHandle);
             MachineManager.LogEvent += MachineManager_LogEvent;
             // Debug output goes to the same console writer as normal log output.
             MachineManager.DebugLogEvent += MachineManager_LogEvent;
@@ -140,7 +142,7 @@ namespace ScaleLockerMachine
                     var p = WeighStationMachineInterface.GetPort(port);
                     // Reads board 0001, not the 0101 and 0102 addresses that the machine probes
                     // during discovery.
-                    Console.WriteLine(new ScaleCommand(p).RequestAllWeight("0001", (s, i) => true, 0, 10, (s, i) => ScaleSize.GRAM, 1, false, (s, i) => double.NegativeInfinity));
+                    Console.WriteLine(string.Join(", ", new ScaleCommand(p).RequestAllWeight("0001", (s, i) => true, 0, 10, (s, i) => ScaleSize.GRAM, 1, false, (s, i) => double.NegativeInfinity)));
                     p.Dispose();
                 }
                 else
