@@ -318,8 +318,8 @@ namespace ValviVik.ATR.BOL
                         if (inv == null)
                             throw new NullReferenceException(string.Format(CommonResources.ATRMessage.Item_0_does_not_exist_in_the_local_DB, stat.Item));
 
-                        // set the trans type based on the quantity recorded by our scanning, if quantity is positive then it's a return, otherwise it's an issue
-                        ATRTransType transType = pio.Quantity > 0 
+                        // set the trans type based on the quantity recorded by our scanning, if quantity is negative then it's a return, otherwise it's an issue
+                        ATRTransType transType = pio.Quantity < 0 
 							? ATRTransType.Return 
 							: ((inv.ItemType == (int)ItemTypes.descr) || Settings.Default.FODCrib) 
 								? ATRTransType.DescrIssue 
@@ -356,8 +356,8 @@ namespace ValviVik.ATR.BOL
                         {
                             ATRLiteManager.Logger.InfoFormat("Saving transaction: {0}", tran);
                             ATRLiteManager.Global.AddPendingTransaction(tran);
-                            // Quantity is signed, so an issue of -3 on a bin holding 10 leaves 13
-                            // and a return of +2 leaves 8. The stock is saved only after the
+                            // Quantity is signed, so an issue of 3 on a bin holding 10 leaves 7
+                            // and a return of -2 leaves 12. The stock is saved only after the
                             // pending transaction has been added.
                             stat.BinQuantity = stat.BinQuantity.GetValueOrDefault() - pio.Quantity;
                             stat = (STATION)stat.Save();

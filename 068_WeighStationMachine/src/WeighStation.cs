@@ -99,7 +99,7 @@ namespace WeighStationMachine
 						EventLogger.Log("WeighStation door opened outside of normal session", EventLogTypes.ERROR, "WEIGHSTATION", Crib.ToString());
 					}
 			    }
-			    else if(ss == SwitchState.Shut && string.IsNullOrEmpty(ATRLiteManager.Global.CurrentEmployee))
+			    else if(ss == SwitchState.Closed && string.IsNullOrEmpty(ATRLiteManager.Global.CurrentEmployee))
 			    {
 					// If it wasn't, scan scales
 					ATRLiteManager.Global.StartIndefiniteProgressBar("Scanning");
@@ -497,7 +497,7 @@ namespace WeighStationMachine
 		{
 			MachineManager.OnLogEvent(typeof(WeighStation), "Door Switched! New state: {0}", obj.ToString());
 
-			if (obj == SwitchState.Shut)
+			if (obj == SwitchState.Closed)
 			{
 				// The timer is restarted only when every door-switch machine reports shut, so a
 				// still-open neighbour delays the scan.

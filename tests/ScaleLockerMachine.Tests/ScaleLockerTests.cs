@@ -64,6 +64,33 @@ namespace ScaleLockerMachine.Tests
             }
         }
 
+        /// <summary>
+        /// J114: the bench is a program of its own (here an application domain of its own, where nothing has
+        /// registered the local data mapping that the scales read their offsets through); SCALES R prints the weights.
+        /// </summary>
+        [Fact]
+        public void BenchReadsTheWeightsOnItsOwn()
+        {
+            rig.Scales["0001"].Channels[0].Load = 1.25;
+            rig.Scales["0001"].Channels[1].Load = 4.5;
+            AppDomain bench = AppDomain.CreateDomain("bench", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                bench.SetData("input", "SCALES\n" + rig.ScalePort + "\nR\n\n");
+                bench.DoCallBack(RunBench);
+                Assert.Contains("[0, 1.25], [1, 4.5]", (string)bench.GetData("output"));
+            }
+            finally
+            {
+                AppDomain.Unload(bench);
+            }
+        }
+
+        static void RunBench()
+        {
+            AppDomain.CurrentDomain.SetData("output", Bench((string)AppDomain.CurrentDomain.GetData("input")));
+        }
+
         [Fact]
         public void JoinedAndGroupedLockersOpenTogether()
         {

@@ -5,6 +5,7 @@ using System.Data.SQLite;
 using System.Diagnostics;
 using System.IO;
 using System.Threading;
+using StandIns.CABoard;
 using StandIns.ScaleBoard;
 using ValviVik.ATR.Data;
 using Xunit;
@@ -15,24 +16,47 @@ using Xunit;
 namespace WeighStationMachine.Tests
 {
     /// <summary>
-    /// A socat pty pair with the scale-board stand-in (boards 0101 and 0102, six channels each, 25 lb
-    /// cells) on its device end, and the local database made afresh from the data part's schema.
+    /// Socat pty pairs: the scale-board stand-in (boards 0101 and 0102, six channels each, 25 lb cells), the
+    /// two-relay door lock board and the door switch (its carrier-detect line, which the pty shim answers from
+    /// /tmp/ptyserial-ptsN.lines) on their device ends; the local database made afresh from the data part's schema.
     /// </summary>
     public sealed class ScaleRig : IDisposable
     {
-        public readonly string Port;
+        static int rigs;
+        public readonly string Port, LockPort, SwitchPort;
         public readonly ScaleBus Bus;
-        readonly Process socat;
+        public readonly RelayBoard Lock;
+        readonly string linesFile;
+        readonly List<Process> socats = new List<Process>();
 
         public ScaleRig()
         {
             MakeDatabase();
-            Port = Path.Combine(Path.GetTempPath(), "scales-" + Process.GetCurrentProcess().Id);
-            socat = Process.Start(new ProcessStartInfo("socat",
-                "pty,raw,echo=0,link=" + Port + " pty,raw,echo=0,link=" + Port + "-dev") { UseShellExecute = false });
-            for (int i = 0; i < 50 && !(File.Exists(Port) && File.Exists(Port + "-dev")); i++)
-                Thread.Sleep(100);
+            // A rig of its own per test class: the driver keeps its ports open by name.
+            string stem = Path.Combine(Path.GetTempPath(), "scales-" + Process.GetCurrentProcess().Id + "-" + ++rigs);
+            Port = Pair(stem);
+            LockPort = Pair(stem + "-lock");
+            SwitchPort = Pair(stem + "-switch");
             Bus = new ScaleBus(Port + "-dev", new Board("0101", 6, "SC0025"), new Board("0102", 6, "SC0025"));
+            Lock = new RelayBoard(LockPort + "-dev", BoardModel.TwoRelay);
+            var readlink = Process.Start(new ProcessStartInfo("readlink", "-f " + SwitchPort) { UseShellExecute = false, RedirectStandardOutput = true });
+            linesFile = "/tmp/ptyserial-pts" + readlink.StandardOutput.ReadToEnd().Trim().Substring("/dev/pts/".Length) + ".lines";
+            Door(open: false);
+        }
+
+        /// <summary>The door switch is normally closed: carrier detect present while the door is shut.</summary>
+        public void Door(bool open)
+        {
+            File.WriteAllText(linesFile, open ? "0" : "64");
+        }
+
+        string Pair(string link)
+        {
+            socats.Add(Process.Start(new ProcessStartInfo("socat",
+                "pty,raw,echo=0,link=" + link + " pty,raw,echo=0,link=" + link + "-dev") { UseShellExecute = false }));
+            for (int i = 0; i < 50 && !(File.Exists(link) && File.Exists(link + "-dev")); i++)
+                Thread.Sleep(100);
+            return link;
         }
 
         static void MakeDatabase()
@@ -58,10 +82,18 @@ namespace WeighStationMachine.Tests
         public void Dispose()
         {
             Bus.Dispose();
-            socat.Kill();
-            socat.WaitForExit(2000);
-            File.Delete(Port);
-            File.Delete(Port + "-dev");
+            Lock.Dispose();
+            foreach (var socat in socats)
+            {
+                socat.Kill();
+                socat.WaitForExit(2000);
+            }
+            foreach (string link in new[] { Port, LockPort, SwitchPort })
+            {
+                File.Delete(link);
+                File.Delete(link + "-dev");
+            }
+            File.Delete(linesFile);
         }
     }
 }
