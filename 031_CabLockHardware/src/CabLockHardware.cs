@@ -391,6 +391,7 @@ namespace CabLockHardware
             }
             else
             {
+                cabNumber = -1;
                 MachineManager.GlobalManager.OnMachineError(
                     string.Format(ATRMessage.Invalid_CribBin_Format_0, cribBin),
                     string.Format(ATRMessage.Bin_0_has_an_invalid_format_The_expected_CribBin_format_for_this_machine_is_CRIBDOORNUMBERXX, cribBin), MessageBoxButtons.OK, new Exception("Invalid Bin Format"));

@@ -181,6 +181,8 @@ namespace CabLockHardware.Tests
             for (int i = 0; i < 40 && machineErrors.Count == 0; i++)
                 Thread.Sleep(50);
             Assert.Equal(new[] { string.Format(CommonResources.ATRMessage.Invalid_CribBin_Format_0, "4-XX") }, machineErrors);
+            // The open would follow the error at once: give it the time a door takes to be opened.
+            Thread.Sleep(500);
             Assert.Empty(board.History());
         }
 
