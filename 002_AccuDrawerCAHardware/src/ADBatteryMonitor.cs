@@ -65,6 +65,7 @@ namespace AccuDrawerCAHardware
                 _port = new SerialPort(ComPort, 115200, Parity.None, 8, StopBits.One);
                 _port.DataReceived += _port_DataReceived;
                 _port.Open();
+                SerialDataEvents.SerialDataPump.Start(_port);
 
                 // Checks every 5 s whether the port has dropped and reopens it.
                 ComStatusTimer = new Timer(5000)

@@ -620,12 +620,14 @@ namespace AccuportHardware
                     _insideBadgeReader = new SerialPort(_settings.InsideBadgeComPort);
                     _insideBadgeReader.DataReceived += _insideBadgeReader_DataReceived;
                     _insideBadgeReader.Open();
+                    SerialDataEvents.SerialDataPump.Start(_insideBadgeReader);
                 }
                 if (!String.Equals(_settings.OutsideBadgeComPort, "DEBUG", StringComparison.InvariantCultureIgnoreCase))
                 {
                     _outsideBadgeReader = new SerialPort(_settings.OutsideBadgeComPort);
                     _outsideBadgeReader.DataReceived += _outsideBadgeReader_DataReceived;
                     _outsideBadgeReader.Open();
+                    SerialDataEvents.SerialDataPump.Start(_outsideBadgeReader);
                 }
                 if (!String.Equals(_settings.BreakBeamSensorComPort, "DEBUG", StringComparison.InvariantCultureIgnoreCase))
                 {

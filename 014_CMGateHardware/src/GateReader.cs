@@ -62,6 +62,7 @@ namespace CMGateHardware
                 this.gatePort.DataReceived += new SerialDataReceivedEventHandler(gatePort_DataReceived);
 
                 gatePort.Open();
+                SerialDataEvents.SerialDataPump.Start(gatePort);
                 ReaderStatus = "Ready";
             }
             catch (Exception e)
@@ -120,6 +121,7 @@ namespace CMGateHardware
                 // Only resubscribed when Open succeeds; after a failure the reader stays deaf
                 // until the next successful change or reset.
                 gatePort.DataReceived += gatePort_DataReceived;
+                SerialDataEvents.SerialDataPump.Start(gatePort);
             }
             catch (Exception e)
             {

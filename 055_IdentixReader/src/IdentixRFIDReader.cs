@@ -169,6 +169,7 @@ namespace IdentixReader
                 // Removing the handler before adding it keeps exactly one subscription, even when
                 // StartHarvesting runs again through ResumeHarvesting.
                 _serialPort.DataReceived += _serialPort_DataReceived;
+                SerialDataEvents.SerialDataPump.Start(_serialPort);
 
                 MachineManager.OnLogEvent(typeof(IdentixRFIDReader), "Writing to serial port: 1");
                 _serialPort.WriteLine("1"); // start harvesting

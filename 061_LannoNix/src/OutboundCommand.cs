@@ -149,6 +149,7 @@ namespace LannoNix
                 serialPort.DataReceived += port_DataReceived;
                 serialPort.ErrorReceived += _port_ErrorReceived;
                 serialPort.Open();
+                SerialDataEvents.SerialDataPump.Start(serialPort);
 
                 flag = true;
             }

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using StandIns.AccuDrawer;
-using StandIns.Identix;
 using ValviVik.ATR.Hardware.Hardware;
 using Xunit;
 
@@ -47,17 +46,14 @@ namespace AccuDrawerCAHardware.Tests
                     monitor.Initialize();
                     SerialPort serial = PortOf(monitor);
                     Assert.Equal(115200, serial.BaudRate);
-                    using (MonoSerialEvents.Pump(serial))
-                    {
-                        Deliver(serial, battery.Push);
-                        Assert.Equal(85.0, monitor.GetCurrentCharge());
-                        // The same charge again, and a line without digits: no event, the charge stays.
-                        Deliver(serial, battery.Push);
-                        Deliver(serial, () => battery.Send("B:--"));
-                        Assert.Equal(85.0, monitor.GetCurrentCharge());
-                        battery.Charge = 42;
-                        Deliver(serial, battery.Push);
-                    }
+                    Deliver(serial, battery.Push);
+                    Assert.Equal(85.0, monitor.GetCurrentCharge());
+                    // The same charge again, and a line without digits: no event, the charge stays.
+                    Deliver(serial, battery.Push);
+                    Deliver(serial, () => battery.Send("B:--"));
+                    Assert.Equal(85.0, monitor.GetCurrentCharge());
+                    battery.Charge = 42;
+                    Deliver(serial, battery.Push);
 
                     lock (changes)
                     {

@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.IO.Ports;
 using System.Linq;
 using StandIns.Gate;
-using StandIns.Identix;
 using Xunit;
 
 namespace CMGateHardware.Tests
@@ -24,26 +23,23 @@ namespace CMGateHardware.Tests
             var reader = new GateReader(new SerialPort(first), 0);
             Assert.Equal("Ready", reader.ReaderStatus);
             reader.ScanEvent += s => { lock (scans) scans.Add(s); };
-            using (MonoSerialEvents.Pump(reader.gatePort))
+            using (var badge = new BadgeReader(first + "-dev"))
             {
-                using (var badge = new BadgeReader(first + "-dev"))
-                {
-                    badge.Scan("/E20105");
-                    PtyPairs.WaitFor(() => { lock (scans) return scans.Count == 1; });
-                }
-                Assert.Equal(new[] { "/E20105\r\n" }, scans);
-                Assert.StartsWith("Value \"/E20105\r\n\" scanned @", reader.ReaderStatus);
-
-                // The reader moves to another port and still hands on what comes there, once.
-                reader.ChangeCOMPort(second);
-                using (var badge = new BadgeReader(second + "-dev"))
-                {
-                    badge.Scan("/E31337");
-                    PtyPairs.WaitFor(() => { lock (scans) return scans.Count == 2; });
-                }
-                System.Threading.Thread.Sleep(200);
-                Assert.Equal(new[] { "/E20105\r\n", "/E31337\r\n" }, scans);
+                badge.Scan("/E20105");
+                PtyPairs.WaitFor(() => { lock (scans) return scans.Count == 1; });
             }
+            Assert.Equal(new[] { "/E20105\r\n" }, scans);
+            Assert.StartsWith("Value \"/E20105\r\n\" scanned @", reader.ReaderStatus);
+
+            // The reader moves to another port and still hands on what comes there, once.
+            reader.ChangeCOMPort(second);
+            using (var badge = new BadgeReader(second + "-dev"))
+            {
+                badge.Scan("/E31337");
+                PtyPairs.WaitFor(() => { lock (scans) return scans.Count == 2; });
+            }
+            System.Threading.Thread.Sleep(200);
+            Assert.Equal(new[] { "/E20105\r\n", "/E31337\r\n" }, scans);
             reader.gatePort.Close();
         }
 

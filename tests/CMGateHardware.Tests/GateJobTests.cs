@@ -6,7 +6,6 @@ using System.IO.Ports;
 using System.Reflection;
 using Csla.WORMapper;
 using StandIns.Gate;
-using StandIns.Identix;
 using ValviVik.CribMaster.Data;
 using Xunit;
 
@@ -84,7 +83,6 @@ namespace CMGateHardware.Tests
             Gate gate = NewGate("Front", 1, out reader, out relay, messages);
             using (var board = new PencomRelay(relay + "-dev"))
             {
-                using (MonoSerialEvents.Pump(ReaderOf(gate).gatePort))
                 using (var badge = new BadgeReader(reader + "-dev"))
                 {
                     badge.Scan("/E20105");

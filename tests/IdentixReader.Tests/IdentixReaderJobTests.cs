@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
-using System.IO.Ports;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -62,13 +61,6 @@ namespace IdentixReader.Tests
             return Activator.CreateInstance(idxAssy.GetType("IdentixReader.IdentixRFIDReader")) as IRFIDTagReader;
         }
 
-        /// <summary>Raises the reader port's DataReceived, which Mono does not (see MonoSerialEvents).</summary>
-        static IDisposable PumpEvents(IRFIDTagReader reader)
-        {
-            var port = (SerialPort)reader.GetType().GetField("_serialPort", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(reader);
-            return MonoSerialEvents.Pump(port);
-        }
-
         static void WaitFor(Func<bool> condition)
         {
             for (int i = 0; i < 60 && !condition(); i++)
@@ -87,10 +79,7 @@ namespace IdentixReader.Tests
                 Assert.True(reader.ReaderOk);
                 reader.TagListChanged += (r, tags) => { lock (seen) seen.AddRange(tags.Select(t => t.TagNumber)); };
                 reader.StartHarvesting();
-                using (PumpEvents(reader))
-                {
-                    WaitFor(() => { lock (seen) return seen.Count > 0; });
-                }
+                WaitFor(() => { lock (seen) return seen.Count > 0; });
                 Assert.True(rig.Harvester.InventoryRunning);
                 lock (seen) Assert.Equal(Tag.ToUpper(), seen.First());
             }
@@ -113,22 +102,19 @@ namespace IdentixReader.Tests
             {
                 Assert.True(reader.Initialize());
                 reader.TagListChanged += (r, tags) => { lock (seen) seen.AddRange(tags.Select(t => t.TagNumber)); };
-                using (PumpEvents(reader))
-                {
-                    WaitFor(() => { lock (seen) return seen.Count >= 2; });
-                    reader.StopHarvesting();
-                    WaitFor(() => !rig.Harvester.InventoryRunning);
-                    Thread.Sleep(300);
-                    int afterStop;
-                    lock (seen) afterStop = seen.Count;
-                    Thread.Sleep(400);
+                WaitFor(() => { lock (seen) return seen.Count >= 2; });
+                reader.StopHarvesting();
+                WaitFor(() => !rig.Harvester.InventoryRunning);
+                Thread.Sleep(300);
+                int afterStop;
+                lock (seen) afterStop = seen.Count;
+                Thread.Sleep(400);
 
-                    lock (seen)
-                    {
-                        Assert.True(seen.Count >= 2);
-                        Assert.All(seen, t => Assert.Equal(Tag.ToUpper(), t));
-                        Assert.Equal(afterStop, seen.Count);
-                    }
+                lock (seen)
+                {
+                    Assert.True(seen.Count >= 2);
+                    Assert.All(seen, t => Assert.Equal(Tag.ToUpper(), t));
+                    Assert.Equal(afterStop, seen.Count);
                 }
                 Assert.False(rig.Harvester.InventoryRunning);
             }

@@ -1,8 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.IO.Ports;
-using System.Reflection;
 using System.Threading;
 using StandIns.Identix;
 using ValviVik.ATR.BOL;
@@ -26,7 +24,6 @@ namespace ValviVikATRControls.Tests
             string deviceEnd = Path.Combine(Path.GetTempPath(), "identix-" + Process.GetCurrentProcess().Id + "-dev");
             string folder = Environment.CurrentDirectory;
             var socat = Process.Start(new ProcessStartInfo("socat", "pty,raw,echo=0,link=" + driverEnd + " pty,raw,echo=0,link=" + deviceEnd) { UseShellExecute = false });
-            IDisposable pump = null;
             try
             {
                 for (int i = 0; i < 50 && !(File.Exists(driverEnd) && File.Exists(deviceEnd)); i++)
@@ -36,8 +33,6 @@ namespace ValviVikATRControls.Tests
                 {
                     Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
                     ToolHomeScan.Initialize();
-                    var port = (SerialPort)ToolHomeScan.TagReader.GetType().GetField("_serialPort", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(ToolHomeScan.TagReader);
-                    pump = MonoSerialEvents.Pump(port);
                     harvester.Add("3005fb63ac1f3681ec880468");
 
                     J01xKiosk.PumpUntil(() => kiosk.Messages.Contains("Unable to find tool in disconnected mode"));
@@ -51,7 +46,6 @@ namespace ValviVikATRControls.Tests
             finally
             {
                 Environment.CurrentDirectory = folder;
-                if (pump != null) pump.Dispose();
                 if (ToolHomeScan.TagReader != null) ToolHomeScan.TagReader.Dispose();
                 socat.Kill();
                 socat.WaitForExit(2000);
