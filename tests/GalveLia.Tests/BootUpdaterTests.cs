@@ -56,10 +56,10 @@ namespace GalveLia.Tests
         [Fact]
         public void BooterWaitsForTheAppCopiesTheUpdateRunsEachPatchOnceAndRestartsTheApp()
         {
+            // As under Mono: the app's process has another name; its command line runs <name>.exe.
             var waiterName = "glw" + Process.GetCurrentProcess().Id;
-            File.Copy("/bin/sleep", Path.Combine(dir, waiterName));
-            Process.Start("chmod", "+x \"" + Path.Combine(dir, waiterName) + "\"").WaitForExit();
-            var app = Process.Start(Path.Combine(dir, waiterName), "2");
+            File.WriteAllText(Path.Combine(dir, waiterName + ".exe"), "sleep 2\n");
+            var app = Process.Start("sh", Path.Combine(dir, waiterName + ".exe"));
             Script("Tool.exe", "echo started >> started.txt");
             Script(Path.Combine("PATCH", "p1.exe"), "echo p1 >> ran.txt");
             Script(Path.Combine("PATCH", "p2_BAT.txt"), "echo p2 >> ran.txt");
