@@ -100,12 +100,20 @@ internal static unsafe class NativeImports
     }
 
     /// <summary>
-    /// The checksum algorithm lives in the missing native code and nothing in the repository
-    /// defines it.
+    /// CRC-32 (IEEE 802.3, reflected polynomial 0xEDB88320) of length bytes, continuing from
+    /// seed: the callers pass 0 to start (the licence key's 73 bytes, an upload's first chunk)
+    /// and the previous result for each later chunk, so the chunks give the value of one pass.
     /// </summary>
     public static int GetCRC(sbyte* p, int length, int seed)
     {
-        throw new NotSupportedException("The native checksum is not available.");
+        uint crc = ~(uint)seed;
+        for (int i = 0; i < length; i++)
+        {
+            crc ^= (byte)p[i];
+            for (int bit = 0; bit < 8; bit++)
+                crc = (crc & 1) != 0 ? (crc >> 1) ^ 0xEDB88320u : crc >> 1;
+        }
+        return (int)~crc;
     }
 }
 

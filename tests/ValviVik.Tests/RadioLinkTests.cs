@@ -48,5 +48,19 @@ namespace ValviVik.Tests
         {
             Assert.Equal("Secret", new Passwords(PasswordManagerBase.EncryptionOption.None).EncryptPassword("E1", "Secret"));
         }
+
+        [Fact]
+        public void EncodedPasswordsBelongToTheEmployeeAndKeepCaseOnlyWithEncryptedWithCase()
+        {
+            var encrypted = new Passwords(PasswordManagerBase.EncryptionOption.Encrypted);
+            var withCase = new Passwords(PasswordManagerBase.EncryptionOption.EncryptedWithCase);
+            string stored = encrypted.EncryptPassword("E100", "Secret");
+
+            Assert.NotEqual("Secret", stored);
+            Assert.Equal(stored, encrypted.EncryptPassword("e100", "SECRET"));
+            Assert.NotEqual(stored, encrypted.EncryptPassword("E101", "Secret"));
+            Assert.Equal(withCase.EncryptPassword("E100", "Secret"), encrypted.EncryptPassword("E100", "Secret", PasswordManagerBase.EncryptionOption.EncryptedWithCase));
+            Assert.NotEqual(withCase.EncryptPassword("E100", "Secret"), withCase.EncryptPassword("E100", "SECRET"));
+        }
     }
 }

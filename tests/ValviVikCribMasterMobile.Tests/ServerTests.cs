@@ -19,6 +19,10 @@ namespace ValviVikCribMasterMobile.Tests
         {
             TestDatabase.EnsureCreated();
             TestDatabase.Execute("INSERT INTO EMPLOYEE (ID, Name) VALUES ('E100', 'Pat Smith')");
+            // Passwords kept encoded (Database/OptionType Encrypted); E200 has one.
+            TestDatabase.Execute("INSERT INTO GlobalSettings (KeyName, Int) VALUES ('Database_OptionType', 1)");
+            TestDatabase.Execute("INSERT INTO EMPLOYEE (ID, Name, EmployeePassword) VALUES ('E200', 'Lee Jones', @p0)",
+                new ValviVik.CribMaster.BOL.Managers.PasswordManager().EncryptPassword("E200", "Secret"));
             Type serviceType = Type.GetType("CMMobileConsole.MobileService, CMMobileConsole", true);
             _service = Activator.CreateInstance(serviceType, true);
             serviceType.GetMethod("StartInteractive").Invoke(_service, new object[] { new string[0] });
@@ -143,6 +147,8 @@ namespace ValviVikCribMasterMobile.Tests
                 radio.Ask("L000RADIO9");
                 radio.Send("M000VRFILEAPPEND\tC:\\SCAN\\RUN1.BCH\t6\t484945");
                 radio.Send("M000VRFILEAPPEND\tC:\\SCAN\\RUN1.BCH\t4\t2121");
+                // CRC-32 of the bytes sent, "HIE!!"
+                Assert.Equal("RFILECHECKSUM\t-31802956", radio.Ask("M000VRFILECHECKSUM"));
                 // The answer is followed by the screen the radio was on.
                 Assert.Equal("RFILERENAME\tOK", radio.Ask("M000VRFILERENAME"));
                 Assert.Contains("SIGN ON: ENTER ID", radio.Receive());
@@ -154,6 +160,35 @@ namespace ValviVikCribMasterMobile.Tests
                 radio.Receive();
 
                 Assert.Matches(@"^RDATETIME\t\d\d/\d\d/\d{4} \d\d:\d\d:\d\d$", radio.Ask("M000VRDATETIME"));
+            }
+        }
+
+        /// <summary>A second radio's log-in leaves the first one connected.</summary>
+        [Fact]
+        public void TwoRadiosStayConnectedTogether()
+        {
+            using (var first = new Radio())
+            using (var second = new Radio())
+            {
+                Assert.Contains("SIGN ON: ENTER ID", first.Ask("L000RADIO5"));
+                Assert.Contains("SIGN ON: ENTER ID", second.Ask("L000RADIO6"));
+                Assert.Contains("NOT LICENSED", first.Ask("M000KE100"));
+                Assert.Contains("NOT LICENSED", second.Ask("M000KE100"));
+            }
+        }
+
+        /// <summary>With encoded passwords, a wrong password is refused; the right one, in any case, signs on.</summary>
+        [Fact]
+        public void EncodedPasswordSignsOnOnlyWhenRight()
+        {
+            using (var radio = new Radio())
+            {
+                radio.Ask("L000RADIO3");
+                Assert.Contains("ENTER YOUR PASSWORD", radio.Ask("M000KE200"));
+                Assert.Contains("PASSWORD NOT VALID", radio.Ask("M000Kwrong"));
+                Assert.Contains("SIGN ON: ENTER ID", radio.Ask("M000K"));
+                Assert.Contains("ENTER YOUR PASSWORD", radio.Ask("M000KE200"));
+                Assert.Contains("NOT LICENSED", radio.Ask("M000KSECRET"));
             }
         }
 
