@@ -1,6 +1,7 @@
-// Stand-in for the CSLA .NET framework (not served by any registry): the data portal, run in this
-// process - it creates or takes the business object and calls its DataPortal_XYZ methods,
-// with the portal events, the configured server-side authorizer and the context switches.
+// Stand-in for the CSLA .NET framework (not served by any registry): the data portal - it creates or
+// takes the business object and calls its DataPortal_XYZ methods, with the portal events, the
+// configured server-side authorizer and the context switches; in this process, or on a remote portal
+// server through the proxy that appSettings "CslaDataPortalProxy" names (DataPortalClient.cs).
 using System;
 using System.Collections.Generic;
 using System.Configuration;
@@ -74,7 +75,7 @@ namespace Csla
         }
     }
 
-    /// <summary>The client side of the data portal. Every call runs in this process.</summary>
+    /// <summary>The client side of the data portal: each call runs here or on the remote portal.</summary>
     public static class DataPortal
     {
         public delegate void GetDataPortalProxyEventHandler(object sender, GetDataPortalProxyEventArgs e);
@@ -91,21 +92,48 @@ namespace Csla
         public static event Action<DataPortalEventArgs> DataPortalInvoke;
         public static event Action<DataPortalEventArgs> DataPortalInvokeComplete;
 
-        private static void RaiseGetProxy(Type objectType)
+        /// <summary>
+        /// The proxy of the remote portal (appSettings "CslaDataPortalProxy"), or null where the call
+        /// runs here: in a portal server, with the proxy "Local", for a type a handler forces local,
+        /// or for a method marked RunLocal.
+        /// </summary>
+        private static DataPortalClient.WebServicesProxy GetProxy(Type objectType, string method)
         {
-            // There is no remote portal here: the answer only confirms the local run.
-            OnGetDataPortalEvent?.Invoke(null, new GetDataPortalProxyEventArgs(objectType));
+            var e = new GetDataPortalProxyEventArgs(objectType);
+            OnGetDataPortalEvent?.Invoke(null, e);
+            if (_proxyName == null)
+                _proxyName = ApplicationContext.DataPortalProxy;
+            if (e.ForceLocal || ApplicationContext.ExecutionLocation == ApplicationContext.ExecutionLocations.Server ||
+                string.Equals(_proxyName, "Local", StringComparison.OrdinalIgnoreCase) || IsRunLocal(objectType, method))
+                return null;
+            return (DataPortalClient.WebServicesProxy)Activator.CreateInstance(Type.GetType(_proxyName, true));
         }
 
-        private static T Run<T>(Type objectType, object requestObject, DataPortalOperations operation, Func<object> serverCall)
+        // Read once: under Mono, once System.Web.Services starts in a domain whose configuration
+        // file is not the program's (a test host's), the appSettings are no longer the domain's.
+        private static string _proxyName;
+
+        private static bool IsRunLocal(Type type, string method)
         {
-            RaiseGetProxy(objectType);
-            var context = new DataPortalContext(ApplicationContext.User, false);
+            for (; type != null; type = type.BaseType)
+                foreach (MethodInfo m in type.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    if (m.Name == method)
+                        return m.IsDefined(typeof(RunLocalAttribute), false);
+            return false;
+        }
+
+        private static T Run<T>(Type objectType, object requestObject, DataPortalOperations operation, string method, bool hasCriteria, Func<object> serverCall)
+        {
+            var proxy = GetProxy(objectType, method);
+            var context = new DataPortalContext(ApplicationContext.User, proxy != null);
             DataPortalInvoke?.Invoke(new DataPortalEventArgs(context, objectType, operation));
             object result;
             try
             {
-                result = ServerPortal.Run(objectType, requestObject, operation, serverCall);
+                if (proxy != null)
+                    result = proxy.Call(new Server.PortalRequest(objectType, requestObject, operation, hasCriteria));
+                else
+                    result = ServerPortal.Run(objectType, requestObject, operation, serverCall);
             }
             catch (Exception ex)
             {
@@ -121,7 +149,7 @@ namespace Csla
 
         private static T Create<T>(object criteria, bool hasCriteria)
         {
-            return Run<T>(typeof(T), criteria, DataPortalOperations.Create, () => ServerPortal.Create(typeof(T), criteria, hasCriteria));
+            return Run<T>(typeof(T), criteria, DataPortalOperations.Create, "DataPortal_Create", hasCriteria, () => ServerPortal.Create(typeof(T), criteria, hasCriteria));
         }
 
         public static T Fetch<T>() { return Fetch<T>(null, false); }
@@ -129,7 +157,7 @@ namespace Csla
 
         private static T Fetch<T>(object criteria, bool hasCriteria)
         {
-            return Run<T>(typeof(T), criteria, DataPortalOperations.Fetch, () => ServerPortal.Fetch(typeof(T), criteria, hasCriteria));
+            return Run<T>(typeof(T), criteria, DataPortalOperations.Fetch, "DataPortal_Fetch", hasCriteria, () => ServerPortal.Fetch(typeof(T), criteria, hasCriteria));
         }
 
         public static T Update<T>(T obj)
@@ -138,14 +166,17 @@ namespace Csla
             if (ApplicationContext.AutoCloneOnUpdate && target is System.ICloneable cloneable)
                 target = cloneable.Clone();
             var operation = target is CommandBase ? DataPortalOperations.Execute : DataPortalOperations.Update;
-            return Run<T>(obj.GetType(), target, operation, () => ServerPortal.Update(target));
+            var bo = target as Core.BusinessBase;
+            string method = target is CommandBase ? "DataPortal_Execute" : bo == null ? "DataPortal_Update" :
+                bo.IsDeleted ? "DataPortal_DeleteSelf" : bo.IsNew ? "DataPortal_Insert" : "DataPortal_Update";
+            return Run<T>(obj.GetType(), target, operation, method, true, () => ServerPortal.Update(target));
         }
 
         public static T Execute<T>(T command) where T : CommandBase { return Update<T>(command); }
 
         public static void Delete<T>(object criteria)
         {
-            Run<object>(typeof(T), criteria, DataPortalOperations.Delete, () => { ServerPortal.Delete(typeof(T), criteria); return null; });
+            Run<object>(typeof(T), criteria, DataPortalOperations.Delete, "DataPortal_Delete", true, () => { ServerPortal.Delete(typeof(T), criteria); return null; });
         }
 
         #region Child objects (no portal round trip)
@@ -221,6 +252,39 @@ namespace Csla.Server
         public DataPortalOperations Operation { get; private set; }
     }
 
+    /// <summary>One call a client sends to the remote portal, with its user and contexts.</summary>
+    [Serializable]
+    public class PortalRequest
+    {
+        public PortalRequest(Type objectType, object target, DataPortalOperations operation, bool hasCriteria)
+        {
+            ObjectType = objectType;
+            Target = target;
+            Operation = operation;
+            HasCriteria = hasCriteria;
+            Principal = ApplicationContext.User;
+            ClientContext = ApplicationContext.ClientContext;
+            GlobalContext = ApplicationContext.GlobalContext;
+        }
+
+        public Type ObjectType { get; private set; }
+        public object Target { get; private set; }
+        public DataPortalOperations Operation { get; private set; }
+        public bool HasCriteria { get; private set; }
+        public System.Security.Principal.IPrincipal Principal { get; private set; }
+        public System.Collections.Specialized.HybridDictionary ClientContext { get; private set; }
+        public System.Collections.Specialized.HybridDictionary GlobalContext { get; private set; }
+    }
+
+    /// <summary>The remote portal's answer: the result or the exception, and the global context.</summary>
+    [Serializable]
+    public class PortalResponse
+    {
+        public object Result { get; set; }
+        public Exception Error { get; set; }
+        public System.Collections.Specialized.HybridDictionary GlobalContext { get; set; }
+    }
+
     /// <summary>Lets every request through (used when no authorizer is configured).</summary>
     internal class NullAuthorizer : IAuthorizeDataPortal
     {
@@ -260,6 +324,53 @@ namespace Csla.Server
             {
                 ApplicationContext.SetLogicalExecutionLocation(oldLocation);
             }
+        }
+
+        /// <summary>
+        /// Runs a client's request on this portal server (the process becomes the server): its user
+        /// and contexts, the authorizer, then the operation; the answer carries the result or error.
+        /// </summary>
+        internal static byte[] Remote(byte[] requestData)
+        {
+            var formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+            var request = (PortalRequest)formatter.Deserialize(new System.IO.MemoryStream(requestData));
+            ApplicationContext.SetExecutionLocation(ApplicationContext.ExecutionLocations.Server);
+            ApplicationContext.User = request.Principal;
+            foreach (System.Collections.DictionaryEntry entry in request.ClientContext)
+                ApplicationContext.ClientContext[entry.Key] = entry.Value;
+            foreach (System.Collections.DictionaryEntry entry in request.GlobalContext)
+                ApplicationContext.GlobalContext[entry.Key] = entry.Value;
+            var response = new PortalResponse();
+            try
+            {
+                object target = request.Target;
+                response.Result = Run(request.ObjectType, target, request.Operation, () =>
+                {
+                    switch (request.Operation)
+                    {
+                        case DataPortalOperations.Create: return Create(request.ObjectType, target, request.HasCriteria);
+                        case DataPortalOperations.Fetch: return Fetch(request.ObjectType, target, request.HasCriteria);
+                        case DataPortalOperations.Delete: Delete(request.ObjectType, target); return null;
+                        default: return Update(target);
+                    }
+                });
+            }
+            catch (Exception ex)
+            {
+                response.Error = ex;
+            }
+            response.GlobalContext = ApplicationContext.GlobalContext;
+            var output = new System.IO.MemoryStream();
+            try
+            {
+                formatter.Serialize(output, response);
+            }
+            catch (System.Runtime.Serialization.SerializationException ex)
+            {
+                output.SetLength(0);
+                formatter.Serialize(output, new PortalResponse { Error = new DataPortalException((response.Error ?? ex).Message, null) });
+            }
+            return output.ToArray();
         }
 
         internal static object NewObject(Type objectType)
