@@ -583,7 +583,7 @@ namespace ValviVik.CmAgentImpl
 
 		private static void CopyConfigFile()
 		{
-			string outputConfig = AgentItems.CmAgentPrintExe + ".Config";
+			string outputConfig = AgentItems.CmAgentPrintExe + ".config";
 
 			string config = Path.GetDirectoryName(outputConfig);
 			if (IsWindows)
@@ -592,7 +592,7 @@ namespace ValviVik.CmAgentImpl
 			}
 			else
 			{
-				config = Path.Combine(config, "CmAgent.Exe.Config");
+				config = Path.Combine(config, "CmAgent.exe.config");
 			}
 
 

@@ -324,9 +324,9 @@ namespace ValviVik.CmAgentImpl {
           tm.EMailMessage += "Unable to list installed printers";
         }
 
-        if (File.Exists("CmAgent.Exe.Config"))
+        if (File.Exists("CmAgent.exe.config"))
         {
-          tm.AddFile("CmAgent.Exe.Config", 0, false);
+          tm.AddFile("CmAgent.exe.config", 0, false);
         }
         tm.Send();
         Agent.LogInfo(string.Format("Agent CmAgent.Exe.Config and Printer List sent to {0}", emailAddress));

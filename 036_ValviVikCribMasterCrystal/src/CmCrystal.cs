@@ -702,6 +702,16 @@ namespace ValviVik.CribMaster.Crystal {
 			List<TransportManager.AddedFileInfo> TheExportFiles = new List<TransportManager.AddedFileInfo>();
 			TransportManager tm = null;
 
+			bool isServer = ContextHelper.ApplicationRole == ContextHelper.ApplicationRoleType.CmAgent || ContextHelper.ApplicationRole == ContextHelper.ApplicationRoleType.AgentService || ContextHelper.ApplicationRole == ContextHelper.ApplicationRoleType.SingleThreadedForWeb;
+			bool wantsPrint = ((crr.ThePrintCode & (PrintCode.MachineInterface | PrintCode.ServerMachineInterface)) != 0);
+			bool hasPO = crr.PONumbers.Count > 0;
+			if (!string.IsNullOrEmpty(crr.CustomFormatFile)) {
+				crr.RptName = crr.CustomFormatFile;
+			} else if (wantsPrint && string.IsNullOrEmpty(crr.RptName)) {
+				crr.RptName = "EDI.Rex";
+			} else if (hasPO && string.IsNullOrEmpty(crr.RptName)) {
+				crr.RptName = "PO.Rpt";
+			}
 			string ext = string.Empty;
 			if (!string.IsNullOrEmpty(crr.RptName)) {
 				ext = Path.GetExtension(crr.RptName).ToUpperInvariant();
@@ -710,11 +720,8 @@ namespace ValviVik.CribMaster.Crystal {
 			bool wantsFch = ext == ".FCH";
 			bool wantsRpt = ext == ".RPT" || ext == ".MRT";
 			bool wantsSend = ext == ".SEND";
-			bool isServer = ContextHelper.ApplicationRole == ContextHelper.ApplicationRoleType.CmAgent;
-			bool wantsPrint = ((crr.ThePrintCode & (PrintCode.MachineInterface | PrintCode.ServerMachineInterface)) != 0);
-			bool hasPO = crr.PONumbers.Count > 0;
 			bool wantsServerOnly = ((crr.ThePrintCode & (PrintCode.ServerPrint | PrintCode.ServerExport | PrintCode.ServerEMail | PrintCode.ServerMachineInterface)) != 0);
-			bool wantPreview = ((crr.ThePrintCode & PrintCode.Preview) == PrintCode.Preview) && ContextHelper.ApplicationRole != ContextHelper.ApplicationRoleType.CmAgent;
+			bool wantPreview = ((crr.ThePrintCode & PrintCode.Preview) == PrintCode.Preview) && !isServer;
 			bool wantsPrintAndNotMachine = ((crr.ThePrintCode & (PrintCode.Print | PrintCode.ServerPrint)) != 0) && !wantsPrint;
 			bool wantEMail = ((crr.ThePrintCode & (PrintCode.EMail | PrintCode.MachineInterface | PrintCode.ServerEMail | PrintCode.ServerMachineInterface)) != 0);
 			bool wantExport = wantsRex | wantEMail;
@@ -723,13 +730,6 @@ namespace ValviVik.CribMaster.Crystal {
 				if (wantsServerOnly) {
 					return null;
 				}
-			}
-			if (!string.IsNullOrEmpty(crr.CustomFormatFile)) {
-				crr.RptName = crr.CustomFormatFile;
-			} else if (wantsPrint && string.IsNullOrEmpty(crr.RptName)) {
-				crr.RptName = "EDI.Rex";
-			} else if (hasPO && string.IsNullOrEmpty(crr.RptName)) {
-				crr.RptName = "PO.Rpt";
 			}
 			if (wantPreview) {
 				ViewReportRequest(crr);

@@ -136,7 +136,7 @@ namespace ValviVikCmAgentImpl.Tests
         /// J029: the console start runs the agent's timers (the fill at once, the first
         /// assignment after about six seconds); its database check becomes ready, but with no
         /// licence it takes no job: a file dropped in its Update folder stays there and is not
-        /// imported.
+        /// imported. Its start copies its config to CmAgentPrint's.
         /// </summary>
         [Fact]
         public void ConsoleStartTakesNoJobWithoutLicence()
@@ -148,6 +148,11 @@ namespace ValviVikCmAgentImpl.Tests
             FieldInfo licenceGood = typeof(Agent).GetField("_licenseCodeIsGood", BindingFlags.NonPublic | BindingFlags.Static);
             FieldInfo databaseGood = typeof(Agent).GetField("_databaseIsGoodToGo", BindingFlags.NonPublic | BindingFlags.Static);
 
+            string printConfig = AgentItems.CmAgentPrintExe + ".config";
+            string agentConfig = Path.Combine(Path.GetDirectoryName(printConfig), "CmAgent.exe.config");
+            if (!File.Exists(agentConfig))
+                File.WriteAllText(agentConfig, "<configuration/>");
+            File.Delete(printConfig);
             var service = new CmAgent.CmAgentClass();
             service.StartInteractive(new string[0]);
             try
@@ -158,6 +163,10 @@ namespace ValviVikCmAgentImpl.Tests
                 Assert.False((bool)licenceGood.GetValue(null));
                 Assert.True(File.Exists(dropped));
                 Assert.Equal(0L, TestDatabase.Scalar("SELECT COUNT(*) FROM Crib WHERE Crib = 401"));
+                // The next fill (30 s on) hands CmAgentPrint the agent's config beside it.
+                for (int i = 0; i < 40 && !File.Exists(printConfig); i++)
+                    Thread.Sleep(1000);
+                Assert.Equal(File.ReadAllText(printConfig), File.ReadAllText(agentConfig));
             }
             finally
             {

@@ -159,6 +159,25 @@ namespace ValviVikCribMasterCrystal.Tests
             Assert.Contains("SMTPServer", ex.Message);
         }
 
+        /// <summary>
+        /// J033/J034: in CmAgentPrint's role a server e-mail job for a PO, queued with no report
+        /// name as the desktop's "Server Send PO" queues it, mails the PO report as its attachment.
+        /// </summary>
+        [Fact]
+        public void ServerPOJob_InTheAgentPrintRole_MailsThePOReport()
+        {
+            File.WriteAllBytes(Path.Combine(_dir, "PO.Rpt"), new byte[] { 0xD0, 0xCF, 0x11, 0xE0, 3 });
+            ContextHelper.ApplicationRole = ContextHelper.ApplicationRoleType.SingleThreadedForWeb;
+            var crr = new CmReportRequest(7, PrintCode.ServerEMail) { EMailAddress = "Csv:vendor@example.com" };
+
+            _made.AddRange(CmCrystal.RenderReportRequest(crr));
+
+            var mail = Assert.Single(_smtp.Mails);
+            Assert.Equal(new[] { "vendor@example.com" }, mail.To);
+            string csv = Assert.Single(Attachments(mail.Data)).Single();
+            Assert.Contains("\"Selection\",\"{PO.PONumber}=7\"", csv);
+        }
+
         [Fact]
         public void PrintAndView_ErrorPaths()
         {

@@ -26,7 +26,7 @@ namespace ValviVik.CribMaster.BOL.Managers
         /// <summary>Counts one more print of the PO.</summary>
         public static void IncrementPrintCount(int poNumber)
         {
-            SQLCommandParams.Execute("UPDATE PO SET PrintCount = COALESCE(PrintCount, 0) + 1 WHERE PONumber = @p0", "Base", (object)poNumber);
+            SQLCommandParams.Execute("UPDATE PO SET PrintCount = COALESCE(PrintCount, 0) + 1 WHERE PONumber = {0}", "Base", (object)poNumber);
         }
 
         /// <summary>

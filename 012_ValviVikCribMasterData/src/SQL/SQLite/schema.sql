@@ -1086,7 +1086,8 @@ CREATE TABLE IF NOT EXISTS "PO" (
   "EMailAddress" TEXT,
   "PODate" DATETIME,
   "Terms" TEXT,
-  "Shipping" TEXT
+  "Shipping" TEXT,
+  "PrintCount" INTEGER
 );
 
 CREATE TABLE IF NOT EXISTS "PODETAIL" (
