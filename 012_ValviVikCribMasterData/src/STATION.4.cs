@@ -151,6 +151,7 @@ namespace ValviVik.CribMaster.Data
         protected override void AddReferentialIntegrityRules()
         {
             IMPLEMENT_RELATEDTABLEEX("LinkedFiles", "KeyName\nTableType=1", Csla.WORMapper.Util.IntegrityRule.Delete);
+            IMPLEMENT_RELATEDTABLEEX("PendingOrder", "CribBin", Csla.WORMapper.Util.IntegrityRule.Delete);
         }
         #endregion
 

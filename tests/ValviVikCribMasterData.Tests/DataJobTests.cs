@@ -155,5 +155,19 @@ namespace ValviVikCribMasterData.Tests
 			Assert.True(employee.LoginDisabled);
 			Assert.Equal(4, employee.EmployeeCribList.First(c => c.CribAccessOption > 0).Crib);
 		}
+
+		/// <summary>J036: a bin below its order point (2 of 10) orders its order quantity now.</summary>
+		[Fact]
+		public void ABinBelowItsOrderPointNeedsAnOrder()
+		{
+			TestDatabase.Scalar("INSERT OR REPLACE INTO Crib (Crib, Name) VALUES (36, 'Order need')");
+			TestDatabase.Scalar("INSERT OR REPLACE INTO INVENTRY (ItemNumber, Description1) VALUES ('ON-1', 'Drill')");
+			TestDatabase.Scalar("INSERT OR REPLACE INTO STATION (CribBin, Crib, Bin, Item, Quantity, BinQuantity, OverrideOrderPoint, OverrideOrderQuantity) VALUES ('36-A1', 36, 'A1', 'ON-1', 2, 2, 10, 20)");
+
+			STATION bin = STATION.Get("36-A1");
+			bin.ComputeOrderNeed();
+
+			Assert.Equal(20, bin.OrderNowQuantity);
+		}
 	}
 }
