@@ -169,5 +169,25 @@ namespace ValviVikCribMasterData.Tests
 
 			Assert.Equal(20, bin.OrderNowQuantity);
 		}
+
+		/// <summary>
+		/// J037: a database set back two revisions is brought to the current one by the automatic
+		/// engine; the five changes run (the 932 permission is there again).
+		/// </summary>
+		[Fact]
+		public void ASetBackDatabaseUpgradesToTheCurrentRevision()
+		{
+			TestDatabase.Scalar("UPDATE GlobalSettings SET Int = 930 WHERE KeyName = 'Database_UpdateRevision2'");
+			TestDatabase.Scalar("DELETE FROM FunctionNames WHERE FunctionGrpName = 'Kit'");
+			var manager = new SchemaChangeMgr(SchemaCategory.Base);
+			Assert.Equal(5, manager.PendingChanges.Count);
+
+			SchemaChangeMgr.SchemaUpgradeInterface = new AutomaticUpgradeEngine();
+			manager.CheckDatabase();
+
+			Assert.Equal(manager.NewUpdateRevision, manager.UpdateRevision);
+			Assert.Null(manager.PendingChanges);
+			Assert.Equal(1L, TestDatabase.Scalar("SELECT COUNT(*) FROM FunctionNames WHERE FunctionName = 'Lock/Unlock KitBOM'"));
+		}
 	}
 }
