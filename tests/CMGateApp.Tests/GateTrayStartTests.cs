@@ -9,7 +9,7 @@ using Xunit;
 
 namespace CMGateApp.Tests
 {
-    /// <summary>J107 start (needs a display: xvfb-run -a). Expects no CMGateService installed on this machine.</summary>
+    /// <summary>J107 start and data source (needs a display: xvfb-run -a, and unixODBC). Expects no CMGateService installed on this machine.</summary>
     public class GateTrayStartTests
     {
         static T Field<T>(object o, string name)
@@ -36,8 +36,11 @@ namespace CMGateApp.Tests
         }
 
         [Fact]
-        public void The_tray_starts_asks_to_install_the_missing_service_and_exits_from_its_menu()
+        public void The_tray_starts_asks_to_install_the_missing_service_lists_the_ODBC_sources_and_exits_from_its_menu()
         {
+            string odbcIni = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllText(odbcIni, "[GateTestDSN]\nDriver = SQLite3\nDatabase = /tmp/gate.db\n");
+            Environment.SetEnvironmentVariable("ODBCINI", odbcIni);
             Exception error = null;
             var ui = new Thread(() => { try { typeof(CMGateTray).Assembly.EntryPoint.Invoke(null, null); } catch (Exception ex) { error = ex; } });
             ui.SetApartmentState(ApartmentState.STA);
@@ -64,11 +67,30 @@ namespace CMGateApp.Tests
                 var menu = Field<ContextMenu>(tray, "trayMenu");
                 Assert.Same(menu, icon.ContextMenu);
                 Assert.False(menu.MenuItems[0].Enabled);
+                // Configure Data Source opens the data source dialog (modal: clicked after this returns).
+                tray.BeginInvoke(new Action(() => menu.MenuItems[1].PerformClick()));
+            }));
+
+            // The dialog lists the DSNs of the odbc.ini that ODBCINI names; Cancel leaves the tray running.
+            Form dialog = WaitForFormOtherThan(ui, typeof(CMGateTray));
+            Assert.IsType<ValviVik.CribMaster.UI.FormDataSource>(dialog);
+            dialog.Invoke(new Action(() =>
+            {
+                var sources = Field<DevExpress.XtraEditors.ComboBoxEdit>(dialog, "comboBoxSources");
+                Assert.Contains("GateTestDSN", sources.Properties.Items.Cast<object>().Select(o => o.ToString()));
+                dialog.DialogResult = DialogResult.Cancel;
+            }));
+            for (int i = 0; i < 100 && !dialog.IsDisposed; i++)
+                Thread.Sleep(100);
+            tray.Invoke(new Action(() =>
+            {
+                Assert.True(dialog.IsDisposed);
                 // Exit: with no service running the tray closes without asking.
-                menu.MenuItems[2].PerformClick();
+                Field<ContextMenu>(tray, "trayMenu").MenuItems[2].PerformClick();
             }));
             Assert.True(ui.Join(TimeSpan.FromSeconds(20)));
             Assert.Null(error);
+            System.IO.File.Delete(odbcIni);
         }
     }
 }
