@@ -1,9 +1,14 @@
 // Stand-in for the ADODB and ADOX COM libraries (Windows only, not served by any registry): the members that
-// 053_ADOXBridge calls. There is no COM and no Jet/ACE OLE DB provider on this machine, so opening a connection
-// fails the way it does on a Windows machine without the provider; the catalog keeps its views in memory.
+// 053_ADOXBridge calls. There is no COM and no Jet/ACE engine on this machine: a connection opens the file that
+// its "Data Source" names (it must exist), and the catalog keeps that database's views, each a name and its
+// command text, in the file itself (an XML list of views; an empty file holds none).
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Data.Common;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
 
 namespace ADODB
 {
@@ -17,9 +22,18 @@ namespace ADODB
     {
         public int State { get; private set; } = (int)ObjectStateEnum.adStateClosed;
 
+        /// <summary>The database file named by the connection string's Data Source.</summary>
+        internal string FileName { get; private set; }
+
         public void Open(string ConnectionString, string UserID, string Password, int Options)
         {
-            throw new NotSupportedException("No OLE DB provider for Jet databases on this machine: " + ConnectionString);
+            var builder = new DbConnectionStringBuilder { ConnectionString = ConnectionString };
+            object dataSource;
+            builder.TryGetValue("Data Source", out dataSource);
+            if (!File.Exists(dataSource as string))
+                throw new FileNotFoundException(string.Format("Could not find file '{0}'.", dataSource), dataSource as string);
+            FileName = (string)dataSource;
+            State = (int)ObjectStateEnum.adStateOpen;
         }
 
         public void Close()
@@ -42,18 +56,40 @@ namespace ADOX
         public object Command { get; internal set; }
     }
 
+    /// <summary>The views of the catalog's database file; each change is written to the file at once.</summary>
     public class Views : IEnumerable
     {
         private readonly List<View> _views = new List<View>();
+        private string _file;
+
+        internal void Load(string file)
+        {
+            _file = file;
+            _views.Clear();
+            if (new FileInfo(file).Length > 0)
+            {
+                foreach (XElement view in XDocument.Load(file).Root.Elements("View"))
+                    _views.Add(new View { Name = (string)view.Attribute("Name"), Command = new ADODB.Command { CommandText = view.Value } });
+            }
+        }
+
+        private void Save()
+        {
+            new XDocument(new XElement("Views", _views.Select(v => new XElement("View", new XAttribute("Name", v.Name), ((ADODB.Command)v.Command).CommandText)))).Save(_file);
+        }
 
         public void Append(string Name, object Command)
         {
-            _views.Add(new View { Name = Name, Command = Command });
+            if (_views.Any(v => string.Equals(v.Name, Name, StringComparison.OrdinalIgnoreCase)))
+                throw new InvalidOperationException(string.Format("Object '{0}' already exists.", Name));
+            _views.Add(new View { Name = Name, Command = new ADODB.Command { CommandText = ((ADODB.Command)Command).CommandText } });
+            Save();
         }
 
         public void Delete(object Item)
         {
             _views.Remove((View)Item);
+            Save();
         }
 
         public IEnumerator GetEnumerator()
@@ -64,7 +100,19 @@ namespace ADOX
 
     public class Catalog
     {
-        public object ActiveConnection { get; set; }
+        private object _activeConnection;
+
+        /// <summary>Setting an open connection reads the views of its database file.</summary>
+        public object ActiveConnection
+        {
+            get { return _activeConnection; }
+            set
+            {
+                _activeConnection = value;
+                Views.Load(((ADODB.Connection)value).FileName);
+            }
+        }
+
         public Views Views { get; } = new Views();
     }
 }
