@@ -13,13 +13,17 @@ namespace ValviVik.ATR.BOL
         /// <summary>
         /// Starts the kiosk once its options and UI context callbacks are wired: builds the machine
         /// of each crib named by the settings (HardwareType per crib), gives the machines their
-        /// crib settings, initializes them and the RFID harvester, then starts the timed sync.
+        /// crib settings, takes their event-log entries and log lines, initializes them and the
+        /// RFID harvester, then lets sync run (CurrentlyDownloading holds it off until here), makes
+        /// the update checker of ProgramUpdateURL and starts the timed sync.
         /// A machine that fails its own initialization (DoorOpenOnInitException, ...) stops this
         /// with its exception, and the manager stays not Initialized.
         /// </summary>
         public void Initialize()
         {
             var options = GetOptions();
+            MachineManager.GlobalManager.EventLog += GlobalManager_EventLog;
+            MachineManager.LogEvent += (sender, message) => Logger.Info(message);
             foreach (CribMachinePair pair in CribMachinePair.GetListFromSettings())
             {
                 IMachine machine = Activator.CreateInstance(pair.MachineType) as IMachine;
@@ -41,6 +45,10 @@ namespace ValviVik.ATR.BOL
             MachineManager.GlobalManager.CribBinProvider = crib => Csla.WORMapper.WORMapperBusinessBase<STATION>.GetList("CRIB = {0}", "", crib).Select(s => s.CribBin).ToList();
             MachineManager.GlobalManager.Initialize();
             ATRLiteRFID.InitializeRFID();
+            CurrentlyDownloading = false;
+            UpgradeChecker = new VelneTor.ApplicationSync();
+            UpgradeChecker.UpdateReady += OnUpgradeReady;
+            UpgradeChecker.ErrorMessage += UpgradeChecker_ErrorMessage;
             BeginTimedSync();
             Initialized = true;
         }

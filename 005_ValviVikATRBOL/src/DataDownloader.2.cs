@@ -415,7 +415,7 @@ namespace ValviVik.ATR.BOL
                 foreach (CAMERA camera in activeCameras)
                     storedList[camera.Crib.ToString()] = camera;
             }
-            storedList.Save(ValviVik.CribMaster.Data.BinaryImage.ImageSourceTypes.CameraCrib, "", ValviVik.ATR.Data.BinaryImage.CameraStructName);
+            storedList.Save(ValviVik.CribMaster.Data.BinaryImage.ImageSourceTypes.CameraCrib, null, ValviVik.ATR.Data.BinaryImage.CameraStructName);
 
         }
         #endregion

@@ -541,9 +541,9 @@ namespace ValviVik.ATR.BOL
                     AND (SERIALSTATUS IS NULL OR SERIALSTATUS IN (1,2,6,11,12))
                     AND (CRIBBIN IS NULL OR EXISTS(SELECT * FROM STATION WHERE VRFIDSTATUS.CRIBBIN = STATION.CRIBBIN AND EXISTS (SELECT * FROM INVENTRY WHERE INVENTRY.ITEMNUMBER = STATION.ITEM AND (INVENTRY.SERIALIZED IS NULL OR INVENTRY.SERIALIZED <> 1)))              
                     OR EXISTS(SELECT * FROM ITEMSERIAL WHERE ITEMSERIAL.CRIBBIN = VRFiDSTATUS.CRIBBIN))", "RFID",
+                new object[] { myCrib,
                 myCrib,
-                myCrib,
-                myCrib);
+                myCrib });
 
             foreach (IHandleDomesticTags domHandler in MachineManager.GlobalManager.GetDomesticTagHandlers())
             {

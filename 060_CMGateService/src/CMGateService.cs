@@ -263,6 +263,10 @@ namespace CMGateService {
             try {
                 LogActivity("CribMaster MGate service attempting to start...");
 
+                // Registers the suite data layer's mappings (database key Base) that QueryService's
+                // database ping reaches.
+                ValviVik.CribMaster.Data.GlobalSettings.GetSchemaCategory();
+
                 //create and bind WCF
                 
                 this.wcfHost = new WCFHost();

@@ -1,6 +1,6 @@
 // Stand-in for the M2Mqtt MQTT client (uPLibrary.Networking.M2Mqtt), written for this build from
 // the members its callers use: a minimal MQTT 3.1.1 client (CONNECT/CONNACK, QoS 0 PUBLISH,
-// PINGREQ keep-alive, DISCONNECT) over TCP or TLS.
+// SUBSCRIBE/UNSUBSCRIBE, PINGREQ keep-alive, DISCONNECT) over TCP or TLS.
 using System;
 using System.IO;
 using System.Net.Security;
@@ -139,6 +139,34 @@ namespace uPLibrary.Networking.M2Mqtt
             return ++_messageId;
         }
 
+        /// <summary>Subscribes to the topics at the QoS levels given (one each).</summary>
+        public ushort Subscribe(string[] topics, byte[] qosLevels)
+        {
+            var payload = new MemoryStream();
+            ushort id = ++_messageId;
+            payload.WriteByte((byte)(id >> 8));
+            payload.WriteByte((byte)(id & 0xFF));
+            for (int i = 0; i < topics.Length; i++)
+            {
+                WriteString(payload, topics[i]);
+                payload.WriteByte(qosLevels[i]);
+            }
+            Send(0x82, payload.ToArray());
+            return id;
+        }
+
+        public ushort Unsubscribe(string[] topics)
+        {
+            var payload = new MemoryStream();
+            ushort id = ++_messageId;
+            payload.WriteByte((byte)(id >> 8));
+            payload.WriteByte((byte)(id & 0xFF));
+            foreach (string topic in topics)
+                WriteString(payload, topic);
+            Send(0xA2, payload.ToArray());
+            return id;
+        }
+
         public void Disconnect()
         {
             if (IsConnected)
@@ -263,6 +291,11 @@ namespace uPLibrary.Networking.M2Mqtt
 
 namespace uPLibrary.Networking.M2Mqtt.Messages
 {
+    public class MqttMsgBase
+    {
+        public const byte QOS_LEVEL_AT_MOST_ONCE = 0x00;
+    }
+
     /// <summary>CONNACK return codes of MQTT 3.1.1.</summary>
     public class MqttMsgConnAck
     {

@@ -95,6 +95,10 @@ namespace ATRLite
 
 				ContextHelper.ApplicationRole = ContextHelper.ApplicationRoleType.ATRollItem;
 
+				// Registers the suite data layer's mappings (database keys Base, CNS, WH) before any
+				// suite call; without a Base connection the kiosk still runs disconnected.
+				ValviVik.CribMaster.Data.GlobalSettings.GetSchemaCategory();
+
 				DynamicDataPortal.Enable(true);
 
                 AdminPrincipal.LoginCurrentWindowsUser();
