@@ -13,7 +13,7 @@ namespace ValviVik.ATR.BOL
         /// <summary>
         /// Starts the kiosk once its options and UI context callbacks are wired: builds the machine
         /// of each crib named by the settings (HardwareType per crib), gives the machines their
-        /// crib settings, takes their event-log entries and log lines, initializes them and the
+        /// crib settings, takes their event-log entries, errors and log lines, initializes them and the
         /// RFID harvester, then lets sync run (CurrentlyDownloading holds it off until here), makes
         /// the update checker of ProgramUpdateURL and starts the timed sync.
         /// A machine that fails its own initialization (DoorOpenOnInitException, ...) stops this
@@ -23,6 +23,7 @@ namespace ValviVik.ATR.BOL
         {
             var options = GetOptions();
             MachineManager.GlobalManager.EventLog += GlobalManager_EventLog;
+            MachineManager.GlobalManager.MachineError += GlobalManager_MachineError;
             MachineManager.LogEvent += (sender, message) => Logger.Info(message);
             foreach (CribMachinePair pair in CribMachinePair.GetListFromSettings())
             {

@@ -50,7 +50,7 @@ namespace ValviVikATRBOL.Tests
             finally { ATRLiteManager.Global.Syncing -= seen; }
         }
 
-        /// <summary>J025: a machine's event-log entry is written, and a driver's log line reaches the kiosk log.</summary>
+        /// <summary>J025: a machine's event-log entry is written, a driver's log line reaches the kiosk log, and a machine error reaches the kiosk's error handler.</summary>
         [Fact]
         public void MachineEventsAndDriverLinesReachTheKiosk()
         {
@@ -60,6 +60,12 @@ namespace ValviVikATRBOL.Tests
 
             Assert.Equal(1, LocalDb.Count("SELECT COUNT(*) FROM EventLog WHERE EventLogMessage='Drawer 4 left open' AND EventLogAction='DRAWER' AND EventLogKey='1-4'"));
             Assert.True(Kiosk.Logged("Tag Added: E200AA01"));
+
+            string shown = null;
+            ATRLiteManager.Global.ErrorMessage = (msg, details, buttons, timeout) => { shown = msg; return System.Windows.Forms.DialogResult.OK; };
+            try { Assert.True(MachineManager.GlobalManager.OnMachineError("Drawer Open", new Exception("Drawer Open"))); }
+            finally { ATRLiteManager.Global.ErrorMessage = null; }
+            Assert.Equal("Drawer Open", shown);
         }
 
         /// <summary>J080: the kiosk's update checker asks the update server, and its error reaches the kiosk log.</summary>
