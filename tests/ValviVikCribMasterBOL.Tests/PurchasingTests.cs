@@ -41,7 +41,7 @@ namespace ValviVikCribMasterBOL.Tests
 
             int po = Assert.Single(purchaser.NewPONumberList);
             Assert.Equal(po, purchaser.FirstPoNumber);
-            Assert.Equal("V71", TestDatabase.Scalar("SELECT VendorNumber FROM PO WHERE PONumber = @p0", po));
+            Assert.Equal("V71", TestDatabase.Scalar("SELECT Vendor FROM PO WHERE PONumber = @p0", po));
             Assert.Equal(5, Scalar("SELECT Quantity FROM PODETAIL WHERE PONumber = @p0 AND Item = 'IT71A'", po));
             Assert.Equal(3, Scalar("SELECT Quantity FROM PODETAIL WHERE PONumber = @p0 AND Item = 'IT71B'", po));
             Assert.Equal(0, Scalar("SELECT COUNT(*) FROM PendingOrder WHERE ItemNumber = 'IT71A'"));
@@ -97,7 +97,7 @@ namespace ValviVikCribMasterBOL.Tests
             TestDatabase.Execute("INSERT INTO AltVendor (ItemNumber, VendorNumber, VendorItemNumber, Cost) VALUES ('IT75', 'V75', 'A', 2), ('IT75', 'V76', 'B', 3)");
             long oldLine = Scalar("SELECT RecNumber FROM AltVendor WHERE VendorNumber = 'V75' AND ItemNumber = 'IT75'");
             long newLine = Scalar("SELECT RecNumber FROM AltVendor WHERE VendorNumber = 'V76' AND ItemNumber = 'IT75'");
-            TestDatabase.Execute("INSERT INTO PO (VendorNumber, POStatusNo, Type) VALUES ('V75', 3, 2)");
+            TestDatabase.Execute("INSERT INTO PO (Vendor, POStatusNo, Type) VALUES ('V75', 3, 2)");
             long oldPO = Scalar("SELECT MAX(PONumber) FROM PO");
             TestDatabase.Execute("INSERT INTO PODETAIL (PONumber, Item, Quantity, VendorNumber, AltVendorNo, Cost) VALUES (@p0, 'IT75', 4, 'V75', @p1, 2)", oldPO, oldLine);
             int id = (int)Scalar("SELECT MAX(ID) FROM PODETAIL");
@@ -112,7 +112,7 @@ namespace ValviVikCribMasterBOL.Tests
             Assert.True(change.DeleteExistingPO);
             Assert.NotEqual(oldPO, change.PONumber);
             Assert.Equal(0, Scalar("SELECT COUNT(*) FROM PO WHERE PONumber = @p0", oldPO));
-            Assert.Equal("V76", TestDatabase.Scalar("SELECT VendorNumber FROM PO WHERE PONumber = @p0", change.PONumber));
+            Assert.Equal("V76", TestDatabase.Scalar("SELECT Vendor FROM PO WHERE PONumber = @p0", change.PONumber));
             Assert.Equal(3, Scalar("SELECT Cost FROM PODETAIL WHERE ID = @p0 AND PONumber = @p1 AND VendorItemNumber = 'B'", id, change.PONumber));
         }
 

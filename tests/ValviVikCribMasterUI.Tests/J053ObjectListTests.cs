@@ -104,5 +104,49 @@ namespace ValviVikCribMasterUI.Tests
             }
             Assert.Null(screenError);
         }
+
+        /// <summary>
+        /// A supplier's page opens (its related lists include the linked files of suppliers), and
+        /// a supplier that nothing uses is deleted: its linked files are let go, another table's stay.
+        /// </summary>
+        [Fact]
+        public void ASupplierPageOpensAndAnUnusedSupplierIsDeleted()
+        {
+            TestDatabase.EnsureCreated();
+            TestDatabase.Execute("INSERT INTO VENDOR (VendorNumber, VendorName) VALUES ('V531', 'Acme'), ('V532', 'Unused')");
+            TestDatabase.Execute("INSERT INTO LinkedFiles (KeyName, TableType) VALUES ('V532', 12), ('V532', 0)");
+            WxPrincipal.Login(WxIdentity.GetATRIdentity(WxIdentity.SuperUserId, "Superuser"));
+            if (!ValviVik.CribMaster.BOL.ContextHelper.CustomFieldManager.IsInitialized)
+                ValviVik.CribMaster.BOL.ContextHelper.CustomFieldManager.Initialize(SchemaCategory.Base);
+
+            Exception screenError = null;
+            ThreadExceptionEventHandler onError = (s, e) => screenError = screenError ?? e.Exception;
+            Application.ThreadException += onError;
+            var dialogs = new System.Text.StringBuilder();
+            using (var main = new Form { IsMdiContainer = true })
+            using (var tabs = new DevExpress.XtraTabbedMdi.XtraTabbedMdiManager { MdiParent = main })
+            using (J054IssueReturnTests.Answer(DialogResult.Cancel, dialogs))
+            {
+                UIController.Attach(main, tabs);
+                main.Show();
+                Dispatcher.CommandTable["SupplierObjectList"].Invoke(null, null);
+                var listPage = tabs.SelectedPage;
+                var view = (GridView)J054IssueReturnTests.Descendants(listPage.MdiChild).OfType<WxGrid>().First().MainView;
+                var rows = Enumerable.Range(0, view.RowCount).Select(i => view.GetRow(i)).OfType<VENDOR>().ToList();
+
+                Run("PropertyPage", RowMenuItem(view, rows.Single(r => r.VendorNumber == "V531"), "Edit properties"));
+                Assert.Equal("V531", ((VENDOR)J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<PropertyPageControl>().Single().BindingSource.Current).VendorNumber);
+                tabs.SelectedPage = listPage;
+
+                Run("DeleteObjectRecord", RowMenuItem(view, rows.Single(r => r.VendorNumber == "V532"), "Delete"));
+                var confirm = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<DeleteRecordConfirmation>().Single();
+                J054IssueReturnTests.Descendants(confirm).OfType<Button>().Single(b => b.Text == "Delete").PerformClick();
+            }
+            Application.ThreadException -= onError;
+            Assert.Null(screenError);
+            Assert.True(dialogs.Length == 0, dialogs.ToString());
+            Assert.Equal(0L, TestDatabase.Scalar("SELECT COUNT(*) FROM VENDOR WHERE VendorNumber = 'V532'"));
+            Assert.Equal(1L, TestDatabase.Scalar("SELECT COUNT(*) FROM LinkedFiles WHERE KeyName = 'V532'"));
+        }
     }
 }

@@ -114,6 +114,7 @@ namespace ValviVikCribMasterUI.Tests
             Assert.Equal(8L, Long("SELECT BinQuantity FROM STATION WHERE CribBin = '541-A1'"));
             Assert.Equal(2L, Long("SELECT Quantity FROM CHECKOUT WHERE Employee = 'E541' AND CribBin = '541-A1'"));
             Assert.Equal(2L, Long("SELECT Quantity FROM TRANS WHERE Transnumber = @p0", transnumber));
+            Assert.Equal(-1L, Long("SELECT Quantity FROM TRANS WHERE CribBin = '541-A1' AND TypeDescription = 'CANCL' AND IssuedTo = 'E541'"));
 
             // Cancel the rest: the command asks, the user says Yes.
             trans = TRANS.Get(transnumber);
@@ -123,6 +124,7 @@ namespace ValviVikCribMasterUI.Tests
             Assert.Equal(10L, Long("SELECT BinQuantity FROM STATION WHERE CribBin = '541-A1'"));
             Assert.Equal(0L, Long("SELECT COUNT(*) FROM CHECKOUT WHERE Employee = 'E541' AND CribBin = '541-A1'"));
             Assert.Equal((long)TRANS.TRANS_STATUS_WITH_CANCEL_NOFIFOADJ, Long("SELECT Status FROM TRANS WHERE Transnumber = @p0", transnumber));
+            Assert.Equal(-3L, Long("SELECT SUM(Quantity) FROM TRANS WHERE CribBin = '541-A1' AND TypeDescription = 'CANCL'"));
             Assert.False(Dispatcher.CommandTable["CancelTransactionCommand"].IsEnabled(null, TRANS.Get(transnumber)));
         }
 

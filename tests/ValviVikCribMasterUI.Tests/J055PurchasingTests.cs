@@ -13,8 +13,8 @@ namespace ValviVikCribMasterUI.Tests
 {
     /// <summary>
     /// J055 purchasing: the Items To Order screen (AuthorizePurchasing, as the "AuthorizePurchasing"
-    /// command makes it) puts a pending order on a new PO; the print that follows goes through the
-    /// Dispatcher and meets its licence check, which refuses.
+    /// command opens it on a tab page) puts a pending order on a new PO; the print that follows goes
+    /// through the Dispatcher, which saves the page and meets its licence check, which refuses.
     /// </summary>
     public class J055PurchasingTests
     {
@@ -30,21 +30,27 @@ namespace ValviVikCribMasterUI.Tests
             int posBefore = Convert.ToInt32(TestDatabase.Scalar("SELECT COUNT(*) FROM PO"));
 
             using (var dialogs = new DialogCloser())
-            using (var control = new AuthorizePurchasing())
+            using (var main = new Form { IsMdiContainer = true })
+            using (var tabs = new DevExpress.XtraTabbedMdi.XtraTabbedMdiManager { MdiParent = main })
             {
-                IntPtr handle = control.Handle; // binds as when the tab shows it
+                // opened as the command opens it, on a tab page, which the print command saves first
+                ValviVik.CribMaster.UI.Mdi.UIController.Attach(main, tabs);
+                main.Show();
+                ValviVik.CribMaster.UI.Commands.Dispatcher.CommandTable["AuthorizePurchasing"].Invoke(null, null);
+                var control = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<AuthorizePurchasing>().Single();
                 var orders = ((BindingSource)Field(control, "ordersBindingSource")).List.Cast<EachOrderData>().ToList();
                 var order = Assert.Single(orders, o => o.Id == pendingId);
                 order.OrderQuantity = 7; // the quantity typed in the grid
 
                 ((DevExpress.XtraBars.BarItem)Field(control, "purchaseBarButton")).PerformClick();
 
-                // The print of the new POs went to the Dispatcher, whose licence check refused it.
+                // The print of the new POs went to the Dispatcher, which saved the page, and its licence check refused it.
+                Assert.True(dialogs.Seen.All(t => t == typeof(ValviVik.CribMaster.UI.Forms.LicenseNotificationForm).Name), string.Join(" / ", dialogs.Texts));
                 Assert.Contains(dialogs.Seen, t => t == typeof(ValviVik.CribMaster.UI.Forms.LicenseNotificationForm).Name);
             }
 
             Assert.Equal(posBefore + 1, Convert.ToInt32(TestDatabase.Scalar("SELECT COUNT(*) FROM PO")));
-            object poNumber = TestDatabase.Scalar("SELECT MAX(PONumber) FROM PO WHERE VendorNumber = 'V55'");
+            object poNumber = TestDatabase.Scalar("SELECT MAX(PONumber) FROM PO WHERE Vendor = 'V55'");
             Assert.Equal(7L, TestDatabase.Scalar("SELECT Quantity FROM PODETAIL WHERE PONumber = @p0 AND Item = 'I55'", poNumber));
             Assert.Equal(0L, TestDatabase.Scalar("SELECT COUNT(*) FROM PendingOrder WHERE Id = @p0", pendingId));
         }
@@ -83,7 +89,7 @@ namespace ValviVikCribMasterUI.Tests
                     foreach (Form f in Application.OpenForms.Cast<Form>().Where(x => x.Modal).ToList())
                     {
                         Seen.Add(f.GetType().Name);
-                        Texts.Add(f.Text + ": " + string.Join(" ", AllTexts(f)));
+                        Texts.Add(f.Text + ": " + string.Join(" ", AllTexts(f)) + string.Join(" ", f.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance).Where(fi => fi.FieldType == typeof(string)).Select(fi => fi.GetValue(f))));
                         f.DialogResult = DialogResult.Cancel;
                         f.Close();
                     }

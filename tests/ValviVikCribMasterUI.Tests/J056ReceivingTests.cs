@@ -19,21 +19,26 @@ namespace ValviVikCribMasterUI.Tests
             TestDatabase.Execute("INSERT OR REPLACE INTO Crib (Crib, Name, SiteID) VALUES (56, 'J056', 'S56')");
             ContextHelper.CurrentCrib = 56;
             TestDatabase.Execute("INSERT OR REPLACE INTO STATION (CribBin, Crib, Bin, Item, BinQuantity) VALUES ('56-A', 56, 'A', 'I56', 1)");
-            TestDatabase.Execute("INSERT INTO PO (VendorNumber, POStatusNo, Type) VALUES ('V56', 1, 0)");
+            TestDatabase.Execute("INSERT INTO PO (Vendor, POStatusNo, Type) VALUES ('V56', 1, 0)");
             object poNumber = TestDatabase.Scalar("SELECT MAX(PONumber) FROM PO");
             TestDatabase.Execute("INSERT INTO PODETAIL (PONumber, Item, Quantity, CribBin, VendorNumber) VALUES (@p0, 'I56', 4, '56-A', 'V56')", poNumber);
             object lineId = TestDatabase.Scalar("SELECT MAX(ID) FROM PODETAIL");
+            ValviVik.CribMaster.Data.Util.GlobalSettingsCache.Write("Options", "AutoReceiveReport", false); // no report files here
 
             using (var dialogs = new J055PurchasingTests.DialogCloser())
             using (var control = new ReceiveItemsControl())
+            using (var form = new System.Windows.Forms.Form())
             {
-                IntPtr handle = control.Handle; // binds as when the tab shows it
-                // Each listed line comes in whole unless the user types less.
+                form.Controls.Add(control);
+                form.Show(); // binds as when the tab shows it
+                // Each listed line comes in whole unless the user types less; a second Receive finds it received.
+                ((DevExpress.XtraBars.BarItem)J055PurchasingTests.Field(control, "barItemReceive")).PerformClick();
                 ((DevExpress.XtraBars.BarItem)J055PurchasingTests.Field(control, "barItemReceive")).PerformClick();
                 Assert.Empty(dialogs.Texts);
             }
 
             Assert.Equal(5L, TestDatabase.Scalar("SELECT BinQuantity FROM STATION WHERE CribBin = '56-A'"));
+            Assert.Equal(0L, TestDatabase.Scalar("SELECT Quantity FROM PODETAIL WHERE ID = @p0", lineId));
             Assert.NotNull(TestDatabase.Scalar("SELECT Received FROM PODETAIL WHERE ID = @p0", lineId) as DateTime?);
         }
 
@@ -44,7 +49,7 @@ namespace ValviVikCribMasterUI.Tests
             TestDatabase.Execute("INSERT OR REPLACE INTO Crib (Crib, Name, SiteID) VALUES (57, 'J056b', 'S57')");
             ContextHelper.CurrentCrib = 57;
             TestDatabase.Execute("INSERT OR REPLACE INTO STATION (CribBin, Crib, Bin, Item, BinQuantity) VALUES ('57-A', 57, 'A', 'I57', 0)");
-            TestDatabase.Execute("INSERT INTO PO (VendorNumber, POStatusNo, Type) VALUES ('V57', 1, 0)");
+            TestDatabase.Execute("INSERT INTO PO (Vendor, POStatusNo, Type) VALUES ('V57', 1, 0)");
             object poNumber = TestDatabase.Scalar("SELECT MAX(PONumber) FROM PO");
             TestDatabase.Execute("INSERT INTO PODETAIL (PONumber, Item, Quantity, CribBin, VendorNumber) VALUES (@p0, 'I57', 3, '57-A', 'V57')", poNumber);
             object lineId = TestDatabase.Scalar("SELECT MAX(ID) FROM PODETAIL");

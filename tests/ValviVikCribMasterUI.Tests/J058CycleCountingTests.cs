@@ -5,9 +5,11 @@ using System.Windows.Forms;
 using Csla.WORMapper;
 using DevExpress.XtraBars;
 using ValviVik.CribMaster.BOL;
+using ValviVik.CribMaster.BOL.Managers;
 using ValviVik.CribMaster.BOL.WxUser;
 using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.UI;
+using ValviVik.CribMaster.UI.Commands;
 using ValviVik.CribMaster.UI.Controls;
 using ValviVik.CribMaster.UI.Forms;
 using Xunit;
@@ -29,7 +31,8 @@ namespace ValviVikCribMasterUI.Tests
         /// <summary>
         /// The Cycle Counting screen: Auto Schedule All Cribs writes the count list of a crib set
         /// to schedule itself and the grid lists it; the user enters a count that differs and
-        /// chooses Adjust, which the licence check refuses, so the bin keeps its quantity.
+        /// chooses Adjust, which the licence check refuses, so the bin keeps its quantity (and the
+        /// count typed stays); past the check, the count is posted and its row closed.
         /// </summary>
         [Fact]
         public void CycleCountingSchedulesCountsAndPostsBehindTheLicence()
@@ -64,6 +67,11 @@ namespace ValviVikCribMasterUI.Tests
                 bool licenceAsked = false;
                 J057InventoryMaintenanceTests.AnswerDialogs(() => control.Adjust(control, EventArgs.Empty), f =>
                 {
+                    if (f.GetType().Name == "MessageBoxForm") // the count saved is outside the expected range: go on
+                    {
+                        f.DialogResult = DialogResult.OK;
+                        return true;
+                    }
                     if (!(f is LicenseNotificationForm))
                         return false;
                     licenceAsked = true;
@@ -72,6 +80,19 @@ namespace ValviVikCribMasterUI.Tests
                 });
                 Assert.True(licenceAsked);
                 Assert.Equal(4, Scalar("SELECT BinQuantity FROM STATION WHERE CribBin = '58-A1'"));
+                Assert.Equal(6, Scalar("SELECT BinCount FROM ItemInventory WHERE CribBin = '58-A1'"));
+
+                // After a passed check the command posts the count, which closes its row.
+                J057InventoryMaintenanceTests.AnswerDialogs(() => Dispatcher.CommandTable["BinQuantityChangeCommand"].Invoke(control, new[] { new BinQuantityChangerArgs("58-A1", 6, true) }), f =>
+                {
+                    if (!(f is ChangeBinQuantity))
+                        return false;
+                    J057InventoryMaintenanceTests.Find<Button>(f, b => b.Text == "Yes").PerformClick();
+                    return true;
+                });
+                Assert.Equal(6, Scalar("SELECT BinQuantity FROM STATION WHERE CribBin = '58-A1'"));
+                Assert.Equal(1, Scalar("SELECT COUNT(*) FROM ItemInventory WHERE CribBin = '58-A1' AND BinCount = 6 AND DateReconciled IS NOT NULL"));
+                Assert.Equal(6, Scalar("SELECT BinCount FROM ItemInventory WHERE CribBin = '58-A1'"));
                 form.Close();
             }
         }

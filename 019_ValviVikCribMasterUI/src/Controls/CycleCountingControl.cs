@@ -486,6 +486,8 @@ namespace ValviVik.CribMaster.UI.Controls
 
         private void adjustButton_ItemClick(object sender, ItemClickEventArgs e)
         {
+            // the count typed is saved first: the reload after the adjustment cancels what is still in edit
+            EditManager.SaveDataForControl(itemInventoryGrid);
             List<BinQuantityChangerArgs> args = new List<BinQuantityChangerArgs>();
             foreach (int rowhandle in itemInventoryGrid.MainGridView.GetSelectedRows())
             {

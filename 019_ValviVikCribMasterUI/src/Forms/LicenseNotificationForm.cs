@@ -17,10 +17,11 @@ namespace ValviVik.CribMaster.UI.Forms
             StartPosition = FormStartPosition.CenterScreen;
             MinimizeBox = false;
             MaximizeBox = false;
-            AutoSize = true;
-            AutoSizeMode = AutoSizeMode.GrowAndShrink;
             Padding = new Padding(10);
 
+            // The licence check can refuse without saying why (no key): the notice still says so.
+            if (string.IsNullOrEmpty(message))
+                message = "No valid licence was found. OK checks the licence again; Cancel stops.";
             var messageLabel = new Label { Text = message, AutoSize = true, MaximumSize = new Size(400, 0), Dock = DockStyle.Top };
             var okButton = new Button { Text = "OK", DialogResult = DialogResult.OK };
             var cancelButton = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel };
@@ -31,6 +32,9 @@ namespace ValviVik.CribMaster.UI.Forms
             Controls.Add(buttons);
             AcceptButton = okButton;
             CancelButton = cancelButton;
+            // Sized from its contents here: Mono's AutoSize form shrinks to an empty box.
+            ClientSize = new Size(Math.Max(messageLabel.PreferredSize.Width, buttons.PreferredSize.Width) + Padding.Horizontal,
+                messageLabel.PreferredSize.Height + buttons.PreferredSize.Height + Padding.Vertical + 10);
         }
     }
 }

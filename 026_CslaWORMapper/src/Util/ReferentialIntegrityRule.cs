@@ -11,8 +11,9 @@ namespace Csla.WORMapper.Util
 {
 	/// <summary>
 	/// One relation between a primary type (its key) and a foreign type (the column(s), ';'
-	/// separated, that hold the key): what renaming, merging or deleting the primary row does
-	/// to the referencing rows, per the IntegrityRule flags.
+	/// separated, that hold the key, optionally followed by a line with the condition those rows
+	/// meet): what renaming, merging or deleting the primary row does to the referencing rows, per
+	/// the IntegrityRule flags.
 	/// </summary>
 	[Serializable]
 	public class ReferentialIntegrityRule
@@ -26,7 +27,11 @@ namespace Csla.WORMapper.Util
 		{
 			PrimaryType = primaryType;
 			ForeignType = foreignType;
-			ForeignColumnName = foreignColumnName;
+			// "KeyName\nTableType=12": the column(s), then on the next line the condition the referencing rows meet
+			string[] columnAndCondition = foreignColumnName.Split(new[] { '\n' }, 2);
+			ForeignColumnName = columnAndCondition[0];
+			if (columnAndCondition.Length > 1)
+				Condition = columnAndCondition[1];
 			Flags = flags;
 			GetWhereClause = GetDefaultWhereClause;
 		}

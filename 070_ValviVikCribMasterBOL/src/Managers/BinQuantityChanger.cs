@@ -183,6 +183,9 @@ namespace ValviVik.CribMaster.BOL.Managers
                 transaction.ExecuteCommand("UPDATE STATION SET DateLastCount = {0} WHERE CribBin = {1}", CountDateTime, _station.CribBin);
             var entry = new CribStock.Entry { EmployeeID = _employeeId, LotNo = _lotNo, TransDate = CountDateTime, ReasonCode = _reasonCode, Comment = _comment };
             CribStock.Record(transaction, _station, count ? CribStock.CountType : CribStock.AdjustType, AdjustmentAmount, entry);
+            // a count posted from cycle counting closes the bin's open count row
+            if ((_countOptions & InventoryManager.CountFlags.PerformingCountOrIssue) != 0)
+                transaction.ExecuteCommand("UPDATE ItemInventory SET BinCount = {0}, DateReconciled = {1} WHERE CribBin = {2} AND DateReconciled IS NULL", _newBinQuantity, CountDateTime, _station.CribBin);
             _oldBinQuantity = _newBinQuantity;
             MarkOld();
         }

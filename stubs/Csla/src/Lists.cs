@@ -128,7 +128,8 @@ namespace Csla
             C old = this[index];
             if (!ReferenceEquals(old, item))
             {
-                if (!_completelyRemoveChild) DeleteChild(old);
+                // a root object the list holds (saved on its own) is replaced by its saved copy, not deleted
+                if (!_completelyRemoveChild && !(old is Core.BusinessBase root && !root.IsChild)) DeleteChild(old);
                 item.SetParent(this);
                 (item as Core.BusinessBase)?.SetEditLevelAdded(_editLevel);
             }

@@ -586,7 +586,10 @@ namespace DevExpress.XtraBars.Navigation
     /// <summary>Base of the navigation pages: a panel that a TabPane shows.</summary>
     public class NavigationPageBase : Panel
     {
-        public string Caption { get; set; }
+        string caption;
+        /// <summary>The page's header text; the pane's header button shows it.</summary>
+        public string Caption { get { return caption; } set { caption = value; if (HeaderButton != null) HeaderButton.Text = value; } }
+        internal Button HeaderButton;
         public string PageText { get; set; }
         public Image Image { get; set; }
         public BarItemImageOptions ImageOptions { get; } = new BarItemImageOptions();
@@ -655,6 +658,7 @@ namespace DevExpress.XtraBars.Navigation
             if (!Controls.Contains(page)) Controls.Add(page);
             page.BringToFront();
             var b = new Button { Text = page.Caption ?? page.Text, AutoSize = true, FlatStyle = FlatStyle.Flat };
+            page.HeaderButton = b;
             b.Click += (s, e) => SelectedPage = page;
             header.Controls.Add(b);
             if (selected == null) SelectedPage = page; else page.Visible = false;

@@ -132,6 +132,7 @@ namespace DevExpress.XtraTreeList
             view.NodeMouseClick += (s, e) => { if (e.Button == MouseButtons.Right) ShowMenu(e.Node?.Tag as TreeListNode, e.Location); };
             view.DoubleClick += (s, e) => OnDoubleClick(e);
             view.Click += (s, e) => OnClick(e);
+            view.MouseClick += (s, e) => OnMouseClick(e);
             view.KeyDown += (s, e) => OnKeyDown(e);
             view.MouseDown += (s, e) => OnMouseDown(e);
             view.MouseUp += (s, e) => OnMouseUp(e);

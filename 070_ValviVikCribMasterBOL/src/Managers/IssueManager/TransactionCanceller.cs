@@ -11,7 +11,7 @@ namespace ValviVik.CribMaster.BOL.Managers.IssueManager
     /// <summary>
     /// Cancels an issue transaction as if it had not happened: the quantity goes back into the
     /// bin, the checkout it made ends (a serial ID is checked in again) and the transaction is
-    /// marked cancelled (TRANS_STATUS_WITH_CANCEL_NOFIFOADJ). Only a transaction the TRANS allows
+    /// marked cancelled (TRANS_STATUS_WITH_CANCEL_NOFIFOADJ); a CANCL row records it. Only a transaction the TRANS allows
     /// to cancel, whose checkout still holds the quantity cancelled, can be cancelled. A partial
     /// cancel (Quantity below the transaction's) takes that quantity, at NewPrice, off the
     /// transaction instead of marking it cancelled.
@@ -19,6 +19,8 @@ namespace ValviVik.CribMaster.BOL.Managers.IssueManager
     [Serializable]
     public class TransactionCanceller : TransactionableObject<TransactionCanceller>, IUserValuePrefix
     {
+        public const string CancelType = "CANCL";
+
         private TRANS _trans;
 
         private TransactionCanceller()
@@ -158,6 +160,14 @@ namespace ValviVik.CribMaster.BOL.Managers.IssueManager
                 transaction.ExecuteCommand("UPDATE TRANS SET Quantity = Quantity - {0}, Cost = COALESCE(Cost, 0) - {1} WHERE Transnumber = {2}", quantity, Cost ?? 0, _trans.Transnumber);
             else
                 transaction.ExecuteCommand("UPDATE TRANS SET Status = {0} WHERE Transnumber = {1}", TRANS.TRANS_STATUS_WITH_CANCEL_NOFIFOADJ, _trans.Transnumber);
+            // The CANCL row records the quantity returned, as the reverse of the issue (a negative issue).
+            CribStock.Record(transaction, STATION.Get(_trans.CribBin), CancelType, -quantity, new CribStock.Entry
+            {
+                EmployeeID = EMPLOYEE.GetCurrentUserId(), IssuedTo = string.IsNullOrEmpty(_trans.IssuedTo) ? _trans.Employee : _trans.IssuedTo,
+                SerialID = _trans.SerialID, WONo = _trans.WONo, LotNo = _trans.LotNo, ReservationNo = _trans.ReservationNo,
+                User1 = _trans.User1, User2 = _trans.User2, User3 = _trans.User3, User4 = _trans.User4, User5 = _trans.User5, User6 = _trans.User6,
+                ReasonCode = ReasonCode, Comment = NewDetail.TransComment
+            });
             if (!string.IsNullOrEmpty(NewDetail.TransComment) || !string.IsNullOrEmpty(ReasonCode))
                 TRANSDETAIL.CreateAndSave(transaction, _trans, ReasonCode, NewDetail.TransComment);
         }

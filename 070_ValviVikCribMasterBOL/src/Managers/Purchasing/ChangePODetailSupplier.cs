@@ -92,7 +92,7 @@ namespace ValviVik.CribMaster.BOL.Managers
             PO oldPO = PO.Get(line.PONumber.Value);
             AltVendor vendor = AltVendor.Get(AltVendorNo.Value);
 
-            PO target = PO.GetFirst("VENDORNUMBER = {0} AND TYPE = {1} AND POSTATUSNO = {2} AND PONUMBER <> {3}", "PONUMBER DESC",
+            PO target = PO.GetFirst("VENDOR = {0} AND TYPE = {1} AND POSTATUSNO = {2} AND PONUMBER <> {3}", "PONUMBER DESC",
                 vendor.VendorNumber, (int)oldPO.Type.GetValueOrDefault(), (int)oldPO.POStatusNo.GetValueOrDefault(), oldPO.PONumber);
             int poNumber;
             if (target != null)
@@ -101,7 +101,7 @@ namespace ValviVik.CribMaster.BOL.Managers
             }
             else
             {
-                transaction.ExecuteCommand("INSERT INTO PO (VendorNumber, POStatusNo, Type, SiteID) VALUES ({0}, {1}, {2}, {3})",
+                transaction.ExecuteCommand("INSERT INTO PO (Vendor, POStatusNo, Type, SiteID) VALUES ({0}, {1}, {2}, {3})",
                     vendor.VendorNumber, oldPO.POStatusNo, oldPO.Type, oldPO.SiteID);
                 poNumber = Convert.ToInt32(transaction.ExecuteScalar("SELECT MAX(PONumber) FROM PO"));
             }

@@ -80,6 +80,8 @@ namespace ValviVik.CribMaster.BOL.Managers
             if (!existing)
                 Id = 0;
             _originalQuantity = Quantity ?? NeedQuantity;
+            // the rules broken when it was created empty are checked again on the values taken
+            ((IRecheckRules)this).RecheckRules();
             if (existing)
                 MarkOld();
             else

@@ -294,7 +294,7 @@ namespace ValviVik.CribMaster.BOL.Managers
         {
             if (poNumber == null)
             {
-                transaction.ExecuteCommand("INSERT INTO PO (VendorNumber, POStatusNo, Type) VALUES ({0}, {1}, {2})", vendorNumber, (int)NewPOStatus, (int)poType);
+                transaction.ExecuteCommand("INSERT INTO PO (Vendor, POStatusNo, Type) VALUES ({0}, {1}, {2})", vendorNumber, (int)NewPOStatus, (int)poType);
                 poNumber = Convert.ToInt32(transaction.ExecuteScalar("SELECT MAX(PONumber) FROM PO"));
                 _newPONumberList.Add(poNumber.Value);
             }

@@ -76,6 +76,13 @@ namespace ValviVik.CribMaster.BOL.Managers.Receiving
 
         public bool AllCribs { get; set; }
 
+        /// <summary>What the receiving screen's filter and scan editors show: crib, supplier, PO, scan type (0 one item, 1 one case, 2 all ordered) and expiration date.</summary>
+        public int? Crib { get; set; }
+        public string VendorNumber { get; set; }
+        public string PONumber { get; set; }
+        public int ScanType { get; set; }
+        public DateTime? ExpirationDate { get; set; }
+
         public string GetReceiveFilter()
         {
             string filter = "RECEIVED IS NULL";
@@ -139,6 +146,8 @@ namespace ValviVik.CribMaster.BOL.Managers.Receiving
                     transaction.ExecuteCommand("UPDATE STATION SET BinQuantity = COALESCE(BinQuantity, 0) + {0} WHERE CribBin = {1}", item.RecdQuantity, cribBin);
                     CribStock.Record(transaction, bin, ReceiveType, item.RecdQuantity, new CribStock.Entry { EmployeeID = employee, LotNo = item.LotNo, TransDate = now, BatchId = BatchId });
                     transaction.ExecuteCommand("UPDATE PODETAIL SET Quantity = Quantity - {0} WHERE ID = {1}", item.RecdQuantity, item.PODetailID);
+                    item.Quantity -= item.RecdQuantity;
+                    item.ActualPODReceiveID = item.PODetailID;
                     if (!string.IsNullOrEmpty(FirstSerialID))
                     {
                         if (WORMapperBusinessBase<ItemSerial>.Count("SerialID = {0}", FirstSerialID) == 0)
@@ -150,6 +159,8 @@ namespace ValviVik.CribMaster.BOL.Managers.Receiving
                     }
                 }
                 transaction.ExecuteCommand("UPDATE PODETAIL SET Received = {0} WHERE ID = {1} AND ({2} = 1 OR Quantity <= 0)", now, item.PODetailID, item.MarkedComplete ? 1 : 0);
+                if (item.MarkedComplete || item.Quantity <= 0)
+                    item.Received = now;
             }
         }
     }
@@ -218,9 +229,9 @@ namespace ValviVik.CribMaster.BOL.Managers.Receiving
         public string ItemDescription { get; private set; }
         public string CribBin { get; set; }
         public int? Crib { get; private set; }
-        public int Quantity { get; private set; }
+        public int Quantity { get; internal set; }
         public DateTime? DateOrdered { get; private set; }
-        public DateTime? Received { get; private set; }
+        public DateTime? Received { get; internal set; }
 
         public int RecdQuantity
         {
@@ -281,6 +292,18 @@ namespace ValviVik.CribMaster.BOL.Managers.Receiving
         public PODETAIL GetPODetail()
         {
             return WORMapperBusinessBase<PODETAIL>.Get(ID);
+        }
+
+        /// <summary>A line is its PO line: the copy the selector's save returns finds the row it came from.</summary>
+        public override bool Equals(object obj)
+        {
+            ReceiveOneItem other = obj as ReceiveOneItem;
+            return other != null && other.ID == ID;
+        }
+
+        public override int GetHashCode()
+        {
+            return ID;
         }
 
         /// <summary>Whether the last save of the selector went through this line.</summary>
