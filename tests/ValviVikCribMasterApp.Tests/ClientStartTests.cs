@@ -33,6 +33,22 @@ namespace ValviVikCribMasterApp.Tests
             throw new TimeoutException(typeof(T).Name + " did not show: " + error + " " + string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + " '" + f.Text + "'")));
         }
 
+        /// <summary>The licence notice of a check refused without a reason says so, with its buttons in view.</summary>
+        [Fact]
+        public void The_licence_notice_shows_its_message_and_buttons()
+        {
+            using (var notice = new LicenseNotificationForm(string.Empty))
+            {
+                notice.Show();
+                Application.DoEvents();
+                var message = notice.Controls.OfType<Label>().Single();
+                Assert.False(string.IsNullOrEmpty(message.Text));
+                var buttons = new[] { (Button)notice.AcceptButton, (Button)notice.CancelButton };
+                foreach (Control c in buttons.Concat(new Control[] { message }))
+                    Assert.True(notice.ClientRectangle.Contains(notice.RectangleToClient(c.RectangleToScreen(c.ClientRectangle))), c.Text);
+            }
+        }
+
         [Fact]
         public void The_client_opens_its_ribbon_window_on_the_data_source()
         {
@@ -41,15 +57,29 @@ namespace ValviVikCribMasterApp.Tests
             ui.SetApartmentState(ApartmentState.STA);
             ui.Start();
 
-            // The licence stand-in refuses, so the check at log-on and again at the deferred sign-on command shows
-            // its notice; the user cancels each and the client goes on, the splash gone.
-            int refusals = 0;
+            // The licence stand-in refuses, so the check at log-on shows its notice, which the user cancels; the
+            // deferred sign-on asks for an employee ID and password: a wrong password is refused, the right one
+            // signs the employee on (the check at that log-on refuses too) and the client goes on, the splash gone.
+            int refusals = 0, tries = 0;
             var main = WaitForForm<RibbonFormAlt1>(f =>
             {
                 var notice = Application.OpenForms.OfType<LicenseNotificationForm>().FirstOrDefault();
-                if (notice != null) { refusals++; notice.CancelButton.PerformClick(); }
-                return notice == null && refusals == 2 && f.Visible && Application.OpenForms.Count == 1;
+                if (notice != null) { refusals++; notice.BeginInvoke(new Action(notice.CancelButton.PerformClick)); return false; }
+                var signOn = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Text == "Sign On");
+                var refused = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == "MessageBoxForm"); // "Invalid employee ID or password."
+                if (refused != null) { refused.DialogResult = DialogResult.OK; refused.Close(); return false; }
+                if (signOn != null)
+                {
+                    var login = signOn.Controls.OfType<ValviVik.CribMaster.UI.Controls.UserLoginControl>().Single();
+                    login.UserID = "E52";
+                    login.Passwd = tries++ == 0 ? "wrong" : "secret";
+                    signOn.BeginInvoke(new Action(((Button)signOn.AcceptButton).PerformClick));
+                    return false;
+                }
+                return refusals == 2 && f.Visible && Application.OpenForms.Count == 1;
             });
+            Assert.Equal(2, tries);
+            Assert.Equal("E52", (string)main.Invoke(new Func<string>(() => ValviVik.CribMaster.UI.WxSystem.UserManager.CurrentUser.ID)));
             main.BeginInvoke(new Action(Application.Exit));
             Assert.True(ui.Join(TimeSpan.FromSeconds(30)));
             Assert.Null(error);

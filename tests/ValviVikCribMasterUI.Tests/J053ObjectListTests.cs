@@ -106,6 +106,34 @@ namespace ValviVikCribMasterUI.Tests
         }
 
         /// <summary>
+        /// A click on an explorer node runs its list's command, which meets the licence check.
+        /// </summary>
+        [Fact]
+        public void AnExplorerNodeClickedRunsItsListCommand()
+        {
+            TestDatabase.EnsureCreated();
+            WxPrincipal.Login(WxIdentity.GetATRIdentity(WxIdentity.SuperUserId, "Superuser"));
+            bool licenceAsked = false;
+            using (var form = new Form())
+            {
+                var explorer = new Explorer { Dock = DockStyle.Fill };
+                form.Controls.Add(explorer);
+                form.Show();
+                var tree = (DevExpress.XtraTreeList.TreeList)typeof(Explorer).GetField("treeList1", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(explorer);
+                tree.FocusedNode = tree.FindNode(n => (n.Tag as Explorer.ExplorerNode)?.ViewName == "SupplierObjectList");
+                var view = tree.Controls.OfType<TreeView>().Single(); // what the user clicks
+                J057InventoryMaintenanceTests.AnswerDialogs(() => typeof(Control).GetMethod("OnMouseClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(view, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) }), f =>
+                {
+                    licenceAsked = f is ValviVik.CribMaster.UI.Forms.LicenseNotificationForm;
+                    f.DialogResult = DialogResult.Cancel;
+                    return licenceAsked;
+                });
+            }
+            Assert.True(licenceAsked);
+        }
+
+        /// <summary>
         /// A supplier's page opens (its related lists include the linked files of suppliers), and
         /// a supplier that nothing uses is deleted: its linked files are let go, another table's stay.
         /// </summary>

@@ -25,6 +25,9 @@ namespace ValviVikCribMasterUI.Tests
             object lineId = TestDatabase.Scalar("SELECT MAX(ID) FROM PODETAIL");
             ValviVik.CribMaster.Data.Util.GlobalSettingsCache.Write("Options", "AutoReceiveReport", false); // no report files here
 
+            Exception screenError = null;
+            System.Threading.ThreadExceptionEventHandler onError = (s, e) => screenError = screenError ?? e.Exception;
+            System.Windows.Forms.Application.ThreadException += onError;
             using (var dialogs = new J055PurchasingTests.DialogCloser())
             using (var control = new ReceiveItemsControl())
             using (var form = new System.Windows.Forms.Form())
@@ -36,6 +39,8 @@ namespace ValviVikCribMasterUI.Tests
                 ((DevExpress.XtraBars.BarItem)J055PurchasingTests.Field(control, "barItemReceive")).PerformClick();
                 Assert.Empty(dialogs.Texts);
             }
+            System.Windows.Forms.Application.ThreadException -= onError;
+            Assert.True(screenError == null, screenError?.ToString());
 
             Assert.Equal(5L, TestDatabase.Scalar("SELECT BinQuantity FROM STATION WHERE CribBin = '56-A'"));
             Assert.Equal(0L, TestDatabase.Scalar("SELECT Quantity FROM PODETAIL WHERE ID = @p0", lineId));

@@ -45,9 +45,17 @@ namespace ValviVik.CribMaster.BOL.WxUser
             get { return _employee; }
         }
 
+        /// <summary>The ID (or badge number) typed: the employee is looked up by it.</summary>
         public string UserID
         {
             get { return _userID; }
+            set
+            {
+                EMPLOYEE.ResolveEmployee(out _employee, value);
+                _userID = value;
+                ValidationRules.CheckRules();
+                PropertyHasChanged("UserID");
+            }
         }
 
         public string Passwd

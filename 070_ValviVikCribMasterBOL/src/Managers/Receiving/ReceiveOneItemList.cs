@@ -76,12 +76,14 @@ namespace ValviVik.CribMaster.BOL.Managers.Receiving
 
         public bool AllCribs { get; set; }
 
-        /// <summary>What the receiving screen's filter and scan editors show: crib, supplier, PO, scan type (0 one item, 1 one case, 2 all ordered) and expiration date.</summary>
+        /// <summary>What the receiving screen's filter and scan editors show: crib, supplier, PO, scan type (0 one item, 1 one case, 2 all ordered), expiration date, serial and confirmation numbers.</summary>
         public int? Crib { get; set; }
         public string VendorNumber { get; set; }
         public string PONumber { get; set; }
         public int ScanType { get; set; }
         public DateTime? ExpirationDate { get; set; }
+        public string SerialNumber { get; set; }
+        public string ConfirmNumber { get; set; }
 
         public string GetReceiveFilter()
         {
@@ -195,6 +197,7 @@ namespace ValviVik.CribMaster.BOL.Managers.Receiving
                 ItemDescription = row[6] as string;
                 VendorPONumber = row[7] as string;
                 DateOrdered = row[8] == null || row[8] is DBNull ? (DateTime?)null : Convert.ToDateTime(row[8]);
+                VendorNumber = row[9] as string;
             }
             MarkOld();
         }
@@ -209,6 +212,7 @@ namespace ValviVik.CribMaster.BOL.Managers.Receiving
                 Item = detail.Item,
                 ItemDescription = detail.ItemDescription,
                 CribBin = detail.CribBin,
+                VendorNumber = detail.VendorNumber,
                 Crib = string.IsNullOrEmpty(detail.CribBin) ? (int?)null : STATION.CribOf(detail.CribBin),
                 Quantity = detail.Quantity ?? 0,
                 Received = detail.Received,
@@ -225,6 +229,7 @@ namespace ValviVik.CribMaster.BOL.Managers.Receiving
         public int OriginalSeqNo { get { return ID; } }
         public int PONumber { get; private set; }
         public string VendorPONumber { get; private set; }
+        public string VendorNumber { get; private set; }
         public string Item { get; private set; }
         public string ItemDescription { get; private set; }
         public string CribBin { get; set; }
@@ -398,7 +403,7 @@ namespace ValviVik.CribMaster.BOL.Managers.Receiving
 
         public static ReceiveOneItemList GetList(string filter)
         {
-            string sql = "SELECT ID, PONUMBER, ITEM, CRIBBIN, CRIB, QUANTITY, ITEMDESCRIPTION, VENDORPO, DATEORDERED FROM (SELECT P.ID AS ID, P.PONumber AS PONUMBER, P.Item AS ITEM, P.CribBin AS CRIBBIN, S.Crib AS CRIB, P.Quantity AS QUANTITY, P.Received AS RECEIVED, P.ToInspectionDate AS TOINSPECTIONDATE, P.ItemDescription AS ITEMDESCRIPTION, O.VendorPO AS VENDORPO, P.DateOrdered AS DATEORDERED"
+            string sql = "SELECT ID, PONUMBER, ITEM, CRIBBIN, CRIB, QUANTITY, ITEMDESCRIPTION, VENDORPO, DATEORDERED, VENDORNUMBER FROM (SELECT P.ID AS ID, P.PONumber AS PONUMBER, P.Item AS ITEM, P.CribBin AS CRIBBIN, S.Crib AS CRIB, P.Quantity AS QUANTITY, P.Received AS RECEIVED, P.ToInspectionDate AS TOINSPECTIONDATE, P.ItemDescription AS ITEMDESCRIPTION, O.VendorPO AS VENDORPO, P.DateOrdered AS DATEORDERED, P.VendorNumber AS VENDORNUMBER"
                 + " FROM PODETAIL P LEFT JOIN STATION S ON S.CribBin = P.CribBin LEFT JOIN PO O ON O.PONumber = P.PONumber) R"
                 + (string.IsNullOrEmpty(filter) ? string.Empty : " WHERE " + filter)
                 + " ORDER BY PONUMBER, ID";
