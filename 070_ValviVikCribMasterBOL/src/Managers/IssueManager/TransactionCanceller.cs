@@ -11,10 +11,10 @@ namespace ValviVik.CribMaster.BOL.Managers.IssueManager
     /// <summary>
     /// Cancels an issue transaction as if it had not happened: the quantity goes back into the
     /// bin, the checkout it made ends (a serial ID is checked in again) and the transaction is
-    /// marked cancelled (TRANS_STATUS_WITH_CANCEL_NOFIFOADJ); a CANCL row records it. Only a transaction the TRANS allows
+    /// marked cancelled (TRANS_STATUS_WITH_CANCEL_NOFIFOADJ). Only a transaction the TRANS allows
     /// to cancel, whose checkout still holds the quantity cancelled, can be cancelled. A partial
     /// cancel (Quantity below the transaction's) takes that quantity, at NewPrice, off the
-    /// transaction instead of marking it cancelled.
+    /// transaction instead of marking it cancelled. Either way a CANCL row records the quantity.
     /// </summary>
     [Serializable]
     public class TransactionCanceller : TransactionableObject<TransactionCanceller>, IUserValuePrefix
