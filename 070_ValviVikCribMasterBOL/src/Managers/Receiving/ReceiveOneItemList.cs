@@ -76,6 +76,15 @@ namespace ValviVik.CribMaster.BOL.Managers.Receiving
 
         public bool AllCribs { get; set; }
 
+        /// <summary>What the receiving screen's filter and scan editors show: crib, supplier, PO, scan type (0 one item, 1 one case, 2 all ordered), expiration date, serial and confirmation numbers.</summary>
+        public int? Crib { get; set; }
+        public string VendorNumber { get; set; }
+        public string PONumber { get; set; }
+        public int ScanType { get; set; }
+        public DateTime? ExpirationDate { get; set; }
+        public string SerialNumber { get; set; }
+        public string ConfirmNumber { get; set; }
+
         public string GetReceiveFilter()
         {
             string filter = "RECEIVED IS NULL";
@@ -139,6 +148,8 @@ namespace ValviVik.CribMaster.BOL.Managers.Receiving
                     transaction.ExecuteCommand("UPDATE STATION SET BinQuantity = COALESCE(BinQuantity, 0) + {0} WHERE CribBin = {1}", item.RecdQuantity, cribBin);
                     CribStock.Record(transaction, bin, ReceiveType, item.RecdQuantity, new CribStock.Entry { EmployeeID = employee, LotNo = item.LotNo, TransDate = now, BatchId = BatchId });
                     transaction.ExecuteCommand("UPDATE PODETAIL SET Quantity = Quantity - {0} WHERE ID = {1}", item.RecdQuantity, item.PODetailID);
+                    item.Quantity -= item.RecdQuantity;
+                    item.ActualPODReceiveID = item.PODetailID;
                     if (!string.IsNullOrEmpty(FirstSerialID))
                     {
                         if (WORMapperBusinessBase<ItemSerial>.Count("SerialID = {0}", FirstSerialID) == 0)
@@ -150,6 +161,8 @@ namespace ValviVik.CribMaster.BOL.Managers.Receiving
                     }
                 }
                 transaction.ExecuteCommand("UPDATE PODETAIL SET Received = {0} WHERE ID = {1} AND ({2} = 1 OR Quantity <= 0)", now, item.PODetailID, item.MarkedComplete ? 1 : 0);
+                if (item.MarkedComplete || item.Quantity <= 0)
+                    item.Received = now;
             }
         }
     }
@@ -184,6 +197,7 @@ namespace ValviVik.CribMaster.BOL.Managers.Receiving
                 ItemDescription = row[6] as string;
                 VendorPONumber = row[7] as string;
                 DateOrdered = row[8] == null || row[8] is DBNull ? (DateTime?)null : Convert.ToDateTime(row[8]);
+                VendorNumber = row[9] as string;
             }
             MarkOld();
         }
@@ -198,6 +212,7 @@ namespace ValviVik.CribMaster.BOL.Managers.Receiving
                 Item = detail.Item,
                 ItemDescription = detail.ItemDescription,
                 CribBin = detail.CribBin,
+                VendorNumber = detail.VendorNumber,
                 Crib = string.IsNullOrEmpty(detail.CribBin) ? (int?)null : STATION.CribOf(detail.CribBin),
                 Quantity = detail.Quantity ?? 0,
                 Received = detail.Received,
@@ -214,13 +229,14 @@ namespace ValviVik.CribMaster.BOL.Managers.Receiving
         public int OriginalSeqNo { get { return ID; } }
         public int PONumber { get; private set; }
         public string VendorPONumber { get; private set; }
+        public string VendorNumber { get; private set; }
         public string Item { get; private set; }
         public string ItemDescription { get; private set; }
         public string CribBin { get; set; }
         public int? Crib { get; private set; }
-        public int Quantity { get; private set; }
+        public int Quantity { get; internal set; }
         public DateTime? DateOrdered { get; private set; }
-        public DateTime? Received { get; private set; }
+        public DateTime? Received { get; internal set; }
 
         public int RecdQuantity
         {
@@ -281,6 +297,18 @@ namespace ValviVik.CribMaster.BOL.Managers.Receiving
         public PODETAIL GetPODetail()
         {
             return WORMapperBusinessBase<PODETAIL>.Get(ID);
+        }
+
+        /// <summary>A line is its PO line: the copy the selector's save returns finds the row it came from.</summary>
+        public override bool Equals(object obj)
+        {
+            ReceiveOneItem other = obj as ReceiveOneItem;
+            return other != null && other.ID == ID;
+        }
+
+        public override int GetHashCode()
+        {
+            return ID;
         }
 
         /// <summary>Whether the last save of the selector went through this line.</summary>
@@ -375,7 +403,7 @@ namespace ValviVik.CribMaster.BOL.Managers.Receiving
 
         public static ReceiveOneItemList GetList(string filter)
         {
-            string sql = "SELECT ID, PONUMBER, ITEM, CRIBBIN, CRIB, QUANTITY, ITEMDESCRIPTION, VENDORPO, DATEORDERED FROM (SELECT P.ID AS ID, P.PONumber AS PONUMBER, P.Item AS ITEM, P.CribBin AS CRIBBIN, S.Crib AS CRIB, P.Quantity AS QUANTITY, P.Received AS RECEIVED, P.ToInspectionDate AS TOINSPECTIONDATE, P.ItemDescription AS ITEMDESCRIPTION, O.VendorPO AS VENDORPO, P.DateOrdered AS DATEORDERED"
+            string sql = "SELECT ID, PONUMBER, ITEM, CRIBBIN, CRIB, QUANTITY, ITEMDESCRIPTION, VENDORPO, DATEORDERED, VENDORNUMBER FROM (SELECT P.ID AS ID, P.PONumber AS PONUMBER, P.Item AS ITEM, P.CribBin AS CRIBBIN, S.Crib AS CRIB, P.Quantity AS QUANTITY, P.Received AS RECEIVED, P.ToInspectionDate AS TOINSPECTIONDATE, P.ItemDescription AS ITEMDESCRIPTION, O.VendorPO AS VENDORPO, P.DateOrdered AS DATEORDERED, P.VendorNumber AS VENDORNUMBER"
                 + " FROM PODETAIL P LEFT JOIN STATION S ON S.CribBin = P.CribBin LEFT JOIN PO O ON O.PONumber = P.PONumber) R"
                 + (string.IsNullOrEmpty(filter) ? string.Empty : " WHERE " + filter)
                 + " ORDER BY PONUMBER, ID";
