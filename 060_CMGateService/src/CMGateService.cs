@@ -6,6 +6,7 @@ using System.Net;
 using System.Net.NetworkInformation;
 using System.Reflection;
 using System.ServiceModel;
+using System.ServiceModel.Channels;
 using System.Timers;
 using CMGateService.WCF;
 using CMGateHardware;
@@ -69,9 +70,18 @@ namespace CMGateService {
             this.GateList = new List<Gate>();
         }
 
+        // No transactions flow on the control channel; under Mono the transaction-flow element of a plain
+        // NetTcpBinding leaves a TransactionScope open on the thread that opens the channel, in which that
+        // thread's database connections then enlist (a badge scan's lookup, QueryService's ping).
+        private static Binding ControlBinding() {
+            CustomBinding binding = new CustomBinding(new NetTcpBinding());
+            binding.Elements.Remove<TransactionFlowBindingElement>();
+            return binding;
+        }
+
         private void CreateTCPConnector() {
             tcpFactory = new ChannelFactory<IMessageRx>(
-                new NetTcpBinding(),
+                ControlBinding(),
                 new EndpointAddress(string.Format("net.tcp://{0}:{1}/SendMessage", CMGateSettings.NetworkAddress, CMGateSettings.ClientPort)));
         }
 
@@ -274,7 +284,7 @@ namespace CMGateService {
                 this.wcfHost.MessageReceived += new WCFHost.MessageRX(w_MessageReceived);
 
                 this.host = new ServiceHost(this.wcfHost, new Uri[] { new Uri( string.Format("net.tcp://{0}:{1}", CMGateSettings.NetworkAddress, CMGateSettings.ServicePort))});
-                this.host.AddServiceEndpoint(typeof(IMessageRx), new NetTcpBinding(), "SendMessage");
+                this.host.AddServiceEndpoint(typeof(IMessageRx), ControlBinding(), "SendMessage");
                 this.host.Open();
 
                 LogActivity(string.Format("Service listening on {0}:{1}...", CMGateSettings.NetworkAddress, CMGateSettings.ServicePort));

@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.Data.SQLite;
 using System.IO;
 using System.Linq;
 using StandIns.Gate;
@@ -68,6 +71,47 @@ namespace CMGateService.Tests
             client.Ask(string.Format("AddGate|Bad|5|{0}|{1}|NCD", rig.Pair("bad-rdr"), missing), "Gate Bad");
             Assert.Equal(new[] { "Gate Bad:Crib 5 Unlocked", string.Format("Gate Bad:Crib 5 Failure!!! - \"{0} is not usable\"", missing) },
                 client.Ask("UnlockGate|Bad", "Gate Bad:Crib 5 F"));
+        }
+
+        [Fact]
+        public void ABadgeScannedWhileAClientListensUnlocksARestoredGate()
+        {
+            // Enlist=False: the test thread holds the TransactionScope that Mono's NetTcpBinding leaves on a host's opener.
+            using (var db = new SQLiteConnection(ConfigurationManager.ConnectionStrings["Base"].ConnectionString + ";Enlist=False"))
+            {
+                db.Open();
+                new SQLiteCommand(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SQL", "SQLite", "schema.sql"))
+                    + "INSERT OR REPLACE INTO Crib (Crib, Name, SiteID) VALUES (1, 'Main', 'S1');"
+                    + "INSERT OR REPLACE INTO EMPLOYEE (ID, Name, EmployeeSiteID) VALUES ('20105', 'Ann Smith', 'S1');"
+                    + "INSERT OR REPLACE INTO CribGroup (GroupId, Name) VALUES (7, 'Gate crib');"
+                    + "DELETE FROM CribGroupCribJunction; INSERT INTO CribGroupCribJunction (CribId, GroupId) VALUES (1, 7);"
+                    + "DELETE FROM CribGroupEmployeeJunction; INSERT INTO CribGroupEmployeeJunction (EmployeeId, GroupId) VALUES ('20105', 7);", db).ExecuteNonQuery();
+            }
+            string reader = rig.Pair("scan-rdr"), relay = rig.Pair("scan-rly");
+            Directory.CreateDirectory(Path.GetDirectoryName(ServiceRig.GateFile));
+            File.WriteAllText(ServiceRig.GateFile, string.Format("Scan,1,{0},{1},Pencom\r\n", reader, relay));
+            ServiceRig.UseFreePorts();
+            rig.StartService();
+            File.Delete(ServiceRig.GateFile);
+            var client = new ChannelClient();
+
+            // The scan's status message is the service's first to the client: its channel opens on the reader's thread,
+            // which then looks the badge up.
+            var messages = new List<string>();
+            string[] relayHistory;
+            using (var board = new PencomRelay(relay + "-dev"))
+            using (var badge = new BadgeReader(reader + "-dev"))
+            {
+                badge.Scan("/E20105");
+                string msg;
+                while (messages.Count < 4 && (msg = client.Next()) != null)
+                    messages.Add(msg);
+                ServiceRig.WaitFor(() => board.History().Length == 2);
+                relayHistory = board.History();
+            }
+            Assert.Equal(new[] { "Gate Scan : \"/E20105\" scanned", "Unlocking Gate Scan:Crib 1 for Employee 20105 - Ann Smith",
+                "Gate Scan:Crib 1 Unlocked", "Gate Scan:Crib 1 Locked" }, messages);
+            Assert.Equal(new[] { "1 on", "1 off" }, relayHistory);
         }
     }
 }
