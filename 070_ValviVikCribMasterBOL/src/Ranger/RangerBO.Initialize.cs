@@ -1,16 +1,17 @@
-using ValviVik.CribMaster.Data.Util;
+using ValviVik.CribMaster.Data;
 
 namespace ValviVik.CribMaster.BOL.Ranger
 {
     public partial class RangerBO
     {
         /// <summary>
-        /// Loads the report settings a server reads for every report (the report folder) into the
-        /// settings cache, before its clients start asking for reports.
+        /// Hands the data layer's report schedules the factory that reads a schedule's report run
+        /// back (its static constructor does the same). It reads nothing from the database, as
+        /// the desktop client calls it before the remote data portal context is set.
         /// </summary>
         public static void Initialize()
         {
-            GlobalSettingsCache.Get("Options", "ReportPath", string.Empty);
+            ReportSchedule.RangerBOFactory = FromImage;
         }
     }
 }
