@@ -267,7 +267,12 @@ namespace ValviVik.ATR.Controls
             this.itemTile.Name = "itemTile";
             this.zoomTrackBarControl1.Name = "zoomTrackBarControl1";
             this.layoutControlItemZoomTrackBar.Name = "layoutControlItemZoomTrackBar";
-            // barManager1: the screen's tool bar, docked on the right
+            // barManager1: the screen's tool bar, docked on the right (built once its links are in)
+            ((ISupportInitialize)(this.barManager1)).BeginInit();
+            this.barDockControlTop.Dock = DockStyle.Top;
+            this.barDockControlBottom.Dock = DockStyle.Bottom;
+            this.barDockControlLeft.Dock = DockStyle.Left;
+            this.barDockControlRight.Dock = DockStyle.Right;
             this.barManager1.Bars.AddRange(new Bar[] { this.bar1 });
             this.barManager1.DockControls.Add(this.barDockControlTop);
             this.barManager1.DockControls.Add(this.barDockControlBottom);
@@ -720,13 +725,14 @@ namespace ValviVik.ATR.Controls
             this.stationGridLayoutItem.TextVisible = false;
             this.itemGridLayoutItem.Control = this.gridControl2;
             this.itemGridLayoutItem.TextVisible = false;
-            this.itemGridLayoutItem.Visibility = LayoutVisibility.Never;
             this.layoutControlItemDetails.Control = this.layoutControl2;
             this.layoutControlItemDetails.TextVisible = false;
             this.layoutControlItemDetails.Visibility = LayoutVisibility.Never;
             this.layoutControlGroup1.Items.AddRange(new BaseLayoutItem[] { this.stationGridLayoutItem, this.itemGridLayoutItem, this.layoutControlItemDetails });
             this.layoutControlGroup1.TextVisible = false;
             this.layoutControl1.Root = this.layoutControlGroup1;
+            // the items grid waits among the hidden items until the list is by item
+            this.itemGridLayoutItem.HideToCustomization();
             // dataGetterBackgroundWorker: loads the bins and items off the UI thread
             this.dataGetterBackgroundWorker.WorkerReportsProgress = true;
             this.dataGetterBackgroundWorker.DoWork += new DoWorkEventHandler(this.dataGetterBackgroundWorker_DoWork);
@@ -740,6 +746,7 @@ namespace ValviVik.ATR.Controls
             this.Controls.Add(this.barDockControlTop);
             this.Name = "IssueScreen";
             this.Size = new System.Drawing.Size(1024, 640);
+            ((ISupportInitialize)(this.barManager1)).EndInit();
         }
     }
 }

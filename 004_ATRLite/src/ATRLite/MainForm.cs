@@ -163,6 +163,9 @@ namespace ATRLite
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
+            // Mono's X11 driver maximizes a window only through a window manager (Xvfb has none), so
+            // the maximized kiosk takes the screen's bounds itself.
+            this.Bounds = Screen.PrimaryScreen.Bounds;
             // Set to the wait cursor here. SwitchScreen posts the default cursor back, and the
             // queue keeps the two in order.
             this.Cursor = Cursors.WaitCursor;

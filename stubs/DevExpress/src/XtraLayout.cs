@@ -1,8 +1,8 @@
 // Stand-in for the DevExpress WinForms controls (not served by any registry): DevExpress.XtraLayout and its
 // sub-namespaces. A LayoutControl is a Panel that places the controls of its LayoutControlItems at the
-// locations and sizes the items hold (group locations add up), shows each item's caption in a label beside or
-// above its control, hides what is hidden or collapsed, and shows a tab strip for each tabbed group (only the
-// selected page's items show). Appearance and styling settings are plain properties.
+// locations and sizes the items hold (group locations add up), scaled to fill its client area, shows each
+// item's caption in a label beside or above its control, hides what is hidden or collapsed, and shows a tab strip
+// for each tabbed group (only the selected page's items show). Appearance and styling settings are plain properties.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -208,6 +208,7 @@ namespace DevExpress.XtraLayout
         public bool ContentVisible { get; set; } = true;
         public bool TrimClientAreaToControl { get; set; } = true;
         internal Label CaptionLabel;
+        internal Size? OwnSize;
     }
     public class LayoutControlItem : LayoutItem
     {
@@ -669,10 +670,21 @@ namespace DevExpress.XtraLayout
                 var shownControls = new HashSet<Control>();
                 var used = new HashSet<Control>();
                 var scroll = AutoScrollPosition;
+                // As a layout control does, the root fills the client area: the designer layout (the
+                // root's size, or its items' extent if larger) is stretched or shrunk to it.
+                Size extent = root.Size;
+                foreach (var item in Items)
+                {
+                    var b = new Rectangle(item.AbsoluteLocation, item.Size);
+                    extent = new Size(Math.Max(extent.Width, b.Right + root.ContentOffset.X), Math.Max(extent.Height, b.Bottom + root.ContentOffset.Y));
+                }
+                float sx = ClientSize.Width > 0 ? ClientSize.Width / (float)Math.Max(1, extent.Width) : 1f, sy = ClientSize.Height > 0 ? ClientSize.Height / (float)Math.Max(1, extent.Height) : 1f;
                 foreach (var item in Items)
                 {
                     bool shown = item.ShownInLayout;
-                    var at = item.AbsoluteLocation; at.Offset(scroll);
+                    var a = item.AbsoluteLocation;
+                    var at = new Point((int)(a.X * sx), (int)(a.Y * sy)); at.Offset(scroll);
+                    var size = new Size((int)((a.X + item.Width) * sx) - (int)(a.X * sx), (int)((a.Y + item.Height) * sy) - (int)(a.Y * sy));
                     var ci = item as LayoutControlItem;
                     if (ci != null)
                     {
@@ -680,7 +692,7 @@ namespace DevExpress.XtraLayout
                         var c = ci.Control;
                         if (c.Parent != this && c.Parent == null) Controls.Add(c);
                         used.Add(c);
-                        var bounds = new Rectangle(at, ci.Size);
+                        var bounds = new Rectangle(at, size);
                         string caption = ci.Text;
                         bool showText = ci.TextVisible && !string.IsNullOrEmpty(caption);
                         if (showText)
@@ -715,7 +727,12 @@ namespace DevExpress.XtraLayout
                         }
                         else if (ci.CaptionLabel != null) ci.CaptionLabel.Visible = false;
                         var inner = Rectangle.FromLTRB(bounds.Left + 2, bounds.Top + 2, Math.Max(bounds.Left + 3, bounds.Right - 2), Math.Max(bounds.Top + 3, bounds.Bottom - 2));
-                        if (!ci.FillControlToClientArea || ci.SizeConstraintsType == SizeConstraintsType.SupportHorzAlignment) inner.Size = new Size(Math.Min(inner.Width, c.Width), Math.Min(inner.Height, c.Height));
+                        if (!ci.FillControlToClientArea || ci.SizeConstraintsType == SizeConstraintsType.SupportHorzAlignment)
+                        {
+                            // such a control keeps its own size (as first laid out), within the item
+                            var own = ci.OwnSize ?? (ci.OwnSize = c.Size).Value;
+                            inner.Size = new Size(Math.Min(inner.Width, own.Width), Math.Min(inner.Height, own.Height));
+                        }
                         c.Bounds = inner;
                         if (shown) shownControls.Add(c);
                         continue;
@@ -727,7 +744,7 @@ namespace DevExpress.XtraLayout
                         if (showCaption && g.CaptionLabel == null) { g.CaptionLabel = new Label { AutoSize = false, Font = new Font(Font, FontStyle.Bold), BorderStyle = System.Windows.Forms.BorderStyle.None }; Controls.Add(g.CaptionLabel); }
                         if (g.CaptionLabel != null)
                         {
-                            g.CaptionLabel.Text = g.Text; g.CaptionLabel.Bounds = new Rectangle(at.X + 2, at.Y + 2, Math.Max(1, g.Width - 4), 18);
+                            g.CaptionLabel.Text = g.Text; g.CaptionLabel.Bounds = new Rectangle(at.X + 2, at.Y + 2, Math.Max(1, size.Width - 4), 18);
                             g.CaptionLabel.Visible = showCaption;
                         }
                         continue;
@@ -750,11 +767,20 @@ namespace DevExpress.XtraLayout
                             foreach (LayoutGroup p in t.TabPages) strip.TabPages.Add(new TabPage(p.Text ?? string.Empty));
                         }
                         if (t.SelectedTabPageIndex >= 0 && t.SelectedTabPageIndex < strip.TabPages.Count) strip.SelectedIndex = t.SelectedTabPageIndex;
-                        strip.Bounds = new Rectangle(at.X, at.Y, Math.Max(1, t.Width), TabbedGroup.StripHeight);
+                        strip.Bounds = new Rectangle(at.X, at.Y, Math.Max(1, size.Width), TabbedGroup.StripHeight);
                         strip.Visible = shown;
                     }
                 }
                 foreach (Control c in used) c.Visible = shownControls.Contains(c);
+                // the controls of hidden items (and of the items of hidden groups) are out of the layout
+                var hidden = new List<BaseLayoutItem>();
+                foreach (BaseLayoutItem h in HiddenItems) Collect(h, hidden);
+                foreach (var h in hidden)
+                {
+                    var hc = h as LayoutControlItem;
+                    if (hc != null && hc.Control != null && !used.Contains(hc.Control)) hc.Control.Visible = false;
+                    if (hc != null && hc.CaptionLabel != null) hc.CaptionLabel.Visible = false;
+                }
             }
             finally
             {
