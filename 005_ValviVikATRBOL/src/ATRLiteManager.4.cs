@@ -81,12 +81,12 @@ namespace ValviVik.ATR.BOL
             }
             // Empty employee values fall back to each user table's default, so a blank field never
             // reaches the current values.
-            CurrentUser1 = string.IsNullOrEmpty(employee.User1) ? GetUserTableInfo(1).DefaultValue : employee.User1;
-            CurrentUser2 = string.IsNullOrEmpty(employee.User2) ? GetUserTableInfo(2).DefaultValue : employee.User2;
-            CurrentUser3 = string.IsNullOrEmpty(employee.User3) ? GetUserTableInfo(3).DefaultValue : employee.User3;
-            CurrentUser4 = string.IsNullOrEmpty(employee.User4) ? GetUserTableInfo(4).DefaultValue : employee.User4;
-            CurrentUser5 = string.IsNullOrEmpty(employee.User5) ? GetUserTableInfo(5).DefaultValue : employee.User5;
-            CurrentUser6 = string.IsNullOrEmpty(employee.User6) ? GetUserTableInfo(6).DefaultValue : employee.User6;
+            CurrentUser1 = string.IsNullOrEmpty(employee.User1) ? GetUserTableInfo(1)?.DefaultValue : employee.User1;
+            CurrentUser2 = string.IsNullOrEmpty(employee.User2) ? GetUserTableInfo(2)?.DefaultValue : employee.User2;
+            CurrentUser3 = string.IsNullOrEmpty(employee.User3) ? GetUserTableInfo(3)?.DefaultValue : employee.User3;
+            CurrentUser4 = string.IsNullOrEmpty(employee.User4) ? GetUserTableInfo(4)?.DefaultValue : employee.User4;
+            CurrentUser5 = string.IsNullOrEmpty(employee.User5) ? GetUserTableInfo(5)?.DefaultValue : employee.User5;
+            CurrentUser6 = string.IsNullOrEmpty(employee.User6) ? GetUserTableInfo(6)?.DefaultValue : employee.User6;
 
             UserTableInfoList utiList = BinaryImage.GetUserTableInfo();
             // For user tables backed by entries, the value is looked up by ID and replaced by its

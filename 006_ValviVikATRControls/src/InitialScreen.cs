@@ -379,7 +379,7 @@ namespace ValviVik.ATR.Controls
             : this()
         {
             _myState = state;
-            if (_myState == UIController.States.PreLogin)
+            if (_myState == UIController.States.PreAuthenticate)
             {
                 barLoginButton.Caption = CommonResources.Keywords.Authenticate;
             }
@@ -512,7 +512,7 @@ namespace ValviVik.ATR.Controls
             get
             {
                 // The screen title depends only on the state it was created with.
-                return (_myState == UIController.States.PreLogin) ? "Current Tool Holder Must Authenticate" : "Login";
+                return (_myState == UIController.States.PreAuthenticate) ? "Current Tool Holder Must Authenticate" : "Login";
             }
             set
             {
@@ -554,10 +554,10 @@ namespace ValviVik.ATR.Controls
                     gridView1.Appearance.Row.Font = BOL.Properties.Settings.Default.ListFont;
                     IList<Employee> list = null;
                     DataDownloader.GetMySiteId();
-                    // Before login, only employees who still hold serialised checkouts are listed,
+                    // On the authenticate screen, only employees who still hold serialised checkouts are listed,
                     // excluding the current employee; if the server cannot be reached all local
                     // employees are listed.
-                    if (_myState == UIController.States.PreLogin && ATRLiteManager.Connected)
+                    if (_myState == UIController.States.PreAuthenticate && ATRLiteManager.Connected)
                     {
                         try
                         {
@@ -834,10 +834,10 @@ namespace ValviVik.ATR.Controls
                 var authMessage = string.Empty;
                 if (selectedEmployee != null && UserManager.Global.AttemptLogin(selectedEmployee, pw, false, out authMessage, true, (_myState == UIController.States.PreAuthenticate)))
                 {
-                    if (_myState == UIController.States.PreLogin)
+                    if (_myState == UIController.States.PreAuthenticate)
                     {
-                        // Before login while offline the user gets a warning and is sent to
-                        // reissue instead of being authenticated.
+                        // On the authenticate screen while offline the user gets a warning and
+                        // goes back to issue instead of reissuing.
                         if (!ATRLiteManager.Connected)
                         {
                             ATRLiteManager.Global.OnWarningMessage(CommonResources.ATRMessage.You_must_be_connected_to_Reissue_Items, MessageBoxButtons.OK);

@@ -221,7 +221,7 @@ namespace ATRLite
                     if (Settings.Default.PaymentKiosk)
                         c = new ScanCardControl();
                     else if (!Settings.Default.ItemsOutHomeScreen)
-                        c = new InitialScreen(UIController.States.Issue);
+                        c = new InitialScreen(UIController.States.PreLogin);
                     else if (!ValviVik.ATR.Hardware.MachineManager.GlobalManager.HaveRFIDMachine())
                         c = new NonRFIDItemsOut();
                     else
