@@ -124,6 +124,8 @@ namespace ValviVik.ATR.Controls
             {
                 cribs.Add(pair.Crib.ToString());
                 var cribSettings = (ValviVik.ATR.BOL.Properties.Settings)ValviVik.ATR.BOL.Properties.Settings.Default.GetCribSettings(pair.Crib, null);
+                // the crib's settings are kept in the kiosk's store, as the other settings are
+                ATRLiteOptions.Global.AssignProvider(cribSettings);
                 cribSettings.HardwareType = pair.MachineType.AssemblyQualifiedName;
                 cribSettings.Save();
             }
