@@ -808,6 +808,8 @@ namespace DevExpress.XtraBars
         internal void Rebuild()
         {
             if (initCount > 0 || updateCount > 0 || form == null || DesignMode) return;
+            // the saved links go in first: adding them rebuilds, which must not happen while a bar is half built
+            foreach (Bar bar in Bars) bar.AllLinks();
             foreach (Bar bar in Bars)
             {
                 BarDockControl dock = bar.DockStyle == BarDockStyle.Standalone ? bar.StandaloneBarDockControl : DockControls[bar.DockStyle];

@@ -568,6 +568,8 @@ namespace DevExpress.XtraGrid.Views.Base
                 BeforeLeaveRow?.Invoke(this, args);
                 if (!args.Allow) return;
                 focusedRowHandle = value;
+                // as the grid does, the focused row is the current row of a binding source it shows
+                if (DataSource is BindingSource source && IsValidRowHandle(value)) source.Position = GetDataSourceRowIndex(value);
                 if (!OptionsSelection.MultiSelect) { selected.Clear(); if (IsValidRowHandle(value)) selected.Add(value); }
                 GridControl?.ShowFocusedRow(value);
                 FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(prev, value));
