@@ -315,9 +315,8 @@ namespace ValviVik.ATR.BOL
             // assembly; an existing entry is kept.
             if (!settings.Context.ContainsKey(SettingsAssemblyKeyName))
                 settings.Context.Add(SettingsAssemblyKeyName, settings.GetType().Assembly);
-            // Mono's ApplicationSettingsBase puts no SettingsKey (a crib's number) into the context
-            if (!settings.Context.ContainsKey("SettingsKey"))
-                settings.Context.Add("SettingsKey", settings.SettingsKey);
+            // Mono's ApplicationSettingsBase leaves the context's SettingsKey (a crib's number) empty
+            settings.Context["SettingsKey"] = settings.SettingsKey;
         }
 
 
