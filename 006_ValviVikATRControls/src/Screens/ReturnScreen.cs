@@ -53,11 +53,14 @@ namespace ValviVik.ATR.Controls.Screens
                 _view.FocusedRowHandle = _view.GetRowHandle(checkouts.FindIndex(c => string.Equals(c.SerialId, SerialId, StringComparison.CurrentCultureIgnoreCase)));
         }
 
-        /// <summary>Returns the chosen checkout (its whole quantity) as good, then lists what is still out.</summary>
+        /// <summary>
+        /// Returns the chosen checkout (its whole quantity) as good, offline when the kiosk is
+        /// disconnected (as the list was read), then lists what is still out.
+        /// </summary>
         public void ReturnSelected()
         {
             var checkout = _view.GetFocusedRow() as ATRReturnManager.ATRReturnDisplayObject;
-            if (checkout != null && checkout.DoReturn(_manager, ReturnCodes.Good))
+            if (checkout != null && (ATRLiteManager.Connected ? checkout.DoReturn(_manager, ReturnCodes.Good) : checkout.DoOfflineReturn(_manager, ReturnCodes.Good)))
                 LoadCheckouts();
         }
 
