@@ -417,10 +417,9 @@ namespace ValviVik.ATR.Controls
         /// <param name="e">The <see cref="EventArgs"/> instance containing the event data.</param>
         private void textIdEntryBox_Click(object sender, EventArgs e)
         {
-            // The touch keyboard writes the typed ID into the box, which is then used as the login
-            // attempt.
-            TouchKeyboardControl.ShowAsForm(textIdEntryBox, CommonResources.ATRMessage.Enter_Employee_ID, false, 0, "");
-            LoginInputText(textIdEntryBox.Text);
+            // The ID typed on the touch keyboard is the login attempt. It is taken from the keyboard:
+            // Mono refreshes this screen (which empties the box) when the keyboard closes.
+            LoginInputText(TouchKeyboardControl.ShowAsForm(CommonResources.ATRMessage.Enter_Employee_ID, false, 0, ""));
         }
 
         private void ATRLiteManager_ConnectedChanged(bool connection)
