@@ -45,6 +45,12 @@ namespace ATRLite.Tests
                 active = form.Invoke(new Func<Control>(() => ((IActiveScreen)form).ActiveScreen));
             }
             Assert.IsType<OptionsScreen>(active);
+            // the kiosk fills the screen, and the screen it shows fills most of the kiosk
+            form.Invoke(new Action(() =>
+            {
+                Assert.Equal(Screen.PrimaryScreen.Bounds, form.Bounds);
+                Assert.True(((Control)active).Width > form.Width / 2 && ((Control)active).Height > form.Height / 2, ((Control)active).Size.ToString());
+            }));
 
             form.Invoke(new Action(form.Close));
             Assert.True(ui.Join(20000), "Main did not return after its form closed");

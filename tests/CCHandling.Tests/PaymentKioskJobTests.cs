@@ -198,6 +198,86 @@ namespace CCHandling.Tests
             Assert.Equal(5.40m, CCBatchTrans.GetList("CCUSERNO = {0}", "", card.CCUserNo).Single().TotalPrice);
         }
 
+        /// <summary>The kiosk's main form, as 004's MainForm: a MainControl that the screens switch in.</summary>
+        private class Shell : Form, ValviVik.ATR.Controls.ISwitchScreens, ValviVik.ATR.Controls.IActiveScreen
+        {
+            public ValviVik.ATR.Controls.MainControl MainControl { get; } = new ValviVik.ATR.Controls.MainControl();
+            public Shell() { Controls.Add(MainControl); MainControl.Dock = DockStyle.Fill; }
+            public Control ActiveScreen { get { return MainControl.ActiveScreen; } set { } }
+            public System.Drawing.Size MainPanelSize { get { return MainControl.MainPanelSize; } }
+            public void SwitchScreen(Control newScreen, string itemText) { MainControl.SwitchScreen(newScreen, itemText); }
+        }
+
+        [Fact]
+        public void ASwipeAtThePaymentKioskHomeScreenGoesOnToTheIssueScreen()
+        {
+            // the suite's database, which the kiosk screens read their global options from
+            string suite = Path.Combine(Path.GetTempPath(), "cchandling-suite-" + Guid.NewGuid().ToString("N") + ".db");
+            using (var connection = new SQLiteConnection("Data Source=" + suite))
+            {
+                connection.Open();
+                string schema = Path.Combine(Path.GetDirectoryName(new Uri(typeof(ValviVik.CribMaster.Data.Crib).Assembly.CodeBase).LocalPath), "SQL", "SQLite", "schema.sql");
+                using (var create = new SQLiteCommand(File.ReadAllText(schema), connection))
+                    create.ExecuteNonQuery();
+            }
+            Cfg.MissingDatabaseKey += (sender, args) =>
+            {
+                if (args.DatabaseKey != "Base") return;
+                args.Connectionstring = "Data Source=" + suite;
+                args.ProviderName = "System.Data.SQLite";
+                args.Handled = true;
+            };
+            // the UI controller hands the kiosk its own dialogs; the rig's answers are kept for the other tests
+            var ask = CCScanHandler.Global.UserInteractionRequest;
+            var error = ATRLiteManager.Global.ErrorMessage;
+            var warning = ATRLiteManager.Global.WarningMessage;
+            var startProgress = ATRLiteManager.Global.StartIndefiniteProgressBar;
+            var stopProgress = ATRLiteManager.Global.StopeIndefiniteProgressBar;
+            var controller = ValviVik.ATR.Controls.UIController.Global;
+            CCScanHandler.Global.UserInteractionRequest = ask;
+            ATRLiteManager.Global.ErrorMessage = error;
+            ATRLiteManager.Global.WarningMessage = warning;
+            ATRLiteManager.Global.StartIndefiniteProgressBar = startProgress;
+            ATRLiteManager.Global.StopeIndefiniteProgressBar = stopProgress;
+            // the card holder confirms the receipt address on the touch keyboard
+            CCScanHandler.Global.ConfirmEmail = user => "jane@example.com";
+            // the kiosk's user fields have come down with its data (none is used); the default employee serves card users
+            typeof(BinaryImage).GetField("_userTableInfoList", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)
+                .SetValue(null, ValviVik.CribMaster.Data.Util.UserTableInfoList.GlobalList);
+            if (Employee.Get("PAY-KIOSK") == null)
+            {
+                Employee emp = WORMapperBusinessBase<Employee>.Create();
+                emp.Id = "PAY-KIOSK";
+                emp.Name = "Card user";
+                emp.Save();
+            }
+            BOLSettings.Default.DefaultEmployee = "PAY-KIOSK";
+            var shell = new Shell();
+            controller.MainForm = shell;
+            var context = SynchronizationContext.Current;
+            controller.RequestSynchronizationContext = () => context;
+            try
+            {
+                controller.SwitchScreens(new ValviVik.ATR.Controls.ScanCardControl());
+                CCScanHandler.Global.CurrentUser = null;
+
+                rig.Reader.Swipe("4111111111111111", "DOE/JANE", "2712");
+                var clock = Stopwatch.StartNew();
+                while (!(controller.ActiveScreen is ValviVik.ATR.Controls.IssueScreen) && clock.ElapsedMilliseconds < 10000)
+                    Application.DoEvents();
+
+                Assert.IsType<ValviVik.ATR.Controls.IssueScreen>(controller.ActiveScreen);
+                Assert.Equal("DOEJANE", CCScanHandler.Global.CurrentUser.CCName);
+                Assert.Equal("jane@example.com", CCScanHandler.Global.CurrentEmail);
+                Assert.Equal("PAY-KIOSK", ATRLiteManager.Global.CurrentEmployee);
+            }
+            finally
+            {
+                ATRLiteManager.Global.Logout();
+                shell.Dispose();
+            }
+        }
+
         [Fact]
         public void UploadRetriesABatchPaymentThatHasNoConfirmationYet()
         {

@@ -61,7 +61,7 @@ namespace ValviVikATRControls.Tests
                 _started = true;
             }
             // the home screen 004's MainForm opens once the kiosk has started
-            UIController.Global.SwitchScreens(new InitialScreen(UIController.States.Issue));
+            UIController.Global.SwitchScreens(new InitialScreen(UIController.States.PreLogin));
             // the kiosk's message boxes are modal: a message the job raises is kept and asserted on
             _errorMessage = ATRLiteManager.Global.ErrorMessage;
             _warningMessage = ATRLiteManager.Global.WarningMessage;
@@ -115,6 +115,116 @@ namespace ValviVikATRControls.Tests
             Assert.Equal(UIController.States.Issue, UIController.Global.CurrentState);
             Assert.Equal("J011", ATRLiteManager.Global.CurrentEmployee);
             Assert.NotNull(WORMapperBusinessBase<LoginHistory>.GetFirst("EmployeeID={0}", "", "J011"));
+        }
+
+        /// <summary>
+        /// The user at the kiosk's touch keyboards: each keyboard gets the next text typed and Enter;
+        /// any other modal box is answered OK, its text kept.
+        /// </summary>
+        private System.Windows.Forms.Timer User(System.Collections.Generic.Queue<string> typed)
+        {
+            var user = new System.Windows.Forms.Timer { Interval = 50 };
+            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            user.Tick += (s, e) =>
+            {
+                foreach (Form f in new System.Collections.Generic.List<Form>(System.Linq.Enumerable.Cast<Form>(Application.OpenForms)))
+                {
+                    if (f == _shell || !f.Visible) continue;
+                    var keyboard = f.Controls.Count > 0 ? f.Controls[0] as TouchKeyboardControl : null;
+                    if (keyboard != null)
+                    {
+                        ((Control)typeof(TouchKeyboardControl).GetField("textEdit1", flags).GetValue(keyboard)).Text = typed.Dequeue();
+                        ((DevExpress.XtraEditors.SimpleButton)typeof(TouchKeyboardControl).GetField("enterButton", flags).GetValue(keyboard)).PerformClick();
+                    }
+                    else if (f.Modal)
+                    {
+                        var text = f.GetType().GetField("msgbox_text", flags);
+                        _messages.Add(text != null ? (string)text.GetValue(f) : f.Text);
+                        f.DialogResult = DialogResult.OK;
+                    }
+                }
+            };
+            user.Start();
+            return user;
+        }
+
+        [Fact]
+        public void J011_J012_ATypedIdAndPinLogInAtTheHomeScreenAndTheIssueTakesTheChosenBin()
+        {
+            foreach (var row in new[] { new { Bin = "01-J-21", Qty = 4 }, new { Bin = "01-J-22", Qty = 6 } })
+            {
+                var bin = WORMapperBusinessBase<STATION>.Create();
+                bin.CribBin = row.Bin;
+                bin.Crib = 1;
+                bin.Item = "J012-ITEM2";
+                bin.BinQuantity = row.Qty;
+                bin.Save();
+            }
+            var item = WORMapperBusinessBase<Inventry>.Create();
+            item.ItemNumber = "J012-ITEM2";
+            item.Description1 = "Gloves";
+            item.Save();
+            _employees.Add("J011T");
+            var emp = WORMapperBusinessBase<Employee>.Create();
+            emp.Id = "J011T";
+            emp.EmployeeLocalID = "T100";
+            emp.Name = "Typed, T100";
+            emp.EmployeePassword = "1234";
+            emp.Save();
+            var home = (InitialScreen)UIController.Global.ActiveScreen;
+            var click = typeof(InitialScreen).GetMethod("textIdEntryBox_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            var typed = new System.Collections.Generic.Queue<string>(new[] { "T999", "T100", "9999", "T100", "1234" });
+
+            using (User(typed))
+            {
+                // an unknown ID, then a wrong PIN, are refused at the log-in screen
+                click.Invoke(home, new object[] { null, EventArgs.Empty });
+                click.Invoke(home, new object[] { null, EventArgs.Empty });
+                Assert.Same(home, UIController.Global.ActiveScreen);
+                Assert.Equal(new[] { CommonResources.Keywords.EmployeeIDNotFound, CommonResources.ATRMessage.Unable_to_authenticate_employee }, _messages);
+                _messages.Clear();
+
+                click.Invoke(home, new object[] { null, EventArgs.Empty });
+            }
+            Assert.Equal("J011T", ATRLiteManager.Global.CurrentEmployee);
+            var loader = typeof(IssueScreen).GetField("dataGetterBackgroundWorker", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            PumpUntil(() => UIController.Global.ActiveScreen is IssueScreen screen && !((System.ComponentModel.BackgroundWorker)loader.GetValue(screen)).IsBusy);
+            var issue = Assert.IsType<IssueScreen>(UIController.Global.ActiveScreen);
+
+            // the user picks the second bin of the list and presses Issue
+            var view = (DevExpress.XtraGrid.Views.Grid.GridView)typeof(IssueScreen).GetField("gridView1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(issue);
+            for (int row = 0; row < view.RowCount; row++)
+                if (((STATION)view.GetRow(row)).CribBin == "01-J-22")
+                    view.FocusedRowHandle = row;
+            ((DevExpress.XtraBars.BarItem)typeof(IssueScreen).GetField("issueButton", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(issue)).PerformClick();
+
+            Assert.Empty(_messages);
+            Assert.Equal(4, STATION.Get("01-J-21").BinQuantity);
+            Assert.Equal(5, STATION.Get("01-J-22").BinQuantity);
+            Assert.Equal("01-J-22", AtrLiteTrans.GetFirst("EmployeeID = {0}", "", "J011T").CribBin);
+        }
+
+        [Fact]
+        public void J011_AnEmployeeLogsInThoughNoUserFieldInfoWasDownloadedForTheirEmptyFields()
+        {
+            var cache = typeof(BinaryImage).GetField("_userTableInfoList", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            object downloaded = cache.GetValue(null);
+            _employees.Add("J011N");
+            var emp = WORMapperBusinessBase<Employee>.Create();
+            emp.Id = "J011N";
+            emp.Name = "Never, Synced";
+            emp.Save();
+            cache.SetValue(null, new ValviVik.CribMaster.Data.Util.UserTableInfoList());
+            try
+            {
+                string message;
+                Assert.True(UserManager.Global.AttemptLogin(Employee.Get("J011N"), null, false, out message, false));
+            }
+            finally
+            {
+                cache.SetValue(null, downloaded);
+            }
+            Assert.Equal("J011N", ATRLiteManager.Global.CurrentEmployee);
         }
 
         [Fact]
