@@ -316,7 +316,8 @@ namespace ValviVik.ATR.BOL
             if (!settings.Context.ContainsKey(SettingsAssemblyKeyName))
                 settings.Context.Add(SettingsAssemblyKeyName, settings.GetType().Assembly);
             // Mono's ApplicationSettingsBase leaves the context's SettingsKey (a crib's number) empty
-            settings.Context["SettingsKey"] = settings.SettingsKey;
+            // (and null where .NET has an empty key)
+            settings.Context["SettingsKey"] = settings.SettingsKey ?? string.Empty;
         }
 
 
