@@ -315,6 +315,9 @@ namespace ValviVik.ATR.BOL
             // assembly; an existing entry is kept.
             if (!settings.Context.ContainsKey(SettingsAssemblyKeyName))
                 settings.Context.Add(SettingsAssemblyKeyName, settings.GetType().Assembly);
+            // Mono's ApplicationSettingsBase leaves the context's SettingsKey (a crib's number) empty
+            // (and null where .NET has an empty key)
+            settings.Context["SettingsKey"] = settings.SettingsKey ?? string.Empty;
         }
 
 

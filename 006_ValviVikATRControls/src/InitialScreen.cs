@@ -379,7 +379,7 @@ namespace ValviVik.ATR.Controls
             : this()
         {
             _myState = state;
-            if (_myState == UIController.States.PreLogin)
+            if (_myState == UIController.States.PreAuthenticate)
             {
                 barLoginButton.Caption = CommonResources.Keywords.Authenticate;
             }
@@ -417,10 +417,9 @@ namespace ValviVik.ATR.Controls
         /// <param name="e">The <see cref="EventArgs"/> instance containing the event data.</param>
         private void textIdEntryBox_Click(object sender, EventArgs e)
         {
-            // The touch keyboard writes the typed ID into the box, which is then used as the login
-            // attempt.
-            TouchKeyboardControl.ShowAsForm(textIdEntryBox, CommonResources.ATRMessage.Enter_Employee_ID, false, 0, "");
-            LoginInputText(textIdEntryBox.Text);
+            // The ID typed on the touch keyboard is the login attempt. It is taken from the keyboard:
+            // Mono refreshes this screen (which empties the box) when the keyboard closes.
+            LoginInputText(TouchKeyboardControl.ShowAsForm(CommonResources.ATRMessage.Enter_Employee_ID, false, 0, ""));
         }
 
         private void ATRLiteManager_ConnectedChanged(bool connection)
@@ -512,7 +511,7 @@ namespace ValviVik.ATR.Controls
             get
             {
                 // The screen title depends only on the state it was created with.
-                return (_myState == UIController.States.PreLogin) ? "Current Tool Holder Must Authenticate" : "Login";
+                return (_myState == UIController.States.PreAuthenticate) ? "Current Tool Holder Must Authenticate" : "Login";
             }
             set
             {
@@ -554,10 +553,10 @@ namespace ValviVik.ATR.Controls
                     gridView1.Appearance.Row.Font = BOL.Properties.Settings.Default.ListFont;
                     IList<Employee> list = null;
                     DataDownloader.GetMySiteId();
-                    // Before login, only employees who still hold serialised checkouts are listed,
+                    // On the authenticate screen, only employees who still hold serialised checkouts are listed,
                     // excluding the current employee; if the server cannot be reached all local
                     // employees are listed.
-                    if (_myState == UIController.States.PreLogin && ATRLiteManager.Connected)
+                    if (_myState == UIController.States.PreAuthenticate && ATRLiteManager.Connected)
                     {
                         try
                         {
@@ -834,10 +833,10 @@ namespace ValviVik.ATR.Controls
                 var authMessage = string.Empty;
                 if (selectedEmployee != null && UserManager.Global.AttemptLogin(selectedEmployee, pw, false, out authMessage, true, (_myState == UIController.States.PreAuthenticate)))
                 {
-                    if (_myState == UIController.States.PreLogin)
+                    if (_myState == UIController.States.PreAuthenticate)
                     {
-                        // Before login while offline the user gets a warning and is sent to
-                        // reissue instead of being authenticated.
+                        // On the authenticate screen while offline the user gets a warning and
+                        // goes back to issue instead of reissuing.
                         if (!ATRLiteManager.Connected)
                         {
                             ATRLiteManager.Global.OnWarningMessage(CommonResources.ATRMessage.You_must_be_connected_to_Reissue_Items, MessageBoxButtons.OK);
