@@ -3682,7 +3682,6 @@ namespace ValviVik.ATR.BOL.Properties {
             lock (this._syncObject) {
                 if (!_cribSettings.ContainsKey(crib)) {
                     Settings settings = new Settings(crib.ToString());
-                    settings.Context["SettingsKey"] = settings.SettingsKey;
                     _cribSettings.Add(crib, settings);
                 }
             }
