@@ -74,12 +74,13 @@ namespace CMGateApp.Tests
             // The dialog lists the DSNs of the odbc.ini that ODBCINI names; Cancel leaves the tray running.
             Form dialog = WaitForFormOtherThan(ui, typeof(CMGateTray));
             Assert.IsType<ValviVik.CribMaster.UI.FormDataSource>(dialog);
-            dialog.Invoke(new Action(() =>
-            {
-                var sources = Field<DevExpress.XtraEditors.ComboBoxEdit>(dialog, "comboBoxSources");
-                Assert.Contains("GateTestDSN", sources.Properties.Items.Cast<object>().Select(o => o.ToString()));
-                dialog.DialogResult = DialogResult.Cancel;
-            }));
+            // (Mono may show the dialog before its Load has filled the list)
+            var sources = Field<DevExpress.XtraEditors.ComboBoxEdit>(dialog, "comboBoxSources");
+            string[] names = new string[0];
+            for (int i = 0; i < 100 && names.Length == 0; i++, Thread.Sleep(100))
+                names = (string[])dialog.Invoke(new Func<string[]>(() => sources.Properties.Items.Cast<object>().Select(o => o.ToString()).ToArray()));
+            Assert.Contains("GateTestDSN", names);
+            dialog.Invoke(new Action(() => dialog.DialogResult = DialogResult.Cancel));
             for (int i = 0; i < 100 && !dialog.IsDisposed; i++)
                 Thread.Sleep(100);
             tray.Invoke(new Action(() =>

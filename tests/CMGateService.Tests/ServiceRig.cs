@@ -108,10 +108,20 @@ namespace CMGateService.Tests
             var receiver = new WCFHost();
             receiver.MessageReceived += msg => received.Add(msg);
             var host = new ServiceHost(receiver, new Uri(string.Format("net.tcp://127.0.0.1:{0}", CMGateSettings.ClientPort)));
-            host.AddServiceEndpoint(typeof(IMessageRx), new NetTcpBinding(), "SendMessage");
+            host.AddServiceEndpoint(typeof(IMessageRx), Binding(), "SendMessage");
             host.Open();
-            factory = new ChannelFactory<IMessageRx>(new NetTcpBinding(),
+            factory = new ChannelFactory<IMessageRx>(Binding(),
                 new EndpointAddress(string.Format("net.tcp://127.0.0.1:{0}/SendMessage", CMGateSettings.ServicePort)));
+        }
+
+        // The tray's binding without its transaction-flow element: under Mono that element leaves a
+        // TransactionScope on the (pooled) thread that opens the channel, which the service's own
+        // database calls in this process would then enlist in.
+        static System.ServiceModel.Channels.Binding Binding()
+        {
+            var binding = new System.ServiceModel.Channels.CustomBinding(new NetTcpBinding());
+            binding.Elements.Remove<System.ServiceModel.Channels.TransactionFlowBindingElement>();
+            return binding;
         }
 
         public void Send(string instruction)

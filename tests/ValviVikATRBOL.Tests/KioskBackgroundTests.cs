@@ -55,10 +55,12 @@ namespace ValviVikATRBOL.Tests
         public void MachineEventsAndDriverLinesReachTheKiosk()
         {
             Kiosk.Start();
+            const string rows = "SELECT COUNT(*) FROM EventLog WHERE EventLogMessage='Drawer 4 left open' AND EventLogAction='DRAWER' AND EventLogKey='1-4'";
+            long before = LocalDb.Count(rows);
             MachineManager.GlobalManager.WriteToEventLog("Drawer {0} left open", "DRAWER", "1-4", 4);
             MachineManager.OnLogEvent(this, "Tag Added: {0}", "E200AA01");
 
-            Assert.Equal(1, LocalDb.Count("SELECT COUNT(*) FROM EventLog WHERE EventLogMessage='Drawer 4 left open' AND EventLogAction='DRAWER' AND EventLogKey='1-4'"));
+            Assert.Equal(before + 1, LocalDb.Count(rows));
             Assert.True(Kiosk.Logged("Tag Added: E200AA01"));
 
             string shown = null;
