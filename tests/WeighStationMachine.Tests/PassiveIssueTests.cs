@@ -5,6 +5,7 @@ using System.Linq;
 using System.Threading;
 using Csla.WORMapper;
 using ValviVik.ATR.BOL;
+using ValviVik.ATR.Controls;
 using ValviVik.ATR.Hardware;
 using ValviVik.ATR.MachineManagement.MachineSpecificBL;
 using ValviVik.CribMaster.BOL.ATR;
@@ -78,6 +79,39 @@ namespace WeighStationMachine.Tests
                 rig.Door(open: false);
                 Assert.True(ended.Wait(15000));
                 Assert.Equal(new[] { "7-00-S0101-1 4", "7-00-S0101-2 -2" }, issues.Select(i => i.CribBin + " " + i.Quantity).OrderBy(i => i));
+            }
+            finally
+            {
+                MachineManager.GlobalManager.Machines.Remove(station);
+            }
+        }
+
+        /// <summary>
+        /// The kiosk's Open (UIController's OpenDrawer) at a weigh station starts the passive issue session, whose
+        /// door close books the take and the put-back.
+        /// </summary>
+        [Fact]
+        public void OpenStartsThePassiveIssue()
+        {
+            Stock(9, "0101");
+            var station = new WeighStation();
+            MachineManager.GlobalManager.AddMachine(station, 9);
+            try
+            {
+                station.Initialize();
+                ATRLiteManager.Global.ClearPendingTransactions();
+                var ended = new ManualResetEventSlim();
+                UIController.Global.EndPassiveIssue += manager => ended.Set();
+                UIController.Global.BeginPassiveIssue();
+                WaitFor(() => rig.Lock.IsOn(0));
+                rig.Door(open: true);
+                rig.Bus["0101"].Channels[0].Load = 9;
+                rig.Bus["0101"].Channels[1].Load = 1.2;
+                Thread.Sleep(500);
+                rig.Door(open: false);
+                Assert.True(ended.Wait(15000));
+                Assert.Equal(new[] { "Issue BOLT-8 4", "Return NUT-8 2" },
+                    ATRLiteManager.Global.GetPendingTransactionsInProgress().Select(t => (ATRTransType)t.Mode + " " + t.Item + " " + t.Quantity).OrderBy(t => t));
             }
             finally
             {

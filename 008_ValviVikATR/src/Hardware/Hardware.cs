@@ -38,9 +38,9 @@ namespace ValviVik.ATR.Hardware
     public enum IssueMode
     {
         Interactive, Passive, Mixed,
-        Mass, ReturnOnly, SingleItem, Box, Kiosk, UserChoosesIssueQuantity, ActiveIssue, PickUpFromBin, Vend,
-        StandardIssue, KeyedIssue, RFID, Lock, Optional, PassiveSingleIssue, PostTransaction, QuantityAndBin,
-        Sync, TakeForPick
+        ReturnOnly, SingleItem, Box, Kiosk, UserChoosesIssueQuantity, PickUpFromBin, Vend,
+        StandardIssue, Lock, PostTransaction, QuantityAndBin, Sync, TakeForPick,
+        RFID = Passive, KeyedIssue = Passive, Optional = Passive, Mass = Passive, ActiveIssue = Passive, PassiveSingleIssue = Passive
     }
 
     /// <summary>
