@@ -1,11 +1,15 @@
 using System.Collections.Generic;
 using System.Configuration;
 using System.Data.SQLite;
+using System.Drawing;
 using System.Linq;
 using System.Threading;
+using System.Windows.Forms;
 using Csla.WORMapper;
 using ValviVik.ATR.BOL;
 using ValviVik.ATR.Controls;
+using ValviVik.ATR.Controls.Screens;
+using ValviVik.ATR.Data;
 using ValviVik.ATR.Hardware;
 using ValviVik.ATR.MachineManagement.MachineSpecificBL;
 using ValviVik.CribMaster.BOL.ATR;
@@ -86,22 +90,39 @@ namespace WeighStationMachine.Tests
             }
         }
 
+        /// <summary>The kiosk's main form as 004's: a MainControl the screens switch in.</summary>
+        class Kiosk : Form, ISwitchScreens, IActiveScreen
+        {
+            public MainControl MainControl { get; } = new MainControl { Dock = DockStyle.Fill };
+            public Kiosk() { Controls.Add(MainControl); }
+            public Control ActiveScreen { get { return MainControl.ActiveScreen; } set { } }
+            public Size MainPanelSize { get { return MainControl.MainPanelSize; } }
+            public void SwitchScreen(Control newScreen, string itemText) { MainControl.SwitchScreen(newScreen, itemText); }
+        }
+
         /// <summary>
-        /// The kiosk's Open (UIController's OpenDrawer) at a weigh station starts the passive issue session, whose
-        /// door close books the take and the put-back.
+        /// A logged-in employee's Open (UIController's OpenDrawer) at a weigh station starts the passive issue
+        /// session; once the door shuts, the kiosk shows the transaction summary, the take and the put-back booked
+        /// for that employee.
         /// </summary>
         [Fact]
-        public void OpenStartsThePassiveIssue()
+        public void OpenThenDoorShutShowsTheSummaryBookedForTheEmployee()
         {
             Stock(9, "0101");
             var station = new WeighStation();
             MachineManager.GlobalManager.AddMachine(station, 9);
+            using (var kiosk = new Kiosk())
             try
             {
-                station.Initialize();
+                UIController.Global.MainForm = kiosk;
+                var context = SynchronizationContext.Current;
+                UIController.Global.RequestSynchronizationContext = () => context;
+                MachineManager.GlobalManager.Initialize();
                 ATRLiteManager.Global.ClearPendingTransactions();
-                var ended = new ManualResetEventSlim();
-                UIController.Global.EndPassiveIssue += manager => ended.Set();
+                var employee = WORMapperBusinessBase<Employee>.Create();
+                employee.Id = "E9";
+                employee.Save();
+                ATRLiteManager.Global.CurrentEmployee = "E9";
                 UIController.Global.BeginPassiveIssue();
                 WaitFor(() => rig.Lock.IsOn(0));
                 rig.Door(open: true);
@@ -109,12 +130,23 @@ namespace WeighStationMachine.Tests
                 rig.Bus["0101"].Channels[1].Load = 1.2;
                 Thread.Sleep(500);
                 rig.Door(open: false);
-                Assert.True(ended.Wait(15000));
-                Assert.Equal(new[] { "Issue BOLT-8 4", "Return NUT-8 2" },
-                    ATRLiteManager.Global.GetPendingTransactionsInProgress().Select(t => (ATRTransType)t.Mode + " " + t.Item + " " + t.Quantity).OrderBy(t => t));
+                for (int i = 0; i < 1500 && !(kiosk.ActiveScreen is AfterOpenScreen); i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(10);
+                }
+                Assert.IsType<AfterOpenScreen>(kiosk.ActiveScreen);
+                var summary = kiosk.ActiveScreen.Controls.OfType<DevExpress.XtraGrid.GridControl>().Single();
+                Assert.Equal(new[] { "E9 Issue BOLT-8 4", "E9 Return NUT-8 2" },
+                    ((IEnumerable<AtrLiteTrans>)summary.DataSource).Select(t => t.EmployeeID + " " + (ATRTransType)t.Mode + " " + t.Item + " " + t.Quantity).OrderBy(t => t));
             }
             finally
             {
+                ATRLiteManager.Global.CurrentEmployee = null;
+                // the summary's screen timeout would log out of a kiosk that is gone
+                UIController.Global.UseTimeout = false;
+                UIController.Global.MainForm = null;
+                UIController.Global.RequestSynchronizationContext = null;
                 MachineManager.GlobalManager.Machines.Remove(station);
             }
         }
