@@ -12,6 +12,7 @@ using System.Text;
 using System.Threading;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using static StandIns.MqttBroker.MqttBroker;
 
 namespace StandIns.DorlaVia
 {
@@ -234,44 +235,6 @@ namespace StandIns.DorlaVia
             catch (Exception) { }
             client.Close();
             lock (_sync) _clients.Remove(client);
-        }
-
-        static int ReadPacket(Stream stream, out byte[] body)
-        {
-            int header = stream.ReadByte();
-            if (header < 0) throw new IOException("closed");
-            int length = 0, multiplier = 1, b;
-            do
-            {
-                b = stream.ReadByte();
-                if (b < 0) throw new IOException("closed");
-                length += (b & 0x7F) * multiplier;
-                multiplier *= 128;
-            } while ((b & 0x80) != 0);
-            body = new byte[length];
-            int offset = 0;
-            while (offset < length)
-            {
-                int read = stream.Read(body, offset, length - offset);
-                if (read <= 0) throw new IOException("closed");
-                offset += read;
-            }
-            return header;
-        }
-
-        static string ReadString(byte[] body, ref int pos)
-        {
-            int length = (body[pos] << 8) | body[pos + 1];
-            string s = Encoding.UTF8.GetString(body, pos + 2, length);
-            pos += 2 + length;
-            return s;
-        }
-
-        static void Write(Stream stream, byte header, byte[] body)
-        {
-            var bytes = new List<byte> { header, (byte)body.Length };
-            bytes.AddRange(body);
-            stream.Write(bytes.ToArray(), 0, bytes.Count);
         }
 
         void Say(string line)

@@ -129,7 +129,7 @@ namespace StandIns.MqttBroker
             lock (_sessions) _sessions.Remove(session);
         }
 
-        static int ReadPacket(Stream stream, out byte[] body)
+        public static int ReadPacket(Stream stream, out byte[] body)
         {
             int header = stream.ReadByte();
             if (header < 0) throw new IOException("closed");
@@ -152,7 +152,7 @@ namespace StandIns.MqttBroker
             return header;
         }
 
-        static string ReadString(byte[] body, ref int pos)
+        public static string ReadString(byte[] body, ref int pos)
         {
             int length = (body[pos] << 8) | body[pos + 1];
             string s = Encoding.UTF8.GetString(body, pos + 2, length);
@@ -168,7 +168,7 @@ namespace StandIns.MqttBroker
             s.Write(bytes, 0, bytes.Length);
         }
 
-        static void Write(Stream stream, byte header, byte[] body)
+        public static void Write(Stream stream, byte header, byte[] body)
         {
             var bytes = new List<byte> { header };
             int length = body.Length;
