@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Configuration;
-using System.Data.SQLite;
 using System.IO;
 using System.Linq;
 using StandIns.Gate;
@@ -76,17 +74,11 @@ namespace CMGateService.Tests
         [Fact]
         public void ABadgeScannedWhileAClientListensUnlocksARestoredGate()
         {
-            // Enlist=False: the test thread holds the TransactionScope that Mono's NetTcpBinding leaves on a host's opener.
-            using (var db = new SQLiteConnection(ConfigurationManager.ConnectionStrings["Base"].ConnectionString + ";Enlist=False"))
-            {
-                db.Open();
-                new SQLiteCommand(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SQL", "SQLite", "schema.sql"))
-                    + "INSERT OR REPLACE INTO Crib (Crib, Name, SiteID) VALUES (1, 'Main', 'S1');"
-                    + "INSERT OR REPLACE INTO EMPLOYEE (ID, Name, EmployeeSiteID) VALUES ('20105', 'Ann Smith', 'S1');"
-                    + "INSERT OR REPLACE INTO CribGroup (GroupId, Name) VALUES (7, 'Gate crib');"
-                    + "DELETE FROM CribGroupCribJunction; INSERT INTO CribGroupCribJunction (CribId, GroupId) VALUES (1, 7);"
-                    + "DELETE FROM CribGroupEmployeeJunction; INSERT INTO CribGroupEmployeeJunction (EmployeeId, GroupId) VALUES ('20105', 7);", db).ExecuteNonQuery();
-            }
+            ServiceRig.Sql("INSERT OR REPLACE INTO Crib (Crib, Name, SiteID) VALUES (1, 'Main', 'S1');"
+                + "INSERT OR REPLACE INTO EMPLOYEE (ID, Name, EmployeeSiteID) VALUES ('20105', 'Ann Smith', 'S1');"
+                + "INSERT OR REPLACE INTO CribGroup (GroupId, Name) VALUES (7, 'Gate crib');"
+                + "DELETE FROM CribGroupCribJunction; INSERT INTO CribGroupCribJunction (CribId, GroupId) VALUES (1, 7);"
+                + "DELETE FROM CribGroupEmployeeJunction; INSERT INTO CribGroupEmployeeJunction (EmployeeId, GroupId) VALUES ('20105', 7);");
             string reader = rig.Pair("scan-rdr"), relay = rig.Pair("scan-rly");
             Directory.CreateDirectory(Path.GetDirectoryName(ServiceRig.GateFile));
             File.WriteAllText(ServiceRig.GateFile, string.Format("Scan,1,{0},{1},Pencom\r\n", reader, relay));

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Configuration;
+using System.Data.SQLite;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
@@ -32,6 +34,21 @@ namespace CMGateService.Tests
             savedGateFile = File.Exists(GateFile) ? File.ReadAllBytes(GateFile) : null;
             if (savedGateFile != null)
                 File.Delete(GateFile);
+            // The suite database of the config (key Base) gets 012's schema, so a first ping finds its tables.
+            Sql(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SQL", "SQLite", "schema.sql")));
+        }
+
+        /// <summary>
+        /// Runs SQL on the suite database. Enlist=False: the test thread holds the TransactionScope that Mono's
+        /// NetTcpBinding leaves on a host's opener.
+        /// </summary>
+        public static void Sql(string sql)
+        {
+            using (var db = new SQLiteConnection(ConfigurationManager.ConnectionStrings["Base"].ConnectionString + ";Enlist=False"))
+            {
+                db.Open();
+                new SQLiteCommand(sql, db).ExecuteNonQuery();
+            }
         }
 
         /// <summary>Points the service settings at two free loopback ports; the relay opens for 200 ms.</summary>
