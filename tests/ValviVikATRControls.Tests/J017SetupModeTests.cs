@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Csla.WORMapper;
@@ -13,7 +14,7 @@ namespace ValviVikATRControls.Tests
 {
     /// <summary>
     /// J017 as an unlicensed (so disconnected) kiosk runs it with AllowOfflineEmployeeUpdate:
-    /// a logged-in employee opens setup mode from admin mode, presses "new employee" and
+    /// a logged-in employee with the options right opens admin mode, taps its setup tile, presses "new employee" and
     /// confirms the employee wizard; the employee is saved to the kiosk's database, marked for
     /// upload. (The online-only pages, craft codes among them, stay behind the licence.)
     /// </summary>
@@ -33,6 +34,7 @@ namespace ValviVikATRControls.Tests
                     admin.Id = "J017A";
                     admin.Name = "Admin, Abe";
                     admin.BadgeNumber = "B-J017A";
+                    admin.AllowOptions = 1;
                     admin.User1 = admin.User2 = admin.User3 = admin.User4 = admin.User5 = admin.User6 = "U";
                     admin.Save();
                     BolSettings.Default.AllowOfflineEmployeeUpdate = true;
@@ -40,8 +42,11 @@ namespace ValviVikATRControls.Tests
                     ((InitialScreen)UIController.Global.ActiveScreen).HandleBarcode("E", "B-J017A");
                     J01xKiosk.PumpUntil(() => ATRLiteManager.Global.CurrentEmployee == "J017A");
 
-                    Assert.Contains(UIController.Transitions.ShowSetupMode, UIController.Global.GetAvailableTransitions(UIController.States.AdminMode));
-                    UIController.Global.TransitionState(UIController.States.AdminMode, UIController.Transitions.ShowSetupMode);
+                    // Admin, then the admin screen's setup tile.
+                    UIController.Global.TransitionState(UIController.Global.CurrentState, UIController.Transitions.ShowAdminMode);
+                    var tiles = (Control)typeof(AlternateAdminScreen).GetField("tileControl1", Private).GetValue(UIController.Global.ActiveScreen);
+                    Button setupTile = tiles.Controls.OfType<Button>().Single(b => ((DevExpress.XtraEditors.TileItem)b.Tag).Tag.Equals(UIController.Transitions.ShowSetupMode));
+                    typeof(Button).GetMethod("OnClick", Private).Invoke(setupTile, new object[] { System.EventArgs.Empty });
                     var setup = Assert.IsType<ATRSetupModeScreen>(UIController.Global.ActiveScreen);
                     object newEmployee = typeof(ATRSetupModeScreen).GetField("buttonNewEmployee", Private).GetValue(setup);
                     typeof(ImageButton).GetMethod("OnButtonClick", Private).Invoke(newEmployee, null);

@@ -63,11 +63,19 @@ namespace DevExpress.XtraEditors
     }
     public class TileGroup : Component
     {
-        public List<TileItem> Items { get; } = new List<TileItem>();
+        public TileGroup() { Items = new TileItemCollection(this); }
+        public TileItemCollection Items { get; private set; }
         public string Text { get; set; }
         public string Name { get; set; }
         public bool Visible { get; set; } = true;
         internal TileControl Owner { get; set; }
+    }
+    /// <summary>A group's tiles; a tile added after the group joined its control is shown at once.</summary>
+    public class TileItemCollection : List<TileItem>
+    {
+        readonly TileGroup group;
+        internal TileItemCollection(TileGroup group) { this.group = group; }
+        public new void Add(TileItem item) { base.Add(item); if (group.Owner != null) group.Owner.Rebuild(); }
     }
     public class TileGroupCollection : List<TileGroup>
     {
