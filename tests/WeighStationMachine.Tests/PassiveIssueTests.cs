@@ -90,6 +90,15 @@ namespace WeighStationMachine.Tests
             }
         }
 
+        static void Pump(System.Func<bool> done, int rounds)
+        {
+            for (int i = 0; i < rounds && !done(); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
         /// <summary>The kiosk's main form as 004's: a MainControl the screens switch in.</summary>
         class Kiosk : Form, ISwitchScreens, IActiveScreen
         {
@@ -128,13 +137,11 @@ namespace WeighStationMachine.Tests
                 rig.Door(open: true);
                 rig.Bus["0101"].Channels[0].Load = 9;
                 rig.Bus["0101"].Channels[1].Load = 1.2;
-                Thread.Sleep(500);
+                // The kiosk's thread keeps pumping while the door is open, as the kiosk's does: the door-open
+                // handlers wait on it (the progress bar), and the open must reach the session before the close.
+                Pump(() => false, 50);
                 rig.Door(open: false);
-                for (int i = 0; i < 1500 && !(kiosk.ActiveScreen is AfterOpenScreen); i++)
-                {
-                    Application.DoEvents();
-                    Thread.Sleep(10);
-                }
+                Pump(() => kiosk.ActiveScreen is AfterOpenScreen, 1500);
                 Assert.IsType<AfterOpenScreen>(kiosk.ActiveScreen);
                 var summary = kiosk.ActiveScreen.Controls.OfType<DevExpress.XtraGrid.GridControl>().Single();
                 Assert.Equal(new[] { "E9 Issue BOLT-8 4", "E9 Return NUT-8 2" },
