@@ -13,7 +13,8 @@ namespace ValviVik.CribMaster.BOL.Managers
     /// format (Pdf, Csv, Xml, Doc, Txt, Rpt, Sti, Xls, Htm, Rtf) and the destination is an e-mail
     /// address (optionally followed by ":subject|file name" or ":file name"), an http/ftp URL or a
     /// file name. E-mail goes out over SMTP to the server set in the global settings
-    /// (EMail/SMTPServer, SMTPPort, FromAddress, SMTPUser, SMTPPassword, SMTPSSL).
+    /// (EMail/SMTPServer, SMTPPort, FromAddress, SMTPUser, SMTPPassword, SMTPSSL). Files are copied
+    /// to a file name or folder, or uploaded into an ftp folder; no fax service is had.
     /// </summary>
     public class TransportManager
     {
@@ -381,6 +382,16 @@ namespace ValviVik.CribMaster.BOL.Managers
 
         private void SendNow()
         {
+            if (Scheme == TransportScheme.File)
+            {
+                CopyToFile();
+                return;
+            }
+            if (Scheme == TransportScheme.Ftp)
+            {
+                UploadToFtp();
+                return;
+            }
             if (Scheme != TransportScheme.Email)
             {
                 throw new NotSupportedException(string.Format("Sending by {0} is not supported", Scheme));
@@ -424,6 +435,53 @@ namespace ValviVik.CribMaster.BOL.Managers
                 }
                 client.EnableSsl = GlobalSettingsCache.Get("EMail", "SMTPSSL", false);
                 client.Send(message);
+            }
+        }
+
+        /// <summary>Copies the files to the path the address names, or into it when it is a folder.</summary>
+        private void CopyToFile()
+        {
+            string target = string.IsNullOrEmpty(FileFilename) ? DestinationAddress : FileFilename;
+            if (string.IsNullOrEmpty(target))
+            {
+                throw new InvalidOperationException("No file name to send to");
+            }
+            foreach (AddedFileInfo file in _files)
+            {
+                string destination = Directory.Exists(target) ? Path.Combine(target, Path.GetFileName(file.FileName)) : target;
+                if (!string.Equals(Path.GetFullPath(destination), Path.GetFullPath(file.FileName), StringComparison.Ordinal))
+                {
+                    File.Copy(file.FileName, destination, true);
+                }
+            }
+        }
+
+        /// <summary>Uploads the files into the folder of an ftp://[user:password@]host[:port]/folder address.</summary>
+        private void UploadToFtp()
+        {
+            Uri folder = new Uri(DestinationAddress.TrimEnd('/') + "/");
+            NetworkCredential credential = null;
+            if (!string.IsNullOrEmpty(folder.UserInfo))
+            {
+                string[] user = folder.UserInfo.Split(new[] { ':' }, 2);
+                credential = new NetworkCredential(Uri.UnescapeDataString(user[0]), user.Length > 1 ? Uri.UnescapeDataString(user[1]) : string.Empty);
+            }
+            foreach (AddedFileInfo file in _files)
+            {
+                FtpWebRequest request = (FtpWebRequest)WebRequest.Create(new Uri(folder, Uri.EscapeDataString(Path.GetFileName(file.FileName))));
+                request.Method = WebRequestMethods.Ftp.UploadFile;
+                if (credential != null)
+                {
+                    request.Credentials = credential;
+                }
+                using (Stream upload = request.GetRequestStream())
+                using (FileStream source = File.OpenRead(file.FileName))
+                {
+                    source.CopyTo(upload);
+                }
+                using (request.GetResponse())
+                {
+                }
             }
         }
     }
