@@ -1,11 +1,15 @@
-using ValviVik.CribMaster.UI.Controls;
-
 namespace ValviVik.CribMaster.UI.StartPageItems
 {
     /// <summary>
-    /// A start page panel: the items at zero quantity.
+    /// A start page panel: the items whose bins in the crib hold none.
     /// </summary>
-    public class ItemsAtZeroQty : DelayedBindingControl
+    public class ItemsAtZeroQty : StartPagePanel
     {
+        public ItemsAtZeroQty() : base("Items at Zero Qty") { }
+
+        protected override string Sql
+        {
+            get { return "SELECT Item, SUM(BinQuantity) AS Quantity FROM STATION WHERE Crib = {0} GROUP BY Item HAVING SUM(BinQuantity) <= 0 ORDER BY Item"; }
+        }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using ValviVik.CribMaster.BOL;
 using ValviVik.CribMaster.BOL.Util;
 using ValviVik.CribMaster.UI.Controls;
 
@@ -8,7 +9,7 @@ namespace ValviVik.CribMaster.UI.StartPageItems
 {
     /// <summary>
     /// The system status panel: the status lines of a crib, each with its count. Its owner
-    /// supplies the lines through OnGetStatusList; choosing another crib raises CribChanged.
+    /// supplies the lines through OnGetStatusList; choosing another current crib raises CribChanged.
     /// </summary>
     public class RedLightGreenLightControl : DelayedBindingControl
     {
@@ -53,9 +54,23 @@ namespace ValviVik.CribMaster.UI.StartPageItems
             }
         }
 
+        /// <summary>The panel follows the current crib (ContextHelper.CurrentCrib).</summary>
         protected override void PrebindControls()
         {
+            ContextHelper.CribChanged += ContextHelper_CribChanged;
+            Crib = ContextHelper.CurrentCrib;
             RefreshStatus();
+        }
+
+        protected override void UnbindControls()
+        {
+            ContextHelper.CribChanged -= ContextHelper_CribChanged;
+            base.UnbindControls();
+        }
+
+        private void ContextHelper_CribChanged(object sender, EventArgs e)
+        {
+            Crib = ContextHelper.CurrentCrib;
         }
 
         /// <summary>Reads the status lines of the crib again and shows each with its count.</summary>
