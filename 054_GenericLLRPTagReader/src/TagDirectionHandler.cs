@@ -54,7 +54,7 @@ namespace GenericLLRPTagReader
                     direction = new RFIDTagDirection
                     {
                         EPC = tag.TagNumber,
-                        LastAntenna = tag.LastAntenna,
+                        LastAntenna = pass.Antennas[pass.Antennas.Count - 2],
                         Location = location,
                         DirectionMessage = location == 1 ? Direction1Name : Direction2Name
                     };

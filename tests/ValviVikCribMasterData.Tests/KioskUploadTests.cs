@@ -21,7 +21,7 @@ namespace ValviVikCribMasterData.Tests
 		public void ANewEmployeeIsSavedWithItsCribsAndGrantsAndTheGrantIsFoundForItsFunction()
 		{
 			TestDatabase.Scalar("DELETE FROM EMPLOYEE WHERE ID = 'K1'");
-			TestDatabase.Scalar("INSERT OR REPLACE INTO FunctionNames (FunctionId, FunctionGrpName, FunctionName) VALUES (901, 'Misc', 'ATR Options')");
+			TestDatabase.Scalar("UPDATE FunctionNames SET FunctionId = 901 WHERE FunctionGrpName = 'Misc' AND FunctionName = 'ATR Options'"); // the schema's row
 
 			EMPLOYEE employee = EMPLOYEE.Create();
 			employee.Id = "K1";

@@ -112,6 +112,12 @@ namespace StandIns.LLRP
             lock (sync) tags.Add(t);
         }
 
+        /// <summary>Takes a tag out of the reader's field (every antenna it was on).</summary>
+        public void RemoveTag(string epcHex)
+        {
+            lock (sync) tags.RemoveAll(t => t.Epc == epcHex.ToUpperInvariant());
+        }
+
         public ushort[] UserMemory(string epcHex)
         {
             lock (sync) return tags.First(t => t.Epc == epcHex.ToUpperInvariant()).User.ToArray();

@@ -1,5 +1,6 @@
 // Console host of the LLRP reader stand-in: LLRPReaderStandIn.exe [port=5084] [EPC[=user memory text]]...
-// With no tags given, two tags are in its field. Type "quit" to stop.
+// With no tags given, two tags are in its field. Type "add EPC [antenna]" to put a tag in its field (on antenna 1 by
+// default; a tag already there stays on its other antennas), "remove EPC" to take it out, "quit" to stop.
 using System;
 using System.Linq;
 
@@ -22,7 +23,14 @@ namespace StandIns.LLRP
                 }
                 Console.WriteLine("LLRP reader stand-in on 127.0.0.1:" + port + ", " + tags.Count + " tags in its field");
                 string input;
-                while ((input = Console.ReadLine()) != null && input != "quit") { }
+                while ((input = Console.ReadLine()) != null && input != "quit")
+                {
+                    var words = input.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                    if (words.Length >= 2 && words[0] == "add")
+                        reader.AddTag(words[1], new ushort[0], words.Length > 2 ? ushort.Parse(words[2]) : (ushort)1);
+                    else if (words.Length == 2 && words[0] == "remove")
+                        reader.RemoveTag(words[1]);
+                }
             }
         }
     }

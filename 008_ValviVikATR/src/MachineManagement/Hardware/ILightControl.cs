@@ -7,7 +7,7 @@ namespace ValviVik.ATR.MachineManagement.Hardware
         Off,
         GreenLed,
         GreenLedOff,
-        LightOn
+        LightOn = On
     }
 
     public interface ILightControl

@@ -3,8 +3,8 @@ using System;
 namespace ValviVik.ATR.MachineManagement.MachineSpecificBL
 {
     /// <summary>
-    /// One change a passive machine found: a quantity taken (negative) or put back (positive) of a
-    /// bin, or of a tag (OtherId).
+    /// One change a passive machine found: a quantity of a bin taken (positive) or put back
+    /// (negative), or a tag (OtherId) taken (-1) or put back (1).
     /// </summary>
     public class PassiveIssueObject
     {

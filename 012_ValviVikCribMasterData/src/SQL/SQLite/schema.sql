@@ -1,11 +1,12 @@
--- Tables of the data layer's entities for the SQLite stand-in database (one column per mapped member).
+-- Tables of the data layer's entities for the SQLite stand-in database (one column per mapped member, and the
+-- columns the schema changes up to revision 932 add).
 CREATE TABLE IF NOT EXISTS "ACCESSCODE" (
-  "AccessCode" TEXT PRIMARY KEY,
+  "AccessCode" TEXT NOT NULL PRIMARY KEY,
   "AccessCodeDescription" TEXT
 );
 
 CREATE TABLE IF NOT EXISTS "ACCESSCODEEX" (
-  "AccessCode" TEXT PRIMARY KEY,
+  "AccessCode" TEXT NOT NULL PRIMARY KEY,
   "AccessCodeDescription" TEXT
 );
 
@@ -15,7 +16,9 @@ CREATE TABLE IF NOT EXISTS "CribStatistics" (
   "Crib" INTEGER,
   "BinCount" INTEGER,
   "StatisticsDate" TEXT,
-  "StatisticsValue" NUMERIC
+  "StatisticsValue" NUMERIC,
+  "CribBin" TEXT,
+  "ItemNumber" TEXT
 );
 
 CREATE TABLE IF NOT EXISTS "ATRSettings" (
@@ -30,7 +33,7 @@ CREATE TABLE IF NOT EXISTS "ATRSettings" (
 );
 
 CREATE TABLE IF NOT EXISTS "ActionCode" (
-  "AccessCode" TEXT PRIMARY KEY,
+  "AccessCode" TEXT NOT NULL PRIMARY KEY,
   "AccessCodeDescription" TEXT
 );
 
@@ -235,7 +238,8 @@ CREATE TABLE IF NOT EXISTS "BlanketPO" (
   "BlanketNumber" TEXT,
   "VendorNumber" TEXT,
   "ExpirationDate" DATETIME,
-  "InactiveBlanketPO" INTEGER
+  "InactiveBlanketPO" INTEGER,
+  "BlanketPOSiteID" TEXT
 );
 
 CREATE TABLE IF NOT EXISTS "BuyerGroup" (
@@ -244,7 +248,7 @@ CREATE TABLE IF NOT EXISTS "BuyerGroup" (
 );
 
 CREATE TABLE IF NOT EXISTS "CAMERA" (
-  "CameraID" TEXT PRIMARY KEY,
+  "CameraID" TEXT NOT NULL PRIMARY KEY,
   "Crib" INTEGER,
   "ImageURL" TEXT,
   "UserName" TEXT,
@@ -307,7 +311,8 @@ CREATE TABLE IF NOT EXISTS "ASN" (
   "ASNID" INTEGER PRIMARY KEY AUTOINCREMENT,
   "RecordType" INTEGER,
   "PackingListNumber" INTEGER,
-  "VendorNumber" TEXT
+  "VendorNumber" TEXT,
+  "ShipmentNumber" INTEGER
 );
 
 CREATE TABLE IF NOT EXISTS "ASNDETAIL" (
@@ -318,7 +323,8 @@ CREATE TABLE IF NOT EXISTS "ASNDETAIL" (
   "UnitCost" NUMERIC,
   "ScanCode" TEXT,
   "CurrentStatus" INTEGER,
-  "RecdQuantity" INTEGER
+  "RecdQuantity" INTEGER,
+  "ShipmentNumber" INTEGER
 );
 
 CREATE TABLE IF NOT EXISTS "CheckList" (
@@ -371,7 +377,7 @@ CREATE TABLE IF NOT EXISTS "CommonItem" (
 );
 
 CREATE TABLE IF NOT EXISTS "CraftCode" (
-  "CraftCode" TEXT PRIMARY KEY,
+  "CraftCode" TEXT NOT NULL PRIMARY KEY,
   "CraftDescription" TEXT,
   "CraftHourlyRate" NUMERIC,
   "CraftCodeSiteID" TEXT
@@ -417,7 +423,8 @@ CREATE TABLE IF NOT EXISTS "Crib" (
   "ATRAlertEmailAddress" TEXT,
   "ReturnOption" INTEGER,
   "CribStopOrdering" INTEGER,
-  "RestrictQtyChangeToATR" INTEGER
+  "RestrictQtyChangeToATR" INTEGER,
+  "CribBillingOption" INTEGER
 );
 
 CREATE TABLE IF NOT EXISTS "CribGroup" (
@@ -506,7 +513,7 @@ CREATE TABLE IF NOT EXISTS "CycleCountSettings" (
 );
 
 CREATE TABLE IF NOT EXISTS "DataDef" (
-  "IDData" TEXT PRIMARY KEY,
+  "IDData" TEXT NOT NULL PRIMARY KEY,
   "Type" TEXT,
   "Minimum" INTEGER,
   "Maximum" INTEGER
@@ -531,7 +538,7 @@ CREATE TABLE IF NOT EXISTS "DataDictionary" (
 );
 
 CREATE TABLE IF NOT EXISTS "DeviceRouting" (
-  "DeviceID" TEXT PRIMARY KEY,
+  "DeviceID" TEXT NOT NULL PRIMARY KEY,
   "HostID" TEXT,
   "DeviceInactive" INTEGER,
   "HostPortNumber" INTEGER,
@@ -561,7 +568,7 @@ CREATE TABLE IF NOT EXISTS "DeviceStatus" (
 );
 
 CREATE TABLE IF NOT EXISTS "EMPLOYEE" (
-  "ID" TEXT PRIMARY KEY,
+  "ID" TEXT NOT NULL PRIMARY KEY,
   "Name" TEXT,
   "EmployeeSiteID" TEXT,
   "Supervisor" TEXT,
@@ -589,7 +596,8 @@ CREATE TABLE IF NOT EXISTS "EMPLOYEE" (
   "EmployeeEMailAddress" TEXT,
   "EmployeeInactive" INTEGER,
   "FingerPrintTemplate" BLOB,
-  "WindowsUserName" TEXT
+  "WindowsUserName" TEXT,
+  "VendorNumber" TEXT
 );
 
 CREATE TABLE IF NOT EXISTS "EmployeeCraft" (
@@ -707,7 +715,7 @@ CREATE TABLE IF NOT EXISTS "FunctionNames" (
 );
 
 CREATE TABLE IF NOT EXISTS "Gauge" (
-  "SerialId" TEXT PRIMARY KEY,
+  "SerialId" TEXT NOT NULL PRIMARY KEY,
   "RecType" INTEGER,
   "LastCertifyDate" DATETIME,
   "NextCertifyDate" DATETIME,
@@ -769,13 +777,13 @@ CREATE TABLE IF NOT EXISTS "GaugeMeasurement" (
 );
 
 CREATE TABLE IF NOT EXISTS "GlobalSettings" (
-  "KeyName" TEXT PRIMARY KEY,
+  "KeyName" TEXT NOT NULL PRIMARY KEY,
   "Int" INTEGER,
   "Text" TEXT
 );
 
 CREATE TABLE IF NOT EXISTS "INVENTRY" (
-  "ItemNumber" TEXT PRIMARY KEY,
+  "ItemNumber" TEXT NOT NULL PRIMARY KEY,
   "Description1" TEXT,
   "Description2" TEXT,
   "Price" NUMERIC,
@@ -864,7 +872,7 @@ CREATE TABLE IF NOT EXISTS "IntervalType" (
 );
 
 CREATE TABLE IF NOT EXISTS "InventryGauge" (
-  "ItemNumber" TEXT PRIMARY KEY,
+  "ItemNumber" TEXT NOT NULL PRIMARY KEY,
   "GaugeType" TEXT,
   "Manufacturer" TEXT,
   "Model" TEXT,
@@ -881,7 +889,7 @@ CREATE TABLE IF NOT EXISTS "InventryGauge" (
 );
 
 CREATE TABLE IF NOT EXISTS "ItemInventory" (
-  "CribBin" TEXT PRIMARY KEY,
+  "CribBin" TEXT NOT NULL PRIMARY KEY,
   "ItemNumber" TEXT,
   "DateRequested" DATETIME,
   "DateCounted" DATETIME,
@@ -951,7 +959,7 @@ CREATE TABLE IF NOT EXISTS "ItemRelationship" (
 );
 
 CREATE TABLE IF NOT EXISTS "ItemSerial" (
-  "SerialID" TEXT PRIMARY KEY,
+  "SerialID" TEXT NOT NULL PRIMARY KEY,
   "ItemNumber" TEXT,
   "CribBin" TEXT,
   "Sequence" INTEGER,
@@ -991,7 +999,7 @@ CREATE TABLE IF NOT EXISTS "ItemSerial" (
 );
 
 CREATE TABLE IF NOT EXISTS "ItemStatus" (
-  "ItemStatusCode" TEXT PRIMARY KEY,
+  "ItemStatusCode" TEXT NOT NULL PRIMARY KEY,
   "ItemStatusDescription" TEXT
 );
 
@@ -1004,7 +1012,11 @@ CREATE TABLE IF NOT EXISTS "KIT" (
   "KITSEQUENCE" INTEGER PRIMARY KEY,
   "KITNUMBER" TEXT,
   "ITEMNUMBER" TEXT,
-  "QUANTITY" INTEGER
+  "QUANTITY" INTEGER,
+  "Kit_AddDate" DATETIME,
+  "Kit_AddUID" TEXT,
+  "Kit_UpdateDate" DATETIME,
+  "Kit_UpdateUID" TEXT
 );
 
 CREATE TABLE IF NOT EXISTS "Keyword" (
@@ -1049,7 +1061,7 @@ CREATE TABLE IF NOT EXISTS "NamedSearchTBFilter" (
 );
 
 CREATE TABLE IF NOT EXISTS "NetStat" (
-  "StationName" TEXT PRIMARY KEY,
+  "StationName" TEXT NOT NULL PRIMARY KEY,
   "LogTime" DATETIME,
   "Action" TEXT
 );
@@ -1072,7 +1084,8 @@ CREATE TABLE IF NOT EXISTS "NetStatX" (
   "DeviceComputerName" TEXT,
   "BatteryLevel" INTEGER,
   "NotifyStatus" INTEGER,
-  "NotifyStatusDate" DATETIME
+  "NotifyStatusDate" DATETIME,
+  "ClientVersion" TEXT
 );
 
 CREATE TABLE IF NOT EXISTS "PO" (
@@ -1309,17 +1322,19 @@ CREATE TABLE IF NOT EXISTS "ReportSection" (
 CREATE TABLE IF NOT EXISTS "ReportSecurity" (
   "ReportSecurityId" INTEGER PRIMARY KEY AUTOINCREMENT,
   "ReportId" INTEGER,
-  "FunctionId" INTEGER
+  "FunctionId" INTEGER,
+  "ReportSecurityType" INTEGER
 );
 
 CREATE TABLE IF NOT EXISTS "ReportSite" (
   "ReportSiteNo" INTEGER PRIMARY KEY AUTOINCREMENT,
   "ReportId" INTEGER,
-  "SiteID" TEXT
+  "SiteID" TEXT,
+  "SiteAccessOption" INTEGER
 );
 
 CREATE TABLE IF NOT EXISTS "Reports" (
-  "ReportId" TEXT PRIMARY KEY,
+  "ReportId" TEXT NOT NULL PRIMARY KEY,
   "ReportSectionId" TEXT,
   "ReportName" TEXT,
   "ReportFilename" TEXT,
@@ -1337,17 +1352,17 @@ CREATE TABLE IF NOT EXISTS "Reports" (
 );
 
 CREATE TABLE IF NOT EXISTS "ReqDetReasonCode" (
-  "ReqDetReasonCode" TEXT PRIMARY KEY,
+  "ReqDetReasonCode" TEXT NOT NULL PRIMARY KEY,
   "ReqDetReasonDescription" TEXT
 );
 
 CREATE TABLE IF NOT EXISTS "ReqDetReasonCodeExt" (
-  "ReqDetReasonCode" TEXT PRIMARY KEY,
+  "ReqDetReasonCode" TEXT NOT NULL PRIMARY KEY,
   "ReqDetStatusNo" INTEGER
 );
 
 CREATE TABLE IF NOT EXISTS "Request" (
-  "ReqNo" TEXT PRIMARY KEY,
+  "ReqNo" TEXT NOT NULL PRIMARY KEY,
   "ReqCreatedDate" TEXT,
   "ReqCreatedByID" TEXT,
   "ReqStatusNo" TEXT,
@@ -1528,7 +1543,7 @@ CREATE TABLE IF NOT EXISTS "STATION" (
   "ConsignmentOption" INTEGER,
   "CountType" INTEGER,
   "Crib" INTEGER,
-  "CribBin" TEXT PRIMARY KEY,
+  "CribBin" TEXT NOT NULL PRIMARY KEY,
   "CribSpaceId" INTEGER,
   "CriticalPoint" INTEGER,
   "DateLastCount" DATETIME,
@@ -1561,6 +1576,7 @@ CREATE TABLE IF NOT EXISTS "STATION" (
   "OverrideSafetyStock" INTEGER,
   "OvrAltVendorNo" INTEGER,
   "OvrCycleCountClassNo" INTEGER,
+  "OvrFillThreshold" INTEGER,
   "PendingRework" INTEGER,
   "PriceType" INTEGER,
   "PrimaryCribBin" TEXT,
@@ -1568,9 +1584,12 @@ CREATE TABLE IF NOT EXISTS "STATION" (
   "ReservationAddQty" INTEGER,
   "ReservationMinQty" INTEGER,
   "SafetyStock" INTEGER,
+  "ScaleCapacity" INTEGER,
+  "SensorCapacity" INTEGER,
   "StationAdddate" DATETIME,
   "StationAdduid" TEXT,
   "StationAutoPurchase" INTEGER,
+  "StationBillingOption" INTEGER,
   "StationCheckOutTimeLimit" INTEGER,
   "StationLotNo" INTEGER,
   "StationUpdatedate" DATETIME,
@@ -1584,6 +1603,7 @@ CREATE TABLE IF NOT EXISTS "STATION" (
   "TransfersIn" INTEGER,
   "TransfersOut" INTEGER,
   "UnitWeight" NUMERIC,
+  "UnitWeightQuantity" INTEGER,
   "UsageThisMonth" INTEGER
 );
 
@@ -1624,7 +1644,7 @@ CREATE TABLE IF NOT EXISTS "SettingsTemplate" (
 );
 
 CREATE TABLE IF NOT EXISTS "SiteProfile" (
-  "SiteID" TEXT PRIMARY KEY,
+  "SiteID" TEXT NOT NULL PRIMARY KEY,
   "SiteDescription" TEXT,
   "SiteBuyerID" TEXT,
   "SitePOComment" TEXT,
@@ -1661,11 +1681,12 @@ CREATE TABLE IF NOT EXISTS "SiteProfile" (
   "BarCodeMappingOption" INTEGER,
   "DefaultTheme" TEXT,
   "Latitude" NUMERIC,
-  "Longitude" NUMERIC
+  "Longitude" NUMERIC,
+  "SiteSalesTaxPercent" NUMERIC
 );
 
 CREATE TABLE IF NOT EXISTS "StationHistory" (
-  "CribBin" TEXT PRIMARY KEY,
+  "CribBin" TEXT NOT NULL PRIMARY KEY,
   "Prev1" INTEGER,
   "Prev2" INTEGER,
   "Prev3" INTEGER,
@@ -1693,12 +1714,12 @@ CREATE TABLE IF NOT EXISTS "StationHistory" (
 );
 
 CREATE TABLE IF NOT EXISTS "StatusReasonCode" (
-  "StatusReasonCode" TEXT PRIMARY KEY,
+  "StatusReasonCode" TEXT NOT NULL PRIMARY KEY,
   "StatusReasonDescription" TEXT
 );
 
 CREATE TABLE IF NOT EXISTS "StatusReasonCodeExt" (
-  "StatusReasonCode" TEXT PRIMARY KEY,
+  "StatusReasonCode" TEXT NOT NULL PRIMARY KEY,
   "SerialStatusNo" INTEGER
 );
 
@@ -1807,11 +1828,12 @@ CREATE TABLE IF NOT EXISTS "TransReceipt" (
   "Tax3Rate" NUMERIC,
   "Total" NUMERIC,
   "OrderID" TEXT,
-  "EmailReceipt" INTEGER
+  "EmailReceipt" INTEGER,
+  "AuthorizationType" TEXT
 );
 
 CREATE TABLE IF NOT EXISTS "TableAudit" (
-  "TableName" TEXT PRIMARY KEY,
+  "TableName" TEXT NOT NULL PRIMARY KEY,
   "TableAuditType" INTEGER,
   "TableAuditSchemaID" INTEGER
 );
@@ -1852,17 +1874,17 @@ CREATE TABLE IF NOT EXISTS "ToolbarFilterButton" (
 );
 
 CREATE TABLE IF NOT EXISTS "PODetailReasonCode" (
-  "ReasonCode" TEXT PRIMARY KEY,
+  "ReasonCode" TEXT NOT NULL PRIMARY KEY,
   "ReasonDescription" TEXT
 );
 
 CREATE TABLE IF NOT EXISTS "TransReason" (
-  "TransReasonCode" TEXT PRIMARY KEY,
+  "TransReasonCode" TEXT NOT NULL PRIMARY KEY,
   "TransReasonDescription" TEXT
 );
 
 CREATE TABLE IF NOT EXISTS "TransType" (
-  "TransType" TEXT PRIMARY KEY,
+  "TransType" TEXT NOT NULL PRIMARY KEY,
   "TypeDescription" TEXT,
   "QuantityFactor" INTEGER,
   "BinQuantityFactor" INTEGER
@@ -1952,7 +1974,7 @@ CREATE TABLE IF NOT EXISTS "User1" (
   "WeeklyRedFlag" NUMERIC,
   "LastYear" NUMERIC,
   "ExcludeUnrestricted" INTEGER,
-  "Id" TEXT PRIMARY KEY,
+  "Id" TEXT NOT NULL PRIMARY KEY,
   "AssetNo" INTEGER,
   "UserInactive" INTEGER,
   "DynamicFilterOption" INTEGER,
@@ -1971,7 +1993,7 @@ CREATE TABLE IF NOT EXISTS "User2" (
   "WeeklyRedFlag" NUMERIC,
   "LastYear" NUMERIC,
   "ExcludeUnrestricted" INTEGER,
-  "Id" TEXT PRIMARY KEY,
+  "Id" TEXT NOT NULL PRIMARY KEY,
   "AssetNo" INTEGER,
   "UserInactive" INTEGER,
   "DynamicFilterOption" INTEGER,
@@ -1990,7 +2012,7 @@ CREATE TABLE IF NOT EXISTS "User3" (
   "WeeklyRedFlag" NUMERIC,
   "LastYear" NUMERIC,
   "ExcludeUnrestricted" INTEGER,
-  "Id" TEXT PRIMARY KEY,
+  "Id" TEXT NOT NULL PRIMARY KEY,
   "AssetNo" INTEGER,
   "UserInactive" INTEGER,
   "DynamicFilterOption" INTEGER,
@@ -2009,7 +2031,7 @@ CREATE TABLE IF NOT EXISTS "User4" (
   "WeeklyRedFlag" NUMERIC,
   "LastYear" NUMERIC,
   "ExcludeUnrestricted" INTEGER,
-  "Id" TEXT PRIMARY KEY,
+  "Id" TEXT NOT NULL PRIMARY KEY,
   "AssetNo" INTEGER,
   "UserInactive" INTEGER,
   "DynamicFilterOption" INTEGER,
@@ -2028,7 +2050,7 @@ CREATE TABLE IF NOT EXISTS "User5" (
   "WeeklyRedFlag" NUMERIC,
   "LastYear" NUMERIC,
   "ExcludeUnrestricted" INTEGER,
-  "Id" TEXT PRIMARY KEY,
+  "Id" TEXT NOT NULL PRIMARY KEY,
   "AssetNo" INTEGER,
   "UserInactive" INTEGER,
   "DynamicFilterOption" INTEGER,
@@ -2047,7 +2069,7 @@ CREATE TABLE IF NOT EXISTS "User6" (
   "WeeklyRedFlag" NUMERIC,
   "LastYear" NUMERIC,
   "ExcludeUnrestricted" INTEGER,
-  "Id" TEXT PRIMARY KEY,
+  "Id" TEXT NOT NULL PRIMARY KEY,
   "AssetNo" INTEGER,
   "UserInactive" INTEGER,
   "DynamicFilterOption" INTEGER,
@@ -2118,7 +2140,7 @@ CREATE TABLE IF NOT EXISTS "UserXRef" (
 );
 
 CREATE TABLE IF NOT EXISTS "VENDOR" (
-  "VendorNumber" TEXT PRIMARY KEY,
+  "VendorNumber" TEXT NOT NULL PRIMARY KEY,
   "VendorName" TEXT,
   "PurchaseAddress1" TEXT,
   "PurchaseAddress2" TEXT,
@@ -2303,7 +2325,7 @@ CREATE TABLE IF NOT EXISTS "WOLabor" (
 );
 
 CREATE TABLE IF NOT EXISTS "WOLocation" (
-  "WOLocationId" TEXT PRIMARY KEY,
+  "WOLocationId" TEXT NOT NULL PRIMARY KEY,
   "Description" TEXT,
   "Comments" TEXT
 );
@@ -2365,7 +2387,7 @@ CREATE TABLE IF NOT EXISTS "WOType" (
 );
 
 CREATE TABLE IF NOT EXISTS "_SessionData" (
-  "SessionDataKey" TEXT PRIMARY KEY,
+  "SessionDataKey" TEXT NOT NULL PRIMARY KEY,
   "SessionDataValue" TEXT
 );
 
@@ -2375,6 +2397,52 @@ CREATE TABLE IF NOT EXISTS "_SessionData" (
 INSERT OR IGNORE INTO "GlobalSettings" ("KeyName", "Int") VALUES ('Database_UpdateRevision2', 932);
 INSERT OR IGNORE INTO "GlobalSettings" ("KeyName", "Int") VALUES ('Database_Revision', 932);
 INSERT OR IGNORE INTO "GlobalSettings" ("KeyName", "Int") VALUES ('CNSDatabase_UpdateRevision', 8);
+
+-- What the changes up to revision 932 add as rows (a group row has no function name; Item Analyzer is
+-- Solution Generator since 904): permissions, crib types, report sections, report schedule intervals,
+-- the web licence type and the audited tables.
+INSERT OR IGNORE INTO "FunctionNames" ("FunctionId", "FunctionGrpName", "FunctionName", "FunctionType") VALUES
+  (1, 'Database Utilities', NULL, 0),
+  (2, 'Database Utilities', 'RFID Definitions (View)', 0),
+  (3, 'Recovery Bill', NULL, 0),
+  (4, 'Recovery Bill', 'Add', 0),
+  (5, 'Recovery Bill', 'Edit', 0),
+  (6, 'Recovery Bill', 'Delete', 0),
+  (7, 'Recovery Bill', 'View', 0),
+  (8, 'Recovery Bill', 'Approve', 0),
+  (9, 'Recovery Bill', 'Close', 0),
+  (10, 'Misc', NULL, 0),
+  (11, 'Misc', 'ATR Options', 0),
+  (12, 'Purchasing', NULL, 0),
+  (13, 'Purchasing', 'Research Requests', 0),
+  (14, 'Purchasing', 'Approve Requests', 0),
+  (15, 'Reports', NULL, 0),
+  (16, 'Reports', 'Request', 0),
+  (17, 'Misc', 'RFID Assignments', 0),
+  (18, 'Misc', 'Data Manager (CMWeb)', 0),
+  (19, 'Dashboards', NULL, 0),
+  (20, 'Dashboards', 'View', 0),
+  (21, 'Solution Generator', NULL, 0),
+  (22, 'Solution Generator', 'Manage Opportunities', 0),
+  (23, 'Solution Generator', 'Manage Item Repository', 0),
+  (24, 'Dashboards', 'Edit', 0),
+  (25, 'Dashboards', 'Modify Data Source', 0),
+  (26, 'Misc', 'Toolbag Management', 0),
+  (27, 'Misc', 'Keyword Management', 0),
+  (28, 'Employee', NULL, 0),
+  (29, 'Employee', 'Change Password', 0),
+  (30, 'Kit', NULL, 0),
+  (31, 'Kit', 'Lock/Unlock KitBOM', 0);
+INSERT OR IGNORE INTO "CribType" ("CribType", "Description") VALUES
+  (6, 'CribMaster AccuPort'), (7, 'CribMaster AccuCab'), (8, 'CribMaster AccuDrawer'), (9, 'CribMaster MultiStore'),
+  (10, 'CribMaster ProStock'), (11, 'CribMaster Weigh Station'), (12, 'CribMaster MultiLock');
+INSERT OR IGNORE INTO "ReportSection" ("ReportSectionId", "ReportSectionName") VALUES
+  (71, 'Start Page'), (72, 'Request Detail'), (73, 'RFID'), (74, 'Dashboard');
+INSERT OR IGNORE INTO "ReportScheduleInterval" ("ReportScheduleIntervalNo", "IntervalDescription") VALUES
+  (15, 'Hourly'), (16, 'Plus 5 Mins'), (17, 'Plus 10 Mins');
+INSERT OR IGNORE INTO "LicenseType" ("LicenseType", "Description") VALUES (6, 'Web Client');
+INSERT OR IGNORE INTO "TableAudit" ("TableName", "TableAuditType", "TableAuditSchemaID") VALUES
+  ('KIT', 1, 0), ('RFID', 1, 0), ('VENDOR', 1, 0);
 
 CREATE TABLE IF NOT EXISTS "Template" (
   "TemplateID" INTEGER PRIMARY KEY AUTOINCREMENT,
@@ -2414,7 +2482,8 @@ CREATE TABLE IF NOT EXISTS "RecoveryBill" (
   "RecBillInvoicedByID" TEXT,
   "RecBillStartDate" DATETIME,
   "RecBillEndDate" DATETIME,
-  "RecBillComments" TEXT
+  "RecBillComments" TEXT,
+  "RecBillDateOption" INTEGER
 );
 
 CREATE TABLE IF NOT EXISTS "RecoveryBillDetail" (

@@ -97,11 +97,12 @@ namespace ValviVik.CribMaster.BOL.Managers.SerialItemManager
         public ItemSerial ItemSerialObject { get; set; }
 
         /// <summary>
-        /// Forgets the serial's row as it was read, so the next save checks against the row as it
-        /// is then: this setter keeps no such copy.
+        /// Forgets the serial's row the setter holds (ItemSerialObject), as a mapped row forgets
+        /// the values it was read with.
         /// </summary>
         public void ClearConcurrencyCache()
         {
+            ItemSerialObject = null;
         }
 
         /// <summary>
