@@ -26,7 +26,7 @@ namespace ValviVikCribMasterUtil.Tests
             Assert.Equal("SQL Server", driver.Name);
             Assert.Equal("/usr/lib/libtdsodbc.so", driver["Driver"]);
             OdbcDSN dsn = OdbcEnumerator.GetDSN("Crib28");
-            Assert.Equal("Data Source=127.0.0.1;Integrated Security=True;Initial Catalog=Crib", dsn.NativeConnectionString);
+            Assert.Equal("Data Source=127.0.0.1;Initial Catalog=Crib;Integrated Security=True", dsn.NativeConnectionString);
         }
     }
 }
