@@ -15,6 +15,7 @@ namespace ValviVikCribMasterBOL.Tests
         [Fact]
         public void ClearConcurrencyCacheForgetsTheSerialsRow()
         {
+            ItemSerialRules.Initialize(); // as the client does at start
             TestDatabase.Execute("INSERT INTO ItemSerial (SerialID, ItemNumber, CribBin, Status) VALUES ('S28', 'IT28', '28-A1', 2)");
             StatusSetter setter = TransactionableObject<StatusSetter>.Create();
             setter.SerialId = "S28";
