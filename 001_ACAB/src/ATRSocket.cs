@@ -215,9 +215,9 @@ namespace ACAB
 							ReportToATR(ATRReportType.RFIDDomestic);
 						}
 
-						// The host's session stands for the default employee, as a kiosk session whose user
-						// ATR cannot identify does, so a door shut during the issue unlocks it again.
-						ValviVik.ATR.BOL.ATRLiteManager.Global.CurrentEmployee = ValviVik.ATR.BOL.ATRLiteManager.DefaultEmployee;
+						// The host's session stands for the default employee (the one ATR books a user it
+						// cannot identify to), so a door shut during the issue unlocks it again.
+						ValviVik.ATR.Data.Employee.CurrentEmployee = ValviVik.ATR.BOL.ATRLiteManager.DefaultEmployee;
 
 						// ATR Socket: start listening for an issue to start before neutralizing lock:
 						foreach (var machine in MachineManager.GlobalManager.GetRfidMachines())
