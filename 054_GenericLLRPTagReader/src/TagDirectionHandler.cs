@@ -9,7 +9,8 @@ namespace GenericLLRPTagReader
     /// Works out which way a tag passed the reader from the order of the antennas that saw it.
     /// TagDirectionString lists the antennas in the order of direction 1 (e.g. "1,2"); the reverse
     /// order is direction 2. Sightings older than TagDirectionThreshold seconds (when above zero)
-    /// start a new pass.
+    /// start a new pass. A direction carries the antenna of the pass's sighting before the last one, which the
+    /// reader has already reported (the last one is reported after the direction).
     /// </summary>
     public class TagDirectionHandler
     {
