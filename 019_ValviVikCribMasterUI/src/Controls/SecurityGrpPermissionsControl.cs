@@ -58,7 +58,7 @@ namespace ValviVik.CribMaster.UI.Controls
             foreach (FunctionNames.BindableObject node in FunctionNames.GetBindableList())
                 permissionsListBox.Items.Add(new PermissionItem(node));
 
-            groupBindingSource = new BindingSource(GetAllGroups(), null);
+            groupBindingSource = new BindingSource { DataSource = GetAllGroups() };
             groupsGridControl.BindingSource = groupBindingSource;
             groupsGridControl.EntityType = typeof(SecurityGrp);
             groupsGridControl.DataGenerator = GetAllGroups;
