@@ -1,9 +1,21 @@
+using System.Windows.Forms;
+using ValviVik.CribMaster.Data;
+
 namespace ValviVik.CribMaster.UI.Controls
 {
     /// <summary>
-    /// The exception (alert) list, opened by the Dispatcher as a tabbed page.
+    /// The exception (alert) list, opened by the Dispatcher as a tabbed page: the events the
+    /// programs logged as high-severity or errors (EventLog rows), newest first.
     /// </summary>
     public class ExceptionListControl : DelayedBindingControl
     {
+        protected override void PrebindControls()
+        {
+            var host = new WxGridHost(typeof(EventLog));
+            host.Grid.DataGenerator = () => EventLog.GetEditableRootList("EventLogType IN ({0}, {1})", "EventLogDate DESC", (byte)EventLogTypes.High, (byte)EventLogTypes.Error);
+            host.DataSource = host.Grid.DataGenerator();
+            GridViewManager.SetColumns(host.Grid.MainGridView);
+            Controls.Add(new GridWithProperties(host) { Dock = DockStyle.Fill });
+        }
     }
 }
