@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.ServiceModel;
+using System.ServiceModel.Channels;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using ValviVik.CribMaster.Util.Communication;
@@ -53,7 +54,11 @@ namespace ValviVik.CribMaster.UI.Controls
                 return;
             }
             var address = new EndpointAddress(string.Format("net.tcp://localhost:{0}/{1}", port, pipeNameTextEdit.Text));
-            var factory = new ChannelFactory<IPipeService>(new NetTcpBinding(SecurityMode.None), address);
+            // No transactions flow, as on the agent's side (MessageHost): under Mono the
+            // transaction-flow element leaves a transaction open on the calling thread.
+            var binding = new CustomBinding(new NetTcpBinding(SecurityMode.None));
+            binding.Elements.Remove<TransactionFlowBindingElement>();
+            var factory = new ChannelFactory<IPipeService>(binding, address);
             try
             {
                 List<string> lines = factory.CreateChannel().PipeOut();

@@ -12,7 +12,7 @@ namespace ValviVik.CribMaster.UI.Controls
         protected override void PrebindControls()
         {
             var host = new WxGridHost(typeof(EventLog));
-            host.Grid.DataGenerator = () => EventLog.GetEditableRootList("EventLogType IN ({0}, {1})", "EventLogDate DESC", (byte)EventLogTypes.High, (byte)EventLogTypes.Error);
+            host.Grid.DataGenerator = () => EventLog.GetEditableRootList("EventLogType = {0} OR EventLogType = {1}", "EventLogDate DESC", new object[] { (byte)EventLogTypes.High, (byte)EventLogTypes.Error });
             host.DataSource = host.Grid.DataGenerator();
             GridViewManager.SetColumns(host.Grid.MainGridView);
             Controls.Add(new GridWithProperties(host) { Dock = DockStyle.Fill });

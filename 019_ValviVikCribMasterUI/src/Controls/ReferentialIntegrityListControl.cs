@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Csla.WORMapper;
 using Csla.WORMapper.Util;
+using ExceptionHelper = ValviVik.CribMaster.Util.ExceptionHelper;
 
 namespace ValviVik.CribMaster.UI.Controls
 {
@@ -36,7 +37,18 @@ namespace ValviVik.CribMaster.UI.Controls
             foreach (string typeName in DatabaseHelper.GetMappedEntityTypes("Base").OrderBy(n => n.Substring(n.LastIndexOf('.') + 1)))
             {
                 string tableName = typeName.Substring(typeName.LastIndexOf('.') + 1);
-                foreach (ReferentialIntegrityRule rule in ReferentialIntegrityRules.GetRules(tableName, true))
+                System.Collections.Generic.List<ReferentialIntegrityRule> rules;
+                try
+                {
+                    rules = ReferentialIntegrityRules.GetRules(tableName, true);
+                }
+                catch (Exception x)
+                {
+                    // A table whose rules cannot be read is listed with the reason.
+                    resultListView.Items.Add(new ListViewItem(new[] { string.Empty, string.Empty, tableName, "Rules not read", ExceptionHelper.GetInnermostMessage(x) }) { ForeColor = Color.Red });
+                    continue;
+                }
+                foreach (ReferentialIntegrityRule rule in rules)
                 {
                     resultListView.Items.Add(new ListViewItem(new[] { rule.ForeignKeyTable, rule.FirstForeignColumnName, rule.PrimaryKeyTable + "." + rule.DisplayPrimaryColumn, rule.Flags.ToString(), rule.Condition ?? string.Empty }) { Tag = rule });
                 }
