@@ -32,8 +32,7 @@ namespace ValviVik.CribMaster.UI.Controls
             }
         }
 
-        private readonly SplitContainerControl splitContainerControl1 = new SplitContainerControl { Dock = DockStyle.Fill };
-        private readonly WxGrid groupsGridControl = new WxGrid { Dock = DockStyle.Fill };
+        private readonly WxGrid groupsGridControl = new WxGrid { Dock = DockStyle.Left, Width = 300 };
         private readonly CheckedListBox permissionsListBox = new CheckedListBox { Dock = DockStyle.Fill, CheckOnClick = true, IntegralHeight = false };
         private readonly SimpleButton saveButton = new SimpleButton { Text = "Save" };
         private readonly LabelControl statusLabelControl = new LabelControl { Padding = new Padding(8, 6, 0, 0) };
@@ -42,13 +41,11 @@ namespace ValviVik.CribMaster.UI.Controls
 
         public SecurityGrpPermissionsControl()
         {
-            splitContainerControl1.Panel1.Controls.Add(groupsGridControl);
-            splitContainerControl1.Panel2.Controls.Add(permissionsListBox);
-            splitContainerControl1.SplitterPosition = 260;
             var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 36 };
             saveButton.Click += (s, e) => SavePermissions();
             buttons.Controls.AddRange(new Control[] { saveButton, statusLabelControl });
-            Controls.Add(splitContainerControl1);
+            Controls.Add(permissionsListBox);
+            Controls.Add(groupsGridControl);
             Controls.Add(buttons);
             Size = new Size(640, 480);
         }
