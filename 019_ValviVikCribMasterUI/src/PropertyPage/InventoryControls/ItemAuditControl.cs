@@ -1,11 +1,12 @@
-using ValviVik.CribMaster.UI.Controls;
+using ValviVik.CribMaster.UI.PropertyPage.CommonControls;
 
 namespace ValviVik.CribMaster.UI.PropertyPage.InventoryControls
 {
     /// <summary>
-    /// The audit tab of an item, added to the property page by PropertyPageHelper.
+    /// The audit tab of an item, added to the property page by PropertyPageHelper: the item's
+    /// table audit history (its AuditHistory list), as every other record's Audit tab shows it.
     /// </summary>
-    public class ItemAuditControl : DelayedBindingControl
+    public class ItemAuditControl : AuditCntrl
     {
     }
 }

@@ -1,11 +1,82 @@
+using System;
+using System.Windows.Forms;
+using Csla.Core;
+using ValviVik.CribMaster.Data;
+using ValviVik.CribMaster.Data.NameValueLists;
 using ValviVik.CribMaster.UI.Controls;
+using ValviVik.CribMaster.UI.Util;
 
 namespace ValviVik.CribMaster.UI.PropertyPage.InventoryControls
 {
     /// <summary>
-    /// The item information tab of an item, added to the property page by PropertyPageHelper.
+    /// The item information tab of an item, added to the property page by PropertyPageHelper: the
+    /// item's number, type, descriptions, price, units, codes, primary supplier and comments. The
+    /// kiosk's item editor hosts it too and trims its layoutControl1 by the items'
+    /// CustomizationFormText.
     /// </summary>
-    public class ItemInfoControl : DelayedBindingControl
+    public partial class ItemInfoControl : PropertyPageWithProtectedKeyControl
     {
+        public ItemInfoControl()
+        {
+            InitializeComponent();
+        }
+
+        public INVENTRY CurrentItem
+        {
+            get;
+            private set;
+        }
+
+        protected override void PrebindControls()
+        {
+            if (!DesignMode)
+            {
+                itemTypeLookUpEdit.Properties.DataSource = ItemTypeList.GetList();
+                priceTypeLookUpEdit.Properties.DataSource = PriceTypeList.GetAvailablePriceTypes();
+
+                // The item number is the key field, which ProtectKeyFieldCore makes read-only once
+                // the item exists.
+                KeyField = itemNumberTextEdit.Properties;
+            }
+        }
+
+        protected override void UpdateBindingSource(BindingSource src)
+        {
+            if (!DesignMode)
+            {
+                CurrentItem = src.Current as INVENTRY;
+                iNVENTRYBindingSource.DataSource = src.Current;
+
+                // The primary supplier is chosen among the item's own suppliers.
+                primarySupplierLookUpEdit.Properties.DataSource = CurrentItem != null ? CurrentItem.AltVendors : null;
+                ShowPrimaryVendor();
+            }
+        }
+
+        protected override void OnSetReadOnly(bool bReadOnly)
+        {
+            // Making the tab editable again must not unlock the key of a saved item when keys are
+            // protected.
+            if (!bReadOnly && IsProtectedKey && CurrentItem != null)
+            {
+                KeyField.ReadOnly = !((ITrackStatus)CurrentItem).IsNew;
+            }
+        }
+
+        private void ShowPrimaryVendor()
+        {
+            AltVendor vendor = CurrentItem != null ? CurrentItem.PrimaryVendor : null;
+            if (vendor != null)
+                primaryVendorBindingSource.DataSource = vendor;
+            else
+                primaryVendorBindingSource.DataSource = typeof(AltVendor);
+        }
+
+        private void primarySupplierLookUpEdit_EditValueChanged(object sender, EventArgs e)
+        {
+            // The supplier's item number and cost follow the supplier now chosen.
+            ControlHelper.ForceBindingUpdate(primarySupplierLookUpEdit);
+            ShowPrimaryVendor();
+        }
     }
 }
