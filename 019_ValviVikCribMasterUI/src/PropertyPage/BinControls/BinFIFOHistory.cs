@@ -20,7 +20,7 @@ namespace ValviVik.CribMaster.UI.PropertyPage.BinControls
             STATION bin = CurrentObject as STATION;
             if (bin != null)
             {
-                args.DataSource = ObjectListFactory.GetEditableRootList(typeof(BinFIFO), "BINFIFOCRIBBIN={0}", "BINFIFODATE", bin.CribBin);
+                args.DataSource = ObjectListFactory.GetEditableRootList(typeof(BINFIFO), "BINFIFOCRIBBIN={0}", "BINFIFODATE", bin.CribBin);
             }
         }
     }
