@@ -14,6 +14,7 @@ namespace ValviVik.CribMaster.Data
     {
         #region fields
         private int _checkListNo;
+        private string _itemNumber;
         private int _checkListProcess;
         private string _checkListID;
         private string _checkListInstruction;
@@ -37,6 +38,21 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+
+        /// <summary>The item the step belongs to.</summary>
+        public string ItemNumber
+        {
+            get { return _itemNumber; }
+            set
+            {
+                if (_itemNumber != value)
+                {
+                    OnPropertyChanging("ItemNumber", _itemNumber, "_itemNumber");
+                    _itemNumber = value;
+                    OnPropertyChanged("ItemNumber");
+                }
+            }
+        }
 
         /// <summary>The process the step belongs to (issue, return, receive ...).</summary>
         public int CheckListProcess
@@ -132,6 +148,7 @@ namespace ValviVik.CribMaster.Data
                 switch (memberName)
                 {
                     case "_checkListNo": return _checkListNo;
+                    case "_itemNumber": return _itemNumber;
                     case "_checkListProcess": return _checkListProcess;
                     case "_checkListID": return _checkListID;
                     case "_checkListInstruction": return _checkListInstruction;
@@ -146,6 +163,7 @@ namespace ValviVik.CribMaster.Data
                 switch (memberName)
                 {
                     case "_checkListNo": _checkListNo = (int)value; break;
+                    case "_itemNumber": _itemNumber = (string)value; break;
                     case "_checkListProcess": _checkListProcess = value == null ? 0 : Convert.ToInt32(value); break;
                     case "_checkListID": _checkListID = (string)value; break;
                     case "_checkListInstruction": _checkListInstruction = (string)value; break;

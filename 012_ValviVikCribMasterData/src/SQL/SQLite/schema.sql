@@ -323,6 +323,7 @@ CREATE TABLE IF NOT EXISTS "ASNDETAIL" (
 
 CREATE TABLE IF NOT EXISTS "CheckList" (
   "CheckListNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "ItemNumber" TEXT,
   "CheckListProcess" INTEGER,
   "CheckListID" TEXT,
   "CheckListInstruction" TEXT,
