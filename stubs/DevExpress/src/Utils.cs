@@ -521,7 +521,7 @@ namespace DevExpress.Utils.Serializing
             {
                 if (pd.IsReadOnly || pd.Attributes[typeof(XtraSerializablePropertyAttribute)] == null) continue;
                 object v = pd.GetValue(obj);
-                if (v == null || !pd.Converter.CanConvertTo(typeof(string))) continue;
+                if (v == null || !pd.Converter.CanConvertTo(typeof(string)) || !pd.Converter.CanConvertFrom(typeof(string))) continue;   // only what reads back
                 var e = doc.CreateElement("property"); e.SetAttribute("name", pd.Name); e.InnerText = pd.Converter.ConvertToInvariantString(v); root.AppendChild(e);
             }
             doc.Save(stream);

@@ -1,10 +1,10 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using Csla.Core;
 using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.Data.NameValueLists;
 using ValviVik.CribMaster.UI.Controls;
-using ValviVik.CribMaster.UI.Util;
 
 namespace ValviVik.CribMaster.UI.PropertyPage.InventoryControls
 {
@@ -65,7 +65,12 @@ namespace ValviVik.CribMaster.UI.PropertyPage.InventoryControls
 
         private void ShowPrimaryVendor()
         {
-            AltVendor vendor = CurrentItem != null ? CurrentItem.PrimaryVendor : null;
+            // The supplier shown is the one chosen in the editor, among the item's own suppliers.
+            AltVendor vendor = null;
+            if (CurrentItem != null && primarySupplierLookUpEdit.EditValue is int)
+            {
+                vendor = CurrentItem.AltVendors.FirstOrDefault(v => v.RecNumber == (int)primarySupplierLookUpEdit.EditValue);
+            }
             if (vendor != null)
                 primaryVendorBindingSource.DataSource = vendor;
             else
@@ -75,7 +80,6 @@ namespace ValviVik.CribMaster.UI.PropertyPage.InventoryControls
         private void primarySupplierLookUpEdit_EditValueChanged(object sender, EventArgs e)
         {
             // The supplier's item number and cost follow the supplier now chosen.
-            ControlHelper.ForceBindingUpdate(primarySupplierLookUpEdit);
             ShowPrimaryVendor();
         }
     }
