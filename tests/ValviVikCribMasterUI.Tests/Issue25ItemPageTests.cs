@@ -14,15 +14,17 @@ using ValviVik.CribMaster.UI.ContextMenus;
 using ValviVik.CribMaster.UI.Controls;
 using ValviVik.CribMaster.UI.Mdi;
 using Xunit;
-using Xunit.Abstractions;
 
 namespace ValviVikCribMasterUI.Tests
 {
+    /// <summary>
+    /// Issue 25: an item's property page, opened from the item list behind the licence check,
+    /// shows the item on its tabs; an edit on the Item Information tab and rows added on the
+    /// Check List and Limits tabs are saved by the page, and a limit without its days is refused
+    /// by the limit's own rule.
+    /// </summary>
     public class Issue25ItemPageTests
     {
-        private readonly ITestOutputHelper _out;
-        public Issue25ItemPageTests(ITestOutputHelper o) { _out = o; }
-
         private static DXMenuItem RowMenuItem(GridView view, object row, string caption)
         {
             var menu = new GridViewMenu(view) { Tag = row };
@@ -102,57 +104,6 @@ namespace ValviVikCribMasterUI.Tests
             Assert.Equal("Long drill", TestDatabase.Scalar("SELECT Description1 FROM INVENTRY WHERE ItemNumber = 'I25C'"));
             Assert.Equal("Check the chuck", TestDatabase.Scalar("SELECT CheckListInstruction FROM CheckList WHERE ItemNumber = 'I25C' AND CheckListID = 'C25'"));
             Assert.Equal(7L, TestDatabase.Scalar("SELECT ItemLimitInterval FROM ITEMLIMIT WHERE ItemNumber = 'I25C' AND ItemLimit = 5"));
-        }
-
-        [Fact]
-        public void Explore()
-        {
-            TestDatabase.EnsureCreated();
-            TestDatabase.Execute("INSERT INTO INVENTRY (ItemNumber, Description1, Description2, Price, DefaultQty, Manufacturer) VALUES ('I25A', 'Drill', '6 mm', 4.5, 2, 'Acme'), ('I25B', 'Drill bit', '', 1, 1, '')");
-            TestDatabase.Execute("INSERT INTO VENDOR (VendorNumber, VendorName) VALUES ('V25', 'Acme')");
-            TestDatabase.Execute("INSERT INTO AltVendor (ItemNumber, VendorNumber, VendorItemNumber, Cost) VALUES ('I25A', 'V25', 'AC-6', 3.25)");
-            TestDatabase.Execute("UPDATE INVENTRY SET AltVendorNo = (SELECT RecNumber FROM AltVendor WHERE ItemNumber='I25A') WHERE ItemNumber='I25A'");
-            TestDatabase.Execute("INSERT INTO CheckList (ItemNumber, CheckListID, CheckListSequence, CheckListInstruction) VALUES ('I25A', 'C1', 1, 'Check the chuck')");
-            WxPrincipal.Login(WxIdentity.GetATRIdentity(WxIdentity.SuperUserId, "Superuser"));
-            Dispatcher.Enabled = true;
-            if (!ValviVik.CribMaster.BOL.ContextHelper.CustomFieldManager.IsInitialized)
-                ValviVik.CribMaster.BOL.ContextHelper.CustomFieldManager.Initialize(SchemaCategory.Base);
-
-            Exception screenError = null;
-            ThreadExceptionEventHandler onError = (s, e) => screenError = screenError ?? e.Exception;
-            Application.ThreadException += onError;
-            var dialogs = new System.Text.StringBuilder();
-            using (var main = new Form { IsMdiContainer = true, Size = new System.Drawing.Size(1200, 900) })
-            using (var tabs = new DevExpress.XtraTabbedMdi.XtraTabbedMdiManager { MdiParent = main })
-            using (J054IssueReturnTests.Answer(DialogResult.Cancel, dialogs))
-            {
-                UIController.Attach(main, tabs);
-                main.Show();
-                Dispatcher.CommandTable["ItemObjectList"].Invoke(null, null);
-                var listPage = tabs.SelectedPage;
-                var view = (GridView)J054IssueReturnTests.Descendants(listPage.MdiChild).OfType<WxGrid>().First().MainView;
-                var rows = Enumerable.Range(0, view.RowCount).Select(i => view.GetRow(i)).OfType<INVENTRY>().ToList();
-                var item = RowMenuItem(view, rows.Single(r => r.ItemNumber == "I25A"), "Properties");
-                Dispatcher.CommandTable["PropertyPage"].Invoke(item, item.Tag);
-                tabs.SelectedPage.MdiChild.WindowState = FormWindowState.Maximized;
-                var ppc = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<PropertyPageControl>().Single();
-                int n = 0;
-                foreach (DevExpress.XtraLayout.LayoutControlGroup page in ppc.TabbedControl.TabPages.Cast<DevExpress.XtraLayout.LayoutControlGroup>().ToList())
-                {
-                    ppc.TabbedControl.SelectedTabPage = page;
-                    for (int k = 0; k < 10; k++) { Application.DoEvents(); Thread.Sleep(20); }
-                    var ctl = page.Items.OfType<DevExpress.XtraLayout.LayoutControlItem>().First().Control;
-                    _out.WriteLine("TAB " + page.Text + " " + ctl.GetType().Name + " visible=" + page.Visible);
-                    foreach (var e in J054IssueReturnTests.Descendants(ctl).OfType<DevExpress.XtraEditors.BaseEdit>().Where(e => e.Visible))
-                        _out.WriteLine("   " + e.Name + " = " + e.EditValue);
-                    foreach (var g in J054IssueReturnTests.Descendants(ctl).OfType<WxGrid>())
-                        _out.WriteLine("   grid rows=" + ((GridView)g.MainView).RowCount + " cols=" + string.Join(",", ((GridView)g.MainView).Columns.Cast<DevExpress.XtraGrid.Columns.GridColumn>().Where(c => c.Visible).Select(c => c.FieldName)));
-                    System.Diagnostics.Process.Start("import", "-window root /tmp/w25a/tab" + (n++) + ".png").WaitForExit();
-                }
-            }
-            Application.ThreadException -= onError;
-            _out.WriteLine("dialogs: " + dialogs);
-            Assert.Null(screenError);
         }
     }
 }
