@@ -46,7 +46,7 @@ namespace ValviVik.CribMaster.Data {
         #region  Business Rules
 
         protected override void AddReferentialIntegrityRules() {
-            base.AddReferentialIntegrityRules();
+            AddClassReferentialIntegrityRules();
         }
 
         IItemLimit IItemLimitParent.AddLimit(string CraftCode) {
