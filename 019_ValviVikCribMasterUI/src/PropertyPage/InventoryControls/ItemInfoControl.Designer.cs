@@ -170,7 +170,7 @@ namespace ValviVik.CribMaster.UI.PropertyPage.InventoryControls
             item.Name = editor.Name + "Item";
             item.Text = caption;
             item.CustomizationFormText = caption;
-            item.TextSize = new System.Drawing.Size(130, 13);
+            item.TextSize = new System.Drawing.Size(150, 13);
             item.Location = new System.Drawing.Point(x, y);
             item.Size = new System.Drawing.Size(width, 24);
             group.Add(item);
