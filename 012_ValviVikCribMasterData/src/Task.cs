@@ -160,6 +160,14 @@ namespace ValviVik.CribMaster.Data
             get { return GetRelatedChildList<TaskItem>(TaskItemListProperty, "TaskNo"); }
         }
 
+        /// <summary>
+        /// The task's items (TaskItemList) are the TaskItem rows holding its TaskNo.
+        /// </summary>
+        protected override void AddReferentialIntegrityRules()
+        {
+            IMPLEMENT_RELATEDTABLEEX("TaskItem", "TaskNo", Csla.WORMapper.Util.IntegrityRule.Delete | Csla.WORMapper.Util.IntegrityRule.Cascade);
+        }
+
         public override object GetPrimaryKeyValue()
         {
             return _taskNo;

@@ -89,7 +89,7 @@ namespace ValviVik.CribMaster.UI.PropertyPage.SupplierControls
 
         private void AddField(LayoutControlGroup group, string caption, string member, BaseEdit edit, int height = RowHeight)
         {
-            edit.Name = member + "Edit";
+            edit.Name = member + edit.GetType().Name;
             edit.DataBindings.Add(new Binding("EditValue", this.vENDORBindingSource, member, true));
             this.mainLayoutControl.Controls.Add(edit);
             LayoutControlItem item = new LayoutControlItem();

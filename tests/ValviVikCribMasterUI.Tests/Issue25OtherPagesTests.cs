@@ -1,0 +1,142 @@
+using System;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Csla.WORMapper;
+using DevExpress.Utils.Menu;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid.Menu;
+using DevExpress.XtraGrid.Views.Grid;
+using ValviVik.CribMaster.BOL.WxUser;
+using ValviVik.CribMaster.Data;
+using ValviVik.CribMaster.Data.Util;
+using ValviVik.CribMaster.UI;
+using ValviVik.CribMaster.UI.Commands;
+using ValviVik.CribMaster.UI.ContextMenus;
+using ValviVik.CribMaster.UI.Controls;
+using ValviVik.CribMaster.UI.Mdi;
+using ValviVik.CribMaster.UI.PropertyPage.SupplierControls;
+using ValviVik.CribMaster.UI.PropertyPage.WorkOrderControls;
+using Xunit;
+
+namespace ValviVikCribMasterUI.Tests
+{
+    /// <summary>
+    /// Issue 25: a supplier's Purchasing Info tab shows and saves its fields (opened from the supplier
+    /// list as the client does behind its licence check); the work order pages, which need the
+    /// refused PM licence, built as PropertyPageHelper builds them, show their record: the task's
+    /// information and items (a row added is saved), the work order's location history, and the
+    /// template whose ID, left empty, is refused by the template's own rule.
+    /// </summary>
+    public class Issue25OtherPagesTests
+    {
+        private static T Editor<T>(Control page, string name) where T : BaseEdit
+        {
+            return J054IssueReturnTests.Descendants(page).OfType<T>().Single(e => e.Name == name);
+        }
+
+        private static void Type(BaseEdit edit, object value)
+        {
+            edit.EditValue = value;
+            edit.DataBindings[0].WriteValue();
+        }
+
+        private static PropertyPageControl Open(Form form, PropertyPageControl page, object record)
+        {
+            form.Controls.Clear();
+            page.Dock = DockStyle.Fill;
+            page.SetControlData(record);
+            form.Controls.Add(page);
+            Application.DoEvents();
+            return page;
+        }
+
+        [Fact]
+        public void SupplierAndWorkOrderPagesShowAndSaveTheirRecord()
+        {
+            TestDatabase.EnsureCreated();
+            TestDatabase.Execute("INSERT INTO VENDOR (VendorNumber, VendorName, Terms) VALUES ('V251', 'Acme', 'Net 30')");
+            TestDatabase.Execute("INSERT INTO INVENTRY (ItemNumber, Description1) VALUES ('I251', 'Drill')");
+            TestDatabase.Execute("INSERT INTO Task (TaskID, TaskDescription) VALUES ('K251', 'Regrind')");
+            TestDatabase.Execute("INSERT INTO WODef (WODefID, WODefDescription) VALUES ('T251', 'Monthly check')");
+            TestDatabase.Execute("INSERT OR IGNORE INTO WOStatus (WOStatusNo, WOStatusDescription) VALUES (0, 'Open')");
+            TestDatabase.Execute("INSERT INTO WO (WOID, WODescription, WOStatusNo) VALUES ('W251', 'Pump', 0)");
+            int woNo = Convert.ToInt32(TestDatabase.Scalar("SELECT WONo FROM WO WHERE WOID = 'W251'"));
+            TestDatabase.Execute("INSERT INTO WOLocationHistory (WONo, WOLocationId, WOEmployeeId, WOLocationStartTime) VALUES (@p0, 'L251', 'E251', @p1)", woNo, DateTime.Now);
+            Assert.True(WxSystem.LoadDataSource());
+            WxPrincipal.Login(WxIdentity.GetATRIdentity(WxIdentity.SuperUserId, "Superuser"));
+            Dispatcher.Enabled = true;
+            if (!ValviVik.CribMaster.BOL.ContextHelper.CustomFieldManager.IsInitialized)
+                ValviVik.CribMaster.BOL.ContextHelper.CustomFieldManager.Initialize(SchemaCategory.Base);
+
+            Exception screenError = null;
+            ThreadExceptionEventHandler onError = (s, e) => screenError = screenError ?? e.Exception;
+            Application.ThreadException += onError;
+            var dialogs = new System.Text.StringBuilder();
+            try
+            {
+                using (var main = new Form { IsMdiContainer = true })
+                using (var tabs = new DevExpress.XtraTabbedMdi.XtraTabbedMdiManager { MdiParent = main })
+                using (J054IssueReturnTests.Answer(DialogResult.OK, dialogs))
+                {
+                    UIController.Attach(main, tabs);
+                    main.Show();
+
+                    // The supplier's Purchasing Info tab shows its terms; a change is saved when the user goes back to the list.
+                    Dispatcher.CommandTable["SupplierObjectList"].Invoke(null, null);
+                    var listPage = tabs.SelectedPage;
+                    var view = (GridView)J054IssueReturnTests.Descendants(listPage.MdiChild).OfType<WxGrid>().First().MainView;
+                    var supplier = Enumerable.Range(0, view.RowCount).Select(i => view.GetRow(i)).OfType<VENDOR>().Single(v => v.VendorNumber == "V251");
+                    var menu = new GridViewMenu(view) { Tag = supplier };
+                    WxContextMenuManager.AddMenuItems(typeof(VENDOR), menu);
+                    Dispatcher.CommandTable["PropertyPage"].Invoke(menu.Items.Cast<DXMenuItem>().Single(i => i.Caption == "Edit properties"), supplier);
+                    var supplierPage = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<PropertyPageControl>().Single();
+                    supplierPage.SelectPageWithControl(supplierPage.Find(typeof(SupplierPurchasingInfo)));
+                    Application.DoEvents();
+                    var terms = Editor<TextEdit>(supplierPage, "TermsTextEdit");
+                    Assert.Equal("Net 30", terms.EditValue);
+                    Type(terms, "Net 45");
+                    tabs.SelectedPage = listPage;
+                    Assert.Equal("Net 45", TestDatabase.Scalar("SELECT Terms FROM VENDOR WHERE VendorNumber = 'V251'"));
+
+                    using (var form = new Form { Width = 800, Height = 900 })
+                    {
+                        form.Show();
+
+                        // Task: its information tab shows it; an item added on its items list is saved with it.
+                        var task = WORMapperBusinessBase<Task>.GetFirst("TaskID={0}", string.Empty, "K251");
+                        var taskPage = Open(form, PropertyPageHelper.CreateTaskControl(), task);
+                        Assert.Equal("K251", Editor<TextEdit>(taskPage, "TaskIDTextEdit").EditValue);
+                        var items = J054IssueReturnTests.Descendants(taskPage).OfType<GridWithToolbar>().Single(g => g.ListProperty == "TaskItemList");
+                        var added = (TaskItem)items.GridBindingSource.AddNew();
+                        added.ItemNumber = "I251";
+                        added.TaskQuantity = 2;
+                        Assert.True(taskPage.SaveCurrentObjectWithErrorDisplay(false), dialogs.ToString());
+                        Assert.Equal(2L, TestDatabase.Scalar("SELECT TaskQuantity FROM TaskItem WHERE ItemNumber = 'I251' AND TaskNo = @p0", task.TaskNo));
+
+                        // Work order: the Location History tab lists where it has been.
+                        var woPage = Open(form, PropertyPageHelper.CreateWorkOrderControl(), WORMapperBusinessBase<WO>.Get(woNo));
+                        var history = woPage.Find(typeof(WorkOrderLocationHistory));
+                        woPage.SelectPageWithControl(history);
+                        Application.DoEvents();
+                        var historyView = J054IssueReturnTests.Descendants(history).OfType<WxGrid>().Single().MainView as GridView;
+                        Assert.Equal("L251", ((WOLocationHistory)historyView.GetRow(0)).WOLocationId);
+
+                        // Template: its ID shows; left empty, the template's own rule refuses the save.
+                        var templatePage = Open(form, PropertyPageHelper.CreateWOTemplateControl(), WORMapperBusinessBase<WODef>.GetFirst("WODefID={0}", string.Empty, "T251"));
+                        var templateID = Editor<TextEdit>(templatePage, "WODefIDTextEdit");
+                        Assert.Equal("T251", templateID.EditValue);
+                        Type(templateID, string.Empty);
+                        Assert.False(templatePage.SaveCurrentObjectWithErrorDisplay(false));
+                        Assert.Equal(1L, TestDatabase.Scalar("SELECT COUNT(*) FROM WODef WHERE WODefID = 'T251'"));
+                    }
+                }
+            }
+            finally
+            {
+                Application.ThreadException -= onError;
+            }
+            Assert.Null(screenError);
+        }
+    }
+}
