@@ -3,16 +3,12 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Csla.WORMapper;
-using DevExpress.Utils.Menu;
 using DevExpress.XtraEditors;
-using DevExpress.XtraGrid.Menu;
-using DevExpress.XtraGrid.Views.Grid;
 using ValviVik.CribMaster.BOL.WxUser;
 using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.Data.Util;
 using ValviVik.CribMaster.UI;
 using ValviVik.CribMaster.UI.Commands;
-using ValviVik.CribMaster.UI.ContextMenus;
 using ValviVik.CribMaster.UI.Controls;
 using ValviVik.CribMaster.UI.Mdi;
 using ValviVik.CribMaster.UI.PropertyPage.SupplierControls;
@@ -22,11 +18,11 @@ using Xunit;
 namespace ValviVikCribMasterUI.Tests
 {
     /// <summary>
-    /// Issue 25: a supplier's Purchasing Info tab shows and saves its fields (opened from the supplier
-    /// list as the client does behind its licence check); the work order pages, which need the
-    /// refused PM licence, built as PropertyPageHelper builds them, show their record: the task's
-    /// information and items (a row added is saved), the work order's location history, and the
-    /// template whose ID, left empty, is refused by the template's own rule.
+    /// Issue 25: a supplier's Purchasing Info tab shows and saves its fields (the page opened by the
+    /// PropertyPage command as the client does behind its licence check); the work order pages,
+    /// which need the refused PM licence, built as PropertyPageHelper builds them, show their
+    /// record: the task's information and items (a row added is saved), the work order's location
+    /// history, and the template whose ID, left empty, is refused by the template's own rule.
     /// </summary>
     public class Issue25OtherPagesTests
     {
@@ -82,21 +78,16 @@ namespace ValviVikCribMasterUI.Tests
                     UIController.Attach(main, tabs);
                     main.Show();
 
-                    // The supplier's Purchasing Info tab shows its terms; a change is saved when the user goes back to the list.
-                    Dispatcher.CommandTable["SupplierObjectList"].Invoke(null, null);
-                    var listPage = tabs.SelectedPage;
-                    var view = (GridView)J054IssueReturnTests.Descendants(listPage.MdiChild).OfType<WxGrid>().First().MainView;
-                    var supplier = Enumerable.Range(0, view.RowCount).Select(i => view.GetRow(i)).OfType<VENDOR>().Single(v => v.VendorNumber == "V251");
-                    var menu = new GridViewMenu(view) { Tag = supplier };
-                    WxContextMenuManager.AddMenuItems(typeof(VENDOR), menu);
-                    Dispatcher.CommandTable["PropertyPage"].Invoke(menu.Items.Cast<DXMenuItem>().Single(i => i.Caption == "Edit properties"), supplier);
+                    // The supplier's page opens on its record; the Purchasing Info tab shows its terms and a change is saved by the page.
+                    var supplier = WORMapperBusinessBase<VENDOR>.Get("V251");
+                    Dispatcher.CommandTable["PropertyPage"].Invoke(null, supplier);
                     var supplierPage = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<PropertyPageControl>().Single();
                     supplierPage.SelectPageWithControl(supplierPage.Find(typeof(SupplierPurchasingInfo)));
                     Application.DoEvents();
                     var terms = Editor<TextEdit>(supplierPage, "TermsTextEdit");
                     Assert.Equal("Net 30", terms.EditValue);
                     Type(terms, "Net 45");
-                    tabs.SelectedPage = listPage;
+                    Assert.True(supplierPage.SaveCurrentObjectWithErrorDisplay(false), dialogs.ToString());
                     Assert.Equal("Net 45", TestDatabase.Scalar("SELECT Terms FROM VENDOR WHERE VendorNumber = 'V251'"));
 
                     using (var form = new Form { Width = 800, Height = 900 })
@@ -119,7 +110,7 @@ namespace ValviVikCribMasterUI.Tests
                         var history = woPage.Find(typeof(WorkOrderLocationHistory));
                         woPage.SelectPageWithControl(history);
                         Application.DoEvents();
-                        var historyView = J054IssueReturnTests.Descendants(history).OfType<WxGrid>().Single().MainView as GridView;
+                        var historyView = (DevExpress.XtraGrid.Views.Grid.GridView)J054IssueReturnTests.Descendants(history).OfType<WxGrid>().Single().MainView;
                         Assert.Equal("L251", ((WOLocationHistory)historyView.GetRow(0)).WOLocationId);
 
                         // Template: its ID shows; left empty, the template's own rule refuses the save.

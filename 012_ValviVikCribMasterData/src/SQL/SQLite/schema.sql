@@ -1319,21 +1319,21 @@ CREATE TABLE IF NOT EXISTS "ReportSite" (
 );
 
 CREATE TABLE IF NOT EXISTS "Reports" (
-  "ReportId" TEXT PRIMARY KEY,
-  "ReportSectionId" TEXT,
+  "ReportId" INTEGER PRIMARY KEY,
+  "ReportSectionId" INTEGER,
   "ReportName" TEXT,
   "ReportFilename" TEXT,
-  "ReportSequence" TEXT,
-  "ReportAutoSelect" TEXT,
-  "ReportDisableSort" TEXT,
+  "ReportSequence" INTEGER,
+  "ReportAutoSelect" INTEGER,
+  "ReportDisableSort" INTEGER,
   "ReportHeader" TEXT,
   "ReportFooter" TEXT,
-  "SensitivityLevel" TEXT,
+  "SensitivityLevel" INTEGER,
   "ReportDescription" TEXT,
-  "InteractiveOption" TEXT,
-  "ReportSiteOption" TEXT,
-  "ReportInactive" TEXT,
-  "RenderCount" TEXT
+  "InteractiveOption" INTEGER,
+  "ReportSiteOption" INTEGER,
+  "ReportInactive" INTEGER,
+  "RenderCount" INTEGER
 );
 
 CREATE TABLE IF NOT EXISTS "ReqDetReasonCode" (
@@ -1342,8 +1342,9 @@ CREATE TABLE IF NOT EXISTS "ReqDetReasonCode" (
 );
 
 CREATE TABLE IF NOT EXISTS "ReqDetReasonCodeExt" (
-  "ReqDetReasonCode" TEXT PRIMARY KEY,
-  "ReqDetStatusNo" INTEGER
+  "ReqDetReasonCode" TEXT,
+  "ReqDetStatusNo" INTEGER,
+  PRIMARY KEY ("ReqDetReasonCode", "ReqDetStatusNo")
 );
 
 CREATE TABLE IF NOT EXISTS "Request" (
@@ -1698,8 +1699,9 @@ CREATE TABLE IF NOT EXISTS "StatusReasonCode" (
 );
 
 CREATE TABLE IF NOT EXISTS "StatusReasonCodeExt" (
-  "StatusReasonCode" TEXT PRIMARY KEY,
-  "SerialStatusNo" INTEGER
+  "StatusReasonCode" TEXT,
+  "SerialStatusNo" INTEGER,
+  PRIMARY KEY ("StatusReasonCode", "SerialStatusNo")
 );
 
 CREATE TABLE IF NOT EXISTS "SystemValue" (

@@ -24,7 +24,6 @@ namespace ValviVik.CribMaster.UI.PropertyPage.CommonControls
         private LookUpEdit rangeTypeLookUpEdit;
         private DateEdit beginDateDateEdit;
         private DateEdit endDateDateEdit;
-        private CheckEdit allowRptSchedulingCheckEdit;
         private int _top;
 
         public CustomDateRangeControl()
@@ -59,9 +58,6 @@ namespace ValviVik.CribMaster.UI.PropertyPage.CommonControls
             this.rangeTypeLookUpEdit.Properties.Columns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo("Value", "Range Type"));
             this.beginDateDateEdit = AddField("Begin Date:", "BeginDate", new DateEdit());
             this.endDateDateEdit = AddField("End Date:", "EndDate", new DateEdit());
-            this.allowRptSchedulingCheckEdit = AddField("Allow Report Scheduling:", "AllowRptScheduling", new CheckEdit());
-            this.allowRptSchedulingCheckEdit.Properties.Caption = string.Empty;
-            this.allowRptSchedulingCheckEdit.Properties.NullStyle = DevExpress.XtraEditors.Controls.StyleIndeterminate.Unchecked;
             this.mainLayoutControl.Root.AddItem(new EmptySpaceItem { Name = "emptySpaceItem1", Location = new Point(0, _top), Size = new Size(FieldWidth, RowHeight) });
             this.Controls.Add(this.mainLayoutControl);
             this.Name = "CustomDateRangeControl";
