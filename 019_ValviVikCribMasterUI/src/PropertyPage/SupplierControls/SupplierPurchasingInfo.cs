@@ -44,7 +44,7 @@ namespace ValviVik.CribMaster.UI.PropertyPage.SupplierControls
             AddField(autoPurchase, "Order Method:", "OrderMethod", new SpinEdit());
             AddField(autoPurchase, "Days:", "OvrAutoPurchaseDaysList", new TextEdit());
 
-            LayoutControlGroup purchaseOrders = AddGroup("Purchase Orders", 9);
+            LayoutControlGroup purchaseOrders = AddGroup("Purchase Orders", 12);
             AddField(purchaseOrders, "Terms:", "Terms", new TextEdit());
             AddField(purchaseOrders, "Minimum Amount:", "MinAmount", new SpinEdit());
             AddField(purchaseOrders, "Supplier PO:", "VendorPO", new TextEdit());
@@ -54,6 +54,7 @@ namespace ValviVik.CribMaster.UI.PropertyPage.SupplierControls
             AddField(purchaseOrders, "Date Required:", "Daterequired", new TextEdit());
             AddField(purchaseOrders, "PO Printer:", "POPrinterName", new TextEdit());
             AddField(purchaseOrders, "PO Report:", "OverrideRptRexPO", new TextEdit());
+            AddField(purchaseOrders, "PO Comment:", "POComment", new MemoEdit(), 3 * RowHeight);
 
             LayoutControlGroup buildTime = AddGroup("Build Time", 2);
             AddField(buildTime, "Average Build Time:", "AvgBuildTime", new SpinEdit());
@@ -62,9 +63,6 @@ namespace ValviVik.CribMaster.UI.PropertyPage.SupplierControls
             LayoutControlGroup edi = AddGroup("EDI", 2);
             AddField(edi, "EDI Format:", "EDIFormat", new SpinEdit());
             AddField(edi, "Trading Partner:", "TPName", new TextEdit());
-
-            LayoutControlGroup comment = AddGroup("PO Comment", 3);
-            AddField(comment, "PO Comment:", "POComment", new MemoEdit(), 3 * RowHeight);
 
             this.mainLayoutControl.Root.AddItem(new EmptySpaceItem { Name = "emptySpaceItem1", Location = new Point(0, _top), Size = new Size(GroupWidth, RowHeight) });
 
