@@ -1335,21 +1335,21 @@ CREATE TABLE IF NOT EXISTS "ReportSite" (
 );
 
 CREATE TABLE IF NOT EXISTS "Reports" (
-  "ReportId" TEXT NOT NULL PRIMARY KEY,
-  "ReportSectionId" TEXT,
+  "ReportId" INTEGER PRIMARY KEY,
+  "ReportSectionId" INTEGER,
   "ReportName" TEXT,
   "ReportFilename" TEXT,
-  "ReportSequence" TEXT,
-  "ReportAutoSelect" TEXT,
-  "ReportDisableSort" TEXT,
+  "ReportSequence" INTEGER,
+  "ReportAutoSelect" INTEGER,
+  "ReportDisableSort" INTEGER,
   "ReportHeader" TEXT,
   "ReportFooter" TEXT,
-  "SensitivityLevel" TEXT,
+  "SensitivityLevel" INTEGER,
   "ReportDescription" TEXT,
-  "InteractiveOption" TEXT,
-  "ReportSiteOption" TEXT,
-  "ReportInactive" TEXT,
-  "RenderCount" TEXT
+  "InteractiveOption" INTEGER,
+  "ReportSiteOption" INTEGER,
+  "ReportInactive" INTEGER,
+  "RenderCount" INTEGER
 );
 
 CREATE TABLE IF NOT EXISTS "ReqDetReasonCode" (
@@ -1358,8 +1358,9 @@ CREATE TABLE IF NOT EXISTS "ReqDetReasonCode" (
 );
 
 CREATE TABLE IF NOT EXISTS "ReqDetReasonCodeExt" (
-  "ReqDetReasonCode" TEXT NOT NULL PRIMARY KEY,
-  "ReqDetStatusNo" INTEGER
+  "ReqDetReasonCode" TEXT NOT NULL,
+  "ReqDetStatusNo" INTEGER NOT NULL,
+  PRIMARY KEY ("ReqDetReasonCode", "ReqDetStatusNo")
 );
 
 CREATE TABLE IF NOT EXISTS "Request" (
@@ -1720,8 +1721,9 @@ CREATE TABLE IF NOT EXISTS "StatusReasonCode" (
 );
 
 CREATE TABLE IF NOT EXISTS "StatusReasonCodeExt" (
-  "StatusReasonCode" TEXT NOT NULL PRIMARY KEY,
-  "SerialStatusNo" INTEGER
+  "StatusReasonCode" TEXT NOT NULL,
+  "SerialStatusNo" INTEGER NOT NULL,
+  PRIMARY KEY ("StatusReasonCode", "SerialStatusNo")
 );
 
 CREATE TABLE IF NOT EXISTS "SystemValue" (
