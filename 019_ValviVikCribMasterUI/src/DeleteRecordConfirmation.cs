@@ -13,6 +13,7 @@ namespace ValviVik.CribMaster.UI
     {
         private readonly Label _messageLabel;
         private readonly ListView _referenceList;
+        private readonly Button _deleteButton;
         private object _target;
 
         public event DoProcessingEventHandler OnDeleteTarget;
@@ -30,11 +31,11 @@ namespace ValviVik.CribMaster.UI
 
             var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, AutoSize = true };
             var cancelButton = new Button { Text = "Cancel" };
-            var deleteButton = new Button { Text = "Delete" };
+            _deleteButton = new Button { Text = "Delete" };
             cancelButton.Click += (sender, e) => OnDone(DialogResult.Cancel);
-            deleteButton.Click += (sender, e) => DeleteTarget();
+            _deleteButton.Click += (sender, e) => DeleteTarget();
             buttons.Controls.Add(cancelButton);
-            buttons.Controls.Add(deleteButton);
+            buttons.Controls.Add(_deleteButton);
 
             Controls.Add(_referenceList);
             Controls.Add(_messageLabel);
@@ -53,6 +54,8 @@ namespace ValviVik.CribMaster.UI
                 _messageLabel.Text = string.Format("Delete {0}?", value);
                 _referenceList.Items.Clear();
                 var rules = value as IForeignKeyRules;
+                // a record that a required link still names cannot be deleted
+                _deleteButton.Enabled = CanDelete(value);
                 if (rules == null)
                     return;
                 foreach (ForeignKeyReference reference in rules.GetReferenceList())
@@ -60,6 +63,20 @@ namespace ValviVik.CribMaster.UI
                     _referenceList.Items.Add(new ListViewItem(new[] { reference.Table, reference.Column, reference.Count.ToString(), reference.IsRequired ? "Yes" : "No" }));
                 }
             }
+        }
+
+        /// <summary>
+        /// The record's own blocking check (CanDeleteKey of its type) on its primary key.
+        /// </summary>
+        private static bool CanDelete(object target)
+        {
+            var key = target as IPrimaryKey;
+            var canDeleteKey = target == null ? null : target.GetType().GetMethod("CanDeleteKey",
+                System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.FlattenHierarchy,
+                null, new[] { typeof(object) }, null);
+            if (key == null || canDeleteKey == null)
+                return true;
+            return (bool)canDeleteKey.Invoke(null, new[] { key.GetPrimaryKeyValue() });
         }
 
         private void DeleteTarget()

@@ -4,7 +4,8 @@ using System.Windows.Forms;
 namespace ValviVik.CribMaster.UI.Commands
 {
     /// <summary>
-    /// Changes the signed-on user.
+    /// Changes the signed-on user: the current user is signed off (as Sign Off) and the sign-on
+    /// panel takes another user (as Sign On New).
     /// </summary>
     public class ChangeUserCommand : UICommand
     {
@@ -15,8 +16,8 @@ namespace ValviVik.CribMaster.UI.Commands
 
         private static void OnInvoke(object sender, InvokeEventArgs e)
         {
-            // What this command does is not known from its callers; it says so.
-            Dispatcher.ExecuteCommand("NotImplemented", sender, e.Target);
+            Dispatcher.CommandTable["SignOffUser"].Invoke(sender, null);
+            Dispatcher.CommandTable["SignOnNewUser"].Invoke(sender, null);
         }
     }
 }

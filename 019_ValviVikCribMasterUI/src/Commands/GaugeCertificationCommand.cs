@@ -4,7 +4,7 @@ using System.Windows.Forms;
 namespace ValviVik.CribMaster.UI.Commands
 {
     /// <summary>
-    /// Gauge certification.
+    /// Gauge certification: as Certify/Calibrate Gauge, a new certification of the target's gauge.
     /// </summary>
     public class GaugeCertificationCommand : UICommand
     {
@@ -16,8 +16,7 @@ namespace ValviVik.CribMaster.UI.Commands
 
         private static void OnInvoke(object sender, InvokeEventArgs e)
         {
-            // What this command does is not known from its callers; it says so.
-            Dispatcher.ExecuteCommand("NotImplemented", sender, e.Target);
+            CertifyGaugeCommand.CertifyGauge(e.Target);
         }
     }
 }

@@ -9,7 +9,8 @@ namespace ValviVik.CribMaster.UI.Commands
     /// <summary>
     /// Signs a new user on: the sign-on panel (UserLoginControl) takes the employee ID and password
     /// of a credential, and the user manager logs the employee on once the credential is valid; a
-    /// wrong password is refused and the panel stays open.
+    /// wrong password is refused and the panel stays open. An employee ID given as the target is
+    /// filled in.
     /// </summary>
     public class SignOnNewCommand : UICommand
     {
@@ -23,6 +24,9 @@ namespace ValviVik.CribMaster.UI.Commands
         private static void OnInvoke(object sender, InvokeEventArgs e)
         {
             WxCredential credential = WxCredential.Create(null, false);
+            // a caller that knows who signs on (the remote station's badge) passes the employee ID
+            if (e.Target is string)
+                credential.UserID = (string)e.Target;
             using (var login = new UserLoginControl { Dock = DockStyle.Fill })
             using (var form = new Form { Text = "Sign On", FormBorderStyle = FormBorderStyle.FixedDialog, StartPosition = FormStartPosition.CenterScreen, MinimizeBox = false, MaximizeBox = false })
             {

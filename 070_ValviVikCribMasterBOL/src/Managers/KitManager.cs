@@ -46,6 +46,40 @@ namespace ValviVik.CribMaster.BOL.Managers
             });
         }
 
+        /// <summary>
+        /// Merges the components of the source kit into the destination kit: a component the
+        /// destination lacks is added with its quantity; one both hold is treated as MergeOption
+        /// says (its quantity added, raised to the source's where the destination has less, added
+        /// as a separate line, or skipped). CreateXREF relates the source item to the destination
+        /// item; InactivateSourceItem makes the source item inactive.
+        /// </summary>
+        public static void MergeKitComponents(KitComponentMerger merger)
+        {
+            string source = merger.SourceItemNumber, dest = merger.DestItemNumber;
+            if (string.IsNullOrEmpty(source) || string.IsNullOrEmpty(dest) || string.Equals(source, dest, StringComparison.OrdinalIgnoreCase))
+                throw new InvalidOperationException("Choose two different kits to merge.");
+            List<KIT> sourceRows = WORMapperBusinessBase<KIT>.GetList("KitNumber = {0}", "KitSequence", source).ToList();
+            List<KIT> destRows = WORMapperBusinessBase<KIT>.GetList("KitNumber = {0}", "KitSequence", dest).ToList();
+            TransactionContext.ExecuteInTransaction("Base", delegate(TransactionContext tx)
+            {
+                foreach (KIT row in sourceRows)
+                {
+                    int quantity = row.Quantity ?? 1;
+                    KIT existing = destRows.FirstOrDefault(d => string.Equals(d.ItemNumber, row.ItemNumber, StringComparison.OrdinalIgnoreCase));
+                    if (existing == null || merger.MergeOption == MergedKitComponentOption.CreateSeparateKitComp)
+                        tx.ExecuteCommand("INSERT INTO KIT (KitNumber, ItemNumber, Quantity) VALUES ({0}, {1}, {2})", dest, row.ItemNumber, quantity);
+                    else if (merger.MergeOption == MergedKitComponentOption.AddToDestKitCompQty)
+                        tx.ExecuteCommand("UPDATE KIT SET Quantity = {0} WHERE KitSequence = {1}", (existing.Quantity ?? 1) + quantity, existing.Id);
+                    else if (merger.MergeOption == MergedKitComponentOption.AddToDestKitCompQtyIfInsufficient && (existing.Quantity ?? 1) < quantity)
+                        tx.ExecuteCommand("UPDATE KIT SET Quantity = {0} WHERE KitSequence = {1}", quantity, existing.Id);
+                }
+                if (merger.CreateXREF)
+                    tx.ExecuteCommand("INSERT INTO ItemRelationship (ItemNumber, RelatedItemNumber, RelatedQuantity) VALUES ({0}, {1}, {2})", source, dest, 1);
+                if (merger.InactivateSourceItem)
+                    tx.ExecuteCommand("UPDATE INVENTRY SET InactiveItem = {0} WHERE ItemNumber = {1}", 1, source);
+            });
+        }
+
         /// <summary>One component of a kit: how many belong and how many came back good.</summary>
         [Serializable]
         public class KitEssence
