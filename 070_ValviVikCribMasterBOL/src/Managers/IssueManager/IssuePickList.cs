@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Linq;
 using Csla.Core;
 using ValviVik.CribMaster.Data;
@@ -8,10 +9,11 @@ namespace ValviVik.CribMaster.BOL.Managers.IssueManager
 {
     /// <summary>
     /// The lines picked for an issue, each a bin of the issue's manager. It is valid when every
-    /// line is; OnAddBin tells who listens of each line added.
+    /// line is; OnAddBin tells who listens of each line added. The list tells its changes
+    /// (ListChanged), so a grid bound to it shows each line added or removed.
     /// </summary>
     [Serializable]
-    public class IssuePickList : List<IssueBin>, ITrackStatus
+    public class IssuePickList : BindingList<IssueBin>, ITrackStatus
     {
         public class AddBinEventArgs : EventArgs
         {
@@ -49,6 +51,11 @@ namespace ValviVik.CribMaster.BOL.Managers.IssueManager
             if (OnAddBin != null)
                 OnAddBin(this, new AddBinEventArgs(bin));
             return bin;
+        }
+
+        public IssueBin Find(Predicate<IssueBin> match)
+        {
+            return this.FirstOrDefault(b => match(b));
         }
 
         public IssueBin FindSerialId(string serialId)
