@@ -7,7 +7,8 @@ namespace ValviVik.CribMaster.UI
     /// <summary>
     /// Asks to confirm the delete of a record and lists the tables that still refer to it. Delete
     /// hands the record to OnDeleteTarget; when no handler marks it handled, the record is deleted
-    /// and saved here. Done fires when the user has answered either way.
+    /// and saved here. Delete is off while a required link still names the record (its type's
+    /// CanDeleteKey). Done fires when the user has answered either way.
     /// </summary>
     public class DeleteRecordConfirmation : UserControl, Util.INotifyWhenDone
     {
@@ -76,6 +77,8 @@ namespace ValviVik.CribMaster.UI
                 null, new[] { typeof(object) }, null);
             if (key == null || canDeleteKey == null)
                 return true;
+            // the type's rules are registered when first asked for; the check reads them
+            ReferentialIntegrityRules.AddClassReferentialIntegrityRules(target.GetType());
             return (bool)canDeleteKey.Invoke(null, new[] { key.GetPrimaryKeyValue() });
         }
 
