@@ -47,6 +47,12 @@ namespace ValviVik.ATR.BOL
             }
         }
 
+        /// <summary>Shown in the machine-type list: the machine's name.</summary>
+        public override string ToString()
+        {
+            return Name;
+        }
+
         /// <summary>
         /// One pair per crib of MyCribs whose HardwareType names a type that can be loaded; cribs
         /// that are not numbers or have no (loadable) hardware type are left out.

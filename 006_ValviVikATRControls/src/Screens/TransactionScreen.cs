@@ -8,7 +8,7 @@ using ValviVik.ATR.Data;
 namespace ValviVik.ATR.Controls.Screens
 {
     /// <summary>
-    /// The employee's transaction history at this kiosk.
+    /// The employee's transaction history at this kiosk, newest first.
     /// </summary>
     public class TransactionScreen : XtraUserControl, IHaveState
     {
@@ -18,10 +18,8 @@ namespace ValviVik.ATR.Controls.Screens
         public TransactionScreen()
         {
             Name = "TransactionScreen";
-            _view = new GridView(_grid);
-            _grid.MainView = _view;
-            _grid.Dock = DockStyle.Fill;
-            Controls.Add(_grid);
+            _view = ScreenLists.AddGrid(this, _grid, "TransTime", "ModeDesc", "Item", "Description1", "CribBin", "Quantity");
+            _grid.DataSource = AtrLiteTrans.GetList("EmployeeID = {0}", "TransTime DESC", ATRLiteManager.Global.CurrentEmployee);
         }
 
         public UIController.States MyState

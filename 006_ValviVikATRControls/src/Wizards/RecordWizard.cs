@@ -1,35 +1,31 @@
 using System;
+using System.ComponentModel;
 using System.Windows.Forms;
-using Csla.WORMapper;
 using DevExpress.XtraEditors;
-using DevExpress.XtraVerticalGrid;
+using DevExpress.XtraWizard;
+using ValviVik.ATR.BOL;
 using ValviVik.ATR.Controls.Screens;
-using CommonResources;
 
 namespace ValviVik.ATR.Controls.Wizards
 {
     /// <summary>
-    /// The set-up screens that add or edit one suite record: its fields in a property grid, Save
-    /// to store it, Cancel to leave it; either way back to the set-up screen.
+    /// The set-up wizards that add or edit one suite record, as EditItemWizard does: a page for
+    /// each of the record's edit controls, all bound to one binding source; Finish on the last
+    /// page checks the record's rules, saves it and goes back to the set-up screen; Cancel goes
+    /// back without saving.
     /// </summary>
     public abstract class RecordWizard : XtraUserControl, IHaveState
     {
-        private readonly PropertyGridControl _grid = new PropertyGridControl();
-        private readonly SimpleButton _save = new SimpleButton();
+        protected readonly WizardControl wizardControl = new WizardControl { Dock = DockStyle.Fill, UseCancelButton = false };
 
         protected RecordWizard(string title)
         {
             Text = title;
-            _grid.Dock = DockStyle.Fill;
-            var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 44 };
-            _save.Text = Keywords.OK;
-            var cancel = new SimpleButton { Text = Keywords.Cancel };
-            _save.Click += (s, e) => Save();
-            cancel.Click += (s, e) => Close();
-            buttons.Controls.Add(_save);
-            buttons.Controls.Add(cancel);
-            Controls.Add(_grid);
-            Controls.Add(buttons);
+            Name = GetType().Name;
+            UIController.Global.UseTimeout = false;
+            wizardControl.CancelClick += (s, e) => UIController.Global.SwitchScreens(typeof(ATRSetupModeScreen));
+            wizardControl.FinishClick += wizardControl_FinishClick;
+            Controls.Add(wizardControl);
         }
 
         public UIController.States MyState
@@ -37,46 +33,45 @@ namespace ValviVik.ATR.Controls.Wizards
             get { return UIController.States.SetupMode; }
         }
 
-        /// <summary>The record being edited.</summary>
-        protected Csla.Core.ISavable Record
+        /// <summary>The binding source every page edits; its current object is the record saved.</summary>
+        protected BindingSource Binding { get; set; }
+
+        /// <summary>A new record of a suite table, bound as the one record the wizard edits.</summary>
+        protected static BindingSource NewRecord(Type entityType)
         {
-            get { return _grid.SelectedObject as Csla.Core.ISavable; }
-            set { _grid.SelectedObject = value; _save.Enabled = value != null; }
+            var create = typeof(Csla.WORMapper.WORMapperBusinessBase<>).MakeGenericType(entityType).GetMethod("Create", Type.EmptyTypes);
+            return new BindingSource { DataSource = create.Invoke(null, null) };
         }
 
-        /// <summary>Stores the record; a record the rules reject stays on screen with the reason.</summary>
-        public void Save()
+        protected WizardPage AddPage(string title, string description, Control content)
         {
+            var page = new WizardPage { Text = title, DescriptionText = description };
+            content.Dock = DockStyle.Fill;
+            page.Controls.Add(content);
+            wizardControl.Controls.Add(page);
+            wizardControl.Pages.Add(page);
+            return page;
+        }
+
+        private void wizardControl_FinishClick(object sender, CancelEventArgs e)
+        {
+            // A record the rules reject, or that will not save, stays on screen with the reason.
+            e.Cancel = true;
+            Binding.EndEdit();
+            var record = Binding.Current as Csla.Core.BusinessBase;
+            if (record == null || !ATRLiteManager.Global.OnWarningOrError(record))
+                return;
             try
             {
-                Record.Save();
-                Close();
+                ((Csla.Core.ISavable)record).Save();
             }
             catch (Exception ex)
             {
                 UIController.Global.UserInteractionRequest(ex.Message, Text, MessageBoxButtons.OK);
+                return;
             }
-        }
-
-        private void Close()
-        {
+            e.Cancel = false;
             UIController.Global.SwitchScreens(typeof(ATRSetupModeScreen));
-        }
-
-        /// <summary>A new record of a suite table, made as its entity class makes new records.</summary>
-        protected static Csla.Core.ISavable NewRecord(Type entityType)
-        {
-            var create = typeof(WORMapperBusinessBase<>).MakeGenericType(entityType).GetMethod("Create", Type.EmptyTypes);
-            return (Csla.Core.ISavable)create.Invoke(null, null);
-        }
-    }
-
-    /// <summary>Adds a bin.</summary>
-    public class AddBinWizard : RecordWizard
-    {
-        public AddBinWizard() : base("Add Bin")
-        {
-            Record = NewRecord(typeof(ValviVik.CribMaster.Data.STATION));
         }
     }
 }

@@ -349,8 +349,9 @@ namespace DevExpress.XtraBars
             if (Edit != null) editor.Properties.Assign(Edit);
             editor.EditValue = editValue;
             editor.Width = EditWidth;
+            if (EditHeight > 0) editor.Height = EditHeight;
             editor.EditValueChanged += (s, e) => EditValue = editor.EditValue;
-            return new ToolStripControlHost(editor) { AutoSize = false, Width = EditWidth };
+            return new ToolStripControlHost(editor) { AutoSize = false, Width = EditWidth, Height = EditHeight > 0 ? EditHeight : editor.Height };
         }
         internal override void UpdateOne(ToolStripItem t) { t.Enabled = Enabled; t.Visible = IsVisible; t.ToolTipText = Hint; }
     }

@@ -340,6 +340,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
         internal void RaiseRowCellClick(int rowHandle, int displayColumn)
         {
+            FocusedRowHandle = rowHandle;
             var cols = VisibleColumnsInOrder();
             var col = displayColumn >= 0 && displayColumn < cols.Count ? cols[displayColumn] : null;
             if (col != null) FocusedColumn = col;
