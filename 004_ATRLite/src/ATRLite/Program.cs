@@ -94,6 +94,8 @@ namespace ATRLite
 				AppDomain.CurrentDomain.UnhandledException += CurrentDomain_UnhandledException;
 
 				ContextHelper.ApplicationRole = ContextHelper.ApplicationRoleType.ATRollItem;
+				// The suite's rules check the logged-in employee's permissions through it, as in 022 and 024.
+				ValviVik.CribMaster.Data.Security.SecurityMgrProxy.SecurityMgr = ValviVik.CribMaster.BOL.WxUser.SecurityManager.Global;
 
 				// Registers the suite data layer's mappings (database keys Base, CNS, WH) before any
 				// suite call; without a Base connection the kiosk still runs disconnected.
