@@ -351,7 +351,16 @@ namespace DevExpress.XtraBars
             editor.Width = EditWidth;
             if (EditHeight > 0) editor.Height = EditHeight;
             editor.EditValueChanged += (s, e) => EditValue = editor.EditValue;
-            return new ToolStripControlHost(editor) { AutoSize = false, Width = EditWidth, Height = EditHeight > 0 ? EditHeight : editor.Height };
+            var host = new ToolStripControlHost(editor) { AutoSize = false, Width = EditWidth, Height = EditHeight > 0 ? EditHeight : editor.Height };
+            if (EditHeight > 0)
+            {
+                // Mono's ToolStrip keeps the height of its text row whatever its items' heights: while the item shows, its bar is made tall enough for it
+                EventHandler fit = (s, e) => { if (host.Owner != null) host.Owner.MinimumSize = new Size(0, host.Available ? EditHeight + host.Margin.Vertical + host.Owner.Padding.Vertical : 0); };
+                host.OwnerChanged += fit;
+                host.AvailableChanged += fit;
+                host.VisibleChanged += fit;
+            }
+            return host;
         }
         internal override void UpdateOne(ToolStripItem t) { t.Enabled = Enabled; t.Visible = IsVisible; t.ToolTipText = Hint; }
     }
