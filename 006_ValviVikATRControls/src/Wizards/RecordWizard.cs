@@ -50,6 +50,7 @@ namespace ValviVik.ATR.Controls.Wizards
             page.Controls.Add(content);
             wizardControl.Controls.Add(page);
             wizardControl.Pages.Add(page);
+            wizardControl.UpdateButtonsState();
             return page;
         }
 
