@@ -377,6 +377,7 @@ namespace ValviVik.CribMaster.Data
             IMPLEMENT_RELATEDTABLEEX("Inventry", "AltVendorNo", IntegrityRule.RelatedRightOnly);
             IMPLEMENT_RELATEDTABLEEX("PODetail", "AltVendorNo", IntegrityRule.RelatedRightOnly);
             IMPLEMENT_RELATEDTABLEEX("Station", "OvrAltVendorNo", IntegrityRule.RelatedRightOnly | IntegrityRule.PreventIfNonNull);
+            IMPLEMENT_RELATEDTABLEEX("TableAuditHistory", "KeyValue\nTableName='ALTVENDOR'", IntegrityRule.Ignore | IntegrityRule.StringKey);
         }
 
         protected override void AddReferentialIntegrityRules()

@@ -193,6 +193,7 @@ namespace ValviVik.CribMaster.Data
             // not be matched to assets.
             IMPLEMENT_RELATEDTABLEEX("LinkedFiles", "KeyName\nTableType=16", IntegrityRule.DeleteUnassigned);
             IMPLEMENT_RELATEDTABLEEX("ItemSerial", "AssetNo", IntegrityRule.SetNull);
+            IMPLEMENT_RELATEDTABLEEX("TableAuditHistory", "KeyValue\nTableName='ASSET'", IntegrityRule.Ignore | IntegrityRule.StringKey);
         }
 
         protected override void AddReferentialIntegrityRules()

@@ -720,6 +720,11 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        protected override void AddReferentialIntegrityRules()
+        {
+            IMPLEMENT_RELATEDTABLEEX("TableAuditHistory", "KeyValue\nTableName='BATCHLOG'", IntegrityRule.Ignore | IntegrityRule.StringKey);
+        }
+
         #endregion
         #region IObjectHelper Members
 

@@ -85,6 +85,7 @@ namespace ValviVik.CribMaster.Data
         IMPLEMENT_RELATEDTABLEEX("Trans","CycleCountClassNo",Csla.WORMapper.Util.IntegrityRule.RemoveCascade);
         IMPLEMENT_RELATEDTABLEEX("Inventry","CycleCountClassNo",Csla.WORMapper.Util.IntegrityRule.PreventRemoveIfRelated);
         IMPLEMENT_RELATEDTABLEEX("Station","OvrCycleCountClassNo",Csla.WORMapper.Util.IntegrityRule.PreventRemoveIfRelated);
+        IMPLEMENT_RELATEDTABLEEX("TableAuditHistory", "KeyValue\nTableName='CYCLECOUNTCLASS'", Csla.WORMapper.Util.IntegrityRule.Ignore | Csla.WORMapper.Util.IntegrityRule.StringKey);
         }
         
         protected override void AddReferentialIntegrityRules()

@@ -567,6 +567,7 @@ namespace ValviVik.CribMaster.Data
         private static void AddClassReferentialIntegrityRules()
         {
             WORMapperBusinessBase<CycleCountSettings>.IMPLEMENT_RELATEDTABLEEX("ItemInventory", "CycleCountSettingsNo", IntegrityRule.ChangeForeignKeyToNull);
+            IMPLEMENT_RELATEDTABLEEX("TableAuditHistory", "KeyValue\nTableName='CYCLECOUNTSETTINGS'", IntegrityRule.Ignore | IntegrityRule.StringKey);
         }
 
         // Add business rules

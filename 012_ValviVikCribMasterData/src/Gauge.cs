@@ -356,6 +356,7 @@ namespace ValviVik.CribMaster.Data {
       //AddReferentialIntegrityRules START Gauge
       IMPLEMENT_RELATEDTABLEEX("GaugeCertify", "SerialId", IntegrityRule.ParentEntryDependsOnChildClass);
       //AddReferentialIntegrityRules END Gauge
+      IMPLEMENT_RELATEDTABLEEX("TableAuditHistory", "KeyValue\nTableName='GAUGE'", IntegrityRule.Ignore | IntegrityRule.StringKey);
     }
 
     /// <summary>

@@ -1786,6 +1786,7 @@ namespace ValviVik.CribMaster.Data
 			// Linked files and user data use TableType 0 for items, so only those rows follow this
 			// item's key.
 			IMPLEMENT_RELATEDTABLEEX("LinkedFiles", "KeyName\nTableType=0", IntegrityRule.Delete | IntegrityRule.Set);
+			IMPLEMENT_RELATEDTABLEEX("TableAuditHistory", "KeyValue\nTableName='INVENTRY'", IntegrityRule.Ignore | IntegrityRule.StringKey);
 			IMPLEMENT_RELATEDTABLEEX("ExtendUserData", "UDKEY1\nTableType=0", IntegrityRule.Delete | IntegrityRule.Set);
 			IMPLEMENT_RELATEDTABLEEX("ExtendUserData", "UDKEY2\nTableType=0", IntegrityRule.Delete | IntegrityRule.Set);
 			

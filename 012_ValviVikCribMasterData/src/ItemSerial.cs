@@ -498,6 +498,7 @@ namespace ValviVik.CribMaster.Data
 			IMPLEMENT_RELATEDTABLEEX("GaugeCertify", "MasterGaugeID", Csla.WORMapper.Util.IntegrityRule.Restrict);
 			IMPLEMENT_RELATEDTABLEEX("GaugeCertify", "AltMasterGaugeID", Csla.WORMapper.Util.IntegrityRule.Restrict);
             IMPLEMENT_RELATEDTABLEEX("CycleCountDetail", "SerialID", Csla.WORMapper.Util.IntegrityRule.Clear);
+            IMPLEMENT_RELATEDTABLEEX("TableAuditHistory", "KeyValue\nTableName='ITEMSERIAL'", Csla.WORMapper.Util.IntegrityRule.Ignore | Csla.WORMapper.Util.IntegrityRule.StringKey);
 			
 			// Removing the handler before adding it keeps exactly one subscription however many
 			// times these rules are loaded.

@@ -628,6 +628,7 @@ namespace ValviVik.CribMaster.Data
 
             // Handle sub-tags
             IMPLEMENT_RELATEDTABLEEX("RFID", "ParentRFIDNo", IntegrityRule.Cascade);
+            IMPLEMENT_RELATEDTABLEEX("TableAuditHistory", "KeyValue\nTableName='RFID'", IntegrityRule.Ignore | IntegrityRule.StringKey);
 
         }
         protected override void AddReferentialIntegrityRules()

@@ -736,6 +736,7 @@ namespace ValviVik.CribMaster.Data
 			IMPLEMENT_RELATEDTABLEEX ("RequestStatusHistory", "ReqNo", IntegrityRule.DELETECHILDEX);
 			IMPLEMENT_RELATEDTABLEEX ("RequestRemarkHistory", "ReqNo", IntegrityRule.DELETECHILDEX);
 			IMPLEMENT_RELATEDTABLEEX ("Request", "ReqOriginalReqNo", IntegrityRule.CLEARCHILDFIELD);
+			IMPLEMENT_RELATEDTABLEEX("TableAuditHistory", "KeyValue\nTableName='REQUEST'", IntegrityRule.Ignore | IntegrityRule.StringKey);
 		}
 
 		protected override void AddReferentialIntegrityRules ()

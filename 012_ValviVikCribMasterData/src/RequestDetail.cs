@@ -1693,6 +1693,7 @@ using Utilities = ValviVik.CribMaster.Data.Util.Utilities;
 			// The key name is filtered by TableType=19, which must match LinkedTableType.
 			IMPLEMENT_RELATEDTABLEEX("LinkedFiles", "KeyName\nTableType=19",
 				Csla.WORMapper.Util.IntegrityRule.Cascade | Csla.WORMapper.Util.IntegrityRule.NoCheck | Csla.WORMapper.Util.IntegrityRule.FilteredKey);	//RequestDetailFile
+			IMPLEMENT_RELATEDTABLEEX("TableAuditHistory", "KeyValue\nTableName='REQUESTDETAIL'", Csla.WORMapper.Util.IntegrityRule.Ignore | Csla.WORMapper.Util.IntegrityRule.StringKey);
         }
 
         private static bool GetFriendlyPropertyName(object target, string propertyName, out string friendlyName)

@@ -131,6 +131,7 @@ this.VendorInactive = (bool)(false);
 			IMPLEMENT_RELATEDTABLEEX("Crib", "CribVendorNumber", IntegrityRule.Reference);
 			IMPLEMENT_RELATEDTABLEEX("RecoveryBill", "RecBillVendorNumber", IntegrityRule.Reference | IntegrityRule.ClearFKOnDelete);
 			IMPLEMENT_RELATEDTABLEEX("RequestDetail", "ReqDetVendorNumber", IntegrityRule.BlockOnDelete | IntegrityRule.Balance);
+			IMPLEMENT_RELATEDTABLEEX("TableAuditHistory", "KeyValue\nTableName='VENDOR'", IntegrityRule.Ignore | IntegrityRule.StringKey);
 		}
 		
 		protected override void AddReferentialIntegrityRules() 

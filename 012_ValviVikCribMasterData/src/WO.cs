@@ -351,6 +351,7 @@ namespace ValviVik.CribMaster.Data
       IMPLEMENT_RELATEDTABLEEX("PODetail", "WONo", IntegrityRule.Delete | IntegrityRule.SetNull);
       IMPLEMENT_RELATEDTABLEEX("PendingOrder", "WONo", IntegrityRule.Delete | IntegrityRule.Cascade);
       IMPLEMENT_RELATEDTABLEEX("LinkedFiles", "KeyName\nTableType=13", IntegrityRule.Delete | IntegrityRule.Cascade | IntegrityRule.StringKey);
+      IMPLEMENT_RELATEDTABLEEX("TableAuditHistory", "KeyValue\nTableName='WO'", IntegrityRule.Ignore | IntegrityRule.StringKey);
     }
 
     protected override void AddReferentialIntegrityRules()

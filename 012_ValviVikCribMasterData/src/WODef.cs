@@ -313,6 +313,7 @@ public class WODef : PersistBase<WODef>, ISupportCustomFields, IUserValuePrefix,
         // Linked files are matched by key name and a table type value instead of a foreign key
         // column.
         IMPLEMENT_RELATEDTABLEEX("LinkedFiles", "KeyName\nTableType=14", IntegrityRule.Delete);
+        IMPLEMENT_RELATEDTABLEEX("TableAuditHistory", "KeyValue\nTableName='WODEF'", IntegrityRule.Ignore | IntegrityRule.StringKey);
 
     }
 

@@ -441,6 +441,7 @@ namespace ValviVik.CribMaster.Data {
 		private static void AddClassReferentialIntegrityRules() {
 			// A schedule still referenced by a reservation cannot be deleted.
 			IMPLEMENT_RELATEDTABLEEX("Reservation", "ReservationWODefScheduleNo", IntegrityRule.Restrict);
+			IMPLEMENT_RELATEDTABLEEX("TableAuditHistory", "KeyValue\nTableName='WODEFSCHEDULE'", IntegrityRule.Ignore | IntegrityRule.StringKey);
 		}
 		#endregion
 

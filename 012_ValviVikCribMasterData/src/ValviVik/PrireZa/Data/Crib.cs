@@ -814,6 +814,7 @@ namespace ValviVik.CribMaster.Data
           IMPLEMENT_RELATEDTABLEEX("Request", "ReqCrib", IntegrityRule.PersistorNull);
           IMPLEMENT_RELATEDTABLEEX("RFID", "OverrideCrib", IntegrityRule.PersistorNull);
           IMPLEMENT_RELATEDTABLEEX("Crib", "DeviceCrib", IntegrityRule.Cascade);
+          IMPLEMENT_RELATEDTABLEEX("TableAuditHistory", "KeyValue\nTableName='CRIB'", IntegrityRule.Ignore | IntegrityRule.StringKey);
         }
 
         /// <summary>
