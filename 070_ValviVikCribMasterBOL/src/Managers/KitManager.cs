@@ -46,6 +46,40 @@ namespace ValviVik.CribMaster.BOL.Managers
             });
         }
 
+        /// <summary>
+        /// Builds kits in a bin: each component of the bill of the bin's item, with its quantity
+        /// for each kit, is taken from the bins of the component's item in the kit's crib (in
+        /// turn, as far as each holds), and the kit bin grows by the kits built.
+        /// </summary>
+        public static void AssembleKit(string cribBin, int quantity)
+        {
+            STATION kitBin = string.IsNullOrEmpty(cribBin) ? null : STATION.Get(cribBin);
+            if (kitBin == null)
+                throw new InvalidOperationException(string.Format("Bin {0} does not exist.", cribBin));
+            if (quantity < 1)
+                throw new InvalidOperationException("The quantity of kits to assemble must be at least 1.");
+            var entry = new CribStock.Entry { EmployeeID = EMPLOYEE.GetCurrentUserId() };
+            int crib = STATION.CribOf(kitBin.CribBin);
+            TransactionContext.ExecuteInTransaction("Base", delegate(TransactionContext tx)
+            {
+                foreach (KitEssence component in KitBOM.Get(new KitBOM.Criteria(kitBin.Item, kitBin.CribBin, 1)).Components)
+                {
+                    int remaining = component.Quantity * quantity;
+                    foreach (STATION from in WORMapperBusinessBase<STATION>.GetList("Item = {0} AND Crib = {1} AND BinQuantity > 0 AND CribBin <> {2}", "CribBin", component.ItemNumber, crib, kitBin.CribBin))
+                    {
+                        if (remaining == 0)
+                            break;
+                        int take = Math.Min(from.BinQuantity ?? 0, remaining);
+                        CribStock.Adjust(tx, from, -take, entry);
+                        remaining -= take;
+                    }
+                    if (remaining > 0)
+                        throw new InvalidOperationException(string.Format("The bins of item {0} in crib {1} are short {2} for the kit.", component.ItemNumber, crib, remaining));
+                }
+                CribStock.Adjust(tx, kitBin, quantity, entry);
+            });
+        }
+
         /// <summary>One component of a kit: how many belong and how many came back good.</summary>
         [Serializable]
         public class KitEssence

@@ -91,13 +91,73 @@ namespace ValviVik.CribMaster.BOL.Managers
             }
         }
 
-        /// <summary>Scrapping a bin's items: what is scrapped, the bin's stock or its pending rework.</summary>
-        public class BinToScrap
+        /// <summary>
+        /// Scraps a quantity of a bin's items, taken from the bin's stock or from its pending
+        /// rework (the operation): that quantity drops and a SCRAP row (with the reason) records
+        /// it leaving the bin.
+        /// </summary>
+        [Serializable]
+        public class BinToScrap : TransactionableObject<BinToScrap>
         {
+            public const string ScrapType = "SCRAP";
+
             public enum Operation
             {
                 ScrapBin,
                 ScrapBinFromPendingRework
+            }
+
+            public BinToScrap()
+            {
+            }
+
+            public static BinToScrap Create(string cribBin, Operation operation)
+            {
+                BinToScrap result = Create();
+                result.CribBin = cribBin;
+                result.ScrapOperation = operation;
+                return result;
+            }
+
+            public string CribBin { get; private set; }
+            public Operation ScrapOperation { get; private set; }
+            public int Quantity { get; set; }
+            public string ReasonCode { get; set; }
+
+            public STATION StationObject
+            {
+                get { return string.IsNullOrEmpty(CribBin) ? null : STATION.Get(CribBin); }
+            }
+
+            /// <summary>What the operation scraps from: the bin quantity or the pending rework.</summary>
+            public int Available
+            {
+                get
+                {
+                    STATION bin = StationObject;
+                    if (bin == null)
+                        return 0;
+                    return ScrapOperation == Operation.ScrapBin ? bin.BinQuantity.GetValueOrDefault() : bin.PendingRework.GetValueOrDefault();
+                }
+            }
+
+            public override bool ForceUpdate
+            {
+                get { return true; }
+            }
+
+            public override void Update(TransactionContext transaction)
+            {
+                STATION bin = StationObject;
+                if (bin == null)
+                    throw new InvalidOperationException(string.Format("Bin {0} does not exist.", CribBin));
+                if (Quantity < 1 || Quantity > Available)
+                    throw new InvalidOperationException(string.Format("The quantity must be between 1 and {0}.", Available));
+                if (ScrapOperation == Operation.ScrapBin)
+                    transaction.ExecuteCommand("UPDATE STATION SET BinQuantity = COALESCE(BinQuantity, 0) - {0} WHERE CribBin = {1}", Quantity, bin.CribBin);
+                else
+                    transaction.ExecuteCommand("UPDATE STATION SET PendingRework = COALESCE(PendingRework, 0) - {0} WHERE CribBin = {1}", Quantity, bin.CribBin);
+                CribStock.Record(transaction, bin, ScrapType, -Quantity, new CribStock.Entry { EmployeeID = EMPLOYEE.GetCurrentUserId(), ReasonCode = ReasonCode });
             }
         }
     }

@@ -521,7 +521,7 @@ namespace DevExpress.Utils.Serializing
             {
                 if (pd.IsReadOnly || pd.Attributes[typeof(XtraSerializablePropertyAttribute)] == null) continue;
                 object v = pd.GetValue(obj);
-                if (v == null || !pd.Converter.CanConvertTo(typeof(string))) continue;
+                if (v == null || !pd.Converter.CanConvertTo(typeof(string)) || !pd.Converter.CanConvertFrom(typeof(string))) continue;
                 var e = doc.CreateElement("property"); e.SetAttribute("name", pd.Name); e.InnerText = pd.Converter.ConvertToInvariantString(v); root.AppendChild(e);
             }
             doc.Save(stream);
@@ -534,7 +534,7 @@ namespace DevExpress.Utils.Serializing
             foreach (System.Xml.XmlElement e in doc.DocumentElement.SelectNodes("property"))
             {
                 var pd = props[e.GetAttribute("name")];
-                if (pd != null && !pd.IsReadOnly) pd.SetValue(obj, pd.Converter.ConvertFromInvariantString(e.InnerText));
+                if (pd != null && !pd.IsReadOnly && pd.Converter.CanConvertFrom(typeof(string))) pd.SetValue(obj, pd.Converter.ConvertFromInvariantString(e.InnerText));
             }
         }
         public bool SerializeObject(object obj, string path, string appName) { using (var s = System.IO.File.Create(path)) return SerializeObject(obj, s, appName); }
