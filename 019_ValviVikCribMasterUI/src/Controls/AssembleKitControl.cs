@@ -38,7 +38,7 @@ namespace ValviVik.CribMaster.UI.Controls
             _quantitySpinEdit.Value = 1;
             _assembleButton.Click += (sender, e) => Assemble();
 
-            var top = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true, WrapContents = false };
+            var top = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 34, WrapContents = false };
             top.Controls.Add(_kitLabel);
             top.Controls.Add(new Label { Text = "Kit bin:", AutoSize = true, Anchor = AnchorStyles.Left });
             top.Controls.Add(_binComboBoxEdit);

@@ -30,6 +30,25 @@ namespace ValviVik.CribMaster.BOL.Managers
         }
 
         /// <summary>
+        /// Merges a purchase order into another of the same supplier: its lines move to the
+        /// other PO and it is deleted.
+        /// </summary>
+        public static void MergePO(int intoPONumber, int fromPONumber)
+        {
+            var into = WORMapperBusinessBase<ValviVik.CribMaster.Data.PO>.Get(intoPONumber);
+            var from = WORMapperBusinessBase<ValviVik.CribMaster.Data.PO>.Get(fromPONumber);
+            if (into == null || from == null || intoPONumber == fromPONumber)
+                throw new System.InvalidOperationException(string.Format("PO {0} cannot be merged into PO {1}.", fromPONumber, intoPONumber));
+            if (!string.Equals(into.Vendor, from.Vendor, System.StringComparison.OrdinalIgnoreCase))
+                throw new System.InvalidOperationException(string.Format("PO {0} is not of the supplier of PO {1}.", fromPONumber, intoPONumber));
+            TransactionContext.ExecuteInTransaction("Base", delegate(TransactionContext tx)
+            {
+                tx.ExecuteCommand("UPDATE PODETAIL SET PONumber = {0} WHERE PONumber = {1}", intoPONumber, fromPONumber);
+                tx.ExecuteCommand("DELETE FROM PO WHERE PONumber = {0}", fromPONumber);
+            });
+        }
+
+        /// <summary>
         /// What is on order for a bin: the quantity not yet received on the lines for it of POs
         /// that are ordered or partly received.
         /// </summary>
