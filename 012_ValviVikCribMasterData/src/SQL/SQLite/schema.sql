@@ -1587,6 +1587,19 @@ CREATE TABLE IF NOT EXISTS "STATION" (
   "UsageThisMonth" INTEGER
 );
 
+CREATE TABLE IF NOT EXISTS "SecAuditHistory" (
+  "SecAuditHistoryNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "EmployeeId" TEXT,
+  "SecScopeType" INTEGER,
+  "SecAuditUID" TEXT,
+  "SecAuditDate" DATETIME,
+  "SecAuditType" INTEGER,
+  "SecurityGrpId" INTEGER,
+  "FunctionId" INTEGER,
+  "Crib" INTEGER,
+  "SiteID" TEXT
+);
+
 CREATE TABLE IF NOT EXISTS "SecurityGrp" (
   "SecurityGrpId" INTEGER PRIMARY KEY AUTOINCREMENT,
   "SecurityGrpName" TEXT

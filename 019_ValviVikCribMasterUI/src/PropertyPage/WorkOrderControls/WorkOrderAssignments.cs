@@ -11,8 +11,8 @@ namespace ValviVik.CribMaster.UI.PropertyPage.WorkOrderControls
 {
     /// <summary>
     /// The assignments of one work order: who it is assigned to, its craft code and its assigned
-    /// and due dates. Assign saves them, and an open work order becomes Assigned (WO.Update
-    /// records the status and the employee's labor line).
+    /// and due dates. Assign saves them (an open work order given an employee becomes Assigned
+    /// by the work order's own rule, and its save records the status and labor line).
     /// </summary>
     public class WorkOrderAssignments : DelayedBindingControl
     {
@@ -82,8 +82,6 @@ namespace ValviVik.CribMaster.UI.PropertyPage.WorkOrderControls
             wo.WOCraftCode = string.IsNullOrEmpty(craftCodeComboBoxEdit.Text) ? null : craftCodeComboBoxEdit.Text;
             wo.DateAssigned = dateAssignedDateEdit.EditValue as DateTime? ?? (wo.AssignedToEmployee == null ? (DateTime?)null : DateTime.Now);
             wo.DateRequired = dateRequiredDateEdit.EditValue as DateTime?;
-            if (wo.AssignedToEmployee != null && wo.IsWOStatus(WOStatus.Statuses.Open))
-                wo.WOStatusNo = (byte)WOStatus.Statuses.Assigned;
             if (!ExceptionHelper.ShowWarningsOrErrors(wo))
                 return;
             try
