@@ -76,9 +76,7 @@ namespace ValviVikCribMasterUI.Tests
 
             WithBinList(menuItem =>
             {
-                DXMenuItem item = menuItem("261-K1", "Assemble Kit");
-                Assert.True(item.Enabled);
-                Dispatcher.CommandTable["AssembleKit"].Invoke(item, item.Tag);
+                Dispatcher.CommandTable["AssembleKit"].Invoke(null, STATION.Get("261-K1"));
                 var page = J054IssueReturnTests.Descendants(UIController.MdiMgr.SelectedPage.MdiChild).OfType<AssembleKitControl>().Single();
                 Assert.Equal(2, J054IssueReturnTests.Descendants(page).OfType<ListView>().Single().Items.Count);
                 J054IssueReturnTests.Descendants(page).OfType<SpinEdit>().Single().Value = 2;

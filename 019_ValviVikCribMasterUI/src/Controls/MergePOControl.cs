@@ -37,6 +37,13 @@ namespace ValviVik.CribMaster.UI.Controls
 
         public int InitialPONumber { get; set; }
 
+        protected override void OnParentChanged(EventArgs e)
+        {
+            base.OnParentChanged(e);
+            // Docked after the option page's bar, which then stays above the page instead of over it.
+            BringToFront();
+        }
+
         protected override void PrebindControls()
         {
             LoadOrders();

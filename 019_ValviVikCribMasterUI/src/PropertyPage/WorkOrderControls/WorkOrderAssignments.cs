@@ -49,6 +49,13 @@ namespace ValviVik.CribMaster.UI.PropertyPage.WorkOrderControls
 
         public WO CurrentWO { get; set; }
 
+        protected override void OnParentChanged(EventArgs e)
+        {
+            base.OnParentChanged(e);
+            // Docked after the option page's bar, which then stays above the page instead of over it.
+            BringToFront();
+        }
+
         protected override void PrebindControls()
         {
             employeeComboBoxEdit.Properties.Items.Clear();
