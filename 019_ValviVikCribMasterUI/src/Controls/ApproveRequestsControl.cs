@@ -24,7 +24,7 @@ namespace ValviVik.CribMaster.UI.Controls
             _gridHost.Grid.DataGenerator = () => ObjectListFactory.GetEditableRootList(typeof(Request), "ReqApproverID = {0} AND ReqStatusNo NOT IN ({1}, {2}, {3})", "ReqNo",
                 EMPLOYEE.GetCurrentUserId(), (byte)Request.Status.Released, (byte)Request.Status.Rejected, (byte)Request.Status.Closed);
             _gridHost.Grid.EntityType = typeof(Request);
-            _gridHost.DataSource = new BindingSource(_gridHost.Grid.DataGenerator.Invoke(), null);
+            LoadRequests();
             if (((ColumnView)_gridHost.Grid.MainGridView).Columns.Count == 0)
                 GridViewManager.SetColumns(_gridHost.Grid.MainGridView);
             _approveButton.Click += (sender, e) => Approve();
@@ -51,7 +51,8 @@ namespace ValviVik.CribMaster.UI.Controls
                 return;
             try
             {
-                request.Save();
+                // The row is in edit in the grid: the grid's edits are applied and saved as the list pages save them.
+                EditManager.SaveDataForControl(this);
             }
             catch (Exception ex)
             {
@@ -59,7 +60,12 @@ namespace ValviVik.CribMaster.UI.Controls
                 return;
             }
             _resultLabel.Text = string.Format("Request {0} approved.", request.ReqNo);
-            _gridHost.Grid.MainGridView.ReloadDataSource();
+            LoadRequests();
+        }
+
+        private void LoadRequests()
+        {
+            _gridHost.DataSource = new BindingSource(_gridHost.Grid.DataGenerator.Invoke(), null);
         }
     }
 }

@@ -51,7 +51,7 @@ namespace Csla
 namespace Csla.Core.FieldManager
 {
     /// <summary>One stored value of a registered property.</summary>
-    public interface IFieldData
+    public interface IFieldData : Csla.Core.ITrackStatus
     {
         string Name { get; }
         object Value { get; set; }
@@ -101,6 +101,13 @@ namespace Csla.Core.FieldManager
         }
 
         public virtual void MarkClean() { _isDirty = false; }
+
+        // The status of the field's value as a tracked object (a child); a plain value is valid, and not new or deleted.
+        public virtual bool IsValid { get { return !(_data is Csla.Core.ITrackStatus child) || child.IsValid; } }
+        public virtual bool IsSelfValid { get { return !(_data is Csla.Core.ITrackStatus child) || child.IsSelfValid; } }
+        public virtual bool IsSelfDirty { get { return IsDirty; } }
+        public virtual bool IsDeleted { get { return _data is Csla.Core.ITrackStatus child && child.IsDeleted; } }
+        public virtual bool IsNew { get { return _data is Csla.Core.ITrackStatus child && child.IsNew; } }
     }
 
     /// <summary>Holds the property registrations of every type.</summary>
