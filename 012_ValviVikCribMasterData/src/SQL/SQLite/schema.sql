@@ -1023,7 +1023,8 @@ CREATE TABLE IF NOT EXISTS "LinkedFiles" (
   "TableType" INTEGER,
   "KeyName" TEXT,
   "Description" TEXT,
-  "FileName" TEXT
+  "FileName" TEXT,
+  "PrintCodes" TEXT
 );
 
 CREATE TABLE IF NOT EXISTS "LinkedKeyword" (
@@ -1846,7 +1847,7 @@ CREATE TABLE IF NOT EXISTS "Task" (
   "TaskDescription" TEXT,
   "TaskComment" TEXT,
   "TaskInactive" INTEGER,
-  "TaskCraftCode" TEXT,
+  "CraftCode" TEXT,
   "TaskEstimatedDuration" NUMERIC,
   "TaskEstimatedCost" NUMERIC
 );
@@ -1854,8 +1855,10 @@ CREATE TABLE IF NOT EXISTS "Task" (
 CREATE TABLE IF NOT EXISTS "TaskItem" (
   "TaskItemNo" INTEGER PRIMARY KEY AUTOINCREMENT,
   "TaskNo" INTEGER,
-  "ItemNumber" TEXT,
-  "TaskQuantity" INTEGER
+  "TaskItemNumber" TEXT,
+  "TaskItemQuantity" INTEGER,
+  "WODefNo" INTEGER,
+  "ActionCode" TEXT
 );
 
 CREATE TABLE IF NOT EXISTS "ToolbarFilterButton" (
@@ -2249,32 +2252,32 @@ CREATE TABLE IF NOT EXISTS "WODef" (
 
 CREATE TABLE IF NOT EXISTS "WODefSchedule" (
   "WODefScheduleNo" INTEGER PRIMARY KEY AUTOINCREMENT,
-  "WODefNo" TEXT,
-  "AssetNo" TEXT,
-  "EquipmentType" TEXT,
-  "LastWODate" TEXT,
-  "BaseDate" TEXT,
-  "NextWODate" TEXT,
-  "OverrideNextWODate" TEXT,
-  "Interval" TEXT,
-  "IntervalType" TEXT,
-  "PreferredDay" TEXT,
-  "Priority" TEXT,
-  "WONo" TEXT,
-  "FloatSchedule" TEXT,
-  "LastRunUnits" TEXT,
-  "BaseRunUnits" TEXT,
-  "NextRunUnits" TEXT,
-  "OverrideNextRunUnits" TEXT,
-  "WODefScheduleInactive" TEXT,
-  "RunUnitsInterval" TEXT,
+  "WODefNo" INTEGER,
+  "AssetNo" INTEGER,
+  "EquipmentType" INTEGER,
+  "LastWODate" DATETIME,
+  "BaseDate" DATETIME,
+  "NextWODate" DATETIME,
+  "OverrideNextWODate" DATETIME,
+  "Interval" INTEGER,
+  "IntervalType" INTEGER,
+  "PreferredDay" INTEGER,
+  "Priority" INTEGER,
+  "WONo" INTEGER,
+  "FloatSchedule" INTEGER,
+  "LastRunUnits" INTEGER,
+  "BaseRunUnits" INTEGER,
+  "NextRunUnits" INTEGER,
+  "OverrideNextRunUnits" INTEGER,
+  "WODefScheduleInactive" INTEGER,
+  "RunUnitsInterval" INTEGER,
   "ReasonCode" TEXT,
-  "PartsCrib" TEXT,
-  "WodefscheduleAdddate" TEXT,
+  "PartsCrib" INTEGER,
+  "WodefscheduleAdddate" DATETIME,
   "WodefscheduleAdduid" TEXT,
-  "WodefscheduleUpdatedate" TEXT,
+  "WodefscheduleUpdatedate" DATETIME,
   "WodefscheduleUpdateuid" TEXT,
-  "OvrWODueDays" TEXT,
+  "OvrWODueDays" INTEGER,
   "WODefID" TEXT,
   "WODefDescription" TEXT,
   "WODefOwner" TEXT,
