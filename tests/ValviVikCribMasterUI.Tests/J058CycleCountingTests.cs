@@ -42,6 +42,7 @@ namespace ValviVikCribMasterUI.Tests
             TestDatabase.Execute("INSERT INTO INVENTRY (ItemNumber) VALUES ('J58IT')");
             TestDatabase.Execute("INSERT INTO STATION (CribBin, Crib, Item, BinQuantity) VALUES ('58-A1', 58, 'J58IT', 4), ('58-A2', 58, 'J58IT', 3)");
             WxPrincipal.Login(WxIdentity.GetATRIdentity("J58EMP", "Jo"));
+            ContextHelper.CurrentCrib = 58; // the screen opens on the current crib, which an earlier test may have left elsewhere
             if (!ContextHelper.CustomFieldManager.IsInitialized)
                 ContextHelper.CustomFieldManager.Initialize(SchemaCategory.Base); // as the client does on opening the database
 
