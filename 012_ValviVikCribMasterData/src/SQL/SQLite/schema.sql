@@ -1036,7 +1036,8 @@ CREATE TABLE IF NOT EXISTS "LinkedFiles" (
   "TableType" INTEGER,
   "KeyName" TEXT,
   "Description" TEXT,
-  "FileName" TEXT
+  "FileName" TEXT,
+  "PrintCodes" TEXT
 );
 
 CREATE TABLE IF NOT EXISTS "LinkedKeyword" (
@@ -1364,30 +1365,30 @@ CREATE TABLE IF NOT EXISTS "ReqDetReasonCodeExt" (
 );
 
 CREATE TABLE IF NOT EXISTS "Request" (
-  "ReqNo" TEXT NOT NULL PRIMARY KEY,
-  "ReqCreatedDate" TEXT,
+  "ReqNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "ReqCreatedDate" DATETIME,
   "ReqCreatedByID" TEXT,
-  "ReqStatusNo" TEXT,
-  "ReqStatusDate" TEXT,
+  "ReqStatusNo" INTEGER,
+  "ReqStatusDate" DATETIME,
   "ReqRequestorID" TEXT,
   "ReqApproverID" TEXT,
   "ReqResearcherID" TEXT,
   "ReqAssignedToID" TEXT,
   "ReqDeliverTo" TEXT,
   "ReqComments" TEXT,
-  "ReqCrib" TEXT,
-  "ReqRequiredDate" TEXT,
+  "ReqCrib" INTEGER,
+  "ReqRequiredDate" DATETIME,
   "ReqUser1" TEXT,
   "ReqUser2" TEXT,
   "ReqUser3" TEXT,
   "ReqUser4" TEXT,
   "ReqUser5" TEXT,
   "ReqUser6" TEXT,
-  "ReqOriginalReqNo" TEXT,
-  "ReqAllowChangeOption" TEXT,
-  "RequestAdddate" TEXT,
+  "ReqOriginalReqNo" INTEGER,
+  "ReqAllowChangeOption" INTEGER,
+  "RequestAdddate" DATETIME,
   "RequestAdduid" TEXT,
-  "RequestUpdatedate" TEXT,
+  "RequestUpdatedate" DATETIME,
   "RequestUpdateuid" TEXT
 );
 
@@ -1607,6 +1608,19 @@ CREATE TABLE IF NOT EXISTS "STATION" (
   "UnitWeight" NUMERIC,
   "UnitWeightQuantity" INTEGER,
   "UsageThisMonth" INTEGER
+);
+
+CREATE TABLE IF NOT EXISTS "SecAuditHistory" (
+  "SecAuditHistoryNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "EmployeeId" TEXT,
+  "SecScopeType" INTEGER,
+  "SecAuditUID" TEXT,
+  "SecAuditDate" DATETIME,
+  "SecAuditType" INTEGER,
+  "SecurityGrpId" INTEGER,
+  "FunctionId" INTEGER,
+  "Crib" INTEGER,
+  "SiteID" TEXT
 );
 
 CREATE TABLE IF NOT EXISTS "SecurityGrp" (
@@ -1858,7 +1872,7 @@ CREATE TABLE IF NOT EXISTS "Task" (
   "TaskDescription" TEXT,
   "TaskComment" TEXT,
   "TaskInactive" INTEGER,
-  "TaskCraftCode" TEXT,
+  "CraftCode" TEXT,
   "TaskEstimatedDuration" NUMERIC,
   "TaskEstimatedCost" NUMERIC
 );
@@ -1866,8 +1880,10 @@ CREATE TABLE IF NOT EXISTS "Task" (
 CREATE TABLE IF NOT EXISTS "TaskItem" (
   "TaskItemNo" INTEGER PRIMARY KEY AUTOINCREMENT,
   "TaskNo" INTEGER,
-  "ItemNumber" TEXT,
-  "TaskQuantity" INTEGER
+  "TaskItemNumber" TEXT,
+  "TaskItemQuantity" INTEGER,
+  "WODefNo" INTEGER,
+  "ActionCode" TEXT
 );
 
 CREATE TABLE IF NOT EXISTS "ToolbarFilterButton" (
@@ -2261,32 +2277,32 @@ CREATE TABLE IF NOT EXISTS "WODef" (
 
 CREATE TABLE IF NOT EXISTS "WODefSchedule" (
   "WODefScheduleNo" INTEGER PRIMARY KEY AUTOINCREMENT,
-  "WODefNo" TEXT,
-  "AssetNo" TEXT,
-  "EquipmentType" TEXT,
-  "LastWODate" TEXT,
-  "BaseDate" TEXT,
-  "NextWODate" TEXT,
-  "OverrideNextWODate" TEXT,
-  "Interval" TEXT,
-  "IntervalType" TEXT,
-  "PreferredDay" TEXT,
-  "Priority" TEXT,
-  "WONo" TEXT,
-  "FloatSchedule" TEXT,
-  "LastRunUnits" TEXT,
-  "BaseRunUnits" TEXT,
-  "NextRunUnits" TEXT,
-  "OverrideNextRunUnits" TEXT,
-  "WODefScheduleInactive" TEXT,
-  "RunUnitsInterval" TEXT,
+  "WODefNo" INTEGER,
+  "AssetNo" INTEGER,
+  "EquipmentType" INTEGER,
+  "LastWODate" DATETIME,
+  "BaseDate" DATETIME,
+  "NextWODate" DATETIME,
+  "OverrideNextWODate" DATETIME,
+  "Interval" INTEGER,
+  "IntervalType" INTEGER,
+  "PreferredDay" INTEGER,
+  "Priority" INTEGER,
+  "WONo" INTEGER,
+  "FloatSchedule" INTEGER,
+  "LastRunUnits" INTEGER,
+  "BaseRunUnits" INTEGER,
+  "NextRunUnits" INTEGER,
+  "OverrideNextRunUnits" INTEGER,
+  "WODefScheduleInactive" INTEGER,
+  "RunUnitsInterval" INTEGER,
   "ReasonCode" TEXT,
-  "PartsCrib" TEXT,
-  "WodefscheduleAdddate" TEXT,
+  "PartsCrib" INTEGER,
+  "WodefscheduleAdddate" DATETIME,
   "WodefscheduleAdduid" TEXT,
-  "WodefscheduleUpdatedate" TEXT,
+  "WodefscheduleUpdatedate" DATETIME,
   "WodefscheduleUpdateuid" TEXT,
-  "OvrWODueDays" TEXT,
+  "OvrWODueDays" INTEGER,
   "WODefID" TEXT,
   "WODefDescription" TEXT,
   "WODefOwner" TEXT,
