@@ -23,7 +23,7 @@ namespace ValviVik.CribMaster.Data.Util
             Station = 1,
             ItemSerial = 2,
             GaugeCertify = 3,
-            Crib = 4,
+            Crib = 10,
         }
 
         /// <summary>
