@@ -887,6 +887,30 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        /// <summary>
+        /// The LinkedFiles.TableType of an employee's linked files.
+        /// </summary>
+        public int LinkedTableType
+        {
+            get { return 15; }
+        }
+
+        private static PropertyInfo<WORMapperBusinessListBase<LinkedFiles>> LinkedFilesListProperty =
+            RegisterProperty<WORMapperBusinessListBase<LinkedFiles>>(new PropertyInfo<WORMapperBusinessListBase<LinkedFiles>>("LinkedFilesList"));
+
+        /// <summary>
+        /// The employee's linked files (LinkedFiles rows of the employee's table type keyed by ID).
+        /// </summary>
+        public WORMapperBusinessListBase<LinkedFiles> LinkedFilesList
+        {
+            get
+            {
+                if (!FieldManager.FieldExists(LinkedFilesListProperty))
+                    LoadProperty(LinkedFilesListProperty, LinkedFiles.GetList("KeyName = {0} AND TableType = {1}", "LinkedFilesNo", ID, LinkedTableType));
+                return GetProperty(LinkedFilesListProperty);
+            }
+        }
+
         private static PropertyInfo<WORMapperBusinessListBase<EmployeeSite>> EmployeeSiteListProperty =
             RegisterProperty<WORMapperBusinessListBase<EmployeeSite>>(new PropertyInfo<WORMapperBusinessListBase<EmployeeSite>>("EmployeeSiteList"));
 

@@ -486,22 +486,22 @@ CREATE TABLE IF NOT EXISTS "CycleCountDetail" (
 
 CREATE TABLE IF NOT EXISTS "CycleCountSettings" (
   "CycleCountSettingsNo" INTEGER PRIMARY KEY AUTOINCREMENT,
-  "CycleCountClassNo" TEXT,
-  "Crib" TEXT,
-  "CycleDuration" TEXT,
-  "CycleEndDate" TEXT,
-  "OvrCycleStartDate" TEXT,
-  "CycleEndDay" TEXT,
-  "SubCycleType" TEXT,
-  "BinSequenceOption" TEXT,
-  "ExpectedAccuracy" TEXT,
-  "AutoScheduleOption" TEXT,
-  "AutoUpdateSerialIDOption" TEXT,
-  "AutoCountSerialIDBinOption" TEXT,
-  "HideExpectedCountOption" TEXT,
-  "CyclecountsettingsAdddate" TEXT,
+  "CycleCountClassNo" INTEGER,
+  "Crib" INTEGER,
+  "CycleDuration" INTEGER,
+  "CycleEndDate" DATETIME,
+  "OvrCycleStartDate" DATETIME,
+  "CycleEndDay" INTEGER,
+  "SubCycleType" INTEGER,
+  "BinSequenceOption" INTEGER,
+  "ExpectedAccuracy" INTEGER,
+  "AutoScheduleOption" INTEGER,
+  "AutoUpdateSerialIDOption" INTEGER,
+  "AutoCountSerialIDBinOption" INTEGER,
+  "HideExpectedCountOption" INTEGER,
+  "CyclecountsettingsAdddate" DATETIME,
   "CyclecountsettingsAdduid" TEXT,
-  "CyclecountsettingsUpdatedate" TEXT,
+  "CyclecountsettingsUpdatedate" DATETIME,
   "CyclecountsettingsUpdateuid" TEXT
 );
 
@@ -1585,6 +1585,18 @@ CREATE TABLE IF NOT EXISTS "STATION" (
   "TransfersOut" INTEGER,
   "UnitWeight" NUMERIC,
   "UsageThisMonth" INTEGER
+);
+
+CREATE TABLE IF NOT EXISTS "SecAuditHistory" (
+  "SecAuditHistoryNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "EmployeeId" TEXT,
+  "SecurityGrpId" INTEGER,
+  "FunctionId" INTEGER,
+  "Crib" INTEGER,
+  "SecScopeType" INTEGER,
+  "SecAuditUID" TEXT,
+  "SecAuditDate" DATETIME,
+  "SecAuditType" INTEGER
 );
 
 CREATE TABLE IF NOT EXISTS "SecurityGrp" (

@@ -32,9 +32,15 @@ namespace ValviVik.CribMaster.UI.PropertyPage.CommonControls
             object record = CurrentObject;
             if (list != null && record != null)
             {
-                // A link is told apart from the links of other tables by its table type; its key
-                // name is set from the record when the record is saved.
+                // A link is told apart from the links of other tables by its table type and is
+                // keyed by the record's key (a new record's key is given to it when it is saved).
                 LinkedFiles link = LinkedFiles.CreateChild();
+                var key = record as Csla.WORMapper.Util.IPrimaryKey;
+                var status = record as Csla.Core.ITrackStatus;
+                if (key != null && status != null && !status.IsNew && key.GetPrimaryKeyValue() != null)
+                {
+                    link.KeyName = key.GetPrimaryKeyValue().ToString();
+                }
                 var tableType = record.GetType().GetProperty("LinkedTableType");
                 if (tableType != null)
                 {
