@@ -136,7 +136,7 @@ namespace ValviVik.CribMaster.UI.Controls
                         if (field.FieldLength > 0)
                             editor.Properties.MaxLength = field.FieldLength;
                         _editors.Add(editor);
-                        layoutControl1.AddItem(string.IsNullOrEmpty(field.ColumnLabel) ? field.ColumnName : field.ColumnLabel, editor);
+                        layoutControl1.Root.AddItem(string.IsNullOrEmpty(field.ColumnLabel) ? field.ColumnName : field.ColumnLabel, editor, null, DevExpress.XtraLayout.Utils.InsertType.Bottom);
                     }
                 }
                 foreach (BaseEdit editor in _editors)

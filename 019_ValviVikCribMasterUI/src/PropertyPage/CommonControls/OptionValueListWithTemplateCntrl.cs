@@ -25,8 +25,8 @@ namespace ValviVik.CribMaster.UI.PropertyPage.CommonControls
             settingsTemplateLookUpEdit.DataBindings.Add(new Binding("EditValue", templateBindingSource, "SettingsTemplateNo", true));
             optionValueListCntrl1 = new OptionValueListCntrl { Name = "optionValueListCntrl1", MinimumSize = new System.Drawing.Size(300, 300) };
             optionValueListCntrl1.AutoSubscribeCurrentChanged = false;
-            mainLayoutControl.AddItem("ATR Option Template", settingsTemplateLookUpEdit);
-            mainLayoutControl.AddItem("ATR Options", optionValueListCntrl1).TextLocation = DevExpress.Utils.Locations.Top;
+            mainLayoutControl.Root.AddItem("ATR Option Template", settingsTemplateLookUpEdit, null, DevExpress.XtraLayout.Utils.InsertType.Bottom);
+            mainLayoutControl.Root.AddItem("ATR Options", optionValueListCntrl1, null, DevExpress.XtraLayout.Utils.InsertType.Bottom).TextLocation = DevExpress.Utils.Locations.Top;
             Controls.Add(mainLayoutControl);
             MainLayoutControl = mainLayoutControl;
             Name = "OptionValueListWithTemplateCntrl";

@@ -48,7 +48,7 @@ namespace ValviVik.CribMaster.UI.PropertyPage.CribControls
         private T Add<T>(T editor, string caption, string property) where T : BaseEdit
         {
             editor.DataBindings.Add(new Binding("EditValue", cribBindingSource, property, true));
-            layoutControl1.AddItem(caption, editor);
+            layoutControl1.Root.AddItem(caption, editor, null, DevExpress.XtraLayout.Utils.InsertType.Bottom);
             return editor;
         }
 

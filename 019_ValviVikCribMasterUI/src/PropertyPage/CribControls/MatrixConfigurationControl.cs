@@ -25,8 +25,8 @@ namespace ValviVik.CribMaster.UI.PropertyPage.CribControls
             deviceComputerNameTextEdit.DataBindings.Add(new Binding("EditValue", cribBindingSource, "DeviceComputerName", true));
             deviceCribLookUpEdit = new LookUpEdit { Name = "deviceCribLookUpEdit" };
             deviceCribLookUpEdit.DataBindings.Add(new Binding("EditValue", cribBindingSource, "DeviceCrib", true));
-            layoutControl1.AddItem("Device Computer Name", deviceComputerNameTextEdit);
-            layoutControl1.AddItem("Device Crib", deviceCribLookUpEdit);
+            layoutControl1.Root.AddItem("Device Computer Name", deviceComputerNameTextEdit, null, DevExpress.XtraLayout.Utils.InsertType.Bottom);
+            layoutControl1.Root.AddItem("Device Crib", deviceCribLookUpEdit, null, DevExpress.XtraLayout.Utils.InsertType.Bottom);
             Controls.Add(layoutControl1);
             MainLayoutControl = layoutControl1;
             Name = "MatrixConfigurationControl";

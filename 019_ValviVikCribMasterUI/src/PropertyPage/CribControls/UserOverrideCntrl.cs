@@ -31,8 +31,8 @@ namespace ValviVik.CribMaster.UI.PropertyPage.CribControls
             AddColumn("TableNumber", "User Table", true);
             AddColumn("Name", "Name", false);
             AddColumn("IsTableEntry", "Table Entry", false);
-            layoutControl1.AddItem(string.Empty, isUserOverrideCheckEdit).TextVisible = false;
-            layoutControl1.AddItem("User Defined Fields", userOverrideGrid).TextLocation = DevExpress.Utils.Locations.Top;
+            layoutControl1.Root.AddItem(string.Empty, isUserOverrideCheckEdit, null, DevExpress.XtraLayout.Utils.InsertType.Bottom).TextVisible = false;
+            layoutControl1.Root.AddItem("User Defined Fields", userOverrideGrid, null, DevExpress.XtraLayout.Utils.InsertType.Bottom).TextLocation = DevExpress.Utils.Locations.Top;
             Controls.Add(layoutControl1);
             MainLayoutControl = layoutControl1;
             Name = "UserOverrideCntrl";

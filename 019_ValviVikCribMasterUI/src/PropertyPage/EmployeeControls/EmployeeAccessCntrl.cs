@@ -21,8 +21,8 @@ namespace ValviVik.CribMaster.UI.PropertyPage.EmployeeControls
             layoutControl1 = new DevExpress.XtraLayout.LayoutControl { Name = "layoutControl1", Dock = DockStyle.Fill };
             primaryCheckGridControl = CreateGrid("primaryCheckGridControl");
             secondaryCheckGridControl = CreateGrid("secondaryCheckGridControl");
-            layoutControl1.AddItem("Security groups (primary crib)", primaryCheckGridControl).TextLocation = DevExpress.Utils.Locations.Top;
-            layoutControl1.AddItem("Security groups (other cribs)", secondaryCheckGridControl).TextLocation = DevExpress.Utils.Locations.Top;
+            layoutControl1.Root.AddItem("Security groups (primary crib)", primaryCheckGridControl, null, DevExpress.XtraLayout.Utils.InsertType.Bottom).TextLocation = DevExpress.Utils.Locations.Top;
+            layoutControl1.Root.AddItem("Security groups (other cribs)", secondaryCheckGridControl, null, DevExpress.XtraLayout.Utils.InsertType.Bottom).TextLocation = DevExpress.Utils.Locations.Top;
             Controls.Add(layoutControl1);
             MainLayoutControl = layoutControl1;
             Name = "EmployeeAccessCntrl";

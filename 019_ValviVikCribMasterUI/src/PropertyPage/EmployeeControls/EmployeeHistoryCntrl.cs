@@ -39,7 +39,7 @@ namespace ValviVik.CribMaster.UI.PropertyPage.EmployeeControls
                 SpinEdit editor = new SpinEdit { Name = field[0].Substring(0, 1).ToLowerInvariant() + field[0].Substring(1) + "SpinEdit" };
                 editor.Properties.ReadOnly = !field[0].EndsWith("RedFlag");
                 _editors.Add(field[0], editor);
-                layoutControl1.AddItem(field[1], editor);
+                layoutControl1.Root.AddItem(field[1], editor, null, DevExpress.XtraLayout.Utils.InsertType.Bottom);
             }
             Controls.Add(layoutControl1);
             MainLayoutControl = layoutControl1;

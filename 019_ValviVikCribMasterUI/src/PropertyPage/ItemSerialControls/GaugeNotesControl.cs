@@ -19,7 +19,7 @@ namespace ValviVik.CribMaster.UI.PropertyPage.ItemSerialControls
             var layoutControl1 = new DevExpress.XtraLayout.LayoutControl { Name = "layoutControl1", Dock = DockStyle.Fill };
             generalNoteMemoEdit = new MemoEdit { Name = "generalNoteMemoEdit", MinimumSize = new System.Drawing.Size(300, 200) };
             generalNoteMemoEdit.DataBindings.Add(new Binding("EditValue", gaugeBindingSource, "GeneralNote", true));
-            layoutControl1.AddItem("General Note", generalNoteMemoEdit).TextLocation = DevExpress.Utils.Locations.Top;
+            layoutControl1.Root.AddItem("General Note", generalNoteMemoEdit, null, DevExpress.XtraLayout.Utils.InsertType.Bottom).TextLocation = DevExpress.Utils.Locations.Top;
             Controls.Add(layoutControl1);
             MainLayoutControl = layoutControl1;
             Name = "GaugeNotesControl";
