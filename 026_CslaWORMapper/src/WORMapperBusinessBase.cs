@@ -1833,9 +1833,9 @@ namespace Csla.WORMapper {
                 System.Reflection.PropertyInfo p = rule.ForeignType.GetProperty(rule.ForeignColumnName,
                         BindingFlags.IgnoreCase | BindingFlags.Public | BindingFlags.Instance);
                 if (p != null) {
-                    // Rules flagged DRT_REFISCHAR store the key as its text form. A null key is
-                    // set as null.
-                    if (key != null && ((rule.Flags & IntegrityRule.DRT_REFISCHAR) != 0)) {
+                    // Rules flagged DRT_REFISCHAR, and text columns, store the key as its text
+                    // form. A null key is set as null.
+                    if (key != null && ((rule.Flags & IntegrityRule.DRT_REFISCHAR) != 0 || p.PropertyType == typeof(string))) {
                         p.SetValue(this, key.ToString(), null);
                     }
                     else

@@ -142,9 +142,10 @@ namespace ValviVik.CribMaster.UI.Controls
                 foreach (BaseEdit editor in _editors)
                 {
                     editor.DataBindings.Clear();
-                    editor.EditValue = null;
                     if (values != null)
-                        editor.DataBindings.Add(new Binding("EditValue", new CustomField(((DataDictionary)editor.Tag).ColumnName, values), "Value", true, DataSourceUpdateMode.OnPropertyChanged));
+                        editor.DataBindings.Add(new Binding("EditValue", new CustomField(((DataDictionary)editor.Tag).ColumnName, values), "Value", true, DataSourceUpdateMode.OnPropertyChanged) { DataSourceNullValue = null });
+                    else
+                        editor.EditValue = null;
                 }
             }
             finally
