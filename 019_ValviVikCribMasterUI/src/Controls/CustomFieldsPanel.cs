@@ -104,7 +104,9 @@ namespace ValviVik.CribMaster.UI.Controls
         {
             _dataSource = record;
             Wilson.ORMapper.Internals.EntityMap map = record != null ? GetEntityMap(record.GetType()) : null;
-            string table = !string.IsNullOrEmpty(TableName) ? TableName : (map != null ? map.Table : null);
+            // The data dictionary names a record's own table in capitals (as the custom field
+            // tables are listed).
+            string table = !string.IsNullOrEmpty(TableName) ? TableName : (map != null ? map.Table.ToUpperInvariant() : null);
             List<DataDictionary> fields = GetFields(table);
             IWxCustomFields values = record as IWxCustomFields;
             if (values != null && fields.Count > 0 && map != null && string.Equals(map.Table, table, StringComparison.OrdinalIgnoreCase))
@@ -239,7 +241,7 @@ namespace ValviVik.CribMaster.UI.Controls
             Csla.Core.ITrackStatus status = record as Csla.Core.ITrackStatus;
             if (map == null || values == null || key == null || map.KeyFields.Length == 0 || (status != null && status.IsDeleted))
                 return;
-            List<DataDictionary> fields = ContextHelper.CustomFieldManager.GetFieldList(map.Table).Where(d => !string.IsNullOrEmpty(d.ColumnName)).ToList();
+            List<DataDictionary> fields = ContextHelper.CustomFieldManager.GetFieldList(map.Table.ToUpperInvariant()).Where(d => !string.IsNullOrEmpty(d.ColumnName)).ToList();
             if (fields.Count == 0)
                 return;
 

@@ -735,18 +735,18 @@ CREATE TABLE IF NOT EXISTS "Gauge" (
 CREATE TABLE IF NOT EXISTS "GaugeCertify" (
   "SerialID" TEXT,
   "Id" INTEGER PRIMARY KEY AUTOINCREMENT,
-  "CertifyDate" TEXT,
+  "CertifyDate" DATETIME,
   "CertifiedBy" TEXT,
   "ReviewedBy" TEXT,
-  "CertifyReason" TEXT,
-  "OpeningStatus" TEXT,
-  "EndingStatus" TEXT,
+  "CertifyReason" INTEGER,
+  "OpeningStatus" INTEGER,
+  "EndingStatus" INTEGER,
   "GeneralNotes" TEXT,
-  "PreviousInactiveDays" TEXT,
-  "PreviousUsage" TEXT,
-  "CalibrationReferenceID" TEXT,
+  "PreviousInactiveDays" INTEGER,
+  "PreviousUsage" INTEGER,
+  "CalibrationReferenceID" INTEGER,
   "MasterGaugeID" TEXT,
-  "DateRecorded" TEXT,
+  "DateRecorded" DATETIME,
   "AltMasterGaugeID" TEXT
 );
 
