@@ -59,7 +59,7 @@ namespace ValviVikCribMasterUI.Tests
         public void ACribsAndAnEmployeesTabsShowAndSaveTheirRecord()
         {
             TestDatabase.EnsureCreated();
-            TestDatabase.Execute("INSERT INTO SiteProfile (SiteID, SiteName) VALUES ('S251', 'Site 251')");
+            // (No SiteProfile row: a site more than the licence allows shuts the licensed screens of the other tests.)
             TestDatabase.Execute("INSERT INTO Crib (Crib, Name, SiteID) VALUES (251, 'Crib 251', 'S251')");
             TestDatabase.Execute("INSERT INTO EMPLOYEE (ID, Name, EmployeeSiteID) VALUES ('E251', 'Doe, Jane', 'S251')");
             TestDatabase.Execute("INSERT OR IGNORE INTO SystemValue (SVNumber, SVType, SVName) VALUES (2510, 1, 'Standard')"); // a bin type and a price type, as every database has
