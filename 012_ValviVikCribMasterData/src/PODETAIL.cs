@@ -34,6 +34,7 @@ namespace ValviVik.CribMaster.Data
         private string _special;
         private short? _type;
         private int? _reqDetNo;
+        private int? _wONo;
         private string _user1;
         private string _user2;
         private string _user3;
@@ -341,6 +342,21 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        /// <summary>The work order the line is bought for.</summary>
+        public int? WONo
+        {
+            get { return _wONo; }
+            set
+            {
+                if (!(System.Object.Equals(_wONo, value)))
+                {
+                    OnPropertyChanging("WONo", _wONo, "_wONo");
+                    _wONo = value;
+                    OnPropertyChanged("WONo");
+                }
+            }
+        }
+
         public string User1
         {
             get { return _user1; }
@@ -631,6 +647,7 @@ namespace ValviVik.CribMaster.Data
                     case "_special": return _special;
                     case "_type": return _type;
                     case "_reqDetNo": return _reqDetNo;
+                    case "_wONo": return _wONo;
                     case "_user1": return _user1;
                     case "_user2": return _user2;
                     case "_user3": return _user3;
@@ -669,6 +686,7 @@ namespace ValviVik.CribMaster.Data
                     case "_special": _special = (string)value; break;
                     case "_type": _type = (short?)value; break;
                     case "_reqDetNo": _reqDetNo = (int?)value; break;
+                    case "_wONo": _wONo = (int?)value; break;
                     case "_user1": _user1 = (string)value; break;
                     case "_user2": _user2 = (string)value; break;
                     case "_user3": _user3 = (string)value; break;

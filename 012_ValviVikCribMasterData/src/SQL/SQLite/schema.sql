@@ -1135,7 +1135,8 @@ CREATE TABLE IF NOT EXISTS "PODETAIL" (
   "User5" TEXT,
   "User6" TEXT,
   "ReceivedToCribBin" TEXT,
-  "Crib" INTEGER
+  "Crib" INTEGER,
+  "WONo" INTEGER
 );
 
 CREATE TABLE IF NOT EXISTS "POStatus" (
