@@ -33,8 +33,10 @@ CREATE TABLE IF NOT EXISTS "ATRSettings" (
 );
 
 CREATE TABLE IF NOT EXISTS "ActionCode" (
-  "AccessCode" TEXT NOT NULL PRIMARY KEY,
-  "AccessCodeDescription" TEXT
+  "ActionCode" TEXT NOT NULL PRIMARY KEY,
+  "ActionCodeDescription" TEXT,
+  "IssueOption" INTEGER,
+  "OvrOrderOption" INTEGER
 );
 
 CREATE TABLE IF NOT EXISTS "AltVendor" (
@@ -329,6 +331,7 @@ CREATE TABLE IF NOT EXISTS "ASNDETAIL" (
 
 CREATE TABLE IF NOT EXISTS "CheckList" (
   "CheckListNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "ItemNumber" TEXT,
   "CheckListProcess" INTEGER,
   "CheckListID" TEXT,
   "CheckListInstruction" TEXT,
@@ -779,7 +782,7 @@ CREATE TABLE IF NOT EXISTS "GaugeMeasurement" (
 CREATE TABLE IF NOT EXISTS "GlobalSettings" (
   "KeyName" TEXT NOT NULL PRIMARY KEY,
   "Int" INTEGER,
-  "Text" TEXT
+  "String" TEXT
 );
 
 CREATE TABLE IF NOT EXISTS "INVENTRY" (
@@ -1257,6 +1260,21 @@ CREATE TABLE IF NOT EXISTS "RFID" (
   "TID" TEXT
 );
 
+CREATE TABLE IF NOT EXISTS "RFIDActivity" (
+  "RFIDActivityNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "RFIDTransNo" INTEGER,
+  "RFID" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "RFIDCountDetail" (
+  "RFIDCountDetailNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "RFIDCountSessionNo" INTEGER,
+  "RFID" TEXT,
+  "Hits" INTEGER,
+  "FirstSeen" DATETIME,
+  "LastSeen" DATETIME
+);
+
 CREATE TABLE IF NOT EXISTS "RFIDLastSeenHistory" (
   "RFIDLastSeenHistoryNo" INTEGER PRIMARY KEY AUTOINCREMENT,
   "RFIDNo" INTEGER,
@@ -1334,7 +1352,7 @@ CREATE TABLE IF NOT EXISTS "ReportSite" (
 );
 
 CREATE TABLE IF NOT EXISTS "Reports" (
-  "ReportId" TEXT NOT NULL PRIMARY KEY,
+  "ReportId" INTEGER NOT NULL PRIMARY KEY,
   "ReportSectionId" TEXT,
   "ReportName" TEXT,
   "ReportFilename" TEXT,
@@ -1362,7 +1380,7 @@ CREATE TABLE IF NOT EXISTS "ReqDetReasonCodeExt" (
 );
 
 CREATE TABLE IF NOT EXISTS "Request" (
-  "ReqNo" TEXT NOT NULL PRIMARY KEY,
+  "ReqNo" INTEGER NOT NULL PRIMARY KEY,
   "ReqCreatedDate" TEXT,
   "ReqCreatedByID" TEXT,
   "ReqStatusNo" TEXT,
@@ -1605,6 +1623,19 @@ CREATE TABLE IF NOT EXISTS "STATION" (
   "UnitWeight" NUMERIC,
   "UnitWeightQuantity" INTEGER,
   "UsageThisMonth" INTEGER
+);
+
+CREATE TABLE IF NOT EXISTS "SecAuditHistory" (
+  "SecAuditHistoryNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "SecurityGrpId" INTEGER,
+  "FunctionId" INTEGER,
+  "EmployeeId" TEXT,
+  "Crib" INTEGER,
+  "SiteID" TEXT,
+  "SecAuditType" INTEGER,
+  "SecAuditUID" TEXT,
+  "SecAuditDate" DATETIME,
+  "SecScopeType" INTEGER
 );
 
 CREATE TABLE IF NOT EXISTS "SecurityGrp" (
@@ -1863,8 +1894,10 @@ CREATE TABLE IF NOT EXISTS "Task" (
 CREATE TABLE IF NOT EXISTS "TaskItem" (
   "TaskItemNo" INTEGER PRIMARY KEY AUTOINCREMENT,
   "TaskNo" INTEGER,
-  "ItemNumber" TEXT,
-  "TaskQuantity" INTEGER
+  "WODefNo" INTEGER,
+  "TaskItemNumber" TEXT,
+  "TaskItemQuantity" INTEGER,
+  "ActionCode" TEXT
 );
 
 CREATE TABLE IF NOT EXISTS "ToolbarFilterButton" (
