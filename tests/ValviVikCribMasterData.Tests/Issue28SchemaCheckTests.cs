@@ -8,32 +8,43 @@ using Xunit;
 namespace ValviVikCribMasterData.Tests
 {
 	/// <summary>
-	/// Issue 28, J037: a fresh database made from schema.sql passes the whole schema check list
-	/// (the desktop client's "Check Database Schema" page).
+	/// Issue 28, J037: a fresh database made from schema.sql passes the whole schema check list once
+	/// the tables' referential integrity rules are read, as the Referential Integrity List reads them
+	/// (Crib's and SiteProfile's name SecAuditHistory). Run in an application domain of its own: the
+	/// rules, once read, hold for the process and would check other tests' rows.
 	/// </summary>
-	[Collection("database")]
 	public class Issue28SchemaCheckTests
 	{
-		public Issue28SchemaCheckTests()
+		[Fact]
+		public void AFreshDatabasePassesTheSchemaCheckListWithItsRulesRead()
 		{
-			TestDatabase.EnsureCreated();
+			AppDomain domain = AppDomain.CreateDomain("Issue28SchemaCheck", null, AppDomain.CurrentDomain.SetupInformation);
+			try
+			{
+				domain.DoCallBack(CheckAFreshDatabase);
+				Assert.True((int)domain.GetData("checked") > 180);
+				Assert.Equal(string.Empty, domain.GetData("failed"));
+			}
+			finally
+			{
+				AppDomain.Unload(domain);
+			}
 		}
 
-		[Fact]
-		public void AFreshDatabasePassesTheSchemaCheckList()
+		private static void CheckAFreshDatabase()
 		{
-			var notRead = new System.Collections.Generic.List<string>();
+			TestDatabase.EnsureCreated();
+			ReferentialIntegrityRules.GetRules("Crib", true);
+			ReferentialIntegrityRules.GetRules("SiteProfile", true);
 			foreach (string typeName in DatabaseHelper.GetMappedEntityTypes("Base"))
 			{
 				try { ReferentialIntegrityRules.GetRules(typeName.Substring(typeName.LastIndexOf('.') + 1), true); }
-				catch (Exception x) { while (x.InnerException != null) x = x.InnerException; notRead.Add(typeName + ": " + x.Message + "\n" + x.StackTrace); }
+				catch (Exception) { } // the list names such a table and goes on
 			}
-			foreach (var t in new[]{typeof(ValviVik.CribMaster.Data.RFID)})
-				try { t.GetMethod("CheckReferentialFieldSizes", System.Reflection.BindingFlags.Public|System.Reflection.BindingFlags.Static|System.Reflection.BindingFlags.FlattenHierarchy).Invoke(null,null); }
-				catch (Exception x) { while (x.InnerException != null) x = x.InnerException; notRead.Add("DBG " + t.Name + ": " + x); }
-			SchemaCheckList list = SchemaCheckList.GetList();
-			System.IO.File.WriteAllLines("/tmp/w28b-checks.txt", notRead.Concat(list.Select(c => c.ObjectName + " " + c.Success + " " + c.Message)));
-			Assert.Equal("", string.Join("\n", list.Where(c => !c.Success).Select(c => c.ObjectName + ": " + c.Message)));
+
+			SchemaCheckList checks = SchemaCheckList.GetList();
+			AppDomain.CurrentDomain.SetData("checked", checks.Count);
+			AppDomain.CurrentDomain.SetData("failed", string.Join("; ", checks.Where(c => !c.Success).Select(c => c.ObjectName + ": " + c.Message)));
 		}
 	}
 }
