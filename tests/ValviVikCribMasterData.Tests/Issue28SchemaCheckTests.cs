@@ -22,7 +22,7 @@ namespace ValviVikCribMasterData.Tests
 			try
 			{
 				domain.DoCallBack(CheckAFreshDatabase);
-				Assert.True((int)domain.GetData("checked") > 180);
+				Assert.Contains("SECAUDITHISTORY", (string[])domain.GetData("checked"));
 				Assert.Equal(string.Empty, domain.GetData("failed"));
 			}
 			finally
@@ -43,7 +43,7 @@ namespace ValviVikCribMasterData.Tests
 			}
 
 			SchemaCheckList checks = SchemaCheckList.GetList();
-			AppDomain.CurrentDomain.SetData("checked", checks.Count);
+			AppDomain.CurrentDomain.SetData("checked", checks.Select(c => c.ObjectName).ToArray());
 			AppDomain.CurrentDomain.SetData("failed", string.Join("; ", checks.Where(c => !c.Success).Select(c => c.ObjectName + ": " + c.Message)));
 		}
 	}
