@@ -33,8 +33,10 @@ CREATE TABLE IF NOT EXISTS "ATRSettings" (
 );
 
 CREATE TABLE IF NOT EXISTS "ActionCode" (
-  "AccessCode" TEXT NOT NULL PRIMARY KEY,
-  "AccessCodeDescription" TEXT
+  "ActionCode" TEXT NOT NULL PRIMARY KEY,
+  "ActionCodeDescription" TEXT,
+  "IssueOption" INTEGER,
+  "OvrOrderOption" INTEGER
 );
 
 CREATE TABLE IF NOT EXISTS "AltVendor" (
@@ -780,7 +782,7 @@ CREATE TABLE IF NOT EXISTS "GaugeMeasurement" (
 CREATE TABLE IF NOT EXISTS "GlobalSettings" (
   "KeyName" TEXT NOT NULL PRIMARY KEY,
   "Int" INTEGER,
-  "Text" TEXT
+  "String" TEXT
 );
 
 CREATE TABLE IF NOT EXISTS "INVENTRY" (
@@ -1258,6 +1260,21 @@ CREATE TABLE IF NOT EXISTS "RFID" (
   "RfidUpdatedate" DATETIME,
   "RfidUpdateuid" TEXT,
   "TID" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "RFIDActivity" (
+  "RFIDActivityNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "RFIDTransNo" INTEGER,
+  "RFID" TEXT
+);
+
+CREATE TABLE IF NOT EXISTS "RFIDCountDetail" (
+  "RFIDCountDetailNo" INTEGER PRIMARY KEY AUTOINCREMENT,
+  "RFIDCountSessionNo" INTEGER,
+  "RFID" TEXT,
+  "Hits" INTEGER,
+  "FirstSeen" DATETIME,
+  "LastSeen" DATETIME
 );
 
 CREATE TABLE IF NOT EXISTS "RFIDLastSeenHistory" (
