@@ -17,6 +17,8 @@ namespace ValviVik.CribMaster.Data
         private int? _taskNo;
         private string _itemNumber;
         private int? _taskQuantity;
+        private int? _wODefNo;
+        private string _actionCode;
         #endregion
 
         #region Public Properties
@@ -73,6 +75,36 @@ namespace ValviVik.CribMaster.Data
                     OnPropertyChanging("TaskQuantity", _taskQuantity, "_taskQuantity");
                     _taskQuantity = value;
                     OnPropertyChanged("TaskQuantity");
+                }
+            }
+        }
+
+        /// <summary>The work order template the task item belongs to (WODef's rule).</summary>
+        public int? WODefNo
+        {
+            get { return _wODefNo; }
+            set
+            {
+                if (!(System.Object.Equals(_wODefNo, value)))
+                {
+                    OnPropertyChanging("WODefNo", _wODefNo, "_wODefNo");
+                    _wODefNo = value;
+                    OnPropertyChanged("WODefNo");
+                }
+            }
+        }
+
+        /// <summary>The action code of the task item (ACTIONCODE's rule).</summary>
+        public string ActionCode
+        {
+            get { return _actionCode; }
+            set
+            {
+                if (!(_actionCode == value))
+                {
+                    OnPropertyChanging("ActionCode", _actionCode, "_actionCode");
+                    _actionCode = value;
+                    OnPropertyChanged("ActionCode");
                 }
             }
         }
@@ -135,6 +167,8 @@ namespace ValviVik.CribMaster.Data
                     case "_taskNo": return _taskNo;
                     case "_itemNumber": return _itemNumber;
                     case "_taskQuantity": return _taskQuantity;
+                    case "_wODefNo": return _wODefNo;
+                    case "_actionCode": return _actionCode;
                     default: throw new Exception(string.Format("Mapping: IObjectHelper Get is missing member case {0}", memberName));
                 }
             }
@@ -147,6 +181,8 @@ namespace ValviVik.CribMaster.Data
                     case "_taskNo": _taskNo = (int?)value; break;
                     case "_itemNumber": _itemNumber = (string)value; break;
                     case "_taskQuantity": _taskQuantity = (int?)value; break;
+                    case "_wODefNo": _wODefNo = (int?)value; break;
+                    case "_actionCode": _actionCode = (string)value; break;
                     default: throw new Exception(string.Format("Mapping: IObjectHelper Set is missing member case {0}", memberName));
                 }
             }
