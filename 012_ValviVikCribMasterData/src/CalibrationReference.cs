@@ -74,6 +74,12 @@ namespace ValviVik.CribMaster.Data
             get { return GetRelatedChildList<GaugeMeasurement>(GaugeMeasurementListProperty, "CalibrationReferenceID"); }
         }
 
+        protected override void AddReferentialIntegrityRules()
+        {
+            WORMapperBusinessBase<CalibrationReference>
+                .IMPLEMENT_RELATEDTABLEEX("GaugeMeasurement", "CalibrationReferenceID", Csla.WORMapper.Util.IntegrityRule.Delete);
+        }
+
         public override object GetPrimaryKeyValue()
         {
             return _calibrationReferenceID;

@@ -57,7 +57,12 @@ namespace ValviVik.CribMaster.UI.Util
 			if (edit != null)
 				edit.DoValidate();
 			foreach (Binding binding in control.DataBindings)
+			{
+				// Mono writes an empty editor as DBNull whatever the bound type; .NET writes null where the type takes it
+				if (binding.DataSourceNullValue == DBNull.Value)
+					binding.DataSourceNullValue = null;
 				binding.WriteValue();
+			}
 		}
 
 		/// <summary>Writes the value of the focused editor into its bound data (before a save or a scan).</summary>
