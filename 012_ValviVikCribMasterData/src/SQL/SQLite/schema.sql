@@ -762,7 +762,7 @@ CREATE TABLE IF NOT EXISTS "GaugeCertify" (
 CREATE TABLE IF NOT EXISTS "GaugeCertifyDetail" (
   "GaugeMeasureID" INTEGER,
   "GaugeCertifyDetailNo" INTEGER PRIMARY KEY AUTOINCREMENT,
-  "CertifyNo" INTEGER,
+  "GaugeCertifyID" INTEGER,
   "MinValue" NUMERIC,
   "MaxValue" NUMERIC,
   "PreMeasurement" NUMERIC,
