@@ -135,6 +135,13 @@ namespace ValviVik.CribMaster.Data
         public int? DefaultQty { get { return _defaultQty; } }
 
         /// <summary>
+        /// The quantity the last ComputeOrderNeed checked against the order point: the bin and
+        /// checked-out quantity, for a primary bin with its secondary bins' added.
+        /// </summary>
+        [System.ComponentModel.ReadOnly(true)]
+        public int? QuantityForOrderCheck { get { return _quantityCalcedForOrderCheck; } }
+
+        /// <summary>
         /// The price an issue from this bin costs: the bin's override, else the item's.
         /// </summary>
         public decimal IssuePrice

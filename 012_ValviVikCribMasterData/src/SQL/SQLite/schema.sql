@@ -1727,11 +1727,29 @@ CREATE TABLE IF NOT EXISTS "StatusReasonCodeExt" (
 );
 
 CREATE TABLE IF NOT EXISTS "SystemValue" (
-  "SVNumber" INTEGER PRIMARY KEY,
-  "SVType" INTEGER,
+  "SVNumber" INTEGER NOT NULL,
+  "SVType" INTEGER NOT NULL,
   "SVName" TEXT,
-  "SVDescription" TEXT
+  "SVDescription" TEXT,
+  PRIMARY KEY ("SVType", "SVNumber")
 );
+
+-- The system values the changes up to revision 932 add (SystemValueSchemaChange: a category is a
+-- row of type 0 whose number is the category's type).
+INSERT OR IGNORE INTO "SystemValue" ("SVType", "SVNumber", "SVName") VALUES
+  (0, 37, 'Auto-scrap Option'), (37, 0, 'None'), (37, 1, 'Due date'), (37, 2, 'Immediately'),
+  (0, 38, 'Recovery Bill Status'), (38, 0, 'Open'), (38, 1, 'Review'), (38, 2, 'Approved'), (38, 3, 'Rejected'),
+  (38, 4, 'Closed'),
+  (0, 39, 'Request Status'), (39, 0, 'New'), (39, 1, 'Researching'), (39, 2, 'Clarification'),
+  (39, 3, 'Partially Released'), (39, 4, 'Released'), (39, 5, 'Rejected'), (39, 6, 'Closed'),
+  (0, 40, 'Request Detail Status'), (40, 0, 'Pending'), (40, 1, 'Rejected'), (40, 2, 'Deferred'), (40, 3, 'Released'),
+  (40, 4, 'Cancelled'), (40, 5, 'Ordered'), (40, 6, 'Received'), (40, 7, 'Closed'), (40, 8, 'Partially Received'),
+  (40, 9, 'Unknown'),
+  (0, 41, 'Crib Statistics Type'), (41, 1, 'Weekly Total Value (Crib)'), (41, 2, 'Weekly Dead Stock (Crib)'),
+  (41, 3, 'Weekly Over Stock (Crib)'), (41, 4, 'Weekly Average Quantity (Bin)'), (41, 11, 'Monthly Total Value (Crib)'),
+  (41, 12, 'Monthly Dead Stock (Crib)'), (41, 13, 'Monthly Over Stock (Crib)'), (41, 14, 'Monthly Average Quantity (Bin)'),
+  (0, 42, 'Employee Access Level Type'), (42, 0, 'Restricted'), (42, 1, 'Limited'), (42, 2, 'General'), (42, 3, 'Global'),
+  (30, 9, 'Add Crib Access'), (30, 10, 'Remove Crib Access'), (30, 11, 'Add Site Access'), (30, 12, 'Remove Site Access');
 
 CREATE TABLE IF NOT EXISTS "ToolBag" (
   "ToolBagNo" INTEGER PRIMARY KEY AUTOINCREMENT,

@@ -1,0 +1,80 @@
+using System;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Csla.WORMapper;
+using DevExpress.XtraEditors;
+using ValviVik.CribMaster.BOL.WxUser;
+using ValviVik.CribMaster.Data;
+using ValviVik.CribMaster.Data.NameValueLists;
+using ValviVik.CribMaster.UI;
+using ValviVik.CribMaster.UI.Commands;
+using ValviVik.CribMaster.UI.Controls;
+using ValviVik.CribMaster.UI.Mdi;
+using ValviVik.CribMaster.UI.PropertyPage.BinControls;
+using Xunit;
+
+namespace ValviVikCribMasterUI.Tests
+{
+    /// <summary>
+    /// Issues 25/29: on a database made from the schema, a bin's page (opened by the PropertyPage
+    /// command) shows the bin on its information and order tabs, and a bin type chosen from the
+    /// list is saved.
+    /// </summary>
+    public class Issue29BinPageTests
+    {
+        [Fact]
+        public void TheBinPageShowsBothTabsAndSavesTheChosenBinType()
+        {
+            TestDatabase.EnsureCreated();
+            TestDatabase.Execute("INSERT INTO INVENTRY (ItemNumber, Description1) VALUES ('I29B', 'Reamer')");
+            TestDatabase.Execute("INSERT INTO STATION (CribBin, Crib, Bin, Item, BinQuantity, Quantity) VALUES ('29-B1', 29, 'B1', 'I29B', 4, 4)");
+            // the site's bin and price types, which no schema change adds; bin type 0 shares its
+            // number with the seeded values of other system-value types
+            TestDatabase.Execute("INSERT OR IGNORE INTO SystemValue (SVType, SVNumber, SVName) VALUES (1, 0, 'Standard'), (1, 1, 'Primary')");
+            TestDatabase.Execute("INSERT OR IGNORE INTO PriceType (PriceType, PriceTypeDesc) VALUES (0, 'Fixed')");
+            Assert.True(WxSystem.LoadDataSource());
+            WxPrincipal.Login(WxIdentity.GetATRIdentity(WxIdentity.SuperUserId, "Superuser"));
+            Dispatcher.Enabled = true;
+
+            Exception screenError = null;
+            ThreadExceptionEventHandler onError = (s, e) => screenError = screenError ?? e.Exception;
+            Application.ThreadException += onError;
+            var dialogs = new System.Text.StringBuilder();
+            try
+            {
+                using (var main = new Form { IsMdiContainer = true })
+                using (var tabs = new DevExpress.XtraTabbedMdi.XtraTabbedMdiManager { MdiParent = main })
+                using (J054IssueReturnTests.Answer(DialogResult.OK, dialogs))
+                {
+                    UIController.Attach(main, tabs);
+                    main.Show();
+
+                    Dispatcher.CommandTable["PropertyPage"].Invoke(null, WORMapperBusinessBase<STATION>.Get("29-B1"));
+                    var page = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<PropertyPageControl>().Single();
+                    Application.DoEvents();
+                    Assert.Equal(string.Empty, dialogs.ToString());
+
+                    var binType = J054IssueReturnTests.Descendants(page.Find(typeof(BinInfoControl))).OfType<LookUpEdit>().Single(e => e.Name == "binTypeLookUpEdit");
+                    var chosen = BinTypeList.GetList().Last();
+                    binType.EditValue = (byte)chosen.Key;
+                    binType.DataBindings[0].WriteValue();
+
+                    page.SelectPageWithControl(page.Find(typeof(BinOrderInfoControl)));
+                    Application.DoEvents();
+                    Assert.Null(screenError);
+                    Assert.Equal(string.Empty, dialogs.ToString());
+                    Assert.Equal(4, J054IssueReturnTests.Descendants(page.Find(typeof(BinOrderInfoControl))).OfType<TextEdit>().Single(e => e.Name == "quantityTextEdit").EditValue);
+
+                    Assert.True(page.SaveCurrentObjectWithErrorDisplay(false), dialogs.ToString());
+                    Assert.Equal((long)chosen.Key, TestDatabase.Scalar("SELECT BinType FROM STATION WHERE CribBin = '29-B1'"));
+                }
+            }
+            finally
+            {
+                Application.ThreadException -= onError;
+            }
+            Assert.Null(screenError);
+        }
+    }
+}
