@@ -62,8 +62,6 @@ namespace ValviVikCribMasterUI.Tests
             // (No SiteProfile row: a site more than the licence allows shuts the licensed screens of the other tests.)
             TestDatabase.Execute("INSERT INTO Crib (Crib, Name, SiteID) VALUES (251, 'Crib 251', 'S251')");
             TestDatabase.Execute("INSERT INTO EMPLOYEE (ID, Name, EmployeeSiteID) VALUES ('E251', 'Doe, Jane', 'S251')");
-            TestDatabase.Execute("INSERT OR IGNORE INTO SystemValue (SVNumber, SVType, SVName) VALUES (2510, 1, 'Standard')"); // a bin type and a price type, as every database has
-            TestDatabase.Execute("INSERT OR IGNORE INTO PriceType (PriceType, PriceTypeDesc) VALUES (0, 'Average')");
             TestDatabase.Execute("INSERT INTO INVENTRY (ItemNumber, Description1) VALUES ('IT251', 'Gloves')");
             // A bin with an item and a primary bin: the bin page's item editors cannot yet show an empty one after a save.
             TestDatabase.Execute("INSERT INTO STATION (CribBin, Crib, Bin, Item, PrimaryCribBin, BinQuantity) VALUES ('251-A1', 251, 'A1', 'IT251', '251-A1', 0)");

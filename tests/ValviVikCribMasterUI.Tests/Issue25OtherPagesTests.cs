@@ -103,7 +103,7 @@ namespace ValviVikCribMasterUI.Tests
                         added.ItemNumber = "I251";
                         added.TaskQuantity = 2;
                         Assert.True(taskPage.SaveCurrentObjectWithErrorDisplay(false), dialogs.ToString());
-                        Assert.Equal(2L, TestDatabase.Scalar("SELECT TaskQuantity FROM TaskItem WHERE ItemNumber = 'I251' AND TaskNo = @p0", task.TaskNo));
+                        Assert.Equal(2L, TestDatabase.Scalar("SELECT TaskItemQuantity FROM TaskItem WHERE TaskItemNumber = 'I251' AND TaskNo = @p0", task.TaskNo));
 
                         // Work order: the Location History tab lists where it has been.
                         var woPage = Open(form, PropertyPageHelper.CreateWorkOrderControl(), WORMapperBusinessBase<WO>.Get(woNo));

@@ -21,11 +21,11 @@ namespace ValviVikCribMasterUI.Tests
         public void StartPageShowsTheCurrentCribsBinsAtZero()
         {
             TestDatabase.EnsureCreated();
-            TestDatabase.Execute("INSERT INTO STATION (CribBin, Crib, Item, BinQuantity) VALUES ('261-A1', 261, 'IT261', 0), ('261-A2', 261, 'IT261B', 3), ('262-A1', 262, 'IT262', 0)");
+            TestDatabase.Execute("INSERT INTO STATION (CribBin, Crib, Item, BinQuantity) VALUES ('2601-A1', 2601, 'IT2601', 0), ('2601-A2', 2601, 'IT2601B', 3), ('2602-A1', 2602, 'IT2602', 0)");
             TestDatabase.Execute("INSERT OR REPLACE INTO EMPLOYEE (ID, Name) VALUES ('E261', 'Sam')");
             WxSystem.UserManager.Login(WxCredential.Create(EMPLOYEE.Get("E261"), true)); // the start page keeps its layout in the user's profile
             Dispatcher.Enabled = true;
-            ContextHelper.CurrentCrib = 261;
+            ContextHelper.CurrentCrib = 2601;
             try
             {
                 using (var main = new Form { IsMdiContainer = true })
@@ -36,10 +36,10 @@ namespace ValviVikCribMasterUI.Tests
                     Dispatcher.CommandTable["StartPage"].Invoke(null, null);
                     Application.DoEvents();
                     var bins = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<BinsAtZeroQty>().Single();
-                    Assert.Equal(new[] { "261-A1" }, bins.Rows.Rows.Cast<DataRow>().Select(r => (string)r["CribBin"]));
+                    Assert.Equal(new[] { "2601-A1" }, bins.Rows.Rows.Cast<DataRow>().Select(r => (string)r["CribBin"]));
 
-                    ContextHelper.CurrentCrib = 262;
-                    Assert.Equal(new[] { "262-A1" }, bins.Rows.Rows.Cast<DataRow>().Select(r => (string)r["CribBin"]));
+                    ContextHelper.CurrentCrib = 2602;
+                    Assert.Equal(new[] { "2602-A1" }, bins.Rows.Rows.Cast<DataRow>().Select(r => (string)r["CribBin"]));
                 }
             }
             finally

@@ -22,8 +22,6 @@ namespace ValviVikCribMasterUI.Tests
         public void NewBinAndGaugeCertificationAreSavedThroughTheirPages()
         {
             TestDatabase.EnsureCreated();
-            TestDatabase.Execute("INSERT OR IGNORE INTO SystemValue (SVNumber, SVType, SVName, SVDescription) VALUES (100, 1, 'Normal', 'Normal')");
-            TestDatabase.Execute("INSERT OR IGNORE INTO PriceType (PriceType, PriceTypeDesc) VALUES (0, 'Standard')");
             TestDatabase.Execute("INSERT OR REPLACE INTO Crib (Crib, Name) VALUES (271, 'C271')");
             TestDatabase.Execute("INSERT INTO INVENTRY (ItemNumber, Description1) VALUES ('I27-GAUGE', 'Caliper')");
             TestDatabase.Execute("INSERT INTO CalibrationReference (CalibrationReferenceID, Revision) VALUES (271, 1)");

@@ -29,10 +29,6 @@ namespace ValviVikCribMasterUI.Tests
             TestDatabase.EnsureCreated();
             TestDatabase.Execute("INSERT INTO INVENTRY (ItemNumber, Description1) VALUES ('I29B', 'Reamer')");
             TestDatabase.Execute("INSERT INTO STATION (CribBin, Crib, Bin, Item, BinQuantity, Quantity) VALUES ('29-B1', 29, 'B1', 'I29B', 4, 4)");
-            // the site's bin and price types, which no schema change adds; bin type 0 shares its
-            // number with the seeded values of other system-value types
-            TestDatabase.Execute("INSERT OR IGNORE INTO SystemValue (SVType, SVNumber, SVName) VALUES (1, 0, 'Standard'), (1, 1, 'Primary')");
-            TestDatabase.Execute("INSERT OR IGNORE INTO PriceType (PriceType, PriceTypeDesc) VALUES (0, 'Fixed')");
             Assert.True(WxSystem.LoadDataSource());
             WxPrincipal.Login(WxIdentity.GetATRIdentity(WxIdentity.SuperUserId, "Superuser"));
             Dispatcher.Enabled = true;
