@@ -309,7 +309,7 @@ namespace DevExpress.XtraLayout
                 int bottom = 0;
                 foreach (BaseLayoutItem i in items) bottom = Math.Max(bottom, i.Bounds.Bottom);
                 item.Location = new Point(0, bottom);
-                if (item.Width < Width) item.Size = new Size(Math.Max(Width, item.Width), item.Height);
+                item.Size = new Size(Math.Max(Width, item.Width), Math.Max(item.Height, Height - bottom));   // the new last row takes the group's free room
             }
             return Add(item);
         }
@@ -659,6 +659,30 @@ namespace DevExpress.XtraLayout
         }
         protected override void OnControlAdded(ControlEventArgs e) { base.OnControlAdded(e); }
 
+        /// <summary>Sizes as DevExpress does: an item holding a vertically auto-sized label is as tall as its text (the items
+        /// below it move up, the lowest takes the room); a tab page fills its tabbed group below the strip, a page's lone item fills the page.</summary>
+        void Fit()
+        {
+            foreach (var item in Items)
+            {
+                var ci = item as LayoutControlItem; var lc = ci == null ? null : ci.Control as DevExpress.XtraEditors.LabelControl;
+                var t = item as TabbedGroup;
+                if (t != null)
+                    foreach (LayoutGroup p in t.TabPages)
+                    {
+                        p.Location = Point.Empty; p.Size = new Size(t.Width, Math.Max(1, t.Height - TabbedGroup.StripHeight));
+                        if (p.Count == 1) { p[0].Location = Point.Empty; p[0].Size = p.Size; }
+                    }
+                if (lc == null || lc.AutoSizeMode != DevExpress.XtraEditors.LabelAutoSizeMode.Vertical || ci.Parent == null) continue;
+                int d = ci.Height - (lc.GetPreferredSize(new Size(Math.Max(1, lc.Width), 0)).Height + 4), bottom = ci.Bounds.Bottom, last = 0;
+                if (d == 0) continue;
+                var below = new List<BaseLayoutItem>();
+                foreach (BaseLayoutItem i in ci.Parent.Items) if (i.Y >= bottom && i.X < ci.Bounds.Right && i.Bounds.Right > ci.X) { below.Add(i); last = Math.Max(last, i.Bounds.Bottom); }
+                ci.Height -= d;
+                foreach (var i in below) { if (i.Bounds.Bottom == last) i.Height += d; i.Y -= d; }
+            }
+        }
+
         /// <summary>Places every item's control and caption at the item's absolute place; hides what is not shown.</summary>
         void Arrange()
         {
@@ -670,6 +694,7 @@ namespace DevExpress.XtraLayout
                 var shownControls = new HashSet<Control>();
                 var used = new HashSet<Control>();
                 var scroll = AutoScrollPosition;
+                Fit();
                 // As a layout control does, the root fills the client area: the designer layout (the
                 // root's size, or its items' extent if larger) is stretched or shrunk to it.
                 Size extent = root.Size;
