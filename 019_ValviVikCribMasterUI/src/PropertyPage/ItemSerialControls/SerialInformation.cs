@@ -796,7 +796,8 @@ namespace ValviVik.CribMaster.UI.PropertyPage.ItemSerialControls {
 			// 
 			// statusBindingSource
 			// 
-			this.statusBindingSource.Sort = "Value";
+			// Mono throws where the list cannot sort (here its empty list); .NET leaves such a list unsorted.
+			if (this.statusBindingSource.SupportsSorting) this.statusBindingSource.Sort = "Value";
 			// 
 			// itemSerialCostNullableTextEdit
 			// 

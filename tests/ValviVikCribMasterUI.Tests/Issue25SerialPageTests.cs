@@ -1,0 +1,62 @@
+using System;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using ValviVik.CribMaster.BOL;
+using ValviVik.CribMaster.BOL.WxUser;
+using ValviVik.CribMaster.Data;
+using ValviVik.CribMaster.UI;
+using ValviVik.CribMaster.UI.Commands;
+using ValviVik.CribMaster.UI.Controls;
+using ValviVik.CribMaster.UI.Mdi;
+using ValviVik.CribMaster.UI.PropertyPage.ItemSerialControls;
+using Xunit;
+
+namespace ValviVikCribMasterUI.Tests
+{
+    /// <summary>
+    /// Issue 25: a gauge serial's property page (opened as the client opens it, behind its licence
+    /// check) opens and its information tab shows the serial.
+    /// </summary>
+    public class Issue25SerialPageTests
+    {
+        [Fact]
+        public void AGaugeSerialsPageOpensAndShowsTheSerial()
+        {
+            TestDatabase.EnsureCreated();
+            TestDatabase.Execute("INSERT INTO INVENTRY (ItemNumber, Description1, ItemType) VALUES ('GA252', 'Caliper', 3)");
+            TestDatabase.Execute("INSERT INTO ItemSerial (SerialID, ItemNumber, SerialNumber, Status, Comments) VALUES ('GA252-1', 'GA252', '1', 0, 'Shelf 4')");
+            ValviVik.CribMaster.BOL.Managers.SerialItemManager.GaugeDateCalculator.Initialize(); // as the client does at start
+            ValviVik.CribMaster.BOL.Managers.SerialItemManager.ItemSerialRules.Initialize();
+            WxPrincipal.Login(WxIdentity.GetATRIdentity(WxIdentity.SuperUserId, "Superuser"));
+            Dispatcher.Enabled = true;
+            ValviVik.CribMaster.Data.Security.SecurityMgrProxy.SecurityMgr = SecurityManager.Global; // as the main window does
+
+            Exception screenError = null;
+            ThreadExceptionEventHandler onError = (s, e) => screenError = screenError ?? e.Exception;
+            Application.ThreadException += onError;
+            try
+            {
+                using (var main = new Form { IsMdiContainer = true })
+                using (var tabs = new DevExpress.XtraTabbedMdi.XtraTabbedMdiManager { MdiParent = main })
+                using (J054IssueReturnTests.Answer(DialogResult.OK, new System.Text.StringBuilder()))
+                {
+                    UIController.Attach(main, tabs);
+                    main.Show();
+                    Dispatcher.CommandTable["PropertyPageByKey"].Invoke(null, new PropertyPageViewByKeyCommand.CommandArgs(typeof(ItemSerial), "GA252-1"));
+                    PropertyPageControl page = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<PropertyPageControl>().Single();
+                    Application.DoEvents();
+                    var info = J054IssueReturnTests.Descendants(page).OfType<SerialInformation>().Single();
+                    Assert.Equal("GA252-1", J054IssueReturnTests.Descendants(info).OfType<BaseEdit>().Single(e => e.Name == "serialIdTextEdit").EditValue);
+                    Assert.Equal("Shelf 4", J054IssueReturnTests.Descendants(info).OfType<BaseEdit>().Single(e => e.Name == "commentsMemoEdit").EditValue);
+                }
+            }
+            finally
+            {
+                Application.ThreadException -= onError;
+            }
+            Assert.Null(screenError);
+        }
+    }
+}
