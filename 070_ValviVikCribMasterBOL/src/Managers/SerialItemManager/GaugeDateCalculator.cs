@@ -52,6 +52,8 @@ namespace ValviVik.CribMaster.BOL.Managers.SerialItemManager
         public static void Initialize()
         {
             ItemSerial.AdditionalRulesProxy = new ItemSerialRules();
+            // The serial's status is changed through a StatusSetter (the serial page binds it).
+            ItemSerial.StatusSetterFactory = serial => { StatusSetter setter = StatusSetter.Create(serial.SerialID, (GaugeStatuses)serial.Status.GetValueOrDefault()); setter.ItemSerialObject = serial; return setter; };
         }
 
         public void AddBusinessRules(Csla.Validation.ValidationRules rules)

@@ -96,6 +96,18 @@ namespace ValviVik.CribMaster.BOL.Managers.SerialItemManager
 
         public ItemSerial ItemSerialObject { get; set; }
 
+        /// <summary>The serial's sequence number (ItemSerial.Sequence), shown on the serial page.</summary>
+        public int? DisplaySequence
+        {
+            get { return _serialID == null ? null : WORMapperBusinessBase<ItemSerial>.GetField<int?>("Sequence", _serialID); }
+        }
+
+        /// <summary>The description of the status reason code, shown on the serial page.</summary>
+        public string StatusReasonCodeDescription
+        {
+            get { return ValviVik.CribMaster.Data.StatusReasonCode.GetReasonCodeDescription(_statusReasonCode); }
+        }
+
         /// <summary>
         /// Forgets the serial's row the setter holds (ItemSerialObject), as a mapped row forgets
         /// the values it was read with.
