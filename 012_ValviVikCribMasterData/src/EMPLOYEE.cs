@@ -11,7 +11,7 @@ namespace ValviVik.CribMaster.Data
     /// </summary>
     [Serializable()]
     [DataObject(true)]
-    public partial class EMPLOYEE : PersistBase<EMPLOYEE>, Wilson.ORMapper.IObjectHelper, IComparable<EMPLOYEE>
+    public partial class EMPLOYEE : PersistBase<EMPLOYEE>, Wilson.ORMapper.IObjectHelper, IComparable<EMPLOYEE>, IUserValuePrefix
     {
         #region fields
         private string _iD;
@@ -454,7 +454,22 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        /// <summary>
+        /// Whether a fingerprint is enrolled for the employee (FingerPrintTemplate holds one), as
+        /// the Name and ID tab shows it.
+        /// </summary>
+        public string BiometricRegistration
+        {
+            get { return _fingerPrintTemplate != null && _fingerPrintTemplate.Length > 0 ? "Registered" : "Not Registered"; }
+        }
+
         #endregion
+
+        /// <summary>No prefix: the employee's user fields are User1..User6.</summary>
+        public string UserValuePrefix
+        {
+            get { return string.Empty; }
+        }
 
         protected EMPLOYEE() { /* require use of factory methods */ }
 
@@ -909,6 +924,33 @@ namespace ValviVik.CribMaster.Data
                     LoadProperty(LinkedFilesListProperty, LinkedFiles.GetList("KeyName = {0} AND TableType = {1}", "LinkedFilesNo", ID, LinkedTableType));
                 return GetProperty(LinkedFilesListProperty);
             }
+        }
+
+        /// <summary>
+        /// The tables whose rows refer to an employee: TRANS.Employee (left alone when the
+        /// employee is deleted, with no existence check on the transaction).
+        /// </summary>
+        private static void AddClassReferentialIntegrityRules()
+        {
+            IMPLEMENT_RELATEDTABLEEX("Trans", "Employee", Csla.WORMapper.Util.IntegrityRule.Ignore | Csla.WORMapper.Util.IntegrityRule.NoCheck);
+        }
+
+        protected override void AddReferentialIntegrityRules()
+        {
+            AddClassReferentialIntegrityRules();
+        }
+
+        private static PropertyInfo<WORMapperBusinessListBase<TRANS>> TransactionListProperty =
+            RegisterProperty<WORMapperBusinessListBase<TRANS>>(new PropertyInfo<WORMapperBusinessListBase<TRANS>>("TransactionList"));
+
+        /// <summary>
+        /// The employee's transactions (TRANS rows with this Employee).
+        /// </summary>
+        [Browsable(false)]
+        [System.ComponentModel.ReadOnly(true)]
+        public WORMapperBusinessListBase<TRANS> TransactionList
+        {
+            get { return GetRelatedChildList<TRANS>(TransactionListProperty, "Employee"); }
         }
 
         private static PropertyInfo<WORMapperBusinessListBase<EmployeeSite>> EmployeeSiteListProperty =
