@@ -33,11 +33,11 @@ namespace ValviVikCribMasterUI.Tests
         }
 
         /// <summary>Shows the page's tab holding a control of type T, as a click on its header does.</summary>
-        private static T Tab<T>(PropertyPageControl page) where T : Control
+        private static T Tab<T>(PropertyPageControl page, Func<T, bool> match = null) where T : Control
         {
             foreach (DevExpress.XtraLayout.LayoutControlGroup group in page.TabbedControl.TabPages)
             {
-                T control = group.Items.OfType<DevExpress.XtraLayout.LayoutControlItem>().Select(i => i.Control).OfType<T>().FirstOrDefault();
+                T control = group.Items.OfType<DevExpress.XtraLayout.LayoutControlItem>().Select(i => i.Control).OfType<T>().FirstOrDefault(c => match == null || match(c));
                 if (control != null)
                 {
                     page.TabbedControl.SelectedTabPage = group;
@@ -62,6 +62,7 @@ namespace ValviVikCribMasterUI.Tests
             // (No SiteProfile row: a site more than the licence allows shuts the licensed screens of the other tests.)
             TestDatabase.Execute("INSERT INTO Crib (Crib, Name, SiteID) VALUES (251, 'Crib 251', 'S251')");
             TestDatabase.Execute("INSERT INTO EMPLOYEE (ID, Name, EmployeeSiteID) VALUES ('E251', 'Doe, Jane', 'S251')");
+            TestDatabase.Execute("INSERT INTO TRANS (Item, Employee, Quantity, TypeDescription) VALUES ('IT251', 'E251', 2, 'ISSUE')");
             TestDatabase.Execute("INSERT OR IGNORE INTO SystemValue (SVNumber, SVType, SVName) VALUES (2510, 1, 'Standard')"); // a bin type and a price type, as every database has
             TestDatabase.Execute("INSERT OR IGNORE INTO PriceType (PriceType, PriceTypeDesc) VALUES (0, 'Average')");
             TestDatabase.Execute("INSERT INTO INVENTRY (ItemNumber, Description1) VALUES ('IT251', 'Gloves')");
@@ -109,19 +110,22 @@ namespace ValviVikCribMasterUI.Tests
                     dialogs.Clear();
                     Type(info, "siteIDLookUpEdit", "S251");
 
-                    // Employee: a crib ticked on Crib Access is saved with the employee. (Its first
-                    // tab, Name and ID, still fails to bind EMPLOYEE.BiometricRegistration: not
-                    // this job's, so that one screen error is let pass here.)
+                    // Employee: Name and ID shows, Transactions lists its TRANS rows, a crib ticked
+                    // on Crib Access is saved with the employee. (Name and ID still fails to bind
+                    // EMPLOYEE.SupervisorName, first of five members EMPLOYEE lacks: that one screen
+                    // error alone is let pass here.)
                     Assert.Null(screenError);
                     page = Open(tabs, typeof(EMPLOYEE), "E251");
+                    Tab<EmployeeInfoControl>(page);
+                    var trans = Tab<GridWithToolbar>(page, g => g.LazyChildrenGridControl.Name.EndsWith("TransactionList"));
+                    Assert.Equal("E251", ((System.Collections.IList)trans.GridBindingSource.List).Cast<TRANS>().Single().Employee);
                     var access = Tab<EmployeeCribAccessCntrl>(page);
                     var grid = J054IssueReturnTests.Descendants(access).OfType<CheckGridControl>().Single();
                     Crib crib = ((System.Collections.IList)((BindingSource)grid.DataSource).List).Cast<Crib>().Single(c => c.CribMember == 251);
                     grid.CheckHelper.SelectRow(crib, true);
                     Assert.True(page.SaveCurrentObjectWithErrorDisplay());
                     Assert.Equal(1L, TestDatabase.Scalar("SELECT COUNT(*) FROM EmployeeCrib WHERE EmployeeID = 'E251' AND Crib = 251"));
-
-                    Assert.True(screenError == null || screenError.Message.Contains("BiometricRegistration"), screenError?.ToString());
+                    Assert.True(screenError == null || screenError.Message.Contains("'SupervisorName'"), screenError?.ToString());
                     screenError = null;
 
                     // Bin: the data dictionary's field is on its Custom Fields tab; its edit is saved.
