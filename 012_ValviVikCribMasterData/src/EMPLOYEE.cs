@@ -926,20 +926,6 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
-        /// <summary>
-        /// The tables whose rows refer to an employee: TRANS.Employee (left alone when the
-        /// employee is deleted, with no existence check on the transaction).
-        /// </summary>
-        private static void AddClassReferentialIntegrityRules()
-        {
-            IMPLEMENT_RELATEDTABLEEX("Trans", "Employee", Csla.WORMapper.Util.IntegrityRule.Ignore | Csla.WORMapper.Util.IntegrityRule.NoCheck);
-        }
-
-        protected override void AddReferentialIntegrityRules()
-        {
-            AddClassReferentialIntegrityRules();
-        }
-
         private static PropertyInfo<WORMapperBusinessListBase<TRANS>> TransactionListProperty =
             RegisterProperty<WORMapperBusinessListBase<TRANS>>(new PropertyInfo<WORMapperBusinessListBase<TRANS>>("TransactionList"));
 
@@ -950,7 +936,12 @@ namespace ValviVik.CribMaster.Data
         [System.ComponentModel.ReadOnly(true)]
         public WORMapperBusinessListBase<TRANS> TransactionList
         {
-            get { return GetRelatedChildList<TRANS>(TransactionListProperty, "Employee"); }
+            get
+            {
+                if (!FieldManager.FieldExists(TransactionListProperty))
+                    LoadProperty(TransactionListProperty, TRANS.GetList("Employee = {0}", "Transdate", ID));
+                return GetProperty(TransactionListProperty);
+            }
         }
 
         private static PropertyInfo<WORMapperBusinessListBase<EmployeeSite>> EmployeeSiteListProperty =
