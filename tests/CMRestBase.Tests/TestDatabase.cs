@@ -3,6 +3,10 @@ using System.Data.SQLite;
 using System.IO;
 using Csla.WORMapper;
 using ValviVik.CribMaster.Data;
+using Xunit;
+
+// The test classes share one SQLite file; run them one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace CMRestBase.Tests
 {
