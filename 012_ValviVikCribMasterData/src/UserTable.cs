@@ -337,7 +337,11 @@ namespace ValviVik.CribMaster.Data {
 
         private static void AddClassReferentialIntegrityRules()
         {
-            IMPLEMENT_RELATEDTABLEEX("UserItem", "ID", IntegrityRule.Delete | IntegrityRule.DeleteParent | IntegrityRule.UpdateParent);
+            IMPLEMENT_RELATEDTABLEEX("UserItem", "ID", IntegrityRule.Delete | IntegrityRule.DeleteParent | IntegrityRule.UpdateParent | IntegrityRule.DRT_OFFSETTABLE);
+
+            // Cross-references to this record are matched by ToID and by this table's number as the
+            // target type, and are deleted along with the record.
+            IMPLEMENT_RELATEDTABLEEX("UserXRef", string.Format("ToID\nToIDType={0}", GetTableNumber()), IntegrityRule.Delete);
 
             // Asset rows are matched by AssetID and by this table's number as the asset type, so
             // assets of other user tables sharing the same ID are not touched when this record is

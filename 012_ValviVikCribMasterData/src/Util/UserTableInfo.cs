@@ -10,7 +10,7 @@ namespace ValviVik.CribMaster.Data.Util
     /// entities carry for it. The caption and the rules come from the global settings, section
     /// "UserTables": User{n}Name, User{n}Used and User{n}Required (context bits, any bit = used
     /// everywhere when the context is fAny), User{n}TableEntry (value must exist in the table),
-    /// User{n}FromIDType (the user table, or 7 for employees, whose ID a value depends on).
+    /// User{n}FromIDType (the user table, or 7 for employees, whose ID a value depends on; -1 none).
     /// </summary>
     [Serializable]
     public class UserTableInfo
@@ -88,7 +88,7 @@ namespace ValviVik.CribMaster.Data.Util
             _used = GlobalSettingsCache.Get(SettingsSection, "User" + tableNumber + "Used", 0);
             _required = GlobalSettingsCache.Get(SettingsSection, "User" + tableNumber + "Required", 0);
             _tableEntry = GlobalSettingsCache.Get(SettingsSection, "User" + tableNumber + "TableEntry", false);
-            _fromIDType = GlobalSettingsCache.Get(SettingsSection, "User" + tableNumber + "FromIDType", 0);
+            _fromIDType = GlobalSettingsCache.Get(SettingsSection, "User" + tableNumber + "FromIDType", -1);
             _defaultValue = GlobalSettingsCache.Get(SettingsSection, "User" + tableNumber + "DefaultValue", string.Empty);
             _restrictedItem = GlobalSettingsCache.Get(SettingsSection, "User" + tableNumber + "RestrictedItem", false);
             string barCodeCharacter = GlobalSettingsCache.Get(SettingsSection, "User" + tableNumber + "BarCodeCharacter", string.Empty);
@@ -111,7 +111,7 @@ namespace ValviVik.CribMaster.Data.Util
         public string MenuItemText { get { return _name; } }
         public bool IsTableEntry { get { return _tableEntry; } set { _tableEntry = value; } }
         public int GetFromIDType { get { return _fromIDType; } }
-        public bool IsDependentItem { get { return _fromIDType != 0; } }
+        public bool IsDependentItem { get { return _fromIDType >= 0; } }
         /// <summary>The ID type this table has as the target of a dependency (its table number).</summary>
         public int GetToIDType { get { return _tableNumber; } }
 
@@ -120,7 +120,7 @@ namespace ValviVik.CribMaster.Data.Util
         {
             get
             {
-                if (_fromIDType == 0)
+                if (_fromIDType < 0)
                     return string.Empty;
                 if (_fromIDType == EmployeeTableNumber)
                     return "Employee";

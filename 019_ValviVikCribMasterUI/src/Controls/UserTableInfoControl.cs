@@ -96,7 +96,7 @@ namespace ValviVik.CribMaster.UI.Controls
             public int Used { get { return Get("Used", 0); } set { Write("Used", value); } }
             public int Required { get { return Get("Required", 0); } set { Write("Required", value); } }
             public bool TableEntry { get { return Get("TableEntry", false); } set { Write("TableEntry", value); } }
-            public int FromIDType { get { return Get("FromIDType", 0); } set { Write("FromIDType", value); } }
+            public int FromIDType { get { return Get("FromIDType", -1); } set { Write("FromIDType", value); } }
             public string DefaultValue { get { return Get("DefaultValue", string.Empty); } set { Write("DefaultValue", value); } }
             public bool RestrictedItem { get { return Get("RestrictedItem", false); } set { Write("RestrictedItem", value); } }
             public string BarCodeCharacter { get { return Get("BarCodeCharacter", string.Empty); } set { Write("BarCodeCharacter", value); } }
