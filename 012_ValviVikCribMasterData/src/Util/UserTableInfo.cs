@@ -236,8 +236,8 @@ namespace ValviVik.CribMaster.Data.Util
         }
 
         /// <summary>
-        /// Each user table refuses deletion while entities still name one of its IDs in their
-        /// UserN field.
+        /// Each user table refuses deletion while mapped entities still name one of its IDs in
+        /// their (text) UserN field.
         /// </summary>
         public static void AppendRefIntRules(Type userTableType)
         {
@@ -245,11 +245,14 @@ namespace ValviVik.CribMaster.Data.Util
             if (info == null)
                 return;
             Csla.WORMapper.Util.ReferentialIntegrityRulesManager manager = Csla.WORMapper.Util.ReferentialIntegrityRules.GetManager(userTableType, true);
+            List<string> mappedTypes = DatabaseHelper.GetMappedEntityTypes();
             foreach (Type entityType in userTableType.Assembly.GetTypes())
             {
-                if (entityType.IsAbstract || entityType.IsGenericTypeDefinition || !typeof(Wilson.ORMapper.IObjectHelper).IsAssignableFrom(entityType))
+                if (entityType.IsAbstract || entityType.IsGenericTypeDefinition || !typeof(Wilson.ORMapper.IObjectHelper).IsAssignableFrom(entityType) || !mappedTypes.Contains(entityType.FullName))
                     continue;
-                if (entityType.GetProperty(info.FieldName, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly) != null)
+                // Crib's User1 is a number of its own, not a user table value.
+                PropertyInfo property = entityType.GetProperty(info.FieldName, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+                if (property != null && property.PropertyType == typeof(string))
                     manager.AddRule(userTableType, entityType, info.FieldName, Csla.WORMapper.Util.IntegrityRule.Restrict);
             }
         }
