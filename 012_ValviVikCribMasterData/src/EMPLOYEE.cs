@@ -42,6 +42,10 @@ namespace ValviVik.CribMaster.Data
         private string _employeeEMailAddress;
         private byte? _employeeInactive;
         private byte[] _fingerPrintTemplate;
+        private DateTime? _beginTime;
+        private DateTime? _endTime;
+        private decimal? _pOApprovalLimit;
+        private LightWeightDescription<EMPLOYEE> _supervisorDescription;
         #endregion
 
         #region Public Properties
@@ -451,6 +455,79 @@ namespace ValviVik.CribMaster.Data
                     _fingerPrintTemplate = value;
                     OnPropertyChanged("FingerPrintTemplate");
                 }
+            }
+        }
+
+        /// <summary>
+        /// The time of day the employee's shift begins (column BeginTime), as a time editor takes
+        /// it; null when none is set.
+        /// </summary>
+        public DateTime? BeginTimeValue
+        {
+            get { return _beginTime; }
+            set
+            {
+                if (!(System.Object.Equals(_beginTime, value)))
+                {
+                    OnPropertyChanging("BeginTimeValue", _beginTime, "_beginTime");
+                    _beginTime = value;
+                    OnPropertyChanged("BeginTimeValue");
+                }
+            }
+        }
+
+        /// <summary>
+        /// The time of day the employee's shift ends (column EndTime); null when none is set.
+        /// </summary>
+        public DateTime? EndTimeValue
+        {
+            get { return _endTime; }
+            set
+            {
+                if (!(System.Object.Equals(_endTime, value)))
+                {
+                    OnPropertyChanging("EndTimeValue", _endTime, "_endTime");
+                    _endTime = value;
+                    OnPropertyChanged("EndTimeValue");
+                }
+            }
+        }
+
+        /// <summary>The purchase-order amount the employee may approve; null when none is set.</summary>
+        public decimal? POApprovalLimit
+        {
+            get { return _pOApprovalLimit; }
+            set
+            {
+                if (!(System.Object.Equals(_pOApprovalLimit, value)))
+                {
+                    OnPropertyChanging("POApprovalLimit", _pOApprovalLimit, "_pOApprovalLimit");
+                    _pOApprovalLimit = value;
+                    OnPropertyChanged("POApprovalLimit");
+                }
+            }
+        }
+
+        /// <summary>
+        /// The employee's FOD control level as an entry of the FOD control list (system values);
+        /// a null level reads as level 0.
+        /// </summary>
+        [EditorBrowsable(EditorBrowsableState.Advanced)]
+        public Csla.NameValueListBase<int, string>.NameValuePair EmployeeFODControlLevel
+        {
+            get { return NameValueLists.EmployeeFODControlList.GetList().GetItemByKey(_employeeFODControl ?? 0); }
+            set { EmployeeFODControl = value == null ? (byte?)null : (byte)value.Key; }
+        }
+
+        /// <summary>The name of the employee's supervisor (the Name of the Supervisor's row).</summary>
+        [EditorBrowsable(EditorBrowsableState.Advanced)]
+        public string SupervisorName
+        {
+            get
+            {
+                if (_supervisorDescription == null)
+                    _supervisorDescription = new LightWeightDescription<EMPLOYEE>("Name");
+                return _supervisorDescription.GetDescription(_supervisor);
             }
         }
 
@@ -1203,6 +1280,9 @@ namespace ValviVik.CribMaster.Data
                     case "_employeeEMailAddress": return _employeeEMailAddress;
                     case "_employeeInactive": return _employeeInactive;
                     case "_fingerPrintTemplate": return _fingerPrintTemplate;
+                    case "_beginTime": return _beginTime;
+                    case "_endTime": return _endTime;
+                    case "_pOApprovalLimit": return _pOApprovalLimit;
                     default: throw new Exception(string.Format("Mapping: IObjectHelper Get is missing member case {0}", memberName));
                 }
             }
@@ -1239,6 +1319,9 @@ namespace ValviVik.CribMaster.Data
                     case "_employeeEMailAddress": _employeeEMailAddress = (string)value; break;
                     case "_employeeInactive": _employeeInactive = (byte?)value; break;
                     case "_fingerPrintTemplate": _fingerPrintTemplate = (byte[])value; break;
+                    case "_beginTime": _beginTime = (DateTime?)value; break;
+                    case "_endTime": _endTime = (DateTime?)value; break;
+                    case "_pOApprovalLimit": _pOApprovalLimit = (decimal?)value; break;
                     default: throw new Exception(string.Format("Mapping: IObjectHelper Set is missing member case {0}", memberName));
                 }
             }

@@ -109,9 +109,7 @@ namespace ValviVikCribMasterUI.Tests
                     Type(info, "siteIDLookUpEdit", "S251");
 
                     // Employee: Name and ID shows, Transactions lists its TRANS rows, a crib ticked
-                    // on Crib Access is saved with the employee. (Name and ID still fails to bind
-                    // EMPLOYEE.SupervisorName, first of five members EMPLOYEE lacks: that one screen
-                    // error alone is let pass here.)
+                    // on Crib Access is saved with the employee.
                     Assert.Null(screenError);
                     page = Open(tabs, typeof(EMPLOYEE), "E251");
                     Tab<EmployeeInfoControl>(page);
@@ -123,8 +121,7 @@ namespace ValviVikCribMasterUI.Tests
                     grid.CheckHelper.SelectRow(crib, true);
                     Assert.True(page.SaveCurrentObjectWithErrorDisplay());
                     Assert.Equal(1L, TestDatabase.Scalar("SELECT COUNT(*) FROM EmployeeCrib WHERE EmployeeID = 'E251' AND Crib = 251"));
-                    Assert.True(screenError == null || screenError.Message.Contains("'SupervisorName'"), screenError?.ToString());
-                    screenError = null;
+                    Assert.Null(screenError);
 
                     // Bin: the data dictionary's field is on its Custom Fields tab; its edit is saved.
                     page = Open(tabs, typeof(STATION), "251-A1");

@@ -600,7 +600,10 @@ CREATE TABLE IF NOT EXISTS "EMPLOYEE" (
   "EmployeeInactive" INTEGER,
   "FingerPrintTemplate" BLOB,
   "WindowsUserName" TEXT,
-  "VendorNumber" TEXT
+  "VendorNumber" TEXT,
+  "BeginTime" DATETIME,
+  "EndTime" DATETIME,
+  "POApprovalLimit" NUMERIC
 );
 
 CREATE TABLE IF NOT EXISTS "EmployeeCraft" (
