@@ -9,9 +9,9 @@ namespace ValviVik.CribMaster.Data
         {
             Normal = 0,
             Standard = 0,
-            Primary = 1,
+            Temporary = 1,
+            Primary = 2,
             Secondary = 3,
-            Temporary = 2,
             Beacon = 4,
             Container = 5,
             Max = 5,

@@ -52,7 +52,7 @@ namespace ValviVikCribMasterUI.Tests
                     Assert.Equal(string.Empty, dialogs.ToString());
 
                     var binType = J054IssueReturnTests.Descendants(page.Find(typeof(BinInfoControl))).OfType<LookUpEdit>().Single(e => e.Name == "binTypeLookUpEdit");
-                    var chosen = BinTypeList.GetList().Last();
+                    var chosen = BinTypeList.GetList().Single(t => t.Key == (int)STATION.BinTypes.Primary);
                     binType.EditValue = (byte)chosen.Key;
                     binType.DataBindings[0].WriteValue();
 

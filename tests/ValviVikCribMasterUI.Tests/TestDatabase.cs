@@ -32,9 +32,6 @@ namespace ValviVikCribMasterUI.Tests
                     connection.Open();
                     using (var create = new SQLiteCommand(schema, connection))
                         create.ExecuteNonQuery();
-                    // the site's bin and price types, which every database has and no schema change adds
-                    using (var seed = new SQLiteCommand("INSERT INTO SystemValue (SVType, SVNumber, SVName) VALUES (1, 0, 'Standard'), (1, 1, 'Primary'); INSERT INTO PriceType (PriceType, PriceTypeDesc) VALUES (0, 'Standard')", connection))
-                        seed.ExecuteNonQuery();
                 }
                 _path = path;
                 AppDomain.CurrentDomain.DomainUnload += (sender, args) => { try { File.Delete(_path); } catch (IOException) { } };

@@ -1243,6 +1243,9 @@ CREATE TABLE IF NOT EXISTS "PriceType" (
   "PriceTypeDesc" TEXT
 );
 
+-- The price type a price takes when none is chosen (0, PriceTypes.Fixed); FIFO is added when FIFO costing is enabled.
+INSERT OR IGNORE INTO "PriceType" ("PriceType", "PriceTypeDesc") VALUES (0, 'Fixed');
+
 CREATE TABLE IF NOT EXISTS "RFID" (
   "RFIDNo" INTEGER PRIMARY KEY AUTOINCREMENT,
   "RFID" TEXT,
@@ -1785,6 +1788,12 @@ INSERT OR IGNORE INTO "SystemValue" ("SVType", "SVNumber", "SVName") VALUES
   (41, 12, 'Monthly Dead Stock (Crib)'), (41, 13, 'Monthly Over Stock (Crib)'), (41, 14, 'Monthly Average Quantity (Bin)'),
   (0, 42, 'Employee Access Level Type'), (42, 0, 'Restricted'), (42, 1, 'Limited'), (42, 2, 'General'), (42, 3, 'Global'),
   (30, 9, 'Add Crib Access'), (30, 10, 'Remove Crib Access'), (30, 11, 'Add Site Access'), (30, 12, 'Remove Site Access');
+
+-- The bin types the code takes by number (STATION.BinTypes: a standard bin 0, temporary 1, primary 2,
+-- secondary 3) and the employee FOD control levels, which every database has and no schema change adds.
+INSERT OR IGNORE INTO "SystemValue" ("SVType", "SVNumber", "SVName") VALUES
+  (1, 0, 'Standard'), (1, 1, 'Temporary'), (1, 2, 'Primary'), (1, 3, 'Secondary'),
+  (7, 0, '0 - None'), (7, 1, '1 - FOD'), (7, 2, '2 - FOD Restricted');
 
 CREATE TABLE IF NOT EXISTS "ToolBag" (
   "ToolBagNo" INTEGER PRIMARY KEY AUTOINCREMENT,
