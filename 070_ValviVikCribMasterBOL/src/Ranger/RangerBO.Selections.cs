@@ -108,6 +108,18 @@ namespace ValviVik.CribMaster.BOL.Ranger
 
         public int? Days { get; set; }
 
+        /// <summary>The serialized items a serial report run takes: 0 all items, 1 gauges, 2 inspected tools.</summary>
+        public int GaugeType { get; set; }
+
+        /// <summary>The date field (data name) of the section that the run's date range applies to.</summary>
+        public string DateField { get; set; }
+
+        /// <summary>The first day of the run's date range (none: open at the start).</summary>
+        public DateTime? StartDate { get; set; }
+
+        /// <summary>The last day of the run's date range (none: open at the end).</summary>
+        public DateTime? EndDate { get; set; }
+
         public int StartingPONumber { get; set; }
 
         public int EndingPONumber { get; set; }

@@ -152,7 +152,15 @@ namespace DevExpress.XtraTab
             page.Owner = this;
             if (page.PageVisible) UpdatePageVisibility(page);
         }
-        internal void PageRemoved(XtraTabPage page) { page.Owner = null; internalChange = true; try { base.TabPages.Remove(page); } finally { internalChange = false; } FireChanged(); }
+        internal void PageRemoved(XtraTabPage page) { page.Owner = null; internalChange = true; try { base.TabPages.Remove(page); ShowSelected(); } finally { internalChange = false; } FireChanged(); }
+        /// <summary>Mono's TabControl leaves hidden the page that becomes selected when the selected page is taken off; selecting it again shows it.</summary>
+        void ShowSelected()
+        {
+            int index = SelectedIndex;
+            if (index < 0 || TabCount < 2 || SelectedTab.Visible) return;
+            SelectedIndex = index == 0 ? 1 : 0;
+            SelectedIndex = index;
+        }
         internal void PagesCleared() { internalChange = true; try { base.TabPages.Clear(); } finally { internalChange = false; } FireChanged(); }
         /// <summary>Shows a visible page at its place among the visible pages; takes a hidden one off.</summary>
         internal void UpdatePageVisibility(XtraTabPage page)
@@ -160,7 +168,7 @@ namespace DevExpress.XtraTab
             internalChange = true;
             try
             {
-                if (!page.PageVisible) { base.TabPages.Remove(page); return; }
+                if (!page.PageVisible) { base.TabPages.Remove(page); ShowSelected(); return; }
                 if (base.TabPages.Contains(page)) return;
                 int index = pages.Cast<XtraTabPage>().TakeWhile(p => p != page).Count(p => p.PageVisible && base.TabPages.Contains(p));
                 base.TabPages.Insert(index, page);
@@ -183,7 +191,7 @@ namespace DevExpress.XtraTab
             SelectedPageChanging?.Invoke(this, args);
             e.Cancel = args.Cancel;
         }
-        protected override void OnSelectedIndexChanged(EventArgs e) { base.OnSelectedIndexChanged(e); FireChanged(); }
+        protected override void OnSelectedIndexChanged(EventArgs e) { base.OnSelectedIndexChanged(e); if (!internalChange) FireChanged(); }
     }
 }
 
