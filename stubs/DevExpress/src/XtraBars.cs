@@ -753,7 +753,31 @@ namespace DevExpress.XtraBars
         int initCount, updateCount, maxItemId;
         public BarManager() { Bars = new Bars(this); Items = new BarItems(this); DockControls = new BarDockControls(this); }
         public BarManager(IContainer container) : this() { container?.Add(this); }
-        public Control Form { get { return form; } set { form = value; Rebuild(); } }
+        public Control Form
+        {
+            get { return form; }
+            set
+            {
+                if (form != null) form.ControlAdded -= OnFormControlAdded;
+                form = value;
+                if (form != null) form.ControlAdded += OnFormControlAdded;
+                Rebuild();
+            }
+        }
+        /// <summary>A control the form gains later goes in front of the bars put straight on the form.</summary>
+        void OnFormControlAdded(object sender, ControlEventArgs e) { if (!(e.Control.Tag is Bar)) KeepBarsBehind(); }
+        /// <summary>
+        /// WinForms docks the back of the z-order first, so the bars put straight on the form are
+        /// sent to the back (the first bar last) and take their edge before the form's Fill control.
+        /// </summary>
+        void KeepBarsBehind()
+        {
+            for (int i = Bars.Count - 1; i >= 0; i--)
+            {
+                ToolStrip strip = Bars[i].Strip;
+                if (strip != null && strip.Parent == form) strip.SendToBack();
+            }
+        }
         public Bars Bars { get; private set; }
         public BarItems Items { get; private set; }
         public BarDockControls DockControls { get; private set; }
@@ -834,8 +858,8 @@ namespace DevExpress.XtraBars
                 bar.DockControl = dock;
                 Control host = dock ?? form;
                 host.Controls.Add(strip);
-                if (dock == null) strip.BringToFront();
             }
+            KeepBarsBehind();
         }
         /// <summary>Adds the shown items of the links, with separators before groups.</summary>
         internal static void FillItems(ToolStripItemCollection target, IEnumerable<BarItemLink> links, bool inMenu)

@@ -32,6 +32,8 @@ namespace ValviVik.CribMaster.UI.Controls.Ranger
             AddField("Date", "DateField", dateFieldLookUpEdit);
             AddField("From", "StartDate", fromDateEdit);
             AddField("To", "EndDate", toDateEdit);
+            panel.RowStyles.Add(new RowStyle(SizeType.Percent, 100F));
+            panel.RowCount = panel.RowStyles.Count;
             Controls.Add(panel);
         }
 
@@ -39,6 +41,7 @@ namespace ValviVik.CribMaster.UI.Controls.Ranger
         {
             edit.Dock = DockStyle.Fill;
             edit.DataBindings.Add(new Binding("EditValue", rangerBOBindingSource, property, true, DataSourceUpdateMode.OnPropertyChanged));
+            panel.RowStyles.Add(new RowStyle(SizeType.AutoSize));
             panel.Controls.Add(new Label { Text = caption, AutoSize = true, Anchor = AnchorStyles.Left });
             panel.Controls.Add(edit);
         }
