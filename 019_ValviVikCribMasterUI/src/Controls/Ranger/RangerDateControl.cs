@@ -40,7 +40,7 @@ namespace ValviVik.CribMaster.UI.Controls.Ranger
         private void AddField(string caption, string property, BaseEdit edit)
         {
             edit.Dock = DockStyle.Fill;
-            edit.DataBindings.Add(new Binding("EditValue", rangerBOBindingSource, property, true, DataSourceUpdateMode.OnPropertyChanged));
+            edit.DataBindings.Add(new Binding("EditValue", rangerBOBindingSource, property, true, DataSourceUpdateMode.OnPropertyChanged) { DataSourceNullValue = null });
             panel.RowStyles.Add(new RowStyle(SizeType.AutoSize));
             panel.Controls.Add(new Label { Text = caption, AutoSize = true, Anchor = AnchorStyles.Left });
             panel.Controls.Add(edit);
