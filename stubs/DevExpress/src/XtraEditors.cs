@@ -680,6 +680,12 @@ namespace DevExpress.XtraEditors
             return EditValue;
         }
         protected override void OnBoxTextChanged() { }
+        /// <summary>Leave comes before Validating and shows the value again, so the typed date is taken first.</summary>
+        protected override void OnLeave(EventArgs e)
+        {
+            if (!Properties.ReadOnly) SetEditValueFromInput(ParseText(Box.Text));
+            base.OnLeave(e);
+        }
         protected override void OnValidating(CancelEventArgs e)
         {
             if (!Properties.ReadOnly) { SetEditValueFromInput(ParseText(Box.Text)); UpdateDisplay(); }

@@ -60,8 +60,10 @@ namespace ValviVik.CribMaster.UI.Controls.Ranger
             rangerBOBindingSource.DataSource = therangerbo;
         }
 
+        /// <summary>Takes what is typed on screen (a date typed in the editor still focused) into the RangerBO.</summary>
         public void EndEdit()
         {
+            ValidateChildren();
             rangerBOBindingSource.EndEdit();
         }
     }
