@@ -112,7 +112,8 @@ namespace ValviVik.CribMaster.UI
             var ctl = SplashScreen;
             if (!SystemInformation.TerminalServerSession)
             {
-                SplashScreen.FadeOut();
+                // on the splash's own thread, where the fade's timer then ticks and its close ends ShowDialog
+                ctl.BeginInvoke(new Action(ctl.FadeOut));
             }
             else
             {
