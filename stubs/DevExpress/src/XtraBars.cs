@@ -351,6 +351,8 @@ namespace DevExpress.XtraBars
             editor.Width = EditWidth;
             if (EditHeight > 0) editor.Height = EditHeight;
             editor.EditValueChanged += (s, e) => EditValue = editor.EditValue;
+            // the bar's editor raises its repository item's KeyDown (e.g. Enter in Issue Items' entry box adds the bin)
+            if (Edit != null) editor.KeyDown += (s, e) => Edit.RaiseKeyDown(s, e);
             var host = new ToolStripControlHost(editor) { AutoSize = false, Width = EditWidth, Height = EditHeight > 0 ? EditHeight : editor.Height };
             if (EditHeight > 0)
             {
