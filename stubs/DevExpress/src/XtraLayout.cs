@@ -150,6 +150,8 @@ namespace DevExpress.XtraLayout
             var o = Owner;
             hidden = true;
             if (Parent != null) Parent.Items.Remove(this);
+            var page = this as LayoutGroup;
+            if (page != null && page.OwnerTab != null) page.OwnerTab.TabPages.Remove(page);   // a hidden tab page leaves its strip
             if (o != null && !o.HiddenItems.Contains(this)) { o.HiddenItems.Add(this); owner = o; }
             Hidden?.Invoke(this, EventArgs.Empty);
             if (o != null) o.Relayout();
@@ -364,6 +366,7 @@ namespace DevExpress.XtraLayout
         public void Remove(LayoutGroup group) { List.Remove(group); }
         public int IndexOf(LayoutGroup group) { return List.IndexOf(group); }
         public bool Contains(LayoutGroup group) { return List.Contains(group); }
+        protected override void OnInsert(int index, object value) { var g = (LayoutGroup)value; if (g.Parent != null) g.Parent.Items.Remove(g); }   // a page moved here leaves the group it was restored to
         protected override void OnInsertComplete(int index, object value) { var g = (LayoutGroup)value; g.OwnerTab = owner; g.Parent = null; owner.PagesChanged(); }
         protected override void OnRemoveComplete(int index, object value) { var g = (LayoutGroup)value; if (g.OwnerTab == owner) g.OwnerTab = null; owner.PagesChanged(); }
         protected override void OnClearComplete() { owner.PagesChanged(); }
@@ -743,7 +746,9 @@ namespace DevExpress.XtraLayout
                                     bounds = Rectangle.FromLTRB(bounds.Left, bounds.Top, lbl.Left - gap, bounds.Bottom);
                                     break;
                                 default:
-                                    lbl.Bounds = new Rectangle(bounds.X + 2, bounds.Y + 2, textWidth, Math.Max(textHeight, Math.Min(bounds.Height - 4, c.Height)));
+                                    var te = c as DevExpress.XtraEditors.TextEdit;   // a one-line editor shows its text on its top row: its caption stays beside that row
+                                    int rowHeight = te != null && !te.MaskBox.Multiline ? Math.Min(c.Height, te.MaskBox.PreferredHeight) : c.Height;
+                                    lbl.Bounds = new Rectangle(bounds.X + 2, bounds.Y + 2, textWidth, Math.Max(textHeight, Math.Min(bounds.Height - 4, rowHeight)));
                                     bounds = Rectangle.FromLTRB(lbl.Right + gap, bounds.Top, bounds.Right, bounds.Bottom);
                                     break;
                             }
@@ -805,6 +810,8 @@ namespace DevExpress.XtraLayout
                     var hc = h as LayoutControlItem;
                     if (hc != null && hc.Control != null && !used.Contains(hc.Control)) hc.Control.Visible = false;
                     if (hc != null && hc.CaptionLabel != null) hc.CaptionLabel.Visible = false;
+                    var hg = h as LayoutGroup;
+                    if (hg != null && hg.CaptionLabel != null) hg.CaptionLabel.Visible = false;   // a hidden group's caption goes with it
                 }
             }
             finally
