@@ -776,6 +776,7 @@ namespace DevExpress.XtraEditors
             Box.Multiline = true; Box.AcceptsReturn = true; Box.ScrollBars = ScrollBars.Vertical; Box.WordWrap = true;
             Size = new Size(100, 96);
         }
+        protected override void OnVisibleChanged(EventArgs e) { base.OnVisibleChanged(e); if (Visible) PerformLayout(); }   // sized while its tab page was hidden, the box fills it once shown
         public override string EditorTypeName { get { return "MemoEdit"; } }
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public new RepositoryItemMemoEdit Properties { get { return (RepositoryItemMemoEdit)base.Properties; } }
