@@ -160,12 +160,34 @@ namespace ValviVik.CribMaster.Data
             get { return GetRelatedChildList<TaskItem>(TaskItemListProperty, "TaskNo"); }
         }
 
+        private static Csla.PropertyInfo<WORMapperBusinessListBase<LinkedFiles>> LinkedFilesListProperty =
+            RegisterProperty<WORMapperBusinessListBase<LinkedFiles>>(new Csla.PropertyInfo<WORMapperBusinessListBase<LinkedFiles>>("LinkedFilesList"));
+
         /// <summary>
-        /// The task's items (TaskItemList) are the TaskItem rows holding its TaskNo.
+        /// The task's linked files (the task page's Links tab).
+        /// </summary>
+        public WORMapperBusinessListBase<LinkedFiles> LinkedFilesList
+        {
+            get { return GetRelatedChildList<LinkedFiles>(LinkedFilesListProperty); }
+        }
+
+        /// <summary>
+        /// The LinkedFiles.TableType of a task's linked files; it must agree with the TableType=18
+        /// of the integrity rule.
+        /// </summary>
+        public int LinkedTableType
+        {
+            get { return 18; }
+        }
+
+        /// <summary>
+        /// The task's items (TaskItemList) are the TaskItem rows holding its TaskNo; its linked
+        /// files (LinkedFilesList) the LinkedFiles rows of table type 18 keyed by it.
         /// </summary>
         protected override void AddReferentialIntegrityRules()
         {
             IMPLEMENT_RELATEDTABLEEX("TaskItem", "TaskNo", Csla.WORMapper.Util.IntegrityRule.Delete | Csla.WORMapper.Util.IntegrityRule.Cascade);
+            IMPLEMENT_RELATEDTABLEEX("LinkedFiles", "KeyName\nTableType=18", Csla.WORMapper.Util.IntegrityRule.Delete | Csla.WORMapper.Util.IntegrityRule.Cascade | Csla.WORMapper.Util.IntegrityRule.StringKey);
         }
 
         public override object GetPrimaryKeyValue()
