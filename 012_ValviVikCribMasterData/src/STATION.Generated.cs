@@ -180,9 +180,36 @@ namespace ValviVik.CribMaster.Data
         private static PropertyInfo<IBinQuantityChange> BinQuantityChangerProperty =
             RegisterProperty<IBinQuantityChange>(new PropertyInfo<IBinQuantityChange>("BinQuantityChanger"));
 
+        /// <summary>
+        /// The bin's transactions (TRANS rows with this CribBin), loaded as EMPLOYEE's are: STATION's
+        /// rules hold no TRANS relation.
+        /// </summary>
         public WORMapperBusinessListBase<TRANS> TransactionList
         {
-            get { return GetRelatedChildList<TRANS>(TransactionListProperty, "CribBin"); }
+            get
+            {
+                if (!FieldManager.FieldExists(TransactionListProperty))
+                    LoadProperty(TransactionListProperty, TRANS.GetList("CribBin = {0}", "Transdate", CribBin));
+                return GetProperty(TransactionListProperty);
+            }
+        }
+
+        private static PropertyInfo<WORMapperBusinessListBase<PODETAIL>> PODetailListProperty =
+            RegisterProperty<WORMapperBusinessListBase<PODETAIL>>(new PropertyInfo<WORMapperBusinessListBase<PODETAIL>>("PODetailList"));
+
+        /// <summary>
+        /// The bin's purchase order lines (the bin page's PO History tab), newest first.
+        /// </summary>
+        [System.ComponentModel.Browsable(false)]
+        [System.ComponentModel.ReadOnly(true)]
+        public WORMapperBusinessListBase<PODETAIL> PODetailList
+        {
+            get
+            {
+                if (!FieldManager.FieldExists(PODetailListProperty))
+                    LoadProperty(PODetailListProperty, PODETAIL.GetList("CribBin = {0}", "DateOrdered DESC", CribBin));
+                return GetProperty(PODetailListProperty);
+            }
         }
 
         public WORMapperBusinessListBase<PendingOrder> PendingOrderList
