@@ -146,12 +146,14 @@ namespace ValviVik.CribMaster.Data
 
         /// <summary>
         /// The bin's linked files follow its key and go with it. The table type in the key must
-        /// stay equal to LinkedTableType.
+        /// stay equal to LinkedTableType. Its pending orders and its usage history (a new history
+        /// record is given the bin's CribBin) are keyed by CribBin.
         /// </summary>
         protected override void AddReferentialIntegrityRules()
         {
             IMPLEMENT_RELATEDTABLEEX("LinkedFiles", "KeyName\nTableType=1", Csla.WORMapper.Util.IntegrityRule.Delete);
             IMPLEMENT_RELATEDTABLEEX("PendingOrder", "CribBin", Csla.WORMapper.Util.IntegrityRule.Delete);
+            IMPLEMENT_RELATEDTABLEEX("StationHistory", "CribBin", Csla.WORMapper.Util.IntegrityRule.Delete);
         }
         #endregion
 
