@@ -26,7 +26,7 @@ namespace DevExpress.XtraEditors.Repository
                 }
                 return view;
             }
-            set { view = value; if (value != null && grid != null) grid.MainView = value; }
+            set { view = value; if (value != null) { if (grid == null) grid = CreateGrid(); grid.MainView = value; } }   // a view given by the designer is hosted by the lookup's grid too
         }
         public ColumnView View { get { return PopupView; } set { PopupView = value; } }
         protected override void Dispose(bool disposing)
