@@ -300,6 +300,12 @@ namespace ValviVik.CribMaster.BOL.Managers.IssueManager
         public string WOID
         {
             get { WO wo = GetWO(); return wo == null ? null : wo.WOID; }
+            set { WO wo = string.IsNullOrEmpty(value) ? null : WO.ResolveWOID(value); WONo = wo == null ? (int?)null : wo.WONo; }
+        }
+
+        public string WODescription
+        {
+            get { WO wo = GetWO(); return wo == null ? null : wo.WODescription; }
         }
 
         /// <summary>Whether issues may take from bins of other cribs (Options/AllowIssueFromOtherCribs).</summary>
