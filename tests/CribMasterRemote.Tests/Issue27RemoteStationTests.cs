@@ -84,5 +84,38 @@ namespace CribMasterRemote.Tests
                 Assert.Equal(1, lines.RowCount);
             }
         }
+
+        /// <summary>
+        /// J072: a work order entered on Issue Items shows its description in the box beside it
+        /// (not the manager's type name) and goes on the issue's TRANS row.
+        /// </summary>
+        [Fact]
+        public void AWorkOrderEnteredShowsItsDescriptionAndGoesOnTheIssue()
+        {
+            TestDatabase.EnsureCreated();
+            Execute("INSERT INTO EMPLOYEE (ID, Name) VALUES ('J72W', 'Wo')");
+            Execute("INSERT INTO INVENTRY (ItemNumber, Description1, DefaultQty) VALUES ('J72-WI', 'Reamer', 1)");
+            Execute("INSERT INTO STATION (CribBin, Crib, Bin, Item, BinQuantity, Quantity) VALUES ('1-W1', 1, 'W1', 'J72-WI', 5, 5)");
+            Execute("INSERT INTO WO (WOID, WODescription) VALUES ('J72-WO', 'Fix press')");
+            WxPrincipal.Login(WxIdentity.GetATRIdentity(WxIdentity.SuperUserId, "Superuser"));
+
+            using (var form = new Form())
+            using (var control = new IssueItemControl { Dock = DockStyle.Fill })
+            {
+                form.Controls.Add(control);
+                form.Show();
+                control.IssueManager.EmployeeID = "J72W";
+                // typed in the Work Order box, then the box is left (Validating writes its binding)
+                var wo = Field<PopupGridEdit>(control, "woPopupGridEdit");
+                wo.EditControl.Text = "J72-WO";
+                typeof(Control).GetMethod("OnValidating", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(wo, new object[] { new System.ComponentModel.CancelEventArgs() });
+                Assert.Equal("Fix press", Field<Control>(control, "wODescriptionTextEdit").Text);
+
+                typeof(IssueItemControl).GetMethod("ProcessItemEntry", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { "1-W1", true });
+                Field<DevExpress.XtraBars.BarItem>(control, "barItemIssue").PerformClick();
+            }
+            var trans = ValviVik.CribMaster.Data.TRANS.GetFirst("CribBin={0}", "Transnumber", "1-W1");
+            Assert.Equal(ValviVik.CribMaster.Data.WO.ResolveWOID("J72-WO").WONo, trans.WONo);
+        }
     }
 }

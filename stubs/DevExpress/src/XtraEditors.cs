@@ -192,8 +192,8 @@ namespace DevExpress.XtraEditors
             return properties.GetDisplayText(properties.EditFormat.IsEmpty ? properties.DisplayFormat : properties.EditFormat, value);
         }
         protected bool IsSettingValue { get { return settingValue; } }
-        /// <summary>Sets the value from the user's input (the hosted control); raises the value events.</summary>
-        protected void SetEditValueFromInput(object value)
+        /// <summary>Sets the value from the user's input (the hosted control, or a drop-down, whose value is shown before the value events); raises the value events.</summary>
+        protected void SetEditValueFromInput(object value, bool showValue = false)
         {
             if (settingValue) return;
             settingValue = true;
@@ -206,6 +206,7 @@ namespace DevExpress.XtraEditors
                 OldEditValue = editValue;
                 editValue = e.NewValue;
                 IsModified = true;
+                if (showValue) UpdateDisplay();
                 Modified?.Invoke(this, EventArgs.Empty);
             }
             finally { settingValue = false; }
@@ -471,7 +472,7 @@ namespace DevExpress.XtraEditors
         {
             var e = new CloseUpEventArgs(GetPopupValue(content), accept, accept ? PopupCloseMode.Normal : PopupCloseMode.Cancel);
             Properties.RaiseCloseUp(this, e); CloseUp?.Invoke(this, e);
-            if (e.AcceptValue && UpdateEditValueOnClosePopup()) SetEditValueFromInput(e.Value);
+            if (e.AcceptValue && UpdateEditValueOnClosePopup()) SetEditValueFromInput(e.Value, true);
             UpdateDisplay();
             var c = new ClosedEventArgs(e.CloseMode);
             Properties.RaiseClosed(this, c); Closed?.Invoke(this, c);
