@@ -27,8 +27,6 @@ namespace ValviVikCribMasterUI.Tests
             TestDatabase.EnsureCreated();
             TestDatabase.Execute("INSERT INTO INVENTRY (ItemNumber, Description1, ItemType) VALUES ('GA252', 'Caliper', 3)");
             TestDatabase.Execute("INSERT INTO ItemSerial (SerialID, ItemNumber, ItemType, SerialNumber, Status, Comments) VALUES ('GA252-1', 'GA252', 3, '1', 1, 'Shelf 4')");
-            foreach (GaugeStatuses status in Enum.GetValues(typeof(GaugeStatuses))) // the status table every database has
-                TestDatabase.Execute("INSERT OR IGNORE INTO SerialStatus (Status, StatusDescription) VALUES (" + (int)status + ", '" + status + "')");
             ValviVik.CribMaster.BOL.Managers.SerialItemManager.GaugeDateCalculator.Initialize(); // as the client does at start
             ValviVik.CribMaster.BOL.Managers.SerialItemManager.ItemSerialRules.Initialize();
             WxPrincipal.Login(WxIdentity.GetATRIdentity(WxIdentity.SuperUserId, "Superuser"));

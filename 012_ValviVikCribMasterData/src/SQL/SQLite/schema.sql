@@ -1663,6 +1663,12 @@ CREATE TABLE IF NOT EXISTS "SerialStatus" (
   "StatusDescription" TEXT
 );
 
+-- The serial statuses the code takes by number (GaugeStatuses; SerialStatusList is read by index).
+INSERT OR IGNORE INTO "SerialStatus" ("Status", "StatusDescription") VALUES
+  (0, 'Unassigned'), (1, 'CheckedIn'), (2, 'CheckedOut'), (3, 'InCalibration'), (4, 'InRepair'), (5, 'Lost'),
+  (6, 'Scrapped'), (7, 'Inactive'), (8, 'Unusable'), (9, 'OutOfService'), (10, 'OffSite'), (11, 'Assembled'),
+  (12, 'AssemblyCheckout'), (13, 'Available'), (14, 'Active'), (15, 'Salvaged'), (16, 'Missing');
+
 CREATE TABLE IF NOT EXISTS "SerialStatusHistory" (
   "SerialStatusHistoryNo" INTEGER PRIMARY KEY AUTOINCREMENT,
   "SerialId" TEXT,
