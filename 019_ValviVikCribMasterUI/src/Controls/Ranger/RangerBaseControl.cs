@@ -584,7 +584,7 @@ namespace ValviVik.CribMaster.UI.Controls.Ranger
             // 
             // comboBoxPrinter
             // 
-            this.comboBoxPrinter.DataBindings.Add(new Binding("EditValue", this.rangerBOBindingSource, "Printer", true));
+            this.comboBoxPrinter.DataBindings.Add(new Binding("EditValue", this.rangerBOBindingSource, "Printer", true) { NullValue = string.Empty, DataSourceNullValue = null });
             this.comboBoxPrinter.Location = new Point(59, 7);
             this.comboBoxPrinter.Margin = new System.Windows.Forms.Padding(2);
             this.comboBoxPrinter.Name = "comboBoxPrinter";
@@ -617,7 +617,7 @@ namespace ValviVik.CribMaster.UI.Controls.Ranger
             this.popupGridEditTo.AutoUpdateOnPopupClosed = false;
             this.popupGridEditTo.ColumnNames = null;
             this.popupGridEditTo.ColumnProfileKey = null;
-            this.popupGridEditTo.DataBindings.Add(new Binding("DisplayText", this.rangerBOBindingSource, "To", true));
+            this.popupGridEditTo.DataBindings.Add(new Binding("DisplayText", this.rangerBOBindingSource, "To", true) { DataSourceNullValue = null });
             this.popupGridEditTo.DataSource = null;
             this.popupGridEditTo.DisplayMember = null;
             this.popupGridEditTo.DisplayText = "";
@@ -645,7 +645,7 @@ namespace ValviVik.CribMaster.UI.Controls.Ranger
             this.popupGridEditFrom.AutoUpdateOnPopupClosed = false;
             this.popupGridEditFrom.ColumnNames = null;
             this.popupGridEditFrom.ColumnProfileKey = null;
-            this.popupGridEditFrom.DataBindings.Add(new Binding("DisplayText", this.rangerBOBindingSource, "From", true));
+            this.popupGridEditFrom.DataBindings.Add(new Binding("DisplayText", this.rangerBOBindingSource, "From", true) { DataSourceNullValue = null });
             this.popupGridEditFrom.DataSource = null;
             this.popupGridEditFrom.DisplayMember = null;
             this.popupGridEditFrom.DisplayText = null;
@@ -669,7 +669,7 @@ namespace ValviVik.CribMaster.UI.Controls.Ranger
             // 
             // sequenceLookUpEdit
             // 
-            this.sequenceLookUpEdit.DataBindings.Add(new Binding("EditValue", this.rangerBOBindingSource, "Sequence1", true));
+            this.sequenceLookUpEdit.DataBindings.Add(new Binding("EditValue", this.rangerBOBindingSource, "Sequence1", true) { NullValue = string.Empty, DataSourceNullValue = null });
             this.sequenceLookUpEdit.Location = new Point(59, 40);
             this.sequenceLookUpEdit.Margin = new System.Windows.Forms.Padding(2);
             this.sequenceLookUpEdit.Name = "sequenceLookUpEdit";

@@ -218,7 +218,7 @@ namespace ValviVik.CribMaster.UI.Controls.Ranger
             // 
             // daysSpinEdit
             // 
-            this.daysSpinEdit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.rangerBOBindingSource, "Days", true));
+            this.daysSpinEdit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.rangerBOBindingSource, "Days", true) { DataSourceNullValue = null });
             this.daysSpinEdit.EditValue = new decimal(new int[] {
             0,
             0,
