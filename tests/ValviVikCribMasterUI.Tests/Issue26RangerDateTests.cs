@@ -52,6 +52,8 @@ namespace ValviVikCribMasterUI.Tests
                 var page = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).ToList();
                 var dates = page.OfType<RangerDateControl>().Single();
                 var buttons = page.OfType<RangerButtonsControl>().Single();
+                // The empty sequence From/To, printer and sequence editors go back to the RangerBO as null, so each can be left.
+                Assert.True(page.OfType<RangerBaseControl>().Single().ValidateChildren());
 
                 var field = (LookUpEdit)J055PurchasingTests.Field(dates, "dateFieldLookUpEdit");
                 field.ItemIndex = 0;
