@@ -984,7 +984,7 @@ namespace ValviVik.CribMaster.Data
         /// </summary>
         public int LinkedTableType
         {
-            get { return 15; }
+            get { return 1; }
         }
 
         private static PropertyInfo<WORMapperBusinessListBase<LinkedFiles>> LinkedFilesListProperty =

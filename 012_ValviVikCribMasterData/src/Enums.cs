@@ -418,8 +418,8 @@ namespace ValviVik.CribMaster.Data
 
     public enum NotesTableTypes
     {
-        ttWO = 1,
-        ttWODef = 2,
+        ttWO = 13,
+        ttWODef = 14,
     }
 
     public enum SearchTables

@@ -151,7 +151,7 @@ namespace ValviVik.CribMaster.Data
         /// </summary>
         protected override void AddReferentialIntegrityRules()
         {
-            IMPLEMENT_RELATEDTABLEEX("LinkedFiles", "KeyName\nTableType=1", Csla.WORMapper.Util.IntegrityRule.Delete);
+            IMPLEMENT_RELATEDTABLEEX("LinkedFiles", "KeyName\nTableType=11", Csla.WORMapper.Util.IntegrityRule.Delete);
             IMPLEMENT_RELATEDTABLEEX("PendingOrder", "CribBin", Csla.WORMapper.Util.IntegrityRule.Delete);
             IMPLEMENT_RELATEDTABLEEX("StationHistory", "CribBin", Csla.WORMapper.Util.IntegrityRule.Delete);
         }

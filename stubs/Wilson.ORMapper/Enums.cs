@@ -98,8 +98,8 @@ namespace Wilson.ORMapper
     /// <summary>Record kinds of linked files that the data layer names through the mapper.</summary>
     public enum LinkedTableType
     {
-        // Items use 0, serials 2 and gauge certifications 3 in the data layer's own rules; bins take
-        // the free 1.
-        STATION = 1
+        // Bins are 11, as the kiosk download (LINKEDFILES TABLETYPE = 11 joined on STATION.CRIBBIN)
+        // and the mobile link scan read them.
+        STATION = 11
     }
 }

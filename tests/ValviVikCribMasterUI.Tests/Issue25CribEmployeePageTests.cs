@@ -138,5 +138,58 @@ namespace ValviVikCribMasterUI.Tests
             }
             Assert.Null(screenError);
         }
+            /// <summary>
+        /// Issue 25: after an item page, a crib's ATR Options tab lists its options of every crib
+        /// type and its Advanced tab shows without a binding error; a link added on a bin's page is
+        /// stored with the bins' table type the kiosk download reads (11).
+        /// </summary>
+        [Fact]
+        public void ACribsOptionsAndAdvancedTabsShowAfterAnItemPageAndABinsLinkHasTheKiosksType()
+        {
+            TestDatabase.EnsureCreated();
+            TestDatabase.Execute("INSERT INTO Crib (Crib, Name, SiteID) VALUES (252, 'Crib 252', 'S252')");
+            TestDatabase.Execute("INSERT INTO INVENTRY (ItemNumber, Description1) VALUES ('IT252', 'Tape')");
+            TestDatabase.Execute("INSERT INTO STATION (CribBin, Crib, Bin, Item, PrimaryCribBin, BinQuantity) VALUES ('252-A1', 252, 'A1', 'IT252', '252-A1', 0)");
+            TestDatabase.Execute("INSERT INTO ATRSettings (Crib, KeyName, Int) VALUES (252, 'AutoLogoutSeconds', 30), (252, 'IdleSeconds', 60)");
+            WxPrincipal.Login(WxIdentity.GetATRIdentity(WxIdentity.SuperUserId, "Superuser"));
+            Dispatcher.Enabled = true;
+            ValviVik.CribMaster.Data.Security.SecurityMgrProxy.SecurityMgr = SecurityManager.Global;
+            if (!ContextHelper.CustomFieldManager.IsInitialized)
+                ContextHelper.CustomFieldManager.Initialize(SchemaCategory.Base);
+
+            Exception screenError = null;
+            ThreadExceptionEventHandler onError = (s, e) => screenError = screenError ?? e.Exception;
+            Application.ThreadException += onError;
+            try
+            {
+                using (var main = new Form { IsMdiContainer = true })
+                using (var tabs = new DevExpress.XtraTabbedMdi.XtraTabbedMdiManager { MdiParent = main })
+                using (J054IssueReturnTests.Answer(DialogResult.OK, new System.Text.StringBuilder()))
+                {
+                    UIController.Attach(main, tabs);
+                    main.Show();
+                    Open(tabs, typeof(INVENTRY), "IT252");
+                    PropertyPageControl page = Open(tabs, typeof(Crib), (short)252);
+                    var options = J054IssueReturnTests.Descendants(Tab<OptionValueListWithTemplateCntrl>(page)).OfType<OptionValueListCntrl>().Single();
+                    Assert.Equal(2, options.GridView.RowCount);
+                    Tab<CribAdvancedControl>(page);
+                    Assert.Null(screenError);
+
+                    page = Open(tabs, typeof(STATION), "252-A1");
+                    var links = Tab<LinkedFilesPage>(page);
+                    ((DevExpress.XtraBars.BarItem)typeof(GridWithToolbar).GetField("_addButton", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(links)).PerformClick();
+                    var link = (LinkedFiles)links.GridBindingSource.Current;
+                    link.Description = "Bin photo";
+                    link.FileName = "http://127.0.0.1/bin.jpg";
+                    Assert.True(page.SaveCurrentObjectWithErrorDisplay());
+                    Assert.Equal(11L, TestDatabase.Scalar("SELECT TableType FROM LinkedFiles WHERE KeyName = '252-A1'"));
+                }
+            }
+            finally
+            {
+                Application.ThreadException -= onError;
+            }
+            Assert.Null(screenError);
+        }
     }
 }

@@ -17,21 +17,27 @@ namespace ValviVik.CribMaster.Data.Options
             _row = row;
             string[] parts = (row.KeyName ?? string.Empty).Split(new char[] { ':' }, StringSplitOptions.RemoveEmptyEntries);
             Name = parts.Length > 0 ? parts[0] : string.Empty;
-            short cribType;
-            if (parts.Length == 2 && short.TryParse(parts[1], out cribType))
-                CribType = cribType;
+            short parsed;
+            short? cribType = null;
+            if (parts.Length == 2 && short.TryParse(parts[1], out parsed))
+                cribType = parsed;
 
-            MetaData = OptionInfoList.GlobalList.Find(Name, CribType)
-                ?? new OptionInfo(Name, row.Int.HasValue ? typeof(Int32) : typeof(String)) { CribType = CribType };
-            if (!CribType.HasValue)
-                CribType = MetaData.CribType;
+            MetaData = OptionInfoList.GlobalList.Find(Name, cribType)
+                ?? new OptionInfo(Name, row.Int.HasValue ? typeof(Int32) : typeof(String)) { CribType = cribType };
+            if (!cribType.HasValue)
+                cribType = MetaData.CribType;
+            CribType = cribType.HasValue ? cribType.Value.ToString() : string.Empty;
         }
 
         public OptionInfo MetaData { get; private set; }
 
         public string Name { get; private set; }
 
-        public short? CribType { get; private set; }
+        /// <summary>
+        /// The crib type as the option list's crib filter compares it ([CribType] = '5' OR
+        /// [CribType] = DBNull formatted): the type's number, or empty for an option of every crib type.
+        /// </summary>
+        public string CribType { get; private set; }
 
         public string OptionGroup
         {

@@ -111,6 +111,17 @@ namespace DevExpress.XtraEditors
             properties.OwnerEdit = this;
             Size = new Size(100, 20);
             TabStop = true;
+            DataBindings.CollectionChanged += (s, e) => { var b = e.Element as Binding; if (e.Action == CollectionChangeAction.Add && b != null) b.Parse += ParseNullValue; };
+        }
+        /// <summary>
+        /// An empty editor (DBNull, as a binding shows a null value) is written back as null to a
+        /// member that takes null (a Nullable or reference type), as .NET's binding parses it;
+        /// Mono's would write the DBNull itself and fail on a bool? member.
+        /// </summary>
+        static void ParseNullValue(object sender, ConvertEventArgs e)
+        {
+            if (e.Value is DBNull && e.DesiredType != null && (!e.DesiredType.IsValueType || Nullable.GetUnderlyingType(e.DesiredType) != null))
+                e.Value = null;
         }
         /// <summary>Takes the repository item registered under EditorTypeName, else the editor's own kind.</summary>
         protected virtual RepositoryItem CreateRepositoryItem()
