@@ -377,7 +377,12 @@ namespace Csla.Core
         protected P ReadProperty<P>(PropertyInfo<P> propertyInfo)
         {
             var data = FieldManager.GetFieldData(propertyInfo);
-            if (data == null) return propertyInfo.DefaultValue;
+            if (data == null)
+            {
+                // As CSLA does: a property never loaded or set gets its field, holding the default.
+                FieldManager.LoadFieldData<P>(propertyInfo, propertyInfo.DefaultValue);
+                return propertyInfo.DefaultValue;
+            }
             if (data is IFieldData<P> typed) return typed.Value;
             return (P)data.Value;
         }
@@ -385,6 +390,7 @@ namespace Csla.Core
         protected object ReadProperty(IPropertyInfo propertyInfo)
         {
             var data = FieldManager.GetFieldData(propertyInfo);
+            if (data == null) FieldManager.LoadFieldData(propertyInfo, propertyInfo.DefaultValue);
             return data == null ? propertyInfo.DefaultValue : data.Value;
         }
 

@@ -53,7 +53,7 @@ namespace ValviVik.CribMaster.BOL.Managers.SerialItemManager
         {
             ItemSerial.AdditionalRulesProxy = new ItemSerialRules();
             // The serial's status is changed through a StatusSetter (the serial page binds it).
-            ItemSerial.StatusSetterFactory = serial => { StatusSetter setter = StatusSetter.Create(serial.SerialID, (GaugeStatuses)serial.Status.GetValueOrDefault()); setter.ItemSerialObject = serial; return setter; };
+            ItemSerial.StatusSetterFactory = StatusSetter.CreateFor;
         }
 
         public void AddBusinessRules(Csla.Validation.ValidationRules rules)

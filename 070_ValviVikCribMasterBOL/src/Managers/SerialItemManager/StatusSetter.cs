@@ -94,7 +94,18 @@ namespace ValviVik.CribMaster.BOL.Managers.SerialItemManager
 
         public string ErrorMessage { get; set; }
 
+        /// <summary>The serial the setter belongs to: a back reference, left out of the setter's undo state.</summary>
+        [field: Csla.NotUndoable]
         public ItemSerial ItemSerialObject { get; set; }
+
+        /// <summary>The setter a serial's page binds: the serial's own status, nothing changed yet.</summary>
+        public static StatusSetter CreateFor(ItemSerial serial)
+        {
+            StatusSetter result = Create(serial.SerialID, (GaugeStatuses)serial.Status.GetValueOrDefault());
+            result.ItemSerialObject = serial;
+            result.MarkClean();
+            return result;
+        }
 
         /// <summary>The serial's sequence number (ItemSerial.Sequence), shown on the serial page.</summary>
         public int? DisplaySequence
