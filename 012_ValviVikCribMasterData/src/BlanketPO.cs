@@ -18,6 +18,7 @@ namespace ValviVik.CribMaster.Data
         private string _vendorNumber;
         private DateTime? _expirationDate;
         private bool _inactiveBlanketPO;
+        private string _blanketPOSiteID;
         #endregion
 
         #region Public Properties
@@ -92,6 +93,23 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        public string BlanketPOSiteID
+        {
+            get { return _blanketPOSiteID; }
+            set
+            {
+                if (!(_blanketPOSiteID == value))
+                {
+                    OnPropertyChanging("BlanketPOSiteID", _blanketPOSiteID, "_blanketPOSiteID");
+                    _blanketPOSiteID = value;
+                    OnPropertyChanged("BlanketPOSiteID");
+                }
+            }
+        }
+
+        /// <summary>The description of the blanket's site (BlanketPOSiteID), shown on the supplier's Blanket PO tab.</summary>
+        public string SiteDescription => SiteProfile.Get(BlanketPOSiteID)?.SiteDescription ?? string.Empty;
+
         #endregion
 
         protected BlanketPO() { /* require use of factory methods */ }
@@ -158,6 +176,7 @@ namespace ValviVik.CribMaster.Data
                     case "_vendorNumber": return _vendorNumber;
                     case "_expirationDate": return _expirationDate;
                     case "_inactiveBlanketPO": return _inactiveBlanketPO;
+                    case "_blanketPOSiteID": return _blanketPOSiteID;
                     default: throw new Exception(string.Format("Mapping: IObjectHelper Get is missing member case {0}", memberName));
                 }
             }
@@ -171,6 +190,7 @@ namespace ValviVik.CribMaster.Data
                     case "_vendorNumber": _vendorNumber = (string)value; break;
                     case "_expirationDate": _expirationDate = (DateTime?)value; break;
                     case "_inactiveBlanketPO": _inactiveBlanketPO = (bool)value; break;
+                    case "_blanketPOSiteID": _blanketPOSiteID = (string)value; break;
                     default: throw new Exception(string.Format("Mapping: IObjectHelper Set is missing member case {0}", memberName));
                 }
             }
