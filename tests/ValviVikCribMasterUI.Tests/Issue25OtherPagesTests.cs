@@ -18,7 +18,7 @@ using Xunit;
 namespace ValviVikCribMasterUI.Tests
 {
     /// <summary>
-    /// Issue 25: a supplier's Purchasing Info tab shows and saves its fields (the page opened by the
+    /// Issue 25: a supplier's Purchasing Info tab shows and saves its fields, its Blanket PO tab lists the blanket's items (the page opened by the
     /// PropertyPage command as the client does behind its licence check); the work order pages,
     /// which need the refused PM licence, built as PropertyPageHelper builds them, show their
     /// record: the task's information and items (a row added is saved), the work order's location
@@ -53,6 +53,8 @@ namespace ValviVikCribMasterUI.Tests
             TestDatabase.EnsureCreated();
             TestDatabase.Execute("INSERT INTO VENDOR (VendorNumber, VendorName, Terms) VALUES ('V251', 'Acme', 'Net 30')");
             TestDatabase.Execute("INSERT INTO INVENTRY (ItemNumber, Description1) VALUES ('I251', 'Drill')");
+            TestDatabase.Execute("INSERT INTO BlanketPO (BlanketNumber, VendorNumber) VALUES ('B251', 'V251')");
+            TestDatabase.Execute("INSERT INTO AltVendor (ItemNumber, VendorNumber, BlanketPONo) SELECT 'I251', 'V251', BlanketPONo FROM BlanketPO WHERE BlanketNumber = 'B251'");
             TestDatabase.Execute("INSERT INTO Task (TaskID, TaskDescription) VALUES ('K251', 'Regrind')");
             TestDatabase.Execute("INSERT INTO WODef (WODefID, WODefDescription) VALUES ('T251', 'Monthly check')");
             TestDatabase.Execute("INSERT OR IGNORE INTO WOStatus (WOStatusNo, WOStatusDescription) VALUES (0, 'Open')");
@@ -89,6 +91,13 @@ namespace ValviVikCribMasterUI.Tests
                     Type(terms, "Net 45");
                     Assert.True(supplierPage.SaveCurrentObjectWithErrorDisplay(false), dialogs.ToString());
                     Assert.Equal("Net 45", TestDatabase.Scalar("SELECT Terms FROM VENDOR WHERE VendorNumber = 'V251'"));
+
+                    // Its Blanket PO tab lists the blanket's items with their descriptions.
+                    var blanket = supplierPage.Find(typeof(SupplierBlanketPo));
+                    supplierPage.SelectPageWithControl(blanket);
+                    Application.DoEvents();
+                    var blanketView = (DevExpress.XtraGrid.Views.Grid.GridView)J054IssueReturnTests.Descendants(blanket).OfType<WxGrid>().Single().MainView;
+                    Assert.Equal("Drill", ((AltVendor)blanketView.GetRow(0)).Description1);
 
                     using (var form = new Form { Width = 800, Height = 900 })
                     {
