@@ -72,8 +72,6 @@ namespace ValviVikCribMasterUI.Tests
             TestDatabase.Execute("INSERT INTO Gauge (SerialId, GeneralNote) VALUES ('GA253-1', 'Check yearly')");
             TestDatabase.Execute("INSERT INTO INVENTRY (ItemNumber, Description1, ItemType) VALUES ('TL253', 'Drill', 1)");
             TestDatabase.Execute("INSERT INTO ItemSerial (SerialID, ItemNumber, ItemType, SerialNumber, Status) VALUES ('TL253-1', 'TL253', 1, '1', 1)");
-            foreach (GaugeStatuses status in Enum.GetValues(typeof(GaugeStatuses)))
-                TestDatabase.Execute("INSERT OR IGNORE INTO SerialStatus (Status, StatusDescription) VALUES (" + (int)status + ", '" + status + "')");
             ValviVik.CribMaster.BOL.Managers.SerialItemManager.GaugeDateCalculator.Initialize();
             ValviVik.CribMaster.BOL.Managers.SerialItemManager.ItemSerialRules.Initialize();
             WxPrincipal.Login(WxIdentity.GetATRIdentity(WxIdentity.SuperUserId, "Superuser"));
