@@ -191,5 +191,50 @@ namespace ValviVikCribMasterUI.Tests
             }
             Assert.Null(screenError);
         }
+
+        /// <summary>
+        /// Issue 25: ticking "Override User Defined Fields" on a crib's User Defined Field
+        /// Configuration tab lists the six user fields; a name edited there is saved with the crib.
+        /// </summary>
+        [Fact]
+        public void ACribsUserFieldOverrideIsListedWhenTickedAndSaved()
+        {
+            TestDatabase.EnsureCreated();
+            TestDatabase.Execute("INSERT INTO Crib (Crib, Name, SiteID) VALUES (253, 'Crib 253', 'S253')");
+            WxPrincipal.Login(WxIdentity.GetATRIdentity(WxIdentity.SuperUserId, "Superuser"));
+            Dispatcher.Enabled = true;
+            ValviVik.CribMaster.Data.Security.SecurityMgrProxy.SecurityMgr = SecurityManager.Global;
+            if (!ContextHelper.CustomFieldManager.IsInitialized)
+                ContextHelper.CustomFieldManager.Initialize(SchemaCategory.Base);
+
+            Exception screenError = null;
+            ThreadExceptionEventHandler onError = (s, e) => screenError = screenError ?? e.Exception;
+            Application.ThreadException += onError;
+            try
+            {
+                using (var main = new Form { IsMdiContainer = true })
+                using (var tabs = new DevExpress.XtraTabbedMdi.XtraTabbedMdiManager { MdiParent = main })
+                using (J054IssueReturnTests.Answer(DialogResult.OK, new System.Text.StringBuilder()))
+                {
+                    UIController.Attach(main, tabs);
+                    main.Show();
+                    PropertyPageControl page = Open(tabs, typeof(Crib), (short)253);
+                    var tab = Tab<UserOverrideCntrl>(page);
+                    var grid = J054IssueReturnTests.Descendants(tab).OfType<WxGrid>().Single(g => g.Name == "userOverrideGrid");
+                    Assert.Equal(0, grid.MainGridView.RowCount);
+                    J054IssueReturnTests.Descendants(tab).OfType<CheckEdit>().Single(c => c.Name == "isUserOverrideCheckEdit").EditValue = true;
+                    Assert.Equal(6, grid.MainGridView.RowCount);
+                    grid.MainGridView.SetRowCellValue(0, "Name", "Dept");
+                    Assert.True(page.SaveCurrentObjectWithErrorDisplay());
+                    Assert.Equal(1L, TestDatabase.Scalar("SELECT COUNT(*) FROM Crib WHERE Crib = 253 AND CribUserOverrideNo IS NOT NULL"));
+                    Assert.Equal("Dept", TestDatabase.Scalar("SELECT User1Name FROM UserOverride WHERE UserOverrideNo = (SELECT CribUserOverrideNo FROM Crib WHERE Crib = 253)"));
+                }
+            }
+            finally
+            {
+                Application.ThreadException -= onError;
+            }
+            Assert.Null(screenError);
+        }
     }
 }
