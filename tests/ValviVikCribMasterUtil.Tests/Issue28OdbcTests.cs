@@ -4,6 +4,10 @@ using System.Linq;
 using ValviVik.CribMaster.Util;
 using Xunit;
 
+// This test sets the process's environment (ODBCSYSINI, ODBCINI), which is not safe while other tests run on other
+// threads; the classes run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace ValviVikCribMasterUtil.Tests
 {
     /// <summary>
