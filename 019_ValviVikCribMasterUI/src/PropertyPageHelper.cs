@@ -847,6 +847,13 @@ namespace ValviVik.CribMaster.UI
         {
             return new ItemSerialStatusHistoryControl();
         }
+        public static PropertyPageControl CreateCycleCountSettingsControl()
+        {
+            PropertyPageControl PPC = new PropertyPageControl();
+            PPC.AddControlTabPage(new CycleCountSettingsControl(), "Cycle Counting");
+            PPC.AddControlTabPage(new CycleCountSettingsAuditCntrl(), "Audit");
+            return PPC;
+        }
         public static PropertyPageControl CreateCribSpaceControl()
         {
             PropertyPageControl PPC = new PropertyPageControl();
@@ -1813,6 +1820,7 @@ namespace ValviVik.CribMaster.UI
             PropertyPageCreators.Add(typeof(Crib), new PropertyPageControlCreationHandler(CreateCribControl));
             PropertyPageCreators.Add(typeof(CribSpace), new PropertyPageControlCreationHandler(CreateCribSpaceControl));
             PropertyPageCreators.Add(typeof(CustomDateRange), new PropertyPageControlCreationHandler(CreateCustomDateRangeControl));
+            PropertyPageCreators.Add(typeof(CycleCountSettings), new PropertyPageControlCreationHandler(CreateCycleCountSettingsControl));
             PropertyPageCreators.Add(typeof(EachOrderData), new PropertyPageControlCreationHandler(CreateEachOrderDataControl));
             PropertyPageCreators.Add(typeof(EMPLOYEE), new PropertyPageControlCreationHandler(CreateEmployeeControl));
             PropertyPageCreators.Add(typeof(GaugeCertify), new PropertyPageControlCreationHandler(CreateGaugeCalibrationDetail));

@@ -6,7 +6,8 @@ namespace ValviVik.CribMaster.UI.Controls
     /// <summary>
     /// The cycle counting configuration page, opened by the Dispatcher inside an option page: the
     /// default cycle count settings of each cycle count class (the CycleCountSettings rows of crib
-    /// 0, which the cribs without their own settings use), edited in the grid.
+    /// 0, which the cribs without their own settings use), listed in the grid and edited on the page
+    /// that its Properties button opens (its Cycle Counting and Audit tabs).
     /// </summary>
     public class CycleCountingConfig : DelayedBindingControl
     {
