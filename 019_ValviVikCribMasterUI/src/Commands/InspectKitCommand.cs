@@ -17,6 +17,7 @@ namespace ValviVik.CribMaster.UI.Commands
         public InspectKitCommand()
             : base("InspectKitCommand", OnInvoke)
         {
+            Description = "Inspect Kit";
         }
 
         private static void OnInvoke(object sender, InvokeEventArgs e)

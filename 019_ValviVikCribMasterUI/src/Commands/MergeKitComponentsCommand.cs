@@ -19,6 +19,7 @@ namespace ValviVik.CribMaster.UI.Commands
         public MergeKitComponentsCommand()
             : base("MergeKitComponentsCommand", OnInvoke)
         {
+            Description = "Merge Kit Components";
         }
 
         private static void OnInvoke(object sender, InvokeEventArgs e)
