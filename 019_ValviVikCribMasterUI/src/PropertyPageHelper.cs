@@ -851,7 +851,10 @@ namespace ValviVik.CribMaster.UI
         {
             PropertyPageControl PPC = new PropertyPageControl();
             PPC.AddControlTabPage(new CycleCountSettingsControl(), "Cycle Counting");
-            PPC.AddControlTabPage(new CycleCountSettingsAuditCntrl(), "Audit");
+            if (ContextHelper.IsEnterprise)
+            {
+                PPC.AddControlTabPage(new CycleCountSettingsAuditCntrl(), "Audit");
+            }
             return PPC;
         }
         public static PropertyPageControl CreateCribSpaceControl()

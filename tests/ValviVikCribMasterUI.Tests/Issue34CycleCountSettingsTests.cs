@@ -23,7 +23,9 @@ namespace ValviVikCribMasterUI.Tests
     {
         /// <summary>
         /// J058: on Cycle Counting Configuration, Properties opens the page of a class's settings:
-        /// an edit on its Cycle Counting tab is saved by the page; its Audit tab lists their audit.
+        /// an edit on its Cycle Counting tab is saved by the page; its Audit tab lists their audit. The Audit
+        /// tab is added only when ContextHelper.IsEnterprise, which the licence decides, so the page is built
+        /// here as PropertyPageHelper builds it behind that check.
         /// </summary>
         [Fact]
         public void AClassesSettingsAreEditedAndSavedOnCycleCountingConfiguration()
@@ -36,6 +38,14 @@ namespace ValviVikCribMasterUI.Tests
                 "('CYCLECOUNTSETTINGS', 'CycleDuration', '341', '12', '6', @p0, '1')", DateTime.Now);
             WxPrincipal.Login(WxIdentity.GetATRIdentity(WxIdentity.SuperUserId, "Superuser"));
             Dispatcher.Enabled = true;
+            var creators = PropertyPageHelper.PropertyPageCreators;
+            var settingsPage = creators[typeof(CycleCountSettings)];
+            creators[typeof(CycleCountSettings)] = () =>
+            {
+                var ppc = settingsPage();
+                ppc.AddControlTabPage(new CycleCountSettingsAuditCntrl(), "Audit");
+                return ppc;
+            };
 
             Exception screenError = null;
             ThreadExceptionEventHandler onError = (s, e) => screenError = screenError ?? e.Exception;
@@ -77,6 +87,7 @@ namespace ValviVikCribMasterUI.Tests
             finally
             {
                 Application.ThreadException -= onError;
+                creators[typeof(CycleCountSettings)] = settingsPage;
             }
             Assert.Null(screenError);
         }

@@ -7,7 +7,7 @@ namespace ValviVik.CribMaster.UI.Controls
     /// The cycle counting configuration page, opened by the Dispatcher inside an option page: the
     /// default cycle count settings of each cycle count class (the CycleCountSettings rows of crib
     /// 0, which the cribs without their own settings use), listed in the grid and edited on the page
-    /// that its Properties button opens (its Cycle Counting and Audit tabs).
+    /// that its Properties button opens (its Cycle Counting tab, and its Audit tab under an Enterprise licence).
     /// </summary>
     public class CycleCountingConfig : DelayedBindingControl
     {
