@@ -174,9 +174,13 @@ namespace ValviVik.CribMaster.BOL.Ranger
             }
         }
 
+        /// <summary>
+        /// Adds a report to the chosen ones; a report already chosen stays listed once (the report
+        /// list ticks the chosen reports again when it loads, and Select All ticks them with the rest).
+        /// </summary>
         public void AddReport(Reports report)
         {
-            if (report == null)
+            if (report == null || ReportsChoosen.Any(x => x.ReportFilename == report.ReportFilename))
                 return;
             ReportsChoosen.Add(ChosenReport.Create(report.ReportFilename, report.ReportName));
             OnChildChanged(ReportsChoosen);
