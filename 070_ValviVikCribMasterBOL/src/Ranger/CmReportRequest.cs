@@ -134,13 +134,14 @@ namespace ValviVik.CribMaster.BOL.Ranger
             }
         }
 
-        /// <summary>Applies the request's record selection, range label and formulas to the report.</summary>
+        /// <summary>
+        /// Applies the request to the report: its Ranger's selection and sort (the callers hand the
+        /// Ranger the request's record selection as SomeSelectionFormula; the Ranger joins the
+        /// page's choices to it), then the range label and formulas.
+        /// </summary>
         public void Setup(ICmCrystal cReport)
         {
-            if (!string.IsNullOrEmpty(SelectionFormula))
-            {
-                cReport.SetSelectionFormula(SelectionFormula);
-            }
+            RangerBO1.SetUpReport(cReport);
             if (!string.IsNullOrEmpty(RangeLabel))
             {
                 cReport.SetStringFormula("RangeLabel", RangeLabel);

@@ -8,14 +8,15 @@ namespace ValviVik.CribMaster.BOL.Ranger
     public partial class RangerBO
     {
         /// <summary>
-        /// Applies the run's selection to a report: its record selection formula, and its sequence
-        /// as the report's first sort field.
+        /// Applies the run's selection to a report: its record selection formula (joined by the
+        /// report to the selection it holds), and its sequence as the report's first sort field.
         /// </summary>
         public void SetUpReport(ICmCrystal cReport)
         {
-            if (!string.IsNullOrEmpty(SomeSelectionFormula))
+            string selection = GetSelectionFormula();
+            if (!string.IsNullOrEmpty(selection))
             {
-                cReport.SetSelectionFormula(SomeSelectionFormula);
+                cReport.SetSelectionFormula(selection);
             }
             if (!string.IsNullOrEmpty(Sequence1) && !NoSort)
             {

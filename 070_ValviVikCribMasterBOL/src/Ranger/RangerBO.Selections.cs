@@ -175,6 +175,72 @@ namespace ValviVik.CribMaster.BOL.Ranger
         }
 
         /// <summary>
+        /// The run's record selection as a report formula: the formula given (SomeSelectionFormula)
+        /// and what the page chose, joined by AND: the sequence's From/To range, the additional
+        /// criteria (fields by their label among the section's selection fields), the date range
+        /// and the check lists. A range is written as its field's type asks: text quoted, numbers
+        /// bare, dates as Date(yyyy,M,d). Empty when nothing is given or chosen.
+        /// </summary>
+        public string GetSelectionFormula()
+        {
+            string selection = SomeSelectionFormula ?? string.Empty;
+            var fields = new SelDataClass();
+            if (!string.IsNullOrEmpty(Sequence1) || AdditionalCriteria.Count > 0)
+                fields.LoadForSection(SectionId);
+
+            if (!string.IsNullOrEmpty(Sequence1))
+            {
+                RangerSelectionData sequence = fields.FirstOrDefault(f => f.DataName == Sequence1);
+                RType type = sequence == null ? RType.String : sequence.Type;
+                AddRange(ref selection, Sequence1, Literal(type, From), Literal(type, To));
+            }
+            foreach (RangerReportCriteria criteria in AdditionalCriteria)
+            {
+                RangerSelectionData field = fields.FirstOrDefault(f => f.LabelName == criteria.LabelName);
+                if (field != null)
+                    AddRange(ref selection, field.DataName, Literal(field.Type, criteria.From), Literal(field.Type, criteria.To));
+            }
+            if (!string.IsNullOrEmpty(DateField))
+                AddRange(ref selection, DateField, DateLiteral(StartDate), DateLiteral(EndDate));
+
+            string label = string.Empty;
+            foreach (ChecksSaver saver in SelectionList)
+            {
+                // The serial page's gauge type narrows the gauge item type of its item type list.
+                if (saver.SelectionName == "ItemTypes")
+                    saver.GaugeType = GaugeType;
+                saver.AddSelections(ref selection, ref label);
+            }
+            return selection;
+        }
+
+        /// <summary>Adds "{field} >= from AND {field} <= to" (either end may be open) to the selection.</summary>
+        private static void AddRange(ref string selection, string dataName, string from, string to)
+        {
+            string range = from == null ? null : string.Format("{{{0}}} >= {1}", dataName, from);
+            if (to != null)
+                range = (range == null ? string.Empty : range + " AND ") + string.Format("{{{0}}} <= {1}", dataName, to);
+            if (range != null)
+                selection = selection.Length == 0 ? range : string.Format("({0}) AND ({1})", selection, range);
+        }
+
+        private static string Literal(RType type, string value)
+        {
+            if (string.IsNullOrEmpty(value))
+                return null;
+            if (type == RType.Number)
+                return value;
+            if (type == RType.Date)
+                return DateLiteral(Convert.ToDateTime(value));
+            return "'" + value.Replace("'", "''") + "'";
+        }
+
+        private static string DateLiteral(DateTime? date)
+        {
+            return date.HasValue ? string.Format("Date({0})", date.Value.ToString("yyyy,M,d", CultureInfo.InvariantCulture)) : null;
+        }
+
+        /// <summary>
         /// Adds a report to the chosen ones; a report already chosen stays listed once (the report
         /// list ticks the chosen reports again when it loads, and Select All ticks them with the rest).
         /// </summary>
