@@ -106,7 +106,7 @@ namespace DevExpress.XtraLayout
         public Locations TextLocation { get; set; }
         public int TextToControlDistance { get; set; } = 5;
         public virtual LayoutVisibility Visibility { get { return visibility; } set { visibility = value; Changed(); } }
-        public bool Visible { get { return visibility == LayoutVisibility.Always || visibility == LayoutVisibility.OnlyInRuntime; } set { Visibility = value ? LayoutVisibility.Always : LayoutVisibility.Never; } }
+        public bool Visible { get { return !hidden && (visibility == LayoutVisibility.Always || visibility == LayoutVisibility.OnlyInRuntime); } set { Visibility = value ? LayoutVisibility.Always : LayoutVisibility.Never; } }
         public bool IsHidden { get { return hidden; } }
         internal bool hidden;
         public SizeConstraintsType SizeConstraintsType { get; set; }
