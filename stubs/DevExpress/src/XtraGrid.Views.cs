@@ -105,7 +105,7 @@ namespace DevExpress.XtraGrid.Views.Base
             OnDataSourceChanged();
             DataSourceChanged?.Invoke(this, EventArgs.Empty);
         }
-        void List_ListChanged(object sender, ListChangedEventArgs e)
+        internal virtual void List_ListChanged(object sender, ListChangedEventArgs e)
         {
             if (sender != List) { ((IBindingList)sender).ListChanged -= List_ListChanged; return; }
             if (e.ListChangedType == ListChangedType.PropertyDescriptorAdded || e.ListChangedType == ListChangedType.PropertyDescriptorDeleted || e.ListChangedType == ListChangedType.PropertyDescriptorChanged)
@@ -743,6 +743,12 @@ namespace DevExpress.XtraGrid.Views.Base
             base.SetDataSource(source, member);
             if (columns.Count == 0 && OptionsBehavior.AutoPopulateColumns && List != null && !IsLoading) PopulateColumns();
             RefreshData();
+        }
+        /// <summary>A source whose list comes later (a BindingSource given its DataSource) makes the columns on its reset.</summary>
+        internal override void List_ListChanged(object sender, ListChangedEventArgs e)
+        {
+            if (sender == List && e.ListChangedType == ListChangedType.Reset && columns.Count == 0 && OptionsBehavior.AutoPopulateColumns && !IsLoading) PopulateColumns();
+            base.List_ListChanged(sender, e);
         }
         public override void PopulateColumns()
         {
