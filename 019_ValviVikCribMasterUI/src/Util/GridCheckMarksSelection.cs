@@ -83,6 +83,8 @@ namespace ValviVik.CribMaster.UI.Util
             {
                 if (_view == value)
                 {
+                    // The same view again (its columns were rebuilt): the check column goes back in.
+                    InitCheckMarkColumn(_view);
                     return;
                 }
                 Detach();
@@ -151,9 +153,9 @@ namespace ValviVik.CribMaster.UI.Util
             GridColumn column = FindCheckColumn(view);
             if (column == null)
             {
-                column = view.Columns.Add();
+                column = view.Columns.Insert(0);
                 column.FieldName = CheckMarkFieldName;
-                column.Caption = " ";
+                column.Caption = "Mark";
                 column.UnboundType = UnboundColumnType.Boolean;
                 column.Width = 30;
                 column.OptionsColumn.AllowSort = DevExpress.Utils.DefaultBoolean.False;
@@ -173,6 +175,7 @@ namespace ValviVik.CribMaster.UI.Util
             InitCheckMarkColumn(_view);
             _view.CustomUnboundColumnData += View_CustomUnboundColumnData;
             _view.MouseDown += View_MouseDown;
+            _view.RowCellClick += View_RowCellClick;
         }
 
         private void Detach()
@@ -183,6 +186,7 @@ namespace ValviVik.CribMaster.UI.Util
             }
             _view.CustomUnboundColumnData -= View_CustomUnboundColumnData;
             _view.MouseDown -= View_MouseDown;
+            _view.RowCellClick -= View_RowCellClick;
             if (_column != null && _column.View == _view)
             {
                 _view.Columns.Remove(_column);
@@ -224,6 +228,17 @@ namespace ValviVik.CribMaster.UI.Util
                 {
                     SelectAll();
                 }
+            }
+        }
+
+        /// <summary>
+        /// A click on a row's check cell ticks or unticks that row (unless the column is read-only).
+        /// </summary>
+        private void View_RowCellClick(object sender, RowCellClickEventArgs e)
+        {
+            if (e.Column == _column && _column.OptionsColumn.AllowEdit)
+            {
+                SelectRow(e.RowHandle, !IsRowSelected(e.RowHandle));
             }
         }
 
