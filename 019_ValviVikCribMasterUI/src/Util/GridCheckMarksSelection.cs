@@ -222,7 +222,7 @@ namespace ValviVik.CribMaster.UI.Util
             {
                 if (SelectedCount == _view.DataRowCount)
                 {
-                    ClearSelection();
+                    ClearSelection(true);
                 }
                 else
                 {
