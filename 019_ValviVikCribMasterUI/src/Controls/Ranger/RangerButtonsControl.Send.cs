@@ -25,7 +25,9 @@ namespace ValviVik.CribMaster.UI.Controls.Ranger
             int fileCount = 0;
             foreach (var present in _rangerBO1.ReportsChoosen)
             {
-                var crr = new CmReportRequest(present.ReportFilename) { RptFriendlyName = present.ReportFriendlyName, RangerBO1 = _rangerBO1 };
+                // The first report goes to the address as typed (its format prefix picks the export
+                // format); ProcessReportSend numbers the names of the others.
+                var crr = new CmReportRequest(present.ReportFilename) { RptFriendlyName = present.ReportFriendlyName, RangerBO1 = _rangerBO1, OutputFileName = tm.DecoratedFileName };
                 if (OnPrintAction != null)
                 {
                     var evnt = new PrintActionEventArgs(crr, PrintAction.Send);
