@@ -32,7 +32,7 @@ namespace ValviVik.CribMaster.UI.Controls.Ranger
 
         void rbc_OnPrintAction(object sender, RangerButtonsControl.PrintActionEventArgs args)
         {
-            _rangerBO1.SomeSelectionFormula = string.Format("{{KIT.KitNumber}}='{0}'", _rangerBO1.OneItemKey);
+            args.ReportRequest.SelectionFormula = string.Format("{{KIT.KitNumber}}='{0}'", _rangerBO1.OneItemKey);
         }
 
         #region IRptControl Members

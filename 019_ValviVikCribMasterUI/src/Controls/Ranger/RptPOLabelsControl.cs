@@ -48,7 +48,7 @@ namespace ValviVik.CribMaster.UI.Controls.Ranger
             {
                 formula += string.Format(" AND {{PODETAIL.Id}}={0}", PODetailNo);
             }
-            _rangerBO1.SomeSelectionFormula = formula;
+            args.ReportRequest.SelectionFormula = formula;
         }
 
         #region IRptControl Members
