@@ -64,6 +64,7 @@ namespace ValviVikCribMasterUI.Tests
                     Func<long, bool> marked = rec => (bool)view.GetRowCellValue(row(rec), "OrderSupplier"); // the column "Order's Supplier"
                     Assert.True(marked(first));
                     Assert.False(marked(second));
+                    Assert.NotNull(view.Columns.ColumnByFieldName("VendorNumber")); // beside the supplier's own columns
 
                     view.FocusedRowHandle = row(second);
                     suppliers.DeleteButton.Manager.Items.Single(i => i.Caption == "Set Supplier").PerformClick();

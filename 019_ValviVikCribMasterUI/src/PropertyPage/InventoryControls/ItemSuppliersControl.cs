@@ -42,12 +42,14 @@ namespace ValviVik.CribMaster.UI.PropertyPage.InventoryControls
                     AddToolBarLargeButtonItem("Set Supplier", null, true).ItemClick += (s, e) => SetOrderSupplier();
                 }
                 _supplierChange = value;
-                ShowOrderSupplierColumn();
+                if (GridControl.MainGridView.Columns.Count > 0)
+                    ShowOrderSupplierColumn();
             }
         }
 
         private void ShowOrderSupplierColumn()
         {
+            // added to the columns the view makes for the list (it makes them only while it has none)
             if (GridControl.MainGridView.Columns.ColumnByFieldName(_orderSupplierColumn.FieldName) == null)
                 GridControl.MainGridView.Columns.Add(_orderSupplierColumn);
             GridControl.MainGridView.RefreshData();
