@@ -22,8 +22,8 @@ namespace ValviVik.CribMaster.UI.PropertyPage.InventoryControls
 
         /// <summary>
         /// The order whose item is examined (ExamineItem from an order's screen): the order's
-        /// supplier is ticked in the list, and Set Supplier puts the focused one on the order when
-        /// the order's screen allows it.
+        /// supplier reads True in the Order's Supplier column, and Set Supplier puts the focused
+        /// one on the order when the order's screen allows it.
         /// </summary>
         public ExamineItemControl.SupplierChangeProxy SupplierChange
         {
