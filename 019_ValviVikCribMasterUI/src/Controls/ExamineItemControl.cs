@@ -6,7 +6,8 @@ namespace ValviVik.CribMaster.UI.Controls
 {
     /// <summary>
     /// The examine-item screen. While an order's item is examined, the order's screen offers its
-    /// supplier through a SupplierChangeProxy in the local context (AutoLocalContext).
+    /// supplier through a SupplierChangeProxy in the local context (AutoLocalContext), which the
+    /// ExamineItem command hands to the item page's Suppliers tab (ItemSuppliersControl).
     /// </summary>
     public class ExamineItemControl : UserControl
     {

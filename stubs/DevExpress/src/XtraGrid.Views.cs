@@ -551,7 +551,7 @@ namespace DevExpress.XtraGrid.Views.Base
         protected virtual void OnFilterEditorCreated(FilterControlEventArgs e) { FilterEditorCreated?.Invoke(this, e); }
         public virtual void UpdateTotalSummary() { }
         public virtual void UpdateSummary() { }
-        public void InvalidateRows() { GridControl?.Invalidate(); }
+        public void InvalidateRows() { GridControl?.RefreshDisplay(); }
 
         // ---- focus
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]

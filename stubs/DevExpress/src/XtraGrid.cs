@@ -63,7 +63,7 @@ namespace DevExpress.XtraGrid
             display.MouseUp += Display_MouseUp;
             display.KeyDown += (s, e) => { OnKeyDown(e); mainView?.RaiseKeyDown(e); };
             display.KeyPress += (s, e) => { OnKeyPress(e); mainView?.RaiseKeyPress(e); };
-            display.MouseDown += (s, e) => OnMouseDown(e);
+            display.MouseDown += (s, e) => { OnMouseDown(e); mainView?.RaiseMouseDown(e); };
             display.Click += (s, e) => { OnClick(e); mainView?.RaiseClick(); };
             display.DoubleClick += (s, e) => OnDoubleClick(e);
             display.GotFocus += (s, e) => OnGotFocus(e);
