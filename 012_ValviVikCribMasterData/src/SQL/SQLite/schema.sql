@@ -877,6 +877,10 @@ CREATE TABLE IF NOT EXISTS "IntervalType" (
   "IntervalTypeDescription" TEXT
 );
 
+-- The schedule interval types the code takes by number (WO.IntervalTypes; IntervalTypeList is read by index).
+INSERT OR IGNORE INTO "IntervalType" ("IntervalTypeNo", "IntervalTypeDescription") VALUES
+  (0, 'Days'), (1, 'Weeks'), (2, 'Months'), (3, 'Years'), (4, 'Semimonthly'), (5, 'Meter'), (6, 'Once'), (7, 'OnRequest');
+
 CREATE TABLE IF NOT EXISTS "InventryGauge" (
   "ItemNumber" TEXT NOT NULL PRIMARY KEY,
   "GaugeType" TEXT,
@@ -1302,6 +1306,11 @@ CREATE TABLE IF NOT EXISTS "RelationshipType" (
   "Predefined" INTEGER,
   "UsageType" INTEGER
 );
+
+-- The predefined item relationship types the code takes by number (RelationshipType.PredefinedTypes;
+-- a new item relationship is of type 1).
+INSERT OR IGNORE INTO "RelationshipType" ("RelationshipTypeNo", "RelationshipTypeDescription", "Predefined") VALUES
+  (1, 'CrossReference', 1), (2, 'Substitute', 1);
 
 CREATE TABLE IF NOT EXISTS "ReportSchedule" (
   "ReportScheduleNo" INTEGER PRIMARY KEY AUTOINCREMENT,
@@ -2419,6 +2428,11 @@ CREATE TABLE IF NOT EXISTS "WOStatus" (
   "WOStatusDescription" TEXT
 );
 
+-- The work order statuses the code takes by number (WOStatus.Statuses; WOStatusList is read by index).
+INSERT OR IGNORE INTO "WOStatus" ("WOStatusNo", "WOStatusDescription") VALUES
+  (0, 'Open'), (1, 'Assigned'), (2, 'Scheduled'), (3, 'Deferred'), (4, 'PartsNeeded'), (5, 'Closed'), (6, 'Offsite'),
+  (7, 'Rejected'), (8, 'Requested');
+
 CREATE TABLE IF NOT EXISTS "WOStatusHistory" (
   "WOStatusHistoryNo" INTEGER PRIMARY KEY AUTOINCREMENT,
   "WONo" INTEGER,
@@ -2458,6 +2472,10 @@ CREATE TABLE IF NOT EXISTS "WOType" (
   "WOTypeNo" INTEGER PRIMARY KEY,
   "WOTypeDescription" TEXT
 );
+
+-- The work order types the code takes by number (WOTypes; WOTypeList is read by index).
+INSERT OR IGNORE INTO "WOType" ("WOTypeNo", "WOTypeDescription") VALUES
+  (0, 'User'), (1, 'ScheduledMaintenance'), (2, 'ServiceRequest'), (3, 'Manufacturing'), (4, 'EmergencyRepair');
 
 CREATE TABLE IF NOT EXISTS "_SessionData" (
   "SessionDataKey" TEXT NOT NULL PRIMARY KEY,

@@ -1,0 +1,82 @@
+using System;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Csla.WORMapper;
+using ValviVik.CribMaster.BOL.WxUser;
+using ValviVik.CribMaster.Data;
+using ValviVik.CribMaster.Data.Util;
+using ValviVik.CribMaster.UI;
+using ValviVik.CribMaster.UI.Commands;
+using ValviVik.CribMaster.UI.Controls;
+using Xunit;
+
+namespace ValviVikCribMasterUI.Tests
+{
+    /// <summary>
+    /// Issue 34: on a fresh database (no rows added for work order statuses, types, interval or
+    /// relationship types), Create on Work Orders from Schedule writes the due schedule's work
+    /// order, and the work order's page, the template's Schedules tab and the item's XREF Items
+    /// tab open (the PM screens, which need the refused PM licence, built as the Dispatcher and
+    /// PropertyPageHelper build them).
+    /// </summary>
+    public class Issue34FreshRowsTests
+    {
+        [Fact]
+        public void CreateFromScheduleWritesTheWorkOrderAndThePagesThatReadTheRowsOpen()
+        {
+            TestDatabase.EnsureCreated();
+            TestDatabase.Execute("INSERT INTO WODef (WODefID, WODefDescription) VALUES ('T341', 'Weekly oiling')");
+            int woDefNo = Convert.ToInt32(TestDatabase.Scalar("SELECT WODefNo FROM WODef WHERE WODefID = 'T341'"));
+            TestDatabase.Execute("INSERT INTO WODefSchedule (WODefNo, WODefID, BaseDate, NextWODate, Interval, IntervalType) VALUES (@p0, 'T341', @p1, @p1, 7, 0)", woDefNo, DateTime.Today.AddDays(-7));
+            TestDatabase.Execute("INSERT INTO INVENTRY (ItemNumber, Description1) VALUES ('I341', 'Drill'), ('I342', 'Long drill')");
+            TestDatabase.Execute("INSERT INTO ItemRelationship (ItemRelationshipId, ItemNumber, RelatedItemNumber, RelatedQuantity, Precedence, RelationshipTypeId) VALUES (341, 'I341', 'I342', 1, 1, 1)");
+            Assert.True(WxSystem.LoadDataSource());
+            ValviVik.CribMaster.Data.Security.SecurityMgrProxy.SecurityMgr = SecurityManager.Global; // as the main window does
+            WxPrincipal.Login(WxIdentity.GetATRIdentity(WxIdentity.SuperUserId, "Superuser"));
+            Dispatcher.Enabled = true;
+            if (!ValviVik.CribMaster.BOL.ContextHelper.CustomFieldManager.IsInitialized)
+                ValviVik.CribMaster.BOL.ContextHelper.CustomFieldManager.Initialize(SchemaCategory.Base);
+
+            Exception screenError = null;
+            ThreadExceptionEventHandler onError = (s, e) => screenError = screenError ?? e.Exception;
+            Application.ThreadException += onError;
+            var dialogs = new System.Text.StringBuilder();
+            try
+            {
+                using (J054IssueReturnTests.Answer(DialogResult.OK, dialogs))
+                using (var form = new Form { Width = 800, Height = 900 })
+                {
+                    form.Show();
+                    var fromSchedule = new WoFromSchedCntrl { Dock = DockStyle.Fill };
+                    form.Controls.Add(fromSchedule);
+                    Application.DoEvents();
+                    J054IssueReturnTests.Descendants(fromSchedule).OfType<Button>().Single(b => b.Text == "Create Work Orders").PerformClick();
+                    Assert.Equal(string.Empty, dialogs.ToString());
+                    object woNo = TestDatabase.Scalar("SELECT WONo FROM WODefSchedule WHERE WODefNo = @p0", woDefNo);
+                    Assert.Equal(1L, TestDatabase.Scalar("SELECT COUNT(*) FROM WO WHERE WONo = @p0 AND WODefNo = @p1 AND WOTypeNo = 1 AND WOStatusNo = 0", woNo, woDefNo));
+
+                    Action<PropertyPageControl, object, string> open = (page, record, tab) =>
+                    {
+                        form.Controls.Clear();
+                        page.Dock = DockStyle.Fill;
+                        page.SetControlData(record);
+                        form.Controls.Add(page);
+                        Application.DoEvents();
+                        page.SelectPageWithControl(page.Find(c => c.Text == tab));
+                        form.Refresh();
+                        Assert.Null(screenError);
+                    };
+                    open(PropertyPageHelper.CreateWorkOrderControl(), WORMapperBusinessBase<WO>.Get(Convert.ToInt32(woNo)), "General");
+                    open(PropertyPageHelper.CreateWOTemplateControl(), WORMapperBusinessBase<WODef>.Get(woDefNo), "Schedules");
+                    open(PropertyPageHelper.CreateInventryControl(), WORMapperBusinessBase<INVENTRY>.Get("I341"), "XREF Items");
+                    Assert.Equal(string.Empty, dialogs.ToString());
+                }
+            }
+            finally
+            {
+                Application.ThreadException -= onError;
+            }
+        }
+    }
+}
