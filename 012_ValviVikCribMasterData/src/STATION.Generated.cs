@@ -304,6 +304,15 @@ namespace ValviVik.CribMaster.Data
             get { return OvrAltVendorNo.GetValueOrDefault() != 0 ? AltVendor.Get(OvrAltVendorNo.Value) : null; }
         }
 
+        /// <summary>The name of the bin's override supplier, shown on the bin's Order Information tab.</summary>
+        public string PrimaryVendorOverrideName => PrimaryVendorOverride?.VendorName ?? string.Empty;
+
+        /// <summary>The number of the bin's primary supplier (its override, else the item's), shown on the bin's Order Information tab.</summary>
+        public string PrimaryVendorNumber => PrimaryVendor?.VendorNumber ?? string.Empty;
+
+        /// <summary>The case size of the bin's primary supplier, shown on the bin's Order Information tab.</summary>
+        public int? PrimaryVendorCaseSize => PrimaryVendor?.CaseSize;
+
         public CycleCountStatisticsObj GetCycleCountStatisticsObject(bool bComputeDates)
         {
             return CycleCountStatisticsObj.CacheCribBin.ReadCache(this, bComputeDates);

@@ -3,12 +3,15 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Csla.WORMapper;
+using DevExpress.XtraEditors;
 using ValviVik.CribMaster.BOL.WxUser;
 using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.Data.Util;
 using ValviVik.CribMaster.UI;
 using ValviVik.CribMaster.UI.Commands;
 using ValviVik.CribMaster.UI.Controls;
+using ValviVik.CribMaster.UI.Mdi;
+using ValviVik.CribMaster.UI.PropertyPage.BinControls;
 using Xunit;
 
 namespace ValviVikCribMasterUI.Tests
@@ -18,7 +21,8 @@ namespace ValviVikCribMasterUI.Tests
     /// relationship types), Create on Work Orders from Schedule writes the due schedule's work
     /// order, and the work order's page, the template's Schedules tab and the item's XREF Items
     /// tab open (the PM screens, which need the refused PM licence, built as the Dispatcher and
-    /// PropertyPageHelper build them).
+    /// PropertyPageHelper build them); a bin's Order Information tab shows its override
+    /// supplier's name and its primary supplier.
     /// </summary>
     public class Issue34FreshRowsTests
     {
@@ -71,6 +75,48 @@ namespace ValviVikCribMasterUI.Tests
                     open(PropertyPageHelper.CreateWOTemplateControl(), WORMapperBusinessBase<WODef>.Get(woDefNo), "Schedules");
                     open(PropertyPageHelper.CreateInventryControl(), WORMapperBusinessBase<INVENTRY>.Get("I341"), "XREF Items");
                     Assert.Equal(string.Empty, dialogs.ToString());
+                }
+            }
+            finally
+            {
+                Application.ThreadException -= onError;
+            }
+        }
+
+        [Fact]
+        public void ABinsOrderInformationTabShowsItsSuppliers()
+        {
+            TestDatabase.EnsureCreated();
+            TestDatabase.Execute("INSERT INTO VENDOR (VendorNumber, VendorName) VALUES ('V343', 'Acme Tools')");
+            TestDatabase.Execute("INSERT INTO INVENTRY (ItemNumber, Description1) VALUES ('I343', 'Reamer')");
+            TestDatabase.Execute("INSERT INTO AltVendor (RecNumber, ItemNumber, VendorNumber) VALUES (343, 'I343', 'V343')");
+            TestDatabase.Execute("INSERT INTO STATION (CribBin, Crib, Bin, Item, BinQuantity, OvrAltVendorNo) VALUES ('34-B1', 34, 'B1', 'I343', 4, 343)");
+            Assert.True(WxSystem.LoadDataSource());
+            WxPrincipal.Login(WxIdentity.GetATRIdentity(WxIdentity.SuperUserId, "Superuser"));
+            Dispatcher.Enabled = true;
+
+            Exception screenError = null;
+            ThreadExceptionEventHandler onError = (s, e) => screenError = screenError ?? e.Exception;
+            Application.ThreadException += onError;
+            var dialogs = new System.Text.StringBuilder();
+            try
+            {
+                using (var main = new Form { IsMdiContainer = true })
+                using (var tabs = new DevExpress.XtraTabbedMdi.XtraTabbedMdiManager { MdiParent = main })
+                using (J054IssueReturnTests.Answer(DialogResult.OK, dialogs))
+                {
+                    UIController.Attach(main, tabs);
+                    main.Show();
+                    Dispatcher.CommandTable["PropertyPage"].Invoke(null, WORMapperBusinessBase<STATION>.Get("34-B1"));
+                    var page = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<PropertyPageControl>().Single();
+                    var order = page.Find(typeof(BinOrderInfoControl));
+                    page.SelectPageWithControl(order);
+                    Application.DoEvents();
+                    Assert.Null(screenError);
+                    Assert.Equal(string.Empty, dialogs.ToString());
+                    var editors = J054IssueReturnTests.Descendants(order).OfType<TextEdit>().ToDictionary(e => e.Name);
+                    Assert.Equal("Acme Tools", editors["primaryVendorOverrideNameTextEdit"].EditValue);
+                    Assert.Equal("V343", editors["primaryVendorNumberTextEdit"].EditValue);
                 }
             }
             finally
