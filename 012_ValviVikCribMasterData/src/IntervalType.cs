@@ -56,9 +56,9 @@ namespace ValviVik.CribMaster.Data
 
         protected IntervalType() { /* require use of factory methods */ }
 
-        public const int RunOnce = 0;
+        public const int RunOnce = 6;
         public const int RunUnitsElapsed = 5;
-        public const int UntilManual = 6;
+        public const int UntilManual = 7;
 
         public override object GetPrimaryKeyValue()
         {

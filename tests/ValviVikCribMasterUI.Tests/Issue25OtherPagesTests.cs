@@ -57,7 +57,6 @@ namespace ValviVikCribMasterUI.Tests
             TestDatabase.Execute("INSERT INTO AltVendor (ItemNumber, VendorNumber, BlanketPONo) SELECT 'I251', 'V251', BlanketPONo FROM BlanketPO WHERE BlanketNumber = 'B251'");
             TestDatabase.Execute("INSERT INTO Task (TaskID, TaskDescription) VALUES ('K251', 'Regrind')");
             TestDatabase.Execute("INSERT INTO WODef (WODefID, WODefDescription) VALUES ('T251', 'Monthly check')");
-            TestDatabase.Execute("INSERT OR IGNORE INTO WOStatus (WOStatusNo, WOStatusDescription) VALUES (0, 'Open')");
             TestDatabase.Execute("INSERT INTO WO (WOID, WODescription, WOStatusNo) VALUES ('W251', 'Pump', 0)");
             int woNo = Convert.ToInt32(TestDatabase.Scalar("SELECT WONo FROM WO WHERE WOID = 'W251'"));
             TestDatabase.Execute("INSERT INTO WOLocationHistory (WONo, WOLocationId, WOEmployeeId, WOLocationStartTime) VALUES (@p0, 'L251', 'E251', @p1)", woNo, DateTime.Now);

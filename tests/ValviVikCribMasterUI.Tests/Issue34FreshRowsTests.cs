@@ -73,6 +73,10 @@ namespace ValviVikCribMasterUI.Tests
                     };
                     open(PropertyPageHelper.CreateWorkOrderControl(), WORMapperBusinessBase<WO>.Get(Convert.ToInt32(woNo)), "General");
                     open(PropertyPageHelper.CreateWOTemplateControl(), WORMapperBusinessBase<WODef>.Get(woDefNo), "Schedules");
+                    var schedule = WORMapperBusinessBase<WODef>.Get(woDefNo).WODefScheduleList.Single();
+                    schedule.OverrideNextWODate = DateTime.Today;
+                    schedule.OverrideNextWODate = null;
+                    Assert.True(schedule.IsValid, schedule.BrokenRulesCollection.ToString()); // a Days schedule needs no next date
                     open(PropertyPageHelper.CreateInventryControl(), WORMapperBusinessBase<INVENTRY>.Get("I341"), "XREF Items");
                     Assert.Equal(string.Empty, dialogs.ToString());
                 }
