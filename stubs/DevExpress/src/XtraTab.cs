@@ -1,7 +1,8 @@
 // Stand-in for the DevExpress WinForms controls (not served by any registry): DevExpress.XtraTab (tab
-// control and pages over the WinForms TabControl/TabPage), DevExpress.XtraTabbedMdi (a manager that lists an
-// MDI parent's child forms as pages and activates the chosen one) and DevExpress.XtraWizard (a wizard
-// control that shows one page at a time with Back/Next/Finish/Cancel buttons and raises their events).
+// control and pages over the WinForms TabControl/TabPage), DevExpress.XtraTabbedMdi (a manager that shows an
+// MDI parent's child forms as pages filling its client area, with a strip of page headers, and activates the
+// chosen one) and DevExpress.XtraWizard (a wizard control that shows one page at a time with
+// Back/Next/Finish/Cancel buttons and raises their events).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -220,8 +221,11 @@ namespace DevExpress.XtraTabbedMdi
         public string Tooltip { get; set; }
         public bool PageVisible { get; set; } = true;
         public bool PageEnabled { get; set; } = true;
-        public DefaultBoolean ShowCloseButton { get; set; }
+        DefaultBoolean showCloseButton;
+        public DefaultBoolean ShowCloseButton { get { return showCloseButton; } set { showCloseButton = value; CloseButton.Available = value != DefaultBoolean.False; } }
         public object Tag { get; set; }
+        /// <summary>The page's header: its caption, which selects it, and the button that closes its form.</summary>
+        internal readonly ToolStripButton Header = new ToolStripButton(), CloseButton = new ToolStripButton("\u00d7") { ToolTipText = "Close" };
     }
     public class XtraMdiTabPageCollection : ReadOnlyCollectionBase, IEnumerable<XtraMdiTabPage>
     {
@@ -238,11 +242,16 @@ namespace DevExpress.XtraTabbedMdi
     public delegate void MdiTabPageCancelEventHandler(object sender, MdiTabPageCancelEventArgs e);
     public class SetNextMdiChildEventArgs : EventArgs { public bool Handled { get; set; } public bool ForwardNavigation { get; set; } }
 
-    /// <summary>Keeps one page per MDI child of its MdiParent; selecting a page activates that child.</summary>
+    /// <summary>
+    /// Keeps one page per MDI child of its MdiParent: the child fills the MDI client area without its border, and
+    /// the page's header (on a strip along the client area's edge) selects the page, which activates that child, or closes it.
+    /// </summary>
     public class XtraTabbedMdiManager : Component, ISupportInitialize
     {
         Form mdiParent;
         XtraMdiTabPage selected;
+        TabHeaderLocation headerLocation;
+        readonly ToolStrip header = new ToolStrip { GripStyle = ToolStripGripStyle.Hidden, Dock = DockStyle.Top, Visible = false };
         public XtraTabbedMdiManager() { }
         public XtraTabbedMdiManager(IContainer container) { container?.Add(this); }
         public XtraMdiTabPageCollection Pages { get; } = new XtraMdiTabPageCollection();
@@ -251,9 +260,10 @@ namespace DevExpress.XtraTabbedMdi
             get { return mdiParent; }
             set
             {
-                if (mdiParent != null) mdiParent.MdiChildActivate -= MdiParent_MdiChildActivate;
+                if (mdiParent != null) { mdiParent.MdiChildActivate -= MdiParent_MdiChildActivate; mdiParent.Controls.Remove(header); }
                 mdiParent = value;
-                if (value != null) { value.MdiChildActivate += MdiParent_MdiChildActivate; foreach (var f in value.MdiChildren) Track(f); }
+                // in front of the parent's other controls, the strip docks last: inside what the bars and panels leave, over the MDI client area
+                if (value != null) { value.MdiChildActivate += MdiParent_MdiChildActivate; value.Controls.Add(header); header.BringToFront(); foreach (var f in value.MdiChildren) Track(f); }
             }
         }
         public XtraMdiTabPage SelectedPage
@@ -261,7 +271,11 @@ namespace DevExpress.XtraTabbedMdi
             get { return selected; }
             set { if (value != null) value.MdiChild.Activate(); SetSelected(value); }
         }
-        public TabHeaderLocation HeaderLocation { get; set; }
+        public TabHeaderLocation HeaderLocation
+        {
+            get { return headerLocation; }
+            set { headerLocation = value; header.Dock = value == TabHeaderLocation.Left ? DockStyle.Left : value == TabHeaderLocation.Right ? DockStyle.Right : value == TabHeaderLocation.Bottom ? DockStyle.Bottom : DockStyle.Top; }
+        }
         public TabOrientation HeaderOrientation { get; set; }
         public ClosePageButtonShowMode ClosePageButtonShowMode { get; set; }
         public TabButtons HeaderButtons { get; set; }
@@ -299,13 +313,36 @@ namespace DevExpress.XtraTabbedMdi
             if (Pages[child] != null) return;
             var page = new XtraMdiTabPage(child);
             Pages.Add(page);
-            child.FormClosed += (s, e) => { Pages.Remove(page); PageRemoved?.Invoke(this, new MdiTabPageEventArgs(page)); if (selected == page) SetSelected(mdiParent?.ActiveMdiChild == null ? null : Pages[mdiParent.ActiveMdiChild]); };
+            page.Header.Text = child.Text;
+            child.TextChanged += (s, e) => page.Header.Text = child.Text;
+            page.Header.Click += (s, e) => SelectedPage = page;
+            page.CloseButton.Click += (s, e) => child.Close();
+            header.Items.AddRange(new ToolStripItem[] { page.Header, page.CloseButton });
+            header.Visible = true;
+            // anchored rather than docked: Mono's MDI sizing of a maximized child and a dock fill would undo each other without end
+            child.FormBorderStyle = FormBorderStyle.None;
+            child.Bounds = child.Parent.ClientRectangle;
+            child.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            // a closed child, or one taken off the parent, leaves its page
+            child.ParentChanged += (s, e) => { if (child.Parent == null) Untrack(page); };
+            child.FormClosed += (s, e) => Untrack(page);
             PageAdded?.Invoke(this, new MdiTabPageEventArgs(page));
+        }
+        void Untrack(XtraMdiTabPage page)
+        {
+            if (Pages.IndexOf(page) < 0) return;
+            Pages.Remove(page);
+            header.Items.Remove(page.Header);
+            header.Items.Remove(page.CloseButton);
+            header.Visible = Pages.Count > 0;
+            PageRemoved?.Invoke(this, new MdiTabPageEventArgs(page));
+            if (selected == page) SelectedPage = Pages.Count == 0 ? null : Pages[Pages.Count - 1];
         }
         void SetSelected(XtraMdiTabPage page)
         {
             if (selected == page) return;
             selected = page;
+            foreach (XtraMdiTabPage p in Pages) p.Header.Checked = p == page;
             SelectedPageChanged?.Invoke(this, EventArgs.Empty);
         }
     }
