@@ -560,9 +560,10 @@ namespace DevExpress.XtraBars
     public class LinksInfo : CollectionBase
     {
         bool applied;
+        internal event EventHandler Changed;
         public LinkPersistInfo this[int index] { get { return (LinkPersistInfo)List[index]; } }
-        public int Add(LinkPersistInfo info) { applied = false; return List.Add(info); }
-        public void AddRange(LinkPersistInfo[] infos) { applied = false; foreach (var i in infos) List.Add(i); }
+        public int Add(LinkPersistInfo info) { applied = false; int i = List.Add(info); Changed?.Invoke(this, EventArgs.Empty); return i; }
+        public void AddRange(LinkPersistInfo[] infos) { applied = false; foreach (var i in infos) List.Add(i); Changed?.Invoke(this, EventArgs.Empty); }
         /// <summary>Moves the saved links into the link collection once.</summary>
         internal static void Apply(LinksInfo infos, BarItemLinkCollection links)
         {
@@ -602,7 +603,7 @@ namespace DevExpress.XtraBars
     /// <summary>A toolbar, the main menu or the status bar of a BarManager.</summary>
     public class Bar : IDisposable
     {
-        public Bar() { ItemLinks = new BarItemLinkCollection(this); ItemLinks.Changed += (s, e) => Manager?.Rebuild(); }
+        public Bar() { ItemLinks = new BarItemLinkCollection(this); ItemLinks.Changed += (s, e) => Manager?.Rebuild(); LinksPersistInfo.Changed += (s, e) => Manager?.Rebuild(); }
         public Bar(BarManager manager) : this() { Manager = manager; manager?.Bars.Add(this); }
         public Bar(BarManager manager, string name) : this(manager) { BarName = name; Text = name; }
         public BarManager Manager { get; internal set; }
@@ -615,7 +616,8 @@ namespace DevExpress.XtraBars
         public Point FloatLocation { get; set; }
         public Size FloatSize { get; set; }
         public int Offset { get; set; }
-        public bool Visible { get; set; } = true;
+        bool visible = true;
+        public bool Visible { get { return visible; } set { if (visible == value) return; visible = value; Manager?.Rebuild(); } }
         public object Tag { get; set; }
         public BarOptions OptionsBar { get; } = new BarOptions();
         public LinksInfo LinksPersistInfo { get; } = new LinksInfo();
