@@ -41,7 +41,7 @@ namespace ValviVikCribMasterUI.Tests
             GridViewManager.IsAutoPopulate = true; // as the main window does
             try
             {
-                using (var main = new Form { IsMdiContainer = true })
+                using (var main = new Form { IsMdiContainer = true, Width = 1000, Height = 800 })
                 using (var tabs = new DevExpress.XtraTabbedMdi.XtraTabbedMdiManager { MdiParent = main })
                 {
                     UIController.Attach(main, tabs);
