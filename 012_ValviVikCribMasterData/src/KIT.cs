@@ -17,6 +17,11 @@ namespace ValviVik.CribMaster.Data
         private string _kITNUMBER;
         private string _iTEMNUMBER;
         private short? _qUANTITY;
+        // Stamped by PersistBase.SaveAuditData: KIT is audited (TableAudit).
+        private DateTime? _kitAdddate;
+        private string _kitAdduid;
+        private DateTime? _kitUpdatedate;
+        private string _kitUpdateuid;
         #endregion
 
         #region Public Properties
@@ -209,6 +214,10 @@ namespace ValviVik.CribMaster.Data
                     case "_kITNUMBER": return _kITNUMBER;
                     case "_iTEMNUMBER": return _iTEMNUMBER;
                     case "_qUANTITY": return _qUANTITY;
+                    case "_kitAdddate": return _kitAdddate;
+                    case "_kitAdduid": return _kitAdduid;
+                    case "_kitUpdatedate": return _kitUpdatedate;
+                    case "_kitUpdateuid": return _kitUpdateuid;
                     default: throw new Exception(string.Format("Mapping: IObjectHelper Get is missing member case {0}", memberName));
                 }
             }
@@ -221,6 +230,10 @@ namespace ValviVik.CribMaster.Data
                     case "_kITNUMBER": _kITNUMBER = (string)value; break;
                     case "_iTEMNUMBER": _iTEMNUMBER = (string)value; break;
                     case "_qUANTITY": _qUANTITY = (short?)value; break;
+                    case "_kitAdddate": _kitAdddate = (DateTime?)value; break;
+                    case "_kitAdduid": _kitAdduid = (string)value; break;
+                    case "_kitUpdatedate": _kitUpdatedate = (DateTime?)value; break;
+                    case "_kitUpdateuid": _kitUpdateuid = (string)value; break;
                     default: throw new Exception(string.Format("Mapping: IObjectHelper Set is missing member case {0}", memberName));
                 }
             }

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using Csla.WORMapper;
+using Csla.WORMapper.Util;
 using ValviVik.CribMaster.Data.Util;
 
 namespace ValviVik.CribMaster.Data
@@ -10,6 +11,7 @@ namespace ValviVik.CribMaster.Data
     /// </summary>
     [Serializable()]
     [DataObject(true)]
+    [DatabaseReset("OnDatabaseReset", "Base")]
     public partial class TableAudit : PersistBase<TableAudit>, Wilson.ORMapper.IObjectHelper, IComparable<TableAudit>
     {
         #region fields
@@ -88,6 +90,45 @@ namespace ValviVik.CribMaster.Data
             EventHandler handler = OnAuditRulesLoaded;
             if (handler != null)
                 handler(null, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Called when the connection is established (after the schema upgrade): loads the audit rules.
+        /// </summary>
+        public static void OnDatabaseReset(string databaseKey)
+        {
+            LoadAuditRules(databaseKey);
+        }
+
+        /// <summary>
+        /// Reads the TableAudit rows into the audit rules of their tables (the row's type is the
+        /// DataAuditType of the table), then raises OnAuditRulesLoaded.
+        /// </summary>
+        public static void LoadAuditRules(string databaseKey)
+        {
+            AuditRules.Clear(databaseKey);
+            foreach (TableAudit item in GetList("1=1", "TableName"))
+            {
+                Type type = DataHelper.Global.GetEntityType(item.TableName);
+                if (type != null && item.TableAuditType.HasValue)
+                    AuditRules.AddRule(type, (DataAuditType)item.TableAuditType.Value).TableName = item.TableName;
+            }
+            RaiseAuditRulesLoaded();
+        }
+
+        /// <summary>
+        /// A saved or deleted row (the Table Auditing Options page) takes effect at once.
+        /// </summary>
+        protected override void OnSaved(TransactionContext transaction)
+        {
+            base.OnSaved(transaction);
+            LoadAuditRules(transaction.DatabaseKey);
+        }
+
+        protected override void OnDeleted(TransactionContext transaction)
+        {
+            base.OnDeleted(transaction);
+            LoadAuditRules(transaction.DatabaseKey);
         }
 
         public override object GetPrimaryKeyValue()
