@@ -699,14 +699,15 @@ namespace DevExpress.XtraLayout
                 var scroll = AutoScrollPosition;
                 Fit();
                 // As a layout control does, the root fills the client area: the designer layout (the
-                // root's size, or its items' extent if larger) is stretched or shrunk to it.
+                // root's size, or its items' extent if larger) is stretched to it; its items get no
+                // smaller than designed, so a smaller client area scrolls.
                 Size extent = root.Size;
                 foreach (var item in Items)
                 {
                     var b = new Rectangle(item.AbsoluteLocation, item.Size);
                     extent = new Size(Math.Max(extent.Width, b.Right + root.ContentOffset.X), Math.Max(extent.Height, b.Bottom + root.ContentOffset.Y));
                 }
-                float sx = ClientSize.Width > 0 ? ClientSize.Width / (float)Math.Max(1, extent.Width) : 1f, sy = ClientSize.Height > 0 ? ClientSize.Height / (float)Math.Max(1, extent.Height) : 1f;
+                float sx = Math.Max(1f, ClientSize.Width / (float)Math.Max(1, extent.Width)), sy = Math.Max(1f, ClientSize.Height / (float)Math.Max(1, extent.Height));
                 foreach (var item in Items)
                 {
                     bool shown = item.ShownInLayout;
