@@ -339,8 +339,8 @@ namespace DevExpress.XtraEditors.Repository
         }
         public override string GetDisplayText(FormatInfo format, object editValue)
         {
-            if (editValue == null || editValue is DBNull || dataSource == null) return base.GetDisplayText(format, editValue);
-            var row = GetDataSourceRowByKeyValue(editValue);
+            if (editValue == null || editValue is DBNull) return base.GetDisplayText(format, editValue);
+            var row = GetDataSourceRowByKeyValue(editValue);   // a key that no row holds (none before a data source) shows as empty
             object shown = row != null ? GetMemberValue(row, DisplayMember) : null;
             return base.GetDisplayText(format, row != null ? shown : null);
         }
