@@ -1318,22 +1318,33 @@ namespace DevExpress.XtraEditors
     /// <summary>Two panels with a movable splitter (a WinForms SplitContainer).</summary>
     public class SplitContainerControl : Control, ISupportInitialize
     {
-        readonly SplitContainer split = new SplitContainer { Dock = DockStyle.Fill };
+        readonly SplitContainer split = new SplitContainer { Dock = DockStyle.Fill, FixedPanel = System.Windows.Forms.FixedPanel.Panel1 };
         readonly SplitGroupPanel panel1 = new SplitGroupPanel { Dock = DockStyle.Fill };
         readonly SplitGroupPanel panel2 = new SplitGroupPanel { Dock = DockStyle.Fill };
         SplitPanelVisibility panelVisibility;
+        // the position set or dragged: one set while the panels are narrower (e.g. a designer's, before the control is docked) takes effect once they are wide enough
+        int position;
+        bool applying;
         public SplitContainerControl()
         {
+            position = split.SplitterDistance;
             split.Panel1.Controls.Add(panel1); split.Panel2.Controls.Add(panel2);
-            split.SplitterMoved += (s, e) => SplitterPositionChanged?.Invoke(this, EventArgs.Empty);
+            split.SplitterMoved += (s, e) => { if (applying) return; position = split.SplitterDistance; SplitterPositionChanged?.Invoke(this, EventArgs.Empty); };
+            split.SizeChanged += (s, e) => ApplyPosition();
             Controls.Add(split);
             Size = new Size(200, 100);
         }
         public SplitGroupPanel Panel1 { get { return panel1; } }
         public SplitGroupPanel Panel2 { get { return panel2; } }
         public bool Horizontal { get { return split.Orientation == Orientation.Vertical; } set { split.Orientation = value ? Orientation.Vertical : Orientation.Horizontal; } }
-        public int SplitterPosition { get { return split.SplitterDistance; } set { try { split.SplitterDistance = Math.Max(0, value); } catch (InvalidOperationException) { } catch (ArgumentException) { } } }
-        public SplitFixedPanel FixedPanel { get; set; } = SplitFixedPanel.Panel1;
+        public int SplitterPosition { get { return position; } set { position = Math.Max(0, value); ApplyPosition(); } }
+        void ApplyPosition()
+        {
+            if (split.SplitterDistance == position) return;
+            applying = true;
+            try { split.SplitterDistance = position; } catch (InvalidOperationException) { } catch (ArgumentException) { } finally { applying = false; }
+        }
+        public SplitFixedPanel FixedPanel { get { return (SplitFixedPanel)split.FixedPanel; } set { split.FixedPanel = (System.Windows.Forms.FixedPanel)value; } }
         public SplitPanelVisibility PanelVisibility
         {
             get { return panelVisibility; }
