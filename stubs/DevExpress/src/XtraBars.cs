@@ -103,7 +103,8 @@ namespace DevExpress.XtraBars
         public SuperToolTip SuperTip { get; set; }
         public object Tag { get; set; }
         public bool Enabled { get { return enabled; } set { enabled = value; Update(); } }
-        public BarItemVisibility Visibility { get { return visibility; } set { visibility = value; Update(); } }
+        // a bar with no visible link does not show (an item shown or hidden later shows or hides its bar)
+        public BarItemVisibility Visibility { get { return visibility; } set { visibility = value; Update(); foreach (var t in Shown) if (t.Owner?.Tag is Bar bar) t.Owner.Visible = bar.VisibleLinks.Count > 0; } }
         public BarItemImageOptions ImageOptions { get; } = new BarItemImageOptions();
         public Image Glyph { get { return ImageOptions.Image; } set { ImageOptions.Image = value; Update(); } }
         public Image LargeGlyph { get { return ImageOptions.LargeImage; } set { ImageOptions.LargeImage = value; } }
@@ -354,6 +355,13 @@ namespace DevExpress.XtraBars
             // the bar's editor raises its repository item's KeyDown (e.g. Enter in Issue Items' entry box adds the bin)
             if (Edit != null) editor.KeyDown += (s, e) => Edit.RaiseKeyDown(s, e);
             var host = new ToolStripControlHost(editor) { AutoSize = false, Width = EditWidth, Height = EditHeight > 0 ? EditHeight : editor.Height };
+            if (inMenu && Caption.Length > 0)
+            {
+                // in a menu the item's caption shows before its editor
+                var label = new Label { Text = Caption, AutoSize = true, Dock = DockStyle.Left, TextAlign = ContentAlignment.MiddleLeft };
+                label.SizeChanged += (s, e) => host.Width = EditWidth + label.Width;
+                editor.Controls.Add(label);
+            }
             if (EditHeight > 0)
             {
                 // Mono's ToolStrip keeps the height of its text row whatever its items' heights: while the item shows, its bar is made tall enough for it
@@ -858,6 +866,7 @@ namespace DevExpress.XtraBars
                 strip.GripStyle = ToolStripGripStyle.Hidden;
                 strip.Dock = dock != null && dock.IsVertical ? DockStyle.Left : (bar.DockStyle == BarDockStyle.Bottom ? DockStyle.Bottom : DockStyle.Top);
                 FillItems(strip.Items, bar.AllLinks(), bar.IsMainMenu);
+                strip.Visible = bar.VisibleLinks.Count > 0;
                 bar.Strip = strip;
                 bar.DockControl = dock;
                 Control host = dock ?? form;
