@@ -104,16 +104,18 @@ namespace ValviVik.ATR.Controls
         }
 
         /// <summary>
-        /// Every item of the group and, when recursive, of its nested groups, groups included.
+        /// Every item of the group and of its nested groups; the groups themselves only when
+        /// includeGroups.
         /// </summary>
-        public static IEnumerable<BaseLayoutItem> FlattenLayoutGroup(LayoutControlGroup group, bool recursive)
+        public static IEnumerable<BaseLayoutItem> FlattenLayoutGroup(LayoutControlGroup group, bool includeGroups)
         {
             foreach (BaseLayoutItem item in group.Items)
             {
-                yield return item;
                 var sub = item as LayoutControlGroup;
-                if (recursive && sub != null)
-                    foreach (var inner in FlattenLayoutGroup(sub, true))
+                if (sub == null || includeGroups)
+                    yield return item;
+                if (sub != null)
+                    foreach (var inner in FlattenLayoutGroup(sub, includeGroups))
                         yield return inner;
             }
         }

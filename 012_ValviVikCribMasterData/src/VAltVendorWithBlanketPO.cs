@@ -394,6 +394,12 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        /// <summary>The supplier's number, with its blanket PO's number in brackets when it has one (the bin's override supplier lookup shows it).</summary>
+        public string VendorNumberWithBlanketPO
+        {
+            get { return string.IsNullOrEmpty(BlanketNumber) ? VendorNumber : VendorNumber + " [" + BlanketNumber + "]"; }
+        }
+
         [System.ComponentModel.ReadOnly( true )]
         public System.Nullable<System.DateTime> ExpirationDate
         {

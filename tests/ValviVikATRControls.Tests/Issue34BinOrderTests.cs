@@ -50,6 +50,10 @@ namespace ValviVikATRControls.Tests
                     next.Invoke(steps, null);
                     next.Invoke(steps, null);
                     Application.DoEvents();
+                    // the order page keeps only the fields it names
+                    var shown = UiUtilities.FlattenLayoutGroup(((DevExpress.XtraLayout.LayoutControl)wizard.Controls.Find("layoutControl1", true).Single(c => c.Parent.Parent is BinOrderControl)).Root, false).Where(i => i.Visible).Select(i => i.CustomizationFormText);
+                    Assert.Contains("Critical Point:", shown);
+                    Assert.DoesNotContain("Bin Capacity:", shown);
                     ((STATION)binding.Current).CriticalPoint = 5;
                     next.Invoke(steps, null);
                     Application.DoEvents();

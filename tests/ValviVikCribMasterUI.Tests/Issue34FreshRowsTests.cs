@@ -95,6 +95,7 @@ namespace ValviVikCribMasterUI.Tests
             TestDatabase.Execute("INSERT INTO INVENTRY (ItemNumber, Description1) VALUES ('I343', 'Reamer')");
             TestDatabase.Execute("INSERT INTO AltVendor (RecNumber, ItemNumber, VendorNumber) VALUES (343, 'I343', 'V343')");
             TestDatabase.Execute("INSERT INTO STATION (CribBin, Crib, Bin, Item, BinQuantity, OvrAltVendorNo) VALUES ('34-B1', 34, 'B1', 'I343', 4, 343)");
+            TestDatabase.Execute("INSERT OR REPLACE INTO Crib (Crib, Name) VALUES (34, 'Crib 34')");
             Assert.True(WxSystem.LoadDataSource());
             WxPrincipal.Login(WxIdentity.GetATRIdentity(WxIdentity.SuperUserId, "Superuser"));
             Dispatcher.Enabled = true;
@@ -121,6 +122,7 @@ namespace ValviVikCribMasterUI.Tests
                     var editors = J054IssueReturnTests.Descendants(order).OfType<TextEdit>().ToDictionary(e => e.Name);
                     Assert.Equal("Acme Tools", editors["primaryVendorOverrideNameTextEdit"].EditValue);
                     Assert.Equal("V343", editors["primaryVendorNumberTextEdit"].EditValue);
+                    Assert.Equal("V343", editors["ovrAltVendorNoLookUpEdit"].Text);
                 }
             }
             finally
