@@ -75,10 +75,16 @@ namespace ValviVik.CribMaster.UI.Util
 				BusinessBase obj = _current;
 				if (obj == null) return true;
 				BindingSource.EndEdit();
+				// A root list saves its item when the edit is applied and puts the saved copy in its
+				// place: the screens take that copy at once, so none saves the old one again.
+				object listSaved = null;
+				EventHandler<SavedEventArgs> onSaved = (s, e) => ReplaceInScreens(obj, listSaved = e.NewObject);
+				obj.Saved += onSaved;
 				while (obj.EditLevel > 0)
 					obj.ApplyEdit();
+				obj.Saved -= onSaved;
 				bool saved = true;
-				if (!obj.IsChild && (obj.IsDirty || obj.IsDeleted))
+				if (listSaved == null && !obj.IsChild && (obj.IsDirty || obj.IsDeleted))
 				{
 					saved = EditManager.Save(obj, true) == null;
 				}
@@ -329,12 +335,16 @@ namespace ValviVik.CribMaster.UI.Util
 				return ex.Message;
 			}
 			if (!ReferenceEquals(saved, obj))
-			{
-				foreach (BindingSourceTracker tracker in _trackers.Values.ToList())
-					if (tracker.Contains(obj))
-						tracker.Replace(obj, saved);
-			}
+				ReplaceInScreens(obj, saved);
 			return null;
+		}
+
+		/// <summary>The saved copy replaces obj in the screens that show it.</summary>
+		private static void ReplaceInScreens(object obj, object saved)
+		{
+			foreach (BindingSourceTracker tracker in _trackers.Values.ToList())
+				if (tracker.Contains(obj))
+					tracker.Replace(obj, saved);
 		}
 
 		#endregion
