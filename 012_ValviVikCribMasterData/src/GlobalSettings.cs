@@ -16,9 +16,19 @@ namespace ValviVik.CribMaster.Data
         private string _keyName;
         private int? _int;
         private string _text;
+        // Stamped by PersistBase.SaveAuditData: SchemaChangeMgr.CheckGlobalSettingsAuditable audits GlobalSettings.
+        private DateTime? _globalsettingsAdddate;
+        private string _globalsettingsAdduid;
+        private DateTime? _globalsettingsUpdatedate;
+        private string _globalsettingsUpdateuid;
         #endregion
 
         #region Public Properties
+        public DateTime? GlobalSettingsAdddate { get { return _globalsettingsAdddate; } }
+        public string GlobalSettingsAdduid { get { return _globalsettingsAdduid; } }
+        public DateTime? GlobalSettingsUpdatedate { get { return _globalsettingsUpdatedate; } }
+        public string GlobalSettingsUpdateuid { get { return _globalsettingsUpdateuid; } }
+
         [DataObjectField(true, false)]
         public string KeyName
         {
@@ -199,6 +209,10 @@ namespace ValviVik.CribMaster.Data
                     case "_keyName": return _keyName;
                     case "_int": return _int;
                     case "_text": return _text;
+                    case "_globalsettingsAdddate": return _globalsettingsAdddate;
+                    case "_globalsettingsAdduid": return _globalsettingsAdduid;
+                    case "_globalsettingsUpdatedate": return _globalsettingsUpdatedate;
+                    case "_globalsettingsUpdateuid": return _globalsettingsUpdateuid;
                     default: throw new Exception(string.Format("Mapping: IObjectHelper Get is missing member case {0}", memberName));
                 }
             }
@@ -210,6 +224,10 @@ namespace ValviVik.CribMaster.Data
                     case "_keyName": _keyName = (string)value; break;
                     case "_int": _int = (int?)value; break;
                     case "_text": _text = (string)value; break;
+                    case "_globalsettingsAdddate": _globalsettingsAdddate = (DateTime?)value; break;
+                    case "_globalsettingsAdduid": _globalsettingsAdduid = (string)value; break;
+                    case "_globalsettingsUpdatedate": _globalsettingsUpdatedate = (DateTime?)value; break;
+                    case "_globalsettingsUpdateuid": _globalsettingsUpdateuid = (string)value; break;
                     default: throw new Exception(string.Format("Mapping: IObjectHelper Set is missing member case {0}", memberName));
                 }
             }

@@ -1,6 +1,7 @@
 using System.Linq;
 using System.Security.Principal;
 using ValviVik.CribMaster.Data;
+using ValviVik.CribMaster.Data.Util;
 using Xunit;
 
 namespace ValviVikCribMasterData.Tests
@@ -43,6 +44,30 @@ namespace ValviVikCribMasterData.Tests
 			{
 				Csla.ApplicationContext.User = saved;
 				TestDatabase.Scalar("DELETE FROM TableAudit WHERE TableName = 'INVENTRY'");
+				TableAudit.LoadAuditRules("Base");
+			}
+		}
+
+		/// <summary>
+		/// The upgrade audits GlobalSettings (SchemaChangeMgr.CheckGlobalSettingsAuditable): a setting
+		/// is still written, stamped with its writer.
+		/// </summary>
+		[Fact]
+		public void ASettingOfTheAuditedGlobalSettingsIsWrittenAndStamped()
+		{
+			TestDatabase.Scalar("INSERT OR REPLACE INTO TableAudit (TableName, TableAuditType, TableAuditSchemaID) VALUES ('GLOBALSETTINGS', 1, 0)");
+			TableAudit.LoadAuditRules("Base");
+			IPrincipal saved = Csla.ApplicationContext.User;
+			Csla.ApplicationContext.User = new GenericPrincipal(new GenericIdentity("ADMIN"), new string[0]);
+			try
+			{
+				GlobalSettingsCache.Write("Options", "AuditTest", "on");
+				Assert.Equal("ADMIN", TestDatabase.Scalar("SELECT GlobalSettings_AddUID FROM GlobalSettings WHERE KeyName = 'Options_AuditTest'"));
+			}
+			finally
+			{
+				Csla.ApplicationContext.User = saved;
+				TestDatabase.Scalar("DELETE FROM TableAudit WHERE TableName = 'GLOBALSETTINGS'");
 				TableAudit.LoadAuditRules("Base");
 			}
 		}

@@ -785,7 +785,11 @@ CREATE TABLE IF NOT EXISTS "GaugeMeasurement" (
 CREATE TABLE IF NOT EXISTS "GlobalSettings" (
   "KeyName" TEXT NOT NULL PRIMARY KEY,
   "Int" INTEGER,
-  "String" TEXT
+  "String" TEXT,
+  "GlobalSettings_AddDate" DATETIME,
+  "GlobalSettings_AddUID" TEXT,
+  "GlobalSettings_UpdateDate" DATETIME,
+  "GlobalSettings_UpdateUID" TEXT
 );
 
 CREATE TABLE IF NOT EXISTS "INVENTRY" (
