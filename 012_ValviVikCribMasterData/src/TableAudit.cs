@@ -22,6 +22,7 @@ namespace ValviVik.CribMaster.Data
 
         #region Public Properties
         [DataObjectField(true, false)]
+        [ValviVik.CribMaster.Util.DisplayColumn("Table Name", 0)]
         public string TableName
         {
             get { return _tableName; }
@@ -36,6 +37,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [ValviVik.CribMaster.Util.DisplayColumn("Audit Type", 1)]
         public byte? TableAuditType
         {
             get { return _tableAuditType; }
@@ -171,4 +173,15 @@ namespace ValviVik.CribMaster.Data
             return System.Collections.Generic.Comparer<string>.Default.Compare(_tableName, other._tableName);
         }
     }
+}
+
+namespace ValviVik.CribMaster.Data.NameValueLists
+{
+    /// <summary>
+    /// The audit types a TableAudit row takes (DataAuditType: TableLevel stamps who and when,
+    /// FieldLevel keeps each field's history), the lookup of its TableAuditType column.
+    /// </summary>
+    [Serializable]
+    public class TableAuditTypeList : Csla.WORMapper.EnumNameValueListBase<DataAuditType, int, TableAuditTypeList>
+    {}
 }
