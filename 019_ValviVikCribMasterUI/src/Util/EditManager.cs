@@ -322,8 +322,16 @@ namespace ValviVik.CribMaster.UI.Util
 			if (!save || obj.IsChild || !(obj.IsDirty || obj.IsDeleted))
 				return null;
 
+			// As in ApplyEdit: a root list saves its item when the edit is applied; the screens take its
+			// saved copy and the old one is not saved again.
+			object listSaved = null;
+			EventHandler<SavedEventArgs> onSaved = (s, e) => ReplaceInScreens(obj, listSaved = e.NewObject);
+			obj.Saved += onSaved;
 			while (obj.EditLevel > 0)
 				obj.ApplyEdit();
+			obj.Saved -= onSaved;
+			if (listSaved != null)
+				return null;
 			object saved;
 			try
 			{

@@ -275,6 +275,15 @@ namespace DevExpress.XtraGrid
             }
             finally { syncing = false; }
         }
+        /// <summary>Mono's DataGridView moves its current cell to the first row when its binding context changes: the view keeps its focused row.</summary>
+        protected override void OnBindingContextChanged(EventArgs e)
+        {
+            bool was = syncing;
+            syncing = true;
+            try { base.OnBindingContextChanged(e); }
+            finally { syncing = was; }
+            if (mainView is ColumnView v) ShowFocusedRow(v.FocusedRowHandle);
+        }
         void Display_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
         {
             var v = mainView as ColumnView;
