@@ -115,13 +115,17 @@ namespace DevExpress.XtraEditors
         }
         /// <summary>
         /// An empty editor (DBNull, as a binding shows a null value) is written back as null to a
-        /// member that takes null (a Nullable or reference type), as .NET's binding parses it;
-        /// Mono's would write the DBNull itself and fail on a bool? member.
+        /// member that takes null (a Nullable or reference type), and a value of another type (a
+        /// spin edit's decimal) as the Nullable's underlying type (an int? member), as .NET's
+        /// binding parses them; Mono's would write the DBNull itself and fail on a bool? member,
+        /// and fail to cast the decimal to int?.
         /// </summary>
         static void ParseNullValue(object sender, ConvertEventArgs e)
         {
             if (e.Value is DBNull && e.DesiredType != null && (!e.DesiredType.IsValueType || Nullable.GetUnderlyingType(e.DesiredType) != null))
                 e.Value = null;
+            else if (e.Value is IConvertible && !(e.Value is string) && e.DesiredType != null && Nullable.GetUnderlyingType(e.DesiredType) != null && !e.DesiredType.IsInstanceOfType(e.Value))
+                e.Value = Convert.ChangeType(e.Value, Nullable.GetUnderlyingType(e.DesiredType), CultureInfo.CurrentCulture);
         }
         /// <summary>Takes the repository item registered under EditorTypeName, else the editor's own kind.</summary>
         protected virtual RepositoryItem CreateRepositoryItem()
