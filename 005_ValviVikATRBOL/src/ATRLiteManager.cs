@@ -802,6 +802,8 @@ namespace ValviVik.ATR.BOL
             // Data-layer code resolves the acting user through this manager. This ties EMPLOYEE
             // lookups to CurrentEmployee for the life of the singleton.
             EMPLOYEE.CurrentUserIDProvider = idProvider;
+            // Serial IDs are read and their status set (with its history) as in the suite's client.
+            CribMaster.BOL.Managers.SerialItemManager.ItemSerialRules.Initialize();
             ValviVik.ATR.Data.Logger.LogMessage += new EventHandler<ValviVik.ATR.Data.Logger.LogEvent>(Logger_LogMessage);
             MachineManagement.Utilities.Skip = ATRLiteOptions.Skip;
             AtrLiteTrans.ReasonCodeRequired = ReasonCodeRequired;

@@ -92,6 +92,7 @@ namespace ValviVikCribMasterBOL.Tests
             Assert.Equal(9, Scalar("SELECT BinQuantity FROM STATION WHERE CribBin = '86-A1'"));
             Assert.Equal(5, Scalar("SELECT Quantity FROM TRANS WHERE CribBin = '86-A1' AND TypeDescription = 'ADJUST' AND Employee = 'E86'"));
 
+            ItemSerialRules.Initialize(); // as the client does at start: the status is recorded through the serial
             StatusSetter setter = StatusSetter.Create("S86", GaugeStatuses.Lost);
             setter.StatusReasonCode = "LOST";
             setter.Save();

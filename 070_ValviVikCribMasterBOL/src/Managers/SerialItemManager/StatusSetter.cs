@@ -9,7 +9,7 @@ namespace ValviVik.CribMaster.BOL.Managers.SerialItemManager
 {
     /// <summary>
     /// Gives a serial ID a new status (with a reason code); saving writes the status, reason and
-    /// status date to ItemSerial. The serial ID must exist.
+    /// status date to ItemSerial and records the change in SerialStatusHistory. The serial ID must exist.
     /// </summary>
     [Serializable]
     public class StatusSetter : TransactionableObject<StatusSetter>, IItemSerialStatusSetter
@@ -98,10 +98,10 @@ namespace ValviVik.CribMaster.BOL.Managers.SerialItemManager
         [field: Csla.NotUndoable]
         public ItemSerial ItemSerialObject { get; set; }
 
-        /// <summary>The setter a serial's page binds: the serial's own status, nothing changed yet.</summary>
+        /// <summary>The setter a serial's page binds: the serial's own status and bin, nothing changed yet.</summary>
         public static StatusSetter CreateFor(ItemSerial serial)
         {
-            StatusSetter result = Create(serial.SerialID, (GaugeStatuses)serial.Status.GetValueOrDefault());
+            StatusSetter result = Create(serial.SerialID, (GaugeStatuses)serial.Status.GetValueOrDefault(), serial.CribBin);
             result.ItemSerialObject = serial;
             result.MarkClean();
             return result;
@@ -176,12 +176,14 @@ namespace ValviVik.CribMaster.BOL.Managers.SerialItemManager
 
         public override void Update(TransactionContext transaction)
         {
+            DateTime statusDate = DateTimeHelper.CurrentTime;
             transaction.ExecuteCommand("UPDATE ItemSerial SET Status = {0}, StatusReasonCode = {1}, StatusDate = {2} WHERE SerialID = {3}",
-                (int)_status, _statusReasonCode, DateTimeHelper.CurrentTime, _serialID);
+                (int)_status, _statusReasonCode, statusDate, _serialID);
             if (!string.IsNullOrEmpty(_cribBin))
                 transaction.ExecuteCommand("UPDATE ItemSerial SET CribBin = {0} WHERE SerialID = {1}", _cribBin, _serialID);
             if (!string.IsNullOrEmpty(ParentSerialID))
                 transaction.ExecuteCommand("UPDATE ItemSerial SET ParentID = {0} WHERE SerialID = {1}", ParentSerialID, _serialID);
+            WORMapperBusinessBase<ItemSerial>.Get(_serialID).RecordStatusHistory(transaction, EMPLOYEE.GetCurrentUserId(), statusDate);
         }
     }
 }
