@@ -165,6 +165,8 @@ namespace ValviVik.CribMaster.App
             CMLicenseManager.InitSiteProfileCountProxy();
 
             ValviVik.CribMaster.Data.Security.SecurityMgrProxy.SecurityMgr = WxUser.SecurityManager.Global;
+            // The data layer's current user (a new report schedule's employee, ...) is the signed-on employee.
+            EMPLOYEE.CurrentUserIDProvider = () => WxSystem.UserManager.CurrentUser == null ? string.Empty : WxSystem.UserManager.CurrentUser.ID;
             ValviVik.CribMaster.Data.STATION.SetQuantityChangeFactory(BinQuantityChanger.Create);
 
             #endregion //Initialize Settings
