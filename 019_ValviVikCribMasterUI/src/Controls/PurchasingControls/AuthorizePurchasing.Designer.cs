@@ -391,7 +391,7 @@ namespace ValviVik.CribMaster.UI.Controls.PurchasingControls
 			this.examineBarButton.Id = 7;
 			this.examineBarButton.Name = "examineBarButton";
 			this.examineBarButton.PaintStyle = DevExpress.XtraBars.BarItemPaintStyle.CaptionGlyph;
-			this.examineBarButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.examineBarButton_ItemClick);
+			this.examineBarButton.ItemClick += (sender, e) => this.examineBarButton_ItemClick(sender, (System.EventArgs)e); // the handler that offers Set Supplier
 			// 
 			// refreshBarButton
 			// 
