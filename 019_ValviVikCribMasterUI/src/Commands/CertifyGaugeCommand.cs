@@ -15,6 +15,7 @@ namespace ValviVik.CribMaster.UI.Commands
         public CertifyGaugeCommand()
             : base("CertifyGaugeCommand", OnInvoke)
         {
+            Description = "Certify/Calibrate Gauge";
             Permissions = "Transaction:Certify Gauges";
         }
 

@@ -12,6 +12,7 @@ namespace ValviVik.CribMaster.UI.Commands
         public ChangeUserCommand()
             : base("ChangeUser", OnInvoke)
         {
+            Description = "Change Users";
         }
 
         private static void OnInvoke(object sender, InvokeEventArgs e)

@@ -18,6 +18,7 @@ namespace ValviVik.CribMaster.UI.Commands
         public ExamineItemCommand()
             : base("ExamineItem", OnInvoke)
         {
+            Description = "Examine Item";
         }
 
         private static void OnInvoke(object sender, InvokeEventArgs e)

@@ -11,6 +11,7 @@ namespace ValviVik.CribMaster.UI.Commands
         public GaugeCertificationCommand()
             : base("GaugeCertification", OnInvoke)
         {
+            Description = "Gauge Certification";
             Permissions = "Transaction:Certify Gauges";
         }
 

@@ -13,6 +13,7 @@ namespace ValviVik.CribMaster.UI.Commands
         public ImportBatchFileCommand()
             : base("ImportBatchFile", OnInvoke)
         {
+            Description = "Import Batch Transactions";
             Permissions = "Transaction:Batch Transactions";
         }
 

@@ -15,6 +15,7 @@ namespace ValviVik.CribMaster.UI.Commands
         public ImportCommand()
             : base("ImportCommand", OnInvoke)
         {
+            Description = "Import";
         }
 
         private static string AskFileName(string title, string filter)

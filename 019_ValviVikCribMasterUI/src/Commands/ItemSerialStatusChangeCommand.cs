@@ -18,6 +18,7 @@ namespace ValviVik.CribMaster.UI.Commands
         public ItemSerialStatusChangeCommand()
             : base("ItemSerialStatusChangeCommand", OnInvoke)
         {
+            Description = "Set Serial ID Status";
         }
 
         private static void OnInvoke(object sender, InvokeEventArgs e)

@@ -1,7 +1,9 @@
+using System.ComponentModel;
 using System.Reflection;
 using Csla.WORMapper.Util;
 using ValviVik.CribMaster.Data.Security;
 using ValviVik.CribMaster.UI.Mdi;
+using ValviVik.CribMaster.Util;
 
 namespace ValviVik.CribMaster.UI.Commands
 {
@@ -15,6 +17,9 @@ namespace ValviVik.CribMaster.UI.Commands
 		public NewObjectCommand()
 			: base("NewObject:" + typeof(T).Name, OnInvoke, OnEnable)
 		{
+			// "New Item" for INVENTRY: the type's display name, as a new record's tab names it
+			var names = typeof(T).GetCustomAttributes(typeof(DisplayNameAttribute), false);
+			Description = "New " + (names.Length > 0 ? ((DisplayNameAttribute)names[0]).DisplayName : StringUtility.InsertSpacesBeforeCapitals(typeof(T).Name));
 		}
 
 		public static void OnEnable(object sender, EnableEventArgs e)

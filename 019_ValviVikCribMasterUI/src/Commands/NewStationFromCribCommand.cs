@@ -14,6 +14,7 @@ namespace ValviVik.CribMaster.UI.Commands
         public NewStationFromCribCommand()
             : base("NewStationFromCrib", OnInvoke, OnEnable)
         {
+            Description = "New Bin";
             Permissions = "Crib/Bin:Add Crib/Bin";
         }
 

@@ -11,6 +11,7 @@ namespace ValviVik.CribMaster.UI.Commands
         public NotImplementedCommand()
             : base("NotImplemented", OnInvoke)
         {
+            Description = "Not Implemented";
         }
 
         private static void OnInvoke(object sender, InvokeEventArgs e)

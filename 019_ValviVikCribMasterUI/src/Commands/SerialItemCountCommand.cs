@@ -19,6 +19,7 @@ namespace ValviVik.CribMaster.UI.Commands
         public SerialItemCountCommand()
             : base("SerialItemCountCommand", OnInvoke)
         {
+            Description = "Serial ID Count";
         }
 
         private static void OnInvoke(object sender, InvokeEventArgs e)

@@ -14,6 +14,7 @@ namespace ValviVik.CribMaster.UI.Commands
         public ShowCatalogPageCommand()
             : base("ShowCatalogPage", OnInvoke)
         {
+            Description = "Show Supplier Parts Catalog";
         }
 
         private static void OnInvoke(object sender, InvokeEventArgs e)

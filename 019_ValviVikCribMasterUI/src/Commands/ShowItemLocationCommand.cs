@@ -12,6 +12,7 @@ namespace ValviVik.CribMaster.UI.Commands
         public ShowItemLocationCommand()
             : base("ShowItemLocation", OnInvoke)
         {
+            Description = "Show Item Location";
         }
 
         private static void OnInvoke(object sender, InvokeEventArgs e)

@@ -11,6 +11,7 @@ namespace ValviVik.CribMaster.UI.Commands
         public SignOffCommand()
             : base("SignOffUser", OnInvoke)
         {
+            Description = "Sign Off";
         }
 
         private static void OnInvoke(object sender, InvokeEventArgs e)

@@ -17,6 +17,7 @@ namespace ValviVik.CribMaster.UI.Commands
         public SignOnNewCommand()
             : base("SignOnNewUser", OnInvoke)
         {
+            Description = "Sign On";
             // it is how someone comes to be signed on
             RequiresLoggedInUser = false;
         }

@@ -13,6 +13,7 @@ namespace ValviVik.CribMaster.UI.Commands
         public StartPageCommand()
             : base("StartPage", OnInvoke)
         {
+            Description = "Start Page";
         }
 
         private static void OnInvoke(object sender, InvokeEventArgs e)

@@ -18,6 +18,7 @@ namespace ValviVik.CribMaster.UI.Commands
         public SystemStatusEditCommand()
             : base("SystemStatusEditCommand", OnInvoke)
         {
+            Description = "Custom System Status Filter";
         }
 
         private static void OnInvoke(object sender, InvokeEventArgs e)

@@ -17,6 +17,7 @@ namespace ValviVik.CribMaster.UI.Commands
         public UnassignRFIDTagsCommand()
             : base("UnassignRFIDTagsCommand", OnInvoke)
         {
+            Description = "Unassign RFID Tags";
             Permissions = "Database Utilities:RFID Definitions";
         }
 

@@ -14,6 +14,7 @@ namespace ValviVik.CribMaster.UI.Commands
         public UnassignSingleRFIDTagCommand()
             : base("UnassignSingleRFIDTag", OnInvoke)
         {
+            Description = "Unassign Single RFID Tag";
             Permissions = "Database Utilities:RFID Definitions";
         }
 
