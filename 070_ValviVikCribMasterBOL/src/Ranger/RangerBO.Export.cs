@@ -9,7 +9,8 @@ namespace ValviVik.CribMaster.BOL.Ranger
     {
         /// <summary>
         /// Applies the run's selection to a report: its record selection formula (joined by the
-        /// report to the selection it holds), and its sequence as the report's first sort field.
+        /// report to the selection it holds), and its sequence and the More page's further sort
+        /// fields as the report's sort fields, each in its direction.
         /// </summary>
         public void SetUpReport(ICmCrystal cReport)
         {
@@ -18,9 +19,12 @@ namespace ValviVik.CribMaster.BOL.Ranger
             {
                 cReport.SetSelectionFormula(selection);
             }
-            if (!string.IsNullOrEmpty(Sequence1) && !NoSort)
+            string[] sorts = { Sequence1, Sequence2, Sequence3, Sequence4 };
+            bool[] ascending = { Ascending1, Ascending2, Ascending3, Ascending4 };
+            for (int i = 0, n = 0; i < sorts.Length && !NoSort; i++)
             {
-                cReport.SetNthSortField(0, Sequence1, RSort.Ascending, Sequence1);
+                if (!string.IsNullOrEmpty(sorts[i]))
+                    cReport.SetNthSortField(n++, sorts[i], ascending[i] ? RSort.Ascending : RSort.Descending, sorts[i]);
             }
         }
 

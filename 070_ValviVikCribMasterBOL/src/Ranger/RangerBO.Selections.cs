@@ -74,6 +74,21 @@ namespace ValviVik.CribMaster.BOL.Ranger
         /// <summary>Reports of this page are not sequenced by the user.</summary>
         public bool NoSort { get; set; }
 
+        /// <summary>The data names of the fields the reports are sorted by after the sequence (the More page).</summary>
+        public string Sequence2 { get; set; }
+        public string Sequence3 { get; set; }
+        public string Sequence4 { get; set; }
+
+        /// <summary>Whether the sequence and each further sort field sort ascending (else descending).</summary>
+        public bool Ascending1 { get; set; } = true;
+        public bool Ascending2 { get; set; } = true;
+        public bool Ascending3 { get; set; } = true;
+        public bool Ascending4 { get; set; } = true;
+
+        /// <summary>A record selection formula written on the More page, joined to the run's selection by AND, and its caption.</summary>
+        public string FreeFormCrystal { get; set; }
+        public string FreeFormLabel { get; set; }
+
         public void ClearSequence()
         {
             _sequence1 = null;
@@ -177,9 +192,9 @@ namespace ValviVik.CribMaster.BOL.Ranger
         /// <summary>
         /// The run's record selection as a report formula: the formula given (SomeSelectionFormula)
         /// and what the page chose, joined by AND: the sequence's From/To range, the additional
-        /// criteria (fields by their label among the section's selection fields), the date range
-        /// and the check lists. A range is written as its field's type asks: text quoted, numbers
-        /// bare, dates as Date(yyyy,M,d). Empty when nothing is given or chosen.
+        /// criteria (fields by their label among the section's selection fields), the date range,
+        /// the free-form formula and the check lists. A range is written as its field's type asks:
+        /// text quoted, numbers bare, dates as Date(yyyy,M,d). Empty when nothing is given or chosen.
         /// </summary>
         public string GetSelectionFormula()
         {
@@ -202,6 +217,8 @@ namespace ValviVik.CribMaster.BOL.Ranger
             }
             if (!string.IsNullOrEmpty(DateField))
                 AddRange(ref selection, DateField, DateLiteral(StartDate), DateLiteral(EndDate));
+            if (!string.IsNullOrEmpty(FreeFormCrystal))
+                selection = selection.Length == 0 ? FreeFormCrystal : string.Format("({0}) AND ({1})", selection, FreeFormCrystal);
 
             string label = string.Empty;
             foreach (ChecksSaver saver in SelectionList)

@@ -113,7 +113,8 @@ namespace DevExpress.XtraLayout
         public Size MinSize { get; set; }
         public Size MaxSize { get; set; }
         public DevExpress.XtraLayout.Utils.Padding Padding { get; set; } = new DevExpress.XtraLayout.Utils.Padding(5);
-        public DevExpress.XtraLayout.Utils.Padding Spacing { get; set; }
+        internal DevExpress.XtraLayout.Utils.Padding? spacing;
+        public DevExpress.XtraLayout.Utils.Padding Spacing { get { return spacing ?? default(DevExpress.XtraLayout.Utils.Padding); } set { spacing = value; } }
         public TextAlignModeItem TextAlignMode { get; set; }
         public AppearanceObject AppearanceItemCaption { get; } = new AppearanceObject();
         public AppearanceObject AppearanceItemCaptionDisabled { get; } = new AppearanceObject();
@@ -275,7 +276,9 @@ namespace DevExpress.XtraLayout
         {
             get
             {
-                if (Parent == null && OwnerTab == null) return new Point(10, 10);
+                // the root sits 10 px in (its padding and default spacing); one whose spacing the designer set sits
+                // that spacing and its 1 px border in (such a designer's root is its items' extent plus 2)
+                if (Parent == null && OwnerTab == null) return spacing.HasValue ? new Point(spacing.Value.Left + 1, spacing.Value.Top + 1) : new Point(10, 10);
                 return GroupBordersVisible && TextVisible && OwnerTab == null ? new Point(2, 20) : Point.Empty;
             }
         }

@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraLayout;
@@ -34,8 +35,8 @@ namespace ValviVik.CribMaster.UI.Controls.Ranger
             mainLayoutControlGroup.TextVisible = false;
             mainLayoutControlGroup.Items.AddRange(new BaseLayoutItem[]
                 {
-                    new LayoutControlItem { Control = rangerBaseControl1, TextVisible = false },
-                    new LayoutControlItem { Control = rangerReportListControl1, Text = "Available Reports", TextLocation = Locations.Top }
+                    new LayoutControlItem { Control = rangerBaseControl1, TextVisible = false, Location = new Point(0, 0), Size = new Size(770, 68) },
+                    new LayoutControlItem { Control = rangerReportListControl1, Text = "Available Reports", TextLocation = Locations.Top, Location = new Point(0, 68), Size = new Size(770, 396) }
                 });
             rangerBOBindingSource.DataSource = typeof(RangerBO);
             Controls.Add(mainLayoutControl);
