@@ -517,6 +517,8 @@ namespace ValviVik.ATR.BOL
             // The capture type and assignee must be set before the lot number is looked up,
             // because the rules being rechecked depend on them.
             GlobalManager.TagCapture.SetCaptureType(selected);
+            // The tags are captured while the approval is asked; until then none is required.
+            GlobalManager.TagCapture.Capturing = true;
             GlobalManager.TagAssignee = selected;
 
             // A lot number is asked for only when the inventory item, or the station's item,

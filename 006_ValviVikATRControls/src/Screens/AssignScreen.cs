@@ -22,6 +22,7 @@ namespace ValviVik.ATR.Controls.Screens
         public AssignScreen()
         {
             Name = "AssignScreen";
+            UIController.Global.UseTimeout = false;
             Controls.Add(_bins);
             ScreenLists.AddButton(this, "Assign Bin", () => Assign(SelectedBin));
             ScreenLists.AddButton(this, "Assign Item", () => Assign(SelectedBin == null ? null : SelectedBin.InventoryItem));

@@ -10,9 +10,10 @@ using ValviVik.CribMaster.Data.Util;
 namespace ValviVik.CribMaster.BOL.Util
 {
     /// <summary>
-    /// RFID tags captured (read or printed) for one item, bin or serial ID. It needs a tag; a tag
-    /// already assigned elsewhere is a warning (it is moved). Saving writes each tag's RFID row:
-    /// what it is assigned to, the lot, status Stock (Unassigned for new tags).
+    /// RFID tags captured (read or printed) for one item, bin or serial ID. It needs a tag (once
+    /// the capture has ended); a tag already assigned elsewhere is a warning (it is moved). Saving
+    /// writes each tag's RFID row: what it is assigned to, the lot, status Stock (Unassigned for
+    /// new tags).
     /// </summary>
     [Serializable]
     public class RFIDTagCaptureObject : TransactionableObject<RFIDTagCaptureObject>
@@ -22,6 +23,7 @@ namespace ValviVik.CribMaster.BOL.Util
         private string _cribBin;
         private string _serialID;
         private int? _lotNo;
+        private bool _capturing;
         private readonly List<RFIDTagAssignment> _tags = new List<RFIDTagAssignment>();
 
         private RFIDTagCaptureObject()
@@ -34,6 +36,13 @@ namespace ValviVik.CribMaster.BOL.Util
         {
             get { return _lotNo; }
             set { if (_lotNo != value) { _lotNo = value; PropertyHasChanged("LotNo"); } }
+        }
+
+        /// <summary>While the tags are being captured, the rule that asks for a tag waits.</summary>
+        public bool Capturing
+        {
+            get { return _capturing; }
+            set { _capturing = value; ValidationRules.CheckRules("Tags"); }
         }
 
         public IEnumerable<RFIDTagAssignment> Tags { get { return _tags; } }
@@ -88,7 +97,7 @@ namespace ValviVik.CribMaster.BOL.Util
 
         private static bool TagRequired(RFIDTagCaptureObject target, RuleArgs e)
         {
-            if (target._tags.Count == 0)
+            if (target._tags.Count == 0 && !target._capturing)
             {
                 e.Description = "No RFID tag was captured.";
                 return false;
