@@ -15,11 +15,12 @@ namespace ValviVikCribMasterApp.Tests
     public class Issue38DesktopCommandsTests
     {
         /// <summary>
-        /// A new user signs on to the client: the report page that Print Approved POs builds makes its new report
-        /// schedule (ReportSchedule1, a ReportSchedule.Create as a report page's Schedule makes), the signed-on employee's.
+        /// A new user signs on to the client and runs Print Approved POs: its page opens with the PO list, and the
+        /// report schedule it makes (ReportSchedule1, a ReportSchedule.Create as a report page's Schedule makes) is the
+        /// signed-on employee's.
         /// </summary>
         [Fact]
-        public void A_report_page_makes_its_schedule_for_the_signed_on_employee()
+        public void Print_Approved_POs_opens_its_page_with_a_schedule_for_the_signed_on_employee()
         {
             // the client runs in a domain of its own: what its window hooks on the user manager outlives the window
             AppDomain domain = AppDomain.CreateDomain("client", null, AppDomain.CurrentDomain.SetupInformation);
@@ -79,7 +80,15 @@ namespace ValviVikCribMasterApp.Tests
                     // a failure is told by its message: the schedule in a data portal exception would not cross back to the test's domain
                     employee = (string)main.Invoke(new Func<string>(() =>
                     {
-                        try { return new RangerButtonsControl().ReportSchedule1.EmployeeID; }
+                        try
+                        {
+                            ValviVik.CribMaster.UI.Commands.Dispatcher.CommandTable["PrintApprovedPOs"].Invoke(main, null);
+                            var page = main.MdiChildren.Single(f => f.Text == "Approved POs").Controls.OfType<RangerButtonsControl>().Single();
+                            Func<Control, bool> holdsPOs = null;
+                            holdsPOs = c => c is RptPOControl || c.Controls.Cast<Control>().Any(holdsPOs);
+                            Assert.True(holdsPOs(page));
+                            return page.ReportSchedule1.EmployeeID;
+                        }
                         catch (Exception ex) { return ex.GetBaseException().ToString(); }
                     }));
                 }

@@ -51,8 +51,8 @@ namespace ValviVik.CribMaster.BOL.Ranger
 
         public int SectionId { get; set; }
 
-        /// <summary>The name of the report page control the selection was made on.</summary>
-        public string RptControlName { get; set; }
+        /// <summary>The name of the report page control the selection was made on (empty until a page schedules it).</summary>
+        public string RptControlName { get; set; } = string.Empty;
 
         /// <summary>The data name of the field the reports are sequenced (and ranged) by.</summary>
         public string Sequence1

@@ -797,6 +797,8 @@ namespace ValviVik.CribMaster.UI.Controls.Ranger
 			}
 
 			var rs = ReportSchedule.Create();
+			// The schedule's page rebuilds its criteria from the control the selection was made on.
+			RangerBO1.RptControlName = GeneralPage.Controls[0].GetType().FullName;
 			// The schedule gets a clone of the BO, so later edits on this screen do not change the
 			// schedule being created.
 			rs.RangerBO = (IRangerBO)RangerBO1.Clone();
