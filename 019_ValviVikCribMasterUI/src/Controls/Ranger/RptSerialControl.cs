@@ -12,9 +12,6 @@ namespace ValviVik.CribMaster.UI.Controls.Ranger
         public RptSerialControl()
         {
             InitializeComponent();
-            // Mono's Binding cannot cast the spin editor's decimal to the int? Days (the editor was
-            // left invalid, and the page would not close): it is parsed as an int, as .NET's is.
-            daysSpinEdit.DataBindings[0].Parse += (s, e) => { if (e.Value is decimal) e.Value = decimal.ToInt32((decimal)e.Value); };
         }
 
         protected override void PrebindControls()
