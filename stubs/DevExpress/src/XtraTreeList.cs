@@ -1,6 +1,7 @@
 // Stand-in for the DevExpress WinForms controls (not served by any registry): DevExpress.XtraTreeList and its
 // sub-namespaces. A TreeList is a control that shows its nodes in a WinForms TreeView (a node's text is its
-// first visible column's value). Nodes come from AppendNode (unbound) or from the DataSource, linked by
+// first visible column's value; the other visible columns are drawn beside it, and F2, typing or a double-click
+// edits a cell). Nodes come from AppendNode (unbound) or from the DataSource, linked by
 // KeyFieldName / ParentFieldName; focus, checks and expansion follow the shown tree.
 using System;
 using System.Collections;
@@ -117,7 +118,9 @@ namespace DevExpress.XtraTreeList
         readonly TreeView view = new TreeView { Dock = DockStyle.Fill, HideSelection = false, BorderStyle = System.Windows.Forms.BorderStyle.None };
         object dataSource;
         int lockCount, nextId;
-        bool syncing;
+        bool syncing, onButton;
+        TreeListNode editNode;
+        TreeListColumn editColumn;
         TreeListNode focused;
         public TreeList()
         {
@@ -130,11 +133,20 @@ namespace DevExpress.XtraTreeList
             view.AfterExpand += (s, e) => { if (!syncing && e.Node.Tag is TreeListNode n) { n.SetExpandedCore(true); AfterExpand?.Invoke(this, new NodeEventArgs(n)); } };
             view.AfterCollapse += (s, e) => { if (!syncing && e.Node.Tag is TreeListNode n) { n.SetExpandedCore(false); AfterCollapse?.Invoke(this, new NodeEventArgs(n)); } };
             view.NodeMouseClick += (s, e) => { if (e.Button == MouseButtons.Right) ShowMenu(e.Node?.Tag as TreeListNode, e.Location); };
-            view.DoubleClick += (s, e) => OnDoubleClick(e);
-            view.Click += (s, e) => OnClick(e);
-            view.MouseClick += (s, e) => OnMouseClick(e);
-            view.KeyDown += (s, e) => OnKeyDown(e);
-            view.MouseDown += (s, e) => OnMouseDown(e);
+            view.DoubleClick += (s, e) => { OnDoubleClick(e); ShowEditor(); };
+            // a click on a node's +/- only expands or collapses it; a click elsewhere on a row focuses that row and the column under the mouse first
+            view.Click += (s, e) => { if (!onButton) OnClick(e); };
+            view.MouseClick += (s, e) => { if (!onButton) OnMouseClick(e); };
+            view.KeyDown += (s, e) => { OnKeyDown(e); if (e.KeyCode == Keys.F2 && !e.Handled) ShowEditorOfRow(null); };
+            view.KeyPress += (s, e) => { if (!char.IsControl(e.KeyChar)) { ShowEditorOfRow(e.KeyChar.ToString()); e.Handled = ActiveEditor != null; } };
+            view.DrawNode += (s, e) => DrawCells(e);
+            view.MouseDown += (s, e) =>
+            {
+                var h = view.HitTest(e.Location);
+                onButton = h.Location == TreeViewHitTestLocations.PlusMinus;
+                if (!onButton && view.GetNodeAt(0, e.Y)?.Tag is TreeListNode n) { FocusedColumn = ColumnAt(e.X); FocusedNode = n; }
+                OnMouseDown(e);
+            };
             view.MouseUp += (s, e) => OnMouseUp(e);
         }
         public TreeListColumnCollection Columns { get; private set; }
@@ -235,10 +247,67 @@ namespace DevExpress.XtraTreeList
         public void CollapseAll() { foreach (var n in AllNodes()) n.Expanded = false; }
         public void ExpandToLevel(int level) { foreach (var n in AllNodes()) n.Expanded = n.Level < level; }
         public void BestFitColumns() { }
-        public void PostEditor() { }
-        public void CloseEditor() { }
-        public void HideEditor() { }
-        public void ShowEditor() { }
+        /// <summary>Writes the open editor's value to its cell (raising CellValueChanged) when it changed.</summary>
+        public void PostEditor() { var ed = ActiveEditor; if (ed != null && !Equals(ed.EditValue, editNode.GetValue(editColumn))) editNode.SetValue(editColumn, ed.EditValue); }
+        public void CloseEditor() { PostEditor(); HideEditor(); }
+        public void HideEditor() { var ed = ActiveEditor; if (ed == null) return; ActiveEditor = null; Controls.Remove(ed); ed.Dispose(); view.Focus(); HiddenEditor?.Invoke(this, EventArgs.Empty); }
+        /// <summary>Opens the editor of the focused cell (the column's ColumnEdit, or the one CustomNodeCellEdit gives) over it: Enter or leaving it posts the value, Escape drops it.</summary>
+        public void ShowEditor()
+        {
+            var n = focused; var c = FocusedColumn;
+            if (ActiveEditor != null || n?.View == null || !CanEdit(c)) return;
+            var showing = new CancelEventArgs();
+            ShowingEditor?.Invoke(this, showing);
+            if (showing.Cancel) return;
+            var a = new GetCustomNodeCellEditEventArgs(c, n, c.ColumnEdit);
+            CustomNodeCellEdit?.Invoke(this, a);
+            var editor = a.RepositoryItem != null ? a.RepositoryItem.CreateEditor() : new DevExpress.XtraEditors.TextEdit();
+            editNode = n; editColumn = c;
+            editor.EditValue = n.GetValue(c);
+            editor.Bounds = CellBounds(n, c);
+            editor.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) CloseEditor(); else if (e.KeyCode == Keys.Escape) HideEditor(); };
+            editor.Leave += (s, e) => CloseEditor();
+            ActiveEditor = editor;
+            Controls.Add(editor);
+            editor.BringToFront();
+            editor.Focus();
+            ShownEditor?.Invoke(this, EventArgs.Empty);
+        }
+        bool CanEdit(TreeListColumn c) { return c != null && c.Visible && OptionsBehavior.Editable && !OptionsBehavior.ReadOnly && c.OptionsColumn.AllowEdit && !c.OptionsColumn.ReadOnly; }
+        /// <summary>F2 or typing: edits the focused cell, else the row's first editable cell; a typed character starts the text.</summary>
+        void ShowEditorOfRow(string typed)
+        {
+            if (!CanEdit(FocusedColumn)) FocusedColumn = VisibleColumns.FirstOrDefault(CanEdit) ?? FocusedColumn;
+            ShowEditor();
+            if (typed != null && ActiveEditor is DevExpress.XtraEditors.TextEdit t) { t.Text = typed; t.SelectionStart = typed.Length; }
+        }
+        /// <summary>The visible columns side by side (filling the width when AutoWidth): each column's left edge and width.</summary>
+        IEnumerable<KeyValuePair<TreeListColumn, Rectangle>> ColumnSpans()
+        {
+            var cols = VisibleColumns; int total = cols.Sum(c => c.Width), left = 0;
+            foreach (var c in cols)
+            {
+                int w = OptionsView.AutoWidth && total > 0 ? c.Width * view.ClientSize.Width / total : c.Width;
+                yield return new KeyValuePair<TreeListColumn, Rectangle>(c, new Rectangle(left, 0, w, 0));
+                left += w;
+            }
+        }
+        TreeListColumn ColumnAt(int x) { return ColumnSpans().Where(p => x >= p.Value.Left).Select(p => p.Key).LastOrDefault(); }
+        /// <summary>A cell's bounds in the tree: the node's row, the column's span (the first column from the node's indented text on).</summary>
+        Rectangle CellBounds(TreeListNode n, TreeListColumn c)
+        {
+            var row = n.View.Bounds; var span = ColumnSpans().FirstOrDefault(p => p.Key == c).Value;
+            return c == VisibleColumns.FirstOrDefault() ? new Rectangle(row.X, row.Y, Math.Max(span.Right - row.X, row.Width), row.Height) : new Rectangle(span.X, row.Y, span.Width, row.Height);
+        }
+        /// <summary>The node's text is its first column (drawn here: Mono leaves a selected node's text out of its default drawing); the other visible columns are drawn in their spans beside it.</summary>
+        void DrawCells(DrawTreeNodeEventArgs e)
+        {
+            bool selected = (e.State & TreeNodeStates.Selected) != 0;
+            if (selected) e.Graphics.FillRectangle(SystemBrushes.Highlight, e.Bounds);
+            TextRenderer.DrawText(e.Graphics, e.Node.Text, view.Font, e.Bounds, selected ? SystemColors.HighlightText : view.ForeColor, TextFormatFlags.VerticalCenter);
+            if (!(e.Node.Tag is TreeListNode n)) return;
+            foreach (var c in VisibleColumns.Skip(1)) TextRenderer.DrawText(e.Graphics, n.GetDisplayText(c), view.Font, CellBounds(n, c), view.ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+        }
         public void RefreshNode(TreeListNode node) { NodeChanged(); }
         public void MoveFirst() { FocusedNode = Nodes.FirstNode; }
         public void MoveNext() { var l = AllNodes().ToList(); var i = l.IndexOf(focused); if (i + 1 < l.Count) FocusedNode = l[i + 1]; }
@@ -340,6 +409,7 @@ namespace DevExpress.XtraTreeList
                 view.BeginUpdate();
                 view.Nodes.Clear();
                 view.CheckBoxes = OptionsView.ShowCheckBoxes;
+                view.DrawMode = VisibleColumns.Count > 1 ? TreeViewDrawMode.OwnerDrawText : TreeViewDrawMode.Normal;
                 Fill(view.Nodes, Nodes);
                 view.EndUpdate();
                 if (focused != null && focused.TreeList == this && focused.View != null) view.SelectedNode = focused.View;
@@ -371,7 +441,7 @@ namespace DevExpress.XtraTreeList
             if (e.Allow && e2.Allow && menu.Items.Count > 0) menu.ShowPopup(view, pt);
         }
         internal void RaiseCellValueChanged(TreeListNode node, TreeListColumn column, object value) { CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(column, node, value)); }
-        internal void UpdateNode(TreeListNode n) { if (n.View != null && lockCount == 0) { var first = VisibleColumns.FirstOrDefault(); if (first != null) n.View.Text = n.GetDisplayText(first); } }
+        internal void UpdateNode(TreeListNode n) { if (n.View != null && lockCount == 0) { var first = VisibleColumns.FirstOrDefault(); if (first != null) n.View.Text = n.GetDisplayText(first); view.Invalidate(); } }
         internal void UpdateCheck(TreeListNode n) { if (n.View != null && !syncing) { syncing = true; try { n.View.Checked = n.Checked; } finally { syncing = false; } } }
         internal void UpdateExpand(TreeListNode n) { if (n.View != null && !syncing) { syncing = true; try { if (n.Expanded) n.View.Expand(); else n.View.Collapse(); } finally { syncing = false; } } }
 
