@@ -242,8 +242,9 @@ namespace DevExpress.XtraBars
         {
             if ((ButtonStyle == BarButtonStyle.DropDown || ActAsDropDown) && DropDownControl is PopupMenu pm && !inMenu)
             {
-                var d = new ToolStripSplitButton();
-                d.ButtonClick += (s, e) => PerformClick(link);
+                // ActAsDropDown: a click anywhere on the button opens its drop-down (Mono's split button misses clicks below a strip's first row)
+                var d = ActAsDropDown ? (ToolStripDropDownItem)new ToolStripDropDownButton() : new ToolStripSplitButton();
+                if (d is ToolStripSplitButton split) split.ButtonClick += (s, e) => PerformClick(link);
                 d.DropDownOpening += (s, e) => { d.DropDownItems.Clear(); pm.Fill(d.DropDownItems); };
                 d.DropDownItems.Add(new ToolStripSeparator());
                 return d;
