@@ -15,7 +15,7 @@ namespace ValviVikCribMasterUI.Tests
         /// The scanner's keyboard hook is user32-only, so a scan is raised here as the barcode
         /// parser raises it: through the handlers that the open capture page registered.
         /// </summary>
-        private static void Scan(string code)
+        internal static void Scan(string code)
         {
             var handlers = (Delegate)typeof(BarCodeParsingManager).GetField("pBarCodeEvt", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
             handlers.DynamicInvoke(null, new BarCodeEventArgs(code, code));

@@ -11,19 +11,19 @@ namespace ValviVik.CribMaster.UI.Forms
     public class RFIDTagCaptureForm : XtraForm
     {
         private readonly RFIDTagCaptureControl rfidTagCaptureControl = new RFIDTagCaptureControl { Dock = DockStyle.Fill };
-        private readonly FlowLayoutPanel buttonPanel = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, AutoSize = true };
-        private readonly Button okButton = new Button { Text = "OK", DialogResult = DialogResult.OK };
-        private readonly Button cancelButton = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel };
 
+        /// <summary>
+        /// The form is as large as the control, whose own buttons assign the tags read (Return)
+        /// or cancel (Escape); the focus starts in the tag list, at the top of the control.
+        /// </summary>
         public RFIDTagCaptureForm()
         {
             Text = "Capture RFID Tags";
-            buttonPanel.Controls.Add(cancelButton);
-            buttonPanel.Controls.Add(okButton);
+            ClientSize = rfidTagCaptureControl.Size;
             Controls.Add(rfidTagCaptureControl);
-            Controls.Add(buttonPanel);
-            AcceptButton = okButton;
-            CancelButton = cancelButton;
+            AcceptButton = (IButtonControl)rfidTagCaptureControl.Controls.Find("assignTagsButton", true)[0];
+            CancelButton = (IButtonControl)rfidTagCaptureControl.Controls.Find("cancelButton", true)[0];
+            ActiveControl = rfidTagCaptureControl.Controls.Find("tagInfoEdit", true)[0];
         }
 
         public RFIDTagCaptureControl RFIDTagCaptureControl

@@ -529,8 +529,9 @@ namespace ValviVik.CribMaster.Util.Communication
                 return hCom;
             }
 
-            // "{0:#}" prints the number without padding, so 3 gives "COM3".
-            string Port = string.Format("COM{0:#}", SomePort);
+            // "{0:#}" prints the number without padding, so 3 gives "COM3"; where ports are device
+            // files (Linux) the same port is /dev/ttyS2.
+            string Port = System.IO.Path.DirectorySeparatorChar == '\\' ? string.Format("COM{0:#}", SomePort) : "/dev/ttyS" + (SomePort - 1);
 
             // Only names the system currently lists are opened, matched case-insensitively. An
             // absent port returns null without an exception.
