@@ -616,7 +616,7 @@ namespace DevExpress.Utils.Menu
         readonly DXMenuItemCollection items;
         public DXSubMenuItem() { items = new DXMenuItemCollection(this); }
         public DXSubMenuItem(string caption) : base(caption) { items = new DXMenuItemCollection(this); }
-        public DXSubMenuItem(string caption, EventHandler click) : base(caption, click) { items = new DXMenuItemCollection(this); }
+        public DXSubMenuItem(string caption, EventHandler beforePopup) : base(caption) { items = new DXMenuItemCollection(this); if (beforePopup != null) BeforePopup += beforePopup; }
         public DXMenuItemCollection Items { get { return items; } }
         public event EventHandler BeforePopup;
         public event EventHandler CloseUp;
@@ -624,6 +624,18 @@ namespace DevExpress.Utils.Menu
         {
             var i = (ToolStripMenuItem)base.ToToolStrip();
             foreach (var c in items) { if (c.BeginGroup) i.DropDownItems.Add(new ToolStripSeparator()); i.DropDownItems.Add(c.ToToolStrip()); }
+            if (BeforePopup == null) return i;
+            // Filled as it opens: a placeholder gives the item its arrow until then.
+            bool filled = false;
+            if (i.DropDownItems.Count == 0) i.DropDownItems.Add(new ToolStripMenuItem());
+            i.DropDownOpening += (s, e) =>
+            {
+                if (filled) return;
+                filled = true;
+                BeforePopup(this, EventArgs.Empty);
+                i.DropDownItems.Clear();
+                foreach (var c in items) { if (!c.Visible) continue; if (c.BeginGroup && i.DropDownItems.Count > 0) i.DropDownItems.Add(new ToolStripSeparator()); i.DropDownItems.Add(c.ToToolStrip()); }
+            };
             return i;
         }
         internal ContextMenuStrip ToContextMenu()
