@@ -347,7 +347,7 @@ namespace ValviVik.CribMaster.UI.Controls
                 // A raw list is wrapped in a new BindingSource so the grid and the parent form
                 // always see a BindingSource.
                 if (!(value is BindingSource))
-                    bs = new BindingSource(value, null);
+                    bs = new BindingSource(value, string.Empty);
                 else
                     bs = value as BindingSource;
 

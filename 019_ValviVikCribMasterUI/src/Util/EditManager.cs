@@ -114,6 +114,8 @@ namespace ValviVik.CribMaster.UI.Util
 					ReloadFromDatabase(obj);
 					Track(obj);
 				}
+				else if (Control is WxGrid && (obj == null || force || !obj.IsDirty))
+					((WxGrid)Control).MainGridView.ReloadDataSource(WxGridView.ResetType.refresh);
 				BindingSource.ResetBindings(false);
 			}
 

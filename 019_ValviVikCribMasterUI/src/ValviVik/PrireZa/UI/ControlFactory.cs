@@ -442,7 +442,7 @@ namespace ValviVik.CribMaster.UI
                     child.HookBindingSource(child.Grid.BindingSource);
                 }
             } else {
-                BindingSource bs = new BindingSource(dataSource, null);
+                BindingSource bs = new BindingSource(dataSource, string.Empty);
                 child.Grid.EntityType = entityType;
                 child.DataSource = bs;
             }
