@@ -184,6 +184,9 @@ namespace ValviVik.CribMaster.BOL.Managers.SerialItemManager
             if (!string.IsNullOrEmpty(ParentSerialID))
                 transaction.ExecuteCommand("UPDATE ItemSerial SET ParentID = {0} WHERE SerialID = {1}", ParentSerialID, _serialID);
             WORMapperBusinessBase<ItemSerial>.Get(_serialID).RecordStatusHistory(transaction, EMPLOYEE.GetCurrentUserId(), statusDate);
+            // the serial the setter was made for (a page's) lists the new row too
+            if (ItemSerialObject != null)
+                ItemSerialObject.ClearChildProperty("StatusHistory");
         }
     }
 }
