@@ -89,18 +89,11 @@ namespace ValviVik.CribMaster.Data
         /// The reason codes that may be given for this status (the StatusReasonCodeExt rows of
         /// the status).
         /// </summary>
-        public System.Collections.Generic.List<StatusReasonCode> StatusReasonCodes
+        public System.Collections.Generic.List<StatusReasonCodeExt> StatusReasonCodes
         {
             get
             {
-                var codes = new System.Collections.Generic.List<StatusReasonCode>();
-                foreach (StatusReasonCodeExt ext in StatusReasonCodeExt.GetList("SerialStatusNo = {0}", "StatusReasonCode", _status))
-                {
-                    StatusReasonCode code = ext.ReasonCode;
-                    if (code != null)
-                        codes.Add(code);
-                }
-                return codes;
+                return new System.Collections.Generic.List<StatusReasonCodeExt>(StatusReasonCodeExt.GetList("SerialStatusNo = {0}", "StatusReasonCode", _status));
             }
         }
 
