@@ -27,9 +27,11 @@ namespace ValviVik.CribMaster.UI.Forms
             StartPosition = FormStartPosition.CenterParent;
             string message = string.Format("Change the status of serial ID {0} to {1}{2}?", setter.SerialID, setter.Status,
                 string.IsNullOrEmpty(setter.CribBin) ? string.Empty : " (bin " + setter.CribBin + ")");
-            if (showErrors && !string.IsNullOrEmpty(setter.ErrorMessage))
+            // Why the change is not valid: its broken rules, else the error of a failed save.
+            string error = setter.IsValid ? setter.ErrorMessage : setter.BrokenRulesCollection.ToString();
+            if (showErrors && !string.IsNullOrEmpty(error))
             {
-                message = setter.ErrorMessage + "\r\n\r\n" + message;
+                message = error + "\r\n\r\n" + message;
             }
             messageLabel.Text = message;
             // Without leave to override, a change that is not valid can only be declined.
