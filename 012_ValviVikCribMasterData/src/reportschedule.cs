@@ -364,7 +364,7 @@ namespace ValviVik.CribMaster.Data
 			base.AddBusinessRules();
 			ValidationRules.AddRule(CommonRules.StringRequired, "ReportDescription");
 			ValidationRules.AddRule<ReportSchedule>(UniqueName, "ReportDescription");
-			ValidationRules.AddRule<ReportSchedule>(ReportChosen, "ReportsChoosen");
+			ValidationRules.AddRule<ReportSchedule>(ReportChosen, "NumberOfReportsChoosen");
 			ValidationRules.AddRule<ReportSchedule>(ValidActions, "ServerPrint");
 			ValidationRules.AddRule<ReportSchedule>(ValidActions, "EmailAddress");
 			ValidationRules.AddRule<ReportSchedule>(ValidEMail, "EmailAddress");
