@@ -25,7 +25,7 @@ namespace ValviVikCribMasterApp.Tests
                     using (var create = new SQLiteCommand(schema, connection))
                         create.ExecuteNonQuery();
                     // storeroom 1 with a stocked bin, the crib a station uses when none is set; an employee who signs on; the PO list's report section
-                    using (var bin = new SQLiteCommand("INSERT INTO Crib (Crib, Name) VALUES (1, 'Main'); INSERT INTO STATION (CribBin, Crib, Bin, Item, BinQuantity, Quantity) VALUES ('1-A1', 1, 'A1', 'DRILL-6', 5, 5); INSERT INTO EMPLOYEE (ID, Name, EmployeeAccessLevel, EmployeePassword) VALUES ('E52', 'Ann', 5, 'secret'); INSERT INTO ReportSection (ReportSectionId, ReportSectionName) VALUES (" + (int)ValviVik.CribMaster.Data.Ranger.RptDlg.PoPicker + ", 'PO Picker')", connection))
+                    using (var bin = new SQLiteCommand("INSERT INTO Crib (Crib, Name) VALUES (1, 'Main'); INSERT INTO STATION (CribBin, Crib, Bin, Item, BinQuantity, Quantity) VALUES ('1-A1', 1, 'A1', 'DRILL-6', 5, 5); INSERT INTO EMPLOYEE (ID, Name, EmployeeAccessLevel, EmployeePassword) VALUES ('E52', 'Ann', 5, 'secret'); INSERT OR REPLACE INTO ReportSection (ReportSectionId, ReportSectionName) VALUES (" + (int)ValviVik.CribMaster.Data.Ranger.RptDlg.PoPicker + ", 'PO Picker')", connection))
                         bin.ExecuteNonQuery();
                 }
                 AppDomain.CurrentDomain.DomainUnload += (s, e) => { try { File.Delete(path); } catch (IOException) { } };

@@ -2533,6 +2533,16 @@ INSERT OR IGNORE INTO "CribType" ("CribType", "Description") VALUES
   (10, 'CribMaster ProStock'), (11, 'CribMaster Weigh Station'), (12, 'CribMaster MultiLock');
 INSERT OR IGNORE INTO "ReportSection" ("ReportSectionId", "ReportSectionName") VALUES
   (71, 'Start Page'), (72, 'Request Detail'), (73, 'RFID'), (74, 'Dashboard');
+INSERT OR IGNORE INTO "ReportSection" ("ReportSectionId", "ReportSectionName") VALUES
+  (3, 'SerialGauge'), (4, 'CYCLE_COUNT'), (5, 'DL_BINLABEL'), (6, 'DL_PARTFINITEM_LABELS'), (7, 'DL_POPRINT'),
+  (8, 'FM_RFID_REPORTS'), (9, 'PoPicker'), (10, 'RFIDPrint'), (11, 'RptBinLabel'), (12, 'RptEmployeeCard_Ctrl'),
+  (13, 'SerialLabels'), (14, 'ServerXmlFile'), (15, 'RptAddlReports'), (16, 'RptAnalyzer'), (17, 'RptAsset'),
+  (18, 'RptBin'), (19, 'RptCheckout'), (20, 'RptCommonNumber'), (21, 'RptEmployee'), (22, 'RptEventLog'),
+  (23, 'RptExpiration'), (24, 'RptInventory'), (25, 'RptKit'), (26, 'RptLabor'), (27, 'RptLot'), (28, 'RptPODetail'),
+  (29, 'RptPendingOrder'), (30, 'RptReceipts'), (31, 'RptRedFlag'), (32, 'RptRequestDetail'),
+  (33, 'RptReservations'), (34, 'RptRework'), (35, 'RptSupplier'), (36, 'RptTask'), (37, 'RptTransaction'),
+  (38, 'RptTransfer'), (39, 'RptUser1'), (40, 'RptUser2'), (41, 'RptUser3'), (42, 'RptUser4'), (43, 'RptUser5'),
+  (44, 'RptUser6'), (45, 'RptWo'), (46, 'RptWoDef'), (47, 'RptWoSchedule'), (48, 'RptWoTrans');
 INSERT OR IGNORE INTO "ReportScheduleInterval" ("ReportScheduleIntervalNo", "IntervalDescription") VALUES
   (15, 'Hourly'), (16, 'Plus 5 Mins'), (17, 'Plus 10 Mins');
 INSERT OR IGNORE INTO "LicenseType" ("LicenseType", "Description") VALUES (6, 'Web Client');
