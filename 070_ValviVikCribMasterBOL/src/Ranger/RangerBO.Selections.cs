@@ -148,6 +148,9 @@ namespace ValviVik.CribMaster.BOL.Ranger
 
         public string RFIDEPCPrefix { get; set; }
 
+        /// <summary>The tag ID (hex digits) the run's RFID labels start from, after RFIDEPCPrefix.</summary>
+        public string RFIDEPCValue { get; set; }
+
         public string RFIDOneItemKey { get; set; }
 
         public short RFIDOneItemType { get; set; }

@@ -239,6 +239,12 @@ namespace ValviVik.CribMaster.BOL.Managers.IssueManager
             set { if (_woNo != value) { _woNo = value; PropertyHasChanged("WONo"); OnChanged(WorkOrderChanged); } }
         }
 
+        /// <summary>The user fields the issue shows: a work order's once one is chosen, else the ordinary ones.</summary>
+        public UserTableInfo.context UserTableContext
+        {
+            get { return _woNo.HasValue ? UserTableInfo.context.fWO : UserTableInfo.context.fAny; }
+        }
+
         /// <summary>The user fields are the issue's own User1..User6, with no prefix.</summary>
         [System.ComponentModel.Browsable(false)]
         public string UserValuePrefix
