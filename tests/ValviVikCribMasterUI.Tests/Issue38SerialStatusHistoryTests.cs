@@ -49,11 +49,8 @@ namespace ValviVikCribMasterUI.Tests
                     Dispatcher.CommandTable["PropertyPageByKey"].Invoke(null, new PropertyPageViewByKeyCommand.CommandArgs(typeof(ItemSerial), "TL381-1"));
                     Application.DoEvents();
 
-                    var menu = new DXPopupMenu { Tag = ItemSerial.Get("TL381-1") };
-                    WxContextMenuManager.AddMenuItems(typeof(ItemSerial), menu);
-                    var setStatus = (DXSubMenuItem)menu.Items.Cast<DXMenuItem>().Single(i => i.Caption == "Set Status");
-                    setStatus.GenerateClickEvent(); // opens the submenu
-                    DXMenuItem inRepair = setStatus.Items.Cast<DXMenuItem>().Single(i => i.Caption == "InRepair");
+                    var setStatus = Issue43DesktopClientTests.OpenSubMenu(main, new DXPopupMenu { Tag = ItemSerial.Get("TL381-1") }, "Set Status");
+                    DXMenuItem inRepair = (DXMenuItem)setStatus.Cast<ToolStripItem>().Single(i => i.Text == "InRepair").Tag;
 
                     J057InventoryMaintenanceTests.AnswerDialogs(() => inRepair.GenerateClickEvent(), form =>
                     {
