@@ -63,7 +63,8 @@ namespace ValviVik.CribMaster.Data
         OffSite = 10,
         Assembled = 11,
         AssemblyCheckout = 12,
-        Available = 13,
+        // A serial in its bin: the first commit issues Available and puts a serial into a bin CheckedIn.
+        Available = CheckedIn,
         Active = 14,
         Salvaged = 15,
         Missing = 16,

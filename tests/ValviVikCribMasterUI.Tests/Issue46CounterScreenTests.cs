@@ -1,0 +1,57 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ValviVik.CribMaster.BOL.WxUser;
+using ValviVik.CribMaster.UI.Controls;
+using Xunit;
+
+namespace ValviVikCribMasterUI.Tests
+{
+    /// <summary>
+    /// Issue 46: the counter screens as a user drives them.
+    /// </summary>
+    public class Issue46CounterScreenTests
+    {
+        private static long Long(string sql, params object[] values)
+        {
+            return Convert.ToInt64(TestDatabase.Scalar(sql, values));
+        }
+
+        private static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        /// <summary>A checked-in serial ID typed on Issue Items is issued to the employee.</summary>
+        [Fact]
+        public void ACheckedInSerialIsIssued()
+        {
+            TestDatabase.Execute("INSERT INTO Crib (Crib, Name) VALUES (461, 'C461')");
+            TestDatabase.Execute("INSERT INTO EMPLOYEE (ID, Name) VALUES ('E461', 'Ida')");
+            TestDatabase.Execute("INSERT INTO INVENTRY (ItemNumber, Description1, ItemType, Serialized) VALUES ('TL461', 'Torque wrench', 1, 1)");
+            TestDatabase.Execute("INSERT INTO STATION (CribBin, Crib, Item, BinQuantity) VALUES ('461-T5', 461, 'TL461', 1)");
+            TestDatabase.Execute("INSERT INTO ItemSerial (SerialID, ItemNumber, ItemType, CribBin, Status) VALUES ('TL461-1', 'TL461', 1, '461-T5', 1)");
+            ValviVik.CribMaster.BOL.Managers.SerialItemManager.ItemSerialRules.Initialize(); // as the client does at start
+            WxPrincipal.Login(WxIdentity.GetATRIdentity(WxIdentity.SuperUserId, "Superuser"));
+            ValviVik.CribMaster.BOL.ContextHelper.CurrentCrib = 461;
+            var dialogs = new System.Text.StringBuilder();
+            using (J054IssueReturnTests.Answer(DialogResult.OK, dialogs))
+            using (var control = new IssueItemControl())
+            {
+                control.CreateControl();
+                if (control.IssueManager == null)
+                    control.Reset();
+                control.IssueManager.EmployeeID = "E461";
+                typeof(IssueItemControl).GetMethod("ProcessItemEntry", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { "TL461-1", true });
+                // the issued serial's label is printed last: no label report nor printer here
+                var print = Record.Exception(() => Field<DevExpress.XtraBars.BarItem>(control, "barItemIssue").PerformClick());
+                Assert.Contains("TransLab.Rpt", print?.Message);
+            }
+            Assert.True(dialogs.Length == 0, dialogs.ToString());
+            Assert.Equal(1L, Long("SELECT Quantity FROM CHECKOUT WHERE Employee = 'E461' AND SerialID = 'TL461-1'"));
+            Assert.Equal(1L, Long("SELECT COUNT(*) FROM TRANS WHERE CribBin = '461-T5' AND TypeDescription = 'ISSUE' AND IssuedTo = 'E461'"));
+            Assert.Equal(2L, Long("SELECT Status FROM ItemSerial WHERE SerialID = 'TL461-1'"));
+        }
+    }
+}
