@@ -53,5 +53,35 @@ namespace ValviVikCribMasterUI.Tests
             Assert.Equal(1L, Long("SELECT COUNT(*) FROM TRANS WHERE CribBin = '461-T5' AND TypeDescription = 'ISSUE' AND IssuedTo = 'E461'"));
             Assert.Equal(2L, Long("SELECT Status FROM ItemSerial WHERE SerialID = 'TL461-1'"));
         }
+
+        /// <summary>On Receive a code typed in the UPC/bar code box and entered with its button adds one to its line.</summary>
+        [Fact]
+        public void AScannedCodeAddsOneToItsReceiveLine()
+        {
+            J055PurchasingTests.SignIn();
+            TestDatabase.Execute("INSERT OR REPLACE INTO Crib (Crib, Name, SiteID) VALUES (462, 'C462', 'S462')");
+            ValviVik.CribMaster.BOL.ContextHelper.CurrentCrib = 462;
+            TestDatabase.Execute("INSERT INTO INVENTRY (ItemNumber, Description1, UPCCode) VALUES ('I462', 'Drill', '0462')");
+            TestDatabase.Execute("INSERT INTO STATION (CribBin, Crib, Bin, Item, BinQuantity) VALUES ('462-A', 462, 'A', 'I462', 0)");
+            TestDatabase.Execute("INSERT INTO PO (Vendor, POStatusNo, Type) VALUES ('V462', 1, 0)");
+            TestDatabase.Execute("INSERT INTO PODETAIL (PONumber, Item, Quantity, CribBin, VendorNumber) VALUES ((SELECT MAX(PONumber) FROM PO), 'I462', 4, '462-A', 'V462')");
+            using (var main = new Form { IsMdiContainer = true })
+            using (var tabs = new DevExpress.XtraTabbedMdi.XtraTabbedMdiManager { MdiParent = main })
+            {
+                ValviVik.CribMaster.UI.Mdi.UIController.Attach(main, tabs);
+                main.Show();
+                ValviVik.CribMaster.UI.Commands.Dispatcher.CommandTable["ReceiveItems"].Invoke(null, null);
+                var screen = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<ReceiveItemsControl>().Single();
+                var line = ((System.Collections.IEnumerable)Field<BindingSource>(screen, "receiveListBindingSource").List).Cast<ValviVik.CribMaster.BOL.Managers.Receiving.ReceiveOneItem>().Single(l => l.Item == "I462");
+                int before = line.RecdQuantity;
+                var box = Field<DevExpress.XtraEditors.ButtonEdit>(screen, "uPCorBarCodeButtonEdit");
+                box.Focus();
+                box.MaskBox.Text = "0462";
+                var process = J054IssueReturnTests.Descendants(box).OfType<Button>().Single();
+                process.Focus(); // as the click on it does
+                process.PerformClick();
+                Assert.Equal(before + 1, line.RecdQuantity);
+            }
+        }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
@@ -32,7 +33,8 @@ namespace ValviVik.CribMaster.UI.Util
 		/// <summary>The innermost focused control of the active form, or null.</summary>
 		public static Control GetFocusedControl()
 		{
-			Control control = Form.ActiveForm;
+			// Mono with no window manager knows no active form: the form that holds the focus is it
+			Control control = Form.ActiveForm ?? Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.ContainsFocus);
 			if (control == null) return null;
 			while (true)
 			{
