@@ -757,6 +757,8 @@ namespace DevExpress.XtraEditors
             return decimal.TryParse(text, NumberStyles.Number, CultureInfo.CurrentCulture, out d) ? (object)Properties.CheckValue(d) : EditValue;
         }
         protected override void OnBoxTextChanged() { }
+        // the typed number is taken as the focus leaves, before the box shows the value again
+        protected override void OnLeave(EventArgs e) { if (!Properties.ReadOnly) SetEditValueFromInput(ParseText(Box.Text)); base.OnLeave(e); }
         protected override void OnValidating(CancelEventArgs e) { if (!Properties.ReadOnly) { SetEditValueFromInput(ParseText(Box.Text)); UpdateDisplay(); } base.OnValidating(e); }
         /// <summary>The first button is the spin button: shown as an up and a down button.</summary>
         protected override void AddButtonControls(EditorButton b, int index, Control.ControlCollection target)
