@@ -3,6 +3,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using ValviVik.CribMaster.BOL.WxUser;
+using ValviVik.CribMaster.UI;
 using ValviVik.CribMaster.UI.Controls;
 using Xunit;
 
@@ -82,6 +83,41 @@ namespace ValviVikCribMasterUI.Tests
                 process.PerformClick();
                 Assert.Equal(before + 1, line.RecdQuantity);
             }
+        }
+
+        /// <summary>Transfer to Different Item: a quantity typed into its spin edit is moved, and the TRANSFER row carries the signed-on employee.</summary>
+        [Fact]
+        public void ATypedQuantityIsTransferredByTheSignedOnEmployee()
+        {
+            J055PurchasingTests.SignIn();
+            TestDatabase.Execute("INSERT INTO EMPLOYEE (ID, Name) VALUES ('E464', 'Tom')");
+            TestDatabase.Execute("INSERT INTO Crib (Crib, Name) VALUES (464, 'C464')");
+            TestDatabase.Execute("INSERT INTO STATION (CribBin, Crib, Bin, Item, BinQuantity) VALUES ('464-A', 464, 'A', 'I464A', 10), ('464-B', 464, 'B', 'I464B', 0)");
+            WxSystem.UserManager.Login(WxCredential.Create(ValviVik.CribMaster.Data.EMPLOYEE.Get("E464"), true));
+            try
+            {
+                using (var main = new Form { IsMdiContainer = true })
+                using (var tabs = new DevExpress.XtraTabbedMdi.XtraTabbedMdiManager { MdiParent = main })
+                {
+                    ValviVik.CribMaster.UI.Mdi.UIController.Attach(main, tabs);
+                    main.Show();
+                    ValviVik.CribMaster.UI.Commands.Dispatcher.CommandTable["InterItemTransfer"].Invoke(null, ValviVik.CribMaster.Data.STATION.Get("464-A"));
+                    var screen = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<InterItemTransferControl>().Single();
+                    Field<DevExpress.XtraEditors.TextEdit>(screen, "toTextEdit").Text = "464-B";
+                    var quantity = Field<DevExpress.XtraEditors.SpinEdit>(screen, "quantitySpinEdit");
+                    quantity.Focus();
+                    quantity.MaskBox.Text = "3";
+                    var transfer = Field<DevExpress.XtraEditors.SimpleButton>(screen, "transferButton");
+                    transfer.Focus(); // the click on it takes the focus from the quantity
+                    transfer.PerformClick();
+                }
+            }
+            finally
+            {
+                WxSystem.UserManager.LogOffAll(false);
+            }
+            Assert.Equal(7L, Long("SELECT BinQuantity FROM STATION WHERE CribBin = '464-A'"));
+            Assert.Equal("E464", TestDatabase.Scalar("SELECT Employee FROM TRANS WHERE CribBin = '464-B' AND TypeDescription = 'TRANSFER' AND Quantity = 3"));
         }
     }
 }

@@ -90,7 +90,7 @@ namespace ValviVik.CribMaster.BOL.Managers
             tx.ExecuteCommand("UPDATE STATION SET BinQuantity = COALESCE(BinQuantity, 0) + {0} WHERE CribBin = {1}", quantity, cribBinTo);
             if (!string.IsNullOrEmpty(serialID))
                 tx.ExecuteCommand("UPDATE ItemSerial SET CribBin = {0} WHERE SerialID = {1}", cribBinTo, serialID);
-            int transNumber = WriteTrans(tx, STATION.Get(cribBinTo), TransferType, quantity, new Entry { SerialID = serialID, LotNo = lotNo });
+            int transNumber = WriteTrans(tx, STATION.Get(cribBinTo), TransferType, quantity, new Entry { EmployeeID = EMPLOYEE.GetCurrentUserId(), SerialID = serialID, LotNo = lotNo });
             tx.ExecuteCommand("UPDATE TRANS SET OtherCribBin = {0} WHERE Transnumber = {1}", cribBinFrom, transNumber);
             return transNumber;
         }
