@@ -177,12 +177,19 @@ namespace ValviVik.CribMaster.BOL.Managers
 
         void ISimpleTransaction.Update(TransactionContext transaction)
         {
+            // written once: the bin's save writes its changed child, then hands the change over again (STATION.OnSaved)
+            if (!IsDirty)
+                return;
             bool count = (_countOptions & InventoryManager.CountFlags.OverrideIsAdjustCountInbound) != 0;
             transaction.ExecuteCommand("UPDATE STATION SET BinQuantity = {0} WHERE CribBin = {1}", _newBinQuantity, _station.CribBin);
             if (UpdateLastCount)
                 transaction.ExecuteCommand("UPDATE STATION SET DateLastCount = {0} WHERE CribBin = {1}", CountDateTime, _station.CribBin);
-            var entry = new CribStock.Entry { EmployeeID = _employeeId, LotNo = _lotNo, TransDate = CountDateTime, ReasonCode = _reasonCode, Comment = _comment };
-            CribStock.Record(transaction, _station, count ? CribStock.CountType : CribStock.AdjustType, AdjustmentAmount, entry);
+            // an adjustment of nothing writes no row
+            if (count || AdjustmentAmount != 0)
+            {
+                var entry = new CribStock.Entry { EmployeeID = _employeeId, LotNo = _lotNo, TransDate = CountDateTime, ReasonCode = _reasonCode, Comment = _comment };
+                CribStock.Record(transaction, _station, count ? CribStock.CountType : CribStock.AdjustType, AdjustmentAmount, entry);
+            }
             // a count posted from cycle counting closes the bin's open count row
             if ((_countOptions & InventoryManager.CountFlags.PerformingCountOrIssue) != 0)
                 transaction.ExecuteCommand("UPDATE ItemInventory SET BinCount = {0}, DateReconciled = {1} WHERE CribBin = {2} AND DateReconciled IS NULL", _newBinQuantity, CountDateTime, _station.CribBin);
