@@ -119,5 +119,55 @@ namespace ValviVikCribMasterUI.Tests
             Assert.Equal(7L, Long("SELECT BinQuantity FROM STATION WHERE CribBin = '464-A'"));
             Assert.Equal("E464", TestDatabase.Scalar("SELECT Employee FROM TRANS WHERE CribBin = '464-B' AND TypeDescription = 'TRANSFER' AND Quantity = 3"));
         }
+
+        /// <summary>
+        /// Adjust Bin Count from a bin's row menu shows the first commit's dialog body; a new quantity with its
+        /// reason writes one ADJUST row, Yes with the quantity unchanged writes none.
+        /// </summary>
+        [Fact]
+        public void AnAdjustFromTheBinMenuWritesOneRow()
+        {
+            J055PurchasingTests.SignIn();
+            WxPrincipal.Login(WxIdentity.GetATRIdentity(WxIdentity.SuperUserId, "Superuser"));
+            TestDatabase.Execute("INSERT INTO INVENTRY (ItemNumber, Description1) VALUES ('I465', 'Reamer')");
+            TestDatabase.Execute("INSERT INTO STATION (CribBin, Crib, Bin, Item, BinQuantity) VALUES ('465-A', 465, 'A', 'I465', 10)");
+            TestDatabase.Execute("INSERT INTO TransReason (TransReasonCode, TransReasonDescription) VALUES ('DMG', 'Damaged')");
+            ValviVik.CribMaster.UI.Commands.Dispatcher.Enabled = true;
+            var adjust = ValviVik.CribMaster.UI.Commands.Dispatcher.CommandTable["BinQuantityChangeCommand"];
+            adjust.RequiresLicense = false;
+            using (var main = new Form { IsMdiContainer = true })
+            using (var tabs = new DevExpress.XtraTabbedMdi.XtraTabbedMdiManager { MdiParent = main })
+            {
+                ValviVik.CribMaster.UI.Mdi.UIController.Attach(main, tabs);
+                main.Show();
+                ValviVik.CribMaster.UI.Commands.Dispatcher.CommandTable["CribBinObjectList"].Invoke(null, null);
+                var view = (DevExpress.XtraGrid.Views.Grid.GridView)J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<WxGrid>().First().MainView;
+                foreach (string quantity in new[] { "1", "1" })
+                {
+                    // the right click on the bin's row focuses it
+                    view.FocusedRowHandle = Enumerable.Range(0, view.RowCount).Single(i => (view.GetRow(i) as ValviVik.CribMaster.Data.STATION)?.CribBin == "465-A");
+                    var menu = new DevExpress.XtraGrid.Menu.GridViewMenu(view) { Tag = view.GetFocusedRow() };
+                    ValviVik.CribMaster.UI.ContextMenus.WxContextMenuManager.AddMenuItems(typeof(ValviVik.CribMaster.Data.STATION), menu);
+                    J057InventoryMaintenanceTests.AnswerDialogs(menu.Items.Cast<DevExpress.Utils.Menu.DXMenuItem>().Single(i => i.Caption == "Adjust Bin Count").GenerateClickEvent, form =>
+                    {
+                        var body = J057InventoryMaintenanceTests.Find<BinQuantityChangeControl>(form);
+                        Assert.Equal("Reamer", Field<DevExpress.XtraEditors.TextEdit>(body, "descriptionTextEdit").Text);
+                        var spin = Field<DevExpress.XtraEditors.SpinEdit>(body, "newBinQuantitySpinEdit");
+                        spin.Focus();
+                        spin.MaskBox.Text = quantity;
+                        var reason = Field<DevExpress.XtraEditors.LookUpEdit>(body, "reasonCodeLookUpEdit");
+                        reason.Focus();
+                        reason.EditValue = "DMG";
+                        var yes = J057InventoryMaintenanceTests.Find<Button>(form, b => b.Text == "Yes");
+                        yes.Focus();
+                        yes.PerformClick();
+                        return true;
+                    });
+                }
+            }
+            adjust.RequiresLicense = true;
+            Assert.Equal(1L, Long("SELECT BinQuantity FROM STATION WHERE CribBin = '465-A'"));
+            Assert.Equal("-9 DMG", TestDatabase.Scalar("SELECT GROUP_CONCAT(Quantity || ' ' || TransReasonCode) FROM TRANS WHERE CribBin = '465-A' AND TypeDescription = 'ADJUST'"));
+        }
     }
 }

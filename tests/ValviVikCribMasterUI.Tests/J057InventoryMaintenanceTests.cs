@@ -103,7 +103,7 @@ namespace ValviVikCribMasterUI.Tests
             {
                 if (!(form is ChangeBinQuantity))
                     return false;
-                Find<NumericUpDown>(form).Value = 9;
+                Find<DevExpress.XtraEditors.SpinEdit>(form, e => e.Name == "newBinQuantitySpinEdit").Value = 9;
                 Find<Button>(form, b => b.Text == "Yes").PerformClick();
                 return true;
             });

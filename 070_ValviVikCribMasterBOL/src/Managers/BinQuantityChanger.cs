@@ -25,6 +25,9 @@ namespace ValviVik.CribMaster.BOL.Managers
         private DateTime? _countDateTime;
         private string _reasonCode;
         private string _comment;
+        private int _consignmentOption;
+        private decimal? _unitCost;
+        private bool _includeAdjustment;
 
         private BinQuantityChanger()
         {
@@ -55,7 +58,12 @@ namespace ValviVik.CribMaster.BOL.Managers
             set { if (_newBinQuantity != value) { _newBinQuantity = value; PropertyHasChanged("NewBinQuantity"); } }
         }
 
-        public int AdjustmentAmount { get { return _newBinQuantity - _oldBinQuantity; } }
+        /// <summary>The change of the bin quantity; setting it sets the new quantity.</summary>
+        public int AdjustmentAmount
+        {
+            get { return _newBinQuantity - _oldBinQuantity; }
+            set { NewBinQuantity = _oldBinQuantity + value; }
+        }
         public int OldBinQuantity { get { return _oldBinQuantity; } }
 
         public string EmployeeId
@@ -106,6 +114,60 @@ namespace ValviVik.CribMaster.BOL.Managers
                 var lot = Data.LotNumber.GetFirst("LotNumber={0} AND LotItemNumber={1}", string.Empty, value, _station.Item);
                 LotNo = lot == null ? (int?)null : lot.LotNo;
             }
+        }
+
+        /// <summary>The description of the bin's item.</summary>
+        public string Description
+        {
+            get { return _station.InventoryItem == null ? null : _station.InventoryItem.Description1; }
+        }
+
+        /// <summary>The bin's plant quantity: its quantity plus what is checked out of it.</summary>
+        public int PlantQuantity
+        {
+            get { return _station.Quantity ?? 0; }
+        }
+
+        /// <summary>The bin's usage this month.</summary>
+        public int CurrentUsage
+        {
+            get { return _station.UsageThisMonth ?? 0; }
+        }
+
+        /// <summary>Whether the adjustment counts as usage: a loss adds to the usage, a gain takes from it.</summary>
+        public bool IncludeAdjustment
+        {
+            get { return _includeAdjustment; }
+            set { if (_includeAdjustment != value) { _includeAdjustment = value; PropertyHasChanged("IncludeAdjustment"); } }
+        }
+
+        /// <summary>The usage this month once the change is saved.</summary>
+        public int AdjustedUsage
+        {
+            get { return _includeAdjustment ? Math.Max(0, CurrentUsage - AdjustmentAmount) : CurrentUsage; }
+        }
+
+        /// <summary>The unit cost of the adjusted stock: the item's base cost unless entered.</summary>
+        public decimal UnitCost
+        {
+            get { return _unitCost ?? _station.BaseCost; }
+            set { if (UnitCost != value) { _unitCost = value; PropertyHasChanged("UnitCost"); } }
+        }
+
+        /// <summary>Only a bin holding consigned and own stock (recovery managed) chooses which the change applies to.</summary>
+        public bool CanSpecifyConsignment
+        {
+            get { return _station.IsRecoveryManaged; }
+        }
+
+        /// <summary>
+        /// Which stock of a recovery-managed bin the change applies to: 0 the default (the own stock,
+        /// the consigned stock keeping no more than the bin holds), 1 the non-consigned stock, 2 the consigned stock.
+        /// </summary>
+        public int ConsignmentOption
+        {
+            get { return _consignmentOption; }
+            set { if (_consignmentOption != value) { _consignmentOption = value; PropertyHasChanged("ConsignmentOption"); } }
         }
 
         /// <summary>The bin whose quantity changes.</summary>
@@ -184,11 +246,17 @@ namespace ValviVik.CribMaster.BOL.Managers
             transaction.ExecuteCommand("UPDATE STATION SET BinQuantity = {0} WHERE CribBin = {1}", _newBinQuantity, _station.CribBin);
             if (UpdateLastCount)
                 transaction.ExecuteCommand("UPDATE STATION SET DateLastCount = {0} WHERE CribBin = {1}", CountDateTime, _station.CribBin);
+            if (_includeAdjustment)
+                transaction.ExecuteCommand("UPDATE STATION SET UsageThisMonth = {0} WHERE CribBin = {1}", AdjustedUsage, _station.CribBin);
+            if (CanSpecifyConsignment)
+                transaction.ExecuteCommand("UPDATE STATION SET ConsignedQuantity = {0} WHERE CribBin = {1}",
+                    Math.Max(0, Math.Min(_newBinQuantity, (_station.ConsignedQuantity ?? 0) + (_consignmentOption == 2 ? AdjustmentAmount : 0))), _station.CribBin);
             // an adjustment of nothing writes no row
             if (count || AdjustmentAmount != 0)
             {
                 var entry = new CribStock.Entry { EmployeeID = _employeeId, LotNo = _lotNo, TransDate = CountDateTime, ReasonCode = _reasonCode, Comment = _comment };
-                CribStock.Record(transaction, _station, count ? CribStock.CountType : CribStock.AdjustType, AdjustmentAmount, entry);
+                int transNumber = CribStock.Record(transaction, _station, count ? CribStock.CountType : CribStock.AdjustType, AdjustmentAmount, entry);
+                transaction.ExecuteCommand("UPDATE TRANS SET Cost = {0} WHERE Transnumber = {1}", UnitCost * AdjustmentAmount, transNumber);
             }
             // a count posted from cycle counting closes the bin's open count row
             if ((_countOptions & InventoryManager.CountFlags.PerformingCountOrIssue) != 0)
