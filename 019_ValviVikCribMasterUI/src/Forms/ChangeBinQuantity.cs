@@ -28,6 +28,7 @@ namespace ValviVik.CribMaster.UI.Forms
             ShowInTaskbar = false;
 
             var body = DelayedBindingControl.Create<BinQuantityChangeControl>(changer);
+            Size bodySize = body.Size;
             body.Dock = DockStyle.Fill;
             var yes = new Button { Text = "Yes", AutoSize = true };
             var yesToAll = new Button { Text = "Yes to All", AutoSize = true };
@@ -43,7 +44,7 @@ namespace ValviVik.CribMaster.UI.Forms
             buttons.Controls.Add(yes);
             Controls.Add(body);
             Controls.Add(buttons);
-            ClientSize = new Size(body.Width, body.Height + buttons.PreferredSize.Height);
+            ClientSize = new Size(bodySize.Width, bodySize.Height + buttons.PreferredSize.Height);
         }
 
         /// <summary>Whether the user chose Yes to All.</summary>
