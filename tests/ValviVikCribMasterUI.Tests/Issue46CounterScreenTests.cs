@@ -155,6 +155,10 @@ namespace ValviVikCribMasterUI.Tests
                         var spin = Field<DevExpress.XtraEditors.SpinEdit>(body, "newBinQuantitySpinEdit");
                         spin.Focus();
                         spin.MaskBox.Text = quantity;
+                        // "Include adjustment in usage calculations" clicked: press and release on its box
+                        var include = Field<DevExpress.XtraEditors.CheckEdit>(body, "includeAdjustmentCheckEdit").Controls[0];
+                        foreach (int message in new[] { 0x201, 0x202 })
+                            typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(include, new object[] { Message.Create(include.Handle, message, (IntPtr)(0x202 - message), (IntPtr)0x50005) });
                         var reason = Field<DevExpress.XtraEditors.LookUpEdit>(body, "reasonCodeLookUpEdit");
                         reason.Focus();
                         reason.EditValue = "DMG";
@@ -166,6 +170,7 @@ namespace ValviVikCribMasterUI.Tests
                 }
             }
             adjust.RequiresLicense = true;
+            Assert.Equal(9L, Long("SELECT UsageThisMonth FROM STATION WHERE CribBin = '465-A'"));
             Assert.Equal(1L, Long("SELECT BinQuantity FROM STATION WHERE CribBin = '465-A'"));
             Assert.Equal("-9 DMG", TestDatabase.Scalar("SELECT GROUP_CONCAT(Quantity || ' ' || TransReasonCode) FROM TRANS WHERE CribBin = '465-A' AND TypeDescription = 'ADJUST'"));
         }

@@ -850,7 +850,7 @@ namespace DevExpress.XtraEditors
             updating = true;
             try
             {
-                box.ThreeState = Properties.AllowGrayed || Properties.NullStyle != StyleIndeterminate.Unchecked;
+                box.ThreeState = Properties.AllowGrayed; // a click cycles through grayed only when allowed; a null value still shows as NullStyle says
                 box.CheckState = Properties.GetStateByValue(EditValue);
                 box.Text = Properties.Caption;
             }
