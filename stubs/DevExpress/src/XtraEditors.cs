@@ -1413,7 +1413,7 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>A list with check boxes; items are CheckedListBoxItem (value, description, state).</summary>
-    public class CheckedListBoxControl : BaseListBoxControl
+    public class CheckedListBoxControl : BaseListBoxControl, ISupportInitialize
     {
         readonly CheckedListBoxItemCollection items;
         public CheckedListBoxControl() : base(new CheckedListBox { IntegralHeight = false, CheckOnClick = true })
@@ -1438,7 +1438,7 @@ namespace DevExpress.XtraEditors
         public string CheckMember { get; set; }
         public event DevExpress.XtraEditors.Controls.ItemCheckEventHandler ItemCheck;
         public event DevExpress.XtraEditors.Controls.ItemCheckingEventHandler ItemChecking;
-        public List<object> CheckedItems { get { var l = new List<object>(); foreach (CheckedListBoxItem i in items) if (i.CheckState == CheckState.Checked) l.Add(i); return l; } }
+        public List<object> CheckedItems { get { var l = new List<object>(); foreach (CheckedListBoxItem i in items) if (i.CheckState == CheckState.Checked) l.Add(i.Value); return l; } }
         public List<int> CheckedIndices { get { var l = new List<int>(); for (int i = 0; i < items.Count; i++) if (items[i].CheckState == CheckState.Checked) l.Add(i); return l; } }
         public int CheckedItemsCount { get { return CheckedIndices.Count; } }
         public void SetItemChecked(int index, bool value) { SetItemCheckState(index, value ? CheckState.Checked : CheckState.Unchecked); }
@@ -1447,6 +1447,8 @@ namespace DevExpress.XtraEditors
         public CheckState GetItemCheckState(int index) { return index >= 0 && index < items.Count ? items[index].CheckState : CheckState.Unchecked; }
         public void CheckAll() { for (int i = 0; i < items.Count; i++) SetItemChecked(i, true); }
         public void UnCheckAll() { for (int i = 0; i < items.Count; i++) SetItemChecked(i, false); }
+        public void BeginInit() { }
+        public void EndInit() { }
         internal void Sync()
         {
             syncing = true;

@@ -138,7 +138,7 @@ namespace DevExpress.XtraGrid
         public bool IsPrintingAvailable { get { return false; } }
         public bool IsLoading { get { return initCount > 0; } }
         public bool IgnoreChildren { get { return false; } }
-        public bool FormsUseDefaultLookAndFeel { get; set; } = true;
+        public bool FormsUseDefaultLookAndFeel { get; set; }
 
         /// <summary>Makes the view the grid shows when none is set.</summary>
         protected virtual BaseView CreateDefaultView() { return CreateView("GridView"); }
