@@ -36,7 +36,8 @@ namespace DevExpress.XtraGrid.Views.Grid
     {
         public bool ShowGroupPanel { get; set; } = true;
         public bool ShowIndicator { get; set; } = true;
-        public bool ShowAutoFilterRow { get; set; }
+        bool showAutoFilterRow;
+        public bool ShowAutoFilterRow { get { return showAutoFilterRow; } set { if (showAutoFilterRow == value) return; showAutoFilterRow = value; Changed?.Invoke(); } }
         public bool ShowFooter { get; set; }
         public bool ShowColumnHeaders { get; set; } = true;
         public bool ShowDetailButtons { get; set; } = true;
@@ -325,12 +326,24 @@ namespace DevExpress.XtraGrid.Views.Grid
         public void FocusInvalidRow() { FocusedRowHandle = GridControl.InvalidRowHandle; }
         public void ShowPopupMenu() { }
 
+        readonly Dictionary<GridColumn, object> autoFilterValues = new Dictionary<GridColumn, object>();
+        internal override object GetAutoFilterValue(GridColumn column) { return autoFilterValues.TryGetValue(column, out var v) ? v : null; }
+        /// <summary>A value typed into the auto-filter row filters its column (OnFilterRowValueChanging).</summary>
+        internal override void SetAutoFilterValue(GridColumn column, object value) { autoFilterValues[column] = value; OnFilterRowValueChanging(column, value); }
+        internal override RepositoryItem GetRowCellEditForEditing(int rowHandle, GridColumn column)
+        {
+            var e = new CustomRowCellEditEventArgs(rowHandle, column, column.ColumnEdit);
+            CustomRowCellEditForEditing?.Invoke(this, e);
+            return e.RepositoryItem;
+        }
+
         /// <summary>Raises PopupMenuShowing for a right click on the shown grid and shows the menu it fills.</summary>
         internal void ShowMenuAt(Control display, Point pt)
         {
             var hit = CalcHitInfo(pt);
             var menuType = hit.InColumnPanel ? GridMenuType.Column : GridMenuType.Row;
-            var menu = menuType == GridMenuType.Column ? new GridViewColumnMenu(this) { Column = hit.Column } : new GridViewMenu(this);
+            var menu = menuType == GridMenuType.Column ? new GridViewColumnMenu(this) : new GridViewMenu(this);
+            (menu as GridViewColumnMenu)?.Init(hit.Column);
             var e = new PopupMenuShowingEventArgs(menuType, menu, hit, pt, true);
             PopupMenuShowing?.Invoke(this, e);
             ShowGridMenu?.Invoke(this, new GridMenuEventArgs(e));
@@ -601,7 +614,7 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
             if (h.ColumnIndex >= 0 && h.ColumnIndex < cols.Count) info.Column = cols[h.ColumnIndex].Tag as GridColumn;
             switch (h.Type)
             {
-                case DataGridViewHitTestType.Cell: info.HitTest = GridHitTest.RowCell; info.RowHandle = h.RowIndex; break;
+                case DataGridViewHitTestType.Cell: info.HitTest = GridHitTest.RowCell; info.RowHandle = View.GridControl.RowHandleOf(h.RowIndex); break;
                 case DataGridViewHitTestType.ColumnHeader: info.HitTest = GridHitTest.Column; break;
                 case DataGridViewHitTestType.RowHeader: info.HitTest = GridHitTest.RowIndicator; info.RowHandle = h.RowIndex; break;
                 default: info.HitTest = GridHitTest.EmptyRow; break;
@@ -693,6 +706,18 @@ namespace DevExpress.XtraGrid.Menu
     {
         public GridViewColumnMenu(DevExpress.XtraGrid.Views.Grid.GridView view) : base(view) { }
         public DevExpress.XtraGrid.Columns.GridColumn Column { get; set; }
+        /// <summary>The grid's own items for a column: sort ascending, sort descending, clear sorting, best fit.</summary>
+        public void Init(DevExpress.XtraGrid.Columns.GridColumn column)
+        {
+            Column = column;
+            Items.Clear();
+            var v = View;
+            bool sortable = column != null && v.CanSortColumn(column);
+            Items.Add(new DXMenuItem("Sort Ascending", (s, e) => v.SortInfo.ClearAndAddRange(new[] { new GridColumnSortInfo(column, DevExpress.Data.ColumnSortOrder.Ascending) })) { Tag = DevExpress.XtraGrid.Localization.GridStringId.MenuColumnSortAscending, Enabled = sortable });
+            Items.Add(new DXMenuItem("Sort Descending", (s, e) => v.SortInfo.ClearAndAddRange(new[] { new GridColumnSortInfo(column, DevExpress.Data.ColumnSortOrder.Descending) })) { Tag = DevExpress.XtraGrid.Localization.GridStringId.MenuColumnSortDescending, Enabled = sortable });
+            Items.Add(new DXMenuItem("Clear Sorting", (s, e) => v.ClearSorting()) { Tag = DevExpress.XtraGrid.Localization.GridStringId.MenuColumnClearSorting, Enabled = v.SortInfo.Count > 0 });
+            Items.Add(new DXMenuItem("Best Fit", (s, e) => { column.Width = v.ViewInfo.CalcColumnBestWidth(column); v.LayoutChanged(); }) { Tag = DevExpress.XtraGrid.Localization.GridStringId.MenuColumnBestFit, BeginGroup = true, Enabled = column != null });
+        }
     }
     public class GridViewFooterMenu : GridViewMenu { public GridViewFooterMenu(DevExpress.XtraGrid.Views.Grid.GridView view) : base(view) { } }
     public class GridViewGroupPanelMenu : GridViewMenu { public GridViewGroupPanelMenu(DevExpress.XtraGrid.Views.Grid.GridView view) : base(view) { } }

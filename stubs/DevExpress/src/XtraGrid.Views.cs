@@ -195,6 +195,9 @@ namespace DevExpress.XtraGrid.Views.Base
         internal void RaiseKeyDown(KeyEventArgs e) { KeyDown?.Invoke(this, e); }
         internal void RaiseKeyPress(KeyPressEventArgs e) { KeyPress?.Invoke(this, e); }
         internal void RaiseMouseDown(MouseEventArgs e) { MouseDown?.Invoke(this, e); }
+        internal void RaiseShownEditor() { ShownEditor?.Invoke(this, EventArgs.Empty); }
+        internal void RaiseHiddenEditor() { HiddenEditor?.Invoke(this, EventArgs.Empty); }
+        internal void RaiseValidatingEditor(BaseContainerValidateEditorEventArgs e) { ValidatingEditor?.Invoke(this, e); }
 
         protected override void Dispose(bool disposing)
         {
@@ -281,6 +284,7 @@ namespace DevExpress.XtraGrid.Views.Base
     }
     public class ColumnViewOptionsView
     {
+        internal Action Changed; // a shown option changed: the view is drawn again
         public bool ShowViewCaption { get; set; }
         public bool ShowButtons { get; set; } = true;
         public bool ShowFilterPanel { get; set; } = true;
@@ -349,7 +353,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public ColumnViewOptionsSelection OptionsSelection { get; } = new ColumnViewOptionsSelection();
         public ColumnViewOptionsFilter OptionsFilter { get; } = new ColumnViewOptionsFilter();
         public ColumnViewOptionsView OptionsView { get { return OptionsViewCore; } }
-        internal ColumnViewOptionsView OptionsViewCore { get { return optionsView ?? (optionsView = CreateOptionsView()); } }
+        internal ColumnViewOptionsView OptionsViewCore { get { if (optionsView == null) { optionsView = CreateOptionsView(); optionsView.Changed = LayoutChanged; } return optionsView; } }
         internal virtual ColumnViewOptionsView CreateOptionsView() { return new ColumnViewOptionsView(); }
         ColumnViewOptionsView optionsView;
         public ColumnViewOptionsFind OptionsFind { get; } = new ColumnViewOptionsFind();
@@ -497,6 +501,67 @@ namespace DevExpress.XtraGrid.Views.Base
         public void SetFocusedRowCellValue(GridColumn column, object value) { SetRowCellValue(FocusedRowHandle, column, value); }
         public void SetFocusedRowCellValue(string fieldName, object value) { SetRowCellValue(FocusedRowHandle, fieldName, value); }
         public void SetFocusedValue(object value) { SetRowCellValue(FocusedRowHandle, focusedColumn, value); }
+
+        // ---- in-place editing
+        int editRowHandle = GridControl.InvalidRowHandle;
+        /// <summary>
+        /// Opens the focused cell's editor (the column's repository item, else a text edit) over the shown grid,
+        /// unless the view, the column or its member is read-only or ShowingEditor cancels; an auto-filter row's cell always opens.
+        /// </summary>
+        public override void ShowEditor()
+        {
+            if (focusedColumn == null) FocusedColumn = VisibleColumnsInOrder().FirstOrDefault();
+            var col = focusedColumn;
+            bool filterRow = IsFilterRow(focusedRowHandle);
+            if (ActiveEditor != null || GridControl == null || col == null || (!filterRow && !CanEditCell(focusedRowHandle, col))) return;
+            var args = new CancelEventArgs();
+            ShowingEditor?.Invoke(this, args);
+            if (args.Cancel) return;
+            var edit = ((filterRow ? col.ColumnEdit : GetRowCellEditForEditing(focusedRowHandle, col)) ?? new RepositoryItemTextEdit()).CreateEditor();
+            edit.EditValue = filterRow ? GetAutoFilterValue(col) : GetRowCellValue(focusedRowHandle, col);
+            if (!GridControl.ShowEditorAt(edit, focusedRowHandle, col)) { edit.Dispose(); return; }
+            editRowHandle = focusedRowHandle;
+            ActiveEditor = edit;
+            if (filterRow) edit.EditValueChanged += (s, e) => SetAutoFilterValue(col, edit.EditValue);
+            RaiseShownEditor();
+        }
+        bool CanEditCell(int rowHandle, GridColumn col)
+        {
+            var p = GetPropertyDescriptor(col.FieldName);
+            return IsValidRowHandle(rowHandle) && Editable && col.OptionsColumn.AllowEdit && !col.OptionsColumn.ReadOnly && !(col.ColumnEdit?.ReadOnly ?? false)
+                && (p == null ? col.UnboundType != UnboundColumnType.Bound : !p.IsReadOnly);
+        }
+        internal virtual RepositoryItem GetRowCellEditForEditing(int rowHandle, GridColumn column) { return column.ColumnEdit; }
+        internal virtual object GetAutoFilterValue(GridColumn column) { return null; }
+        internal virtual void SetAutoFilterValue(GridColumn column, object value) { }
+        /// <summary>Writes the editor's value into its cell, as ValidatingEditor leaves it (an auto-filter row's value is applied as it is typed).</summary>
+        public override bool PostEditor()
+        {
+            var edit = ActiveEditor;
+            if (edit == null || focusedColumn == null || IsFilterRow(editRowHandle)) return true;
+            var e = new BaseContainerValidateEditorEventArgs(edit.EditValue);
+            var p = GetPropertyDescriptor(focusedColumn.FieldName);
+            if (p != null && e.Value is string text && p.PropertyType != typeof(string))
+            {
+                // the typed text as the member's type (empty as no value); text that is none is not valid
+                try { e.Value = TypeDescriptor.GetConverter(p.PropertyType).ConvertFromString(null, CultureInfo.CurrentCulture, text); }
+                catch (Exception ex) { e.Valid = false; e.ErrorText = ex.GetBaseException().Message; }
+            }
+            if (e.Valid) RaiseValidatingEditor(e);
+            if (!e.Valid) return false;
+            if (!Equals(Convert.ToString(e.Value), Convert.ToString(GetRowCellValue(editRowHandle, focusedColumn)))) SetRowCellValue(editRowHandle, focusedColumn, e.Value);
+            return true;
+        }
+        public override void HideEditor()
+        {
+            var edit = ActiveEditor;
+            if (edit == null) return;
+            ActiveEditor = null;
+            if (edit.ContainsFocus) GridControl?.Display.Focus();
+            edit.Parent?.Controls.Remove(edit);
+            edit.Dispose();
+            RaiseHiddenEditor();
+        }
         public virtual void AddNewRow()
         {
             if (List == null) return;
@@ -563,6 +628,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 if (value != GridControl.InvalidRowHandle && value != GridControl.NewItemRowHandle && value != GridControl.AutoFilterRowHandle)
                     value = rows.Count == 0 ? GridControl.InvalidRowHandle : Math.Max(0, Math.Min(value, rows.Count - 1));
                 if (focusedRowHandle == value) return;
+                CloseEditor();
                 var prev = focusedRowHandle;
                 var args = new RowAllowEventArgs(prev, true);
                 BeforeLeaveRow?.Invoke(this, args);
@@ -708,7 +774,10 @@ namespace DevExpress.XtraGrid.Views.Base
             selected.Clear();
             foreach (var li in selectedListIndexes) { var h = rows.IndexOf(li); if (h >= 0) selected.Add(h); }
             var newFocus = focusedListIndex >= 0 ? rows.IndexOf(focusedListIndex) : -1;
+            // the focused row gone, the focus follows the current row of the binding source the grid shows
+            if (newFocus < 0 && DataSource is BindingSource current && current.Position >= 0) newFocus = rows.IndexOf(current.Position);
             if (newFocus < 0) newFocus = rows.Count > 0 ? 0 : GridControl.InvalidRowHandle;
+            if (IsFilterRow(focusedRowHandle)) newFocus = focusedRowHandle; // typing in the auto-filter row keeps it focused
             var prev = focusedRowHandle;
             focusedRowHandle = newFocus;
             if (!OptionsSelection.MultiSelect) { selected.Clear(); if (IsValidRowHandle(newFocus)) selected.Add(newFocus); }

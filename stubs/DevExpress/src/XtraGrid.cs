@@ -46,6 +46,7 @@ namespace DevExpress.XtraGrid
         string dataMember = string.Empty;
         int initCount, updateCount;
         bool syncing;
+        int filterRows; // 1 while the shown grid's first row is the view's auto-filter row
 
         public GridControl()
         {
@@ -57,12 +58,20 @@ namespace DevExpress.XtraGrid
                 AutoGenerateColumns = false, BackgroundColor = SystemColors.Window, BorderStyle = System.Windows.Forms.BorderStyle.None,
             };
             display.SelectionChanged += Display_SelectionChanged;
-            display.CellClick += (s, e) => { if (mainView is GridView g && e.RowIndex >= 0) g.RaiseRowCellClick(e.RowIndex, e.ColumnIndex); };
-            display.CellDoubleClick += (s, e) => { if (mainView != null && e.RowIndex >= 0) mainView.RaiseDoubleClick(); };
+            display.CellClick += Display_CellClick;
+            display.CellDoubleClick += (s, e) => { if (mainView != null && e.RowIndex >= filterRows) mainView.RaiseDoubleClick(); };
+            display.CurrentCellChanged += (s, e) => { if (!syncing && mainView is ColumnView v && display.CurrentCell?.OwningColumn.Tag is GridColumn c) v.FocusedColumn = c; };
+            display.Scroll += (s, e) => (mainView as ColumnView)?.CloseEditor();
             display.ColumnHeaderMouseClick += Display_ColumnHeaderMouseClick;
             display.MouseUp += Display_MouseUp;
-            display.KeyDown += (s, e) => { OnKeyDown(e); mainView?.RaiseKeyDown(e); };
-            display.KeyPress += (s, e) => { OnKeyPress(e); mainView?.RaiseKeyPress(e); };
+            display.KeyDown += (s, e) =>
+            {
+                ProcessGridKey?.Invoke(this, e);
+                if (e.Handled) return;
+                OnKeyDown(e); mainView?.RaiseKeyDown(e);
+                if (!e.Handled && e.KeyCode == Keys.F2) (mainView as ColumnView)?.ShowEditor();
+            };
+            display.KeyPress += (s, e) => { OnKeyPress(e); mainView?.RaiseKeyPress(e); if (!e.Handled && !char.IsControl(e.KeyChar)) e.Handled = StartEditor(e.KeyChar); };
             display.MouseDown += (s, e) => { OnMouseDown(e); mainView?.RaiseMouseDown(e); };
             display.Click += (s, e) => { OnClick(e); mainView?.RaiseClick(); };
             display.DoubleClick += (s, e) => OnDoubleClick(e);
@@ -213,6 +222,7 @@ namespace DevExpress.XtraGrid
                 if (v == null) return;
                 var cols = v.VisibleColumnsInOrder();
                 display.ColumnHeadersVisible = !(v is GridView gv) || gv.OptionsView.ShowColumnHeaders;
+                filterRows = v is GridView fv && fv.OptionsView.ShowAutoFilterRow ? 1 : 0;
                 foreach (var c in cols)
                 {
                     var dc = new DataGridViewTextBoxColumn { HeaderText = c.GetTextCaption(), Name = c.Name ?? c.FieldName, Tag = c, SortMode = DataGridViewColumnSortMode.Programmatic };
@@ -224,29 +234,37 @@ namespace DevExpress.XtraGrid
                 if (cols.Count == 0) return;
                 var multi = v.OptionsSelection.MultiSelect;
                 display.MultiSelect = multi;
+                if (filterRows == 1)
+                {
+                    display.Rows.Add(cols.Select(c => (object)(c.FilterInfo.Type == ColumnFilterType.None ? string.Empty : Convert.ToString(v.GetAutoFilterValue(c)))).ToArray());
+                    display.Rows[0].DefaultCellStyle.BackColor = SystemColors.Info;
+                    display.Rows[0].Frozen = true;
+                }
                 for (int r = 0; r < v.RowCount; r++)
                     display.Rows.Add(cols.Select(c => (object)v.GetRowCellDisplayText(r, c)).ToArray());
                 display.ClearSelection();
-                if (v.FocusedRowHandle >= 0 && v.FocusedRowHandle < display.Rows.Count)
+                var focused = v.FocusedRowHandle == AutoFilterRowHandle ? 0 : v.FocusedRowHandle + filterRows;
+                if (focused >= 0 && focused < display.Rows.Count && (v.FocusedRowHandle >= 0 || filterRows == 1))
                 {
-                    display.CurrentCell = display.Rows[v.FocusedRowHandle].Cells[0];
-                    display.Rows[v.FocusedRowHandle].Selected = true;
+                    display.CurrentCell = display.Rows[focused].Cells[Math.Max(0, cols.IndexOf(v.FocusedColumn))];
+                    display.Rows[focused].Selected = true;
                 }
-                foreach (var h in v.GetSelectedRows()) if (h >= 0 && h < display.Rows.Count) display.Rows[h].Selected = true;
+                foreach (var h in v.GetSelectedRows()) if (h >= 0 && h + filterRows < display.Rows.Count) display.Rows[h + filterRows].Selected = true;
             }
             finally { syncing = false; }
         }
         /// <summary>Moves the shown grid's current row to the view's focused row.</summary>
         internal void ShowFocusedRow(int handle)
         {
-            if (syncing || handle < 0 || handle >= display.Rows.Count || display.Columns.Count == 0) return;
+            if (handle == AutoFilterRowHandle && filterRows == 1) handle = -1;
+            if (syncing || handle + filterRows < 0 || handle + filterRows >= display.Rows.Count || display.Columns.Count == 0) return;
             syncing = true;
             try
             {
                 var v = mainView as ColumnView;
                 if (v == null || !v.OptionsSelection.MultiSelect) display.ClearSelection();
-                display.CurrentCell = display.Rows[handle].Cells[0];
-                display.Rows[handle].Selected = true;
+                display.CurrentCell = display.Rows[handle + filterRows].Cells[0];
+                display.Rows[handle + filterRows].Selected = true;
             }
             finally { syncing = false; }
         }
@@ -257,7 +275,7 @@ namespace DevExpress.XtraGrid
             try
             {
                 var sel = new HashSet<int>(v.GetSelectedRows());
-                for (int i = 0; i < display.Rows.Count; i++) display.Rows[i].Selected = sel.Contains(i);
+                for (int i = 0; i < display.Rows.Count; i++) display.Rows[i].Selected = sel.Contains(i - filterRows);
             }
             finally { syncing = false; }
         }
@@ -269,9 +287,9 @@ namespace DevExpress.XtraGrid
             syncing = true;
             try
             {
-                if (display.CurrentRow != null) v.FocusedRowHandle = display.CurrentRow.Index;
+                if (display.CurrentRow != null) v.FocusedRowHandle = display.CurrentRow.Index < filterRows ? AutoFilterRowHandle : display.CurrentRow.Index - filterRows;
                 if (v.OptionsSelection.MultiSelect)
-                    v.SetSelection(display.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index));
+                    v.SetSelection(display.SelectedRows.Cast<DataGridViewRow>().Where(r => r.Index >= filterRows).Select(r => r.Index - filterRows));
             }
             finally { syncing = false; }
         }
@@ -283,6 +301,46 @@ namespace DevExpress.XtraGrid
             try { base.OnBindingContextChanged(e); }
             finally { syncing = was; }
             if (mainView is ColumnView v) ShowFocusedRow(v.FocusedRowHandle);
+        }
+        /// <summary>The row handle of a row of the shown grid (its first row is the auto-filter row while one is shown).</summary>
+        internal int RowHandleOf(int displayRow) { return displayRow < filterRows ? AutoFilterRowHandle : displayRow - filterRows; }
+        void Display_CellClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex < 0 || !(mainView is GridView g)) return;
+            if (e.RowIndex >= filterRows) { g.RaiseRowCellClick(e.RowIndex - filterRows, e.ColumnIndex); return; }
+            g.FocusedRowHandle = AutoFilterRowHandle;
+            g.FocusedColumn = display.Columns[e.ColumnIndex].Tag as GridColumn;
+            g.ShowEditor();
+        }
+        /// <summary>A key typed on a cell of an editable view opens the cell's editor, which takes the key.</summary>
+        bool StartEditor(char key)
+        {
+            var v = mainView as ColumnView;
+            if (v == null || v.ActiveEditor != null) return false;
+            v.ShowEditor();
+            if (!(v.ActiveEditor is TextEdit t)) return v.ActiveEditor != null;
+            // the key reaches the editor after what ShownEditor's handlers post (a posted SelectAll would take it away)
+            BeginInvoke(new Action(() => { if (v.ActiveEditor == t) { t.Text = key.ToString(); t.SelectionStart = t.Text.Length; } }));
+            return true;
+        }
+        /// <summary>Puts a view's in-place editor over its cell of the shown grid and gives it the focus.</summary>
+        internal bool ShowEditorAt(BaseEdit edit, int rowHandle, GridColumn column)
+        {
+            int row = rowHandle == AutoFilterRowHandle ? filterRows - 1 : rowHandle + filterRows;
+            var col = display.Columns.Cast<DataGridViewColumn>().FirstOrDefault(c => c.Tag == column);
+            if (row < 0 || row >= display.Rows.Count || col == null) return false;
+            edit.Bounds = display.GetCellDisplayRectangle(col.Index, row, false);
+            display.Controls.Add(edit);
+            edit.Leave += (s, e) => { if (mainView != null && mainView.ActiveEditor == edit) mainView.CloseEditor(); };
+            edit.KeyDown += (s, e) =>
+            {
+                // Enter keeps the typed value, Escape drops it
+                if (e.KeyCode != Keys.Enter && e.KeyCode != Keys.Escape || mainView == null || mainView.ActiveEditor != edit) return;
+                if (e.KeyCode == Keys.Enter) mainView.CloseEditor(); else mainView.HideEditor();
+                e.Handled = true;
+            };
+            edit.Focus();
+            return true;
         }
         void Display_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
         {
@@ -296,16 +354,6 @@ namespace DevExpress.XtraGrid
         {
             OnMouseUp(e);
             if (e.Button == MouseButtons.Right && mainView is GridView g) g.ShowMenuAt(display, e.Location);
-        }
-        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
-        {
-            if (ProcessGridKey != null)
-            {
-                var args = new KeyEventArgs(keyData);
-                ProcessGridKey(this, args);
-                if (args.Handled) return true;
-            }
-            return base.ProcessCmdKey(ref msg, keyData);
         }
         protected override void Dispose(bool disposing)
         {
