@@ -92,8 +92,13 @@ namespace ValviVik.CribMaster.UI
                 var business = _target as Csla.Core.BusinessBase;
                 if (business != null)
                 {
-                    business.Delete();
-                    ((Csla.Core.ISavable)business).Save();
+                    // the screens let the record go first, so none holds it in an edit (a list deletes it as it drops it)
+                    Util.EditManager.NotifyObjectRemoved(business);
+                    if (!business.IsDeleted)
+                    {
+                        business.Delete();
+                        ((Csla.Core.ISavable)business).Save();
+                    }
                 }
             }
             OnDone(DialogResult.OK);

@@ -142,6 +142,12 @@ namespace ValviVik.CribMaster.UI.Util
 				}
 			}
 
+			/// <summary>The object left the screen: its edit is no longer applied nor saved here.</summary>
+			public void Forget(object obj)
+			{
+				if (ReferenceEquals(_current, obj)) _current = null;
+			}
+
 			public void Detach()
 			{
 				BindingSource.CurrentChanged -= BindingSource_CurrentChanged;
@@ -263,6 +269,7 @@ namespace ValviVik.CribMaster.UI.Util
 				}
 				else
 				{
+					tracker.Forget(obj);
 					bool raise = tracker.BindingSource.RaiseListChangedEvents;
 					tracker.BindingSource.RaiseListChangedEvents = false;
 					try { tracker.BindingSource.Remove(obj); }
