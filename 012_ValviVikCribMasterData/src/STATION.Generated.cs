@@ -90,7 +90,8 @@ namespace ValviVik.CribMaster.Data
 
         public static string GetCribBin(int crib, string bin)
         {
-            return crib.ToString() + "-" + bin;
+            // the crib padded to two digits, as a crib's bin prefix (Crib.GetCribBinPrefix) and the CribBin rule have it
+            return string.Format("{0:D2}-{1}", crib, bin);
         }
 
         /// <summary>

@@ -281,6 +281,8 @@ namespace DevExpress.XtraEditors.Repository
         public virtual object DataSource { get { return dataSource; } set { dataSource = value; OnPropertiesChanged(); } }
         public string DisplayMember { get; set; } = string.Empty;
         public string ValueMember { get; set; } = string.Empty;
+        /// <summary>The member a row is shown (and typed) by: DisplayMember, else ValueMember.</summary>
+        internal string ShownMember { get { return string.IsNullOrEmpty(DisplayMember) ? ValueMember : DisplayMember; } }
         public BestFitMode BestFitMode { get; set; }
         public SearchMode SearchMode { get; set; }
         public bool ThrowExceptionOnInvalidLookUpEditValueType { get; set; }
@@ -319,13 +321,13 @@ namespace DevExpress.XtraEditors.Repository
         }
         public object GetDataSourceRowByDisplayValue(object displayValue)
         {
-            foreach (var row in GetRows()) if (SameValue(GetMemberValue(row, DisplayMember), displayValue)) return row;
+            foreach (var row in GetRows()) if (SameValue(GetMemberValue(row, ShownMember), displayValue)) return row;
             return null;
         }
         public object GetDisplayValueByKeyValue(object keyValue)
         {
             var row = GetDataSourceRowByKeyValue(keyValue);
-            return row == null ? null : GetMemberValue(row, DisplayMember);
+            return row == null ? null : GetMemberValue(row, ShownMember);
         }
         public object GetKeyValueByDisplayValue(object displayValue)
         {
@@ -341,7 +343,7 @@ namespace DevExpress.XtraEditors.Repository
         {
             if (editValue == null || editValue is DBNull) return base.GetDisplayText(format, editValue);
             var row = GetDataSourceRowByKeyValue(editValue);   // a key that no row holds (none before a data source) shows as empty
-            object shown = row != null ? GetMemberValue(row, DisplayMember) : null;
+            object shown = row != null ? GetMemberValue(row, ShownMember) : null;
             return base.GetDisplayText(format, row != null ? shown : null);
         }
         public void ForceInitialize() { }

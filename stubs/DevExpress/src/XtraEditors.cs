@@ -592,7 +592,10 @@ namespace DevExpress.XtraEditors
             set { var rows = Properties.GetRows(); EditValue = value >= 0 && value < rows.Count ? RepositoryItemLookUpEditBase.GetMemberValue(rows[value], Properties.ValueMember) : null; }
         }
         protected override void OnBoxTextChanged() { }
-        protected override void OnValidating(CancelEventArgs e)
+        /// <summary>Leave comes before Validating and shows the value again, so the typed text is taken first.</summary>
+        protected override void OnLeave(EventArgs e) { TakeTypedText(); base.OnLeave(e); }
+        protected override void OnValidating(CancelEventArgs e) { TakeTypedText(); base.OnValidating(e); }
+        void TakeTypedText()
         {
             // Text typed into the box selects the row that shows it, else goes to ProcessNewValue.
             string text = Box.Text;
@@ -612,7 +615,6 @@ namespace DevExpress.XtraEditors
                 }
                 UpdateDisplay();
             }
-            base.OnValidating(e);
         }
         protected override Control CreatePopupContent()
         {
@@ -645,7 +647,7 @@ namespace DevExpress.XtraEditors
                     foreach (LookUpColumnInfo c in l.Columns) if (c.Visible) parts.Add(c.FormatInfo.GetDisplayText(RepositoryItemLookUpEditBase.GetMemberValue(Row, c.FieldName)));
                     return string.Join("  |  ", parts.ToArray());
                 }
-                return Convert.ToString(RepositoryItemLookUpEditBase.GetMemberValue(Row, p.DisplayMember));
+                return Convert.ToString(RepositoryItemLookUpEditBase.GetMemberValue(Row, p.ShownMember));
             }
         }
     }
