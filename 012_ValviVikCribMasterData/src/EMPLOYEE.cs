@@ -50,6 +50,7 @@ namespace ValviVik.CribMaster.Data
 
         #region Public Properties
         [DataObjectField(true, false)]
+        [ValviVik.CribMaster.Util.DisplayColumn("Employee ID", 0)]
         public string ID
         {
             get { return _iD; }
@@ -64,6 +65,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [ValviVik.CribMaster.Util.DisplayColumn("Name", 1)]
         public string Name
         {
             get { return _name; }
@@ -78,6 +80,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [ValviVik.CribMaster.Util.DisplayColumn("Site ID", 3)]
         public string EmployeeSiteID
         {
             get { return _employeeSiteID; }
@@ -92,6 +95,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [ValviVik.CribMaster.Util.DisplayColumn("Supervisor", 4)]
         public string Supervisor
         {
             get { return _supervisor; }
@@ -134,6 +138,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [ValviVik.CribMaster.Util.DisplayColumn("Labor Rate", 6)]
         public decimal? EmployeeLaborRate
         {
             get { return _employeeLaborRate; }
@@ -148,6 +153,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [ValviVik.CribMaster.Util.DisplayColumn("Badge Number", 2)]
         public string BadgeNumber
         {
             get { return _badgeNumber; }
@@ -416,6 +422,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [ValviVik.CribMaster.Util.DisplayColumn("EMail Address", 5)]
         public string EmployeeEMailAddress
         {
             get { return _employeeEMailAddress; }
@@ -430,6 +437,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [ValviVik.CribMaster.Util.DisplayColumn("Inactive", 7)]
         public byte? EmployeeInactive
         {
             get { return _employeeInactive; }

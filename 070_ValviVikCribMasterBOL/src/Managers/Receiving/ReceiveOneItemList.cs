@@ -226,18 +226,28 @@ namespace ValviVik.CribMaster.BOL.Managers.Receiving
 
         public int ID { get; private set; }
         public int PODetailID { get { return ID; } }
+        [ValviVik.CribMaster.Util.DisplayColumn("Seq", -1)]
         public int OriginalSeqNo { get { return ID; } }
         public int PONumber { get; private set; }
+        [ValviVik.CribMaster.Util.DisplayColumn("PO Number", 0)]
         public string VendorPONumber { get; private set; }
+        [ValviVik.CribMaster.Util.DisplayColumn("Supplier", 6)]
         public string VendorNumber { get; private set; }
+        [ValviVik.CribMaster.Util.DisplayColumn("Item", 1)]
         public string Item { get; private set; }
+        [ValviVik.CribMaster.Util.DisplayColumn("Description", 2)]
         public string ItemDescription { get; private set; }
+        [ValviVik.CribMaster.Util.DisplayColumn("Crib-Bin", 5)]
         public string CribBin { get; set; }
+        [ValviVik.CribMaster.Util.DisplayColumn("Crib", 7)]
         public int? Crib { get; private set; }
+        [ValviVik.CribMaster.Util.DisplayColumn("Quantity", 3)]
         public int Quantity { get; internal set; }
+        [ValviVik.CribMaster.Util.DisplayColumn("Date Ordered", 8)]
         public DateTime? DateOrdered { get; private set; }
         public DateTime? Received { get; internal set; }
 
+        [ValviVik.CribMaster.Util.DisplayColumn("Recd", 4)]
         public int RecdQuantity
         {
             get { return _recdQuantity; }
