@@ -57,7 +57,7 @@ namespace ValviVikCribMasterUI.Tests
             var display = J054IssueReturnTests.Descendants(view.GridControl).OfType<DataGridView>().Single();
             typeof(Control).GetMethod("OnKeyPress", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(display, new object[] { new KeyPressEventArgs(text[0]) });
             Application.DoEvents();
-            ((TextEdit)view.ActiveEditor).Text = text;
+            ((TextEdit)view.ActiveEditor).MaskBox.Text = text;
         }
 
         [Fact]
@@ -99,7 +99,7 @@ namespace ValviVikCribMasterUI.Tests
                 Assert.Equal(0, view.SortInfo.Count);
                 item("Enable Auto Filter").GenerateClickEvent();
                 Assert.True(view.OptionsView.ShowAutoFilterRow);
-                ((TextEdit)view.ActiveEditor).Text = "cutters";
+                ((TextEdit)view.ActiveEditor).MaskBox.Text = "cutters";
                 Assert.Equal(new[] { "V453" }, Shown(view, "VendorNumber"));
                 view.HideEditor();
                 view.ClearColumnsFilter();

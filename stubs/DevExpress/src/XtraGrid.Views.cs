@@ -534,11 +534,11 @@ namespace DevExpress.XtraGrid.Views.Base
         internal virtual RepositoryItem GetRowCellEditForEditing(int rowHandle, GridColumn column) { return column.ColumnEdit; }
         internal virtual object GetAutoFilterValue(GridColumn column) { return null; }
         internal virtual void SetAutoFilterValue(GridColumn column, object value) { }
-        /// <summary>Writes the editor's value into its cell, as ValidatingEditor leaves it (an auto-filter row's value is applied as it is typed).</summary>
+        /// <summary>Writes the value typed into the editor into its cell, as ValidatingEditor leaves it (an auto-filter row's value is applied as it is typed).</summary>
         public override bool PostEditor()
         {
             var edit = ActiveEditor;
-            if (edit == null || focusedColumn == null || IsFilterRow(editRowHandle)) return true;
+            if (edit == null || !edit.IsModified || focusedColumn == null || IsFilterRow(editRowHandle)) return true;
             var e = new BaseContainerValidateEditorEventArgs(edit.EditValue);
             var p = GetPropertyDescriptor(focusedColumn.FieldName);
             if (p != null && e.Value is string text && p.PropertyType != typeof(string))

@@ -320,7 +320,7 @@ namespace DevExpress.XtraGrid
             v.ShowEditor();
             if (!(v.ActiveEditor is TextEdit t)) return v.ActiveEditor != null;
             // the key reaches the editor after what ShownEditor's handlers post (a posted SelectAll would take it away)
-            BeginInvoke(new Action(() => { if (v.ActiveEditor == t) { t.Text = key.ToString(); t.SelectionStart = t.Text.Length; } }));
+            BeginInvoke(new Action(() => { if (v.ActiveEditor == t) { t.MaskBox.Text = key.ToString(); t.SelectionStart = t.Text.Length; } }));
             return true;
         }
         /// <summary>Puts a view's in-place editor over its cell of the shown grid and gives it the focus.</summary>
