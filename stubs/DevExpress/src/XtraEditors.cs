@@ -592,7 +592,10 @@ namespace DevExpress.XtraEditors
             set { var rows = Properties.GetRows(); EditValue = value >= 0 && value < rows.Count ? RepositoryItemLookUpEditBase.GetMemberValue(rows[value], Properties.ValueMember) : null; }
         }
         protected override void OnBoxTextChanged() { }
-        protected override void OnValidating(CancelEventArgs e)
+        /// <summary>Leave comes before Validating and shows the value again, so the typed text is taken first.</summary>
+        protected override void OnLeave(EventArgs e) { TakeTypedText(); base.OnLeave(e); }
+        protected override void OnValidating(CancelEventArgs e) { TakeTypedText(); base.OnValidating(e); }
+        void TakeTypedText()
         {
             // Text typed into the box selects the row that shows it, else goes to ProcessNewValue.
             string text = Box.Text;
@@ -612,7 +615,6 @@ namespace DevExpress.XtraEditors
                 }
                 UpdateDisplay();
             }
-            base.OnValidating(e);
         }
         protected override Control CreatePopupContent()
         {
@@ -645,7 +647,7 @@ namespace DevExpress.XtraEditors
                     foreach (LookUpColumnInfo c in l.Columns) if (c.Visible) parts.Add(c.FormatInfo.GetDisplayText(RepositoryItemLookUpEditBase.GetMemberValue(Row, c.FieldName)));
                     return string.Join("  |  ", parts.ToArray());
                 }
-                return Convert.ToString(RepositoryItemLookUpEditBase.GetMemberValue(Row, p.DisplayMember));
+                return Convert.ToString(RepositoryItemLookUpEditBase.GetMemberValue(Row, p.ShownMember));
             }
         }
     }
@@ -1415,7 +1417,7 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>A list with check boxes; items are CheckedListBoxItem (value, description, state).</summary>
-    public class CheckedListBoxControl : BaseListBoxControl
+    public class CheckedListBoxControl : BaseListBoxControl, ISupportInitialize
     {
         readonly CheckedListBoxItemCollection items;
         public CheckedListBoxControl() : base(new CheckedListBox { IntegralHeight = false, CheckOnClick = true })
@@ -1440,7 +1442,7 @@ namespace DevExpress.XtraEditors
         public string CheckMember { get; set; }
         public event DevExpress.XtraEditors.Controls.ItemCheckEventHandler ItemCheck;
         public event DevExpress.XtraEditors.Controls.ItemCheckingEventHandler ItemChecking;
-        public List<object> CheckedItems { get { var l = new List<object>(); foreach (CheckedListBoxItem i in items) if (i.CheckState == CheckState.Checked) l.Add(i); return l; } }
+        public List<object> CheckedItems { get { var l = new List<object>(); foreach (CheckedListBoxItem i in items) if (i.CheckState == CheckState.Checked) l.Add(i.Value); return l; } }
         public List<int> CheckedIndices { get { var l = new List<int>(); for (int i = 0; i < items.Count; i++) if (items[i].CheckState == CheckState.Checked) l.Add(i); return l; } }
         public int CheckedItemsCount { get { return CheckedIndices.Count; } }
         public void SetItemChecked(int index, bool value) { SetItemCheckState(index, value ? CheckState.Checked : CheckState.Unchecked); }
@@ -1449,6 +1451,8 @@ namespace DevExpress.XtraEditors
         public CheckState GetItemCheckState(int index) { return index >= 0 && index < items.Count ? items[index].CheckState : CheckState.Unchecked; }
         public void CheckAll() { for (int i = 0; i < items.Count; i++) SetItemChecked(i, true); }
         public void UnCheckAll() { for (int i = 0; i < items.Count; i++) SetItemChecked(i, false); }
+        public void BeginInit() { }
+        public void EndInit() { }
         internal void Sync()
         {
             syncing = true;
