@@ -89,6 +89,8 @@ namespace ValviVikCribMasterUI.Tests
                         Assert.Equal("Rigger", TestDatabase.Scalar("SELECT CraftDescription FROM CraftCode WHERE CraftCode = 'C533'"));
 
                         // Delete: the row's Delete asks on its own page; Delete there removes it.
+                        // the list was reloaded as its tab came back: the row is read again, as a user right-clicks the row shown
+                        rows = Enumerable.Range(0, view.RowCount).Select(i => view.GetRow(i)).OfType<CraftCode>().ToList();
                         Run("DeleteObjectRecord", RowMenuItem(view, rows.Single(r => r.CraftCodeMember == "C532"), "Delete"));
                         var confirm = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<DeleteRecordConfirmation>().Single();
                         J054IssueReturnTests.Descendants(confirm).OfType<Button>().Single(b => b.Text == "Delete").PerformClick();
@@ -166,6 +168,7 @@ namespace ValviVikCribMasterUI.Tests
                 Assert.Equal("V531", ((VENDOR)J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<PropertyPageControl>().Single().BindingSource.Current).VendorNumber);
                 tabs.SelectedPage = listPage;
 
+                rows = Enumerable.Range(0, view.RowCount).Select(i => view.GetRow(i)).OfType<VENDOR>().ToList(); // reloaded as its tab came back
                 Run("DeleteObjectRecord", RowMenuItem(view, rows.Single(r => r.VendorNumber == "V532"), "Delete"));
                 var confirm = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<DeleteRecordConfirmation>().Single();
                 J054IssueReturnTests.Descendants(confirm).OfType<Button>().Single(b => b.Text == "Delete").PerformClick();
