@@ -136,14 +136,18 @@ namespace ValviVik.CribMaster.Data
         BIN_LOCKOUT = 0x400000,
     }
 
+    /// <summary>
+    /// The PO status numbers, in the order of POStatusTransition.NullPOStatusTrans (indexed by
+    /// status); 5 is Approved, as Print Approved POs selects.
+    /// </summary>
     public enum POStatuses
     {
-        Requested = 0,
-        Quote = 1,
-        Approved = 2,
-        Ordered = 3,
-        Partial = 4,
-        Closed = 5,
+        Ordered = 0,
+        Closed = 1,
+        Partial = 2,
+        Requested = 3,
+        Quote = 4,
+        Approved = 5,
         Rejected = 6,
         Error = 7,
         Requisition = Requested,

@@ -34,6 +34,33 @@ namespace ValviVik.CribMaster.Data
         private decimal? _salesTaxPercent;
         private string _eMailAddress;
         private DateTime? _pODate;
+        private string _pOBuyerID;
+        private string _poCreatedByID;
+        private string _pOApproverID;
+        private string _pORequestorID;
+        private string _billTo1;
+        private string _billTo2;
+        private string _billTo3;
+        private string _billTo4;
+        private string _shipTo1;
+        private string _shipTo2;
+        private string _shipTo3;
+        private string _shipTo4;
+        private string _address1;
+        private string _address2;
+        private string _address3;
+        private string _address4;
+        private string _deliverTo;
+        private string _dateRequired;
+        private string _comments;
+        private string _ediPhone;
+        private string _faxPhone;
+        private string _phone;
+        private string _accountNumber;
+        private string _shipping;
+        private string _terms;
+        private int? _printCount;
+        private decimal? _freight;
         #endregion
 
         #region Public Properties
@@ -164,6 +191,385 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        public string POBuyerID
+        {
+            get { return _pOBuyerID; }
+            set
+            {
+                if (!(_pOBuyerID == value))
+                {
+                    OnPropertyChanging("POBuyerID", _pOBuyerID, "_pOBuyerID");
+                    _pOBuyerID = value;
+                    OnPropertyChanged("POBuyerID");
+                }
+            }
+        }
+
+        public string PoCreatedByID
+        {
+            get { return _poCreatedByID; }
+            set
+            {
+                if (!(_poCreatedByID == value))
+                {
+                    OnPropertyChanging("PoCreatedByID", _poCreatedByID, "_poCreatedByID");
+                    _poCreatedByID = value;
+                    OnPropertyChanged("PoCreatedByID");
+                }
+            }
+        }
+
+        public string POApproverID
+        {
+            get { return _pOApproverID; }
+            set
+            {
+                if (!(_pOApproverID == value))
+                {
+                    OnPropertyChanging("POApproverID", _pOApproverID, "_pOApproverID");
+                    _pOApproverID = value;
+                    OnPropertyChanged("POApproverID");
+                }
+            }
+        }
+
+        public string PORequestorID
+        {
+            get { return _pORequestorID; }
+            set
+            {
+                if (!(_pORequestorID == value))
+                {
+                    OnPropertyChanging("PORequestorID", _pORequestorID, "_pORequestorID");
+                    _pORequestorID = value;
+                    OnPropertyChanged("PORequestorID");
+                }
+            }
+        }
+
+        public string BillTo1
+        {
+            get { return _billTo1; }
+            set
+            {
+                if (!(_billTo1 == value))
+                {
+                    OnPropertyChanging("BillTo1", _billTo1, "_billTo1");
+                    _billTo1 = value;
+                    OnPropertyChanged("BillTo1");
+                }
+            }
+        }
+
+        public string BillTo2
+        {
+            get { return _billTo2; }
+            set
+            {
+                if (!(_billTo2 == value))
+                {
+                    OnPropertyChanging("BillTo2", _billTo2, "_billTo2");
+                    _billTo2 = value;
+                    OnPropertyChanged("BillTo2");
+                }
+            }
+        }
+
+        public string BillTo3
+        {
+            get { return _billTo3; }
+            set
+            {
+                if (!(_billTo3 == value))
+                {
+                    OnPropertyChanging("BillTo3", _billTo3, "_billTo3");
+                    _billTo3 = value;
+                    OnPropertyChanged("BillTo3");
+                }
+            }
+        }
+
+        public string BillTo4
+        {
+            get { return _billTo4; }
+            set
+            {
+                if (!(_billTo4 == value))
+                {
+                    OnPropertyChanging("BillTo4", _billTo4, "_billTo4");
+                    _billTo4 = value;
+                    OnPropertyChanged("BillTo4");
+                }
+            }
+        }
+
+        public string ShipTo1
+        {
+            get { return _shipTo1; }
+            set
+            {
+                if (!(_shipTo1 == value))
+                {
+                    OnPropertyChanging("ShipTo1", _shipTo1, "_shipTo1");
+                    _shipTo1 = value;
+                    OnPropertyChanged("ShipTo1");
+                }
+            }
+        }
+
+        public string ShipTo2
+        {
+            get { return _shipTo2; }
+            set
+            {
+                if (!(_shipTo2 == value))
+                {
+                    OnPropertyChanging("ShipTo2", _shipTo2, "_shipTo2");
+                    _shipTo2 = value;
+                    OnPropertyChanged("ShipTo2");
+                }
+            }
+        }
+
+        public string ShipTo3
+        {
+            get { return _shipTo3; }
+            set
+            {
+                if (!(_shipTo3 == value))
+                {
+                    OnPropertyChanging("ShipTo3", _shipTo3, "_shipTo3");
+                    _shipTo3 = value;
+                    OnPropertyChanged("ShipTo3");
+                }
+            }
+        }
+
+        public string ShipTo4
+        {
+            get { return _shipTo4; }
+            set
+            {
+                if (!(_shipTo4 == value))
+                {
+                    OnPropertyChanging("ShipTo4", _shipTo4, "_shipTo4");
+                    _shipTo4 = value;
+                    OnPropertyChanged("ShipTo4");
+                }
+            }
+        }
+
+        public string Address1
+        {
+            get { return _address1; }
+            set
+            {
+                if (!(_address1 == value))
+                {
+                    OnPropertyChanging("Address1", _address1, "_address1");
+                    _address1 = value;
+                    OnPropertyChanged("Address1");
+                }
+            }
+        }
+
+        public string Address2
+        {
+            get { return _address2; }
+            set
+            {
+                if (!(_address2 == value))
+                {
+                    OnPropertyChanging("Address2", _address2, "_address2");
+                    _address2 = value;
+                    OnPropertyChanged("Address2");
+                }
+            }
+        }
+
+        public string Address3
+        {
+            get { return _address3; }
+            set
+            {
+                if (!(_address3 == value))
+                {
+                    OnPropertyChanging("Address3", _address3, "_address3");
+                    _address3 = value;
+                    OnPropertyChanged("Address3");
+                }
+            }
+        }
+
+        public string Address4
+        {
+            get { return _address4; }
+            set
+            {
+                if (!(_address4 == value))
+                {
+                    OnPropertyChanging("Address4", _address4, "_address4");
+                    _address4 = value;
+                    OnPropertyChanged("Address4");
+                }
+            }
+        }
+
+        public string DeliverTo
+        {
+            get { return _deliverTo; }
+            set
+            {
+                if (!(_deliverTo == value))
+                {
+                    OnPropertyChanging("DeliverTo", _deliverTo, "_deliverTo");
+                    _deliverTo = value;
+                    OnPropertyChanged("DeliverTo");
+                }
+            }
+        }
+
+        public string DateRequired
+        {
+            get { return _dateRequired; }
+            set
+            {
+                if (!(_dateRequired == value))
+                {
+                    OnPropertyChanging("DateRequired", _dateRequired, "_dateRequired");
+                    _dateRequired = value;
+                    OnPropertyChanged("DateRequired");
+                    ApplyDateRequiredToLineItems();
+                }
+            }
+        }
+
+        public string Comments
+        {
+            get { return _comments; }
+            set
+            {
+                if (!(_comments == value))
+                {
+                    OnPropertyChanging("Comments", _comments, "_comments");
+                    _comments = value;
+                    OnPropertyChanged("Comments");
+                }
+            }
+        }
+
+        public string EdiPhone
+        {
+            get { return _ediPhone; }
+            set
+            {
+                if (!(_ediPhone == value))
+                {
+                    OnPropertyChanging("EdiPhone", _ediPhone, "_ediPhone");
+                    _ediPhone = value;
+                    OnPropertyChanged("EdiPhone");
+                }
+            }
+        }
+
+        public string FaxPhone
+        {
+            get { return _faxPhone; }
+            set
+            {
+                if (!(_faxPhone == value))
+                {
+                    OnPropertyChanging("FaxPhone", _faxPhone, "_faxPhone");
+                    _faxPhone = value;
+                    OnPropertyChanged("FaxPhone");
+                }
+            }
+        }
+
+        public string Phone
+        {
+            get { return _phone; }
+            set
+            {
+                if (!(_phone == value))
+                {
+                    OnPropertyChanging("Phone", _phone, "_phone");
+                    _phone = value;
+                    OnPropertyChanged("Phone");
+                }
+            }
+        }
+
+        public string AccountNumber
+        {
+            get { return _accountNumber; }
+            set
+            {
+                if (!(_accountNumber == value))
+                {
+                    OnPropertyChanging("AccountNumber", _accountNumber, "_accountNumber");
+                    _accountNumber = value;
+                    OnPropertyChanged("AccountNumber");
+                }
+            }
+        }
+
+        public string Shipping
+        {
+            get { return _shipping; }
+            set
+            {
+                if (!(_shipping == value))
+                {
+                    OnPropertyChanging("Shipping", _shipping, "_shipping");
+                    _shipping = value;
+                    OnPropertyChanged("Shipping");
+                }
+            }
+        }
+
+        public string Terms
+        {
+            get { return _terms; }
+            set
+            {
+                if (!(_terms == value))
+                {
+                    OnPropertyChanging("Terms", _terms, "_terms");
+                    _terms = value;
+                    OnPropertyChanged("Terms");
+                }
+            }
+        }
+
+        public int? PrintCount
+        {
+            get { return _printCount; }
+            set
+            {
+                if (!(System.Object.Equals(_printCount, value)))
+                {
+                    OnPropertyChanging("PrintCount", _printCount, "_printCount");
+                    _printCount = value;
+                    OnPropertyChanged("PrintCount");
+                }
+            }
+        }
+
+        public decimal? Freight
+        {
+            get { return _freight; }
+            set
+            {
+                if (!(System.Object.Equals(_freight, value)))
+                {
+                    OnPropertyChanging("Freight", _freight, "_freight");
+                    _freight = value;
+                    OnPropertyChanged("Freight");
+                }
+            }
+        }
+
         #endregion
 
         protected PO() { /* require use of factory methods */ }
@@ -175,6 +581,93 @@ namespace ValviVik.CribMaster.Data
         public static string GetOnOrderStatusList()
         {
             return string.Format("POSTATUSNO IN ({0},{1})", (int)POStatuses.Ordered, (int)POStatuses.Partial);
+        }
+
+        private LightWeightDescription<EMPLOYEE> _pOBuyerDescription;
+        private LightWeightDescription<EMPLOYEE> _pOCreatedByDescription;
+        private LightWeightDescription<EMPLOYEE> _pORequestorDescription;
+        private LightWeightDescription<EMPLOYEE> _pOApproverDescription;
+        private LightWeightDescription<PoType> _pOTypeDescription;
+
+        /// <summary>The name of the buyer (POBuyerID).</summary>
+        public string POBuyerDescription
+        {
+            get
+            {
+                if (_pOBuyerDescription == null)
+                    _pOBuyerDescription = new LightWeightDescription<EMPLOYEE>("Name");
+                return _pOBuyerDescription.GetDescription(_pOBuyerID);
+            }
+        }
+
+        /// <summary>The name of the employee who made the order (PoCreatedByID).</summary>
+        public string POCreatedByDescription
+        {
+            get
+            {
+                if (_pOCreatedByDescription == null)
+                    _pOCreatedByDescription = new LightWeightDescription<EMPLOYEE>("Name");
+                return _pOCreatedByDescription.GetDescription(_poCreatedByID);
+            }
+        }
+
+        /// <summary>The name of the requestor (PORequestorID).</summary>
+        public string PORequestorDescription
+        {
+            get
+            {
+                if (_pORequestorDescription == null)
+                    _pORequestorDescription = new LightWeightDescription<EMPLOYEE>("Name");
+                return _pORequestorDescription.GetDescription(_pORequestorID);
+            }
+        }
+
+        /// <summary>The name of the approver (POApproverID).</summary>
+        public string POApproverDescription
+        {
+            get
+            {
+                if (_pOApproverDescription == null)
+                    _pOApproverDescription = new LightWeightDescription<EMPLOYEE>("Name");
+                return _pOApproverDescription.GetDescription(_pOApproverID);
+            }
+        }
+
+        /// <summary>The description of the order's type (PoType).</summary>
+        public string POTypeDescription
+        {
+            get
+            {
+                if (_pOTypeDescription == null)
+                    _pOTypeDescription = new LightWeightDescription<PoType>("POTypeDescription");
+                return _pOTypeDescription.GetDescription(_type);
+            }
+        }
+
+        private bool _applyDateChangesToLineItems;
+
+        /// <summary>While set, a date typed as the order's DateRequired becomes the RequiredDate of its open lines.</summary>
+        public bool ApplyDateChangesToLineItems
+        {
+            get { return _applyDateChangesToLineItems; }
+            set
+            {
+                _applyDateChangesToLineItems = value;
+                ApplyDateRequiredToLineItems();
+            }
+        }
+
+        private void ApplyDateRequiredToLineItems()
+        {
+            DateTime required;
+            if (_applyDateChangesToLineItems && DateTime.TryParse(_dateRequired, out required))
+            {
+                foreach (PODETAIL line in PODetailList)
+                {
+                    if (line.Received == null)
+                        line.RequiredDate = required;
+                }
+            }
         }
 
         /// <summary>The supplier of the order (its VendorNumber).</summary>
@@ -198,17 +691,22 @@ namespace ValviVik.CribMaster.Data
             return _pOStatusNo.GetValueOrDefault() == (short)status;
         }
 
-        private Csla.WORMapper.WORMapperBusinessListBase<PODETAIL> _pODetailList;
+        private static void AddClassReferentialIntegrityRules()
+        {
+            IMPLEMENT_RELATEDTABLEEX("PODetail", "PONumber", Csla.WORMapper.Util.IntegrityRule.CascadeDelete);
+        }
 
-        /// <summary>The lines of the order, loaded on first use.</summary>
+        protected override void AddReferentialIntegrityRules()
+        {
+            AddClassReferentialIntegrityRules();
+        }
+
+        private static Csla.PropertyInfo<Csla.WORMapper.WORMapperBusinessListBase<PODETAIL>> PODetailListProperty = RegisterProperty(new Csla.PropertyInfo<Csla.WORMapper.WORMapperBusinessListBase<PODETAIL>>("PODetailList"));
+
+        /// <summary>The lines of the order, loaded on first use; saved with the order (a line taken off is deleted).</summary>
         public Csla.WORMapper.WORMapperBusinessListBase<PODETAIL> PODetailList
         {
-            get
-            {
-                if (_pODetailList == null)
-                    _pODetailList = PODETAIL.GetList("PONumber = {0}", "ID", _pONumber);
-                return _pODetailList;
-            }
+            get { return GetRelatedChildList<PODETAIL>(PODetailListProperty, "PONumber", "ID"); }
         }
 
         /// <summary>The items the order's supplier sells.</summary>
@@ -269,6 +767,33 @@ namespace ValviVik.CribMaster.Data
                     case "_salesTaxPercent": return _salesTaxPercent;
                     case "_eMailAddress": return _eMailAddress;
                     case "_pODate": return _pODate;
+                    case "_pOBuyerID": return _pOBuyerID;
+                    case "_poCreatedByID": return _poCreatedByID;
+                    case "_pOApproverID": return _pOApproverID;
+                    case "_pORequestorID": return _pORequestorID;
+                    case "_billTo1": return _billTo1;
+                    case "_billTo2": return _billTo2;
+                    case "_billTo3": return _billTo3;
+                    case "_billTo4": return _billTo4;
+                    case "_shipTo1": return _shipTo1;
+                    case "_shipTo2": return _shipTo2;
+                    case "_shipTo3": return _shipTo3;
+                    case "_shipTo4": return _shipTo4;
+                    case "_address1": return _address1;
+                    case "_address2": return _address2;
+                    case "_address3": return _address3;
+                    case "_address4": return _address4;
+                    case "_deliverTo": return _deliverTo;
+                    case "_dateRequired": return _dateRequired;
+                    case "_comments": return _comments;
+                    case "_ediPhone": return _ediPhone;
+                    case "_faxPhone": return _faxPhone;
+                    case "_phone": return _phone;
+                    case "_accountNumber": return _accountNumber;
+                    case "_shipping": return _shipping;
+                    case "_terms": return _terms;
+                    case "_printCount": return _printCount;
+                    case "_freight": return _freight;
                     default: throw new Exception(string.Format("Mapping: IObjectHelper Get is missing member case {0}", memberName));
                 }
             }
@@ -286,6 +811,33 @@ namespace ValviVik.CribMaster.Data
                     case "_salesTaxPercent": _salesTaxPercent = (decimal?)value; break;
                     case "_eMailAddress": _eMailAddress = (string)value; break;
                     case "_pODate": _pODate = (DateTime?)value; break;
+                    case "_pOBuyerID": _pOBuyerID = (string)value; break;
+                    case "_poCreatedByID": _poCreatedByID = (string)value; break;
+                    case "_pOApproverID": _pOApproverID = (string)value; break;
+                    case "_pORequestorID": _pORequestorID = (string)value; break;
+                    case "_billTo1": _billTo1 = (string)value; break;
+                    case "_billTo2": _billTo2 = (string)value; break;
+                    case "_billTo3": _billTo3 = (string)value; break;
+                    case "_billTo4": _billTo4 = (string)value; break;
+                    case "_shipTo1": _shipTo1 = (string)value; break;
+                    case "_shipTo2": _shipTo2 = (string)value; break;
+                    case "_shipTo3": _shipTo3 = (string)value; break;
+                    case "_shipTo4": _shipTo4 = (string)value; break;
+                    case "_address1": _address1 = (string)value; break;
+                    case "_address2": _address2 = (string)value; break;
+                    case "_address3": _address3 = (string)value; break;
+                    case "_address4": _address4 = (string)value; break;
+                    case "_deliverTo": _deliverTo = (string)value; break;
+                    case "_dateRequired": _dateRequired = (string)value; break;
+                    case "_comments": _comments = (string)value; break;
+                    case "_ediPhone": _ediPhone = (string)value; break;
+                    case "_faxPhone": _faxPhone = (string)value; break;
+                    case "_phone": _phone = (string)value; break;
+                    case "_accountNumber": _accountNumber = (string)value; break;
+                    case "_shipping": _shipping = (string)value; break;
+                    case "_terms": _terms = (string)value; break;
+                    case "_printCount": _printCount = (int?)value; break;
+                    case "_freight": _freight = (decimal?)value; break;
                     default: throw new Exception(string.Format("Mapping: IObjectHelper Set is missing member case {0}", memberName));
                 }
             }

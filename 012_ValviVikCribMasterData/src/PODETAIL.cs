@@ -10,7 +10,7 @@ namespace ValviVik.CribMaster.Data
     /// </summary>
     [Serializable()]
     [DataObject(true)]
-    public partial class PODETAIL : PersistBase<PODETAIL>, Wilson.ORMapper.IObjectHelper, IComparable<PODETAIL>
+    public partial class PODETAIL : PersistBase<PODETAIL>, IUserValuePrefix, Wilson.ORMapper.IObjectHelper, IComparable<PODETAIL>
     {
         #region fields
         private int _iD;
@@ -44,6 +44,11 @@ namespace ValviVik.CribMaster.Data
         private string _receivedToCribBin;
         private short? _crib;
         private DateTime? _dateOrdered;
+        private decimal? _distCost;
+        private bool? _itemWithOrder;
+        private short? _salesTaxable;
+        private int? _promisedDateRevision;
+        private DateTime? _originalPromisedDate;
         #endregion
 
         #region Public Properties
@@ -252,6 +257,13 @@ namespace ValviVik.CribMaster.Data
                 if (!(System.Object.Equals(_promisedDate, value)))
                 {
                     OnPropertyChanging("PromisedDate", _promisedDate, "_promisedDate");
+                    // A promised date changed once set is a revision; the first one is kept.
+                    if (_promisedDate.HasValue)
+                    {
+                        if (!OriginalPromisedDate.HasValue)
+                            OriginalPromisedDate = _promisedDate;
+                        PromisedDateRevision = PromisedDateRevision.GetValueOrDefault() + 1;
+                    }
                     _promisedDate = value;
                     OnPropertyChanged("PromisedDate");
                 }
@@ -472,6 +484,100 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        public decimal? DistCost
+        {
+            get { return _distCost; }
+            set
+            {
+                if (!(System.Object.Equals(_distCost, value)))
+                {
+                    OnPropertyChanging("DistCost", _distCost, "_distCost");
+                    _distCost = value;
+                    OnPropertyChanged("DistCost");
+                }
+            }
+        }
+
+        public bool? ItemWithOrder
+        {
+            get { return _itemWithOrder; }
+            set
+            {
+                if (!(System.Object.Equals(_itemWithOrder, value)))
+                {
+                    OnPropertyChanging("ItemWithOrder", _itemWithOrder, "_itemWithOrder");
+                    _itemWithOrder = value;
+                    OnPropertyChanged("ItemWithOrder");
+                }
+            }
+        }
+
+        public short? SalesTaxable
+        {
+            get { return _salesTaxable; }
+            set
+            {
+                if (!(System.Object.Equals(_salesTaxable, value)))
+                {
+                    OnPropertyChanging("SalesTaxable", _salesTaxable, "_salesTaxable");
+                    _salesTaxable = value;
+                    OnPropertyChanged("SalesTaxable");
+                }
+            }
+        }
+
+        public int? PromisedDateRevision
+        {
+            get { return _promisedDateRevision; }
+            set
+            {
+                if (!(System.Object.Equals(_promisedDateRevision, value)))
+                {
+                    OnPropertyChanging("PromisedDateRevision", _promisedDateRevision, "_promisedDateRevision");
+                    _promisedDateRevision = value;
+                    OnPropertyChanged("PromisedDateRevision");
+                }
+            }
+        }
+
+        public DateTime? OriginalPromisedDate
+        {
+            get { return _originalPromisedDate; }
+            set
+            {
+                if (!(System.Object.Equals(_originalPromisedDate, value)))
+                {
+                    OnPropertyChanging("OriginalPromisedDate", _originalPromisedDate, "_originalPromisedDate");
+                    _originalPromisedDate = value;
+                    OnPropertyChanged("OriginalPromisedDate");
+                }
+            }
+        }
+
+        /// <summary>The description of the line's work order (its definition's).</summary>
+        public string WoDescription
+        {
+            get { WO wo = WONo.HasValue ? WO.Get(WONo.Value) : null; return wo == null ? string.Empty : wo.WODefDescription; }
+        }
+
+        /// <summary>The ID of the line's work order.</summary>
+        public string WoId
+        {
+            get { WO wo = WONo.HasValue ? WO.Get(WONo.Value) : null; return wo == null ? string.Empty : wo.WOID; }
+        }
+
+        /// <summary>The name of the line's supplier.</summary>
+        public string VendorName
+        {
+            get { VENDOR vendor = string.IsNullOrEmpty(VendorNumber) ? null : VENDOR.Get(VendorNumber); return vendor == null ? string.Empty : vendor.VendorName; }
+        }
+
+        /// <summary>The line's user fields are its own User1-User6.</summary>
+        public string UserValuePrefix
+        {
+            get { return string.Empty; }
+        }
+
         protected PODETAIL() { /* require use of factory methods */ }
 
         /// <summary>A new line of the order: its supplier and type, quantity 1.</summary>
@@ -657,6 +763,11 @@ namespace ValviVik.CribMaster.Data
                     case "_receivedToCribBin": return _receivedToCribBin;
                     case "_crib": return _crib;
                     case "_dateOrdered": return _dateOrdered;
+                    case "_distCost": return _distCost;
+                    case "_itemWithOrder": return _itemWithOrder;
+                    case "_salesTaxable": return _salesTaxable;
+                    case "_promisedDateRevision": return _promisedDateRevision;
+                    case "_originalPromisedDate": return _originalPromisedDate;
                     default: throw new Exception(string.Format("Mapping: IObjectHelper Get is missing member case {0}", memberName));
                 }
             }
@@ -696,6 +807,11 @@ namespace ValviVik.CribMaster.Data
                     case "_receivedToCribBin": _receivedToCribBin = (string)value; break;
                     case "_crib": _crib = (short?)value; break;
                     case "_dateOrdered": _dateOrdered = (DateTime?)value; break;
+                    case "_distCost": _distCost = (decimal?)value; break;
+                    case "_itemWithOrder": _itemWithOrder = (bool?)value; break;
+                    case "_salesTaxable": _salesTaxable = (short?)value; break;
+                    case "_promisedDateRevision": _promisedDateRevision = (int?)value; break;
+                    case "_originalPromisedDate": _originalPromisedDate = (DateTime?)value; break;
                     default: throw new Exception(string.Format("Mapping: IObjectHelper Set is missing member case {0}", memberName));
                 }
             }

@@ -1115,7 +1115,31 @@ CREATE TABLE IF NOT EXISTS "PO" (
   "PODate" DATETIME,
   "Terms" TEXT,
   "Shipping" TEXT,
-  "PrintCount" INTEGER
+  "PrintCount" INTEGER,
+  "POBuyerID" TEXT,
+  "PoCreatedByID" TEXT,
+  "POApproverID" TEXT,
+  "PORequestorID" TEXT,
+  "BillTo1" TEXT,
+  "BillTo2" TEXT,
+  "BillTo3" TEXT,
+  "BillTo4" TEXT,
+  "ShipTo1" TEXT,
+  "ShipTo2" TEXT,
+  "ShipTo3" TEXT,
+  "ShipTo4" TEXT,
+  "Address1" TEXT,
+  "Address2" TEXT,
+  "Address3" TEXT,
+  "Address4" TEXT,
+  "DeliverTo" TEXT,
+  "DateRequired" TEXT,
+  "Comments" TEXT,
+  "EdiPhone" TEXT,
+  "FaxPhone" TEXT,
+  "Phone" TEXT,
+  "AccountNumber" TEXT,
+  "Freight" NUMERIC
 );
 
 CREATE TABLE IF NOT EXISTS "PODETAIL" (
@@ -1149,13 +1173,22 @@ CREATE TABLE IF NOT EXISTS "PODETAIL" (
   "User6" TEXT,
   "ReceivedToCribBin" TEXT,
   "Crib" INTEGER,
-  "WONo" INTEGER
+  "WONo" INTEGER,
+  "DistCost" NUMERIC,
+  "ItemWithOrder" INTEGER,
+  "SalesTaxable" INTEGER,
+  "PromisedDateRevision" INTEGER,
+  "OriginalPromisedDate" DATETIME
 );
 
 CREATE TABLE IF NOT EXISTS "POStatus" (
   "POStatusNo" INTEGER PRIMARY KEY AUTOINCREMENT,
   "POStatusDescription" TEXT
 );
+
+-- The PO statuses the code takes by number (POStatuses; POStatusList is read by index).
+INSERT OR IGNORE INTO "POStatus" ("POStatusNo", "POStatusDescription") VALUES
+  (0, 'Ordered'), (1, 'Closed'), (2, 'Partial'), (3, 'Requested'), (4, 'Quote'), (5, 'Approved'), (6, 'Rejected'), (7, 'Error');
 
 CREATE TABLE IF NOT EXISTS "PendingOrder" (
   "Id" INTEGER PRIMARY KEY AUTOINCREMENT,
