@@ -126,6 +126,50 @@ namespace ValviVik.CribMaster.BOL.Managers
             set { Cost = value; }
         }
 
+        /// <summary>The order's item description (Description1).</summary>
+        public string ItemDescription
+        {
+            get { return Description1; }
+            set { Description1 = value; }
+        }
+
+        public string Comment
+        {
+            get { return Comments; }
+            set { Comments = value; }
+        }
+
+        public string UPCCode
+        {
+            get { return PendingOrderUPCCode; }
+            set { PendingOrderUPCCode = value; }
+        }
+
+        /// <summary>When the order was made (PendingOrderDate).</summary>
+        public DateTime? Ordered
+        {
+            get { return PendingOrderDate; }
+            set { PendingOrderDate = value; }
+        }
+
+        public DateTime? Promised
+        {
+            get { return DatePromised; }
+            set { DatePromised = value; }
+        }
+
+        public DateTime? Required
+        {
+            get { return DateRequired; }
+            set { DateRequired = value; }
+        }
+
+        /// <summary>The name of the order's supplier.</summary>
+        public string VendorName
+        {
+            get { return SupplierName; }
+        }
+
         /// <summary>The supplier's price schedule (price breaks) for the item.</summary>
         [Browsable(false)]
         public AltVendor PS

@@ -136,6 +136,13 @@ namespace ValviVik.CribMaster.BOL.Managers
             foreach (EachOrderData order in orders.Where(predicate).ToList())
                 result._eachOrderList.Add(order);
             result.AttachList();
+            // the kept orders' supplier groups go along, with the PO header typed for them
+            if (_aVendorList != null)
+            {
+                result._aVendorList = new AVendorEditableRootList();
+                foreach (AVendor vendor in _aVendorList.Where(v => result._eachOrderList.Any(x => x.GetVendorHashKey() == v.HashKey)))
+                    result._aVendorList.Add(vendor);
+            }
             return result;
         }
 
@@ -263,11 +270,11 @@ namespace ValviVik.CribMaster.BOL.Managers
                     if (_action == PurchaseActionType.Return && AddToOriginalPOforReturns && order.OriginalPODetail != null)
                     {
                         PODETAIL original = PODETAIL.Get(order.OriginalPODetail.Value);
-                        lineOnPO = original == null || original.PONumber == null ? NewPO(transaction, ref poNumber, first.VendorNumber, poType) : original.PONumber.Value;
+                        lineOnPO = original == null || original.PONumber == null ? NewPO(transaction, ref poNumber, first.VendorNumber, poType, vendor) : original.PONumber.Value;
                     }
                     else
                     {
-                        lineOnPO = NewPO(transaction, ref poNumber, first.VendorNumber, poType);
+                        lineOnPO = NewPO(transaction, ref poNumber, first.VendorNumber, poType, vendor);
                     }
 
                     transaction.ExecuteCommand("INSERT INTO PODETAIL (PONumber, Item, ItemDescription, Description2, Quantity, Cost, CribBin, VendorNumber, VendorItemNumber, AltVendorNo, Comments, ConfirmNumber, PromisedDate, RequiredDate, RequiresInspection, Special, Type, ReqDetNo, DateOrdered, User1, User2, User3, User4, User5, User6) " +
@@ -289,12 +296,17 @@ namespace ValviVik.CribMaster.BOL.Managers
             }
         }
 
-        /// <summary>The run's PO for the supplier, made on its first line.</summary>
-        private int NewPO(TransactionContext transaction, ref int? poNumber, string vendorNumber, PoType.Types poType)
+        /// <summary>The run's PO for the supplier, made on its first line with the supplier group's header.</summary>
+        private int NewPO(TransactionContext transaction, ref int? poNumber, string vendorNumber, PoType.Types poType, AVendor vendor)
         {
+            AVendor header = vendor ?? new AVendor(vendorNumber, null);
             if (poNumber == null)
             {
-                transaction.ExecuteCommand("INSERT INTO PO (Vendor, POStatusNo, Type) VALUES ({0}, {1}, {2})", vendorNumber, (int)NewPOStatus, (int)poType);
+                transaction.ExecuteCommand("INSERT INTO PO (Vendor, POStatusNo, Type, Terms, Shipping, DateRequired, EMailAddress, EdiPhone, FaxPhone, VendorPO, Freight, Comments, BillTo1, BillTo2, BillTo3, BillTo4, ShipTo1, ShipTo2, ShipTo3, ShipTo4, Address1, Address2, Address3, Address4) " +
+                    "VALUES ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18}, {19}, {20}, {21}, {22}, {23})",
+                    vendorNumber, (int)NewPOStatus, (int)poType, header.Terms, header.Shipping, header.DateRequired, header.EMailAddress, header.EdiPhone, header.FaxPhone,
+                    header.VendorPO, header.Freight, header.Comment, header.Bill1, header.Bill2, header.Bill3, header.Bill4, header.ShipTo1, header.ShipTo2, header.ShipTo3, header.ShipTo4,
+                    header.Address1, header.Address2, header.Address3, header.Address4);
                 poNumber = Convert.ToInt32(transaction.ExecuteScalar("SELECT MAX(PONumber) FROM PO"));
                 _newPONumberList.Add(poNumber.Value);
             }
@@ -316,6 +328,32 @@ namespace ValviVik.CribMaster.BOL.Managers
         {
             VendorNumber = vendorNumber;
             SiteID = siteID;
+            // The header of the PO to make starts from the supplier's and the site's values.
+            VENDOR vendor = string.IsNullOrEmpty(vendorNumber) ? null : VENDOR.Get(vendorNumber);
+            if (vendor != null)
+            {
+                Terms = vendor.Terms;
+                Shipping = vendor.Shipping;
+                DateRequired = vendor.Daterequired;
+                EMailAddress = vendor.EMailAddress;
+                EdiPhone = vendor.EDIPhone;
+                FaxPhone = vendor.FaxPhone;
+                Comment = vendor.POComment;
+                Address1 = vendor.PurchaseAddress1;
+                Address2 = vendor.PurchaseAddress2;
+            }
+            SiteProfile site = SiteProfile.Get(string.IsNullOrEmpty(siteID) ? "DEFAULT" : siteID);
+            if (site != null)
+            {
+                Bill1 = site.SiteBillTo1;
+                Bill2 = site.SiteBillTo2;
+                Bill3 = site.SiteBillTo3;
+                Bill4 = site.SiteBillTo4;
+                ShipTo1 = site.SiteShipTo1;
+                ShipTo2 = site.SiteShipTo2;
+                ShipTo3 = site.SiteShipTo3;
+                ShipTo4 = site.SiteShipTo4;
+            }
         }
 
         internal static string MakeHashKey(string vendorNumber, string siteID)
@@ -351,6 +389,30 @@ namespace ValviVik.CribMaster.BOL.Managers
         {
             get { return _orderMax; }
         }
+
+        /// <summary>The header the supplier's new PO takes (what the buyer sees and types).</summary>
+        public string Terms { get; set; }
+        public string Shipping { get; set; }
+        public string DateRequired { get; set; }
+        public string EMailAddress { get; set; }
+        public string EdiPhone { get; set; }
+        public string FaxPhone { get; set; }
+        /// <summary>The supplier's PO number; empty, the PO has none ("Auto").</summary>
+        public string VendorPO { get; set; }
+        public decimal? Freight { get; set; }
+        public string Comment { get; set; }
+        public string Bill1 { get; set; }
+        public string Bill2 { get; set; }
+        public string Bill3 { get; set; }
+        public string Bill4 { get; set; }
+        public string ShipTo1 { get; set; }
+        public string ShipTo2 { get; set; }
+        public string ShipTo3 { get; set; }
+        public string ShipTo4 { get; set; }
+        public string Address1 { get; set; }
+        public string Address2 { get; set; }
+        public string Address3 { get; set; }
+        public string Address4 { get; set; }
 
         /// <summary>Why no PO was made for the supplier in the last save, else empty.</summary>
         [Browsable(false)]
