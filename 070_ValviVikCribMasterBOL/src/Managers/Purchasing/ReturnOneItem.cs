@@ -70,8 +70,8 @@ namespace ValviVik.CribMaster.BOL.Managers
 
     /// <summary>
     /// Takes back the receipt of a PO line: saved, the quantity given leaves the bin it was
-    /// received into (a RECEIVE row of minus that quantity), is open on the line again, and the
-    /// line is no longer received.
+    /// received into (a RECEIVE row of minus that quantity) and the line, keeping its quantity,
+    /// is no longer received.
     /// </summary>
     [Serializable]
     public class UnReceiveOneItem : TransactionableObject<UnReceiveOneItem>
@@ -109,7 +109,6 @@ namespace ValviVik.CribMaster.BOL.Managers
             {
                 transaction.ExecuteCommand("UPDATE STATION SET BinQuantity = COALESCE(BinQuantity, 0) - {0} WHERE CribBin = {1}", UnReceiveQuantity, CribBin);
                 CribStock.Record(transaction, bin, ReceiveSelector.ReceiveType, -UnReceiveQuantity, new CribStock.Entry { EmployeeID = EMPLOYEE.GetCurrentUserId() });
-                transaction.ExecuteCommand("UPDATE PODETAIL SET Quantity = COALESCE(Quantity, 0) + {0} WHERE ID = {1}", UnReceiveQuantity, _poDetailID);
             }
             transaction.ExecuteCommand("UPDATE PODETAIL SET Received = NULL, ReceivedToCribBin = NULL WHERE ID = {0}", _poDetailID);
         }
