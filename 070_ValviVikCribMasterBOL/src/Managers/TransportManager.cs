@@ -234,6 +234,22 @@ namespace ValviVik.CribMaster.BOL.Managers
         public string EMailBCC { get; set; }
         public string WebFilename { get; set; }
 
+        /// <summary>The parts of a web (http/ftp) address: the server, the sign-on, the folder.</summary>
+        public string WebAddress { get; set; }
+        public string WebUsername { get; set; }
+        public string WebPassword { get; set; }
+        public string WebPath { get; set; }
+
+        /// <summary>The ways of the send dialog the user ticked besides this one (the caller reads them).</summary>
+        public bool UsePrint { get; set; }
+        public bool UseFax { get; set; }
+        public bool UseEDI { get; set; }
+        public bool UseServerPrint { get; set; }
+        public bool UseServerFax { get; set; }
+        public bool UseServerEMail { get; set; }
+        public bool UseServerEDI { get; set; }
+        public string DestinationFaxNumber { get; set; }
+
         /// <summary>The mail client the site set (EMail/EMailClient), SMTP when none.</summary>
         public string EMailClient
         {
@@ -256,6 +272,12 @@ namespace ValviVik.CribMaster.BOL.Managers
             string tag = string.IsNullOrEmpty(FileExportType) ? string.Empty : FileExportType + ":";
             if (Scheme == TransportScheme.File)
                 return tag + FileFilename;
+            if ((Scheme == TransportScheme.HTTP || Scheme == TransportScheme.Ftp) && !string.IsNullOrEmpty(WebAddress))
+            {
+                UriBuilder web = new UriBuilder(WebAddress) { UserName = WebUsername ?? string.Empty, Password = WebPassword ?? string.Empty };
+                web.Path = (WebPath ?? string.Empty).TrimEnd('/') + "/" + WebFilename;
+                return tag + web.Uri.AbsoluteUri;
+            }
             string address = DestinationAddress ?? string.Empty;
             if (Scheme == TransportScheme.Email && (!string.IsNullOrEmpty(EMailSubject) || !string.IsNullOrEmpty(FileFilename)))
                 address += ":" + EMailSubject + "|" + FileFilename;
@@ -329,6 +351,16 @@ namespace ValviVik.CribMaster.BOL.Managers
             if (!string.IsNullOrEmpty(ParseEMailAddressParts.Subject))
             {
                 EMailSubject = ParseEMailAddressParts.Subject;
+            }
+            Uri web;
+            if ((Scheme == TransportScheme.HTTP || Scheme == TransportScheme.Ftp) && Uri.TryCreate(DestinationAddress, UriKind.Absolute, out web))
+            {
+                string[] user = web.UserInfo.Split(new[] { ':' }, 2);
+                WebAddress = web.GetLeftPart(UriPartial.Scheme) + web.Authority;
+                WebUsername = Uri.UnescapeDataString(user[0]);
+                WebPassword = user.Length > 1 ? Uri.UnescapeDataString(user[1]) : string.Empty;
+                WebPath = Uri.UnescapeDataString(web.AbsolutePath.Substring(0, web.AbsolutePath.LastIndexOf('/') + 1));
+                WebFilename = Uri.UnescapeDataString(web.AbsolutePath.Substring(web.AbsolutePath.LastIndexOf('/') + 1));
             }
         }
 
