@@ -38,9 +38,9 @@ namespace ValviVik.CribMaster.BOL.Ranger
         {
         }
 
-        /// <summary>A request for one PO (print, fax, e-mail... as printCode says).</summary>
+        /// <summary>A request for one PO's report, PO.Rpt (print, fax, e-mail... as printCode says).</summary>
         public CmReportRequest(int poNumber, PrintCode printCode)
-            : this(string.Empty)
+            : this("PO.Rpt")
         {
             PONumbers.Add(poNumber);
             RangerBO1.PONumber = poNumber;
