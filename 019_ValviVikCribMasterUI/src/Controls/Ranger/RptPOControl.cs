@@ -189,10 +189,11 @@ namespace ValviVik.CribMaster.UI.Controls.Ranger
             SQLFilterBuilder filter = new SQLFilterBuilder();
             if (!_allCribs)
             {
-                // A selection formula adds no range filter. The listed rows are all ticked on load
-                // instead.
+                // A selection formula is the filter, with no range. The listed rows are all ticked
+                // on load.
                 if (!String.IsNullOrEmpty(rangerBaseControl1.GetRangerBO().SomeSelectionFormula))
                 {
+                    filter.Append(rangerBaseControl1.GetRangerBO().SomeSelectionFormula);
                     _autoSelectAll = true;
                 }
                 else if (rangerBaseControl1.GetRangerBO().EndingPONumber > rangerBaseControl1.GetRangerBO().StartingPONumber)
