@@ -127,6 +127,18 @@ namespace DevExpress.XtraEditors
             else if (e.Value is IConvertible && !(e.Value is string) && e.DesiredType != null && Nullable.GetUnderlyingType(e.DesiredType) != null && !e.DesiredType.IsInstanceOfType(e.Value))
                 e.Value = Convert.ChangeType(e.Value, Nullable.GetUnderlyingType(e.DesiredType), CultureInfo.CurrentCulture);
         }
+        /// <summary>
+        /// Bindings added before the editor had a BindingContext are checked once it is created:
+        /// Mono keeps a parent's context that a child reads (a user field binding reads it through
+        /// the layout) without raising BindingContextChanged below it, so they were never checked
+        /// and the editor showed and wrote nothing (a PO line's quantity).
+        /// </summary>
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            foreach (Binding b in DataBindings)
+                if (b.BindingManagerBase == null && BindingContext != null) { OnBindingContextChanged(EventArgs.Empty); break; }
+        }
         /// <summary>Takes the repository item registered under EditorTypeName, else the editor's own kind.</summary>
         protected virtual RepositoryItem CreateRepositoryItem()
         {
@@ -1543,8 +1555,11 @@ namespace DevExpress.XtraEditors
     public enum NavigatorButtonsTextLocation { None, Begin, Center, End }
     public class NavigatorButtonBase
     {
-        public bool Enabled { get; set; } = true;
-        public bool Visible { get; set; } = true;
+        bool enabled = true, visible = true;
+        public bool Enabled { get { return enabled; } set { enabled = value; Changed?.Invoke(); } }
+        public bool Visible { get { return visible; } set { visible = value; Changed?.Invoke(); } }
+        /// <summary>The navigator that draws the button redraws it.</summary>
+        internal Action Changed;
         public string Hint { get; set; }
         public int ImageIndex { get; set; } = -1;
         public object Tag { get; set; }
@@ -1594,27 +1609,57 @@ namespace DevExpress.XtraEditors
     }
     /// <summary>A control whose records a ControlNavigator moves through (the grid).</summary>
     public interface INavigatableControl { }
-    /// <summary>Record navigation buttons (first, previous, next, last, add, remove) over a binding position.</summary>
+    /// <summary>
+    /// Record navigation and edit buttons over a binding position: each button (standard, then custom)
+    /// is drawn while Visible, enabled as it is, and a click goes to ButtonClick, then to its own move.
+    /// </summary>
     public class ControlNavigator : BaseControl
     {
         readonly FlowLayoutPanel strip = new FlowLayoutPanel { Dock = DockStyle.Fill, WrapContents = false };
+        readonly ToolTip tips = new ToolTip();
         public ControlNavigator()
         {
             Controls.Add(strip);
             Size = new Size(240, 24);
             Buttons.Owner = this; Buttons.Navigate = OnNavigate;
-            foreach (var b in new NavigatorButtonBase[] { Buttons.First, Buttons.Prev, Buttons.Next, Buttons.Last, Buttons.Append, Buttons.Remove })
+        }
+        /// <summary>Draws the buttons as they are set now.</summary>
+        void SyncButtons()
+        {
+            var all = new List<NavigatorButtonBase> { Buttons.First, Buttons.PrevPage, Buttons.Prev, Buttons.Next, Buttons.NextPage, Buttons.Last, Buttons.Append, Buttons.Remove, Buttons.Edit, Buttons.EndEdit, Buttons.CancelEdit };
+            all.AddRange(Buttons.CustomButtons);
+            foreach (var b in all)
             {
-                var btn = new Button { Text = Caption(b.ButtonType), Width = 28, Tag = b };
-                var nb = b;
-                btn.Click += (s, e) => { if (!Buttons.Raise(this, nb)) OnNavigate(nb.ButtonType); };
-                strip.Controls.Add(btn);
+                b.Changed = SyncButtons;
+                Control btn = null;
+                foreach (Control c in strip.Controls) if (c.Tag == b) btn = c;
+                if (btn == null)
+                {
+                    var nb = b;
+                    btn = new Button { Margin = new Padding(0), Padding = new Padding(0), Tag = b };
+                    btn.Click += (s, e) => { if (!Buttons.Raise(this, nb)) OnNavigate(nb.ButtonType); };
+                    strip.Controls.Add(btn);
+                }
+                btn.Text = Caption(b);
+                btn.Size = new Size(Math.Max(22, TextRenderer.MeasureText(btn.Text, btn.Font).Width + 10), 22);
+                tips.SetToolTip(btn, b.Hint);
+                btn.Visible = b.Visible;
+                btn.Enabled = b.Enabled;
             }
         }
-        static string Caption(NavigatorButtonType t)
+        static string Caption(NavigatorButtonBase b)
         {
-            switch (t) { case NavigatorButtonType.First: return "|<"; case NavigatorButtonType.Prev: return "<"; case NavigatorButtonType.Next: return ">"; case NavigatorButtonType.Last: return ">|"; case NavigatorButtonType.Append: return "+"; case NavigatorButtonType.Remove: return "-"; default: return "?"; }
+            switch (b.ButtonType)
+            {
+                case NavigatorButtonType.First: return "|<"; case NavigatorButtonType.PrevPage: return "<<"; case NavigatorButtonType.Prev: return "<";
+                case NavigatorButtonType.Next: return ">"; case NavigatorButtonType.NextPage: return ">>"; case NavigatorButtonType.Last: return ">|";
+                case NavigatorButtonType.Append: return "+"; case NavigatorButtonType.Remove: return "-";
+                default: return string.IsNullOrEmpty(b.Hint) ? b.ButtonType.ToString() : b.Hint;
+            }
         }
+        protected override void OnHandleCreated(EventArgs e) { SyncButtons(); base.OnHandleCreated(e); }
+        protected override void OnLayout(LayoutEventArgs e) { SyncButtons(); base.OnLayout(e); }
+        public override Size CalcBestSize() { SyncButtons(); return strip.GetPreferredSize(Size.Empty); }
         public NavigatorButtonCollection Buttons { get; } = new NavigatorButtonCollection();
         public List<NavigatorCustomButton> CustomButtons { get { return Buttons.CustomButtons; } }
         public NavigatorButtonsTextLocation TextLocation { get; set; }
