@@ -57,7 +57,8 @@ namespace DevExpress.XtraGrid
                 AutoGenerateColumns = false, BackgroundColor = SystemColors.Window, BorderStyle = System.Windows.Forms.BorderStyle.None,
             };
             display.SelectionChanged += Display_SelectionChanged;
-            display.CellClick += (s, e) => { if (mainView is GridView g && e.RowIndex >= 0) g.RaiseRowCellClick(e.RowIndex, e.ColumnIndex); };
+            // the row the click selected is the view's selection too (its focusing hid it from Display_SelectionChanged)
+            display.CellClick += (s, e) => { if (mainView is GridView g && e.RowIndex >= 0) { g.RaiseRowCellClick(e.RowIndex, e.ColumnIndex); Display_SelectionChanged(display, EventArgs.Empty); } };
             display.CellDoubleClick += (s, e) => { if (mainView != null && e.RowIndex >= 0) mainView.RaiseDoubleClick(); };
             display.ColumnHeaderMouseClick += Display_ColumnHeaderMouseClick;
             display.MouseUp += Display_MouseUp;
