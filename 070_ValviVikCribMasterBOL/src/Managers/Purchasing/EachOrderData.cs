@@ -171,7 +171,6 @@ namespace ValviVik.CribMaster.BOL.Managers
         }
 
         /// <summary>The supplier's price schedule (price breaks) for the item.</summary>
-        [Browsable(false)]
         public AltVendor PS
         {
             get { return AltVendor; }
