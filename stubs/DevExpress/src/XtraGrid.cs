@@ -307,7 +307,8 @@ namespace DevExpress.XtraGrid
         void Display_CellClick(object sender, DataGridViewCellEventArgs e)
         {
             if (e.RowIndex < 0 || !(mainView is GridView g)) return;
-            if (e.RowIndex >= filterRows) { g.RaiseRowCellClick(e.RowIndex - filterRows, e.ColumnIndex); return; }
+            // the row the click selected is the view's selection too (its focusing hid it from Display_SelectionChanged)
+            if (e.RowIndex >= filterRows) { g.RaiseRowCellClick(e.RowIndex - filterRows, e.ColumnIndex); Display_SelectionChanged(display, EventArgs.Empty); return; }
             g.FocusedRowHandle = AutoFilterRowHandle;
             g.FocusedColumn = display.Columns[e.ColumnIndex].Tag as GridColumn;
             g.ShowEditor();
