@@ -60,6 +60,8 @@ namespace ValviVik.CribMaster.UI.Mdi {
         /// exist.
         /// </summary>
         static void _MdiMgr_PageRemoved(object sender, MdiTabPageEventArgs e) {
+            // a closed page's edits are saved as a page left is; its closing has asked about an invalid one
+            EditManager.SaveDataForControl(e.Page.MdiChild);
             PageTable.Remove(e.Page);
         }
 

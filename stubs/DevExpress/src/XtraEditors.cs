@@ -120,7 +120,7 @@ namespace DevExpress.XtraEditors
         /// binding parses them; Mono's would write the DBNull itself and fail on a bool? member,
         /// and fail to cast the decimal to int?.
         /// </summary>
-        static void ParseNullValue(object sender, ConvertEventArgs e)
+        internal static void ParseNullValue(object sender, ConvertEventArgs e)
         {
             if (e.Value is DBNull && e.DesiredType != null && (!e.DesiredType.IsValueType || Nullable.GetUnderlyingType(e.DesiredType) != null))
                 e.Value = null;
@@ -1278,6 +1278,8 @@ namespace DevExpress.XtraEditors
     public class XtraUserControl : UserControl
     {
         bool loaded;
+        /// <summary>A user control bound as an editor (PopupGridEdit's DisplayText) writes its empty value back as the editors do.</summary>
+        public XtraUserControl() { DataBindings.CollectionChanged += (s, e) => { var b = e.Element as Binding; if (e.Action == CollectionChangeAction.Add && b != null) b.Parse += BaseEdit.ParseNullValue; }; }
         protected override void OnLoad(EventArgs e) { base.OnLoad(e); if (!loaded) { loaded = true; OnFirstLoad(); } }
         /// <summary>Runs once, at the first Load.</summary>
         protected virtual void OnFirstLoad() { }
