@@ -19,6 +19,10 @@ namespace ValviVik.CribMaster.Data
         private string _lotItemNumber;
         private DateTime? _lotExpirationDate;
         private int? _lotTotalQuantity;
+        private string _lotComments;
+        private DateTime? _lotCreationDate;
+        [NonSerialized]
+        private INVENTRY _item;
         #endregion
 
         #region Public Properties
@@ -110,6 +114,101 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        public string LotComments
+        {
+            get { return _lotComments; }
+            set
+            {
+                if (!(_lotComments == value))
+                {
+                    OnPropertyChanging("LotComments", _lotComments, "_lotComments");
+                    _lotComments = value;
+                    OnPropertyChanged("LotComments");
+                }
+            }
+        }
+
+        /// <summary>When the lot was added (set as it is created).</summary>
+        public DateTime? LotCreationDate
+        {
+            get { return _lotCreationDate; }
+            set
+            {
+                if (!Equals(_lotCreationDate, value))
+                {
+                    OnPropertyChanging("LotCreationDate", _lotCreationDate, "_lotCreationDate");
+                    _lotCreationDate = value;
+                    OnPropertyChanged("LotCreationDate");
+                }
+            }
+        }
+
+        /// <summary>The date of the lot's last transaction, none before its first.</summary>
+        public DateTime? LotLastTransDate
+        {
+            get
+            {
+                TRANS last = IsNew ? null : WORMapperBusinessBase<TRANS>.GetFirst("LotNo = {0}", "Transdate DESC", _lotNo);
+                return last == null ? null : last.Transdate;
+            }
+        }
+
+        /// <summary>The description of the lot's item.</summary>
+        public string Description1
+        {
+            get
+            {
+                if (_item == null || _item.ItemNumber != _lotItemNumber)
+                    _item = string.IsNullOrEmpty(_lotItemNumber) ? null : INVENTRY.Get(_lotItemNumber);
+                return _item == null ? string.Empty : _item.Description1;
+            }
+        }
+
+        private static Csla.PropertyInfo<WORMapperBusinessListBase<TRANS>> TransactionListProperty =
+            RegisterProperty<WORMapperBusinessListBase<TRANS>>(new Csla.PropertyInfo<WORMapperBusinessListBase<TRANS>>("TransactionList"));
+
+        /// <summary>The lot's transactions (TRANS rows holding its LotNo).</summary>
+        [Browsable(false)]
+        public WORMapperBusinessListBase<TRANS> TransactionList
+        {
+            get { return GetRelatedChildList<TRANS>(TransactionListProperty, "LotNo"); }
+        }
+
+        private static Csla.PropertyInfo<WORMapperBusinessListBase<LinkedFiles>> LinkedFilesListProperty =
+            RegisterProperty<WORMapperBusinessListBase<LinkedFiles>>(new Csla.PropertyInfo<WORMapperBusinessListBase<LinkedFiles>>("LinkedFilesList"));
+
+        /// <summary>The lot's linked files (the lot page's Links tab).</summary>
+        [Browsable(false)]
+        public WORMapperBusinessListBase<LinkedFiles> LinkedFilesList
+        {
+            get { return GetRelatedChildList<LinkedFiles>(LinkedFilesListProperty, "KeyName"); }
+        }
+
+        /// <summary>
+        /// The LinkedFiles.TableType of a lot's linked files (one the other tables' types leave free); it
+        /// must agree with the TableType=15 of the integrity rule.
+        /// </summary>
+        public int LinkedTableType
+        {
+            get { return 15; }
+        }
+
+        /// <summary>
+        /// The lot's transactions are the TRANS rows holding its LotNo (kept when the lot goes); its
+        /// linked files the LinkedFiles rows of table type 15 keyed by it.
+        /// </summary>
+        protected override void AddReferentialIntegrityRules()
+        {
+            IMPLEMENT_RELATEDTABLEEX("TRANS", "LotNo", Csla.WORMapper.Util.IntegrityRule.Ignore);
+            IMPLEMENT_RELATEDTABLEEX("LinkedFiles", "KeyName\nTableType=15", Csla.WORMapper.Util.IntegrityRule.Delete | Csla.WORMapper.Util.IntegrityRule.Cascade | Csla.WORMapper.Util.IntegrityRule.StringKey);
+        }
+
+        protected override void DataPortal_Create()
+        {
+            base.DataPortal_Create();
+            LotCreationDate = Csla.WORMapper.Util.DateTimeHelper.CurrentTime;
+        }
+
         /// <summary>
         /// One lot per bin holds for the lot's item when no bin of the item that holds stock is
         /// without a lot number.
@@ -186,6 +285,8 @@ namespace ValviVik.CribMaster.Data
                     case "_lotItemNumber": return _lotItemNumber;
                     case "_lotExpirationDate": return _lotExpirationDate;
                     case "_lotTotalQuantity": return _lotTotalQuantity;
+                    case "_lotComments": return _lotComments;
+                    case "_lotCreationDate": return _lotCreationDate;
                     default: throw new Exception(string.Format("Mapping: IObjectHelper Get is missing member case {0}", memberName));
                 }
             }
@@ -200,6 +301,8 @@ namespace ValviVik.CribMaster.Data
                     case "_lotItemNumber": _lotItemNumber = (string)value; break;
                     case "_lotExpirationDate": _lotExpirationDate = (DateTime?)value; break;
                     case "_lotTotalQuantity": _lotTotalQuantity = value == null ? (int?)null : Convert.ToInt32(value); break;
+                    case "_lotComments": _lotComments = (string)value; break;
+                    case "_lotCreationDate": _lotCreationDate = (DateTime?)value; break;
                     default: throw new Exception(string.Format("Mapping: IObjectHelper Set is missing member case {0}", memberName));
                 }
             }

@@ -1065,7 +1065,9 @@ CREATE TABLE IF NOT EXISTS "LotNumber" (
   "LotInactive" INTEGER,
   "LotItemNumber" TEXT,
   "LotExpirationDate" DATETIME,
-  "LotTotalQuantity" INTEGER
+  "LotTotalQuantity" INTEGER,
+  "LotComments" TEXT,
+  "LotCreationDate" DATETIME
 );
 
 CREATE TABLE IF NOT EXISTS "NamedSearchTBFilter" (
