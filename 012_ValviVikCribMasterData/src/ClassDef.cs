@@ -26,6 +26,9 @@ namespace ValviVik.CribMaster.Data
         private int? _nextSeqID;
         private int? _minSeqDigits;
         private string _className;
+        private string _defaultItemClass;
+        private string _classComments;
+        private string _classDefinition;
         #endregion
 
         #region Public Properties
@@ -110,6 +113,7 @@ namespace ValviVik.CribMaster.Data
                     OnPropertyChanging("DefaultItemTypeNo", _defaultItemTypeNo, "_defaultItemTypeNo");
                     _defaultItemTypeNo = value;
                     OnPropertyChanged("DefaultItemTypeNo");
+                    OnPropertyChanged("CanSetSerialized");
                 }
             }
         }
@@ -181,6 +185,63 @@ namespace ValviVik.CribMaster.Data
                     _className = value;
                     OnPropertyChanged("ClassName");
                 }
+            }
+        }
+
+        /// <summary>The item group (ITEMCLASS) the class's items take.</summary>
+        public string DefaultItemClass
+        {
+            get { return _defaultItemClass; }
+            set
+            {
+                if (!(_defaultItemClass == value))
+                {
+                    OnPropertyChanging("DefaultItemClass", _defaultItemClass, "_defaultItemClass");
+                    _defaultItemClass = value;
+                    OnPropertyChanged("DefaultItemClass");
+                }
+            }
+        }
+
+        public string ClassComments
+        {
+            get { return _classComments; }
+            set
+            {
+                if (!(_classComments == value))
+                {
+                    OnPropertyChanging("ClassComments", _classComments, "_classComments");
+                    _classComments = value;
+                    OnPropertyChanged("ClassComments");
+                }
+            }
+        }
+
+        public string ClassDefinition
+        {
+            get { return _classDefinition; }
+            set
+            {
+                if (!(_classDefinition == value))
+                {
+                    OnPropertyChanging("ClassDefinition", _classDefinition, "_classDefinition");
+                    _classDefinition = value;
+                    OnPropertyChanged("ClassDefinition");
+                }
+            }
+        }
+
+        /// <summary>
+        /// Whether the class's items may be chosen serialized or not: only for a default item type
+        /// that can be serialized, other than a gauge, which always is.
+        /// </summary>
+        [Browsable(false)]
+        public bool CanSetSerialized
+        {
+            get
+            {
+                return _defaultItemTypeNo.HasValue && (ItemTypes)_defaultItemTypeNo.Value != ItemTypes.Gauge
+                    && ItemType.IsSerializableItemType((ItemTypes)_defaultItemTypeNo.Value);
             }
         }
 
@@ -275,6 +336,9 @@ namespace ValviVik.CribMaster.Data
                     case "_nextSeqID": return _nextSeqID;
                     case "_minSeqDigits": return _minSeqDigits;
                     case "_className": return _className;
+                    case "_defaultItemClass": return _defaultItemClass;
+                    case "_classComments": return _classComments;
+                    case "_classDefinition": return _classDefinition;
                     default: throw new Exception(string.Format("Mapping: IObjectHelper Get is missing member case {0}", memberName));
                 }
             }
@@ -294,6 +358,9 @@ namespace ValviVik.CribMaster.Data
                     case "_nextSeqID": _nextSeqID = (int?)value; break;
                     case "_minSeqDigits": _minSeqDigits = (int?)value; break;
                     case "_className": _className = (string)value; break;
+                    case "_defaultItemClass": _defaultItemClass = (string)value; break;
+                    case "_classComments": _classComments = (string)value; break;
+                    case "_classDefinition": _classDefinition = (string)value; break;
                     default: throw new Exception(string.Format("Mapping: IObjectHelper Set is missing member case {0}", memberName));
                 }
             }

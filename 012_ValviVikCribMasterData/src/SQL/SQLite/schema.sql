@@ -350,7 +350,10 @@ CREATE TABLE IF NOT EXISTS "ClassDef" (
   "UseSeqID" INTEGER,
   "NextSeqID" INTEGER,
   "MinSeqDigits" INTEGER,
-  "ClassName" TEXT
+  "ClassName" TEXT,
+  "DefaultItemClass" TEXT,
+  "ClassComments" TEXT,
+  "ClassDefinition" TEXT
 );
 
 CREATE TABLE IF NOT EXISTS "ClassKeyword" (
