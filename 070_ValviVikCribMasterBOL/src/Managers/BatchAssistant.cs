@@ -72,6 +72,32 @@ namespace ValviVik.CribMaster.BOL.Managers
         public string SerialID { get { return _serialID; } set { Set(ref _serialID, value, "SerialID"); } }
         public string IssuedToID { get { return _issuedToID; } set { Set(ref _issuedToID, value, "IssuedToID"); } }
         public string EmployeeID { get { return _employeeID; } set { Set(ref _employeeID, value, "EmployeeID"); } }
+        /// <summary>The name of the employee who made the entry.</summary>
+        public string EmployeeName
+        {
+            get { return string.IsNullOrEmpty(_employeeID) ? string.Empty : Csla.WORMapper.WORMapperBusinessBase<EMPLOYEE>.GetField<string>("Name", _employeeID); }
+        }
+
+        /// <summary>The name of the employee the entry was issued to.</summary>
+        public string IssuedToName
+        {
+            get { return string.IsNullOrEmpty(_issuedToID) ? string.Empty : Csla.WORMapper.WORMapperBusinessBase<EMPLOYEE>.GetField<string>("Name", _issuedToID); }
+        }
+
+        /// <summary>The description of the item the qualifier names: the item, the bin's item or the serial ID's item.</summary>
+        public string Description1
+        {
+            get
+            {
+                string item = _itemNumber;
+                if (string.IsNullOrEmpty(item) && !string.IsNullOrEmpty(_cribBin))
+                    item = Csla.WORMapper.WORMapperBusinessBase<STATION>.GetField<string>("Item", _cribBin);
+                if (string.IsNullOrEmpty(item) && !string.IsNullOrEmpty(_serialID))
+                    item = Csla.WORMapper.WORMapperBusinessBase<ItemSerial>.GetField<string>("ItemNumber", _serialID);
+                return string.IsNullOrEmpty(item) ? string.Empty : Csla.WORMapper.WORMapperBusinessBase<INVENTRY>.GetField<string>("Description1", item);
+            }
+        }
+
         public string User1 { get { return _user1; } set { Set(ref _user1, value, "User1"); } }
         public string User2 { get { return _user2; } set { Set(ref _user2, value, "User2"); } }
         public string User3 { get { return _user3; } set { Set(ref _user3, value, "User3"); } }
