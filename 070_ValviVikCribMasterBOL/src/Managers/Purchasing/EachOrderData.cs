@@ -126,8 +126,49 @@ namespace ValviVik.CribMaster.BOL.Managers
             set { Cost = value; }
         }
 
-        /// <summary>The supplier's price schedule (price breaks) for the item.</summary>
-        [Browsable(false)]
+        /// <summary>The order's fields under the names the Order Detail page binds.</summary>
+        public string ItemDescription
+        {
+            get { return Description1; }
+            set { Description1 = value; }
+        }
+
+        public string Comment
+        {
+            get { return Comments; }
+            set { Comments = value; }
+        }
+
+        public string UPCCode
+        {
+            get { return PendingOrderUPCCode; }
+            set { PendingOrderUPCCode = value; }
+        }
+
+        /// <summary>When the order was placed.</summary>
+        public DateTime? Ordered
+        {
+            get { return PendingOrderDate; }
+        }
+
+        public DateTime? Promised
+        {
+            get { return DatePromised; }
+            set { DatePromised = value; }
+        }
+
+        public DateTime? Required
+        {
+            get { return DateRequired; }
+            set { DateRequired = value; }
+        }
+
+        public string VendorName
+        {
+            get { return SupplierName; }
+        }
+
+        /// <summary>The supplier's price schedule (price breaks) for the item; the Order Detail page binds its SalesTaxable and DistCost.</summary>
         public AltVendor PS
         {
             get { return AltVendor; }
