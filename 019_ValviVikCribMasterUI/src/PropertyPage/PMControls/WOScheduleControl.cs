@@ -767,7 +767,7 @@ public class WOScheduleControl : DelayedBindingControl
 		((System.Windows.Forms.Control)(object)labelControl1).Margin = new System.Windows.Forms.Padding(4);
 		((System.Windows.Forms.Control)(object)labelControl1).Name = "labelControl1";
 		((System.Windows.Forms.Control)(object)labelControl1).Size = new System.Drawing.Size(196, 16);
-		((BaseControl)(object)labelControl1).StyleController = mainLayoutControl;
+		labelControl1.StyleController = mainLayoutControl;
 		((System.Windows.Forms.Control)(object)labelControl1).TabIndex = 18;
 		((System.Windows.Forms.Control)(object)labelControl1).Text = "(Blank = system default of 7 days)";
 		((System.Windows.Forms.Control)(object)ovrWODueDaysSpinEdit).DataBindings.Add(new System.Windows.Forms.Binding("EditValue", wODefScheduleBindingSource, "OvrWODueDays", true));
