@@ -28,6 +28,8 @@ namespace ValviVik.CribMaster.UI.PropertyPage.CameraControls
         public CameraControl()
         {
             InitializeComponent();
+            // the timer goes with the page: a closed page's timer no longer fetches images for it
+            components.Add(NewImageTimer);
             NewImageTimer.Tick += NewImageTimer_Tick;
             NewImage += CameraControl_NewImage;
         }
@@ -37,6 +39,10 @@ namespace ValviVik.CribMaster.UI.PropertyPage.CameraControls
             // Invoke blocks the worker until the UI thread has set the image.
             if (pictureEdit1.InvokeRequired)
             {
+                // a fetch that ends after the page is gone has nothing left to show (Mono answers
+                // InvokeRequired for a disposed control, then refuses the Invoke)
+                if (pictureEdit1.IsDisposed)
+                    return;
                 ThreadSafeImageUpdate ui = new ThreadSafeImageUpdate(UpdateImage);
                 pictureEdit1.Invoke(ui, newImage);
             }
