@@ -1305,6 +1305,28 @@ namespace DevExpress.XtraEditors
         public Color ActiveGlowColor { get; set; }
         public Color InactiveGlowColor { get; set; }
         public string HtmlText { get; set; }
+        static readonly System.Reflection.MethodInfo fireValidating = typeof(Control).GetMethod("FireValidating", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, new[] { typeof(CancelEventArgs) }, null);
+        static readonly System.Reflection.MethodInfo fireValidated = typeof(Control).GetMethod("FireValidated", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+        /// <summary>
+        /// Closing validates the control being edited and the controls that hold it, as .NET's Form does;
+        /// Mono's close validates every control of the form, whose bindings then write back editors the
+        /// user never touched (an empty spin edit as 0, an empty lookup into a setter that refuses null).
+        /// </summary>
+        public override bool ValidateChildren()
+        {
+            if (fireValidating == null || fireValidated == null) return base.ValidateChildren();
+            Control c = ActiveControl;
+            while (c is ContainerControl && ((ContainerControl)c).ActiveControl != null) c = ((ContainerControl)c).ActiveControl;
+            for (; c != null && c != this; c = c.Parent)
+            {
+                if (!c.CausesValidation) continue;
+                var e = new CancelEventArgs();
+                fireValidating.Invoke(c, new object[] { e });
+                if (e.Cancel) return false;
+                fireValidated.Invoke(c, null);
+            }
+            return true;
+        }
     }
     public class FormIconOptions
     {
