@@ -1038,7 +1038,8 @@ namespace ValviVik.CribMaster.Data
         }
 
         /// <summary>
-        /// The last name: the part of Name ("Last, First") before the comma; empty with no comma.
+        /// The last name: the part of Name ("Last, First") before the comma; empty with no comma. The
+        /// same name written back (an editor's empty value) leaves Name as it is.
         /// </summary>
         public string LastName
         {
@@ -1048,7 +1049,7 @@ namespace ValviVik.CribMaster.Data
                     return string.Empty;
                 return Name.Remove(Name.IndexOf(","));
             }
-            set { Name = string.Format("{0}, {1}", value, FirstName); }
+            set { if ((value ?? string.Empty) != LastName) Name = string.Format("{0}, {1}", value, FirstName); }
         }
 
         /// <summary>
@@ -1062,7 +1063,7 @@ namespace ValviVik.CribMaster.Data
                     return string.Empty;
                 return Name.Remove(0, Name.IndexOf(",") + 2);
             }
-            set { Name = string.Format("{0}, {1}", LastName, value); }
+            set { if ((value ?? string.Empty) != FirstName) Name = string.Format("{0}, {1}", LastName, value); }
         }
 
         // The table and the names of its ID and badge columns and of the name properties.
