@@ -246,6 +246,15 @@ namespace DevExpress.XtraEditors
         public void RefreshEditValue() { UpdateDisplay(); }
         public virtual string GetDisplayText(object value) { return properties.GetDisplayText(value); }
         protected override void OnValidating(CancelEventArgs e) { properties.RaiseValidating(this, e); base.OnValidating(e); }
+        /// <summary>
+        /// An editor placed into a form that already binds binds as it is created, as under .NET; Mono passes the binding
+        /// context on only when a parent's changes, and an editor of a panel added later (a list's Order Detail) stayed unbound.
+        /// </summary>
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            if (System.Linq.Enumerable.Any(System.Linq.Enumerable.Cast<Binding>(DataBindings), b => b.BindingManagerBase == null) && BindingContext != null) OnBindingContextChanged(EventArgs.Empty);
+        }
         protected override void OnClick(EventArgs e) { properties.RaiseClick(this); base.OnClick(e); }
         protected override void OnDoubleClick(EventArgs e) { properties.RaiseDoubleClick(this); base.OnDoubleClick(e); }
         protected override void OnEnter(EventArgs e) { properties.RaiseEnter(this); base.OnEnter(e); }
