@@ -253,8 +253,11 @@ namespace DevExpress.XtraEditors
         protected override void OnHandleCreated(EventArgs e)
         {
             base.OnHandleCreated(e);
-            if (System.Linq.Enumerable.Any(System.Linq.Enumerable.Cast<Binding>(DataBindings), b => b.BindingManagerBase == null) && BindingContext != null) OnBindingContextChanged(EventArgs.Empty);
+            if (bindingContext == null || DataBindings.Count == 0 || bindingContext.GetValue(this) != null) return;
+            for (Control p = Parent; p != null; p = p.Parent)
+                if (bindingContext.GetValue(p) != null) { OnBindingContextChanged(EventArgs.Empty); return; }
         }
+        static readonly System.Reflection.FieldInfo bindingContext = typeof(Control).GetField("binding_context", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
         protected override void OnClick(EventArgs e) { properties.RaiseClick(this); base.OnClick(e); }
         protected override void OnDoubleClick(EventArgs e) { properties.RaiseDoubleClick(this); base.OnDoubleClick(e); }
         protected override void OnEnter(EventArgs e) { properties.RaiseEnter(this); base.OnEnter(e); }
