@@ -4,14 +4,15 @@ namespace Csla.WORMapper.Util
 {
 	/// <summary>
 	/// Names the permission(s) ("Group:Function", comma separated) that an action of the given
-	/// type on the marked class needs. No permission string at all means no one may do it.
+	/// type on the marked class needs. An action named with no permission string is open to anyone
+	/// (a stored session: "anyone may read or create"); a null string means no one may do it.
 	/// </summary>
 	[AttributeUsage(AttributeTargets.Class | AttributeTargets.Interface, AllowMultiple = true, Inherited = true)]
 	public class PermissionAttribute : Attribute
 	{
 		public PermissionAttribute(PermissionType permissionType)
+			: this(permissionType, string.Empty)
 		{
-			PermissionType = permissionType;
 		}
 
 		public PermissionAttribute(PermissionType permissionType, string permissions)
