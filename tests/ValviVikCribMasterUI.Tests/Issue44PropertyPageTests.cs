@@ -141,7 +141,8 @@ namespace ValviVikCribMasterUI.Tests
 
         /// <summary>
         /// Items 3-4 (issue 43 item 9): Items To Order's Order Detail, the lot, CNS class and batch transaction pages show
-        /// their record's members; the lot's transactions tab lists its transactions, a lot comment is saved on close.
+        /// their record's members; the lot's transactions tab lists its transactions, a lot comment is saved on close; a
+        /// transaction's page takes typing.
         /// </summary>
         [Fact]
         public void PagesShowTheMembersTheyBind()
@@ -182,6 +183,9 @@ namespace ValviVikCribMasterUI.Tests
 
                 page = Open(tabs, typeof(ClassDef), cls);
                 Assert.Equal("TOOLS", Editor<LookUpEdit>(page, "defaultItemClassLookUpEdit").EditValue);
+
+                var trans = Convert.ToInt32(TestDatabase.Scalar("SELECT Transnumber FROM TRANS WHERE LotNo = @p0", lot));
+                Assert.True(Editor<MemoEdit>(Open(tabs, typeof(TRANS), trans), "transCommentMemoEdit").Enabled);
 
                 page = Open(tabs, typeof(BatchLog), 442);
                 Assert.Equal("Ed", Editor<TextEdit>(page, "issuedToNameTextEdit").EditValue);
