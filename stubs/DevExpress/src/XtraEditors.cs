@@ -120,7 +120,7 @@ namespace DevExpress.XtraEditors
         /// binding parses them; Mono's would write the DBNull itself and fail on a bool? member,
         /// and fail to cast the decimal to int?.
         /// </summary>
-        static void ParseNullValue(object sender, ConvertEventArgs e)
+        internal static void ParseNullValue(object sender, ConvertEventArgs e)
         {
             if (e.Value is DBNull && e.DesiredType != null && (!e.DesiredType.IsValueType || Nullable.GetUnderlyingType(e.DesiredType) != null))
                 e.Value = null;
@@ -259,6 +259,18 @@ namespace DevExpress.XtraEditors
         public void RefreshEditValue() { UpdateDisplay(); }
         public virtual string GetDisplayText(object value) { return properties.GetDisplayText(value); }
         protected override void OnValidating(CancelEventArgs e) { properties.RaiseValidating(this, e); base.OnValidating(e); }
+        /// <summary>
+        /// An editor placed into a form that already binds binds as it is created, as under .NET; Mono passes the binding
+        /// context on only when a parent's changes, and an editor of a panel added later (a list's Order Detail) stayed unbound.
+        /// </summary>
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            if (bindingContext == null || DataBindings.Count == 0 || bindingContext.GetValue(this) != null) return;
+            for (Control p = Parent; p != null; p = p.Parent)
+                if (bindingContext.GetValue(p) != null) { OnBindingContextChanged(EventArgs.Empty); return; }
+        }
+        static readonly System.Reflection.FieldInfo bindingContext = typeof(Control).GetField("binding_context", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
         protected override void OnClick(EventArgs e) { properties.RaiseClick(this); base.OnClick(e); }
         protected override void OnDoubleClick(EventArgs e) { properties.RaiseDoubleClick(this); base.OnDoubleClick(e); }
         protected override void OnEnter(EventArgs e) { properties.RaiseEnter(this); base.OnEnter(e); }
@@ -1295,6 +1307,8 @@ namespace DevExpress.XtraEditors
     public class XtraUserControl : UserControl
     {
         bool loaded;
+        /// <summary>A user control bound as an editor (PopupGridEdit's DisplayText) writes its empty value back as the editors do.</summary>
+        public XtraUserControl() { DataBindings.CollectionChanged += (s, e) => { var b = e.Element as Binding; if (e.Action == CollectionChangeAction.Add && b != null) b.Parse += BaseEdit.ParseNullValue; }; }
         protected override void OnLoad(EventArgs e) { base.OnLoad(e); if (!loaded) { loaded = true; OnFirstLoad(); } }
         /// <summary>Runs once, at the first Load.</summary>
         protected virtual void OnFirstLoad() { }
@@ -1320,6 +1334,28 @@ namespace DevExpress.XtraEditors
         public Color ActiveGlowColor { get; set; }
         public Color InactiveGlowColor { get; set; }
         public string HtmlText { get; set; }
+        static readonly System.Reflection.MethodInfo fireValidating = typeof(Control).GetMethod("FireValidating", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, new[] { typeof(CancelEventArgs) }, null);
+        static readonly System.Reflection.MethodInfo fireValidated = typeof(Control).GetMethod("FireValidated", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+        /// <summary>
+        /// Closing validates the control being edited and the controls that hold it, as .NET's Form does;
+        /// Mono's close validates every control of the form, whose bindings then write back editors the
+        /// user never touched (an empty spin edit as 0, an empty lookup into a setter that refuses null).
+        /// </summary>
+        public override bool ValidateChildren()
+        {
+            if (fireValidating == null || fireValidated == null) return base.ValidateChildren();
+            Control c = ActiveControl;
+            while (c is ContainerControl && ((ContainerControl)c).ActiveControl != null) c = ((ContainerControl)c).ActiveControl;
+            for (; c != null && c != this; c = c.Parent)
+            {
+                if (!c.CausesValidation) continue;
+                var e = new CancelEventArgs();
+                fireValidating.Invoke(c, new object[] { e });
+                if (e.Cancel) return false;
+                fireValidated.Invoke(c, null);
+            }
+            return true;
+        }
     }
     public class FormIconOptions
     {

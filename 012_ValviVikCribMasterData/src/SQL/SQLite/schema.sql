@@ -350,7 +350,10 @@ CREATE TABLE IF NOT EXISTS "ClassDef" (
   "UseSeqID" INTEGER,
   "NextSeqID" INTEGER,
   "MinSeqDigits" INTEGER,
-  "ClassName" TEXT
+  "ClassName" TEXT,
+  "DefaultItemClass" TEXT,
+  "ClassComments" TEXT,
+  "ClassDefinition" TEXT
 );
 
 CREATE TABLE IF NOT EXISTS "ClassKeyword" (
@@ -1065,7 +1068,9 @@ CREATE TABLE IF NOT EXISTS "LotNumber" (
   "LotInactive" INTEGER,
   "LotItemNumber" TEXT,
   "LotExpirationDate" DATETIME,
-  "LotTotalQuantity" INTEGER
+  "LotTotalQuantity" INTEGER,
+  "LotComments" TEXT,
+  "LotCreationDate" DATETIME
 );
 
 CREATE TABLE IF NOT EXISTS "NamedSearchTBFilter" (
@@ -2643,6 +2648,10 @@ CREATE VIEW IF NOT EXISTS "VAltVendorWithBlanketPO" AS
 CREATE VIEW IF NOT EXISTS "VRFIDSTATUS" AS
   SELECT RFID."RFIDNo", RFID."RFID", RFID."EmployeeID", COALESCE(RFID."ItemNumber", ItemSerial."ItemNumber") AS "ItemNumber", RFID."SerialID", STATION."Crib", RFID."CribBin", RFID."LastEmployee", RFID."LastCrib", RFID."Status", ItemSerial."CribBin" AS "SerialIDCribBin", ItemSerial."HomeCrib", RFID."LastTransaction", RFID."ReadCount", ItemSerial."Status" AS "SerialStatus", RFID."ParentRFIDNo", INVENTRY."Description1", INVENTRY."Description2", EMPLOYEE."Name" AS "LastEmployeeName"
   FROM RFID LEFT JOIN ItemSerial ON ItemSerial."SerialID" = RFID."SerialID" LEFT JOIN STATION ON STATION."CribBin" = COALESCE(RFID."CribBin", ItemSerial."CribBin") LEFT JOIN INVENTRY ON INVENTRY."ItemNumber" = COALESCE(RFID."ItemNumber", ItemSerial."ItemNumber") LEFT JOIN EMPLOYEE ON EMPLOYEE."ID" = RFID."LastEmployee";
+
+-- the request line statuses (SystemValue type 40, read by VRequestDetailStatus)
+CREATE VIEW IF NOT EXISTS "VRequestDetailStatus" AS
+  SELECT "SVNumber", "SVName", "SVDescription" FROM SystemValue WHERE "SVType" = 40;
 
 CREATE VIEW IF NOT EXISTS "VItemWithRelatedCribBin" AS
   SELECT ItemRelationship."ItemNumber", INVENTRY."Description1", INVENTRY."Description2", INVENTRY."Price", INVENTRY."AccessCode", INVENTRY."AccessCodeEx", INVENTRY."VendorNumber", INVENTRY."ItemType", INVENTRY."ItemClass", INVENTRY."ReworkedItemNumber", INVENTRY."UPCCode", INVENTRY."Comments", INVENTRY."Serialized", INVENTRY."PriceType", INVENTRY."Manufacturer", INVENTRY."MfrNumber", INVENTRY."DefaultQty", INVENTRY."Restricted", INVENTRY."ItemStatusCode", INVENTRY."TrackLotNumber", INVENTRY."CINo", INVENTRY."ClassNo", INVENTRY."CIRevision", INVENTRY."CINumber", INVENTRY."UseCheckList", INVENTRY."ItemFODControl", INVENTRY."AltVendorNo", INVENTRY."RequiresInspection", INVENTRY."InactiveItem", INVENTRY."IssueUnitOfMeasure", ItemRelationship."ItemRelationshipId", ItemRelationship."RelatedItemNumber", ItemRelationship."RelatedQuantity", ItemRelationship."Precedence", ItemRelationship."RelationshipCode", ItemRelationship."Comments" AS "RelationshipComment", ItemRelationship."SpecialInstructions", ItemRelationship."RelationshipWODefNo", ItemRelationship."RelationshipTypeId", RelationshipType."RelationshipTypeDescription" AS "RelationshipTypeName", RelationshipType."Predefined", RelationshipType."UsageType", STATION."CribBin", STATION."Crib", STATION."BinQuantity", STATION."Quantity", STATION."OnOrder", STATION."Comments" AS "BinComments", STATION."StopOrdering", STATION."BinCapacity", STATION."PendingRework"
