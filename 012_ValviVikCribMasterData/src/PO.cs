@@ -694,6 +694,7 @@ namespace ValviVik.CribMaster.Data
         private static void AddClassReferentialIntegrityRules()
         {
             IMPLEMENT_RELATEDTABLEEX("PODetail", "PONumber", Csla.WORMapper.Util.IntegrityRule.CascadeDelete);
+            IMPLEMENT_RELATEDTABLEEX("LinkedFiles", "KeyName\nTableType=17", Csla.WORMapper.Util.IntegrityRule.Delete | Csla.WORMapper.Util.IntegrityRule.Cascade | Csla.WORMapper.Util.IntegrityRule.StringKey);
         }
 
         protected override void AddReferentialIntegrityRules()
@@ -707,6 +708,24 @@ namespace ValviVik.CribMaster.Data
         public Csla.WORMapper.WORMapperBusinessListBase<PODETAIL> PODetailList
         {
             get { return GetRelatedChildList<PODETAIL>(PODetailListProperty, "PONumber", "ID"); }
+        }
+
+        private static Csla.PropertyInfo<Csla.WORMapper.WORMapperBusinessListBase<LinkedFiles>> LinkedFilesListProperty = RegisterProperty(new Csla.PropertyInfo<Csla.WORMapper.WORMapperBusinessListBase<LinkedFiles>>("LinkedFilesList"));
+
+        /// <summary>The order's linked files (the PO page's Links tab).</summary>
+        [Browsable(false)]
+        public Csla.WORMapper.WORMapperBusinessListBase<LinkedFiles> LinkedFilesList
+        {
+            get { return GetRelatedChildList<LinkedFiles>(LinkedFilesListProperty, "KeyName"); }
+        }
+
+        /// <summary>
+        /// The LinkedFiles.TableType of a PO's linked files (the agent's daily clean-up takes table type 17
+        /// for POs); it must agree with the TableType=17 of the integrity rule.
+        /// </summary>
+        public int LinkedTableType
+        {
+            get { return 17; }
         }
 
         /// <summary>The items the order's supplier sells.</summary>
