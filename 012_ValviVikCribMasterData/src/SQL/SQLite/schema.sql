@@ -1284,6 +1284,10 @@ CREATE TABLE IF NOT EXISTS "PoType" (
   "POTypeDescription" TEXT
 );
 
+-- The PO types the code takes by number (PoType.Types; the PO page shows the type's description).
+INSERT OR IGNORE INTO "PoType" ("POTypeNo", "POTypeDescription") VALUES
+  (0, 'Standing'), (1, 'Buy'), (2, 'Purchase'), (3, 'Repair'), (4, 'Return'), (5, 'Returns'), (6, 'ReworkOrder'), (7, 'ReworkSales');
+
 CREATE TABLE IF NOT EXISTS "PriceType" (
   "PriceType" INTEGER PRIMARY KEY,
   "PriceTypeDesc" TEXT
