@@ -111,8 +111,9 @@ namespace ValviVik.CribMaster.UI.Util
 				{
 					while (obj.EditLevel > 0)
 						obj.CancelEdit();
-					ReloadFromDatabase(obj);
-					Track(obj);
+					BusinessBase fresh = ReloadFromDatabase(obj);
+					Replace(obj, fresh);
+					Track(fresh);
 				}
 				else if (Control is WxGrid && (obj == null || force || !obj.IsDirty))
 					((WxGrid)Control).MainGridView.ReloadDataSource(WxGridView.ResetType.refresh);
@@ -403,13 +404,12 @@ namespace ValviVik.CribMaster.UI.Util
 			return found;
 		}
 
-		private static void ReloadFromDatabase(BusinessBase obj)
+		private static BusinessBase ReloadFromDatabase(BusinessBase obj)
 		{
-			// The data layer's static Refresh(T) reads the row again into the same instance.
-			Type t = obj.GetType();
-			MethodInfo refresh = t.GetMethod("Refresh", BindingFlags.Public | BindingFlags.Static | BindingFlags.FlattenHierarchy, null, new[] { t }, null);
-			if (refresh != null)
-				refresh.Invoke(null, new object[] { obj });
+			// The data layer's Refresh() reads the row again as a new copy, whose related lists (a PO's
+			// lines) are read anew; the screen's controls bind it as a record they have not shown.
+			MethodInfo refresh = obj.GetType().GetMethod("Refresh", BindingFlags.Public | BindingFlags.Instance, null, Type.EmptyTypes, null);
+			return (refresh == null ? null : refresh.Invoke(obj, null) as BusinessBase) ?? obj;
 		}
 
 		#endregion
