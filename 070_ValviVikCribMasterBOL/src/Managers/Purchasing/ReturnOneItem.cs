@@ -77,6 +77,8 @@ namespace ValviVik.CribMaster.BOL.Managers
     public class UnReceiveOneItem : TransactionableObject<UnReceiveOneItem>
     {
         private int _poDetailID;
+        [NonSerialized]
+        private PODETAIL _detail;
 
         private UnReceiveOneItem()
         {
@@ -86,6 +88,7 @@ namespace ValviVik.CribMaster.BOL.Managers
         {
             UnReceiveOneItem result = Create();
             result._poDetailID = detail.ID;
+            result._detail = detail;
             result.PONumber = detail.PONumber ?? 0;
             result.Item = detail.Item;
             result.CribBin = string.IsNullOrEmpty(detail.ReceivedToCribBin) ? detail.CribBin : detail.ReceivedToCribBin;
@@ -111,6 +114,15 @@ namespace ValviVik.CribMaster.BOL.Managers
                 CribStock.Record(transaction, bin, ReceiveSelector.ReceiveType, -UnReceiveQuantity, new CribStock.Entry { EmployeeID = EMPLOYEE.GetCurrentUserId() });
             }
             transaction.ExecuteCommand("UPDATE PODETAIL SET Received = NULL, ReceivedToCribBin = NULL WHERE ID = {0}", _poDetailID);
+        }
+
+        /// <summary>Saved, the line it was made from (the one its PO's page shows) is read again.</summary>
+        public override UnReceiveOneItem Save()
+        {
+            UnReceiveOneItem saved = base.Save();
+            if (_detail != null)
+                PODETAIL.Refresh(_detail);
+            return saved;
         }
     }
 }
