@@ -166,6 +166,30 @@ namespace ValviVikCribMasterUI.Tests
             Assert.Equal(11L, Scalar("SELECT BinQuantity FROM STATION WHERE CribBin = '42-A'"));
         }
 
+        /// <summary>The page shows the PO's type and its Links tab; Refresh shows its lines as they are now stored, Unreceive the line unreceived.</summary>
+        [Fact]
+        public void POPage_LinksTabShows_RefreshAndUnreceiveShowTheLinesAsStored()
+        {
+            int po = NewPO();
+            TestDatabase.Execute("INSERT INTO PODETAIL (PONumber, Item, Quantity, CribBin, VendorNumber, Received) VALUES (@p0, 'I42', 1, '42-A', 'V42', '2024-01-02')", po);
+            OnPOPage(po, page =>
+            {
+                Assert.Equal("Purchase", page.Editor<TextEdit>("typeTextEdit").EditValue);
+                var tabs = page.Page.TabbedControl;
+                tabs.SelectedTabPage = tabs.TabPages.Cast<DevExpress.XtraLayout.LayoutControlGroup>().Single(t => t.Text == "Links");
+                Application.DoEvents();
+                tabs.SelectedTabPage = tabs.TabPages[0];
+                Application.DoEvents();
+                var view = ((LazyChildrenGridControl)page.Field("PurchaseOrderControl", "lazyChildrenGridControl1")).GridControl.MainGridView;
+                TestDatabase.Execute("UPDATE PODETAIL SET Quantity = 2 WHERE PONumber = @p0", po);
+                J054IssueReturnTests.Descendants(page.Page).OfType<SimpleButton>().Single(b => b.Text == "Refresh").PerformClick();
+                Assert.Equal(2, ((PODETAIL)view.GetRow(0)).Quantity);
+                page.ClickLine(0);
+                page.Bar("unreceiveItemButton");
+                Assert.Null(((PODETAIL)view.GetRow(0)).Received);
+            }, form => { form.DialogResult = DialogResult.OK; return form is UnReceiveConfirmationForm; });
+        }
+
         /// <summary>Item 5: the header typed in Items To Order's supplier panel is the new PO's header.</summary>
         [Fact]
         public void ItemsToOrder_TheSupplierHeaderTypedReachesTheNewPO()
