@@ -135,7 +135,8 @@ namespace DevExpress.XtraTreeList
             view.NodeMouseClick += (s, e) => { if (e.Button == MouseButtons.Right) ShowMenu(e.Node?.Tag as TreeListNode, e.Location); };
             view.DoubleClick += (s, e) => { OnDoubleClick(e); ShowEditor(); };
             // a click on a node's +/- only expands or collapses it; a click elsewhere on a row focuses that row and the column under the mouse first
-            view.Click += (s, e) => { if (!onButton) OnClick(e); };
+            // the mouse is let go before the click runs (as a native tree does): Mono holds it until the click's handlers return, so a click made while a node's screen opened went to the row at its height
+            view.Click += (s, e) => { view.Capture = false; if (!onButton) OnClick(e); };
             view.MouseClick += (s, e) => { if (!onButton) OnMouseClick(e); };
             view.KeyDown += (s, e) => { OnKeyDown(e); if (e.KeyCode == Keys.F2 && !e.Handled) ShowEditorOfRow(null); };
             view.KeyPress += (s, e) => { if (!char.IsControl(e.KeyChar)) { ShowEditorOfRow(e.KeyChar.ToString()); e.Handled = ActiveEditor != null; } };
