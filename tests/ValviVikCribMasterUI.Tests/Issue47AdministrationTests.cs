@@ -69,16 +69,17 @@ namespace ValviVikCribMasterUI.Tests
                 var tree = (TreeList)J055PurchasingTests.Field(explorer, "treeList1");
                 var view = tree.Controls.OfType<TreeView>().Single();
                 Func<string, TreeNode> row = text => Flatten(view.Nodes).Single(n => n.Text == text);
+                // the button pressed and let go on the row, as the window system sends them
                 Action<Point> click = p =>
                 {
-                    var e = new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0);
-                    Raise(view, "OnMouseDown", e);
-                    Raise(view, "OnMouseClick", e);
-                    Raise(view, "OnMouseUp", e);
+                    foreach (int message in new[] { 0x201, 0x202 })
+                        typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { Message.Create(view.Handle, message, (IntPtr)(0x202 - message), (IntPtr)((p.Y << 16) | p.X)) });
                 };
                 tree.FocusedNode = tree.FindNode(n => (n.Tag as Explorer.ExplorerNode)?.ViewName == "ItemObjectList");
 
                 string ran = null;
+                bool held = true; // a click made while the screen opens goes where it was made
+                view.Click += (s, e) => held = view.Capture;
                 J057InventoryMaintenanceTests.AnswerDialogs(() => click(row("Suppliers").Bounds.Location + new Size(5, 5)), f =>
                 {
                     ran = ((Explorer.ExplorerNode)tree.FocusedNode.Tag).ViewName;
@@ -86,6 +87,7 @@ namespace ValviVikCribMasterUI.Tests
                     return f is LicenseNotificationForm;
                 });
                 Assert.Equal("SupplierObjectList", ran);
+                Assert.False(held);
 
                 TreeNode purchasing = row("Purchasing");
                 int y = purchasing.Bounds.Y + 5, glyph = Enumerable.Range(0, purchasing.Bounds.X).First(x => view.HitTest(x, y).Location == TreeViewHitTestLocations.PlusMinus);
