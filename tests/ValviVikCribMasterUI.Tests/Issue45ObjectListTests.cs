@@ -73,13 +73,16 @@ namespace ValviVikCribMasterUI.Tests
                 var list = Open(tabs, "SupplierObjectList");
                 var view = ListView(list);
 
-                // Search Table: the typed words narrow the rows.
+                // Search Table opens at its designed size (its layout whole) and the typed words narrow the rows.
+                var searchSize = System.Drawing.Size.Empty;
                 J057InventoryMaintenanceTests.AnswerDialogs(() => ((DevExpress.XtraBars.BarItem)J055PurchasingTests.Field(J054IssueReturnTests.Descendants(list).OfType<WxGridHost>().Single(), "searchTableButton")).PerformClick(), f =>
                 {
+                    searchSize = f.ClientSize;
                     ((MRUEdit)J055PurchasingTests.Field(f, "mruEdit1")).Text = "bolt 45";
                     ((SimpleButton)J055PurchasingTests.Field(f, "okButton")).PerformClick();
                     return true;
                 });
+                Assert.Equal(new System.Drawing.Size(479, 394), searchSize);
                 Assert.Equal(new[] { "V452" }, Shown(view, "VendorNumber"));
                 view.ActiveFilterCriteria = null;
 

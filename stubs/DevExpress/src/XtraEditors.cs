@@ -1321,6 +1321,11 @@ namespace DevExpress.XtraEditors
         public Color ActiveGlowColor { get; set; }
         public Color InactiveGlowColor { get; set; }
         public string HtmlText { get; set; }
+        /// <summary>
+        /// A font smaller than the designer's (DejaVu Sans 8.25 measures 7x14 against 7x16) leaves the form its designed
+        /// size: the layout stand-in keeps its items' designed sizes, so a form shrunk by the font cut off its layout (Search).
+        /// </summary>
+        protected override void ScaleControl(SizeF factor, BoundsSpecified specified) { base.ScaleControl(new SizeF(Math.Max(1f, factor.Width), Math.Max(1f, factor.Height)), specified); }
         static readonly System.Reflection.MethodInfo fireValidating = typeof(Control).GetMethod("FireValidating", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, new[] { typeof(CancelEventArgs) }, null);
         static readonly System.Reflection.MethodInfo fireValidated = typeof(Control).GetMethod("FireValidated", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, Type.EmptyTypes, null);
         /// <summary>
