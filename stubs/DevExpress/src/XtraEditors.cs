@@ -127,19 +127,6 @@ namespace DevExpress.XtraEditors
             else if (e.Value is IConvertible && !(e.Value is string) && e.DesiredType != null && Nullable.GetUnderlyingType(e.DesiredType) != null && !e.DesiredType.IsInstanceOfType(e.Value))
                 e.Value = Convert.ChangeType(e.Value, Nullable.GetUnderlyingType(e.DesiredType), CultureInfo.CurrentCulture);
         }
-        static readonly System.Reflection.FieldInfo MonoBindingContext = typeof(Control).GetField("binding_context", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
-        /// <summary>
-        /// An editor whose parent holds a BindingContext it never got takes it once created, and so
-        /// checks its bindings: Mono keeps in a parent the context a child read through it (a user
-        /// field binding reads it through the layout) without raising BindingContextChanged below
-        /// it, so the editor showed and wrote nothing (a PO line's quantity).
-        /// </summary>
-        protected override void OnHandleCreated(EventArgs e)
-        {
-            base.OnHandleCreated(e);
-            if (MonoBindingContext != null && Parent != null && DataBindings.Count > 0 && MonoBindingContext.GetValue(this) == null && MonoBindingContext.GetValue(Parent) != null)
-                OnParentBindingContextChanged(EventArgs.Empty);
-        }
         /// <summary>Takes the repository item registered under EditorTypeName, else the editor's own kind.</summary>
         protected virtual RepositoryItem CreateRepositoryItem()
         {
