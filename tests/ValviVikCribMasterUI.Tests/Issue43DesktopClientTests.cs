@@ -87,6 +87,14 @@ namespace ValviVikCribMasterUI.Tests
                 {
                     UIController.Attach(main, tabs);
                     main.Show();
+                    Dispatcher.CommandTable["PropertyPageByKey"].Invoke(null, new PropertyPageViewByKeyCommand.CommandArgs(typeof(ItemSerial), "TL431-1"));
+                    var pageTab = tabs.SelectedPage;
+                    var page = J054IssueReturnTests.Descendants(pageTab.MdiChild).OfType<PropertyPageControl>().Single();
+                    var history = page.Find(typeof(ItemSerialStatusHistoryControl));
+                    page.SelectPageWithControl(history);
+                    Application.DoEvents();
+                    var historyView = (GridView)J054IssueReturnTests.Descendants(history).OfType<GridControl>().Single().MainView;
+                    Assert.Equal(0, historyView.RowCount);
                     Dispatcher.CommandTable["SerialIDObjectList"].Invoke(null, null);
                     var listTab = tabs.SelectedPage;
                     var view = (GridView)J054IssueReturnTests.Descendants(listTab.MdiChild).OfType<WxGrid>().First().MainView;
@@ -99,13 +107,8 @@ namespace ValviVikCribMasterUI.Tests
                     });
                     Assert.Equal((int)GaugeStatuses.InRepair, row().Status);
 
-                    Dispatcher.CommandTable["PropertyPageByKey"].Invoke(null, new PropertyPageViewByKeyCommand.CommandArgs(typeof(ItemSerial), "TL431-1"));
-                    var pageTab = tabs.SelectedPage;
-                    var page = J054IssueReturnTests.Descendants(pageTab.MdiChild).OfType<PropertyPageControl>().Single();
-                    var history = page.Find(typeof(ItemSerialStatusHistoryControl));
-                    page.SelectPageWithControl(history);
+                    tabs.SelectedPage = pageTab; // the serial's page, open in its own tab, shows the change
                     Application.DoEvents();
-                    var historyView = (GridView)J054IssueReturnTests.Descendants(history).OfType<GridControl>().Single().MainView;
                     Assert.Equal(1, historyView.RowCount);
                     var information = J054IssueReturnTests.Descendants(page).OfType<ValviVik.CribMaster.UI.PropertyPage.ItemSerialControls.SerialInformation>().Single();
                     ((DevExpress.XtraEditors.BaseEdit)J055PurchasingTests.Field(information, "statusLookUpEdit")).EditValue = GaugeStatuses.InCalibration;

@@ -54,10 +54,17 @@ namespace ValviVik.CribMaster.UI.Controls {
             bindGrid();
         }
 
+        /// <summary>A page refresh (its tab selected again) rebinds the same serial, so a status set elsewhere shows.</summary>
+        public override void ForceUpdateBindingSource() {
+            LastDataSource = null;
+            base.ForceUpdateBindingSource();
+        }
+
         private void bindGrid() {
             if (_itemSerial != null) {
                 BindingSource bsSource = new BindingSource(_itemSerial.StatusHistory, null);
-                wxGrid.DataSource = _itemSerial.StatusHistory;
+                // read again: a status set elsewhere (a list's Set Status) recorded its row after this serial cached its history
+                wxGrid.DataSource = _itemSerial.ReloadChildProperty("StatusHistory");
             }
             // Runs even when no item is bound, which disables Parent History.
             ShowOrHideButtons();
