@@ -9,6 +9,7 @@ using DevExpress.XtraGrid.Menu;
 using DevExpress.XtraGrid.Views.Grid;
 using ValviVik.CribMaster.BOL.WxUser;
 using ValviVik.CribMaster.Data;
+using ValviVik.CribMaster.Data.NameValueLists;
 using ValviVik.CribMaster.UI;
 using ValviVik.CribMaster.UI.Commands;
 using ValviVik.CribMaster.UI.ContextMenus;
@@ -106,6 +107,7 @@ namespace ValviVikCribMasterUI.Tests
                         return form is StatusChangeForm;
                     });
                     Assert.Equal((int)GaugeStatuses.InRepair, row().Status);
+                    Assert.Equal(SerialStatusList.GetDescription((int)GaugeStatuses.InRepair), view.GetRowCellDisplayText(view.FindRow(row()), "Status")); // by its name
 
                     tabs.SelectedPage = pageTab; // the serial's page, open in its own tab, shows the change
                     Application.DoEvents();

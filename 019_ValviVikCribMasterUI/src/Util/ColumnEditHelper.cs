@@ -144,6 +144,9 @@ namespace ValviVik.CribMaster.UI.Util
 			// The assigned lot number of a bin picks from the lot numbers.
 			if (type == typeof(STATION))
 				editors["StationLotNo"] = new Editor("StationLotNo", null, e => GetTableLookupEditor(typeof(LotNumber), "Lot No"));
+			// A serial's status, and its history's, shows the status name (SerialStatusList), as the Set Status menu does.
+			if (type == typeof(ItemSerial) || type == typeof(SerialStatusHistory))
+				editors["Status"] = new Editor("Status", typeof(Data.NameValueLists.SerialStatusList), null);
 
 			// Custom fields whose values come from another table or a user table.
 			CustomFieldManager manager = ContextHelper.CustomFieldManager;
