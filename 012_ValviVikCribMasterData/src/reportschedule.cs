@@ -377,6 +377,8 @@ namespace ValviVik.CribMaster.Data
 			// rules, so ValidActions re-checks both fields together.
 			ValidationRules.AddRule<ReportSchedule>(CheckChangeIsCppSchedule, "IsCppSchedule");
 			ValidationRules.AddDependentProperty("ServerPrint", "EmailAddress", true);
+			// The reports chosen are counted again when the schedule gets its reports (the report page's)
+			ValidationRules.AddDependentProperty("RangerBO", "NumberOfReportsChoosen");
 		}
 
 		protected static bool ReportChosen(ReportSchedule target, RuleArgs e)

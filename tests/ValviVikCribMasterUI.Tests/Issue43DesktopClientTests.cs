@@ -188,8 +188,6 @@ namespace ValviVikCribMasterUI.Tests
                     var schedule = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).ToList();
                     var scheduleTab = (DevExpress.XtraTab.XtraTabControl)J055PurchasingTests.Field(schedule.OfType<RangerButtonsControl>().Single(), "xtraTabControl");
                     var onSchedule = scheduleTab.SelectedTabPage;
-                    scheduleTab.SelectedTabPageIndex = 1; // a look at the report criteria (the report ticked), then back
-                    scheduleTab.SelectedTabPage = onSchedule;
                     var fields = J054IssueReturnTests.Descendants(onSchedule).OfType<TextBox>().ToList();
                     foreach (var typed in new[] { Tuple.Create(0, "I43 weekly"), Tuple.Create(3, "jo@example.com") }) // Description, E-mail Address
                     {
