@@ -9,6 +9,7 @@ using DevExpress.XtraGrid.Menu;
 using DevExpress.XtraGrid.Views.Grid;
 using ValviVik.CribMaster.BOL.WxUser;
 using ValviVik.CribMaster.Data;
+using ValviVik.CribMaster.Data.NameValueLists;
 using ValviVik.CribMaster.UI;
 using ValviVik.CribMaster.UI.Commands;
 using ValviVik.CribMaster.UI.ContextMenus;
@@ -87,6 +88,14 @@ namespace ValviVikCribMasterUI.Tests
                 {
                     UIController.Attach(main, tabs);
                     main.Show();
+                    Dispatcher.CommandTable["PropertyPageByKey"].Invoke(null, new PropertyPageViewByKeyCommand.CommandArgs(typeof(ItemSerial), "TL431-1"));
+                    var pageTab = tabs.SelectedPage;
+                    var page = J054IssueReturnTests.Descendants(pageTab.MdiChild).OfType<PropertyPageControl>().Single();
+                    var history = page.Find(typeof(ItemSerialStatusHistoryControl));
+                    page.SelectPageWithControl(history);
+                    Application.DoEvents();
+                    var historyView = (GridView)J054IssueReturnTests.Descendants(history).OfType<GridControl>().Single().MainView;
+                    Assert.Equal(0, historyView.RowCount);
                     Dispatcher.CommandTable["SerialIDObjectList"].Invoke(null, null);
                     var listTab = tabs.SelectedPage;
                     var view = (GridView)J054IssueReturnTests.Descendants(listTab.MdiChild).OfType<WxGrid>().First().MainView;
@@ -98,14 +107,10 @@ namespace ValviVikCribMasterUI.Tests
                         return form is StatusChangeForm;
                     });
                     Assert.Equal((int)GaugeStatuses.InRepair, row().Status);
+                    Assert.Equal(SerialStatusList.GetDescription((int)GaugeStatuses.InRepair), view.GetRowCellDisplayText(view.FindRow(row()), "Status")); // by its name
 
-                    Dispatcher.CommandTable["PropertyPageByKey"].Invoke(null, new PropertyPageViewByKeyCommand.CommandArgs(typeof(ItemSerial), "TL431-1"));
-                    var pageTab = tabs.SelectedPage;
-                    var page = J054IssueReturnTests.Descendants(pageTab.MdiChild).OfType<PropertyPageControl>().Single();
-                    var history = page.Find(typeof(ItemSerialStatusHistoryControl));
-                    page.SelectPageWithControl(history);
+                    tabs.SelectedPage = pageTab; // the serial's page, open in its own tab, shows the change
                     Application.DoEvents();
-                    var historyView = (GridView)J054IssueReturnTests.Descendants(history).OfType<GridControl>().Single().MainView;
                     Assert.Equal(1, historyView.RowCount);
                     var information = J054IssueReturnTests.Descendants(page).OfType<ValviVik.CribMaster.UI.PropertyPage.ItemSerialControls.SerialInformation>().Single();
                     ((DevExpress.XtraEditors.BaseEdit)J055PurchasingTests.Field(information, "statusLookUpEdit")).EditValue = GaugeStatuses.InCalibration;
@@ -183,8 +188,6 @@ namespace ValviVikCribMasterUI.Tests
                     var schedule = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).ToList();
                     var scheduleTab = (DevExpress.XtraTab.XtraTabControl)J055PurchasingTests.Field(schedule.OfType<RangerButtonsControl>().Single(), "xtraTabControl");
                     var onSchedule = scheduleTab.SelectedTabPage;
-                    scheduleTab.SelectedTabPageIndex = 1; // a look at the report criteria (the report ticked), then back
-                    scheduleTab.SelectedTabPage = onSchedule;
                     var fields = J054IssueReturnTests.Descendants(onSchedule).OfType<TextBox>().ToList();
                     foreach (var typed in new[] { Tuple.Create(0, "I43 weekly"), Tuple.Create(3, "jo@example.com") }) // Description, E-mail Address
                     {
