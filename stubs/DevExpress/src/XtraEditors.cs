@@ -770,7 +770,7 @@ namespace DevExpress.XtraEditors
             decimal d;
             return decimal.TryParse(text, NumberStyles.Number, CultureInfo.CurrentCulture, out d) ? (object)Properties.CheckValue(d) : EditValue;
         }
-        protected override void OnBoxTextChanged() { }
+        protected override void OnBoxTextChanged() { IsModified = true; }
         // the typed number is taken as the focus leaves, before the box shows the value again
         protected override void OnLeave(EventArgs e) { if (!Properties.ReadOnly) SetEditValueFromInput(ParseText(Box.Text)); base.OnLeave(e); }
         protected override void OnValidating(CancelEventArgs e) { if (!Properties.ReadOnly) { SetEditValueFromInput(ParseText(Box.Text)); UpdateDisplay(); } base.OnValidating(e); }

@@ -539,6 +539,7 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             var edit = ActiveEditor;
             if (edit == null || !edit.IsModified || focusedColumn == null || IsFilterRow(editRowHandle)) return true;
+            if (!edit.DoValidate()) return false; // the editor takes its typed text first (a spin edit's number)
             var e = new BaseContainerValidateEditorEventArgs(edit.EditValue);
             var p = GetPropertyDescriptor(focusedColumn.FieldName);
             if (p != null && e.Value is string text && p.PropertyType != typeof(string))
@@ -646,7 +647,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public GridColumn FocusedColumn
         {
             get { return focusedColumn; }
-            set { if (focusedColumn == value) return; var prev = focusedColumn; focusedColumn = value; FocusedColumnChanged?.Invoke(this, new FocusedColumnChangedEventArgs(prev, value)); }
+            set { if (focusedColumn == value) return; CloseEditor(); var prev = focusedColumn; focusedColumn = value; FocusedColumnChanged?.Invoke(this, new FocusedColumnChangedEventArgs(prev, value)); }
         }
         public bool IsFirstRow { get { return focusedRowHandle == 0; } }
         public bool IsLastRow { get { return focusedRowHandle == rows.Count - 1; } }

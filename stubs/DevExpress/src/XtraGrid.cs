@@ -333,8 +333,12 @@ namespace DevExpress.XtraGrid
             edit.Bounds = display.GetCellDisplayRectangle(col.Index, row, false);
             display.Controls.Add(edit);
             edit.Leave += (s, e) => { if (mainView != null && mainView.ActiveEditor == edit) mainView.CloseEditor(); };
+            // Enter and Escape are the editor's keys (the shown grid would take them and move its current cell); Tab moves the grid to the next cell, which closes the editor
+            if (edit is TextEdit box) box.MaskBox.PreviewKeyDown += (s, e) => e.IsInputKey |= e.KeyCode == Keys.Enter || e.KeyCode == Keys.Escape;
             edit.KeyDown += (s, e) =>
             {
+                // Up and Down keep the typed value and move to the row above or below
+                if ((e.KeyCode == Keys.Up || e.KeyCode == Keys.Down) && mainView is ColumnView v && v.ActiveEditor == edit) { v.CloseEditor(); v.MoveBy(e.KeyCode == Keys.Down ? 1 : -1); e.Handled = true; return; }
                 // Enter keeps the typed value, Escape drops it
                 if (e.KeyCode != Keys.Enter && e.KeyCode != Keys.Escape || mainView == null || mainView.ActiveEditor != edit) return;
                 if (e.KeyCode == Keys.Enter) mainView.CloseEditor(); else mainView.HideEditor();
