@@ -46,10 +46,14 @@ namespace ValviVik.CribMaster.BOL.Managers
         {
             if (moveStock)
                 tx.ExecuteCommand("UPDATE STATION SET BinQuantity = COALESCE(BinQuantity, 0) - {0} WHERE CribBin = {1}", quantity, bin.CribBin);
+            Data.Util.Utilities.StripMilliseconds(ref entry.TransDate); // to the second, as TRANS and CHECKOUT keep it: a cancel finds the checkout by it
             int transNumber = WriteTrans(tx, bin, IssueType, quantity, entry);
-            tx.ExecuteCommand("INSERT INTO CHECKOUT (Employee, Item, Quantity, CribBin, SerialID, User1, User2, User3, User4, User5, User6, DateIssued, LotNo, CheckOutRFIDNo) VALUES ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13})",
-                string.IsNullOrEmpty(entry.IssuedTo) ? entry.EmployeeID : entry.IssuedTo, bin.Item, quantity, bin.CribBin, entry.SerialID,
-                entry.User1, entry.User2, entry.User3, entry.User4, entry.User5, entry.User6, entry.TransDate, entry.LotNo, entry.RFIDNo);
+            // The checkout is written as the record, so its rules (employee, item, bin, quantity) refuse an issue they do not allow.
+            CHECKOUT checkout = CHECKOUT.Create();
+            checkout.Employee = string.IsNullOrEmpty(entry.IssuedTo) ? entry.EmployeeID : entry.IssuedTo; checkout.Item = bin.Item; checkout.Quantity = (short)quantity; checkout.CribBin = bin.CribBin; checkout.SerialID = entry.SerialID;
+            checkout.User1 = entry.User1; checkout.User2 = entry.User2; checkout.User3 = entry.User3; checkout.User4 = entry.User4; checkout.User5 = entry.User5; checkout.User6 = entry.User6;
+            checkout.DateIssued = entry.TransDate; checkout.LotNo = entry.LotNo; checkout.CheckOutRFIDNo = entry.RFIDNo;
+            checkout.Update(tx);
             if (!string.IsNullOrEmpty(entry.SerialID))
                 tx.ExecuteCommand("UPDATE ItemSerial SET Status = {0}, DateLastIssue = {1} WHERE SerialID = {2}", (int)GaugeStatuses.CheckedOut, entry.TransDate, entry.SerialID);
             return transNumber;

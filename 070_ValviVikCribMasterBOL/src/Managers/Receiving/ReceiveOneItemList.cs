@@ -14,7 +14,7 @@ namespace ValviVik.CribMaster.BOL.Managers.Receiving
     /// crib unless AllCribs. The filter names the columns of the receive list (ID, PONUMBER,
     /// ITEM, CRIBBIN, CRIB, QUANTITY, RECEIVED). Saved, it receives the lines of
     /// ReceiveList (Add appends to it): the received quantity goes into the line's bin (or its alternate
-    /// bin) with a RECEIVE transaction, and the line's open quantity drops by it; a line with
+    /// bin) with a RECEIVE transaction, and the line's open quantity drops by it (its Recd back to 0); a line with
     /// nothing left open, or marked complete, is closed.
     /// </summary>
     [Serializable]
@@ -149,6 +149,7 @@ namespace ValviVik.CribMaster.BOL.Managers.Receiving
                     CribStock.Record(transaction, bin, ReceiveType, item.RecdQuantity, new CribStock.Entry { EmployeeID = employee, LotNo = item.LotNo, TransDate = now, BatchId = BatchId });
                     transaction.ExecuteCommand("UPDATE PODETAIL SET Quantity = Quantity - {0} WHERE ID = {1}", item.RecdQuantity, item.PODetailID);
                     item.Quantity -= item.RecdQuantity;
+                    item.RecdQuantity = 0;
                     item.ActualPODReceiveID = item.PODetailID;
                     if (!string.IsNullOrEmpty(FirstSerialID))
                     {
