@@ -187,9 +187,10 @@ namespace DevExpress.XtraEditors
             properties.RaiseEditValueChanged(this);
             EditValueChanged?.Invoke(this, EventArgs.Empty);
         }
-        /// <summary>The value the text stands for: ParseEditValue handlers may give it, else the text itself.</summary>
+        /// <summary>The value the text stands for: ParseEditValue handlers may give it, else the text itself; the text the value is shown as (a date without its time, an empty box for null) stands for the value.</summary>
         protected object ParseText(string text)
         {
+            if (text == DisplayText || text == FormatForEdit(editValue)) return editValue;
             var e = new ConvertEditValueEventArgs(text);
             properties.RaiseParseEditValue(this, e);
             ParseEditValue?.Invoke(this, e);
@@ -839,7 +840,7 @@ namespace DevExpress.XtraEditors
             box.CheckStateChanged += (s, e) =>
             {
                 if (updating) return;
-                if (Properties.ReadOnly) { UpdateDisplay(); return; }
+                if (Properties.ReadOnly || !Enabled) { UpdateDisplay(); return; } // Mono's check box takes its mnemonic when disabled
                 SetEditValueFromInput(Properties.GetValueByState(box.CheckState));
             };
             EditValue = Properties.ValueUnchecked;
