@@ -27,7 +27,7 @@ namespace ValviVik.ATR.Controls
             var pad = new NumericalPadControl { Dock = DockStyle.Fill };
             if (maxQuantity > 0) pad.MaxQuantity = maxQuantity;
             pad.SetText(currentQuantity.ToString());
-            using (var f = new XtraForm { Text = title, TopMost = true, StartPosition = FormStartPosition.CenterParent, Size = new Size(400, 500) })
+            using (var f = new XtraForm { Text = title, TopMost = true, StartPosition = FormStartPosition.CenterParent, ClientSize = pad.Size })
             {
                 f.Controls.Add(pad);
                 string entered = null;

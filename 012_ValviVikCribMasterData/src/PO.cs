@@ -65,6 +65,7 @@ namespace ValviVik.CribMaster.Data
 
         #region Public Properties
         [DataObjectField(true, true)]
+        [ValviVik.CribMaster.Util.DisplayColumn("Seq", 1)]
         public int PONumber
         {
             get { return _pONumber; }
@@ -79,6 +80,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [ValviVik.CribMaster.Util.DisplayColumn("PO No.", 0)]
         public string VendorPO
         {
             get { return _vendorPO; }
@@ -93,6 +95,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [ValviVik.CribMaster.Util.DisplayColumn("Supplier", 2)]
         public string VendorNumber
         {
             get { return _vendorNumber; }
@@ -107,6 +110,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [ValviVik.CribMaster.Util.DisplayColumn("Status", 3)]
         public short? POStatusNo
         {
             get { return _pOStatusNo; }
@@ -177,6 +181,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [ValviVik.CribMaster.Util.DisplayColumn("Date Ordered", 4)]
         public DateTime? PODate
         {
             get { return _pODate; }
@@ -191,6 +196,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [ValviVik.CribMaster.Util.DisplayColumn("Buyer", 7)]
         public string POBuyerID
         {
             get { return _pOBuyerID; }
@@ -205,6 +211,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [ValviVik.CribMaster.Util.DisplayColumn("Created By", -1)]
         public string PoCreatedByID
         {
             get { return _poCreatedByID; }
@@ -219,6 +226,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [ValviVik.CribMaster.Util.DisplayColumn("Approved By", -1)]
         public string POApproverID
         {
             get { return _pOApproverID; }
@@ -233,6 +241,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [ValviVik.CribMaster.Util.DisplayColumn("Requestor", -1)]
         public string PORequestorID
         {
             get { return _pORequestorID; }
@@ -429,6 +438,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [ValviVik.CribMaster.Util.DisplayColumn("Date Required", 5)]
         public string DateRequired
         {
             get { return _dateRequired; }
@@ -444,6 +454,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [ValviVik.CribMaster.Util.DisplayColumn("Notes", -1)]
         public string Comments
         {
             get { return _comments; }
@@ -634,6 +645,7 @@ namespace ValviVik.CribMaster.Data
         }
 
         /// <summary>The description of the order's type (PoType).</summary>
+        [ValviVik.CribMaster.Util.DisplayColumn("Type", 6)]
         public string POTypeDescription
         {
             get

@@ -26,6 +26,7 @@ namespace ValviVik.CribMaster.Data
 
         #region Public Properties
         [DataObjectField(true, true)]
+        [ValviVik.CribMaster.Util.DisplayColumn("History No.", -1)]
         public int SerialStatusHistoryNo
         {
             get { return _serialStatusHistoryNo; }
@@ -40,6 +41,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [ValviVik.CribMaster.Util.DisplayColumn("Serial Id", 5)]
         public string SerialId
         {
             get { return _serialId; }
@@ -54,6 +56,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [ValviVik.CribMaster.Util.DisplayColumn("Parent ID", 6)]
         public string ParentId
         {
             get { return _parentId; }
@@ -68,6 +71,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [ValviVik.CribMaster.Util.DisplayColumn("Serial ID Employee", 7)]
         public string SerialIDEmployee
         {
             get { return _serialIDEmployee; }
@@ -82,6 +86,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [ValviVik.CribMaster.Util.DisplayColumn("Employee ID", 3)]
         public string EmployeeId
         {
             get { return _employeeId; }
@@ -96,6 +101,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [ValviVik.CribMaster.Util.DisplayColumn("Crib-Bin", 4)]
         public string CribBin
         {
             get { return _cribBin; }
@@ -110,6 +116,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [ValviVik.CribMaster.Util.DisplayColumn("Status", 0)]
         public int? Status
         {
             get { return _status; }
@@ -124,6 +131,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [ValviVik.CribMaster.Util.DisplayColumn("Reason Code", 2)]
         public string StatusReasonCode
         {
             get { return _statusReasonCode; }
@@ -138,6 +146,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [ValviVik.CribMaster.Util.DisplayColumn("Status Date", 1)]
         public DateTime? StatusDate
         {
             get { return _statusDate; }

@@ -814,7 +814,7 @@ namespace ValviVik.CribMaster.UI.Commands
                 BindingSource theSource = new BindingSource();
                 theSource.DataSource = theManager;
                 dialog.SetBindingSource(theSource);
-                if (dialog.ShowDialog() == DialogResult.OK)
+                if (dialog.ShowDialog(UIController.MainForm) == DialogResult.OK)
                 {
                     if (dialog.SendDataControl1.SendCheckBox.CheckState == CheckState.Checked)
                     {

@@ -19,7 +19,7 @@ namespace ValviVik.CribMaster.UI.Forms
         public SendForm()
         {
             Text = "Send";
-            ClientSize = new Size(460, 220);
+            ClientSize = sendDataControl1.Size + new Size(0, 34);
             FlowLayoutPanel buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 34 };
             buttons.Controls.Add(cancelButton);
             buttons.Controls.Add(okButton);

@@ -147,6 +147,9 @@ namespace ValviVik.CribMaster.UI.Util
 			// A serial's status, and its history's, shows the status name (SerialStatusList), as the Set Status menu does.
 			if (type == typeof(ItemSerial) || type == typeof(SerialStatusHistory))
 				editors["Status"] = new Editor("Status", typeof(Data.NameValueLists.SerialStatusList), null);
+			// A PO's status shows the status name (POStatusList), as the PO page's Status does.
+			if (type == typeof(PO))
+				editors["POStatusNo"] = new Editor("POStatusNo", typeof(Data.NameValueLists.POStatusList), null);
 
 			// Custom fields whose values come from another table or a user table.
 			CustomFieldManager manager = ContextHelper.CustomFieldManager;
