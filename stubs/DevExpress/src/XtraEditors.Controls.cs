@@ -105,7 +105,7 @@ namespace DevExpress.XtraEditors.Controls
         {
             get
             {
-                if (!string.IsNullOrEmpty(Caption)) return Caption;
+                if (Kind == ButtonPredefines.Glyph) return Caption;   // a predefined button shows its glyph, not its caption
                 switch (Kind)
                 {
                     case ButtonPredefines.Combo: case ButtonPredefines.DropDown: case ButtonPredefines.Down: case ButtonPredefines.SpinDown: return "v";

@@ -486,11 +486,13 @@ namespace DevExpress.XtraEditors
             var host = new ToolStripControlHost(content) { Margin = Padding.Empty, Padding = Padding.Empty, AutoSize = false, Size = content.Size };
             dropDown.Items.Add(host);
             dropDown.Closed += (s, e) => OnPopupClosed(content, e.CloseReason == ToolStripDropDownCloseReason.ItemClicked || accepting);
+            dropDown.Closed += (s, e) => keyboardActive?.SetValue(s, false, null);   // Mono left a closed drop-down the keyboard's target: keys typed next went nowhere (F4 in the next editor)
             accepting = false;
             Properties.RaisePopup(this); Popup?.Invoke(this, EventArgs.Empty);
             dropDown.Show(this, new Point(0, Height));
         }
         bool accepting;
+        static readonly System.Reflection.PropertyInfo keyboardActive = typeof(ToolStrip).GetProperty("KeyboardActive", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
         /// <summary>Closes the drop-down taking its value.</summary>
         protected void AcceptPopup() { accepting = true; ClosePopup(); }
         public virtual void ClosePopup() { if (dropDown != null && dropDown.Visible) dropDown.Close(); }
@@ -1195,6 +1197,7 @@ namespace DevExpress.XtraEditors
         public AppearanceObject AppearanceFocused { get; } = new AppearanceObject();
         public PaintStyles PaintStyle { get; set; }
         public bool AllowDrawFocusRectangle { get; set; }
+        protected override void OnTextChanged(EventArgs e) { base.OnTextChanged(e); if (AutoWidthInLayoutControl && Parent != null) Parent.PerformLayout(); }   // its layout item follows its text
     }
     public enum PaintStyles { Default, Light }
     public class SimpleButtonImageOptions

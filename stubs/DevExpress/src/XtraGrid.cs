@@ -225,7 +225,8 @@ namespace DevExpress.XtraGrid
                 filterRows = v is GridView fv && fv.OptionsView.ShowAutoFilterRow ? 1 : 0;
                 foreach (var c in cols)
                 {
-                    var dc = new DataGridViewTextBoxColumn { HeaderText = c.GetTextCaption(), Name = c.Name ?? c.FieldName, Tag = c, SortMode = DataGridViewColumnSortMode.Programmatic };
+                    var dc = c.ColumnEdit is RepositoryItemCheckEdit ? new DataGridViewCheckBoxColumn { ThreeState = true } : (DataGridViewColumn)new DataGridViewTextBoxColumn();   // a check column shows check boxes
+                    dc.HeaderText = c.GetTextCaption(); dc.Name = c.Name ?? c.FieldName; dc.Tag = c; dc.SortMode = DataGridViewColumnSortMode.Programmatic;
                     if (c.Width > 0) dc.Width = c.Width;
                     if (c.SortOrder == ColumnSortOrder.Ascending) dc.HeaderCell.SortGlyphDirection = SortOrder.Ascending;
                     else if (c.SortOrder == ColumnSortOrder.Descending) dc.HeaderCell.SortGlyphDirection = SortOrder.Descending;
@@ -241,7 +242,7 @@ namespace DevExpress.XtraGrid
                     display.Rows[0].Frozen = true;
                 }
                 for (int r = 0; r < v.RowCount; r++)
-                    display.Rows.Add(cols.Select(c => (object)v.GetRowCellDisplayText(r, c)).ToArray());
+                    display.Rows.Add(cols.Select(c => c.ColumnEdit is RepositoryItemCheckEdit ck ? ck.GetStateByValue(v.GetRowCellValue(r, c)) : (object)v.GetRowCellDisplayText(r, c)).ToArray());
                 display.ClearSelection();
                 var focused = v.FocusedRowHandle == AutoFilterRowHandle ? 0 : v.FocusedRowHandle + filterRows;
                 if (focused >= 0 && focused < display.Rows.Count && (v.FocusedRowHandle >= 0 || filterRows == 1))

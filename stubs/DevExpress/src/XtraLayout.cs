@@ -1,8 +1,9 @@
 // Stand-in for the DevExpress WinForms controls (not served by any registry): DevExpress.XtraLayout and its
 // sub-namespaces. A LayoutControl is a Panel that places the controls of its LayoutControlItems at the
 // locations and sizes the items hold (group locations add up), scaled to fill its client area, shows each
-// item's caption in a label beside or above its control, hides what is hidden or collapsed, and shows a tab strip
-// for each tabbed group (only the selected page's items show). Appearance and styling settings are plain properties.
+// item's caption in a label beside or above its control, hides what is hidden or collapsed (a group's expand button
+// opens or closes it), and shows a tab strip for each tabbed group (only the selected page's items show). Appearance
+// and styling settings are plain properties.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -248,7 +249,7 @@ namespace DevExpress.XtraLayout
         public LayoutGroup() { items = new GroupItems(this); }
         public BaseItemCollection Items { get { return items; } }
         public bool GroupBordersVisible { get; set; } = true;
-        public bool Expanded { get { return expanded; } set { expanded = value; Changed(); } }
+        public bool Expanded { get { return expanded; } set { if (value != expanded && Parent != null) { int d = 0; foreach (BaseLayoutItem i in items) d = Math.Max(d, i.Bounds.Bottom); Fold(value ? d : -d); } expanded = value; Changed(); } }
         public bool ExpandButtonVisible { get; set; }
         public ExpandButtonMode ExpandButtonMode { get; set; }
         public GroupElementLocation ExpandButtonLocation { get; set; }
@@ -271,6 +272,7 @@ namespace DevExpress.XtraLayout
         public BaseLayoutItem this[int index] { get { return items[index]; } }
         internal TabbedGroup OwnerTab;
         internal Label CaptionLabel;
+        internal Label ExpandButton;
         internal override BaseLayoutItem Container { get { return (BaseLayoutItem)OwnerTab ?? Parent; } }
         internal override Point ContentOffset
         {
@@ -317,6 +319,18 @@ namespace DevExpress.XtraLayout
                 item.Size = new Size(Math.Max(Width, item.Width), Math.Max(item.Height, Height - bottom));   // the new last row takes the group's free room
             }
             return Add(item);
+        }
+        /// <summary>A group opens by its items' height and closes by as much: the items below it (and below each group holding it) move, and the layout's designed extent grows or shrinks with it.</summary>
+        void Fold(int d)
+        {
+            BaseLayoutItem g = this;
+            for (; g.Container != null; g = g.Container)
+            {
+                int bottom = g.Bounds.Bottom;
+                if (g.Parent != null) foreach (BaseLayoutItem i in g.Parent.Items) if (i.Y >= bottom && i.X < g.Bounds.Right && i.Bounds.Right > g.X) i.Y += d;
+                g.Height += d;
+            }
+            g.Height += d;
         }
         void ShiftBelow(int y, int dy, BaseLayoutItem except)
         {
@@ -665,7 +679,7 @@ namespace DevExpress.XtraLayout
         }
         protected override void OnControlAdded(ControlEventArgs e) { base.OnControlAdded(e); }
 
-        /// <summary>Sizes as DevExpress does: an item holding a vertically auto-sized label is as tall as its text (the items
+        /// <summary>Sizes as DevExpress does: an auto-width button's item is as wide as the button's text at least; an item holding a vertically auto-sized label is as tall as its text (the items
         /// below it move up, the lowest takes the room); a tab page fills its tabbed group below the strip, a page's lone item fills the page.</summary>
         void Fit()
         {
@@ -679,6 +693,16 @@ namespace DevExpress.XtraLayout
                         p.Location = Point.Empty; p.Size = new Size(t.Width, Math.Max(1, t.Height - TabbedGroup.StripHeight));
                         if (p.Count == 1) { p[0].Location = Point.Empty; p[0].Size = p.Size; }
                     }
+                var sb = ci == null ? null : ci.Control as DevExpress.XtraEditors.SimpleButton;
+                if (sb != null && sb.AutoWidthInLayoutControl && ci.Parent != null && ci.Width < AutoWidth(sb) + 4)
+                {
+                    // an auto-width button's item is at least as wide as its text: the items beside it move right, the rightmost gives up the room
+                    int w = AutoWidth(sb) + 4 - ci.Width, right = ci.Bounds.Right, end = 0;
+                    var beside = new List<BaseLayoutItem>();
+                    foreach (BaseLayoutItem i in ci.Parent.Items) if (i.X >= right && i.Y < ci.Bounds.Bottom && i.Bounds.Bottom > ci.Y) { beside.Add(i); end = Math.Max(end, i.Bounds.Right); }
+                    ci.Width += w;
+                    foreach (var i in beside) { if (i.Bounds.Right == end) i.Width -= w; i.X += w; }
+                }
                 if (lc == null || lc.AutoSizeMode != DevExpress.XtraEditors.LabelAutoSizeMode.Vertical || ci.Parent == null) continue;
                 int d = ci.Height - (lc.GetPreferredSize(new Size(Math.Max(1, lc.Width), 0)).Height + 4), bottom = ci.Bounds.Bottom, last = 0;
                 if (d == 0) continue;
@@ -688,6 +712,8 @@ namespace DevExpress.XtraLayout
                 foreach (var i in below) { if (i.Bounds.Bottom == last) i.Height += d; i.Y -= d; }
             }
         }
+
+        static int AutoWidth(DevExpress.XtraEditors.SimpleButton b) { return TextRenderer.MeasureText(b.Text, b.Font).Width + 8; }
 
         /// <summary>Places every item's control and caption at the item's absolute place; hides what is not shown.</summary>
         void Arrange()
@@ -767,6 +793,8 @@ namespace DevExpress.XtraLayout
                             var own = ci.OwnSize ?? (ci.OwnSize = c.Size).Value;
                             inner.Size = new Size(Math.Min(inner.Width, own.Width), Math.Min(inner.Height, own.Height));
                         }
+                        var ab = c as DevExpress.XtraEditors.SimpleButton;
+                        if (ab != null && ab.AutoWidthInLayoutControl) inner.Width = Math.Max(1, Math.Min(bounds.Width - 4, AutoWidth(ab)));   // such a button is as wide as its text, at its item's left
                         c.Bounds = inner;
                         if (shown) shownControls.Add(c);
                         continue;
@@ -776,9 +804,17 @@ namespace DevExpress.XtraLayout
                     {
                         bool showCaption = shown && g.GroupBordersVisible && g.TextVisible && !string.IsNullOrEmpty(g.Text);
                         if (showCaption && g.CaptionLabel == null) { g.CaptionLabel = new Label { AutoSize = false, Font = new Font(Font, FontStyle.Bold), BorderStyle = System.Windows.Forms.BorderStyle.None }; Controls.Add(g.CaptionLabel); }
+                        if (showCaption && g.ExpandButtonVisible && g.ExpandButton == null) { g.ExpandButton = new Label { Size = new Size(16, 16), BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle, TextAlign = ContentAlignment.MiddleCenter }; g.ExpandButton.Click += (s, e) => g.Expanded = !g.Expanded; Controls.Add(g.ExpandButton); g.ExpandButton.BringToFront(); }
+                        int textLeft = g.ExpandButton != null && g.ExpandButtonLocation != GroupElementLocation.AfterText ? 22 : 2;   // the expand button sits before the caption, or after its text
+                        if (g.ExpandButton != null)
+                        {
+                            g.ExpandButton.Text = g.Expanded ? "-" : "+";
+                            g.ExpandButton.Location = new Point(at.X + (textLeft == 2 ? TextRenderer.MeasureText(g.Text, g.CaptionLabel.Font).Width + 6 : 2), at.Y + 2);
+                            g.ExpandButton.Visible = showCaption && g.ExpandButtonVisible;
+                        }
                         if (g.CaptionLabel != null)
                         {
-                            g.CaptionLabel.Text = g.Text; g.CaptionLabel.Bounds = new Rectangle(at.X + 2, at.Y + 2, Math.Max(1, size.Width - 4), 18);
+                            g.CaptionLabel.Text = g.Text; g.CaptionLabel.Bounds = new Rectangle(at.X + textLeft, at.Y + 2, Math.Max(1, size.Width - 2 - textLeft), 18);
                             g.CaptionLabel.Visible = showCaption;
                         }
                         continue;
@@ -816,6 +852,7 @@ namespace DevExpress.XtraLayout
                     if (hc != null && hc.CaptionLabel != null) hc.CaptionLabel.Visible = false;
                     var hg = h as LayoutGroup;
                     if (hg != null && hg.CaptionLabel != null) hg.CaptionLabel.Visible = false;   // a hidden group's caption goes with it
+                    if (hg != null && hg.ExpandButton != null) hg.ExpandButton.Visible = false;
                 }
             }
             finally
