@@ -645,6 +645,10 @@ namespace DevExpress.XtraLayout
             BeginUpdate();
             try
             {
+                foreach (XmlElement e in doc.DocumentElement.SelectNodes("Item"))   // groups open or close first: the saved places and sizes are those of the opened or closed groups
+                {
+                    BaseLayoutItem i; if (byName.TryGetValue(e.GetAttribute("name"), out i) && i is LayoutGroup && e.HasAttribute("expanded")) ((LayoutGroup)i).Expanded = bool.Parse(e.GetAttribute("expanded"));
+                }
                 foreach (XmlElement e in doc.DocumentElement.SelectNodes("Item"))
                 {
                     BaseLayoutItem i; if (!byName.TryGetValue(e.GetAttribute("name"), out i)) continue;
@@ -653,7 +657,6 @@ namespace DevExpress.XtraLayout
                     i.Visibility = (LayoutVisibility)Enum.Parse(typeof(LayoutVisibility), e.GetAttribute("visibility"));
                     if (OptionsSerialization.RestoreLayoutItemText && e.HasAttribute("text")) i.Text = e.GetAttribute("text");
                     var t = i as TabbedGroup; if (t != null && e.HasAttribute("selected")) t.SelectedTabPageIndex = int.Parse(e.GetAttribute("selected"));
-                    var g = i as LayoutGroup; if (g != null && e.HasAttribute("expanded")) g.Expanded = bool.Parse(e.GetAttribute("expanded"));
                 }
                 foreach (XmlElement e in doc.DocumentElement.SelectNodes("Hidden"))
                 {
