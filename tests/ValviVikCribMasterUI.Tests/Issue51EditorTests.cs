@@ -70,11 +70,16 @@ namespace ValviVikCribMasterUI.Tests
             TestDatabase.Execute("INSERT INTO Request (ReqCreatedByID) VALUES ('*')");
             TestDatabase.Execute("INSERT INTO RequestDetail (ReqNo, ReqDetItemNumber, ReqDetQuantity, ReqDetAltVendorNo, ReqDetStatusNo) SELECT MAX(ReqNo), 'I511', 2, 0, 0 FROM Request");
             int line = Convert.ToInt32(TestDatabase.Scalar("SELECT MAX(ReqDetNo) FROM RequestDetail"));
+            // A priced line added without a blanket PO number (0, none, by the schema's default) keeps its cost when its page opens.
+            TestDatabase.Execute("INSERT INTO RequestDetail (ReqNo, ReqDetItemNumber, ReqDetVendorNumber, ReqDetQuantity, ReqDetCost, ReqDetStatusNo) SELECT MAX(ReqNo), 'I511', 'V511', 2, 40, 0 FROM Request");
+            int priced = line + 1;
 
             OnPage(WxIdentity.SuperUserId, typeof(WOLabor), labor, page => FocusThroughAndClose(page, "Seal", "wOLaborDateDateEdit", "wOLaborCommentMemoEdit"));
             OnPage(WxIdentity.SuperUserId, typeof(RequestDetail), line, page => FocusThroughAndClose(page, "Rush", "reqDetCostNullableTextEdit", "reqDetCommentsMemoEdit"));
+            OnPage(WxIdentity.SuperUserId, typeof(RequestDetail), priced, page => FocusThroughAndClose(page, "Soon", "reqDetCommentsMemoEdit"));
             Assert.Equal("Seal|09:00", TestDatabase.Scalar("SELECT WOLaborComment || '|' || strftime('%H:%M', WOLaborDate) FROM WOLabor WHERE WOLaborNo = @p0", labor));
             Assert.Equal("Rush|", TestDatabase.Scalar("SELECT ReqDetComments || '|' || IFNULL(ReqDetCost, '') FROM RequestDetail WHERE ReqDetNo = @p0", line));
+            Assert.Equal("Soon|40", TestDatabase.Scalar("SELECT ReqDetComments || '|' || ReqDetCost FROM RequestDetail WHERE ReqDetNo = @p0", priced));
         }
 
         /// <summary>Item 3: on an Asset page of an employee without Asset rights (its editors disabled) a typed R, as the message loop passes it on, leaves "&amp;Remove from active asset list" clear.</summary>

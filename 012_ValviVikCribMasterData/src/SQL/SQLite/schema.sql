@@ -1472,7 +1472,7 @@ CREATE TABLE IF NOT EXISTS "Request" (
 );
 
 CREATE TABLE IF NOT EXISTS "RequestDetail" (
-  "ReqDetAltVendorNo" INTEGER,
+  "ReqDetAltVendorNo" INTEGER DEFAULT 0,
   "ReqDetCost" NUMERIC,
   "ReqDetComments" TEXT,
   "ReqDetDescription1" TEXT,
