@@ -87,10 +87,10 @@ namespace ValviVikCribMasterUI.Tests
         public void ADisabledCheckBoxIgnoresItsMnemonic()
         {
             TestDatabase.EnsureCreated();
-            TestDatabase.Execute("INSERT OR REPLACE INTO EMPLOYEE (ID, Name) VALUES ('E511', 'Eve')");
+            TestDatabase.Execute("INSERT OR REPLACE INTO EMPLOYEE (ID, Name) VALUES ('E513', 'Eve')");
             TestDatabase.Execute("INSERT INTO Asset (AssetNo, AssetID, AssetDescription, AssetInactive) VALUES (511, 'A511', 'Lathe', 0)");
 
-            OnPage("E511", typeof(Asset), 511, page =>
+            OnPage("E513", typeof(Asset), 511, page =>
             {
                 var remove = Editor<CheckEdit>(page, "assetInactiveCheckEdit");
                 Assert.False(remove.Enabled);

@@ -181,18 +181,19 @@ namespace ValviVikCribMasterUI.Tests
             TestDatabase.EnsureCreated();
             ValviVik.CribMaster.BOL.Managers.SerialItemManager.GaugeDateCalculator.Initialize(); // as the client does at start
             ValviVik.CribMaster.BOL.Managers.SerialItemManager.ItemSerialRules.Initialize();
-            TestDatabase.Execute("INSERT INTO INVENTRY (ItemNumber, Description1, ItemType, Serialized) VALUES ('TL511', 'Drill', 1, 1)");
-            TestDatabase.Execute("INSERT INTO STATION (CribBin, Crib, Item, BinQuantity) VALUES ('511-A1', 1, 'TL511', 1)");
-            TestDatabase.Execute("INSERT INTO ItemSerial (SerialID, ItemNumber, ItemType, SerialNumber, CribBin, Status) VALUES ('TL511-1', 'TL511', 1, '1', '511-A1', 1)");
-            TestDatabase.Execute("INSERT INTO StatusReasonCode VALUES ('R511', 'Damaged'); INSERT INTO StatusReasonCodeExt VALUES ('R511', 3)");
+            TestDatabase.Execute("INSERT INTO INVENTRY (ItemNumber, Description1, ItemType, Serialized) VALUES ('TL519', 'Drill', 1, 1)");
+            TestDatabase.Execute("INSERT INTO STATION (CribBin, Crib, Item, BinQuantity) VALUES ('519-A1', 1, 'TL519', 1)");
+            TestDatabase.Execute("INSERT INTO ItemSerial (SerialID, ItemNumber, ItemType, SerialNumber, CribBin, Status) VALUES ('TL519-1', 'TL519', 1, '1', '519-A1', 1)");
+            TestDatabase.Execute("INSERT INTO StatusReasonCode VALUES ('R519', 'Damaged'); INSERT INTO StatusReasonCodeExt VALUES ('R519', 3)");
             OnMain(tabs =>
             {
-                var page = Open(tabs, "PropertyPageByKey", new PropertyPageViewByKeyCommand.CommandArgs(typeof(ItemSerial), "TL511-1"));
+                var page = Open(tabs, "PropertyPageByKey", new PropertyPageViewByKeyCommand.CommandArgs(typeof(ItemSerial), "TL519-1"));
                 var information = J054IssueReturnTests.Descendants(page).OfType<ValviVik.CribMaster.UI.PropertyPage.ItemSerialControls.SerialInformation>().Single();
                 var status = (LookUpEdit)Field(information, "statusLookUpEdit");
                 var reason = (LookUpEdit)Field(information, "statusReasonCodeLookUpEdit");
                 FromLoop(
-                    () => { status.MaskBox.Focus(); Press(status.MaskBox, Keys.F4); },
+                    () => status.MaskBox.Focus(),
+                    () => Press(status.MaskBox, Keys.F4),
                     () =>
                     {
                         Assert.True(status.IsPopupOpen, "Status list");
@@ -201,7 +202,8 @@ namespace ValviVikCribMasterUI.Tests
                         choices.SelectedIndex = choices.Items.Cast<object>().Select(i => i.ToString()).ToList().IndexOf("InCalibration");
                         Raise(choices, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)); // clicked
                     },
-                    () => { Assert.Equal(GaugeStatuses.InCalibration, status.EditValue); reason.MaskBox.Focus(); Press(reason.MaskBox, Keys.F4); },
+                    () => { Assert.Equal(GaugeStatuses.InCalibration, status.EditValue); reason.MaskBox.Focus(); },
+                    () => Press(reason.MaskBox, Keys.F4),
                     () => Assert.True(reason.IsPopupOpen, "Reason Code list"));
             });
         }
