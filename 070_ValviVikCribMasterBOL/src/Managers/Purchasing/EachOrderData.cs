@@ -100,6 +100,7 @@ namespace ValviVik.CribMaster.BOL.Managers
         }
 
         /// <summary>The quantity to put on the PO now; null leaves the order out.</summary>
+        [DisplayColumn("Order Qty", 0)]
         public int? OrderQuantity
         {
             get { return _orderQuantity; }
