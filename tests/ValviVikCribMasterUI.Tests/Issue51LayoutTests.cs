@@ -182,8 +182,8 @@ namespace ValviVikCribMasterUI.Tests
             ValviVik.CribMaster.BOL.Managers.SerialItemManager.GaugeDateCalculator.Initialize(); // as the client does at start
             ValviVik.CribMaster.BOL.Managers.SerialItemManager.ItemSerialRules.Initialize();
             TestDatabase.Execute("INSERT INTO INVENTRY (ItemNumber, Description1, ItemType, Serialized) VALUES ('TL511', 'Drill', 1, 1)");
-            TestDatabase.Execute("INSERT INTO STATION (CribBin, Crib, Item, BinQuantity) VALUES ('511-A1', 1, 'TL511', 1)");
-            TestDatabase.Execute("INSERT INTO ItemSerial (SerialID, ItemNumber, ItemType, SerialNumber, CribBin, Status) VALUES ('TL511-1', 'TL511', 1, '1', '511-A1', 1)");
+            TestDatabase.Execute("INSERT INTO STATION (CribBin, Crib, Item, BinQuantity) VALUES ('511-T1', 1, 'TL511', 1)");
+            TestDatabase.Execute("INSERT INTO ItemSerial (SerialID, ItemNumber, ItemType, SerialNumber, CribBin, Status) VALUES ('TL511-1', 'TL511', 1, '1', '511-T1', 1)");
             TestDatabase.Execute("INSERT INTO StatusReasonCode VALUES ('R511', 'Damaged'); INSERT INTO StatusReasonCodeExt VALUES ('R511', 3)");
             OnMain(tabs =>
             {

@@ -243,7 +243,8 @@ namespace ValviVik.CribMaster.UI.Controls
       }
       set
       {
-        base.MaximumSize = value;
+        // Mono bounds a control by the stored maximum, not by the getter above (as .NET does): the stored width stays unlimited
+        base.MaximumSize = new Size(0, value.Height);
       }
     }
     #region IXtraResizableControl

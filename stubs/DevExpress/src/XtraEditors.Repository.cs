@@ -418,6 +418,8 @@ namespace DevExpress.XtraEditors.Repository
         public DayOfWeek FirstDayOfWeek { get; set; }
         public object VistaCalendarViewStyle { get; set; }
         public RepositoryItemDateEdit() { DisplayFormat.FormatType = FormatType.DateTime; DisplayFormat.FormatString = "d"; EditFormat.FormatType = FormatType.DateTime; EditFormat.FormatString = "d"; }
+        /// <summary>A value equal to NullDate is an empty date: it shows NullText, as null does.</summary>
+        public override string GetDisplayText(FormatInfo format, object editValue) { return base.GetDisplayText(format, editValue is DateTime && (DateTime)editValue == NullDate ? null : editValue); }
     }
     public class RepositoryItemTimeEdit : RepositoryItemButtonEdit
     {
