@@ -113,9 +113,10 @@ namespace ValviVikCribMasterUI.Tests
         }
 
         /// <summary>
-        /// Item 6: Purchase Order and RFID Label Reports show their one-row Printer part whole, and a report list
-        /// its ticks as check boxes; the Pending Order page's supplier box is wider than its buttons; the camera's
-        /// Play/Pause button and Search Table's buttons are as wide as their text.
+        /// Item 6: Purchase Order and RFID Label Reports show their one-row Printer part whole, RFID Label Reports its
+        /// four choices whole, and a report list its ticks as check boxes beside the report names; the Pending Order
+        /// page's supplier box is wider than its buttons; the camera's Play/Pause button and Search Table's buttons
+        /// are as wide as their text.
         /// </summary>
         [Fact]
         public void LayoutsShowTheirControlsWhole()
@@ -129,6 +130,7 @@ namespace ValviVikCribMasterUI.Tests
             TestDatabase.Execute("INSERT OR REPLACE INTO CAMERA (CameraID, Crib, ImageURL) VALUES ('CAM51', 1, 'http://127.0.0.1:9/cam51.jpg')");
             TestDatabase.Execute("INSERT OR REPLACE INTO EMPLOYEE (ID, Name) VALUES ('E51', 'Jo')");
             var searchButtons = new System.Collections.Generic.List<string>();
+            GridViewManager.IsAutoPopulate = true; // as the main window does
             try
             {
                 OnMain(tabs =>
@@ -136,16 +138,20 @@ namespace ValviVikCribMasterUI.Tests
                     WxSystem.UserManager.Login(WxCredential.Create(EMPLOYEE.Get("E51"), true)); // the report pages' employee
                     foreach (string command in new[] { "POReports", "RFIDLabelReports" })
                     {
-                        var range = J054IssueReturnTests.Descendants(Open(tabs, command)).OfType<RangerBaseNoSequenceControl>().Single();
+                        var page = J054IssueReturnTests.Descendants(Open(tabs, command)).ToList();
+                        var range = page.OfType<RangerBaseNoSequenceControl>().Single();
                         var layout = (LayoutControl)Field(range, "mainLayoutControl", typeof(RangerBaseControl));
                         var printer = (Control)Field(range, "comboBoxPrinter", typeof(RangerBaseControl));
                         Assert.False(layout.HorizontalScroll.Visible || layout.VerticalScroll.Visible, command);
                         Assert.True(printer.Visible && layout.ClientRectangle.Contains(printer.Bounds), command + " " + printer.Bounds);
+                        var choices = page.OfType<RadioGroup>().SelectMany(g => J054IssueReturnTests.Descendants(g).OfType<RadioButton>()).ToList();
+                        Assert.True(command == "POReports" || choices.Count == 4 && choices.All(b => b.Visible && b.Parent.ClientRectangle.Contains(b.Bounds)), string.Join(" ", choices.Select(b => b.Text + b.Bounds)));
                     }
                     var reports = J054IssueReturnTests.Descendants(tabs.Pages.Cast<DevExpress.XtraTabbedMdi.XtraMdiTabPage>().First().MdiChild).OfType<RangerReportListControl>().Single();
                     var ticks = J054IssueReturnTests.Descendants(reports).OfType<DataGridView>().Single();
                     Assert.IsType<DataGridViewCheckBoxColumn>(ticks.Columns[0]);
                     Assert.Equal(CheckState.Checked, ticks.Rows[0].Cells[0].Value);
+                    Assert.Equal(new object[] { "Report Name", "PO 51" }, new[] { ticks.Columns[1].HeaderText, ticks.Rows[0].Cells[1].Value });
 
                     var supplier = J054IssueReturnTests.Descendants(Open(tabs, "PropertyPageByKey", new PropertyPageViewByKeyCommand.CommandArgs(typeof(PendingOrder), Convert.ToInt32(pending))))
                         .OfType<ButtonEdit>().First(e => e.Parent.Name == "vendorNumberPopupGridEdit");
@@ -170,7 +176,7 @@ namespace ValviVikCribMasterUI.Tests
                     });
                 });
             }
-            finally { WxSystem.UserManager.LogOffAll(false); }
+            finally { WxSystem.UserManager.LogOffAll(false); GridViewManager.IsAutoPopulate = false; }
             Assert.Empty(searchButtons);
         }
 
@@ -182,8 +188,8 @@ namespace ValviVikCribMasterUI.Tests
             ValviVik.CribMaster.BOL.Managers.SerialItemManager.GaugeDateCalculator.Initialize(); // as the client does at start
             ValviVik.CribMaster.BOL.Managers.SerialItemManager.ItemSerialRules.Initialize();
             TestDatabase.Execute("INSERT INTO INVENTRY (ItemNumber, Description1, ItemType, Serialized) VALUES ('TL511', 'Drill', 1, 1)");
-            TestDatabase.Execute("INSERT INTO STATION (CribBin, Crib, Item, BinQuantity) VALUES ('511-A1', 1, 'TL511', 1)");
-            TestDatabase.Execute("INSERT INTO ItemSerial (SerialID, ItemNumber, ItemType, SerialNumber, CribBin, Status) VALUES ('TL511-1', 'TL511', 1, '1', '511-A1', 1)");
+            TestDatabase.Execute("INSERT INTO STATION (CribBin, Crib, Item, BinQuantity) VALUES ('512-A1', 1, 'TL511', 1)");
+            TestDatabase.Execute("INSERT INTO ItemSerial (SerialID, ItemNumber, ItemType, SerialNumber, CribBin, Status) VALUES ('TL511-1', 'TL511', 1, '1', '512-A1', 1)");
             TestDatabase.Execute("INSERT INTO StatusReasonCode VALUES ('R511', 'Damaged'); INSERT INTO StatusReasonCodeExt VALUES ('R511', 3)");
             OnMain(tabs =>
             {

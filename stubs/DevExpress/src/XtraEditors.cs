@@ -1040,7 +1040,7 @@ namespace DevExpress.XtraEditors
         {
             panel.SuspendLayout();
             panel.Controls.Clear();
-            int n = Properties.Items.Count, cols = Properties.Columns > 0 ? Properties.Columns : 1;
+            int n = Properties.Items.Count, cols = Properties.Columns > 0 ? Properties.Columns : AutoColumns(n);
             panel.ColumnCount = cols; panel.RowCount = Math.Max(1, (n + cols - 1) / cols);
             panel.ColumnStyles.Clear(); for (int c = 0; c < cols; c++) panel.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100f / cols));
             for (int i = 0; i < n; i++)
@@ -1053,6 +1053,9 @@ namespace DevExpress.XtraEditors
             panel.ResumeLayout();
             base.OnPropertiesChanged();
         }
+        /// <summary>Columns 0: as many columns as the items need in the rows the height holds (a short, wide group shows its items in one row).</summary>
+        int AutoColumns(int n) { using (var probe = new RadioButton { AutoSize = true, Font = Font }) { int rows = Math.Max(1, ClientSize.Height / (probe.PreferredSize.Height + probe.Margin.Vertical)); return Math.Max(1, (n + rows - 1) / rows); } }
+        protected override void OnResize(EventArgs e) { base.OnResize(e); if (Properties.Columns <= 0 && AutoColumns(Properties.Items.Count) != panel.ColumnCount) OnPropertiesChanged(); }
         protected override void UpdateDisplay()
         {
             updating = true;
