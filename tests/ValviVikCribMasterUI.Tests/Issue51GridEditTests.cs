@@ -77,7 +77,7 @@ namespace ValviVikCribMasterUI.Tests
         public void IssueItemsIssuesTheQuantityTypedIntoThePickLine()
         {
             TestDatabase.Execute("INSERT INTO Crib (Crib, Name) VALUES (511, 'C511')");
-            TestDatabase.Execute("INSERT INTO EMPLOYEE (ID, Name) VALUES ('E511', 'Ed')");
+            TestDatabase.Execute("INSERT OR REPLACE INTO EMPLOYEE (ID, Name) VALUES ('E511', 'Ed')");
             TestDatabase.Execute("INSERT INTO INVENTRY (ItemNumber, Description1) VALUES ('IT511', 'Drill')");
             TestDatabase.Execute("INSERT INTO STATION (CribBin, Crib, Item, BinQuantity) VALUES ('511-A1', 511, 'IT511', 20)");
             ValviVik.CribMaster.BOL.ContextHelper.CurrentCrib = 511;

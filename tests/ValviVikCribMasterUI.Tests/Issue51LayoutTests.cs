@@ -22,20 +22,28 @@ namespace ValviVikCribMasterUI.Tests
     /// <summary>Issue 51 items 5 and 6: a collapsed layout group opens by its button; layouts keep their designed sizes.</summary>
     public class Issue51LayoutTests
     {
-        static object Field(object target, string name, Type declaring = null) { return (declaring ?? target.GetType()).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target); }
+        internal static object Field(object target, string name, Type declaring = null) { return (declaring ?? target.GetType()).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target); }
 
         static void Raise(Control c, string method, EventArgs e) { typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { e }); }
 
         /// <summary>A key pressed as the window system sends it: its messages are queued for the box.</summary>
-        static void Press(Control box, Keys key)
+        internal static void Press(Control box, Keys key)
         {
             var msg = typeof(Control).Assembly.GetType("System.Windows.Forms.Msg");
             var post = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethod("PostMessage", BindingFlags.NonPublic | BindingFlags.Static, null, new[] { typeof(IntPtr), msg, typeof(IntPtr), typeof(IntPtr) }, null);
             foreach (int m in new[] { 0x100, 0x101 }) post.Invoke(null, new object[] { box.Handle, Enum.ToObject(msg, m), (IntPtr)key, IntPtr.Zero }); // WM_KEYDOWN, WM_KEYUP
         }
 
+        /// <summary>A click into the box as the window system sends it (it also closes a menu another screen left open, which would take the keys).</summary>
+        internal static void Click(Control box)
+        {
+            var msg = typeof(Control).Assembly.GetType("System.Windows.Forms.Msg");
+            var post = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethod("PostMessage", BindingFlags.NonPublic | BindingFlags.Static, null, new[] { typeof(IntPtr), msg, typeof(IntPtr), typeof(IntPtr) }, null);
+            foreach (int m in new[] { 0x201, 0x202 }) post.Invoke(null, new object[] { box.Handle, Enum.ToObject(msg, m), (IntPtr)(m == 0x201 ? 1 : 0), (IntPtr)(5 << 16 | 5) }); // WM_LBUTTONDOWN, WM_LBUTTONUP at (5, 5)
+        }
+
         /// <summary>Runs the steps from the application's message loop (the keys they queue pass its keyboard routing), one a tick.</summary>
-        static void FromLoop(params Action[] steps)
+        internal static void FromLoop(params Action[] steps)
         {
             var loop = new ApplicationContext();
             Exception error = null;
@@ -54,7 +62,7 @@ namespace ValviVikCribMasterUI.Tests
         }
 
         /// <summary>Runs the step on the tabs of a client's main window, the superuser signed in.</summary>
-        static void OnMain(Action<DevExpress.XtraTabbedMdi.XtraTabbedMdiManager> step)
+        internal static void OnMain(Action<DevExpress.XtraTabbedMdi.XtraTabbedMdiManager> step)
         {
             J055PurchasingTests.SignIn();
             WxPrincipal.Login(WxIdentity.GetATRIdentity(WxIdentity.SuperUserId, "Superuser"));
@@ -73,7 +81,7 @@ namespace ValviVikCribMasterUI.Tests
             finally { Dispatcher.CommandTable["PropertyPageByKey"].RequiresLicense = true; }
         }
 
-        static Control Open(DevExpress.XtraTabbedMdi.XtraTabbedMdiManager tabs, string command, object args = null)
+        internal static Control Open(DevExpress.XtraTabbedMdi.XtraTabbedMdiManager tabs, string command, object args = null)
         {
             Dispatcher.CommandTable[command].Invoke(null, args);
             Application.DoEvents();
@@ -182,8 +190,8 @@ namespace ValviVikCribMasterUI.Tests
             ValviVik.CribMaster.BOL.Managers.SerialItemManager.GaugeDateCalculator.Initialize(); // as the client does at start
             ValviVik.CribMaster.BOL.Managers.SerialItemManager.ItemSerialRules.Initialize();
             TestDatabase.Execute("INSERT INTO INVENTRY (ItemNumber, Description1, ItemType, Serialized) VALUES ('TL511', 'Drill', 1, 1)");
-            TestDatabase.Execute("INSERT INTO STATION (CribBin, Crib, Item, BinQuantity) VALUES ('511-A1', 1, 'TL511', 1)");
-            TestDatabase.Execute("INSERT INTO ItemSerial (SerialID, ItemNumber, ItemType, SerialNumber, CribBin, Status) VALUES ('TL511-1', 'TL511', 1, '1', '511-A1', 1)");
+            TestDatabase.Execute("INSERT INTO STATION (CribBin, Crib, Item, BinQuantity) VALUES ('511-S1', 1, 'TL511', 1)");
+            TestDatabase.Execute("INSERT INTO ItemSerial (SerialID, ItemNumber, ItemType, SerialNumber, CribBin, Status) VALUES ('TL511-1', 'TL511', 1, '1', '511-S1', 1)");
             TestDatabase.Execute("INSERT INTO StatusReasonCode VALUES ('R511', 'Damaged'); INSERT INTO StatusReasonCodeExt VALUES ('R511', 3)");
             OnMain(tabs =>
             {
@@ -192,7 +200,7 @@ namespace ValviVikCribMasterUI.Tests
                 var status = (LookUpEdit)Field(information, "statusLookUpEdit");
                 var reason = (LookUpEdit)Field(information, "statusReasonCodeLookUpEdit");
                 FromLoop(
-                    () => { status.MaskBox.Focus(); Press(status.MaskBox, Keys.F4); },
+                    () => { Click(status.MaskBox); Press(status.MaskBox, Keys.F4); },
                     () =>
                     {
                         Assert.True(status.IsPopupOpen, "Status list");
@@ -201,8 +209,8 @@ namespace ValviVikCribMasterUI.Tests
                         choices.SelectedIndex = choices.Items.Cast<object>().Select(i => i.ToString()).ToList().IndexOf("InCalibration");
                         Raise(choices, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)); // clicked
                     },
-                    () => { Assert.Equal(GaugeStatuses.InCalibration, status.EditValue); reason.MaskBox.Focus(); Press(reason.MaskBox, Keys.F4); },
-                    () => Assert.True(reason.IsPopupOpen, "Reason Code list"));
+                    () => { Assert.Equal(GaugeStatuses.InCalibration, status.EditValue); Click(reason.MaskBox); Press(reason.MaskBox, Keys.F4); },
+                    () => { Assert.True(reason.IsPopupOpen, "Reason Code list"); reason.ClosePopup(); }); // closed, else its drop-down keeps the keyboard for the next test
             });
         }
     }

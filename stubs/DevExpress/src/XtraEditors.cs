@@ -406,7 +406,7 @@ namespace DevExpress.XtraEditors
         }
         protected Button MakeButton(EditorButton b, string text, Action click)
         {
-            var btn = new Button { Text = text, Image = b.Image, Enabled = b.Enabled && Properties.Enabled, Tag = b, TabStop = false, Margin = Padding.Empty, FlatStyle = FlatStyle.Standard, Padding = Padding.Empty };
+            var btn = new Button { Text = text, Image = b.Image, Enabled = b.Enabled && Properties.Enabled, Tag = b, TabStop = false, Margin = Padding.Empty, FlatStyle = FlatStyle.Standard, Padding = new Padding(0, -3, 0, -3) };   // Mono draws a button's text only where a line fits inside its borders (22 px high): the editor's lower buttons showed no arrow
             btn.Width = b.Width > 0 ? b.Width : Math.Max(20, TextRenderer.MeasureText(btn.Text, Font).Width + 8);
             btn.Height = Math.Max(18, Height);
             btn.MouseDown += (s, e) => { if (e.Button == MouseButtons.Left) PerformButtonPress(b); };
@@ -488,6 +488,14 @@ namespace DevExpress.XtraEditors
             dropDown.Items.Add(host);
             dropDown.Closed += (s, e) => OnPopupClosed(content, e.CloseReason == ToolStripDropDownCloseReason.ItemClicked || accepting);
             dropDown.Closed += (s, e) => keyboardActive?.SetValue(s, false, null);   // Mono left a closed drop-down the keyboard's target: keys typed next went nowhere (F4 in the next editor)
+            // the focus stays in the editor and its keys go to the drop-down: Up and Down move the list's row, Enter takes it (once Mono has routed the key: closed
+            // at once, the drop-down would leave its routing with no target), Escape (the drop-down's own key) closes it
+            if (content is ListBox list) dropDown.PreviewKeyDown += (s, e) =>
+            {
+                e.IsInputKey = e.KeyCode == Keys.Up || e.KeyCode == Keys.Down || e.KeyCode == Keys.Enter;
+                if (e.KeyCode == Keys.Up || e.KeyCode == Keys.Down) list.SelectedIndex = Math.Min(list.Items.Count - 1, Math.Max(0, list.SelectedIndex + (e.KeyCode == Keys.Down ? 1 : -1)));
+                if (e.KeyCode == Keys.Enter) BeginInvoke(new Action(AcceptPopup));
+            };
             accepting = false;
             Properties.RaisePopup(this); Popup?.Invoke(this, EventArgs.Empty);
             dropDown.Show(this, new Point(0, Height));
