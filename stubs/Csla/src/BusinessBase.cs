@@ -209,7 +209,10 @@ namespace Csla.Core
         {
             InitializeBusinessRules();
             if (_fieldManager != null)
+            {
+                _fieldManager.OnDeserialized();
                 foreach (var child in _fieldManager.GetChildren()) AttachChild(child);
+            }
             OnDeserialized(context);
         }
 

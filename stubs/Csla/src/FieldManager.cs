@@ -238,6 +238,9 @@ namespace Csla.Core.FieldManager
             return data != null && data.IsDirty;
         }
 
+        /// <summary>Fills the store on deserialization: a Dictionary fills itself only after the [OnDeserialized] handlers.</summary>
+        internal void OnDeserialized() { _fields.OnDeserialization(this); }
+
         /// <summary>The field values that are child objects.</summary>
         public List<object> GetChildren()
         {

@@ -302,11 +302,11 @@ namespace ValviVik.CribMaster.BOL.Managers
             AVendor header = vendor ?? new AVendor(vendorNumber, null);
             if (poNumber == null)
             {
-                transaction.ExecuteCommand("INSERT INTO PO (Vendor, POStatusNo, Type, Terms, Shipping, DateRequired, EMailAddress, EdiPhone, FaxPhone, VendorPO, Freight, Comments, BillTo1, BillTo2, BillTo3, BillTo4, ShipTo1, ShipTo2, ShipTo3, ShipTo4, Address1, Address2, Address3, Address4) " +
-                    "VALUES ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18}, {19}, {20}, {21}, {22}, {23})",
+                transaction.ExecuteCommand("INSERT INTO PO (Vendor, POStatusNo, Type, Terms, Shipping, DateRequired, EMailAddress, EdiPhone, FaxPhone, VendorPO, Freight, Comments, BillTo1, BillTo2, BillTo3, BillTo4, ShipTo1, ShipTo2, ShipTo3, ShipTo4, Address1, Address2, Address3, Address4, PODate, SiteID) " +
+                    "VALUES ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17}, {18}, {19}, {20}, {21}, {22}, {23}, {24}, {25})",
                     vendorNumber, (int)NewPOStatus, (int)poType, header.Terms, header.Shipping, header.DateRequired, header.EMailAddress, header.EdiPhone, header.FaxPhone,
                     header.VendorPO, header.Freight, header.Comment, header.Bill1, header.Bill2, header.Bill3, header.Bill4, header.ShipTo1, header.ShipTo2, header.ShipTo3, header.ShipTo4,
-                    header.Address1, header.Address2, header.Address3, header.Address4);
+                    header.Address1, header.Address2, header.Address3, header.Address4, DateTimeHelper.CurrentTime, header.SiteID);
                 poNumber = Convert.ToInt32(transaction.ExecuteScalar("SELECT MAX(PONumber) FROM PO"));
                 _newPONumberList.Add(poNumber.Value);
             }
