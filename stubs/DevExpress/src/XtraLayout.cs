@@ -273,14 +273,16 @@ namespace DevExpress.XtraLayout
         internal TabbedGroup OwnerTab;
         internal Label CaptionLabel;
         internal Label ExpandButton;
+        internal Point? indent;
         internal override BaseLayoutItem Container { get { return (BaseLayoutItem)OwnerTab ?? Parent; } }
         internal override Point ContentOffset
         {
             get
             {
-                // the root sits 10 px in (its padding and default spacing); one whose spacing the designer set sits
+                // the root sits 10 px in (its padding and default spacing), a designer's root as far in as it leaves its items
+                // room (half of it, at most 10 px; none for a root its items fill); one whose spacing the designer set sits
                 // that spacing and its 1 px border in (such a designer's root is its items' extent plus 2)
-                if (Parent == null && OwnerTab == null) return spacing.HasValue ? new Point(spacing.Value.Left + 1, spacing.Value.Top + 1) : new Point(10, 10);
+                if (Parent == null && OwnerTab == null) return spacing.HasValue ? new Point(spacing.Value.Left + 1, spacing.Value.Top + 1) : indent ?? new Point(10, 10);
                 return GroupBordersVisible && TextVisible && OwnerTab == null ? new Point(2, 20) : Point.Empty;
             }
         }
@@ -592,7 +594,13 @@ namespace DevExpress.XtraLayout
         public event EventHandler ShowCustomization;
         public event LayoutAllowEventHandler LayoutUpgrade;
         public void BeginInit() { initCount++; }
-        public void EndInit() { if (initCount > 0) initCount--; Relayout(); }
+        public void EndInit()
+        {
+            if (initCount > 0) initCount--;
+            int w = 0, h = 0;   // the designer's root is laid out: the room it leaves around its items gives its indent
+            if (initCount == 0 && root != null && root.indent == null) { foreach (BaseLayoutItem i in root.Items) { w = Math.Max(w, i.Bounds.Right); h = Math.Max(h, i.Bounds.Bottom); } root.indent = new Point(w <= root.Width ? Math.Min(10, (root.Width - w) / 2) : 10, h <= root.Height ? Math.Min(10, (root.Height - h) / 2) : 10); }
+            Relayout();
+        }
         public void BeginUpdate() { updateCount++; }
         public void EndUpdate() { if (updateCount > 0) updateCount--; Relayout(); }
         public event EventHandler HideCustomization;
