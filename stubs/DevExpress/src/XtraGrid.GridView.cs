@@ -332,7 +332,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         internal override void SetAutoFilterValue(GridColumn column, object value) { autoFilterValues[column] = value; OnFilterRowValueChanging(column, value); }
         internal override RepositoryItem GetRowCellEditForEditing(int rowHandle, GridColumn column)
         {
-            var e = new CustomRowCellEditEventArgs(rowHandle, column, column.ColumnEdit);
+            var e = new CustomRowCellEditEventArgs(rowHandle, column, column.RealColumnEdit);
             CustomRowCellEditForEditing?.Invoke(this, e);
             return e.RepositoryItem;
         }
@@ -357,9 +357,13 @@ namespace DevExpress.XtraGrid.Views.Grid
             var cols = VisibleColumnsInOrder();
             var col = displayColumn >= 0 && displayColumn < cols.Count ? cols[displayColumn] : null;
             if (col != null) FocusedColumn = col;
+            // a click (or Space) on an editable check cell toggles its editor as the user's input, raising the editor's and its item's EditValueChanged
+            bool check = col?.RealColumnEdit is RepositoryItemCheckEdit;
+            if (check) { ShowEditor(); if (ActiveEditor is CheckEdit ck) { ck.IsModified = true; ck.Toggle(); } }
             var mouse = new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0);
             RowClick?.Invoke(this, new RowClickEventArgs(mouse, new GridHitInfo { RowHandle = rowHandle, Column = col, HitTest = GridHitTest.RowCell }));
             if (col != null) RowCellClick?.Invoke(this, new RowCellClickEventArgs(mouse, rowHandle, col, GetRowCellValue(rowHandle, col)));
+            if (check) CloseEditor();
         }
 
         public event RowClickEventHandler RowClick;

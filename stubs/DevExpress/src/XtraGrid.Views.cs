@@ -531,7 +531,7 @@ namespace DevExpress.XtraGrid.Views.Base
             return IsValidRowHandle(rowHandle) && Editable && col.OptionsColumn.AllowEdit && !col.OptionsColumn.ReadOnly && !(col.ColumnEdit?.ReadOnly ?? false)
                 && (p == null ? col.UnboundType != UnboundColumnType.Bound : !p.IsReadOnly);
         }
-        internal virtual RepositoryItem GetRowCellEditForEditing(int rowHandle, GridColumn column) { return column.ColumnEdit; }
+        internal virtual RepositoryItem GetRowCellEditForEditing(int rowHandle, GridColumn column) { return column.RealColumnEdit; }
         internal virtual object GetAutoFilterValue(GridColumn column) { return null; }
         internal virtual void SetAutoFilterValue(GridColumn column, object value) { }
         /// <summary>Writes the value typed into the editor into its cell, as ValidatingEditor leaves it (an auto-filter row's value is applied as it is typed).</summary>

@@ -225,7 +225,7 @@ namespace DevExpress.XtraGrid
                 filterRows = v is GridView fv && fv.OptionsView.ShowAutoFilterRow ? 1 : 0;
                 foreach (var c in cols)
                 {
-                    var dc = c.ColumnEdit is RepositoryItemCheckEdit ? new DataGridViewCheckBoxColumn { ThreeState = true } : (DataGridViewColumn)new DataGridViewTextBoxColumn();   // a check column shows check boxes
+                    var dc = c.RealColumnEdit is RepositoryItemCheckEdit ? new DataGridViewCheckBoxColumn { ThreeState = true } : (DataGridViewColumn)new DataGridViewTextBoxColumn();   // a check column shows check boxes
                     dc.HeaderText = c.GetTextCaption(); dc.Name = c.Name ?? c.FieldName; dc.Tag = c; dc.SortMode = DataGridViewColumnSortMode.Programmatic;
                     if (c.Width > 0) dc.Width = c.Width;
                     if (c.SortOrder == ColumnSortOrder.Ascending) dc.HeaderCell.SortGlyphDirection = SortOrder.Ascending;
@@ -242,7 +242,7 @@ namespace DevExpress.XtraGrid
                     display.Rows[0].Frozen = true;
                 }
                 for (int r = 0; r < v.RowCount; r++)
-                    display.Rows.Add(cols.Select(c => c.ColumnEdit is RepositoryItemCheckEdit ck ? ck.GetStateByValue(v.GetRowCellValue(r, c)) : (object)v.GetRowCellDisplayText(r, c)).ToArray());
+                    display.Rows.Add(cols.Select(c => c.RealColumnEdit is RepositoryItemCheckEdit ck ? ck.GetStateByValue(v.GetRowCellValue(r, c)) : (object)v.GetRowCellDisplayText(r, c)).ToArray());
                 display.ClearSelection();
                 var focused = v.FocusedRowHandle == AutoFilterRowHandle ? 0 : v.FocusedRowHandle + filterRows;
                 if (focused >= 0 && focused < display.Rows.Count && (v.FocusedRowHandle >= 0 || filterRows == 1))
@@ -319,6 +319,7 @@ namespace DevExpress.XtraGrid
         {
             var v = mainView as ColumnView;
             if (v == null || v.ActiveEditor != null) return false;
+            if (key == ' ' && display.CurrentCell is DataGridViewCheckBoxCell) return true; // the shown grid takes Space on a check cell as a click on it
             v.ShowEditor();
             if (!(v.ActiveEditor is TextEdit t)) return v.ActiveEditor != null;
             // the key reaches the editor after what ShownEditor's handlers post (a posted SelectAll would take it away)
@@ -576,7 +577,9 @@ namespace DevExpress.XtraGrid.Columns
             set { visibleIndex = value; visible = value >= 0; View?.OnColumnsChanged(); }
         }
         public RepositoryItem ColumnEdit { get; set; }
-        public RepositoryItem RealColumnEdit { get { return ColumnEdit; } }
+        RepositoryItemCheckEdit defaultCheckEdit;
+        /// <summary>The column's editor; a Boolean column with none shows and edits a check box.</summary>
+        public RepositoryItem RealColumnEdit { get { return ColumnEdit ?? ((Nullable.GetUnderlyingType(ColumnType) ?? ColumnType) == typeof(bool) ? defaultCheckEdit = defaultCheckEdit ?? new RepositoryItemCheckEdit() : null); } }
         public FormatInfo DisplayFormat { get; } = new FormatInfo();
         public FormatInfo GroupFormat { get; } = new FormatInfo();
         public AppearanceObject AppearanceCell { get; } = new AppearanceObject();
