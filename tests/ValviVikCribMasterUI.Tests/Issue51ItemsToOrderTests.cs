@@ -50,7 +50,7 @@ namespace ValviVikCribMasterUI.Tests
                     var cell = display.GetCellDisplayRectangle(column.Index, 0, false);
                     foreach (int message in new[] { 0x201, 0x202 }) // clicked
                         Send(display, message, (IntPtr)(0x202 - message), (IntPtr)(((cell.Y + 5) << 16) | (cell.X + 5)));
-                    Send(display, 0x102, (IntPtr)'4', IntPtr.Zero); // typed: the key opens the cell's editor
+                    Send(J054IssueReturnTests.Descendants(main).Single(c => c.Focused), 0x102, (IntPtr)'4', IntPtr.Zero); // typed into the editor the click opened
                     ((DevExpress.XtraBars.BarItem)J055PurchasingTests.Field(control, "purchaseBarButton")).PerformClick();
                 }
             }

@@ -137,7 +137,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public virtual void SynchronizeVisual(BaseView viewSource) { }
         public virtual void SynchronizeData(BaseView viewSource) { }
         public virtual void Assign(BaseView v, bool copyEvents) { if (v == null) return; Name = v.Name; ViewCaption = v.ViewCaption; Tag = v.Tag; }
-        public void Focus() { GridControl?.Focus(); }
+        public void Focus() { GridControl?.Display.Focus(); } // the shown grid takes the keys (F2, typing) for the view
         public virtual bool PostEditor() { return true; }
         public virtual void CloseEditor() { PostEditor(); HideEditor(); }
         public virtual void HideEditor() { ActiveEditor = null; }
