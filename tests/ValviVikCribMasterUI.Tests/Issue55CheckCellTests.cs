@@ -93,7 +93,7 @@ namespace ValviVikCribMasterUI.Tests
                 Click(view, row, select);
                 Assert.True(preview.Enabled);
                 preview.PerformClick();
-                Assert.Equal(new[] { poNumber }, previewed);
+                Assert.Equal(new[] { poNumber }, previewed.Distinct()); // each report of the page takes that PO alone
 
                 Click(view, row, select);
                 Assert.False(preview.Enabled);

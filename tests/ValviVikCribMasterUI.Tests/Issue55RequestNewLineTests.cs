@@ -49,7 +49,8 @@ namespace ValviVikCribMasterUI.Tests
 
         /// <summary>
         /// On a request's page, Add, then the new row's quantity (Right to its cell, F2, typed), item number and cost
-        /// (a click opens the cell's editor, typed) and Apply Changes save the line with its cost.
+        /// (a click opens the cell's editor, typed) and Apply Changes save the line with its cost; the line's own page
+        /// (Properties) saves a comment applied there, and the line keeps its cost.
         /// </summary>
         [Fact]
         public void ANewLineTypedIntoItsCellsIsSavedWithItsCost()
@@ -57,6 +58,7 @@ namespace ValviVikCribMasterUI.Tests
             J055PurchasingTests.SignIn();
             WxPrincipal.Login(WxIdentity.GetATRIdentity(WxIdentity.SuperUserId, "Superuser"));
             Dispatcher.Enabled = true;
+            Dispatcher.CommandTable["ChildListPropertyPageByKey"].RequiresLicense = false; // the line's page opens behind the licence check
             TestDatabase.Execute("INSERT OR REPLACE INTO INVENTRY (ItemNumber, Description1) VALUES ('I5523', 'Tap')");
             TestDatabase.Execute("INSERT INTO Request (ReqCreatedByID) VALUES ('*')");
             object request = TestDatabase.Scalar("SELECT MAX(ReqNo) FROM Request");
@@ -90,11 +92,24 @@ namespace ValviVikCribMasterUI.Tests
                     apply.Focus(); // as the click on it does
                     apply.PerformClick();
                     Application.DoEvents();
+                    // the saved line opened on its own page (Properties): a comment applied there is saved with its request
+                    view.FocusedRowHandle = view.RowCount - 1; // the new line, as a click on it chooses it
+                    ((DevExpress.XtraBars.BarItem)J055PurchasingTests.Field(lines, "barItemProperties")).PerformClick();
+                    Application.DoEvents();
+                    var linePage = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).ToList();
+                    var comments = linePage.OfType<DevExpress.XtraEditors.MemoEdit>().Single(e => e.Name == "reqDetCommentsMemoEdit");
+                    comments.Focus();
+                    comments.EditValue = "Rush";
+                    apply = linePage.OfType<Button>().Single(b => b.Text == "Apply Changes" && b.Visible);
+                    Assert.True(apply.Parent.ClientRectangle.Contains(apply.Bounds)); // the navigator shows it whole
+                    apply.Focus();
+                    apply.PerformClick();
+                    Application.DoEvents();
                 }
             }
             finally { GridViewManager.IsAutoPopulate = false; }
             Assert.Equal("", seen.ToString());
-            Assert.Equal("4|12.5", TestDatabase.Scalar("SELECT ReqDetQuantity || '|' || ReqDetCost FROM RequestDetail WHERE ReqNo = @p0 AND ReqDetItemNumber = 'I5523'", request));
+            Assert.Equal("4|12.5|Rush", TestDatabase.Scalar("SELECT ReqDetQuantity || '|' || ReqDetCost || '|' || ReqDetComments FROM RequestDetail WHERE ReqNo = @p0 AND ReqDetItemNumber = 'I5523'", request));
         }
     }
 }

@@ -24,7 +24,7 @@ namespace ValviVik.CribMaster.UI.Util
 			/// <summary>The child-list member of the parent object that the list comes from, if any.</summary>
 			string DataMember { get; }
 			object Current { get; }
-			/// <summary>Applies the edit of the current object and saves it when it is a dirty root object.</summary>
+			/// <summary>Applies the edit of the current object and saves it when it is a dirty root object (a child of a DataMember list with its parent).</summary>
 			bool ApplyEdit();
 			void CancelEdit();
 			void Refresh(bool force);
@@ -84,7 +84,7 @@ namespace ValviVik.CribMaster.UI.Util
 					obj.ApplyEdit();
 				obj.Saved -= onSaved;
 				bool saved = true;
-				if (listSaved == null && !obj.IsChild && (obj.IsDirty || obj.IsDeleted))
+				if (listSaved == null && (!obj.IsChild || DataMember != null) && (obj.IsDirty || obj.IsDeleted))
 				{
 					saved = EditManager.Save(obj, true) == null;
 				}
@@ -329,7 +329,10 @@ namespace ValviVik.CribMaster.UI.Util
 					ExceptionHelper.GetFirstBrokenRule(obj, Csla.Validation.RuleSeverity.Warning, out message);
 				return string.IsNullOrEmpty(message) ? obj.GetType().Name : message;
 			}
-			if (!save || obj.IsChild || !(obj.IsDirty || obj.IsDeleted))
+			// A child is saved with its parent where its own page shows the parent's child list
+			// (ChildListPropertyPageByKey); that page then shows the saved parent's list.
+			BindingSourceTracker listPage = obj.IsChild ? _trackers.Values.FirstOrDefault(t => t.DataMember != null && t.Contains(obj)) : null;
+			if (!save || (obj.IsChild && listPage == null) || !(obj.IsDirty || obj.IsDeleted))
 				return null;
 
 			// As in ApplyEdit: a root list saves its item when the edit is applied; the screens take its
@@ -342,17 +345,26 @@ namespace ValviVik.CribMaster.UI.Util
 			obj.Saved -= onSaved;
 			if (listSaved != null)
 				return null;
-			object saved;
+			object root = obj, saved;
+			while (listPage != null && root is Csla.WORMapper.IChild && ((Csla.WORMapper.IChild)root).GetParent() != null)
+				root = ((Csla.WORMapper.IChild)root).GetParent();
 			try
 			{
-				saved = ((ISavable)obj).Save();
+				saved = ((ISavable)root).Save();
 			}
 			catch (Exception ex)
 			{
 				ExceptionHelper.ShowFriendlyException(ex, "Save");
 				return ex.Message;
 			}
-			if (!ReferenceEquals(saved, obj))
+			if (listPage != null)
+			{
+				int position = listPage.BindingSource.Position;
+				listPage.Forget(obj);
+				listPage.Replace(listPage.BindingSource.DataSource, ValviVik.CribMaster.Util.ReflectHelper.GetPropertyValue(saved, listPage.DataMember));
+				listPage.BindingSource.Position = position;
+			}
+			else if (!ReferenceEquals(saved, obj))
 				ReplaceInScreens(obj, saved);
 			return null;
 		}

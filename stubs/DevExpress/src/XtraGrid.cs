@@ -59,7 +59,7 @@ namespace DevExpress.XtraGrid
             };
             display.SelectionChanged += Display_SelectionChanged;
             display.CellClick += Display_CellClick;
-            display.CellClick += (s, e) => { if (e.RowIndex >= filterRows) (mainView as ColumnView)?.ShowEditor(); }; // a click on an editable cell opens its editor
+            display.CellClick += (s, e) => { if (e.RowIndex >= filterRows && !(display.CurrentCell is DataGridViewCheckBoxCell)) (mainView as ColumnView)?.ShowEditor(); }; // a click on an editable cell opens its editor (a check cell's click toggled it)
             display.CellDoubleClick += (s, e) => { if (mainView != null && e.RowIndex >= filterRows) mainView.RaiseDoubleClick(); };
             display.CurrentCellChanged += (s, e) => { if (!syncing && mainView is ColumnView v && display.CurrentCell?.OwningColumn.Tag is GridColumn c) v.FocusedColumn = c; };
             display.Scroll += (s, e) => (mainView as ColumnView)?.CloseEditor();

@@ -806,6 +806,8 @@ namespace DevExpress.XtraLayout
                         }
                         var ab = c as DevExpress.XtraEditors.SimpleButton;
                         if (ab != null && ab.AutoWidthInLayoutControl) inner.Width = Math.Max(1, Math.Min(bounds.Width - 4, AutoWidth(ab)));   // such a button is as wide as its text, at its item's left
+                        var nav = c as DevExpress.XtraEditors.ControlNavigator;
+                        if (nav != null) inner.Width = Math.Max(inner.Width, nav.CalcBestSize().Width);   // a navigator's captioned buttons show whole (its designed width is for images), over the room beside it
                         c.Bounds = inner;
                         if (shown) shownControls.Add(c);
                         continue;
