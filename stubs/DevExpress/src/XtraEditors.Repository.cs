@@ -292,11 +292,12 @@ namespace DevExpress.XtraEditors.Repository
         public event ProcessNewValueEventHandler ProcessNewValue;
         internal void RaiseProcessNewValue(object s, ProcessNewValueEventArgs e) { ProcessNewValue?.Invoke(s, e); }
 
-        /// <summary>The rows of the data source as a list.</summary>
+        /// <summary>The rows of the data source (an IList, IListSource or any IEnumerable) as a list.</summary>
         public IList GetRows()
         {
             object ds = dataSource;
             var ls = ds as IListSource; if (ls != null) ds = ls.GetList();
+            if (!(ds is IList) && ds is IEnumerable) { var rows = new ArrayList(); foreach (var row in (IEnumerable)ds) rows.Add(row); return rows; }   // any enumerable (a LINQ query ...) lists its rows
             return ds as IList ?? new object[0];
         }
         internal static object GetMemberValue(object row, string member)
