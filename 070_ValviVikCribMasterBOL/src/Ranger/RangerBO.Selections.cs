@@ -196,7 +196,7 @@ namespace ValviVik.CribMaster.BOL.Ranger
         /// The run's record selection as a report formula: the formula given (SomeSelectionFormula)
         /// and what the page chose, joined by AND: the sequence's From/To range, the additional
         /// criteria (fields by their label among the section's selection fields), the date range,
-        /// the free-form formula and the check lists. A range is written as its field's type asks:
+        /// the free-form formula, the label batch a label page saved and the check lists. A range is written as its field's type asks:
         /// text quoted, numbers bare, dates as Date(yyyy,M,d). Empty when nothing is given or chosen.
         /// </summary>
         public string GetSelectionFormula()
@@ -222,6 +222,9 @@ namespace ValviVik.CribMaster.BOL.Ranger
                 AddRange(ref selection, DateField, DateLiteral(StartDate), DateLiteral(EndDate));
             if (!string.IsNullOrEmpty(FreeFormCrystal))
                 selection = selection.Length == 0 ? FreeFormCrystal : string.Format("({0}) AND ({1})", selection, FreeFormCrystal);
+            // A label run reads the label rows (BinLabel) of the batch its page has just saved.
+            if (BinLabelBatchID.HasValue)
+                selection = selection.Length == 0 ? "{BinLabel.BatchId} = " + BinLabelBatchID : string.Format("({0}) AND ({{BinLabel.BatchId}} = {1})", selection, BinLabelBatchID);
 
             string label = string.Empty;
             foreach (ChecksSaver saver in SelectionList)
