@@ -484,7 +484,7 @@ namespace DevExpress.XtraEditors
             var content = CreatePopupContent();
             if (content == null) return;
             dropDown = new ToolStripDropDown { AutoClose = Properties.CloseOnOuterMouseClick, Padding = Padding.Empty };
-            var host = new ToolStripControlHost(content) { Margin = Padding.Empty, Padding = Padding.Empty, AutoSize = false, Size = content.Size };
+            var host = new ToolStripControlHost(content) { Margin = Padding.Empty, Padding = Padding.Empty, AutoSize = false, Size = content.Size, Font = Font };
             dropDown.Items.Add(host);
             dropDown.Closed += (s, e) => OnPopupClosed(content, e.CloseReason == ToolStripDropDownCloseReason.ItemClicked || accepting);
             dropDown.Closed += (s, e) => keyboardActive?.SetValue(s, false, null);   // Mono left a closed drop-down the keyboard's target: keys typed next went nowhere (F4 in the next editor)
