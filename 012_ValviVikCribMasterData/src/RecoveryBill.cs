@@ -16,7 +16,7 @@ namespace ValviVik.CribMaster.Data
         Closed = 4,
     }
 
-    public partial class RecoveryBill
+    public partial class RecoveryBill : IActiveRecord
     {
         private LightWeightDescription<VENDOR> _vendorName;
         private LightWeightDescription<EMPLOYEE> _createdByName;
@@ -36,6 +36,12 @@ namespace ValviVik.CribMaster.Data
         public bool IsStatus(RecoveryBillStatus status)
         {
             return RecBillStatusNo.GetValueOrDefault() == (int)status;
+        }
+
+        /// <summary>A paid or closed bill is done with; every other state is active.</summary>
+        bool IActiveRecord.IsActiveRecord
+        {
+            get { return !IsStatus(RecoveryBillStatus.Paid) && !IsStatus(RecoveryBillStatus.Closed); }
         }
 
         public string VendorName
