@@ -1118,7 +1118,7 @@ namespace ValviVik.CribMaster.UI.Commands
                                    }
                            });
 
-            AddCommand(new Common.TabbedControlWithPermissions("CommonItemNumbers", typeof(CommonItemwithProperties),
+            AddCommand(new Common.TabbedControlWithPermissions("CommonItemNumbers", typeof(CommonItemNumberControl),
                                                         "Common Item Numbers") { Permissions = "Common Numbering System:View" });
             AddCommand(new Common.TabbedControlWithPermissions("ProStockManager", typeof(ProstockManager),
                                                         "ProStock Manager") { Permissions = "Crib/Bin:Add Crib/Bin,Crib/Bin:Edit Crib/Bin,Crib/Bin:Delete Crib/Bin" });

@@ -424,7 +424,8 @@ namespace DevExpress.XtraGrid.Views.Base
         public object GetListSourceRowCellValue(int listSourceRowIndex, GridColumn column) { return GetListSourceValue(listSourceRowIndex, column); }
         object GetListSourceValue(int listIndex, GridColumn column)
         {
-            if (column.UnboundType != UnboundColumnType.Bound || GetPropertyDescriptor(column.FieldName) == null)
+            // a FieldName naming a member of the rows binds the column though UnboundType is set, as the real grid does
+            if (GetPropertyDescriptor(column.FieldName) == null)
             {
                 var row = List == null || listIndex >= List.Count ? null : List[listIndex];
                 unboundValues.TryGetValue(new KeyValuePair<object, GridColumn>(row ?? listIndex, column), out var stored);
@@ -478,7 +479,7 @@ namespace DevExpress.XtraGrid.Views.Base
             var i = GetDataSourceRowIndex(rowHandle);
             if (i < 0) return;
             var p = GetPropertyDescriptor(column.FieldName);
-            if (column.UnboundType != UnboundColumnType.Bound || p == null)
+            if (p == null)
             {
                 var row = List[i];
                 unboundValues[new KeyValuePair<object, GridColumn>(row ?? i, column)] = value;

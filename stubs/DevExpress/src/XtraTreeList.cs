@@ -159,7 +159,9 @@ namespace DevExpress.XtraTreeList
         public string CheckBoxFieldName { get; set; }
         public object RootValue { get; set; } = 0;
         public string DataMember { get; set; }
-        public object DataSource { get { return dataSource; } set { dataSource = value; RefreshDataSource(); } }
+        // bound to a list that tells its changes (a BindingSource), the nodes are rebuilt when its rows change, as the real tree does
+        public object DataSource { get { return dataSource; } set { if (dataSource is IBindingList old) old.ListChanged -= DataSource_ListChanged; dataSource = value; if (value is IBindingList bl) bl.ListChanged += DataSource_ListChanged; RefreshDataSource(); } }
+        void DataSource_ListChanged(object sender, ListChangedEventArgs e) { if (e.ListChangedType != ListChangedType.ItemChanged) RefreshDataSource(); }
         public TreeListOptionsView OptionsView { get; } = new TreeListOptionsView();
         public TreeListOptionsBehavior OptionsBehavior { get; } = new TreeListOptionsBehavior();
         public TreeListOptionsSelection OptionsSelection { get; } = new TreeListOptionsSelection();
@@ -207,6 +209,7 @@ namespace DevExpress.XtraTreeList
                 var old = focused;
                 focused = value;
                 Selection.Set(value);
+                if (dataSource is BindingSource source && value?.DataRow != null) source.Position = value.Id; // the focused record is the source's current one
                 if (!syncing && value?.View != null) { syncing = true; try { view.SelectedNode = value.View; } finally { syncing = false; } }
                 FocusedNodeChanged?.Invoke(this, new FocusedNodeChangedEventArgs(old, value));
                 SelectionChanged?.Invoke(this, EventArgs.Empty);
@@ -380,12 +383,19 @@ namespace DevExpress.XtraTreeList
             lockCount++;
             try
             {
+                // rebuilt, the rows keep their expanded state and the focused row stays focused
+                var expanded = new HashSet<object>(AllNodes().Where(n => n.Expanded && n.DataRow != null).Select(n => n.DataRow));
+                var focusedRow = focused?.DataRow;
                 Nodes.Clear();
+                focused = null;
+                int index = 0;
                 var byKey = new Dictionary<object, TreeListNode>();
                 var pending = new List<KeyValuePair<TreeListNode, object>>();
                 foreach (var row in list)
                 {
-                    var n = new TreeListNode(NextId(), null) { DataRow = row };
+                    var n = new TreeListNode(index++, null) { DataRow = row }; // a bound node's Id is its row's index in the list
+                    if (expanded.Contains(row)) n.SetExpandedCore(true);
+                    if (focusedRow != null && row == focusedRow) { focused = n; Selection.Set(n); }
                     var k = key?.GetValue(row);
                     if (k != null && !(k is DBNull) && !byKey.ContainsKey(k)) byKey[k] = n;
                     pending.Add(new KeyValuePair<TreeListNode, object>(n, parent?.GetValue(row)));

@@ -1,0 +1,169 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraBars;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Nodes;
+using ValviVik.CribMaster.Data;
+using ValviVik.CribMaster.UI;
+using ValviVik.CribMaster.UI.Commands;
+using ValviVik.CribMaster.UI.Controls.CNSControls;
+using ValviVik.CribMaster.UI.Mdi;
+using ValviVik.CribMaster.UI.PropertyPage.CNSControls;
+using Xunit;
+
+namespace ValviVikCribMasterUI.Tests
+{
+    /// <summary>
+    /// Issue 59 item 3: Common Item Numbers opens the first commit's screen (class tree, the class's common
+    /// items, Update Multiple Items); issue 58 item 2: CNS Update Item's Update ticks reach the items.
+    /// </summary>
+    public class Issue59CommonItemNumbersTests
+    {
+        private static readonly MethodInfo WndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
+
+        private static void Send(Control target, int message, int x, int y)
+        {
+            WndProc.Invoke(target, new object[] { Message.Create(target.Handle, message, (IntPtr)(message == 0x201 ? 1 : 0), (IntPtr)((y << 16) | x)) });
+            Application.DoEvents();
+        }
+
+        private static void Click(Control target, System.Drawing.Rectangle at)
+        {
+            Send(target, 0x201, at.X + 5, at.Y + 5);
+            Send(target, 0x202, at.X + 5, at.Y + 5);
+        }
+
+        private static IEnumerable<TreeNode> All(TreeNodeCollection nodes)
+        {
+            foreach (TreeNode n in nodes)
+            {
+                yield return n;
+                foreach (TreeNode c in All(n.Nodes))
+                    yield return c;
+            }
+        }
+
+        /// <summary>Clicks the class's row in the class tree, as the window system sends it.</summary>
+        private static void ClickClass(TreeList tree, string className)
+        {
+            var shown = J054IssueReturnTests.Descendants(tree).OfType<TreeView>().Single();
+            var row = All(shown.Nodes).Single(n => (string)((TreeListNode)n.Tag).GetValue("ClassName") == className);
+            Click(shown, row.Bounds);
+        }
+
+        /// <summary>Clicks the row's cell of the column in the grid, as the window system sends it.</summary>
+        private static void ClickCell(ColumnView view, int row, GridColumn column)
+        {
+            var display = J054IssueReturnTests.Descendants(view.GridControl).OfType<DataGridView>().Single();
+            Click(display, display.GetCellDisplayRectangle(display.Columns.Cast<DataGridViewColumn>().Single(c => c.Tag == column).Index, row, false));
+        }
+
+        private static object Field(object target, string name) { return J055PurchasingTests.Field(target, name); }
+
+        /// <summary>Opens Common Item Numbers on a tab, shows the common items of the class clicked in the tree and gives the screen to the steps.</summary>
+        private static void OnClass(string className, Action<CommonItemNumberControl> steps)
+        {
+            J055PurchasingTests.SignIn();
+            Dispatcher.Enabled = true;
+            Dispatcher.CommandTable["CommonItemNumbers"].RequiresLicense = false;
+            GridViewManager.IsAutoPopulate = true; // as the main window does
+            try
+            {
+                using (var dialogs = new J055PurchasingTests.DialogCloser())
+                using (var main = new Form { IsMdiContainer = true, Width = 1000, Height = 800 })
+                using (var tabs = new DevExpress.XtraTabbedMdi.XtraTabbedMdiManager { MdiParent = main })
+                {
+                    UIController.Attach(main, tabs);
+                    main.Show();
+                    Dispatcher.CommandTable["CommonItemNumbers"].Invoke(null, null);
+                    Application.DoEvents();
+                    var screen = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<CommonItemNumberControl>().Single();
+                    ((BarItem)Field(screen, "barButtonCommonItemOnly")).PerformClick(); // View > Common Item Numbers Only
+                    var filter = (BarButtonItem)Field(screen, "barFilterByClass");
+                    if (!filter.Down)
+                        filter.PerformClick(); // Filter: the list shows the focused class's items
+                    ClickClass((TreeList)Field(screen, "treeList1"), className);
+                    steps(screen);
+                    Assert.True(dialogs.Texts.Count == 0, string.Join(" / ", dialogs.Texts)); // a message box (e.g. an item that could not be updated) in full
+                }
+            }
+            finally
+            {
+                foreach (var form in Application.OpenForms.OfType<CNSUpdateItemControl>().ToList())
+                    form.Close();
+                GridViewManager.IsAutoPopulate = false;
+            }
+        }
+
+        private static List<string> Listed(CommonItemNumberControl screen)
+        {
+            var list = (ColumnView)((DevExpress.XtraGrid.GridControl)Field(screen, "wxGrid2")).MainView;
+            return Enumerable.Range(0, list.RowCount).Select(r => ((CommonItem)list.GetRow(r)).CINumber).ToList();
+        }
+
+        /// <summary>
+        /// Issue 59 item 3: the command opens the first commit's screen, whose tree holds the database's major and
+        /// minor classes; a click on a minor class lists its common items; Update Multiple Items opens CNS Update
+        /// Item for that class.
+        /// </summary>
+        [Fact]
+        public void CommonItemNumbersShowsTheClassTreeAndAClickedMinorClassesItems()
+        {
+            TestDatabase.Execute("INSERT OR REPLACE INTO ClassDef (ClassNo, ParentClassNo, ClassIDCode, ClassName) VALUES (5901, 0, 'D', 'I59 Drills'), (5902, 5901, 'T', 'I59 Twist'), (5903, 5901, 'C', 'I59 Center')");
+            TestDatabase.Execute("INSERT INTO CommonItem (CINumber, ClassNo, CIRevision) VALUES ('I59-T1', 5902, 1), ('I59-C1', 5903, 1), ('I59-C2', 5903, 1)");
+            OnClass("I59 Center", screen =>
+            {
+                var tree = (TreeList)Field(screen, "treeList1");
+                var major = tree.Nodes.Cast<TreeListNode>().Single(n => (string)n.GetValue("ClassName") == "I59 Drills");
+                Assert.Equal(new[] { "I59 Center", "I59 Twist" }, major.Nodes.Cast<TreeListNode>().Select(n => (string)n.GetValue("ClassName")).OrderBy(n => n));
+                Assert.Equal(new[] { "I59-C1", "I59-C2" }, Listed(screen).OrderBy(n => n));
+
+                ClickClass(tree, "I59 Twist");
+                Assert.Equal(new[] { "I59-T1" }, Listed(screen));
+
+                ((BarItem)Field(screen, "barUpdateMultipleItems")).PerformClick();
+                Application.DoEvents();
+                var update = Application.OpenForms.OfType<CNSUpdateItemControl>().Single();
+                Assert.Equal(5902, ((DevExpress.XtraEditors.BaseEdit)Field(update, "minorClass_lookup")).EditValue);
+                var items = (ColumnView)Field(update, "wxGridView2");
+                Assert.Equal(new[] { "I59-T1" }, Enumerable.Range(0, items.RowCount).Select(r => ((CommonItem)items.GetRow(r)).CINumber));
+            });
+        }
+
+        /// <summary>
+        /// Issue 58 item 2: in CNS Update Item two items' Update ticked by clicks and Update Now regenerate those two
+        /// from their attribute values (number, revision); the unticked one is left alone.
+        /// </summary>
+        [Fact]
+        public void CnsUpdateItemUpdatesTheTwoTickedItemsAlone()
+        {
+            TestDatabase.Execute("INSERT OR REPLACE INTO ClassDef (ClassNo, ParentClassNo, ClassIDCode, ClassName) VALUES (5811, 0, 'TP', 'I58 Taps'), (5812, 5811, 'HT', 'I58 Hand Taps')");
+            TestDatabase.Execute("INSERT OR REPLACE INTO AttributeDef (AttributeDefNo, AttributeClassNo, AttributeName, AttributeSequence, ValueIDGenType) VALUES (5811, 5812, 'Thread', 1, 2)");
+            var numbers = new[] { "I58-OLD1", "I58-OLD2", "I58-OLD3" };
+            var threads = new[] { "M6", "M8", "M10" };
+            for (int i = 0; i < 3; i++)
+            {
+                TestDatabase.Execute("INSERT INTO CommonItem (CINumber, ClassNo, CIRevision, CINumberOvr) VALUES (@p0, 5812, 1, 0)", numbers[i]);
+                TestDatabase.Execute("INSERT INTO AttributeValue (AttributeDefNo, AttributeCINo, CValue) SELECT 5811, CINo, @p1 FROM CommonItem WHERE CINumber = @p0", numbers[i], threads[i]);
+            }
+            OnClass("I58 Hand Taps", screen =>
+            {
+                ((BarItem)Field(screen, "barUpdateMultipleItems")).PerformClick();
+                Application.DoEvents();
+                var update = Application.OpenForms.OfType<CNSUpdateItemControl>().Single();
+                var items = (ColumnView)Field(update, "wxGridView2");
+                Func<string, int> row = number => Enumerable.Range(0, items.RowCount).Single(r => ((CommonItem)items.GetRow(r)).CINumber == number);
+                ClickCell(items, row("I58-OLD1"), (GridColumn)Field(update, "cUpdate"));
+                ClickCell(items, row("I58-OLD3"), (GridColumn)Field(update, "cUpdate"));
+                ((Button)Field(update, "bUpdate")).PerformClick();
+            });
+            Func<int, string> read = i => TestDatabase.Scalar("SELECT CINumber || ' ' || CIRevision FROM CommonItem WHERE CINo = (SELECT AttributeCINo FROM AttributeValue WHERE AttributeDefNo = 5811 AND CValue = @p0)", threads[i]).ToString();
+            Assert.Equal(new[] { "TPHTM6 2", "I58-OLD2 1", "TPHTM10 2" }, new[] { read(0), read(1), read(2) });
+        }
+    }
+}
