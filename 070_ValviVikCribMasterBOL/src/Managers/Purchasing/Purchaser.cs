@@ -308,6 +308,9 @@ namespace ValviVik.CribMaster.BOL.Managers
                     header.VendorPO, header.Freight, header.Comment, header.Bill1, header.Bill2, header.Bill3, header.Bill4, header.ShipTo1, header.ShipTo2, header.ShipTo3, header.ShipTo4,
                     header.Address1, header.Address2, header.Address3, header.Address4, DateTimeHelper.CurrentTime, header.SiteID);
                 poNumber = Convert.ToInt32(transaction.ExecuteScalar("SELECT MAX(PONumber) FROM PO"));
+                // A PO No. left "Auto" (empty) is the new PO's own number.
+                if (string.IsNullOrEmpty(header.VendorPO))
+                    transaction.ExecuteCommand("UPDATE PO SET VendorPO = {0} WHERE PONumber = {1}", poNumber.Value.ToString(), poNumber.Value);
                 _newPONumberList.Add(poNumber.Value);
             }
             return poNumber.Value;
@@ -397,7 +400,7 @@ namespace ValviVik.CribMaster.BOL.Managers
         public string EMailAddress { get; set; }
         public string EdiPhone { get; set; }
         public string FaxPhone { get; set; }
-        /// <summary>The supplier's PO number; empty, the PO has none ("Auto").</summary>
+        /// <summary>The supplier's PO number; empty ("Auto"), the new PO takes its own number.</summary>
         public string VendorPO { get; set; }
         public decimal? Freight { get; set; }
         public string Comment { get; set; }
