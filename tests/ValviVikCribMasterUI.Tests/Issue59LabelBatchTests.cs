@@ -45,7 +45,7 @@ namespace ValviVikCribMasterUI.Tests
             int section = (int)RptDlg.RptBinLabel;
             TestDatabase.Execute("DELETE FROM Reports WHERE ReportSectionId = @p0", section);
             TestDatabase.Execute("INSERT INTO Reports (ReportId, ReportSectionId, ReportName, ReportFilename, ReportAutoSelect) VALUES (5901, @p0, 'Bin Label 59', 'I59BinLabel.Rpt', 1)", section);
-            TestDatabase.Execute("INSERT INTO STATION (CribBin, Crib, Item, BinQuantity) VALUES ('59-A1', @p0, 'I59IT', 1), ('59-A2', @p0, 'I59IT', 1)", Crib.CurrentCribNo);
+            TestDatabase.Execute("INSERT OR REPLACE INTO STATION (CribBin, Crib, Item, BinQuantity) VALUES ('59-A1', @p0, 'I59IT', 1), ('59-A2', @p0, 'I59IT', 1)", Crib.CurrentCribNo);
             string dir = Path.Combine(Path.GetTempPath(), "i59-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             File.WriteAllBytes(Path.Combine(dir, "I59BinLabel.Rpt"), new byte[] { 0xD0, 0xCF, 0x11, 0xE0, 1 });
