@@ -62,5 +62,23 @@ namespace ValviVikCribMasterUI.Tests
             finally { GridViewManager.IsAutoPopulate = false; }
             Assert.Equal(po.ToString(), shown);
         }
+
+        /// <summary>With every supplier shown, the supplier panel (PO #, address, comments) is disabled: typed there it would go to the first supplier's PO.</summary>
+        [Fact]
+        public void ItemsToOrder_WithAllSuppliersThePONumberTakesNoTyping()
+        {
+            J055PurchasingTests.SignIn();
+            WxPrincipal.Login(WxIdentity.GetATRIdentity(WxIdentity.SuperUserId, "Superuser"));
+            using (var main = new Form { IsMdiContainer = true })
+            using (var tabs = new DevExpress.XtraTabbedMdi.XtraTabbedMdiManager { MdiParent = main })
+            {
+                ValviVik.CribMaster.UI.Mdi.UIController.Attach(main, tabs);
+                main.Show();
+                Dispatcher.CommandTable["AuthorizePurchasing"].Invoke(null, null);
+                Application.DoEvents();
+                var control = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<AuthorizePurchasing>().Single();
+                Assert.False(((Control)J055PurchasingTests.Field(control, "textEdit4")).Enabled);
+            }
+        }
     }
 }

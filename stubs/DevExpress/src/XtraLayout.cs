@@ -265,7 +265,9 @@ namespace DevExpress.XtraLayout
         public GroupElementLocation CaptionImageLocation { get; set; }
         public LayoutType DefaultLayoutType { get; set; }
         public LayoutMode LayoutMode { get; set; }
-        public bool Enabled { get; set; } = true;
+        // a group disabled disables the controls of its items, nested groups' too, as the real group does
+        public bool Enabled { get { return enabled; } set { if (value == enabled) return; enabled = value; foreach (BaseLayoutItem i in items) { if (i is LayoutGroup g) g.Enabled = value; else if ((i as LayoutControlItem)?.Control != null) ((LayoutControlItem)i).Control.Enabled = value; } } }
+        bool enabled = true;
         public bool Selected { get; set; }
         public int ItemCount { get { return items.Count; } }
         public int Count { get { return items.Count; } }
