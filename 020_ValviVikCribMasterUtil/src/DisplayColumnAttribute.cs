@@ -11,7 +11,8 @@ namespace ValviVik.CribMaster.Util
     [AttributeUsage(AttributeTargets.Property, AllowMultiple = false, Inherited = true)]
     public class DisplayColumnAttribute : Attribute
     {
-        public DisplayColumnAttribute(string caption) : this(caption, 0)
+        /// <summary>A column given by caption alone has no place among the visible ones: it is hidden.</summary>
+        public DisplayColumnAttribute(string caption) : this(caption, -1)
         {
         }
 

@@ -98,10 +98,11 @@ namespace ValviVik.CribMaster.BOL.Managers.SerialItemManager
         [field: Csla.NotUndoable]
         public ItemSerial ItemSerialObject { get; set; }
 
-        /// <summary>The setter a serial's page binds: the serial's own status and bin, nothing changed yet.</summary>
+        /// <summary>The setter a serial's page binds: the serial's own status, reason code and bin, nothing changed yet.</summary>
         public static StatusSetter CreateFor(ItemSerial serial)
         {
             StatusSetter result = Create(serial.SerialID, (GaugeStatuses)serial.Status.GetValueOrDefault(), serial.CribBin);
+            result._statusReasonCode = serial.StatusReasonCode;
             result.ItemSerialObject = serial;
             result.MarkClean();
             return result;
