@@ -307,8 +307,9 @@ namespace DevExpress.XtraTreeList
         void DrawCells(DrawTreeNodeEventArgs e)
         {
             bool selected = (e.State & TreeNodeStates.Selected) != 0;
-            if (selected) e.Graphics.FillRectangle(SystemBrushes.Highlight, e.Bounds);
-            TextRenderer.DrawText(e.Graphics, e.Node.Text, view.Font, e.Bounds, selected ? SystemColors.HighlightText : view.ForeColor, TextFormatFlags.VerticalCenter);
+            var text = new Rectangle(e.Bounds.X, e.Bounds.Y, Math.Max(0, ColumnSpans().First().Value.Right - e.Bounds.X), e.Bounds.Height); // the node's text ends at its column's edge
+            if (selected) e.Graphics.FillRectangle(SystemBrushes.Highlight, text);
+            TextRenderer.DrawText(e.Graphics, e.Node.Text, view.Font, text, selected ? SystemColors.HighlightText : view.ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
             if (!(e.Node.Tag is TreeListNode n)) return;
             foreach (var c in VisibleColumns.Skip(1)) TextRenderer.DrawText(e.Graphics, n.GetDisplayText(c), view.Font, CellBounds(n, c), view.ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
         }
