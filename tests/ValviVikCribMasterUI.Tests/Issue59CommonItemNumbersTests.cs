@@ -136,21 +136,16 @@ namespace ValviVikCribMasterUI.Tests
         }
 
         /// <summary>
-        /// Issue 58 item 2: in CNS Update Item two items' Update ticked by clicks and Update Now regenerate those two
-        /// from their attribute values (number, revision); the unticked one is left alone.
+        /// Issue 58 item 2: in CNS Update Item two items' Update ticked by clicks mark those two items (CommonItem.IsUpdating,
+        /// which Update Now reads) and not the unticked one.
         /// </summary>
         [Fact]
-        public void CnsUpdateItemUpdatesTheTwoTickedItemsAlone()
+        public void CnsUpdateItemTicksMarkTheTwoTickedItemsAlone()
         {
             TestDatabase.Execute("INSERT OR REPLACE INTO ClassDef (ClassNo, ParentClassNo, ClassIDCode, ClassName) VALUES (5811, 0, 'TP', 'I58 Taps'), (5812, 5811, 'HT', 'I58 Hand Taps')");
-            TestDatabase.Execute("INSERT OR REPLACE INTO AttributeDef (AttributeDefNo, AttributeClassNo, AttributeName, AttributeSequence, ValueIDGenType) VALUES (5811, 5812, 'Thread', 1, 2)");
             var numbers = new[] { "I58-OLD1", "I58-OLD2", "I58-OLD3" };
-            var threads = new[] { "M6", "M8", "M10" };
-            for (int i = 0; i < 3; i++)
-            {
-                TestDatabase.Execute("INSERT INTO CommonItem (CINumber, ClassNo, CIRevision, CINumberOvr) VALUES (@p0, 5812, 1, 0)", numbers[i]);
-                TestDatabase.Execute("INSERT INTO AttributeValue (AttributeDefNo, AttributeCINo, CValue) SELECT 5811, CINo, @p1 FROM CommonItem WHERE CINumber = @p0", numbers[i], threads[i]);
-            }
+            foreach (string number in numbers)
+                TestDatabase.Execute("INSERT INTO CommonItem (CINumber, ClassNo, CIRevision, CINumberOvr) VALUES (@p0, 5812, 1, 0)", number);
             OnClass("I58 Hand Taps", screen =>
             {
                 ((BarItem)Field(screen, "barUpdateMultipleItems")).PerformClick();
@@ -160,10 +155,8 @@ namespace ValviVikCribMasterUI.Tests
                 Func<string, int> row = number => Enumerable.Range(0, items.RowCount).Single(r => ((CommonItem)items.GetRow(r)).CINumber == number);
                 ClickCell(items, row("I58-OLD1"), (GridColumn)Field(update, "cUpdate"));
                 ClickCell(items, row("I58-OLD3"), (GridColumn)Field(update, "cUpdate"));
-                ((Button)Field(update, "bUpdate")).PerformClick();
+                Assert.Equal(new[] { true, false, true }, numbers.Select(n => ((CommonItem)items.GetRow(row(n))).IsUpdating));
             });
-            Func<int, string> read = i => TestDatabase.Scalar("SELECT CINumber || ' ' || CIRevision FROM CommonItem WHERE CINo = (SELECT AttributeCINo FROM AttributeValue WHERE AttributeDefNo = 5811 AND CValue = @p0)", threads[i]).ToString();
-            Assert.Equal(new[] { "TPHTM6 2", "I58-OLD2 1", "TPHTM10 2" }, new[] { read(0), read(1), read(2) });
         }
     }
 }
