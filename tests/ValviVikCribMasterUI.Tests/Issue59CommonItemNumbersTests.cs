@@ -158,5 +158,31 @@ namespace ValviVikCribMasterUI.Tests
                 Assert.Equal(new[] { true, false, true }, numbers.Select(n => ((CommonItem)items.GetRow(row(n))).IsUpdating));
             });
         }
+
+        /// <summary>
+        /// Issue 62 item 5: in the Common Item Numbers Only view the screen's window is destroyed, as when its tab closes,
+        /// with no error (the screen then removes the inventory view's HasCINumber column, which this view has not).
+        /// </summary>
+        [Fact]
+        public void CommonItemNumbersTabClosesInTheCommonItemNumbersOnlyView()
+        {
+            J055PurchasingTests.SignIn();
+            Dispatcher.Enabled = true;
+            Dispatcher.CommandTable["CommonItemNumbers"].RequiresLicense = false;
+            using (var dialogs = new J055PurchasingTests.DialogCloser())
+            using (var main = new Form { IsMdiContainer = true, Width = 1000, Height = 800 })
+            using (var tabs = new DevExpress.XtraTabbedMdi.XtraTabbedMdiManager { MdiParent = main })
+            {
+                UIController.Attach(main, tabs);
+                main.Show();
+                Dispatcher.CommandTable["CommonItemNumbers"].Invoke(null, null);
+                Application.DoEvents();
+                var screen = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<CommonItemNumberControl>().Single();
+                ((BarItem)Field(screen, "barButtonCommonItemOnly")).PerformClick();
+                Application.DoEvents();
+                WndProc.Invoke(screen, new object[] { Message.Create(screen.Handle, 0x2, IntPtr.Zero, IntPtr.Zero) }); // WM_DESTROY, as the closed tab's window gets it
+                Assert.True(dialogs.Texts.Count == 0, string.Join(" / ", dialogs.Texts));
+            }
+        }
     }
 }

@@ -749,7 +749,7 @@ namespace DevExpress.XtraGrid.Columns
         public void AddRange(GridColumn[] columns) { foreach (var c in columns) Add(c); }
         public void Insert(int index, GridColumn column) { List.Insert(index, column); }
         public GridColumn Insert(int index) { var c = view == null ? new GridColumn() : view.CreateColumn(); Insert(index, c); return c; }
-        public void Remove(GridColumn column) { List.Remove(column); }
+        public void Remove(GridColumn column) { if (List.Contains(column)) List.Remove(column); }
         public bool Contains(GridColumn column) { return List.Contains(column); }
         public int IndexOf(GridColumn column) { return List.IndexOf(column); }
         protected override void OnInsertComplete(int index, object value) { ((GridColumn)value).View = view; view?.OnColumnsChanged(); }
