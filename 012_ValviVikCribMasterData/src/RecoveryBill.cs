@@ -10,10 +10,11 @@ namespace ValviVik.CribMaster.Data
     public enum RecoveryBillStatus
     {
         Open = 0,
-        Approved = 1,
-        Invoiced = 2,
-        Paid = 3,
+        Review = 1,
+        Approved = 2,
+        Rejected = 3,
         Closed = 4,
+        Paid = 5,
     }
 
     public partial class RecoveryBill : IActiveRecord

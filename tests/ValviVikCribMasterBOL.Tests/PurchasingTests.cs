@@ -143,7 +143,7 @@ namespace ValviVikCribMasterBOL.Tests
 
             Assert.True(SellTransaction.ProcessRecoveryBill(bill).IsStatus(RecoveryBillStatus.Open));
             Assert.Equal(10, Scalar("SELECT ConsignedQuantity FROM STATION WHERE CribBin = '776-A1'"));
-            bill.RecBillStatusNo = (int)RecoveryBillStatus.Invoiced;
+            bill.RecBillStatusNo = (int)RecoveryBillStatus.Approved;
             bill = bill.Save();
             Assert.True(SellTransaction.ProcessRecoveryBill(bill).IsStatus(RecoveryBillStatus.Paid));
             Assert.Equal(7, Scalar("SELECT ConsignedQuantity FROM STATION WHERE CribBin = '776-A1'"));

@@ -42,7 +42,7 @@ namespace ValviVikCribMasterUI.Tests
             int[] bills = new int[2];
             for (int i = 0; i < 2; i++)
             {
-                TestDatabase.Execute("INSERT INTO RecoveryBill (RecBillNumber, RecBillVendorNumber, RecBillStatusNo) VALUES (@p0, 'V59', @p1)", "RB59-" + i, (int)RecoveryBillStatus.Invoiced);
+                TestDatabase.Execute("INSERT INTO RecoveryBill (RecBillNumber, RecBillVendorNumber, RecBillStatusNo) VALUES (@p0, 'V59', @p1)", "RB59-" + i, (int)RecoveryBillStatus.Approved);
                 bills[i] = Convert.ToInt32(TestDatabase.Scalar("SELECT MAX(RecoveryBillNo) FROM RecoveryBill"));
                 TestDatabase.Execute("INSERT INTO RecoveryBillDetail (RecoveryBillNo, RecBillItemNumber, RecBillCribBin, RecoveryQuantity) VALUES (@p0, 'IT59', @p1, 3)", bills[i], "59-A" + (i + 1));
             }
@@ -89,7 +89,7 @@ namespace ValviVikCribMasterUI.Tests
                 WxSystem.UserManager.LogOffAll(false);
             }
             Assert.Equal((long)RecoveryBillStatus.Paid, TestDatabase.Scalar("SELECT RecBillStatusNo FROM RecoveryBill WHERE RecoveryBillNo = @p0", bills[0]));
-            Assert.Equal((long)RecoveryBillStatus.Invoiced, TestDatabase.Scalar("SELECT RecBillStatusNo FROM RecoveryBill WHERE RecoveryBillNo = @p0", bills[1]));
+            Assert.Equal((long)RecoveryBillStatus.Approved, TestDatabase.Scalar("SELECT RecBillStatusNo FROM RecoveryBill WHERE RecoveryBillNo = @p0", bills[1]));
             Assert.Equal(7L, TestDatabase.Scalar("SELECT ConsignedQuantity FROM STATION WHERE CribBin = '59-A1'"));
             Assert.Equal(10L, TestDatabase.Scalar("SELECT ConsignedQuantity FROM STATION WHERE CribBin = '59-A2'"));
             Assert.Equal("59-A1", TestDatabase.Scalar("SELECT CribBin FROM TRANS WHERE TypeDescription = 'SELL' AND Item = 'IT59'"));

@@ -205,6 +205,7 @@ namespace ValviVik.CribMaster.Data.Schema
             new SystemValueSchemaChange("Approved", ChangeType.DCM_ADDSYSTEMVALUE, 38, 2, 731),
             new SystemValueSchemaChange("Rejected", ChangeType.DCM_ADDSYSTEMVALUE, 38, 3, 731),
             new SystemValueSchemaChange("Closed", ChangeType.DCM_ADDSYSTEMVALUE, 38, 4, 731),
+            new SystemValueSchemaChange("Paid", ChangeType.DCM_ADDSYSTEMVALUE, 38, 5, 731),
             new SQLFileSchemaChange("VRecoveryBillStatus.sql", ChangeType.DCM_ADDVIEW, 731),
             new SchemaChange("Recovery Bill", "Add", ChangeType.DCM_ADDACCESS, DataTypeEnum.dbNone, 0, 732),
             new SchemaChange("Recovery Bill", "Edit", ChangeType.DCM_ADDACCESS, DataTypeEnum.dbNone, 0, 732),

@@ -6,7 +6,7 @@ using ValviVik.CribMaster.Data;
 namespace ValviVik.CribMaster.BOL.Managers
 {
     /// <summary>
-    /// Closes the books on a recovery bill: an invoiced bill's lines are sold out of consignment
+    /// Closes the books on a recovery bill: an approved bill's lines are sold out of consignment
     /// (the bins' consigned quantity drops and a SELL row records each line) and the bill becomes
     /// paid. A bill in any other state is left as it is.
     /// </summary>
@@ -16,7 +16,7 @@ namespace ValviVik.CribMaster.BOL.Managers
 
         public static RecoveryBill ProcessRecoveryBill(RecoveryBill bill)
         {
-            if (!bill.IsStatus(RecoveryBillStatus.Invoiced))
+            if (!bill.IsStatus(RecoveryBillStatus.Approved))
                 return bill;
             string employee = EMPLOYEE.GetCurrentUserId();
             DateTime now = DateTimeHelper.CurrentTime;

@@ -1838,7 +1838,7 @@ CREATE TABLE IF NOT EXISTS "SystemValue" (
 INSERT OR IGNORE INTO "SystemValue" ("SVType", "SVNumber", "SVName") VALUES
   (0, 37, 'Auto-scrap Option'), (37, 0, 'None'), (37, 1, 'Due date'), (37, 2, 'Immediately'),
   (0, 38, 'Recovery Bill Status'), (38, 0, 'Open'), (38, 1, 'Review'), (38, 2, 'Approved'), (38, 3, 'Rejected'),
-  (38, 4, 'Closed'),
+  (38, 4, 'Closed'), (38, 5, 'Paid'),
   (0, 39, 'Request Status'), (39, 0, 'New'), (39, 1, 'Researching'), (39, 2, 'Clarification'),
   (39, 3, 'Partially Released'), (39, 4, 'Released'), (39, 5, 'Rejected'), (39, 6, 'Closed'),
   (0, 40, 'Request Detail Status'), (40, 0, 'Pending'), (40, 1, 'Rejected'), (40, 2, 'Deferred'), (40, 3, 'Released'),
