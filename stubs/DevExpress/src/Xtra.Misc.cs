@@ -37,6 +37,7 @@ namespace DevExpress.XtraVerticalGrid
             AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill, BackgroundColor = SystemColors.Window, BorderStyle = BorderStyle.None,
         };
         object selectedObject;
+        BaseRow editRow;
         bool filling;
         public PropertyGridControl()
         {
@@ -76,8 +77,17 @@ namespace DevExpress.XtraVerticalGrid
         public void EndInit() { }
         public void BeginUpdate() { }
         public void EndUpdate() { Fill(); }
-        public void PostEditor() { view.EndEdit(); }
-        public void CloseEditor() { view.EndEdit(); }
+        public void PostEditor()
+        {
+            view.EndEdit();
+            var edit = ActiveEditor;
+            if (edit == null || Equals(edit.EditValue, GetCellValue(editRow, 0))) return;
+            Descriptor(editRow)?.SetValue(selectedObject, edit.EditValue);
+            CellValueChanged?.Invoke(this, new DevExpress.XtraVerticalGrid.Events.CellValueChangedEventArgs(editRow, 0, edit.EditValue));
+            foreach (DataGridViewRow r in view.Rows) if (r.Tag == editRow) r.Cells[1].Value = ValueText(editRow);
+        }
+        public void CloseEditor() { PostEditor(); HideEditor(); }
+        public void HideEditor() { var edit = ActiveEditor; if (edit == null) return; ActiveEditor = null; view.Controls.Remove(edit); edit.Dispose(); view.Focus(); }
         public void UpdateRows() { Fill(); }
         public override void Refresh() { Fill(); base.Refresh(); }
         public void ExpandAllRows() { }
@@ -135,6 +145,22 @@ namespace DevExpress.XtraVerticalGrid
             ShowingEditor?.Invoke(this, args);
             e.Cancel = args.Cancel;
             if (args.Cancel) BeginInvokeRefresh(e.RowIndex);
+            else if (view.Rows[e.RowIndex].Tag is BaseRow r && r.Properties.RowEdit != null) { e.Cancel = true; ShowRowEdit(r, e.RowIndex); }
+        }
+        /// <summary>Opens the row's own editor (its RowEdit) over its value cell: Enter or leaving it writes its value back, Escape drops it.</summary>
+        void ShowRowEdit(BaseRow r, int rowIndex)
+        {
+            if (ActiveEditor != null) return;
+            var edit = r.Properties.RowEdit.CreateEditor();
+            edit.EditValue = GetCellValue(r, 0);
+            edit.Bounds = view.GetCellDisplayRectangle(1, rowIndex, false);
+            edit.Font = view.Rows[rowIndex].Cells[1].InheritedStyle.Font;
+            edit.KeyDown += (s, e) => { if (ActiveEditor != edit) return; if (e.KeyCode == Keys.Enter) CloseEditor(); else if (e.KeyCode == Keys.Escape) HideEditor(); };
+            edit.Leave += (s, e) => { if (ActiveEditor == edit) CloseEditor(); };
+            editRow = r;
+            ActiveEditor = edit;
+            view.Controls.Add(edit);
+            edit.Focus();
         }
         void BeginInvokeRefresh(int rowIndex)
         {
