@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using Csla.WORMapper;
 using ValviVik.CribMaster.Data.Util;
+using ValviVik.CribMaster.Util;
 
 namespace ValviVik.CribMaster.Data
 {
@@ -23,6 +24,7 @@ namespace ValviVik.CribMaster.Data
 
         #region Public Properties
         [DataObjectField(true, true)]
+        [DisplayColumn("No.", -1)]
         public int BlanketPONo
         {
             get { return _blanketPONo; }
@@ -37,6 +39,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Blanket PO", 0)]
         public string BlanketNumber
         {
             get { return _blanketNumber; }
@@ -51,6 +54,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Supplier", 1)]
         public string VendorNumber
         {
             get { return _vendorNumber; }
@@ -65,6 +69,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Expiration", 2)]
         public DateTime? ExpirationDate
         {
             get { return _expirationDate; }
@@ -79,6 +84,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Inactive Blanket PO", -1)]
         public bool InactiveBlanketPO
         {
             get { return _inactiveBlanketPO; }
@@ -93,6 +99,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Site ID", 3)]
         public string BlanketPOSiteID
         {
             get { return _blanketPOSiteID; }

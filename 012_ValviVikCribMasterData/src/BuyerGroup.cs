@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using Csla.WORMapper;
 using ValviVik.CribMaster.Data.Util;
+using ValviVik.CribMaster.Util;
 
 namespace ValviVik.CribMaster.Data
 {
@@ -24,6 +25,7 @@ namespace ValviVik.CribMaster.Data
 
         #region Public Properties
         [DataObjectField(true, true)]
+        [DisplayColumn("Buyer Group", 0)]
         public string BuyerGroupID
         {
             get { return _buyerGroupID; }
@@ -38,6 +40,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Description", 1)]
         public string BuyerGroupDescription
         {
             get { return _buyerGroupDescription; }

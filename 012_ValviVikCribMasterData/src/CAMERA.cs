@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using Csla.WORMapper;
 using ValviVik.CribMaster.Data.Util;
+using ValviVik.CribMaster.Util;
 
 namespace ValviVik.CribMaster.Data
 {
@@ -22,6 +23,7 @@ namespace ValviVik.CribMaster.Data
 
         #region Public Properties
         [DataObjectField(true, false)]
+        [DisplayColumn("Camera ID", 0)]
         public string CameraID
         {
             get { return _cameraID; }
@@ -36,6 +38,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Crib", 1)]
         public int Crib
         {
             get { return _crib; }
@@ -50,6 +53,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Image URL", 2)]
         public string ImageURL
         {
             get { return _imageURL; }
@@ -64,6 +68,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("User Name", 3)]
         public string UserName
         {
             get { return _userName; }
@@ -78,6 +83,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Camera Password", -1)]
         public string CameraPassword
         {
             get { return _cameraPassword; }

@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using Csla.WORMapper;
 using ValviVik.CribMaster.Data.Util;
+using ValviVik.CribMaster.Util;
 
 namespace ValviVik.CribMaster.Data
 {
@@ -26,6 +27,7 @@ namespace ValviVik.CribMaster.Data
 
         #region Public Properties
         [DataObjectField(true, false)]
+        [DisplayColumn("Craft Code", 0)]
         public string CraftCodeMember
         {
             get { return _craftCodeMember; }
@@ -40,6 +42,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Description", 1)]
         public string CraftDescription
         {
             get { return _craftDescription; }
@@ -54,6 +57,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Hourly Rate", 2)]
         public decimal? CraftHourlyRate
         {
             get { return _craftHourlyRate; }
@@ -68,6 +72,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Site ID", 3)]
         public string CraftCodeSiteID
         {
             get { return _craftCodeSiteID; }

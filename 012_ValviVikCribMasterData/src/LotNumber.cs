@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using Csla.WORMapper;
 using ValviVik.CribMaster.Data.Util;
+using ValviVik.CribMaster.Util;
 
 namespace ValviVik.CribMaster.Data
 {
@@ -27,6 +28,7 @@ namespace ValviVik.CribMaster.Data
 
         #region Public Properties
         [DataObjectField(true, true)]
+        [DisplayColumn("No.", -1)]
         public int LotNo
         {
             get { return _lotNo; }
@@ -41,6 +43,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Lot Number", 0)]
         public string LotNumberMember
         {
             get { return _lotNumberMember; }
@@ -55,6 +58,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Lot Inactive", -1)]
         public bool LotInactive
         {
             get { return _lotInactive; }
@@ -69,6 +73,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Item Number", 1)]
         public string LotItemNumber
         {
             get { return _lotItemNumber; }
@@ -83,6 +88,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Expiration Date", 4)]
         public DateTime? LotExpirationDate
         {
             get { return _lotExpirationDate; }
@@ -100,6 +106,7 @@ namespace ValviVik.CribMaster.Data
         #endregion
 
         /// <summary>How many of the lot's item are in stock as this lot.</summary>
+        [DisplayColumn("Quantity", 3)]
         public int? LotTotalQuantity
         {
             get { return _lotTotalQuantity; }
@@ -114,6 +121,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Comments", 7)]
         public string LotComments
         {
             get { return _lotComments; }
@@ -129,6 +137,7 @@ namespace ValviVik.CribMaster.Data
         }
 
         /// <summary>When the lot was added (set as it is created).</summary>
+        [DisplayColumn("Date Added", 5)]
         public DateTime? LotCreationDate
         {
             get { return _lotCreationDate; }
@@ -144,6 +153,7 @@ namespace ValviVik.CribMaster.Data
         }
 
         /// <summary>The date of the lot's last transaction, none before its first.</summary>
+        [DisplayColumn("Last Transaction", 6)]
         public DateTime? LotLastTransDate
         {
             get
@@ -154,6 +164,7 @@ namespace ValviVik.CribMaster.Data
         }
 
         /// <summary>The description of the lot's item.</summary>
+        [DisplayColumn("Description1", 2)]
         public string Description1
         {
             get

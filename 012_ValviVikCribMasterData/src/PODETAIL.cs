@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using Csla.WORMapper;
 using ValviVik.CribMaster.Data.Util;
+using ValviVik.CribMaster.Util;
 
 namespace ValviVik.CribMaster.Data
 {
@@ -53,6 +54,7 @@ namespace ValviVik.CribMaster.Data
 
         #region Public Properties
         [DataObjectField(true, true)]
+        [DisplayColumn("ID", -1)]
         public int ID
         {
             get { return _iD; }
@@ -67,6 +69,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("PO Number", 0)]
         public int? PONumber
         {
             get { return _pONumber; }
@@ -81,6 +84,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Item", 1)]
         public string Item
         {
             get { return _item; }
@@ -95,6 +99,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Description", 2)]
         public string ItemDescription
         {
             get { return _itemDescription; }
@@ -109,6 +114,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Desc2", 3)]
         public string Description2
         {
             get { return _description2; }
@@ -123,6 +129,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Qty", 4)]
         public int? Quantity
         {
             get { return _quantity; }
@@ -137,6 +144,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Received", 5)]
         public DateTime? Received
         {
             get { return _received; }
@@ -151,6 +159,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Cost Each", 6)]
         public decimal? Cost
         {
             get { return _cost; }
@@ -165,6 +174,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Crib-Bin", 7)]
         public string CribBin
         {
             get { return _cribBin; }
@@ -179,6 +189,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Supplier", 8)]
         public string VendorNumber
         {
             get { return _vendorNumber; }
@@ -193,6 +204,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Supplier Item No.", 9)]
         public string VendorItemNumber
         {
             get { return _vendorItemNumber; }
@@ -207,6 +219,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Alt Vendor No", -1)]
         public int? AltVendorNo
         {
             get { return _altVendorNo; }
@@ -221,6 +234,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Comments", 13)]
         public string Comments
         {
             get { return _comments; }
@@ -235,6 +249,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Confirm No", -1)]
         public string ConfirmNumber
         {
             get { return _confirmNumber; }
@@ -249,6 +264,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Promised Date", 11)]
         public DateTime? PromisedDate
         {
             get { return _promisedDate; }
@@ -270,6 +286,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Required Date", 12)]
         public DateTime? RequiredDate
         {
             get { return _requiredDate; }
@@ -284,6 +301,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("To Inspection Date", -1)]
         public DateTime? ToInspectionDate
         {
             get { return _toInspectionDate; }
@@ -298,6 +316,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Requires Inspection", -1)]
         public byte? RequiresInspection
         {
             get { return _requiresInspection; }
@@ -312,6 +331,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Special", -1)]
         public string Special
         {
             get { return _special; }
@@ -326,6 +346,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Type", -1)]
         public short? Type
         {
             get { return _type; }
@@ -340,6 +361,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Request detail #", -1)]
         public int? ReqDetNo
         {
             get { return _reqDetNo; }
@@ -355,6 +377,7 @@ namespace ValviVik.CribMaster.Data
         }
 
         /// <summary>The work order the line is bought for.</summary>
+        [DisplayColumn("WO", -1)]
         public int? WONo
         {
             get { return _wONo; }
@@ -369,6 +392,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("User1", -1)]
         public string User1
         {
             get { return _user1; }
@@ -383,6 +407,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("User2", -1)]
         public string User2
         {
             get { return _user2; }
@@ -397,6 +422,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("User3", -1)]
         public string User3
         {
             get { return _user3; }
@@ -411,6 +437,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("User4", -1)]
         public string User4
         {
             get { return _user4; }
@@ -425,6 +452,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("User5", -1)]
         public string User5
         {
             get { return _user5; }
@@ -439,6 +467,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("User6", -1)]
         public string User6
         {
             get { return _user6; }
@@ -453,6 +482,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Date Ordered", 10)]
         public DateTime? DateOrdered
         {
             get { return _dateOrdered; }
@@ -470,6 +500,7 @@ namespace ValviVik.CribMaster.Data
         #endregion
 
         /// <summary>The bin the line was received into (may differ from CribBin).</summary>
+        [DisplayColumn("Received To Crib-Bin", -1)]
         public string ReceivedToCribBin
         {
             get { return _receivedToCribBin; }
@@ -484,6 +515,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Dist Cost", -1)]
         public decimal? DistCost
         {
             get { return _distCost; }
@@ -498,6 +530,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Item With Order", -1)]
         public bool? ItemWithOrder
         {
             get { return _itemWithOrder; }
@@ -512,6 +545,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Sales Taxable", -1)]
         public short? SalesTaxable
         {
             get { return _salesTaxable; }
@@ -526,6 +560,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Promised Date Rev", -1)]
         public int? PromisedDateRevision
         {
             get { return _promisedDateRevision; }
@@ -540,6 +575,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Original Promised Date", -1)]
         public DateTime? OriginalPromisedDate
         {
             get { return _originalPromisedDate; }
@@ -555,18 +591,21 @@ namespace ValviVik.CribMaster.Data
         }
 
         /// <summary>The description of the line's work order (its definition's).</summary>
+        [DisplayColumn("Wo Description", -1)]
         public string WoDescription
         {
             get { WO wo = WONo.HasValue ? WO.Get(WONo.Value) : null; return wo == null ? string.Empty : wo.WODefDescription; }
         }
 
         /// <summary>The ID of the line's work order.</summary>
+        [DisplayColumn("Wo Id", -1)]
         public string WoId
         {
             get { WO wo = WONo.HasValue ? WO.Get(WONo.Value) : null; return wo == null ? string.Empty : wo.WOID; }
         }
 
         /// <summary>The name of the line's supplier.</summary>
+        [DisplayColumn("Vendor Name", -1)]
         public string VendorName
         {
             get { VENDOR vendor = string.IsNullOrEmpty(VendorNumber) ? null : VENDOR.Get(VendorNumber); return vendor == null ? string.Empty : vendor.VendorName; }
@@ -700,11 +739,13 @@ namespace ValviVik.CribMaster.Data
             get { return string.IsNullOrEmpty(CribBin) ? (short?)null : (short)STATION.CribOf(CribBin); }
         }
 
+        [DisplayColumn("UPC Code", -1)]
         public string UPCCode
         {
             get { INVENTRY item = InventoryItem; return item == null ? string.Empty : item.UPCCode; }
         }
 
+        [DisplayColumn("Supplier PO", -1)]
         public string VendorPONumber
         {
             get { PO po = PO; return po == null ? string.Empty : po.VendorPO; }

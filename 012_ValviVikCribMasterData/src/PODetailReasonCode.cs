@@ -1,5 +1,6 @@
 using System;
 using Csla.WORMapper;
+using ValviVik.CribMaster.Util;
 
 namespace ValviVik.CribMaster.Data
 {
@@ -17,6 +18,7 @@ namespace ValviVik.CribMaster.Data
         protected PODetailReasonCode()
         { /* Require use of factory methods */ }
 
+        [DisplayColumn("Reason Code", 0)]
         public string ReasonCode
         {
             get { return _reasonCode; }
@@ -31,6 +33,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Description", 1)]
         public string ReasonDescription
         {
             get { return _reasonDescription; }

@@ -44,6 +44,7 @@ namespace ValviVik.CribMaster.Data
             get { return !IsStatus(RecoveryBillStatus.Paid) && !IsStatus(RecoveryBillStatus.Closed); }
         }
 
+        [CribMaster.Util.DisplayColumn("Vendor Name", 3)]
         public string VendorName
         {
             get
@@ -54,6 +55,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [CribMaster.Util.DisplayColumn("Created By Description", -1)]
         public string CreatedByDescription
         {
             get
@@ -64,6 +66,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [CribMaster.Util.DisplayColumn("Approved By Description", -1)]
         public string ApprovedByDescription
         {
             get
@@ -74,6 +77,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [CribMaster.Util.DisplayColumn("Invoiced By Description", -1)]
         public string InvoicedByDescription
         {
             get

@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using Csla.WORMapper;
 using ValviVik.CribMaster.Data.Util;
+using ValviVik.CribMaster.Util;
 
 namespace ValviVik.CribMaster.Data
 {
@@ -32,6 +33,7 @@ namespace ValviVik.CribMaster.Data
 
         #region Public Properties
         [DataObjectField(true, true)]
+        [DisplayColumn("No.", 0)]
         public int RecoveryBillNo
         {
             get { return _recoveryBillNo; }
@@ -46,6 +48,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Invoice Number", 1)]
         public string RecBillNumber
         {
             get { return _recBillNumber; }
@@ -60,6 +63,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Supplier", 2)]
         public string RecBillVendorNumber
         {
             get { return _recBillVendorNumber; }
@@ -74,6 +78,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Site ID", 4)]
         public string RecBillSiteID
         {
             get { return _recBillSiteID; }
@@ -88,6 +93,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Status", 5)]
         public int? RecBillStatusNo
         {
             get { return _recBillStatusNo; }
@@ -102,6 +108,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Status Date", 6)]
         public DateTime? RecBillStatusDate
         {
             get { return _recBillStatusDate; }
@@ -116,6 +123,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Create Date", 9)]
         public DateTime? RecBillCreateDate
         {
             get { return _recBillCreateDate; }
@@ -130,6 +138,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Created By", 10)]
         public string RecBillCreatedByID
         {
             get { return _recBillCreatedByID; }
@@ -144,6 +153,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Approve Date", 11)]
         public DateTime? RecBillApproveDate
         {
             get { return _recBillApproveDate; }
@@ -158,6 +168,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Approved By", 12)]
         public string RecBillApprovedByID
         {
             get { return _recBillApprovedByID; }
@@ -172,6 +183,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Invoice Date", 13)]
         public DateTime? RecBillInvoiceDate
         {
             get { return _recBillInvoiceDate; }
@@ -186,6 +198,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Invoiced By", 14)]
         public string RecBillInvoicedByID
         {
             get { return _recBillInvoicedByID; }
@@ -200,6 +213,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Cycle Start Date", 7)]
         public DateTime? RecBillStartDate
         {
             get { return _recBillStartDate; }
@@ -214,6 +228,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Cycle End Date", 8)]
         public DateTime? RecBillEndDate
         {
             get { return _recBillEndDate; }
@@ -228,6 +243,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Comments", -1)]
         public string RecBillComments
         {
             get { return _recBillComments; }

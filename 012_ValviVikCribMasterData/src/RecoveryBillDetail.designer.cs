@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using Csla.WORMapper;
 using ValviVik.CribMaster.Data.Util;
+using ValviVik.CribMaster.Util;
 
 namespace ValviVik.CribMaster.Data
 {
@@ -24,6 +25,7 @@ namespace ValviVik.CribMaster.Data
 
         #region Public Properties
         [DataObjectField(true, true)]
+        [DisplayColumn("ID", -1)]
         public int RecBillDetailNo
         {
             get { return _recBillDetailNo; }
@@ -38,6 +40,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Recovery Bill No.", -1)]
         public int? RecoveryBillNo
         {
             get { return _recoveryBillNo; }
@@ -52,6 +55,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Trans No.", 4)]
         public int? RecBillTransNo
         {
             get { return _recBillTransNo; }
@@ -66,6 +70,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Item", 0)]
         public string RecBillItemNumber
         {
             get { return _recBillItemNumber; }
@@ -80,6 +85,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Crib-Bin", 1)]
         public string RecBillCribBin
         {
             get { return _recBillCribBin; }
@@ -94,6 +100,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Qty", 2)]
         public int? RecoveryQuantity
         {
             get { return _recoveryQuantity; }
@@ -108,6 +115,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Price", 3)]
         public decimal? RecBillPrice
         {
             get { return _recBillPrice; }

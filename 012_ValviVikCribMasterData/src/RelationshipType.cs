@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using Csla.WORMapper;
 using ValviVik.CribMaster.Data.Util;
+using ValviVik.CribMaster.Util;
 
 namespace ValviVik.CribMaster.Data
 {
@@ -21,6 +22,7 @@ namespace ValviVik.CribMaster.Data
 
         #region Public Properties
         [DataObjectField(true, true)]
+        [DisplayColumn("No.", -1)]
         public int RelationshipTypeNo
         {
             get { return _relationshipTypeNo; }
@@ -35,6 +37,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Relation Type", 0)]
         public string RelationshipTypeDescription
         {
             get { return _relationshipTypeDescription; }
@@ -49,6 +52,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Predefined", 1)]
         public bool? Predefined
         {
             get { return _predefined; }
@@ -63,6 +67,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Usage Type", 2)]
         public int? UsageType
         {
             get { return _usageType; }

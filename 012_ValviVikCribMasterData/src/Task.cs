@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using Csla.WORMapper;
 using ValviVik.CribMaster.Data.Util;
+using ValviVik.CribMaster.Util;
 
 namespace ValviVik.CribMaster.Data
 {
@@ -25,6 +26,7 @@ namespace ValviVik.CribMaster.Data
 
         #region Public Properties
         [DataObjectField(true, true)]
+        [DisplayColumn("Task No.", -1)]
         public int TaskNo
         {
             get { return _taskNo; }
@@ -39,6 +41,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Task ID", 0)]
         public string TaskID
         {
             get { return _taskID; }
@@ -53,6 +56,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Description", 1)]
         public string TaskDescription
         {
             get { return _taskDescription; }
@@ -67,6 +71,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Comment", 5)]
         public string TaskComment
         {
             get { return _taskComment; }
@@ -81,6 +86,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Inactive", -1)]
         public bool TaskInactive
         {
             get { return _taskInactive; }
@@ -95,6 +101,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Craft Code", 2)]
         public string TaskCraftCode
         {
             get { return _taskCraftCode; }
@@ -109,6 +116,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Estimated Duration", 3)]
         public decimal? TaskEstimatedDuration
         {
             get { return _taskEstimatedDuration; }
@@ -123,6 +131,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Estimated Cost", 4)]
         public decimal? TaskEstimatedCost
         {
             get { return _taskEstimatedCost; }

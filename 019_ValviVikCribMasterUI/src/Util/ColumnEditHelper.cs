@@ -150,6 +150,9 @@ namespace ValviVik.CribMaster.UI.Util
 			// A PO's status shows the status name (POStatusList), as the PO page's Status does.
 			if (type == typeof(PO))
 				editors["POStatusNo"] = new Editor("POStatusNo", typeof(Data.NameValueLists.POStatusList), null);
+			// A recovery bill's status shows the status name (RecoveryBillStatusList), as the bill page's Status does.
+			if (type == typeof(RecoveryBill))
+				editors["RecBillStatusNo"] = new Editor("RecBillStatusNo", typeof(Data.NameValueLists.RecoveryBillStatusList), null);
 
 			// Custom fields whose values come from another table or a user table.
 			CustomFieldManager manager = ContextHelper.CustomFieldManager;

@@ -364,7 +364,9 @@ namespace ValviVik.CribMaster.BOL.Managers
             return (vendorNumber ?? string.Empty) + "\n" + (siteID ?? string.Empty);
         }
 
+        [DisplayColumn("Supplier", 0)]
         public string VendorNumber { get; private set; }
+        [DisplayColumn("Site ID", 1)]
         public string SiteID { get; private set; }
 
         [Browsable(false)]
@@ -373,48 +375,73 @@ namespace ValviVik.CribMaster.BOL.Managers
             get { return MakeHashKey(VendorNumber, SiteID); }
         }
 
+        [DisplayColumn("Order Total", 3)]
         public decimal OrderTotal
         {
             get { return _orderTotal; }
         }
 
+        [DisplayColumn("Sales Tax", 4)]
         public decimal SalesTax
         {
             get { return _salesTax; }
         }
 
+        [DisplayColumn("Order With Tax", 5)]
         public decimal OrderWithTax
         {
             get { return _orderTotal + _salesTax; }
         }
 
+        [DisplayColumn("Order Max", 6)]
         public decimal OrderMax
         {
             get { return _orderMax; }
         }
 
         /// <summary>The header the supplier's new PO takes (what the buyer sees and types).</summary>
+        [DisplayColumn("Terms", -1)]
         public string Terms { get; set; }
+        [DisplayColumn("Shipping Instructions", -1)]
         public string Shipping { get; set; }
+        [DisplayColumn("Date Required", -1)]
         public string DateRequired { get; set; }
+        [DisplayColumn("EMail Address", -1)]
         public string EMailAddress { get; set; }
+        [DisplayColumn("Edi Phone", -1)]
         public string EdiPhone { get; set; }
+        [DisplayColumn("Fax Phone", -1)]
         public string FaxPhone { get; set; }
         /// <summary>The supplier's PO number; empty ("Auto"), the new PO takes its own number.</summary>
+        [DisplayColumn("PO #", 2)]
         public string VendorPO { get; set; }
+        [DisplayColumn("Freight", -1)]
         public decimal? Freight { get; set; }
+        [DisplayColumn("Comments", -1)]
         public string Comment { get; set; }
+        [DisplayColumn("Bill To 1", -1)]
         public string Bill1 { get; set; }
+        [DisplayColumn("Bill To 2", -1)]
         public string Bill2 { get; set; }
+        [DisplayColumn("Bill To 3", -1)]
         public string Bill3 { get; set; }
+        [DisplayColumn("Bill To 4", -1)]
         public string Bill4 { get; set; }
+        [DisplayColumn("Ship To 1", -1)]
         public string ShipTo1 { get; set; }
+        [DisplayColumn("Ship To 2", -1)]
         public string ShipTo2 { get; set; }
+        [DisplayColumn("Ship To 3", -1)]
         public string ShipTo3 { get; set; }
+        [DisplayColumn("Ship To 4", -1)]
         public string ShipTo4 { get; set; }
+        [DisplayColumn("Address1", -1)]
         public string Address1 { get; set; }
+        [DisplayColumn("Address2", -1)]
         public string Address2 { get; set; }
+        [DisplayColumn("Address3", -1)]
         public string Address3 { get; set; }
+        [DisplayColumn("Address4", -1)]
         public string Address4 { get; set; }
 
         /// <summary>Why no PO was made for the supplier in the last save, else empty.</summary>
