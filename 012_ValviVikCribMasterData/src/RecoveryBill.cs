@@ -45,6 +45,7 @@ namespace ValviVik.CribMaster.Data
             get { return !IsStatus(RecoveryBillStatus.Paid) && !IsStatus(RecoveryBillStatus.Closed); }
         }
 
+        [CribMaster.Util.DisplayColumn("Vendor Name", 3)]
         public string VendorName
         {
             get
@@ -55,6 +56,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [CribMaster.Util.DisplayColumn("Created By Description", -1)]
         public string CreatedByDescription
         {
             get
@@ -65,6 +67,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [CribMaster.Util.DisplayColumn("Approved By Description", -1)]
         public string ApprovedByDescription
         {
             get
@@ -75,6 +78,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [CribMaster.Util.DisplayColumn("Invoiced By Description", -1)]
         public string InvoicedByDescription
         {
             get
