@@ -61,7 +61,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ShowPreviewLines { get; set; } = true;
         public int BestFitMaxRowCount { get; set; } = -1;
         public bool HeaderFilterButtonShowMode { get; set; }
-        public NewItemRowPosition NewItemRowPosition { get; set; }
+        NewItemRowPosition newItemRowPosition;
+        public NewItemRowPosition NewItemRowPosition { get { return newItemRowPosition; } set { if (newItemRowPosition == value) return; newItemRowPosition = value; Changed?.Invoke(); } }
         public GroupFooterShowMode GroupFooterShowMode { get; set; }
         public DrawFocusRectStyle FocusRectStyle { get; set; }
         public DefaultBoolean ColumnHeaderAutoHeight { get; set; }

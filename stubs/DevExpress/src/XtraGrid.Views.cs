@@ -335,6 +335,8 @@ namespace DevExpress.XtraGrid.Views.Base
         List<int> rows = new List<int>();
         readonly HashSet<int> selected = new HashSet<int>();
         int focusedRowHandle = GridControl.InvalidRowHandle;
+        int newRowListIndex = -1; // the list row added by typing into the new-item row, until the row is left
+        bool rowModified; // a value of the focused row was changed: leaving the row validates it
         GridColumn focusedColumn;
         CriteriaOperator activeFilterCriteria;
         bool activeFilterEnabled = true;
@@ -378,7 +380,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public bool IsNewItemRow(int rowHandle) { return rowHandle == GridControl.NewItemRowHandle; }
         public bool IsFilterRow(int rowHandle) { return rowHandle == GridControl.AutoFilterRowHandle; }
         public virtual bool IsGroupRow(int rowHandle) { return false; }
-        public int GetDataSourceRowIndex(int rowHandle) { return IsValidRowHandle(rowHandle) ? rows[rowHandle] : -1; }
+        public int GetDataSourceRowIndex(int rowHandle) { return IsValidRowHandle(rowHandle) ? rows[rowHandle] : IsNewItemRow(rowHandle) ? newRowListIndex : -1; }
         public int GetRowHandle(int dataSourceIndex) { var i = rows.IndexOf(dataSourceIndex); return i < 0 ? GridControl.InvalidRowHandle : i; }
         public int GetVisibleRowHandle(int visibleIndex) { return visibleIndex >= 0 && visibleIndex < rows.Count ? visibleIndex : GridControl.InvalidRowHandle; }
         public int GetVisibleIndex(int rowHandle) { return IsValidRowHandle(rowHandle) ? rowHandle : -1; }
@@ -476,8 +478,10 @@ namespace DevExpress.XtraGrid.Views.Base
         public virtual void SetRowCellValue(int rowHandle, GridColumn column, object value)
         {
             if (column == null) return;
+            if (IsNewItemRow(rowHandle) && newRowListIndex < 0) AddNewItemRow();
             var i = GetDataSourceRowIndex(rowHandle);
             if (i < 0) return;
+            if (rowHandle == focusedRowHandle) rowModified = true;
             var p = GetPropertyDescriptor(column.FieldName);
             if (p == null)
             {
@@ -529,7 +533,7 @@ namespace DevExpress.XtraGrid.Views.Base
         bool CanEditCell(int rowHandle, GridColumn col)
         {
             var p = GetPropertyDescriptor(col.FieldName);
-            return IsValidRowHandle(rowHandle) && Editable && col.OptionsColumn.AllowEdit && !col.OptionsColumn.ReadOnly && !(col.ColumnEdit?.ReadOnly ?? false)
+            return (IsValidRowHandle(rowHandle) || IsNewItemRow(rowHandle)) && Editable && col.OptionsColumn.AllowEdit && !col.OptionsColumn.ReadOnly && !(col.ColumnEdit?.ReadOnly ?? false)
                 && (p == null ? col.UnboundType != UnboundColumnType.Bound : !p.IsReadOnly);
         }
         internal virtual RepositoryItem GetRowCellEditForEditing(int rowHandle, GridColumn column) { return column.RealColumnEdit; }
@@ -574,6 +578,14 @@ namespace DevExpress.XtraGrid.Views.Base
             var h = row == null ? rows.Count - 1 : FindRow(row);
             FocusedRowHandle = h;
             InitNewRow?.Invoke(this, new DevExpress.XtraGrid.Views.Grid.InitNewRowEventArgs(h));
+        }
+        /// <summary>A value typed into the new-item row adds a row to the list (InitNewRow); it keeps the new-item row's handle until it is left.</summary>
+        void AddNewItemRow()
+        {
+            newRowListIndex = List.Count;
+            ((IBindingList)List).AddNew();
+            if (DataSource is BindingSource source) source.Position = newRowListIndex;
+            InitNewRow?.Invoke(this, new DevExpress.XtraGrid.Views.Grid.InitNewRowEventArgs(GridControl.NewItemRowHandle));
         }
         public virtual void DeleteRow(int rowHandle)
         {
@@ -631,10 +643,13 @@ namespace DevExpress.XtraGrid.Views.Base
                     value = rows.Count == 0 ? GridControl.InvalidRowHandle : Math.Max(0, Math.Min(value, rows.Count - 1));
                 if (focusedRowHandle == value) return;
                 CloseEditor();
+                if (rowModified && !ValidateFocusedRow()) return; // an edited row is validated when it is left
                 var prev = focusedRowHandle;
                 var args = new RowAllowEventArgs(prev, true);
                 BeforeLeaveRow?.Invoke(this, args);
                 if (!args.Allow) return;
+                // the row typed into the new-item row, left, is a row of the list
+                if (newRowListIndex >= 0) { (List as ICancelAddNew)?.EndNew(newRowListIndex); newRowListIndex = -1; RefreshData(); }
                 focusedRowHandle = value;
                 // as the grid does, the focused row is the current row of a binding source it shows
                 if (DataSource is BindingSource source && IsValidRowHandle(value)) source.Position = GetDataSourceRowIndex(value);
@@ -656,7 +671,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public void MoveLast() { FocusedRowHandle = rows.Count - 1; }
         public void MoveNext() { FocusedRowHandle = focusedRowHandle + 1; }
         public void MovePrev() { FocusedRowHandle = Math.Max(0, focusedRowHandle - 1); }
-        public void MoveBy(int delta) { FocusedRowHandle = focusedRowHandle + delta; }
+        public void MoveBy(int delta) { FocusedRowHandle = (IsNewItemRow(focusedRowHandle) ? rows.Count : focusedRowHandle) + delta; }
         public void MoveNextPage() { MoveBy(20); }
         public void MovePrevPage() { MoveBy(-20); }
         public virtual void MakeRowVisible(int rowHandle) { }
@@ -743,8 +758,10 @@ namespace DevExpress.XtraGrid.Views.Base
             var n = new List<int>();
             var filter = CombinedFilter();
             int count = List == null ? 0 : List.Count;
+            if (newRowListIndex >= count) newRowListIndex = -1;
             for (int i = 0; i < count; i++)
             {
+                if (i == newRowListIndex) continue; // shown in the new-item row
                 var args = new RowFilterEventArgs(i);
                 CustomRowFilter?.Invoke(this, args);
                 bool visible = args.Handled ? args.Visible : (ReferenceEquals(filter, null) || CriteriaEvaluator.Fit(filter, f => GetListSourceRowCellValue(i, f)));
@@ -779,7 +796,7 @@ namespace DevExpress.XtraGrid.Views.Base
             // the focused row gone, the focus follows the current row of the binding source the grid shows
             if (newFocus < 0 && DataSource is BindingSource current && current.Position >= 0) newFocus = rows.IndexOf(current.Position);
             if (newFocus < 0) newFocus = rows.Count > 0 ? 0 : GridControl.InvalidRowHandle;
-            if (IsFilterRow(focusedRowHandle)) newFocus = focusedRowHandle; // typing in the auto-filter row keeps it focused
+            if (IsFilterRow(focusedRowHandle) || IsNewItemRow(focusedRowHandle)) newFocus = focusedRowHandle; // typing in the auto-filter or new-item row keeps it focused
             var prev = focusedRowHandle;
             focusedRowHandle = newFocus;
             if (!OptionsSelection.MultiSelect) { selected.Clear(); if (IsValidRowHandle(newFocus)) selected.Add(newFocus); }
@@ -811,6 +828,8 @@ namespace DevExpress.XtraGrid.Views.Base
 
         internal override void SetDataSource(object source, string member)
         {
+            newRowListIndex = -1; // a new source has no row being added
+            if (IsNewItemRow(focusedRowHandle)) focusedRowHandle = GridControl.InvalidRowHandle;
             base.SetDataSource(source, member);
             if (columns.Count == 0 && OptionsBehavior.AutoPopulateColumns && List != null && !IsLoading) PopulateColumns();
             RefreshData();
@@ -922,10 +941,10 @@ namespace DevExpress.XtraGrid.Views.Base
         /// <summary>Raises ValidateRow for the focused row; returns whether it is valid.</summary>
         internal bool ValidateFocusedRow()
         {
-            if (ValidateRow == null || !IsValidRowHandle(focusedRowHandle)) return true;
+            if (ValidateRow == null || GetDataSourceRowIndex(focusedRowHandle) < 0) { rowModified = false; return true; }
             var e = new ValidateRowEventArgs(focusedRowHandle, GetFocusedRow());
             ValidateRow(this, e);
-            if (e.Valid) { RowUpdated?.Invoke(this, new RowObjectEventArgs(focusedRowHandle, e.Row)); return true; }
+            if (e.Valid) { rowModified = false; RowUpdated?.Invoke(this, new RowObjectEventArgs(focusedRowHandle, e.Row)); return true; }
             var ie = new InvalidRowExceptionEventArgs(e.ErrorText, e.Row);
             InvalidRowException?.Invoke(this, ie);
             if (ie.ExceptionMode == ExceptionMode.DisplayError) XtraMessageBox.Show(ie.ErrorText, ie.WindowCaption);

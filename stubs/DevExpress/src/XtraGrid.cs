@@ -47,6 +47,8 @@ namespace DevExpress.XtraGrid
         int initCount, updateCount;
         bool syncing;
         int filterRows; // 1 while the shown grid's first row is the view's auto-filter row
+        int newRows; // 1 while the shown grid's last row is the view's new-item row
+        bool staleDisplay; // a refill was asked for while the shown grid's selection was being read
 
         public GridControl()
         {
@@ -213,7 +215,7 @@ namespace DevExpress.XtraGrid
         /// <summary>Refills the shown grid from the main view's columns and rows.</summary>
         protected internal void RefreshDisplay()
         {
-            if (updateCount > 0 || syncing) return;
+            if (updateCount > 0 || syncing) { staleDisplay |= syncing; return; }
             var v = mainView as ColumnView;
             syncing = true;
             try
@@ -224,6 +226,7 @@ namespace DevExpress.XtraGrid
                 var cols = v.VisibleColumnsInOrder();
                 display.ColumnHeadersVisible = !(v is GridView gv) || gv.OptionsView.ShowColumnHeaders;
                 filterRows = v is GridView fv && fv.OptionsView.ShowAutoFilterRow ? 1 : 0;
+                newRows = v is GridView nv && nv.OptionsView.NewItemRowPosition == NewItemRowPosition.Bottom && (v.List as IBindingList)?.AllowNew == true ? 1 : 0;
                 foreach (var c in cols)
                 {
                     var dc = c.RealColumnEdit is RepositoryItemCheckEdit ? new DataGridViewCheckBoxColumn { ThreeState = true } : (DataGridViewColumn)new DataGridViewTextBoxColumn();   // a check column shows check boxes
@@ -242,31 +245,31 @@ namespace DevExpress.XtraGrid
                     display.Rows[0].DefaultCellStyle.BackColor = SystemColors.Info;
                     display.Rows[0].Frozen = true;
                 }
-                for (int r = 0; r < v.RowCount; r++)
+                foreach (var r in Enumerable.Range(0, v.RowCount).Concat(Enumerable.Repeat(NewItemRowHandle, newRows)))
                     display.Rows.Add(cols.Select(c => c.RealColumnEdit is RepositoryItemCheckEdit ck ? ck.GetStateByValue(v.GetRowCellValue(r, c)) : (object)v.GetRowCellDisplayText(r, c)).ToArray());
                 display.ClearSelection();
-                var focused = v.FocusedRowHandle == AutoFilterRowHandle ? 0 : v.FocusedRowHandle + filterRows;
-                if (focused >= 0 && focused < display.Rows.Count && (v.FocusedRowHandle >= 0 || filterRows == 1))
+                var focused = DisplayRowOf(v.FocusedRowHandle);
+                if (focused >= 0 && focused < display.Rows.Count)
                 {
                     display.CurrentCell = display.Rows[focused].Cells[Math.Max(0, cols.IndexOf(v.FocusedColumn))];
                     display.Rows[focused].Selected = true;
                 }
                 foreach (var h in v.GetSelectedRows()) if (h >= 0 && h + filterRows < display.Rows.Count) display.Rows[h + filterRows].Selected = true;
             }
-            finally { syncing = false; }
+            finally { syncing = false; staleDisplay = false; }
         }
         /// <summary>Moves the shown grid's current row to the view's focused row.</summary>
         internal void ShowFocusedRow(int handle)
         {
-            if (handle == AutoFilterRowHandle && filterRows == 1) handle = -1;
-            if (syncing || handle + filterRows < 0 || handle + filterRows >= display.Rows.Count || display.Columns.Count == 0) return;
+            var row = DisplayRowOf(handle);
+            if (syncing || row < 0 || row >= display.Rows.Count || display.Columns.Count == 0) return;
             syncing = true;
             try
             {
                 var v = mainView as ColumnView;
                 if (v == null || !v.OptionsSelection.MultiSelect) display.ClearSelection();
-                display.CurrentCell = display.Rows[handle + filterRows].Cells[0];
-                display.Rows[handle + filterRows].Selected = true;
+                display.CurrentCell = display.Rows[row].Cells[0];
+                display.Rows[row].Selected = true;
             }
             finally { syncing = false; }
         }
@@ -289,11 +292,12 @@ namespace DevExpress.XtraGrid
             syncing = true;
             try
             {
-                if (display.CurrentRow != null) v.FocusedRowHandle = display.CurrentRow.Index < filterRows ? AutoFilterRowHandle : display.CurrentRow.Index - filterRows;
+                if (display.CurrentRow != null) v.FocusedRowHandle = RowHandleOf(display.CurrentRow.Index);
                 if (v.OptionsSelection.MultiSelect)
                     v.SetSelection(display.SelectedRows.Cast<DataGridViewRow>().Where(r => r.Index >= filterRows).Select(r => r.Index - filterRows));
             }
             finally { syncing = false; }
+            if (staleDisplay && IsHandleCreated) BeginInvoke(new Action(RefreshDisplay)); // the rows changed as the focused row was left (a new row joined the list)
         }
         /// <summary>Mono's DataGridView moves its current cell to the first row when its binding context changes: the view keeps its focused row.</summary>
         protected override void OnBindingContextChanged(EventArgs e)
@@ -304,13 +308,15 @@ namespace DevExpress.XtraGrid
             finally { syncing = was; }
             if (mainView is ColumnView v) ShowFocusedRow(v.FocusedRowHandle);
         }
-        /// <summary>The row handle of a row of the shown grid (its first row is the auto-filter row while one is shown).</summary>
-        internal int RowHandleOf(int displayRow) { return displayRow < filterRows ? AutoFilterRowHandle : displayRow - filterRows; }
+        /// <summary>The row handle of a row of the shown grid (its first row is the auto-filter row while one is shown, its last the new-item row).</summary>
+        internal int RowHandleOf(int displayRow) { return displayRow < filterRows ? AutoFilterRowHandle : newRows == 1 && displayRow == display.Rows.Count - 1 ? NewItemRowHandle : displayRow - filterRows; }
+        /// <summary>The row of the shown grid that shows a row handle; -1 for none.</summary>
+        int DisplayRowOf(int handle) { return handle == AutoFilterRowHandle ? filterRows - 1 : handle == NewItemRowHandle ? (newRows == 1 ? display.Rows.Count - 1 : -1) : handle < 0 ? -1 : handle + filterRows; }
         void Display_CellClick(object sender, DataGridViewCellEventArgs e)
         {
             if (e.RowIndex < 0 || !(mainView is GridView g)) return;
             // the row the click selected is the view's selection too (its focusing hid it from Display_SelectionChanged)
-            if (e.RowIndex >= filterRows) { g.RaiseRowCellClick(e.RowIndex - filterRows, e.ColumnIndex); Display_SelectionChanged(display, EventArgs.Empty); return; }
+            if (e.RowIndex >= filterRows) { g.RaiseRowCellClick(RowHandleOf(e.RowIndex), e.ColumnIndex); Display_SelectionChanged(display, EventArgs.Empty); return; }
             g.FocusedRowHandle = AutoFilterRowHandle;
             g.FocusedColumn = display.Columns[e.ColumnIndex].Tag as GridColumn;
             g.ShowEditor();
@@ -330,7 +336,7 @@ namespace DevExpress.XtraGrid
         /// <summary>Puts a view's in-place editor over its cell of the shown grid and gives it the focus.</summary>
         internal bool ShowEditorAt(BaseEdit edit, int rowHandle, GridColumn column)
         {
-            int row = rowHandle == AutoFilterRowHandle ? filterRows - 1 : rowHandle + filterRows;
+            int row = DisplayRowOf(rowHandle);
             var col = display.Columns.Cast<DataGridViewColumn>().FirstOrDefault(c => c.Tag == column);
             if (row < 0 || row >= display.Rows.Count || col == null) return false;
             edit.Bounds = display.GetCellDisplayRectangle(col.Index, row, false);
