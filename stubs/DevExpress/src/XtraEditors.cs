@@ -406,13 +406,15 @@ namespace DevExpress.XtraEditors
         }
         protected Button MakeButton(EditorButton b, string text, Action click)
         {
-            var btn = new Button { Text = text, Image = b.Image, Enabled = b.Enabled && Properties.Enabled, Tag = b, TabStop = false, Margin = Padding.Empty, FlatStyle = FlatStyle.Standard, Padding = new Padding(0, -3, 0, -3) };   // Mono draws a button's text only where a line fits inside its borders (22 px high): the editor's lower buttons showed no arrow
+            var btn = new EditorButtonControl { Text = text, Image = b.Image, Enabled = b.Enabled && Properties.Enabled, Tag = b, TabStop = false, Margin = Padding.Empty, FlatStyle = FlatStyle.Standard, Padding = new Padding(0, -3, 0, -3) };   // Mono draws a button's text only where a line fits inside its borders (22 px high): the editor's lower buttons showed no arrow
             btn.Width = b.Width > 0 ? b.Width : Math.Max(20, TextRenderer.MeasureText(btn.Text, Font).Width + 8);
             btn.Height = Math.Max(18, Height);
-            btn.MouseDown += (s, e) => { if (e.Button == MouseButtons.Left) PerformButtonPress(b); };
+            btn.MouseDown += (s, e) => { if (e.Button == MouseButtons.Left) { Box.Focus(); PerformButtonPress(b); } };   // the focus stays in the editor, as on the real editor's painted buttons
             btn.Click += (s, e) => click();
             return btn;
         }
+        /// <summary>A button that a click leaves the focus in the editor's box, as on the real editor's painted buttons.</summary>
+        class EditorButtonControl : Button { protected override void WndProc(ref Message m) { SetStyle(ControlStyles.Selectable, m.Msg != 0x201); base.WndProc(ref m); } }   // WM_LBUTTONDOWN
         void PerformButtonPress(EditorButton b)
         {
             var e = new ButtonPressedEventArgs(b);
@@ -454,8 +456,10 @@ namespace DevExpress.XtraEditors
         protected override void OnButtonClick(ButtonPressedEventArgs e)
         {
             base.OnButtonClick(e);
-            if (e.Button.Kind == ButtonPredefines.Combo || e.Button.Kind == ButtonPredefines.DropDown) { if (IsPopupOpen) ClosePopup(); else ShowPopup(); }
+            if (e.Button.Kind == ButtonPredefines.Combo || e.Button.Kind == ButtonPredefines.DropDown || e.Button.Index == 0) { if (IsPopupOpen) ClosePopup(); else ShowPopup(); }   // the first button is the drop-down's (DevExpress's ActionButtonIndex 0)
         }
+        protected override void OnVisibleChanged(EventArgs e) { base.OnVisibleChanged(e); if (!Visible) ClosePopup(); }
+        protected override void Dispose(bool disposing) { if (disposing) dropDown?.Dispose(); base.Dispose(disposing); }
         protected override void OnKeyDown(KeyEventArgs e)
         {
             if ((e.KeyCode == Keys.Down && e.Alt) || e.KeyCode == Keys.F4) { ShowPopup(); e.Handled = true; return; }
@@ -484,10 +488,13 @@ namespace DevExpress.XtraEditors
             var content = CreatePopupContent();
             if (content == null) return;
             dropDown = new ToolStripDropDown { AutoClose = Properties.CloseOnOuterMouseClick, Padding = Padding.Empty };
+            var size = Properties.PopupFormSize.IsEmpty ? content.Size : Properties.PopupFormSize;
+            content.Size = new Size(Math.Max(size.Width, Properties.PopupFormMinSize.Width), Math.Max(size.Height, Properties.PopupFormMinSize.Height));
             var host = new ToolStripControlHost(content) { Margin = Padding.Empty, Padding = Padding.Empty, AutoSize = false, Size = content.Size, Font = Font };
             dropDown.Items.Add(host);
             dropDown.Closed += (s, e) => OnPopupClosed(content, e.CloseReason == ToolStripDropDownCloseReason.ItemClicked || accepting);
             dropDown.Closed += (s, e) => keyboardActive?.SetValue(s, false, null);   // Mono left a closed drop-down the keyboard's target: keys typed next went nowhere (F4 in the next editor)
+            dropDown.PreviewKeyDown += (s, e) => { if (e.KeyCode == Keys.Escape) BeginInvoke(new Action(CancelPopupValue)); };   // Mono's drop-down closes by Escape only when AutoClose
             // the focus stays in the editor and its keys go to the drop-down: Up and Down move the list's row, Enter takes it (once Mono has routed the key: closed
             // at once, the drop-down would leave its routing with no target), Escape (the drop-down's own key) closes it
             if (content is ListBox list) dropDown.PreviewKeyDown += (s, e) =>
