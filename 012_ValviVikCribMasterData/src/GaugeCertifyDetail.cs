@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using Csla.WORMapper;
 using ValviVik.CribMaster.Data.Util;
+using ValviVik.CribMaster.Util;
 
 namespace ValviVik.CribMaster.Data
 {
@@ -24,6 +25,7 @@ namespace ValviVik.CribMaster.Data
 
         #region Public Properties
         [DataObjectField(true, true)]
+        [DisplayColumn("No.", -1)]
         public int GaugeCertifyDetailNo
         {
             get { return _gaugeCertifyDetailNo; }
@@ -38,6 +40,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Certify No.", -1)]
         public int? CertifyNo
         {
             get { return _certifyNo; }
@@ -52,6 +55,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Min Value", 0)]
         public decimal? MinValue
         {
             get { return _minValue; }
@@ -66,6 +70,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Max Value", 1)]
         public decimal? MaxValue
         {
             get { return _maxValue; }
@@ -80,6 +85,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Pre-Calibration", 2)]
         public decimal? PreMeasurement
         {
             get { return _preMeasurement; }
@@ -94,6 +100,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Post-Calibration", 3)]
         public decimal? PostMeasurement
         {
             get { return _postMeasurement; }
@@ -133,6 +140,7 @@ namespace ValviVik.CribMaster.Data
             return "_gaugeCertifyDetailNo";
         }
         /// <summary>The certification this detail belongs to (CertifyNo).</summary>
+        [DisplayColumn("Certification ID", -1)]
         public int? GaugeCertifyID
         {
             get { return CertifyNo; }
@@ -140,6 +148,7 @@ namespace ValviVik.CribMaster.Data
         }
 
         /// <summary>The gauge measurement the detail records.</summary>
+        [DisplayColumn("Measurement ID", -1)]
         public int? GaugeMeasureID
         {
             get { return _gaugeMeasureID; }

@@ -1,5 +1,6 @@
 using System;
 using Csla.WORMapper.Util;
+using ValviVik.CribMaster.Util;
 
 namespace ValviVik.CribMaster.BOL.Managers
 {
@@ -24,13 +25,21 @@ namespace ValviVik.CribMaster.BOL.Managers
             TableSpecification = "STATION LEFT JOIN CribSpace ON STATION.CribSpaceId = CribSpace.CribSpaceNo";
         }
 
+        [DisplayColumn("Crib-Bin", 0)]
         public string CribBin { get { return GetProperty(CribBinProperty); } }
+        [DisplayColumn("Crib", -1)]
         public short? Crib { get { return GetProperty(CribProperty); } }
+        [DisplayColumn("Item", 1)]
         public string Item { get { return GetProperty(ItemProperty); } }
+        [DisplayColumn("Bin Qty", 2)]
         public int? BinQuantity { get { return GetProperty(BinQuantityProperty); } }
+        [DisplayColumn("Capacity", 3)]
         public int? BinCapacity { get { return GetProperty(BinCapacityProperty); } }
+        [DisplayColumn("Crib Space", -1)]
         public int? CribSpaceId { get { return GetProperty(CribSpaceIdProperty); } }
+        [DisplayColumn("Crib-Bin Prefix", 4)]
         public string CribBinPrefix { get { return GetProperty(CribBinPrefixProperty); } }
+        [DisplayColumn("Box Size", 5)]
         public string BoxSize { get { return GetProperty(BoxSizeProperty); } }
     }
 }
