@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using Csla.WORMapper;
 using ValviVik.CribMaster.Data.Util;
+using ValviVik.CribMaster.Util;
 
 namespace ValviVik.CribMaster.Data
 {
@@ -22,6 +23,7 @@ namespace ValviVik.CribMaster.Data
 
         #region Public Properties
         [DataObjectField(true, true)]
+        [DisplayColumn("Crib Space No.", -1)]
         public int CribSpaceNo
         {
             get { return _cribSpaceNo; }
@@ -36,6 +38,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Crib", -1)]
         public short? Crib
         {
             get { return _crib; }
@@ -50,6 +53,7 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Description", 1)]
         public string CribSpaceDescription
         {
             get { return _cribSpaceDescription; }
@@ -65,6 +69,7 @@ namespace ValviVik.CribMaster.Data
         }
 
         /// <summary>The bin prefix this space belongs to (the bins named prefix-...).</summary>
+        [DisplayColumn("Crib-Bin Prefix", 0)]
         public string BinPrefix
         {
             get { return _cribBinPrefix; }
@@ -85,6 +90,7 @@ namespace ValviVik.CribMaster.Data
             get { return _cribBinPrefix; }
         }
 
+        [DisplayColumn("Box Size", 2)]
         public string BoxSize
         {
             get { return _boxSize; }

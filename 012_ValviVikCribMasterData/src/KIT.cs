@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using Csla.WORMapper;
 using ValviVik.CribMaster.Data.Util;
+using ValviVik.CribMaster.Util;
 
 namespace ValviVik.CribMaster.Data
 {
@@ -26,6 +27,7 @@ namespace ValviVik.CribMaster.Data
 
         #region Public Properties
         [DataObjectField(true, false)]
+        [DisplayColumn("Sequence", -1)]
         public int KITSEQUENCE
         {
             get { return _kITSEQUENCE; }
@@ -86,18 +88,21 @@ namespace ValviVik.CribMaster.Data
 
         protected KIT() { /* require use of factory methods */ }
 
+        [DisplayColumn("Item Number", 0)]
         public string ItemNumber
         {
             get { return ITEMNUMBER; }
             set { ITEMNUMBER = value; }
         }
 
+        [DisplayColumn("Quantity", 2)]
         public short? Quantity
         {
             get { return QUANTITY; }
             set { QUANTITY = value; }
         }
 
+        [DisplayColumn("Kit Number", -1)]
         public string KitNumber
         {
             get { return KITNUMBER; }
@@ -120,11 +125,13 @@ namespace ValviVik.CribMaster.Data
             }
         }
 
+        [DisplayColumn("Description", 1)]
         public string Description1
         {
             get { return ItemObject == null ? string.Empty : ItemObject.Description1; }
         }
 
+        [DisplayColumn("Serialized", -1)]
         public bool IsSerialized
         {
             get { return ItemObject != null && ItemObject.IsSerialized; }
@@ -189,6 +196,7 @@ namespace ValviVik.CribMaster.Data
         }
 
         /// <summary>The key of the row (KITSEQUENCE).</summary>
+        [DisplayColumn("ID", -1)]
         public int Id
         {
             get { return _kITSEQUENCE; }
