@@ -87,7 +87,7 @@ namespace DevExpress.XtraVerticalGrid
             foreach (DataGridViewRow r in view.Rows) if (r.Tag == editRow) r.Cells[1].Value = ValueText(editRow);
         }
         public void CloseEditor() { PostEditor(); HideEditor(); }
-        public void HideEditor() { var edit = ActiveEditor; if (edit == null) return; ActiveEditor = null; view.Controls.Remove(edit); edit.Dispose(); view.Focus(); }
+        void HideEditor() { var edit = ActiveEditor; if (edit == null) return; ActiveEditor = null; view.Controls.Remove(edit); edit.Dispose(); view.Focus(); }
         public void UpdateRows() { Fill(); }
         public override void Refresh() { Fill(); base.Refresh(); }
         public void ExpandAllRows() { }
