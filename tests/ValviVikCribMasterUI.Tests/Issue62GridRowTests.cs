@@ -73,7 +73,7 @@ namespace ValviVikCribMasterUI.Tests
                 ClickAndType(view, rows, "ID", "E622");
                 ClickAndType(view, rows, "Name", "Roe, R62");
                 Assert.Equal(rows, view.RowCount);
-                ClickAndType(view, 0, "Name", string.Empty);
+                ClickAndType(view, rows - 1, "Name", string.Empty); // the row above, shown with the new-item row in a long list
                 Assert.Equal(rows + 1, view.RowCount);
             });
             Assert.Equal("Roe, R62", TestDatabase.Scalar("SELECT Name FROM EMPLOYEE WHERE ID = 'E622'"));

@@ -459,7 +459,7 @@ namespace DevExpress.XtraEditors
             if (e.Button.Kind == ButtonPredefines.Combo || e.Button.Kind == ButtonPredefines.DropDown || e.Button.Index == 0) { if (IsPopupOpen) ClosePopup(); else ShowPopup(); }   // the first button is the drop-down's (DevExpress's ActionButtonIndex 0)
         }
         protected override void OnVisibleChanged(EventArgs e) { base.OnVisibleChanged(e); if (!Visible) ClosePopup(); }
-        protected override void Dispose(bool disposing) { if (disposing) dropDown?.Dispose(); base.Dispose(disposing); }
+        protected override void Dispose(bool disposing) { if (disposing) { ClosePopup(); dropDown?.Dispose(); } base.Dispose(disposing); }   // closed first, so Mono keeps no disposed drop-down as the keyboard's target
         protected override void OnKeyDown(KeyEventArgs e)
         {
             if ((e.KeyCode == Keys.Down && e.Alt) || e.KeyCode == Keys.F4) { ShowPopup(); e.Handled = true; return; }
