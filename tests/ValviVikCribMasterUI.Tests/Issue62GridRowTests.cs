@@ -63,20 +63,21 @@ namespace ValviVikCribMasterUI.Tests
         [Fact]
         public void ARecordTypedIntoAnEditGridsNewItemRowIsSaved()
         {
-            TestDatabase.Execute("INSERT OR REPLACE INTO EMPLOYEE (ID, Name) VALUES ('E621', 'Doe, J62')");
+            TestDatabase.Execute("INSERT OR REPLACE INTO EMPLOYEE (ID, Name) VALUES ('E625', 'Doe, J62')");
+            using (new J055PurchasingTests.DialogCloser()) // a refused save's message is closed, not left waiting
             OnMain(tabs =>
             {
                 var tab = Open(tabs, "EmployeeObjectList");
                 ((DevExpress.XtraBars.BarButtonItem)Field(J054IssueReturnTests.Descendants(tab).OfType<WxGridHost>().Single(), "barItemEditGrid")).Down = true;
                 var view = (ColumnView)J054IssueReturnTests.Descendants(tab).OfType<WxGrid>().First().MainView;
                 int rows = view.RowCount;
-                ClickAndType(view, rows, "ID", "E622");
+                ClickAndType(view, rows, "ID", "E626");
                 ClickAndType(view, rows, "Name", "Roe, R62");
                 Assert.Equal(rows, view.RowCount);
                 ClickAndType(view, rows - 1, "Name", string.Empty); // the row above, shown with the new-item row in a long list
                 Assert.Equal(rows + 1, view.RowCount);
             });
-            Assert.Equal("Roe, R62", TestDatabase.Scalar("SELECT Name FROM EMPLOYEE WHERE ID = 'E622'"));
+            Assert.Equal("Roe, R62", TestDatabase.Scalar("SELECT Name FROM EMPLOYEE WHERE ID = 'E626'"));
         }
     }
 }
