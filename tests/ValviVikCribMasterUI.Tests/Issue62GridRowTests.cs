@@ -79,5 +79,25 @@ namespace ValviVikCribMasterUI.Tests
             });
             Assert.Equal("Roe, R62", TestDatabase.Scalar("SELECT Name FROM EMPLOYEE WHERE ID = 'E626'"));
         }
+
+        /// <summary>A record refused as it is saved (its key already taken) shows the refusal once, not again as the list rebinds.</summary>
+        [Fact]
+        public void ARefusedNewItemRowShowsItsMessageOnce()
+        {
+            TestDatabase.Execute("INSERT OR REPLACE INTO EMPLOYEE (ID, Name) VALUES ('E627', 'Doe, J62')");
+            using (var dialogs = new J055PurchasingTests.DialogCloser())
+            {
+                OnMain(tabs =>
+                {
+                    var tab = Open(tabs, "EmployeeObjectList");
+                    ((DevExpress.XtraBars.BarButtonItem)Field(J054IssueReturnTests.Descendants(tab).OfType<WxGridHost>().Single(), "barItemEditGrid")).Down = true;
+                    var view = (ColumnView)J054IssueReturnTests.Descendants(tab).OfType<WxGrid>().First().MainView;
+                    int rows = view.RowCount;
+                    ClickAndType(view, rows, "ID", "E627");
+                    ClickAndType(view, rows - 1, "Name", string.Empty);
+                });
+                Assert.Single(dialogs.Texts.Where(t => t.Contains("'E627' already exists")));
+            }
+        }
     }
 }

@@ -33,6 +33,7 @@ namespace ValviVik.CribMaster.UI.Util
 		private class BindingSourceTracker : IBindingSourceTracker
 		{
 			private BusinessBase _current;
+			private bool _applying;
 
 			public BindingSourceTracker(Control control, BindingSource bindingSource, string dataMember)
 			{
@@ -65,7 +66,8 @@ namespace ValviVik.CribMaster.UI.Util
 
 			private void BindingSource_CurrentChanged(object sender, EventArgs e)
 			{
-				if (ReferenceEquals(_current, BindingSource.Current)) return;
+				// the list's rebinding while an edit is applied doesn't apply (and save) it again
+				if (_applying || ReferenceEquals(_current, BindingSource.Current)) return;
 				ApplyEdit();
 				Track(BindingSource.Current as BusinessBase);
 			}
@@ -80,8 +82,13 @@ namespace ValviVik.CribMaster.UI.Util
 				object listSaved = null;
 				EventHandler<SavedEventArgs> onSaved = (s, e) => ReplaceInScreens(obj, listSaved = e.NewObject);
 				obj.Saved += onSaved;
-				while (obj.EditLevel > 0)
-					obj.ApplyEdit();
+				_applying = true;
+				try
+				{
+					while (obj.EditLevel > 0)
+						obj.ApplyEdit();
+				}
+				finally { _applying = false; }
 				obj.Saved -= onSaved;
 				bool saved = true;
 				if (listSaved == null && (!obj.IsChild || DataMember != null) && (obj.IsDirty || obj.IsDeleted))
