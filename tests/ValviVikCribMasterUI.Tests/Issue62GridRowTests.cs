@@ -35,6 +35,14 @@ namespace ValviVikCribMasterUI.Tests
                 Send(((TextEdit)view.ActiveEditor).MaskBox, 0x102, c);
         }
 
+        /// <summary>Opens the employee list and turns on its Edit Grid mode.</summary>
+        private static ColumnView OpenEmployeeEditGrid(DevExpress.XtraTabbedMdi.XtraTabbedMdiManager tabs)
+        {
+            var tab = Open(tabs, "EmployeeObjectList");
+            ((DevExpress.XtraBars.BarButtonItem)Field(J054IssueReturnTests.Descendants(tab).OfType<WxGridHost>().Single(), "barItemEditGrid")).Down = true;
+            return (ColumnView)J054IssueReturnTests.Descendants(tab).OfType<WxGrid>().First().MainView;
+        }
+
         /// <summary>Item 2: ProStock Manager's slot totals count the Locker Count typed into a drawer as soon as its row is left.</summary>
         [Fact]
         public void ProStockSlotTotalsCountALockerCountWhenItsRowIsLeft()
@@ -67,9 +75,7 @@ namespace ValviVikCribMasterUI.Tests
             using (new J055PurchasingTests.DialogCloser()) // a refused save's message is closed, not left waiting
             OnMain(tabs =>
             {
-                var tab = Open(tabs, "EmployeeObjectList");
-                ((DevExpress.XtraBars.BarButtonItem)Field(J054IssueReturnTests.Descendants(tab).OfType<WxGridHost>().Single(), "barItemEditGrid")).Down = true;
-                var view = (ColumnView)J054IssueReturnTests.Descendants(tab).OfType<WxGrid>().First().MainView;
+                var view = OpenEmployeeEditGrid(tabs);
                 int rows = view.RowCount;
                 ClickAndType(view, rows, "ID", "E626");
                 ClickAndType(view, rows, "Name", "Roe, R62");
@@ -89,9 +95,7 @@ namespace ValviVikCribMasterUI.Tests
             {
                 OnMain(tabs =>
                 {
-                    var tab = Open(tabs, "EmployeeObjectList");
-                    ((DevExpress.XtraBars.BarButtonItem)Field(J054IssueReturnTests.Descendants(tab).OfType<WxGridHost>().Single(), "barItemEditGrid")).Down = true;
-                    var view = (ColumnView)J054IssueReturnTests.Descendants(tab).OfType<WxGrid>().First().MainView;
+                    var view = OpenEmployeeEditGrid(tabs);
                     int rows = view.RowCount;
                     ClickAndType(view, rows, "ID", "E627");
                     ClickAndType(view, rows - 1, "Name", string.Empty);
