@@ -25,7 +25,7 @@ namespace ValviVikCribMasterUI.Tests
         }
 
         /// <summary>Clicks a cell of the shown grid's row (the last row is the new-item row), then types the text into the editor the click opened.</summary>
-        private static void ClickAndType(ColumnView view, int row, string field, string text)
+        internal static void ClickAndType(ColumnView view, int row, string field, string text)
         {
             var display = J054IssueReturnTests.Descendants(view.GridControl).OfType<DataGridView>().Single();
             var cell = display.GetCellDisplayRectangle(display.Columns.Cast<DataGridViewColumn>().Single(c => ((GridColumn)c.Tag).FieldName == field).Index, row, false);
@@ -36,7 +36,7 @@ namespace ValviVikCribMasterUI.Tests
         }
 
         /// <summary>Opens the employee list and turns on its Edit Grid mode.</summary>
-        private static ColumnView OpenEmployeeEditGrid(DevExpress.XtraTabbedMdi.XtraTabbedMdiManager tabs)
+        internal static ColumnView OpenEmployeeEditGrid(DevExpress.XtraTabbedMdi.XtraTabbedMdiManager tabs)
         {
             var tab = Open(tabs, "EmployeeObjectList");
             ((DevExpress.XtraBars.BarButtonItem)Field(J054IssueReturnTests.Descendants(tab).OfType<WxGridHost>().Single(), "barItemEditGrid")).Down = true;

@@ -6,13 +6,14 @@ using System.Reflection;
 using System.Windows.Forms;
 using Csla.Core;
 using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Base;
 
 namespace ValviVik.CribMaster.UI.Util
 {
 	/// <summary>
 	/// Keeps the edits of open screens. A screen (grid, tree or property page) registers the
 	/// BindingSource it shows; its tracker puts the current business object into edit, and applies
-	/// and saves that edit when the current row moves on, when the screen is left
+	/// and saves that edit when the current row moves on (a grid's row before its focus leaves it), when the screen is left
 	/// (SaveDataForControl) or when it is unregistered. CancelEdit undoes the edit.
 	/// </summary>
 	public static class EditManager
@@ -34,6 +35,7 @@ namespace ValviVik.CribMaster.UI.Util
 		{
 			private BusinessBase _current;
 			private bool _applying;
+			private readonly ColumnView _view;
 
 			public BindingSourceTracker(Control control, BindingSource bindingSource, string dataMember)
 			{
@@ -41,6 +43,9 @@ namespace ValviVik.CribMaster.UI.Util
 				BindingSource = bindingSource;
 				DataMember = dataMember;
 				BindingSource.CurrentChanged += BindingSource_CurrentChanged;
+				_view = control is GridControl ? ((GridControl)control).MainView as ColumnView : null;
+				if (_view != null)
+					_view.BeforeLeaveRow += View_BeforeLeaveRow;
 				Track(BindingSource.Current as BusinessBase);
 			}
 
@@ -68,8 +73,21 @@ namespace ValviVik.CribMaster.UI.Util
 			{
 				// the list's rebinding while an edit is applied doesn't apply (and save) it again
 				if (_applying || ReferenceEquals(_current, BindingSource.Current)) return;
+				// a row its grid cancelled (a new row's Escape) has left the list: its edit is dropped, not saved
+				if (_current != null && BindingSource.List != null && !BindingSource.List.Cast<object>().Any(o => ReferenceEquals(o, _current)))
+					_current = null;
 				ApplyEdit();
 				Track(BindingSource.Current as BusinessBase);
+			}
+
+			/// <summary>
+			/// The grid's row is saved before the focus leaves it: as the real grid does with a refused row, the focus
+			/// stays on a row whose save is refused, where it can be corrected or (a new one) cancelled by Escape.
+			/// </summary>
+			private void View_BeforeLeaveRow(object sender, RowAllowEventArgs e)
+			{
+				if (_current != null && ReferenceEquals(_view.GetRow(e.RowHandle), _current))
+					e.Allow = ApplyEdit();
 			}
 
 			public bool ApplyEdit()
@@ -161,6 +179,8 @@ namespace ValviVik.CribMaster.UI.Util
 			public void Detach()
 			{
 				BindingSource.CurrentChanged -= BindingSource_CurrentChanged;
+				if (_view != null)
+					_view.BeforeLeaveRow -= View_BeforeLeaveRow;
 			}
 		}
 

@@ -649,7 +649,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 BeforeLeaveRow?.Invoke(this, args);
                 if (!args.Allow) return;
                 // the row typed into the new-item row, left, is a row of the list
-                if (newRowListIndex >= 0) { (List as ICancelAddNew)?.EndNew(newRowListIndex); newRowListIndex = -1; RefreshData(); }
+                if (newRowListIndex >= 0) EndNewItemRow();
                 focusedRowHandle = value;
                 // as the grid does, the focused row is the current row of a binding source it shows
                 if (DataSource is BindingSource source && IsValidRowHandle(value)) source.Position = GetDataSourceRowIndex(value);
@@ -951,6 +951,25 @@ namespace DevExpress.XtraGrid.Views.Base
             return false;
         }
         public override bool UpdateCurrentRow() { return ValidateFocusedRow(); }
+        void EndNewItemRow() { (List as ICancelAddNew)?.EndNew(newRowListIndex); newRowListIndex = -1; RefreshData(); }
+        /// <summary>
+        /// In the new-item row with no editor open, Enter in its last cell ends the row being added (validated, EndNew) and Escape
+        /// cancels it as the currency manager does (the row's CancelEdit, then the list's CancelNew); a fresh new-item row follows.
+        /// </summary>
+        internal bool ProcessNewItemRowKey(Keys key)
+        {
+            if (!IsNewItemRow(focusedRowHandle) || ActiveEditor != null || newRowListIndex < 0) return false;
+            if (key == Keys.Enter && focusedColumn == VisibleColumnsInOrder().LastOrDefault()) { if (!rowModified || ValidateFocusedRow()) EndNewItemRow(); return true; }
+            if (key != Keys.Escape) return false;
+            var row = GetFocusedRow();
+            int i = newRowListIndex;
+            newRowListIndex = -1; rowModified = false;
+            (row as IEditableObject)?.CancelEdit();
+            if (i < List.Count && ReferenceEquals(List[i], row)) (List as ICancelAddNew)?.CancelNew(i);
+            if (i < List.Count && ReferenceEquals(List[i], row)) List.RemoveAt(i); // its add was already ended (its binding source's EndEdit)
+            RefreshData();
+            return true;
+        }
     }
 
     public class GridColumnReadOnlyCollection : ReadOnlyCollectionBase, IEnumerable<GridColumn>

@@ -73,7 +73,10 @@ namespace DevExpress.XtraGrid
                 if (e.Handled) return;
                 OnKeyDown(e); mainView?.RaiseKeyDown(e);
                 if (!e.Handled && e.KeyCode == Keys.F2) (mainView as ColumnView)?.ShowEditor();
+                if (!e.Handled && mainView is ColumnView nv && nv.ProcessNewItemRowKey(e.KeyCode)) e.Handled = true;
             };
+            // Enter and Escape in a row being added in the new-item row are the grid's keys (they end or cancel the row)
+            display.PreviewKeyDown += (s, e) => e.IsInputKey |= (e.KeyCode == Keys.Enter || e.KeyCode == Keys.Escape) && mainView is ColumnView nv && nv.IsNewItemRow(nv.FocusedRowHandle) && nv.GetRow(nv.FocusedRowHandle) != null;
             display.KeyPress += (s, e) => { OnKeyPress(e); mainView?.RaiseKeyPress(e); if (!e.Handled && !char.IsControl(e.KeyChar)) e.Handled = StartEditor(e.KeyChar); };
             display.MouseDown += (s, e) => { OnMouseDown(e); mainView?.RaiseMouseDown(e); };
             display.Click += (s, e) => { OnClick(e); mainView?.RaiseClick(); };
@@ -298,6 +301,7 @@ namespace DevExpress.XtraGrid
             }
             finally { syncing = false; }
             if (staleDisplay && IsHandleCreated) BeginInvoke(new Action(RefreshDisplay)); // the rows changed as the focused row was left (a new row joined the list)
+            else if (display.CurrentRow != null && RowHandleOf(display.CurrentRow.Index) != v.FocusedRowHandle && IsHandleCreated) BeginInvoke(new Action(() => ShowFocusedRow(v.FocusedRowHandle))); // a row refused to be left keeps the focus
         }
         /// <summary>Mono's DataGridView moves its current cell to the first row when its binding context changes: the view keeps its focused row.</summary>
         protected override void OnBindingContextChanged(EventArgs e)
@@ -348,9 +352,9 @@ namespace DevExpress.XtraGrid
             {
                 // Up and Down keep the typed value and move to the row above or below
                 if ((e.KeyCode == Keys.Up || e.KeyCode == Keys.Down) && mainView is ColumnView v && v.ActiveEditor == edit) { v.CloseEditor(); v.MoveBy(e.KeyCode == Keys.Down ? 1 : -1); e.Handled = true; return; }
-                // Enter keeps the typed value, Escape drops it
+                // Enter keeps the typed value (in the new-item row's last cell it ends the row), Escape drops it
                 if (e.KeyCode != Keys.Enter && e.KeyCode != Keys.Escape || mainView == null || mainView.ActiveEditor != edit) return;
-                if (e.KeyCode == Keys.Enter) mainView.CloseEditor(); else mainView.HideEditor();
+                if (e.KeyCode == Keys.Enter) { mainView.CloseEditor(); (mainView as ColumnView)?.ProcessNewItemRowKey(Keys.Enter); } else mainView.HideEditor();
                 e.Handled = true;
             };
             edit.Focus();
