@@ -292,17 +292,21 @@ namespace DevExpress.XtraGrid
             if (syncing) return;
             var v = mainView as ColumnView;
             if (v == null) return;
+            bool refused = false;
             syncing = true;
             try
             {
                 if (display.CurrentRow != null) v.FocusedRowHandle = RowHandleOf(display.CurrentRow.Index);
-                if (v.OptionsSelection.MultiSelect)
+                refused = display.CurrentRow != null && RowHandleOf(display.CurrentRow.Index) != v.FocusedRowHandle; // a row refused to be left keeps the focus and the selection
+                if (v.OptionsSelection.MultiSelect && !refused)
                     v.SetSelection(display.SelectedRows.Cast<DataGridViewRow>().Where(r => r.Index >= filterRows).Select(r => r.Index - filterRows));
             }
             finally { syncing = false; }
             if (staleDisplay && IsHandleCreated) BeginInvoke(new Action(RefreshDisplay)); // the rows changed as the focused row was left (a new row joined the list)
-            else if (display.CurrentRow != null && RowHandleOf(display.CurrentRow.Index) != v.FocusedRowHandle && IsHandleCreated) BeginInvoke(new Action(() => ShowFocusedRow(v.FocusedRowHandle))); // a row refused to be left keeps the focus
+            else if (refused) ShowRefusedFocus(v);
         }
+        /// <summary>A row refused to be left (its save refused) keeps the focus and the selection: the shown grid goes back to them.</summary>
+        void ShowRefusedFocus(ColumnView v) { if (IsHandleCreated) BeginInvoke(new Action(() => { ShowSelection(v); ShowFocusedRow(v.FocusedRowHandle); })); }
         /// <summary>Mono's DataGridView moves its current cell to the first row when its binding context changes: the view keeps its focused row.</summary>
         protected override void OnBindingContextChanged(EventArgs e)
         {
@@ -320,7 +324,7 @@ namespace DevExpress.XtraGrid
         {
             if (e.RowIndex < 0 || !(mainView is GridView g)) return;
             // the row the click selected is the view's selection too (its focusing hid it from Display_SelectionChanged)
-            if (e.RowIndex >= filterRows) { g.RaiseRowCellClick(RowHandleOf(e.RowIndex), e.ColumnIndex); Display_SelectionChanged(display, EventArgs.Empty); return; }
+            if (e.RowIndex >= filterRows) { g.RaiseRowCellClick(RowHandleOf(e.RowIndex), e.ColumnIndex); Display_SelectionChanged(display, EventArgs.Empty); if (g.FocusedRowHandle != RowHandleOf(e.RowIndex)) ShowRefusedFocus(g); return; }
             g.FocusedRowHandle = AutoFilterRowHandle;
             g.FocusedColumn = display.Columns[e.ColumnIndex].Tag as GridColumn;
             g.ShowEditor();
