@@ -335,7 +335,7 @@ namespace DevExpress.XtraGrid.Views.Base
         List<int> rows = new List<int>();
         readonly HashSet<int> selected = new HashSet<int>();
         int focusedRowHandle = GridControl.InvalidRowHandle;
-        int newRowListIndex = -1; // the list row added by typing into the new-item row, until the row is left
+        int newRowListIndex = -1; // the list row added by typing into the new-item row, until the row is left, ended (Enter) or cancelled (Escape)
         bool rowModified; // a value of the focused row was changed: leaving the row validates it
         GridColumn focusedColumn;
         CriteriaOperator activeFilterCriteria;
