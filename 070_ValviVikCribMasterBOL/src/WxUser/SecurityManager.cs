@@ -18,7 +18,8 @@ namespace ValviVik.CribMaster.BOL.WxUser
     /// stands for every function of its group. An employee holds a function through an
     /// EmployeeSecurityExt row of that function or of its group: a row with neither crib nor site
     /// holds everywhere, a row with a crib holds in that crib, a row with a site in the site's
-    /// cribs. The crib of a row counts only with per-crib security on (Options/CribSecurity); a
+    /// cribs; a function or group granted to one of the employee's security groups holds in every
+    /// crib. The crib of a row counts only with per-crib security on (Options/CribSecurity); a
     /// check without a crib asks whether the employee holds the function anywhere. With site
     /// filtering on (Options/EnableSiteFiltering) a crib also needs the employee's access to its
     /// site. The superuser ("*") holds everything. A permission list joins names with ',' (any
@@ -232,10 +233,21 @@ namespace ValviVik.CribMaster.BOL.WxUser
                 return true;
 
             FunctionNames.Cache.Lookup functions = FunctionNames.GetCache.StringLookupTable;
-            List<EmployeeSecurityExt> grants = GrantsIn(employeeId, crib);
+            List<int> grants = GrantsIn(employeeId, crib).Where(g => g.FunctionID.HasValue).Select(g => g.FunctionID.Value)
+                .Concat(GroupGrants(employeeId)).ToList();
             return mustHaveAll
                 ? names.All(n => Holds(functions, grants, n))
                 : names.Any(n => Holds(functions, grants, n));
+        }
+
+        /// <summary>
+        /// The functions granted to the employee's security groups (an employee's Access tab and
+        /// Security Access Codes); they hold in every crib.
+        /// </summary>
+        private static IEnumerable<int> GroupGrants(string employeeId)
+        {
+            return SecurityGrpAccess.GetList("SecurityGrpId IN (SELECT SecurityGrpId FROM EmployeeSecurity WHERE EmployeeID = {0})", "FunctionID", employeeId)
+                .Where(a => a.FunctionID.HasValue).Select(a => a.FunctionID.Value);
         }
 
         /// <summary>
@@ -260,12 +272,12 @@ namespace ValviVik.CribMaster.BOL.WxUser
         /// A function is held through its own row or its group's; a group is held through its row
         /// or through every one of its functions.
         /// </summary>
-        private static bool Holds(FunctionNames.Cache.Lookup functions, List<EmployeeSecurityExt> grants, string name)
+        private static bool Holds(FunctionNames.Cache.Lookup functions, List<int> grants, string name)
         {
             FunctionNames.Cache.CacheObj function = functions[name];
             if (function == null)
                 return false;
-            Func<FunctionNames.Cache.CacheObj, bool> granted = f => f != null && grants.Any(g => g.FunctionID == f._cacheObj.FunctionId);
+            Func<FunctionNames.Cache.CacheObj, bool> granted = f => f != null && grants.Contains(f._cacheObj.FunctionId);
             if (granted(function))
                 return true;
 
