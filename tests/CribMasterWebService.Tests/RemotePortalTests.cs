@@ -37,8 +37,7 @@ namespace CribMasterWebService.Tests
                 connection.Open();
                 string sql = File.ReadAllText(Path.Combine(OutputDir, "SQL", "SQLite", "schema.sql")) +
                     "INSERT INTO EMPLOYEE (ID, Name) VALUES ('ADMIN', 'Administrator');" +
-                    "INSERT INTO FunctionNames (FunctionId, FunctionGrpName, FunctionName) VALUES (931, 'Misc', 'Security');" +
-                    "INSERT INTO EmployeeSecurityExt (EmployeeID, FunctionID) VALUES ('ADMIN', 931);" +
+                    "INSERT INTO EmployeeSecurityExt (EmployeeID, FunctionID) SELECT 'ADMIN', FunctionId FROM FunctionNames WHERE FunctionGrpName = 'Misc' AND FunctionName = 'Security';" +
                     "INSERT INTO INVENTRY (ItemNumber, Description1) VALUES ('ITEM-1', 'Drill'), ('ITEM-2', 'End mill');";
                 using (var create = new SQLiteCommand(sql, connection))
                     create.ExecuteNonQuery();

@@ -19,10 +19,7 @@ namespace ValviVikATRControls.Tests
         [Fact]
         public void GroupsCribsAndCraftsChangedOnTheEmployeeAreWrittenWithIt()
         {
-            var function = WORMapperBusinessBase<FunctionNames>.Create();
-            function.FunctionGrpName = "Misc";
-            function.FunctionName = "Security";
-            function = function.Save();
+            var function = FunctionNames.GetList("FunctionGrpName = {0} AND FunctionName = {1}", "FunctionId", "Misc", "Security")[0]; // the schema's row
             var admins = Group("J017 admins", function.FunctionId);
             var clerks = Group("J017 clerks", null);
 

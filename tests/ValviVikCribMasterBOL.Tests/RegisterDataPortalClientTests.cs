@@ -23,9 +23,8 @@ namespace ValviVikCribMasterBOL.Tests
         [Fact]
         public void OnlyAnEmployeeWithThePermissionsRegistersAClient()
         {
-            TestDatabase.Execute("INSERT INTO FunctionNames (FunctionId, FunctionGrpName, FunctionName) VALUES (931, 'Misc', 'Security')");
             TestDatabase.Execute("INSERT INTO EMPLOYEE (ID, Name) VALUES ('RG1', 'Admin'), ('RG2', 'Clerk')");
-            TestDatabase.Execute("INSERT INTO EmployeeSecurityExt (EmployeeID, FunctionID) VALUES ('RG1', 931)");
+            TestDatabase.Execute("INSERT INTO EmployeeSecurityExt (EmployeeID, FunctionID) SELECT 'RG1', FunctionId FROM FunctionNames WHERE FunctionGrpName = 'Misc' AND FunctionName = 'Security'");
             string address = "00:1a:2b:3c:4d:70";
 
             Assert.IsType<DataPortalAccessException>(Refusal("RG2", address));

@@ -18,10 +18,9 @@ namespace ValviVikCribMasterBOL.Tests
         [Fact]
         public void PermissionsHoldWhereTheyAreGranted()
         {
-            TestDatabase.Execute("INSERT INTO FunctionNames (FunctionId, FunctionGrpName, FunctionName) VALUES (901, 'Crib/Bin', NULL), (902, 'Crib/Bin', 'Order Information'), (903, 'Crib/Bin', 'Edit Crib/Bin'), (904, 'Purchasing', 'Receive Inventory')");
             TestDatabase.Execute("INSERT INTO Crib (Crib, Name, SiteID) VALUES (71, 'A', 'S1'), (72, 'B', 'S1'), (73, 'C', 'S2')");
             TestDatabase.Execute("INSERT INTO EMPLOYEE (ID, Name, EmployeeSiteID) VALUES ('SM1', 'Sam', 'S1'), ('SM2', 'Nobody', 'S1')");
-            TestDatabase.Execute("INSERT INTO EmployeeSecurityExt (EmployeeID, FunctionID, Crib, SiteID) VALUES ('SM1', 901, NULL, NULL), ('SM1', 904, 72, NULL)");
+            TestDatabase.Execute("INSERT INTO EmployeeSecurityExt (EmployeeID, FunctionID, Crib, SiteID) SELECT 'SM1', FunctionId, CASE WHEN FunctionName IS NULL THEN NULL ELSE 72 END, NULL FROM FunctionNames WHERE (FunctionGrpName = 'Crib/Bin' AND FunctionName IS NULL) OR (FunctionGrpName = 'Purchasing' AND FunctionName = 'Receive Inventory')");
             GlobalSettingsCache.Write("Options", "CribSecurity", true);
             GlobalSettingsCache.Write("Options", "EnableSiteFiltering", true);
 

@@ -31,8 +31,7 @@ namespace ValviVikCribMasterDataPortalSecu.Tests
 				sqlite.Open();
 				string sql = File.ReadAllText(Path.Combine(dataDir, "SQL", "SQLite", "schema.sql")) +
 					"INSERT INTO EMPLOYEE (ID, Name) VALUES ('ADMIN', 'Administrator'), ('CLERK', 'Clerk');" +
-					"INSERT INTO FunctionNames (FunctionId, FunctionGrpName, FunctionName) VALUES (931, 'Misc', 'Security');" +
-					"INSERT INTO EmployeeSecurityExt (EmployeeID, FunctionID) VALUES ('ADMIN', 931);";
+					"INSERT INTO EmployeeSecurityExt (EmployeeID, FunctionID) SELECT 'ADMIN', FunctionId FROM FunctionNames WHERE FunctionGrpName = 'Misc' AND FunctionName = 'Security';";
 				using (var create = new SQLiteCommand(sql, sqlite))
 					create.ExecuteNonQuery();
 			}
