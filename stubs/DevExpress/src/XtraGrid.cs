@@ -585,8 +585,9 @@ namespace DevExpress.XtraGrid.Columns
         }
         public RepositoryItem ColumnEdit { get; set; }
         RepositoryItemCheckEdit defaultCheckEdit;
-        /// <summary>The column's editor; a Boolean column with none shows and edits a check box.</summary>
-        public RepositoryItem RealColumnEdit { get { return ColumnEdit ?? ((Nullable.GetUnderlyingType(ColumnType) ?? ColumnType) == typeof(bool) ? defaultCheckEdit = defaultCheckEdit ?? new RepositoryItemCheckEdit() : null); } }
+        RepositoryItemTextEdit defaultTextEdit;
+        /// <summary>The column's editor; a column with none shows and edits a default one of its own: a check box for a Boolean, else a text box.</summary>
+        public RepositoryItem RealColumnEdit { get { return ColumnEdit ?? ((Nullable.GetUnderlyingType(ColumnType) ?? ColumnType) == typeof(bool) ? defaultCheckEdit = defaultCheckEdit ?? new RepositoryItemCheckEdit() : (RepositoryItem)(defaultTextEdit = defaultTextEdit ?? new RepositoryItemTextEdit())); } }
         public FormatInfo DisplayFormat { get; } = new FormatInfo();
         public FormatInfo GroupFormat { get; } = new FormatInfo();
         public AppearanceObject AppearanceCell { get; } = new AppearanceObject();
