@@ -10,7 +10,7 @@ namespace ValviVik.CribMaster.Data
     /// </summary>
     [Serializable()]
     [DataObject(true)]
-    public partial class PO : PersistBase<PO>, Wilson.ORMapper.IObjectHelper, IComparable<PO>
+    public partial class PO : PersistBase<PO>, Wilson.ORMapper.IObjectHelper, IComparable<PO>, IChildFactory<PODETAIL>
     {
         /// <summary>
         /// The work done after POs are created (auto purchase). Here it only writes to the suite
@@ -877,6 +877,13 @@ namespace ValviVik.CribMaster.Data
         public int CompareTo(PO other)
         {
             return System.Collections.Generic.Comparer<int>.Default.Compare(_pONumber, other._pONumber);
+        }
+
+        /// <summary>A line typed into the order's grid starts as one made by Add: the order's supplier and type, quantity 1.</summary>
+        bool IChildFactory<PODETAIL>.CreateChild(System.Collections.Generic.IList<PODETAIL> list, out PODETAIL newChild)
+        {
+            newChild = PODETAIL.CreateChild(this);
+            return true;
         }
     }
 }

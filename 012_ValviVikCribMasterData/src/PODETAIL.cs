@@ -630,6 +630,14 @@ namespace ValviVik.CribMaster.Data
             return line;
         }
 
+        /// <summary>A line typed into the order's grid: as Create(po), a child of the order's list.</summary>
+        public static PODETAIL CreateChild(PO po)
+        {
+            PODETAIL line = Create(po);
+            line.MarkAsChild();
+            return line;
+        }
+
         /// <summary>Set by the PO screen on a line the user took off the order.</summary>
         [Browsable(false)]
         public bool ManuallyRemoved { get; set; }
@@ -669,14 +677,23 @@ namespace ValviVik.CribMaster.Data
                 Cost = vendor.GetCost(Quantity.GetValueOrDefault());
         }
 
-        /// <summary>Takes the item's descriptions, and with withVendor its primary supplier.</summary>
+        /// <summary>
+        /// Takes the item's descriptions, and with withVendor the supplier link of the line's supplier
+        /// for the item as the PO line page picks it (the current one if listed, else the item's
+        /// primary, else the first); a line with no supplier takes the item's primary supplier.
+        /// </summary>
         public void CopyFromItem(INVENTRY item, bool withVendor)
         {
             ItemDescription = item.Description1;
             Description2 = item.Description2;
             Special = item.Special;
             RequiresInspection = item.RequiresInspection;
-            if (withVendor && item.PrimaryVendor != null)
+            if (withVendor && !string.IsNullOrEmpty(VendorNumber))
+            {
+                var list = AltVendor.GetAltVendorList(VendorNumber, item.ItemNumber, false, AltVendorNo.GetValueOrDefault(), item.AltVendorNo.GetValueOrDefault());
+                VAltVendorObject = list.FindKey(AltVendorNo.GetValueOrDefault()) ?? list.FindKey(item.AltVendorNo.GetValueOrDefault()) ?? (list.Count > 0 ? list[0] : null);
+            }
+            else if (withVendor && item.PrimaryVendor != null)
             {
                 AltVendor vendor = item.PrimaryVendor;
                 AltVendorNo = vendor.RecNumber;
@@ -688,7 +705,7 @@ namespace ValviVik.CribMaster.Data
 
         /// <summary>
         /// Takes the item's data, a bin of the item in the current crib that the filter allows,
-        /// and the item's primary supplier; a line with no item keeps its own text.
+        /// and the item's supplier link (see CopyFromItem); a line with no item keeps its own text.
         /// </summary>
         public void SyncItemData(SQLFilterBuilder stationFilter)
         {

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using DevExpress.XtraGrid.Views.Base;
 using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.UI.Commands;
+using ValviVik.CribMaster.UI.Controls;
 using ValviVik.CribMaster.UI.PropertyPage.WorkOrderControls;
 using Xunit;
 using static ValviVikCribMasterUI.Tests.Issue51LayoutTests;
@@ -44,6 +45,31 @@ namespace ValviVikCribMasterUI.Tests
                     Application.DoEvents();
                 });
             Assert.Equal(string.Join(",", tasks), TestDatabase.Scalar("SELECT GROUP_CONCAT(TaskNo) FROM (SELECT TaskNo FROM WOTask WHERE WONo = @p0 ORDER BY WOTaskNo)", wo));
+        }
+
+        /// <summary>Item 4: a PO line typed into the empty last row of the PO page's lines is saved with the PO's supplier and the item's cost from that supplier, as one made by Add.</summary>
+        [Fact]
+        public void APOLineTypedIntoTheEmptyLastRowIsSavedWithThePOsSupplierAndTheItemsCost()
+        {
+            TestDatabase.EnsureCreated();
+            TestDatabase.Execute("INSERT INTO VENDOR (VendorNumber, VendorName) VALUES ('V66P', 'Supplier 66')");
+            TestDatabase.Execute("INSERT INTO INVENTRY (ItemNumber, Description1) VALUES ('I66P', 'Drill 66'), ('I66Q', 'Tap 66')");
+            TestDatabase.Execute("INSERT INTO AltVendor (ItemNumber, VendorNumber, Cost) VALUES ('I66Q', 'V66P', 3.5)"); // I66Q has no primary supplier
+            TestDatabase.Execute("INSERT INTO PO (Vendor, POStatusNo, Type) VALUES ('V66P', 0, 2)");
+            object po = TestDatabase.Scalar("SELECT MAX(PONumber) FROM PO");
+            TestDatabase.Execute("INSERT INTO PODETAIL (PONumber, Item, Quantity, VendorNumber) VALUES (@p0, 'I66P', 1, 'V66P')", po);
+            using (new J055PurchasingTests.DialogCloser())
+                OnMain(tabs =>
+                {
+                    var page = Open(tabs, "PropertyPageByKey", new PropertyPageViewByKeyCommand.CommandArgs(typeof(PO), Convert.ToInt32(po)));
+                    var control = J054IssueReturnTests.Descendants(page).OfType<PurchaseOrderControl>().Single();
+                    var view = (ColumnView)typeof(PurchaseOrderControl).GetProperty("PODetailView", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(control);
+                    ClickAndType(view, 1, "Item", "I66Q"); // the empty last row
+                    ClickAndType(view, 0, "Quantity", string.Empty); // leaves it
+                    J054IssueReturnTests.Descendants(page).OfType<Button>().Single(b => b.Text == "Apply Changes" && b.Visible).PerformClick();
+                    Application.DoEvents();
+                });
+            Assert.Equal("V66P|3.5", TestDatabase.Scalar("SELECT VendorNumber || '|' || Cost FROM PODETAIL WHERE PONumber = @p0 AND Item = 'I66Q'", po));
         }
     }
 }
