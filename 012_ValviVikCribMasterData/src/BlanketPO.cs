@@ -132,10 +132,20 @@ namespace ValviVik.CribMaster.Data
             get { return InactiveBlanketPO; }
         }
 
-        /// <summary>The supplier lines (items) bought under this blanket PO.</summary>
+        /// <summary>
+        /// The supplier lines (items) bought under this blanket PO: its child list, so the
+        /// supplier's save (through its BlanketPOList) saves the lines added, changed or removed.
+        /// </summary>
         public System.Collections.Generic.IList<AltVendor> AltVendorListWithDescriptions
         {
-            get { return AltVendor.GetList("VENDORNUMBER = {0} AND BLANKETPONO = {1}", "ITEMNUMBER", VendorNumber, BlanketPONo); }
+            get { return GetRelatedChildList<AltVendor>(AltVendorListProperty, "BlanketPONo", "ITEMNUMBER"); }
+        }
+
+        private static Csla.PropertyInfo<WORMapperBusinessListBase<AltVendor>> AltVendorListProperty = RegisterProperty(new Csla.PropertyInfo<WORMapperBusinessListBase<AltVendor>>("AltVendorList"));
+
+        protected override void AddReferentialIntegrityRules()
+        {
+            IMPLEMENT_RELATEDTABLEEX("AltVendor", "BlanketPONo", Csla.WORMapper.Util.IntegrityRule.AggregateReference);
         }
 
         /// <summary>

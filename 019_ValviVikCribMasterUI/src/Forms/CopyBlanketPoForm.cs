@@ -17,7 +17,11 @@ namespace ValviVik.CribMaster.UI.Forms
         {
             Text = "Copy Blanket PO";
             _copyControl = new CopyBlanketPoCtrl { Dock = DockStyle.Fill };
-            ClientSize = _copyControl.Size;
+            // The control's designed client size, scaled by the font as the control is: the control
+            // has already scaled itself (629x424 under a 7x14 font), which cut off its layout.
+            AutoScaleDimensions = new System.Drawing.SizeF(7F, 16F);
+            AutoScaleMode = AutoScaleMode.Font;
+            ClientSize = new System.Drawing.Size(629, 485);
             Controls.Add(_copyControl);
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
@@ -257,7 +258,7 @@ namespace ValviVik.CribMaster.UI.Util
 		}
 
 		/// <summary>
-		/// A grid lookup over the rows of a table, keyed and shown by its primary key under caption.
+		/// A grid lookup over the rows of a table, keyed by its primary key and shown by its shown column (GetDisplayMember) under caption.
 		/// With lazyLoad the rows are not read here (the caller supplies them).
 		/// </summary>
 		public static RepositoryItemGridLookUpEdit GetTableLookupEditor(Type type, string caption, bool lazyLoad)
@@ -275,16 +276,17 @@ namespace ValviVik.CribMaster.UI.Util
 		public static void InitTableLookupEditor(RepositoryItemLookUpEditBase properties, Type type, string caption, bool lazyLoad)
 		{
 			string key = GetPrimaryKey(type);
+			string shown = GetDisplayMember(type, key);
 			properties.ValueMember = key;
-			properties.DisplayMember = key;
+			properties.DisplayMember = shown;
 			properties.NullText = string.Empty;
 			var lookup = properties as RepositoryItemLookUpEdit;
 			if (lookup != null && key != null)
-				lookup.Columns.Add(new LookUpColumnInfo(key, caption));
+				lookup.Columns.Add(new LookUpColumnInfo(shown, caption));
 			var gridLookup = properties as RepositoryItemGridLookUpEdit;
 			if (gridLookup != null && key != null && gridLookup.View != null)
 			{
-				var column = gridLookup.View.Columns.AddField(key);
+				var column = gridLookup.View.Columns.AddField(shown);
 				column.Caption = caption;
 				column.Visible = true;
 			}
@@ -296,6 +298,18 @@ namespace ValviVik.CribMaster.UI.Util
 		public static void InitWHSiteProfileGridLookupEdit(RepositoryItemLookUpEditBase properties)
 		{
 			InitTableLookupEditor(properties, typeof(ValviVik.CribMaster.Data.DW.SiteProfile), "Site ID");
+		}
+
+		/// <summary>
+		/// The column a lookup shows: the key, unless the type hides it (a number of its own, e.g.
+		/// BlanketPO.BlanketPONo), when the type's first shown column (BlanketNumber).
+		/// </summary>
+		private static string GetDisplayMember(Type type, string key)
+		{
+			var columns = global::ValviVik.CribMaster.Util.DisplayColumnAttribute.GetDefaultColumnAttributes(TypeDescriptor.GetProperties(type));
+			var keyColumn = columns.FirstOrDefault(c => string.Equals(c.Key.Name, key, StringComparison.OrdinalIgnoreCase));
+			var shownColumn = columns.FirstOrDefault(c => c.Value.VisibilityIndex >= 0);
+			return keyColumn.Value == null || keyColumn.Value.VisibilityIndex >= 0 || shownColumn.Value == null ? key : shownColumn.Key.Name;
 		}
 
 		private static string GetPrimaryKey(Type type)

@@ -1183,7 +1183,8 @@ CREATE TABLE IF NOT EXISTS "PODETAIL" (
   "ItemWithOrder" INTEGER,
   "SalesTaxable" INTEGER,
   "PromisedDateRevision" INTEGER,
-  "OriginalPromisedDate" DATETIME
+  "OriginalPromisedDate" DATETIME,
+  "ReturnedDate" DATETIME
 );
 
 CREATE TABLE IF NOT EXISTS "POStatus" (
