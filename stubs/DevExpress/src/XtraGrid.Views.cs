@@ -192,6 +192,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public event EventHandler EditorKeyDown;
         internal void RaiseClick() { Click?.Invoke(this, EventArgs.Empty); }
         internal void RaiseDoubleClick() { DoubleClick?.Invoke(this, EventArgs.Empty); }
+        internal void RaiseInvalidValueException(InvalidValueExceptionEventArgs e) { InvalidValueException?.Invoke(this, e); }
         internal void RaiseKeyDown(KeyEventArgs e) { KeyDown?.Invoke(this, e); }
         internal void RaiseKeyPress(KeyPressEventArgs e) { KeyPress?.Invoke(this, e); }
         internal void RaiseMouseDown(MouseEventArgs e) { MouseDown?.Invoke(this, e); }
@@ -555,7 +556,16 @@ namespace DevExpress.XtraGrid.Views.Base
             }
             if (e.Valid) RaiseValidatingEditor(e);
             if (!e.Valid) return false;
-            if (!Equals(Convert.ToString(e.Value), Convert.ToString(GetRowCellValue(editRowHandle, focusedColumn)))) SetRowCellValue(editRowHandle, focusedColumn, e.Value);
+            // a value the row refuses by an exception (a rule's query) is an invalid value, shown as the grid shows one; it doesn't leave the message loop
+            try { if (!Equals(Convert.ToString(e.Value), Convert.ToString(GetRowCellValue(editRowHandle, focusedColumn)))) SetRowCellValue(editRowHandle, focusedColumn, e.Value); }
+            catch (Exception ex)
+            {
+                var ie = new InvalidValueExceptionEventArgs(ex.GetBaseException().Message, ex, e.Value);
+                RaiseInvalidValueException(ie);
+                if (ie.ExceptionMode == ExceptionMode.DisplayError) XtraMessageBox.Show(ie.ErrorText, ie.WindowCaption);
+                else if (ie.ExceptionMode == ExceptionMode.ThrowException) throw;
+                return false;
+            }
             return true;
         }
         public override void HideEditor()
