@@ -243,7 +243,7 @@ namespace DevExpress.XtraEditors
         public virtual void SendKey(object message, KeyPressEventArgs e) { OnKeyPress(e); }
         public void SendKey(KeyEventArgs e) { OnKeyDown(e); }
         public virtual void SendMouse(MouseEventArgs e) { }
-        public void CancelPopup() { var p = this as PopupBaseEdit; if (p != null) p.ClosePopup(); }
+        public void CancelPopup() { var p = this as PopupBaseEdit; if (p != null) p.CancelPopupValue(); }
         public void RefreshEditValue() { UpdateDisplay(); }
         public virtual string GetDisplayText(object value) { return properties.GetDisplayText(value); }
         protected override void OnValidating(CancelEventArgs e) { properties.RaiseValidating(this, e); base.OnValidating(e); }
@@ -456,10 +456,10 @@ namespace DevExpress.XtraEditors
         protected override void OnButtonClick(ButtonPressedEventArgs e)
         {
             base.OnButtonClick(e);
-            if (e.Button.Kind == ButtonPredefines.Combo || e.Button.Kind == ButtonPredefines.DropDown || e.Button.Index == 0) { if (IsPopupOpen) ClosePopup(); else ShowPopup(); }   // the first button is the drop-down's (DevExpress's ActionButtonIndex 0)
+            if (e.Button.Kind == ButtonPredefines.Combo || e.Button.Kind == ButtonPredefines.DropDown || e.Button.Index == 0) { if (IsPopupOpen) HidePopup(); else ShowPopup(); }   // the first button is the drop-down's (DevExpress's ActionButtonIndex 0)
         }
-        protected override void OnVisibleChanged(EventArgs e) { base.OnVisibleChanged(e); if (!Visible) ClosePopup(); }
-        protected override void Dispose(bool disposing) { if (disposing) { ClosePopup(); dropDown?.Dispose(); } base.Dispose(disposing); }   // closed first, so Mono keeps no disposed drop-down as the keyboard's target
+        protected override void OnVisibleChanged(EventArgs e) { base.OnVisibleChanged(e); if (!Visible) HidePopup(); }
+        protected override void Dispose(bool disposing) { if (disposing) { HidePopup(); dropDown?.Dispose(); } base.Dispose(disposing); }   // closed first, so Mono keeps no disposed drop-down as the keyboard's target
         protected override void OnKeyDown(KeyEventArgs e)
         {
             if ((e.KeyCode == Keys.Down && e.Alt) || e.KeyCode == Keys.F4) { ShowPopup(); e.Handled = true; return; }
@@ -505,14 +505,17 @@ namespace DevExpress.XtraEditors
             };
             accepting = false;
             Properties.RaisePopup(this); Popup?.Invoke(this, EventArgs.Empty);
-            dropDown.Show(this, new Point(0, Height));
+            dropDown.PerformLayout();   // with no room below the editor the drop-down opens above it (Mono would shift it over the editor and its buttons)
+            if (PointToScreen(new Point(0, Height)).Y + dropDown.Height > Screen.FromControl(this).WorkingArea.Bottom) dropDown.Show(this, Point.Empty, ToolStripDropDownDirection.AboveRight);
+            else dropDown.Show(this, new Point(0, Height));
         }
         bool accepting;
         static readonly System.Reflection.PropertyInfo keyboardActive = typeof(ToolStrip).GetProperty("KeyboardActive", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
         /// <summary>Closes the drop-down taking its value.</summary>
-        protected void AcceptPopup() { accepting = true; ClosePopup(); }
-        public virtual void ClosePopup() { if (dropDown != null && dropDown.Visible) dropDown.Close(); }
-        public void CancelPopupValue() { accepting = false; ClosePopup(); }
+        protected void AcceptPopup() { accepting = true; HidePopup(); }
+        public virtual void ClosePopup() { AcceptPopup(); }   // closes as Normal, taking the drop-down's value; CancelPopup closes as Cancel
+        public void CancelPopupValue() { accepting = false; HidePopup(); }
+        void HidePopup() { if (dropDown != null && dropDown.Visible) dropDown.Close(); }
         void OnPopupClosed(Control content, bool accept)
         {
             var e = new CloseUpEventArgs(GetPopupValue(content), accept, accept ? PopupCloseMode.Normal : PopupCloseMode.Cancel);
@@ -809,6 +812,7 @@ namespace DevExpress.XtraEditors
         {
             if (!Properties.ReadOnly && (e.KeyCode == Keys.Up || e.KeyCode == Keys.Down))
             {
+                base.OnKeyDown(e); if (e.Handled) return;   // the key's handlers go first: a grid's posts the typed number and moves the row
                 SetEditValueFromInput(Properties.CheckValue(Value + (e.KeyCode == Keys.Up ? Properties.Increment : -Properties.Increment)));
                 UpdateDisplay(); e.Handled = true; return;
             }

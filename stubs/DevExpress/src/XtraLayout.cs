@@ -220,7 +220,7 @@ namespace DevExpress.XtraLayout
         public LayoutControlItem(LayoutControl layoutControl, Control control) { Control = control; if (layoutControl != null && control != null && control.Parent != layoutControl) layoutControl.Controls.Add(control); }
         public LayoutControlItem(LayoutControlGroup parent) { if (parent != null) parent.Add(this); }
     }
-    public class EmptySpaceItem : BaseLayoutItem
+    public class EmptySpaceItem : LayoutControlItem
     {
         public EmptySpaceItem() { TextVisible = false; }
         public EmptySpaceItem(LayoutControlGroup parent) : this() { if (parent != null) parent.Add(this); }
@@ -238,7 +238,6 @@ namespace DevExpress.XtraLayout
     public class SimpleLabelItem : EmptySpaceItem
     {
         public SimpleLabelItem() { TextVisible = true; }
-        internal Label CaptionLabel;
     }
 
     /// <summary>A group of items, with an optional border and caption.</summary>

@@ -1,0 +1,142 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Base;
+using ValviVik.CribMaster.UI;
+using ValviVik.CribMaster.UI.Commands;
+using ValviVik.CribMaster.UI.Controls;
+using ValviVik.CribMaster.UI.Mdi;
+using Xunit;
+using static ValviVikCribMasterUI.Tests.Issue51LayoutTests;
+
+namespace ValviVikCribMasterUI.Tests
+{
+    /// <summary>Issue 66 items 1, 5, 6 and 7: an empty-space layout item, a pick closed by ClosePopup, a drop-down with no room below, Up/Down in a grid's spin cell.</summary>
+    public class Issue66EditorTests
+    {
+        private static readonly MethodInfo WndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
+
+        private static void Send(Control target, int message, int wParam, int lParam = 0)
+        {
+            WndProc.Invoke(target, new object[] { Message.Create(target.Handle, message, (IntPtr)wParam, (IntPtr)lParam) });
+            Application.DoEvents();
+        }
+
+        /// <summary>Clicks a cell of the shown grid, then types the text into the editor the click opened.</summary>
+        private static void ClickAndType(ColumnView view, int row, string field, string text)
+        {
+            var display = J054IssueReturnTests.Descendants(view.GridControl).OfType<DataGridView>().Single();
+            var cell = display.GetCellDisplayRectangle(display.Columns.Cast<DataGridViewColumn>().Single(c => ((GridColumn)c.Tag).FieldName == field).Index, row, false);
+            Send(display, 0x201, 1, ((cell.Y + 5) << 16) | (cell.X + 5));
+            Send(display, 0x202, 0, ((cell.Y + 5) << 16) | (cell.X + 5));
+            foreach (char c in text)
+                Send(((TextEdit)view.ActiveEditor).MaskBox, 0x102, c);
+        }
+
+        /// <summary>Item 1: Manage Item Limits opens with no error, and a limit typed into its limits grid is saved.</summary>
+        [Fact]
+        public void ManageItemLimitsOpensAndALimitTypedInItsGridIsSaved()
+        {
+            TestDatabase.EnsureCreated();
+            TestDatabase.Execute("INSERT OR REPLACE INTO INVENTRY (ItemNumber, Description1) VALUES ('I661', 'Item 661'), ('I662', 'Item 662')");
+            TestDatabase.Execute("INSERT OR REPLACE INTO CraftCode (CraftCode, CraftDescription) VALUES ('C661', 'Craft 661')");
+            using (var dialogs = new J055PurchasingTests.DialogCloser())
+            {
+                OnMain(tabs =>
+                {
+                    var control = J054IssueReturnTests.Descendants(Open(tabs, "ManageItemLimits")).OfType<ValviVik.CribMaster.UI.PropertyPage.CommonControls.ManageItemLimitsControl>().Single();
+                    var items = (ColumnView)((WxGrid)Field(control, "wxGridLeft")).MainView;
+                    items.FocusedRowHandle = Enumerable.Range(0, items.RowCount).Single(r => (string)items.GetRowCellValue(r, "ItemNumber") == "I661");
+                    var limits = (ColumnView)Field(control, "wxGridView2");
+                    ClickAndType(limits, Enumerable.Range(0, limits.RowCount).Single(r => (string)limits.GetRowCellValue(r, "CraftCode") == "C661"), "Limit", "7");
+                    limits.CloseEditor();
+                    items.FocusedRowHandle = Enumerable.Range(0, items.RowCount).Single(r => (string)items.GetRowCellValue(r, "ItemNumber") == "I662");
+                });
+                Assert.Empty(dialogs.Texts);
+            }
+            Assert.Equal(7L, TestDatabase.Scalar("SELECT ItemLimit FROM ITEMLIMIT WHERE ItemNumber = 'I661' AND CraftCode = 'C661'"));
+        }
+
+        /// <summary>Item 5: an employee picked by a double-click in Issue Items' drop-down fills the name at once.</summary>
+        [Fact]
+        public void IssueItems_AnEmployeePickedByADoubleClickFillsTheNameAtOnce()
+        {
+            TestDatabase.Execute("INSERT OR REPLACE INTO EMPLOYEE (ID, Name) VALUES ('E661', 'Pick 66')");
+            OnMain(tabs =>
+            {
+                var control = J054IssueReturnTests.Descendants(Open(tabs, "IssueItems")).OfType<IssueItemControl>().Single();
+                var box = ((PopupGridEdit)Field(control, "employeePopupGridEdit")).EditControl;
+                var button = J054IssueReturnTests.Descendants(box).OfType<Button>().Single(b => b.Tag == box.Properties.Buttons[0]);
+                FromLoop(
+                    () => Click(button),
+                    () =>
+                    {
+                        var grid = J054IssueReturnTests.Descendants(box.Properties.PopupControl).OfType<WxGrid>().First();
+                        var view = (ColumnView)grid.MainView;
+                        view.FocusedRowHandle = Enumerable.Range(0, view.RowCount).Single(r => (string)view.GetRowCellValue(r, "ID") == "E661");
+                        var display = J054IssueReturnTests.Descendants(grid).OfType<DataGridView>().Single();
+                        typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(display, new object[] { new DataGridViewCellEventArgs(0, display.CurrentCell.RowIndex) });
+                    },
+                    () => Assert.Equal("Pick 66", ((TextEdit)Field(control, "nameTextEdit")).Text));
+            });
+        }
+
+        /// <summary>Item 6: a serial's Crib-Bin drop-down with no room below its box opens above it, leaving the box and its button uncovered.</summary>
+        [Fact]
+        public void ASerialsCribBinDropDownWithNoRoomBelowOpensAboveItsBox()
+        {
+            TestDatabase.EnsureCreated();
+            TestDatabase.Execute("INSERT OR REPLACE INTO INVENTRY (ItemNumber, Description1, ItemType, Serialized) VALUES ('T661', 'Wrench 661', 1, 1)");
+            TestDatabase.Execute("INSERT OR REPLACE INTO STATION (CribBin, Crib, Bin, Item, BinQuantity) VALUES ('1-661', 1, '661', 'T661', 1)");
+            TestDatabase.Execute("INSERT OR REPLACE INTO ItemSerial (SerialID, ItemNumber, ItemType, SerialNumber, Status, CribBin) VALUES ('T661-1', 'T661', 1, '1', 1, '1-661')");
+            ValviVik.CribMaster.BOL.Managers.SerialItemManager.ItemSerialRules.Initialize();
+            OnMain(tabs =>
+            {
+                Dispatcher.CommandTable["PropertyPageByKey"].Invoke(null, new PropertyPageViewByKeyCommand.CommandArgs(typeof(ValviVik.CribMaster.Data.ItemSerial), "T661-1"));
+                Application.DoEvents();
+                var info = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<ValviVik.CribMaster.UI.PropertyPage.ItemSerialControls.SerialInformation>().Single();
+                var box = ((PopupGridEdit)Field(info, "cribBinPopupGridEdit")).EditControl;
+                var main = tabs.MdiParent;
+                main.Top += Screen.FromControl(box).WorkingArea.Bottom - 100 - box.PointToScreen(new Point(0, box.Height)).Y; // 100 px left below the box
+                Application.DoEvents();
+                var button = J054IssueReturnTests.Descendants(box).OfType<Button>().Single(b => b.Tag == box.Properties.Buttons[0]);
+                FromLoop(
+                    () => Click(button),
+                    () =>
+                    {
+                        var dropDown = (ToolStripDropDown)Field(box, "dropDown", typeof(PopupBaseEdit));
+                        Assert.True(dropDown.Visible);
+                        Assert.True(dropDown.Bounds.Bottom <= box.PointToScreen(Point.Empty).Y, dropDown.Bounds + " over " + box.RectangleToScreen(box.ClientRectangle));
+                        box.CancelPopupValue();
+                    });
+            });
+        }
+
+        /// <summary>Item 7: in ProStock Manager, 2 typed into a drawer's Locker Count followed by Down is kept.</summary>
+        [Fact]
+        public void ProStockALockerCountTypedThenDownIsKept()
+        {
+            TestDatabase.EnsureCreated();
+            TestDatabase.Execute("INSERT OR REPLACE INTO Crib (Crib, Name, CribType) VALUES (661, 'ProStock 661', 10)");
+            Dispatcher.CommandTable["ProStockManager"].RequiresLicense = false;
+            try
+            {
+                OnMain(tabs =>
+                {
+                    var page = J054IssueReturnTests.Descendants(Open(tabs, "ProStockManager")).OfType<ProstockManager>().Single();
+                    ((LookUpEdit)Field(page, "psCribNumber")).EditValue = (short)661;
+                    var drawers = (ColumnView)Field(page, "gridView2");
+                    ClickAndType(drawers, 0, "lockerCount", "2");
+                    Send(((TextEdit)drawers.ActiveEditor).MaskBox, 0x100, (int)Keys.Down);
+                    Assert.Equal(2, Convert.ToInt32(drawers.GetRowCellValue(0, "lockerCount")));
+                    Assert.Equal(1, drawers.FocusedRowHandle);
+                });
+            }
+            finally { Dispatcher.CommandTable["ProStockManager"].RequiresLicense = true; }
+        }
+    }
+}
