@@ -18,7 +18,7 @@ namespace ValviVikCribMasterUI.Tests
     {
         private static readonly MethodInfo WndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
 
-        private static void Send(Control target, int message, int wParam, int lParam = 0)
+        internal static void Send(Control target, int message, int wParam, int lParam = 0)
         {
             WndProc.Invoke(target, new object[] { Message.Create(target.Handle, message, (IntPtr)wParam, (IntPtr)lParam) });
             Application.DoEvents();

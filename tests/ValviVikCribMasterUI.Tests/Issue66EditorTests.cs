@@ -18,25 +18,6 @@ namespace ValviVikCribMasterUI.Tests
     /// <summary>Issue 66 items 1, 5, 6 and 7: an empty-space layout item, a pick closed by ClosePopup, a drop-down with no room below, Up/Down in a grid's spin cell.</summary>
     public class Issue66EditorTests
     {
-        private static readonly MethodInfo WndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
-
-        private static void Send(Control target, int message, int wParam, int lParam = 0)
-        {
-            WndProc.Invoke(target, new object[] { Message.Create(target.Handle, message, (IntPtr)wParam, (IntPtr)lParam) });
-            Application.DoEvents();
-        }
-
-        /// <summary>Clicks a cell of the shown grid, then types the text into the editor the click opened.</summary>
-        private static void ClickAndType(ColumnView view, int row, string field, string text)
-        {
-            var display = J054IssueReturnTests.Descendants(view.GridControl).OfType<DataGridView>().Single();
-            var cell = display.GetCellDisplayRectangle(display.Columns.Cast<DataGridViewColumn>().Single(c => ((GridColumn)c.Tag).FieldName == field).Index, row, false);
-            Send(display, 0x201, 1, ((cell.Y + 5) << 16) | (cell.X + 5));
-            Send(display, 0x202, 0, ((cell.Y + 5) << 16) | (cell.X + 5));
-            foreach (char c in text)
-                Send(((TextEdit)view.ActiveEditor).MaskBox, 0x102, c);
-        }
-
         /// <summary>Item 1: Manage Item Limits opens with no error, and a limit typed into its limits grid is saved.</summary>
         [Fact]
         public void ManageItemLimitsOpensAndALimitTypedInItsGridIsSaved()
@@ -52,7 +33,7 @@ namespace ValviVikCribMasterUI.Tests
                     var items = (ColumnView)((WxGrid)Field(control, "wxGridLeft")).MainView;
                     items.FocusedRowHandle = Enumerable.Range(0, items.RowCount).Single(r => (string)items.GetRowCellValue(r, "ItemNumber") == "I661");
                     var limits = (ColumnView)Field(control, "wxGridView2");
-                    ClickAndType(limits, Enumerable.Range(0, limits.RowCount).Single(r => (string)limits.GetRowCellValue(r, "CraftCode") == "C661"), "Limit", "7");
+                    Issue62GridRowTests.ClickAndType(limits, Enumerable.Range(0, limits.RowCount).Single(r => (string)limits.GetRowCellValue(r, "CraftCode") == "C661"), "Limit", "7");
                     limits.CloseEditor();
                     items.FocusedRowHandle = Enumerable.Range(0, items.RowCount).Single(r => (string)items.GetRowCellValue(r, "ItemNumber") == "I662");
                 });
@@ -130,8 +111,8 @@ namespace ValviVikCribMasterUI.Tests
                     var page = J054IssueReturnTests.Descendants(Open(tabs, "ProStockManager")).OfType<ProstockManager>().Single();
                     ((LookUpEdit)Field(page, "psCribNumber")).EditValue = (short)661;
                     var drawers = (ColumnView)Field(page, "gridView2");
-                    ClickAndType(drawers, 0, "lockerCount", "2");
-                    Send(((TextEdit)drawers.ActiveEditor).MaskBox, 0x100, (int)Keys.Down);
+                    Issue62GridRowTests.ClickAndType(drawers, 0, "lockerCount", "2");
+                    Issue62GridRowTests.Send(((TextEdit)drawers.ActiveEditor).MaskBox, 0x100, (int)Keys.Down);
                     Assert.Equal(2, Convert.ToInt32(drawers.GetRowCellValue(0, "lockerCount")));
                     Assert.Equal(1, drawers.FocusedRowHandle);
                 });

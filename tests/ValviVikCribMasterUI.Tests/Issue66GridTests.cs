@@ -15,12 +15,6 @@ namespace ValviVikCribMasterUI.Tests
     /// <summary>Issue 66 items 2 and 4: a grid column with no editor of its own edits in a default one; a PO line typed into the empty last row.</summary>
     public class Issue66GridTests
     {
-        /// <summary>Issue62GridRowTests' click on a shown cell that types into the editor it opened.</summary>
-        static void ClickAndType(ColumnView view, int row, string field, string text)
-        {
-            typeof(Issue62GridRowTests).GetMethod("ClickAndType", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { view, row, field, text });
-        }
-
         /// <summary>Item 2: on a work order's General tab, a task added by Add and one typed into the empty last row are saved with their TaskNo.</summary>
         [Fact]
         public void WorkOrderTasksTypedIntoTheGeneralTabsGridAreSavedWithTheirTaskNo()
@@ -37,10 +31,10 @@ namespace ValviVikCribMasterUI.Tests
                     var general = J054IssueReturnTests.Descendants(page).OfType<WorkOrderGeneral>().Single();
                     var view = (ColumnView)Field(general, "wxGridView1");
                     ((DevExpress.XtraBars.BarItem)Field(general, "barItemAdd")).PerformClick(); // Add: a new task
-                    ClickAndType(view, 0, "TaskNo", tasks[0]);
-                    ClickAndType(view, 1, "TaskNo", string.Empty); // the empty last row: this click leaves the edited row,
-                    ClickAndType(view, 1, "TaskNo", tasks[1]); // this one opens its editor
-                    ClickAndType(view, 0, "WOTaskSequence", string.Empty); // leaves it
+                    Issue62GridRowTests.ClickAndType(view, 0, "TaskNo", tasks[0]);
+                    Issue62GridRowTests.ClickAndType(view, 1, "TaskNo", string.Empty); // the empty last row: this click leaves the edited row,
+                    Issue62GridRowTests.ClickAndType(view, 1, "TaskNo", tasks[1]); // this one opens its editor
+                    Issue62GridRowTests.ClickAndType(view, 0, "WOTaskSequence", string.Empty); // leaves it
                     J054IssueReturnTests.Descendants(page).OfType<Button>().Single(b => b.Text == "Apply Changes" && b.Visible).PerformClick();
                     Application.DoEvents();
                 });
@@ -64,8 +58,8 @@ namespace ValviVikCribMasterUI.Tests
                     var page = Open(tabs, "PropertyPageByKey", new PropertyPageViewByKeyCommand.CommandArgs(typeof(PO), Convert.ToInt32(po)));
                     var control = J054IssueReturnTests.Descendants(page).OfType<PurchaseOrderControl>().Single();
                     var view = (ColumnView)typeof(PurchaseOrderControl).GetProperty("PODetailView", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(control);
-                    ClickAndType(view, 1, "Item", "I66Q"); // the empty last row
-                    ClickAndType(view, 0, "Quantity", string.Empty); // leaves it
+                    Issue62GridRowTests.ClickAndType(view, 1, "Item", "I66Q"); // the empty last row
+                    Issue62GridRowTests.ClickAndType(view, 0, "Quantity", string.Empty); // leaves it
                     J054IssueReturnTests.Descendants(page).OfType<Button>().Single(b => b.Text == "Apply Changes" && b.Visible).PerformClick();
                     Application.DoEvents();
                 });

@@ -3,10 +3,8 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using ValviVik.CribMaster.BOL.WxUser;
 using ValviVik.CribMaster.Data;
-using ValviVik.CribMaster.UI.Commands;
 using ValviVik.CribMaster.UI;
 using ValviVik.CribMaster.UI.Controls;
-using ValviVik.CribMaster.UI.Mdi;
 using Xunit;
 
 namespace ValviVikCribMasterUI.Tests
@@ -24,23 +22,16 @@ namespace ValviVikCribMasterUI.Tests
             TestDatabase.Execute("INSERT INTO SecurityGrp (SecurityGrpName) VALUES ('Buyers 67')");
             TestDatabase.Execute("INSERT OR REPLACE INTO EMPLOYEE (ID, Name) VALUES ('E671', 'Ida')");
             TestDatabase.Execute("INSERT INTO EmployeeSecurity (EmployeeID, SecurityGrpId, ScopeType) SELECT 'E671', SecurityGrpId, 0 FROM SecurityGrp WHERE SecurityGrpName = 'Buyers 67'");
-            WxPrincipal.Login(WxIdentity.GetATRIdentity(WxIdentity.SuperUserId, "Superuser"));
-            Dispatcher.Enabled = true;
-
-            using (var main = new Form { IsMdiContainer = true })
-            using (var tabs = new DevExpress.XtraTabbedMdi.XtraTabbedMdiManager { MdiParent = main })
+            Issue51LayoutTests.OnMain(tabs =>
             {
-                UIController.Attach(main, tabs);
-                main.Show();
-                Dispatcher.CommandTable["SecurityAccessCodes"].Invoke(null, null);
-                Application.DoEvents();
+                Issue51LayoutTests.Open(tabs, "SecurityAccessCodes");
                 var security = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<SecurityGrpPermissionsControl>().Single();
                 var groups = ((WxGrid)J055PurchasingTests.Field(security, "groupsGridControl")).MainGridView;
                 groups.FocusedRowHandle = Enumerable.Range(0, groups.RowCount).Single(i => ((SecurityGrp)groups.GetRow(i)).SecurityGrpName == "Buyers 67");
                 var permissions = (CheckedListBox)J055PurchasingTests.Field(security, "permissionsListBox");
                 permissions.SetItemChecked(Enumerable.Range(0, permissions.Items.Count).Single(i => permissions.Items[i].ToString().Trim() == "View Supplier"), true);
                 ((SimpleButton)J055PurchasingTests.Field(security, "saveButton")).PerformClick();
-            }
+            });
 
             Assert.True(SecurityManager.Global.UserHasPermission("E671", "Supplier:View Supplier"));
             Assert.False(SecurityManager.Global.UserHasPermission("E671", "Supplier:Edit Supplier"));
