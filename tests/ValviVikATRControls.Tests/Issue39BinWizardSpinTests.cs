@@ -26,7 +26,7 @@ namespace ValviVikATRControls.Tests
         private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
 
         /// <summary>A mouse click as the window system sends it: the press moves the focus, then the release clicks.</summary>
-        private static void Click(Control c)
+        internal static void Click(Control c)
         {
             var at = (IntPtr)((c.Height / 2 << 16) | (c.Width / 2));
             typeof(Control).GetMethod("WndProc", Private).Invoke(c, new object[] { Message.Create(c.Handle, 0x0201, (IntPtr)1, at) });
@@ -34,7 +34,7 @@ namespace ValviVikATRControls.Tests
             Application.DoEvents();
         }
 
-        private static IEnumerable<Control> Descendants(Control c)
+        internal static IEnumerable<Control> Descendants(Control c)
         {
             return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Descendants(x)));
         }

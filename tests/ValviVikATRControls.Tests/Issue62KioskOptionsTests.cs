@@ -19,7 +19,7 @@ namespace ValviVikATRControls.Tests
     {
         private static readonly MethodInfo WndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
 
-        private static void Send(Control target, int message, int wParam, int lParam = 0)
+        internal static void Send(Control target, int message, int wParam, int lParam = 0)
         {
             var m = Message.Create(target.Handle, message, (IntPtr)wParam, (IntPtr)lParam);
             if (message != 0x100 || target.PreProcessControlMessage(ref m) != PreProcessControlState.MessageProcessed)

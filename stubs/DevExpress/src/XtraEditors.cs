@@ -805,6 +805,7 @@ namespace DevExpress.XtraEditors
         void Spin(int direction)
         {
             if (Properties.ReadOnly) return;
+            SetEditValueFromInput(ParseText(Box.Text));   // steps from the number shown: a typed one is taken first
             SetEditValueFromInput(Properties.CheckValue(Value + direction * Properties.Increment));
             UpdateDisplay();
         }
@@ -813,8 +814,7 @@ namespace DevExpress.XtraEditors
             if (!Properties.ReadOnly && (e.KeyCode == Keys.Up || e.KeyCode == Keys.Down))
             {
                 base.OnKeyDown(e); if (e.Handled) return;   // the key's handlers go first: a grid's posts the typed number and moves the row
-                SetEditValueFromInput(Properties.CheckValue(Value + (e.KeyCode == Keys.Up ? Properties.Increment : -Properties.Increment)));
-                UpdateDisplay(); e.Handled = true; return;
+                Spin(e.KeyCode == Keys.Up ? 1 : -1); e.Handled = true; return;
             }
             base.OnKeyDown(e);
         }
