@@ -202,6 +202,17 @@ namespace ValviVik.CribMaster.Data
             get { return _kITSEQUENCE; }
         }
 
+        /// <summary>The audit stamps' users (the mapping's KitAdduid and KitUpdateuid, read by their columns' length rules).</summary>
+        public string KitAdduid
+        {
+            get { return _kitAdduid; }
+        }
+
+        public string KitUpdateuid
+        {
+            get { return _kitUpdateuid; }
+        }
+
         public override object GetPrimaryKeyValue()
         {
             return _kITSEQUENCE;

@@ -21,7 +21,16 @@ namespace ValviVik.CribMaster.Util
 		/// </summary>
 		public static object GetPropertyValue(object target, string property, BindingFlags flags)
 		{
-			PropertyInfo pinfo = target.GetType().GetProperty(property, flags);
+			PropertyInfo pinfo;
+			try
+			{
+				pinfo = target.GetType().GetProperty(property, flags);
+			}
+			catch (AmbiguousMatchException)
+			{
+				// Two properties differ only in case: the retry asks for the exact-case name.
+				pinfo = target.GetType().GetProperty(property, flags & ~BindingFlags.IgnoreCase);
+			}
 			if (pinfo == null)
 			{
 				pinfo = target.GetType().GetProperty(property);

@@ -1830,8 +1830,15 @@ namespace Csla.WORMapper {
             // DRT_NOINITFOREIGNKEY rules never set the foreign key. The property is found by
             // column name, ignoring case.
             if ((rule.Flags & IntegrityRule.DRT_NOINITFOREIGNKEY) == 0) {
-                System.Reflection.PropertyInfo p = rule.ForeignType.GetProperty(rule.ForeignColumnName,
+                System.Reflection.PropertyInfo p;
+                try {
+                    p = rule.ForeignType.GetProperty(rule.ForeignColumnName,
                         BindingFlags.IgnoreCase | BindingFlags.Public | BindingFlags.Instance);
+                }
+                catch (AmbiguousMatchException) {
+                    // Two properties differ only in case: the retry asks for the exact-case name.
+                    p = rule.ForeignType.GetProperty(rule.ForeignColumnName, BindingFlags.Public | BindingFlags.Instance);
+                }
                 if (p != null) {
                     // Rules flagged DRT_REFISCHAR, and text columns, store the key as its text
                     // form. A null key is set as null.

@@ -593,7 +593,8 @@ namespace DevExpress.XtraGrid.Views.Base
         void AddNewItemRow()
         {
             newRowListIndex = List.Count;
-            ((IBindingList)List).AddNew();
+            try { ((IBindingList)List).AddNew(); }
+            catch { newRowListIndex = -1; throw; } // a refused add leaves no row being added
             if (DataSource is BindingSource source) source.Position = newRowListIndex;
             InitNewRow?.Invoke(this, new DevExpress.XtraGrid.Views.Grid.InitNewRowEventArgs(GridControl.NewItemRowHandle));
         }
