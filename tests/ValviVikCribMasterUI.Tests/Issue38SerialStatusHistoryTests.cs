@@ -50,7 +50,7 @@ namespace ValviVikCribMasterUI.Tests
                     Application.DoEvents();
 
                     var setStatus = Issue43DesktopClientTests.OpenSubMenu(main, new DXPopupMenu { Tag = ItemSerial.Get("TL381-1") }, "Set Status");
-                    DXMenuItem inRepair = (DXMenuItem)setStatus.Cast<ToolStripItem>().Single(i => i.Text == "InRepair").Tag;
+                    DXMenuItem inRepair = (DXMenuItem)setStatus.Cast<ToolStripItem>().Single(i => i.Text == "In Repair").Tag;
 
                     J057InventoryMaintenanceTests.AnswerDialogs(() => inRepair.GenerateClickEvent(), form =>
                     {

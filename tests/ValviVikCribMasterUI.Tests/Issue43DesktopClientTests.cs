@@ -101,7 +101,7 @@ namespace ValviVikCribMasterUI.Tests
                     var view = (GridView)J054IssueReturnTests.Descendants(listTab.MdiChild).OfType<WxGrid>().First().MainView;
                     Func<ItemSerial> row = () => Enumerable.Range(0, view.RowCount).Select(i => view.GetRow(i)).OfType<ItemSerial>().Single(r => r.SerialID == "TL431-1");
                     var entries = OpenSubMenu(view.GridControl, new GridViewMenu(view) { Tag = row() }, "Set Status");
-                    J057InventoryMaintenanceTests.AnswerDialogs(() => entries.Cast<ToolStripItem>().Single(i => i.Text == "InRepair").PerformClick(), form =>
+                    J057InventoryMaintenanceTests.AnswerDialogs(() => entries.Cast<ToolStripItem>().Single(i => i.Text == "In Repair").PerformClick(), form =>
                     {
                         form.DialogResult = DialogResult.Yes;
                         return form is StatusChangeForm;
@@ -148,7 +148,7 @@ namespace ValviVikCribMasterUI.Tests
                 {
                     main.Show();
                     var entries = OpenSubMenu(main, new DXPopupMenu { Tag = gone }, "Set Status");
-                    J057InventoryMaintenanceTests.AnswerDialogs(() => entries.Cast<ToolStripItem>().Single(i => i.Text == "InRepair").PerformClick(), form =>
+                    J057InventoryMaintenanceTests.AnswerDialogs(() => entries.Cast<ToolStripItem>().Single(i => i.Text == "In Repair").PerformClick(), form =>
                     {
                         shown = J057InventoryMaintenanceTests.Find<Label>(form).Text;
                         Assert.False(J057InventoryMaintenanceTests.Find<Button>(form, b => b.Text == "Yes").Enabled);

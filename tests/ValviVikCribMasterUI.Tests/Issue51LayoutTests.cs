@@ -213,7 +213,7 @@ namespace ValviVikCribMasterUI.Tests
                         Assert.True(status.IsPopupOpen, "Status list");
                         var drop = (ToolStripDropDown)typeof(PopupBaseEdit).GetField("dropDown", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(status);
                         var choices = (ListBox)((ToolStripControlHost)drop.Items[0]).Control;
-                        choices.SelectedIndex = choices.Items.Cast<object>().Select(i => i.ToString()).ToList().IndexOf("InCalibration");
+                        choices.SelectedIndex = choices.Items.Cast<object>().Select(i => i.ToString()).ToList().IndexOf("In Calibration");
                         Raise(choices, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)); // clicked
                     },
                     () => { Assert.Equal(GaugeStatuses.InCalibration, status.EditValue); Click(reason.MaskBox); },

@@ -1721,9 +1721,9 @@ CREATE TABLE IF NOT EXISTS "SerialStatus" (
 
 -- The serial statuses the code takes by number (GaugeStatuses; SerialStatusList is read by index).
 INSERT OR IGNORE INTO "SerialStatus" ("Status", "StatusDescription") VALUES
-  (0, 'Unassigned'), (1, 'CheckedIn'), (2, 'CheckedOut'), (3, 'InCalibration'), (4, 'InRepair'), (5, 'Lost'),
-  (6, 'Scrapped'), (7, 'Inactive'), (8, 'Unusable'), (9, 'OutOfService'), (10, 'OffSite'), (11, 'Assembled'),
-  (12, 'AssemblyCheckout'), (13, 'Available'), (14, 'Active'), (15, 'Salvaged'), (16, 'Missing');
+  (0, 'Unassigned'), (1, 'Checked In'), (2, 'Checked Out'), (3, 'In Calibration'), (4, 'In Repair'), (5, 'Lost'),
+  (6, 'Scrapped'), (7, 'Inactive'), (8, 'Unusable'), (9, 'Out Of Service'), (10, 'Off Site'), (11, 'Assembled'),
+  (12, 'Assembly Checkout'), (13, 'Available'), (14, 'Active'), (15, 'Salvaged'), (16, 'Missing');
 
 CREATE TABLE IF NOT EXISTS "SerialStatusHistory" (
   "SerialStatusHistoryNo" INTEGER PRIMARY KEY AUTOINCREMENT,
@@ -2809,6 +2809,36 @@ INSERT OR IGNORE INTO "FunctionNames" ("FunctionId", "FunctionGrpName", "Functio
   (264, 'Work Order', 'Location', 0),
   (265, 'Work Order', 'Status', 0),
   (266, 'Work Order', 'View', 0);
+-- The rights named from the shipped WOType and SerialStatus rows ("Work Order Type:<type> - Add" and
+-- "- Change Status", WO.cs; "Serial ID Status:Change to <status>", ItemSerial.cs; Checked In and In
+-- Calibration are above).
+INSERT OR IGNORE INTO "FunctionNames" ("FunctionId", "FunctionGrpName", "FunctionName", "FunctionType") VALUES
+  (267, 'Work Order Type', NULL, 0),
+  (268, 'Work Order Type', 'User - Add', 0),
+  (269, 'Work Order Type', 'User - Change Status', 0),
+  (270, 'Work Order Type', 'ScheduledMaintenance - Add', 0),
+  (271, 'Work Order Type', 'ScheduledMaintenance - Change Status', 0),
+  (272, 'Work Order Type', 'ServiceRequest - Add', 0),
+  (273, 'Work Order Type', 'ServiceRequest - Change Status', 0),
+  (274, 'Work Order Type', 'Manufacturing - Add', 0),
+  (275, 'Work Order Type', 'Manufacturing - Change Status', 0),
+  (276, 'Work Order Type', 'EmergencyRepair - Add', 0),
+  (277, 'Work Order Type', 'EmergencyRepair - Change Status', 0),
+  (278, 'Serial ID Status', 'Change to Unassigned', 0),
+  (279, 'Serial ID Status', 'Change to Checked Out', 0),
+  (280, 'Serial ID Status', 'Change to In Repair', 0),
+  (281, 'Serial ID Status', 'Change to Lost', 0),
+  (282, 'Serial ID Status', 'Change to Scrapped', 0),
+  (283, 'Serial ID Status', 'Change to Inactive', 0),
+  (284, 'Serial ID Status', 'Change to Unusable', 0),
+  (285, 'Serial ID Status', 'Change to Out Of Service', 0),
+  (286, 'Serial ID Status', 'Change to Off Site', 0),
+  (287, 'Serial ID Status', 'Change to Assembled', 0),
+  (288, 'Serial ID Status', 'Change to Assembly Checkout', 0),
+  (289, 'Serial ID Status', 'Change to Available', 0),
+  (290, 'Serial ID Status', 'Change to Active', 0),
+  (291, 'Serial ID Status', 'Change to Salvaged', 0),
+  (292, 'Serial ID Status', 'Change to Missing', 0);
 INSERT OR IGNORE INTO "CribType" ("CribType", "Description") VALUES
   (6, 'CribMaster AccuPort'), (7, 'CribMaster AccuCab'), (8, 'CribMaster AccuDrawer'), (9, 'CribMaster MultiStore'),
   (10, 'CribMaster ProStock'), (11, 'CribMaster Weigh Station'), (12, 'CribMaster MultiLock');
