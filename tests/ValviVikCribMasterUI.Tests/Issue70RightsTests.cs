@@ -11,7 +11,7 @@ namespace ValviVikCribMasterUI.Tests
 {
     /// <summary>
     /// Issue 70, item 3: the rights named from the shipped WOType and SerialStatus rows ("Work Order
-    /// Type:User - Add", "Serial ID Status:Change to In Repair") are given on a fresh database's
+    /// Type:User - Add", "Serial ID Status:Change to In Repair") are given to a group added on a fresh database's
     /// Security Access Codes page, and an employee of the group holds them and no others.
     /// </summary>
     public class Issue70RightsTests
@@ -20,9 +20,7 @@ namespace ValviVikCribMasterUI.Tests
         public void RightsNamedFromTheShippedTypesAndStatusesAreGivenOnSecurityAccessCodesAndHeld()
         {
             TestDatabase.EnsureCreated();
-            TestDatabase.Execute("INSERT INTO SecurityGrp (SecurityGrpName) VALUES ('Techs 70')");
             TestDatabase.Execute("INSERT OR REPLACE INTO EMPLOYEE (ID, Name) VALUES ('E701', 'Tom')");
-            TestDatabase.Execute("INSERT INTO EmployeeSecurity (EmployeeID, SecurityGrpId, ScopeType) SELECT 'E701', SecurityGrpId, 0 FROM SecurityGrp WHERE SecurityGrpName = 'Techs 70'");
             TestDatabase.Execute("INSERT INTO INVENTRY (ItemNumber, Description1, ItemType, Serialized) VALUES ('TL701', 'Drill', 1, 1)");
             TestDatabase.Execute("INSERT INTO STATION (CribBin, Crib, Item, BinQuantity) VALUES ('701-A1', 1, 'TL701', 1)");
             TestDatabase.Execute("INSERT INTO ItemSerial (SerialID, ItemNumber, ItemType, SerialNumber, CribBin, Status) VALUES ('TL701-1', 'TL701', 1, '1', '701-A1', 1)");
@@ -31,12 +29,17 @@ namespace ValviVikCribMasterUI.Tests
                 Issue51LayoutTests.Open(tabs, "SecurityAccessCodes");
                 var security = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<SecurityGrpPermissionsControl>().Single();
                 var groups = ((WxGrid)J055PurchasingTests.Field(security, "groupsGridControl")).MainGridView;
+                groups.FocusedRowHandle = DevExpress.XtraGrid.GridControl.NewItemRowHandle;
+                Issue62GridRowTests.ClickAndType(groups, groups.RowCount, "SecurityGrpName", "Techs 70"); // the group typed into the empty last row
+                Issue51LayoutTests.Press(((TextEdit)groups.ActiveEditor).MaskBox, Keys.Enter);
+                Application.DoEvents();
                 groups.FocusedRowHandle = Enumerable.Range(0, groups.RowCount).Single(i => ((SecurityGrp)groups.GetRow(i)).SecurityGrpName == "Techs 70");
                 var permissions = (CheckedListBox)J055PurchasingTests.Field(security, "permissionsListBox");
                 foreach (string right in new[] { "User - Add", "Change to In Repair" })
                     permissions.SetItemChecked(Enumerable.Range(0, permissions.Items.Count).Single(i => permissions.Items[i].ToString().Trim() == right), true);
                 ((SimpleButton)J055PurchasingTests.Field(security, "saveButton")).PerformClick();
             });
+            TestDatabase.Execute("INSERT INTO EmployeeSecurity (EmployeeID, SecurityGrpId, ScopeType) SELECT 'E701', SecurityGrpId, 0 FROM SecurityGrp WHERE SecurityGrpName = 'Techs 70'");
 
             ValviVik.CribMaster.BOL.Managers.SerialItemManager.ItemSerialRules.Initialize(); // as the client does at start
             EMPLOYEE.CurrentUserIDProvider = () => "E701";

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Csla.WORMapper;
 using DevExpress.XtraEditors;
 using ValviVik.CribMaster.Data;
+using ValviVik.CribMaster.UI.Util;
 
 namespace ValviVik.CribMaster.UI.Controls
 {
@@ -37,7 +38,6 @@ namespace ValviVik.CribMaster.UI.Controls
         private readonly SimpleButton saveButton = new SimpleButton { Text = "Save" };
         private readonly LabelControl statusLabelControl = new LabelControl { Padding = new Padding(8, 6, 0, 0) };
         private BindingSource groupBindingSource;
-        private SecurityGrp _shownGroup;
 
         public SecurityGrpPermissionsControl()
         {
@@ -60,7 +60,14 @@ namespace ValviVik.CribMaster.UI.Controls
             groupsGridControl.EntityType = typeof(SecurityGrp);
             groupsGridControl.DataGenerator = GetAllGroups;
             groupsGridControl.MainGridView.ReloadDataSource();
-            groupsGridControl.MainGridView.EnableGridEditing(false, typeof(SecurityGrp));
+            groupsGridControl.MainGridView.EnableGridEditing(true, typeof(SecurityGrp));
+            EditManager.Register(groupsGridControl);
+            // Mono's binding source raises only PositionChanged for a first group added to an empty list: the tracker is made again to take it
+            EditManager.GetTracker(groupsGridControl).BindingSource.PositionChanged += (s, e) =>
+            {
+                if (EditManager.GetTracker(groupsGridControl).Current == null)
+                    EditManager.Register(groupsGridControl);
+            };
             groupsGridControl.MainGridView.FocusedRowChanged += (s, e) => ShowPermissions(groupsGridControl.MainGridView.GetFocusedRow() as SecurityGrp);
             ShowPermissions(groupsGridControl.MainGridView.GetFocusedRow() as SecurityGrp);
         }
@@ -79,7 +86,6 @@ namespace ValviVik.CribMaster.UI.Controls
 
         private void ShowPermissions(SecurityGrp group)
         {
-            _shownGroup = group;
             HashSet<int> granted = group == null ? new HashSet<int>() : GetGrantedFunctions(group);
             for (int i = 0; i < permissionsListBox.Items.Count; i++)
                 permissionsListBox.SetItemChecked(i, granted.Contains(((PermissionItem)permissionsListBox.Items[i]).Node.FunctionId));
@@ -93,11 +99,14 @@ namespace ValviVik.CribMaster.UI.Controls
         /// </summary>
         private void SavePermissions()
         {
-            SecurityGrp group = _shownGroup;
-            if (group == null)
+            var checkedIds = new HashSet<int>(permissionsListBox.CheckedItems.Cast<PermissionItem>().Select(p => p.Node.FunctionId));
+            // a group typed into the grid is saved first, so its access rows take its new id
+            if (!EditManager.GetTracker(groupsGridControl).ApplyEdit())
+                return;
+            SecurityGrp group = groupsGridControl.MainGridView.GetFocusedRow() as SecurityGrp;
+            if (group == null || group.IsNew)
                 return;
             HashSet<int> granted = GetGrantedFunctions(group);
-            var checkedIds = new HashSet<int>(permissionsListBox.CheckedItems.Cast<PermissionItem>().Select(p => p.Node.FunctionId));
             List<int> added = checkedIds.Where(id => !granted.Contains(id)).ToList();
             List<int> removed = granted.Where(id => !checkedIds.Contains(id)).ToList();
             TransactionContext.ExecuteInTransaction("Base", tc =>
