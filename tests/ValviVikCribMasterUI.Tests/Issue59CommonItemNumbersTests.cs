@@ -49,7 +49,7 @@ namespace ValviVikCribMasterUI.Tests
         }
 
         /// <summary>Clicks the class's row in the class tree, as the window system sends it.</summary>
-        private static void ClickClass(TreeList tree, string className)
+        internal static void ClickClass(TreeList tree, string className)
         {
             var shown = J054IssueReturnTests.Descendants(tree).OfType<TreeView>().Single();
             var row = All(shown.Nodes).Single(n => (string)((TreeListNode)n.Tag).GetValue("ClassName") == className);

@@ -101,15 +101,21 @@ namespace ValviVik.CribMaster.UI.Util
 				EventHandler<SavedEventArgs> onSaved = (s, e) => ReplaceInScreens(obj, listSaved = e.NewObject);
 				obj.Saved += onSaved;
 				_applying = true;
+				bool saved = true;
 				try
 				{
 					while (obj.EditLevel > 0)
 						obj.ApplyEdit();
 				}
+				catch (Exception ex)
+				{
+					// a root list refused to save its item (a broken rule): shown as Save shows a refused save, and the row keeps the focus
+					ExceptionHelper.ShowFriendlyException(ex, "Save");
+					saved = false;
+				}
 				finally { _applying = false; }
 				obj.Saved -= onSaved;
-				bool saved = true;
-				if (listSaved == null && (!obj.IsChild || DataMember != null) && (obj.IsDirty || obj.IsDeleted))
+				if (saved && listSaved == null && (!obj.IsChild || DataMember != null) && (obj.IsDirty || obj.IsDeleted))
 				{
 					saved = EditManager.Save(obj, true) == null;
 				}

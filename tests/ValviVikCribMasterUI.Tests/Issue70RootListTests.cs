@@ -1,0 +1,62 @@
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraBars;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraTreeList;
+using ValviVik.CribMaster.UI;
+using ValviVik.CribMaster.UI.Commands;
+using ValviVik.CribMaster.UI.Mdi;
+using ValviVik.CribMaster.UI.PropertyPage.CNSControls;
+using Xunit;
+using static ValviVikCribMasterUI.Tests.Issue51LayoutTests;
+
+namespace ValviVikCribMasterUI.Tests
+{
+    /// <summary>Issue 70 item 2: a row of a list that saves each row by itself, refused by a rule as it is saved.</summary>
+    public class Issue70RootListTests
+    {
+        private static void Key(Control target, Keys key)
+        {
+            Press(target, key);
+            Application.DoEvents();
+        }
+
+        /// <summary>In Common Item Numbers' Edit mode a number typed into the items grid's new-item row without attributes is refused once as the row is left; the row keeps the focus, two Escapes drop it and nothing is saved.</summary>
+        [Fact]
+        public void ARefusedNewCommonItemIsShownOnceAndTwoEscapesDropIt()
+        {
+            TestDatabase.EnsureCreated();
+            TestDatabase.Execute("INSERT OR REPLACE INTO ClassDef (ClassNo, ParentClassNo, ClassIDCode, ClassName) VALUES (7001, 0, 'D', 'I70 Drills'), (7002, 7001, 'T', 'I70 Twist')");
+            TestDatabase.Execute("INSERT OR REPLACE INTO AttributeDef (AttributeDefNo, AttributeClassNo, AttributeName, AttributeTypeNo, AttributeIDCode, AttributeSequence, ValueOptional, UseValueList) VALUES (7001, 7002, 'Diameter', 1, 'D', 1, 0, 0)");
+            TestDatabase.Execute("DELETE FROM CommonItem WHERE ClassNo = 7002");
+            TestDatabase.Execute("INSERT INTO CommonItem (CINumber, ClassNo, CIRevision) VALUES ('N700', 7002, 1)");
+            Dispatcher.CommandTable["CommonItemNumbers"].RequiresLicense = false;
+            GridViewManager.IsAutoPopulate = true; // as the main window does
+            try
+            {
+                using (var dialogs = new J055PurchasingTests.DialogCloser())
+                {
+                    OnMain(tabs =>
+                    {
+                        var screen = J054IssueReturnTests.Descendants(Open(tabs, "CommonItemNumbers")).OfType<CommonItemNumberControl>().Single();
+                        ((BarItem)Field(screen, "barButtonCommonItemOnly")).PerformClick();
+                        ((BarButtonItem)Field(screen, "bGridEditMode")).Down = true;
+                        Issue59CommonItemNumbersTests.ClickClass((TreeList)Field(screen, "treeList1"), "I70 Twist");
+                        var view = (ColumnView)((WxGrid)Field(screen, "wxGrid2")).MainView;
+                        int rows = view.RowCount;
+                        Issue62GridRowTests.ClickAndType(view, rows, "CINumber", "N701");
+                        Issue62GridRowTests.ClickAndType(view, rows - 1, "CINumber", string.Empty); // N700's row: the new one is left
+                        Assert.True(view.IsNewItemRow(view.FocusedRowHandle));
+                        Key(((TextEdit)view.ActiveEditor).MaskBox, Keys.Escape); // the cell's edit
+                        Key(J054IssueReturnTests.Descendants(view.GridControl).OfType<DataGridView>().Single(), Keys.Escape); // the row
+                        Assert.Equal(rows, view.RowCount);
+                    });
+                    Assert.True(dialogs.Texts.Count(t => t.Contains("Attribute required")) == 1, string.Join(" / ", dialogs.Texts));
+                }
+            }
+            finally { Dispatcher.CommandTable["CommonItemNumbers"].RequiresLicense = true; GridViewManager.IsAutoPopulate = false; }
+            Assert.Equal(1L, TestDatabase.Scalar("SELECT COUNT(*) FROM CommonItem WHERE ClassNo = 7002")); // N700 alone
+        }
+    }
+}
