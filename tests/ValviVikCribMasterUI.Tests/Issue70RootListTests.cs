@@ -8,6 +8,7 @@ using ValviVik.CribMaster.UI;
 using ValviVik.CribMaster.UI.Commands;
 using ValviVik.CribMaster.UI.Mdi;
 using ValviVik.CribMaster.UI.PropertyPage.CNSControls;
+using ValviVik.CribMaster.UI.PropertyPage.CommonControls;
 using Xunit;
 using static ValviVikCribMasterUI.Tests.Issue51LayoutTests;
 
@@ -57,6 +58,41 @@ namespace ValviVikCribMasterUI.Tests
             }
             finally { Dispatcher.CommandTable["CommonItemNumbers"].RequiresLicense = true; GridViewManager.IsAutoPopulate = false; }
             Assert.Equal(1L, TestDatabase.Scalar("SELECT COUNT(*) FROM CommonItem WHERE ClassNo = 7002")); // N700 alone
+        }
+
+        /// <summary>In Manage Item Limits a limit of -2 typed over an item's limit is refused once as the item is left; the item keeps the focus, Escape gives the old limit back, and nothing is saved.</summary>
+        [Fact]
+        public void ARefusedItemLimitIsShownOnceAndEscapeGivesTheOldLimitBack()
+        {
+            TestDatabase.EnsureCreated();
+            TestDatabase.Execute("INSERT OR REPLACE INTO INVENTRY (ItemNumber, Description1) VALUES ('I701', 'Item 701'), ('I702', 'Item 702')");
+            TestDatabase.Execute("INSERT OR REPLACE INTO CraftCode (CraftCode, CraftDescription) VALUES ('C701', 'Craft 701')");
+            TestDatabase.Execute("DELETE FROM ITEMLIMIT WHERE ItemNumber = 'I701'");
+            TestDatabase.Execute("INSERT INTO ITEMLIMIT (CraftCode, ItemNumber, ItemLimit, ItemLimitInterval, ItemLimitIntervalType, ItemLimitOption) VALUES ('C701', 'I701', 5, 1, 0, 0)");
+            using (var dialogs = new J055PurchasingTests.DialogCloser())
+            {
+                OnMain(tabs =>
+                {
+                    var control = J054IssueReturnTests.Descendants(Open(tabs, "ManageItemLimits")).OfType<ManageItemLimitsControl>().Single();
+                    var items = (ColumnView)((WxGrid)Field(control, "wxGridLeft")).MainView;
+                    int i701 = Enumerable.Range(0, items.RowCount).Single(r => (string)items.GetRowCellValue(r, "ItemNumber") == "I701");
+                    items.FocusedRowHandle = i701;
+                    var limits = (ColumnView)Field(control, "wxGridView2");
+                    int c701 = Enumerable.Range(0, limits.RowCount).Single(r => (string)limits.GetRowCellValue(r, "CraftCode") == "C701");
+                    Issue62GridRowTests.ClickAndType(limits, c701, "Limit", "-2");
+                    limits.CloseEditor();
+                    items.FocusedRowHandle = Enumerable.Range(0, items.RowCount).Single(r => (string)items.GetRowCellValue(r, "ItemNumber") == "I702");
+                    Assert.Equal(i701, items.FocusedRowHandle);
+                    var shown = J054IssueReturnTests.Descendants(items.GridControl).OfType<DataGridView>().Single();
+                    Key(shown, Keys.Escape);
+                    Key(shown, Keys.Escape);
+                    Assert.Equal(5, limits.GetRowCellValue(c701, "Limit"));
+                    items.FocusedRowHandle = Enumerable.Range(0, items.RowCount).Single(r => (string)items.GetRowCellValue(r, "ItemNumber") == "I702");
+                    Assert.NotEqual(i701, items.FocusedRowHandle);
+                });
+                Assert.True(dialogs.Texts.Count(t => t.Contains("must be 0 or greater")) == 1, string.Join(" / ", dialogs.Texts));
+            }
+            Assert.Equal(5L, TestDatabase.Scalar("SELECT ItemLimit FROM ITEMLIMIT WHERE ItemNumber = 'I701' AND CraftCode = 'C701'"));
         }
     }
 }

@@ -35,6 +35,7 @@ namespace ValviVik.CribMaster.UI.Util
 		{
 			private BusinessBase _current;
 			private bool _applying;
+			private bool _refused;
 			private readonly ColumnView _view;
 
 			public BindingSourceTracker(Control control, BindingSource bindingSource, string dataMember)
@@ -45,7 +46,10 @@ namespace ValviVik.CribMaster.UI.Util
 				BindingSource.CurrentChanged += BindingSource_CurrentChanged;
 				_view = control is GridControl ? ((GridControl)control).MainView as ColumnView : null;
 				if (_view != null)
+				{
 					_view.BeforeLeaveRow += View_BeforeLeaveRow;
+					_view.KeyDown += View_KeyDown;
+				}
 				Track(BindingSource.Current as BusinessBase);
 			}
 
@@ -90,11 +94,25 @@ namespace ValviVik.CribMaster.UI.Util
 					e.Allow = ApplyEdit();
 			}
 
+			/// <summary>Escape (no editor open) on the existing row whose save was refused drops its edit, as Escape drops a refused new row.</summary>
+			private void View_KeyDown(object sender, KeyEventArgs e)
+			{
+				if (e.KeyCode != Keys.Escape || !_refused || _view.ActiveEditor != null || _current == null || _current.IsNew || !ReferenceEquals(_view.GetFocusedRow(), _current)) return;
+				_refused = false;
+				CancelEdit();
+				e.Handled = true;
+			}
+
 			public bool ApplyEdit()
 			{
 				BusinessBase obj = _current;
 				if (obj == null) return true;
 				BindingSource.EndEdit();
+				// a row its rules refuse is not applied (a root list would save it at once): the errors are shown as Save
+				// shows them, and its edit stays open, so Escape can drop it
+				_refused = !obj.IsValid && (!obj.IsChild || DataMember != null) && (obj.IsDirty || obj.IsDeleted);
+				if (_refused)
+					return EditManager.Save(obj, false) == null;
 				// A root list saves its item when the edit is applied and puts the saved copy in its
 				// place: the screens take that copy at once, so none saves the old one again.
 				object listSaved = null;
@@ -109,7 +127,7 @@ namespace ValviVik.CribMaster.UI.Util
 				}
 				catch (Exception ex)
 				{
-					// a root list refused to save its item (a broken rule): shown as Save shows a refused save, and the row keeps the focus
+					// a root list refused to save its item (the database refused it): shown as Save shows a refused save, and the row keeps the focus
 					ExceptionHelper.ShowFriendlyException(ex, "Save");
 					saved = false;
 				}
@@ -186,7 +204,10 @@ namespace ValviVik.CribMaster.UI.Util
 			{
 				BindingSource.CurrentChanged -= BindingSource_CurrentChanged;
 				if (_view != null)
+				{
 					_view.BeforeLeaveRow -= View_BeforeLeaveRow;
+					_view.KeyDown -= View_KeyDown;
+				}
 			}
 		}
 

@@ -338,6 +338,7 @@ namespace DevExpress.XtraGrid.Views.Base
         int focusedRowHandle = GridControl.InvalidRowHandle;
         int newRowListIndex = -1; // the list row added by typing into the new-item row, until the row is left, ended (Enter) or cancelled (Escape)
         bool rowModified; // a value of the focused row was changed: leaving the row validates it
+        bool leaveRefused; // the focused row refused to be left, until the messages queued then are handled
         GridColumn focusedColumn;
         CriteriaOperator activeFilterCriteria;
         bool activeFilterEnabled = true;
@@ -651,13 +652,13 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 if (value != GridControl.InvalidRowHandle && value != GridControl.NewItemRowHandle && value != GridControl.AutoFilterRowHandle)
                     value = rows.Count == 0 ? GridControl.InvalidRowHandle : Math.Max(0, Math.Min(value, rows.Count - 1));
-                if (focusedRowHandle == value) return;
+                if (focusedRowHandle == value || leaveRefused) return; // the shown grid's further moves of a click whose leave was refused ask no more
                 CloseEditor();
                 if (rowModified && !ValidateFocusedRow()) return; // an edited row is validated when it is left
                 var prev = focusedRowHandle;
                 var args = new RowAllowEventArgs(prev, true);
                 BeforeLeaveRow?.Invoke(this, args);
-                if (!args.Allow) return;
+                if (!args.Allow) { if (GridControl != null && GridControl.IsHandleCreated) { leaveRefused = true; GridControl.BeginInvoke(new Action(() => leaveRefused = false)); } return; }
                 // the row typed into the new-item row, left, is a row of the list
                 if (newRowListIndex >= 0) EndNewItemRow();
                 focusedRowHandle = value;
