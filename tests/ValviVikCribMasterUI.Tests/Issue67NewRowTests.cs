@@ -12,7 +12,7 @@ namespace ValviVikCribMasterUI.Tests
     /// <summary>Issue 66 item 3 and issue 67 item 3: a row being added in a grid's new-item row is ended by Enter in its last cell and cancelled by Escape, also when its save is refused.</summary>
     public class Issue67NewRowTests
     {
-        private static void Key(Control target, Keys key)
+        internal static void Key(Control target, Keys key)
         {
             Press(target, key);
             Application.DoEvents();

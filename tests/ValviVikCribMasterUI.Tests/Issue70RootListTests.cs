@@ -11,18 +11,13 @@ using ValviVik.CribMaster.UI.PropertyPage.CNSControls;
 using ValviVik.CribMaster.UI.PropertyPage.CommonControls;
 using Xunit;
 using static ValviVikCribMasterUI.Tests.Issue51LayoutTests;
+using static ValviVikCribMasterUI.Tests.Issue67NewRowTests;
 
 namespace ValviVikCribMasterUI.Tests
 {
     /// <summary>Issue 70 item 2: a row of a list that saves each row by itself, refused by a rule as it is saved.</summary>
     public class Issue70RootListTests
     {
-        private static void Key(Control target, Keys key)
-        {
-            Press(target, key);
-            Application.DoEvents();
-        }
-
         /// <summary>In Common Item Numbers' Edit mode a number typed into the items grid's new-item row without attributes is refused once as the row is left; the row keeps the focus, two Escapes drop it and nothing is saved.</summary>
         [Fact]
         public void ARefusedNewCommonItemIsShownOnceAndTwoEscapesDropIt()
@@ -84,6 +79,7 @@ namespace ValviVikCribMasterUI.Tests
                     items.FocusedRowHandle = Enumerable.Range(0, items.RowCount).Single(r => (string)items.GetRowCellValue(r, "ItemNumber") == "I702");
                     Assert.Equal(i701, items.FocusedRowHandle);
                     var shown = J054IssueReturnTests.Descendants(items.GridControl).OfType<DataGridView>().Single();
+                    Assert.True(shown.Focused); // the item keeps the focus once the message is closed
                     Key(shown, Keys.Escape);
                     Key(shown, Keys.Escape);
                     Assert.Equal(5, limits.GetRowCellValue(c701, "Limit"));

@@ -112,7 +112,11 @@ namespace ValviVik.CribMaster.UI.Util
 				// shows them, and its edit stays open, so Escape can drop it
 				_refused = !obj.IsValid && (!obj.IsChild || DataMember != null) && (obj.IsDirty || obj.IsDeleted);
 				if (_refused)
-					return EditManager.Save(obj, false) == null;
+				{
+					bool applied = EditManager.Save(obj, false) == null;
+					if (_view != null) _view.GridControl.Focus(); // the refused row keeps the focus once its message is closed
+					return applied;
+				}
 				// A root list saves its item when the edit is applied and puts the saved copy in its
 				// place: the screens take that copy at once, so none saves the old one again.
 				object listSaved = null;

@@ -82,6 +82,7 @@ namespace DevExpress.XtraGrid
             display.Click += (s, e) => { OnClick(e); mainView?.RaiseClick(); };
             display.DoubleClick += (s, e) => OnDoubleClick(e);
             display.GotFocus += (s, e) => OnGotFocus(e);
+            GotFocus += (s, e) => { if (!display.Focused) display.Focus(); }; // the grid's focus is its rows'
             Controls.Add(display);
             RegisterAvailableViewsCore(availableViews);
         }
