@@ -1,7 +1,8 @@
 // Platform stand-in for a SerialPort behaviour that Mono 6.8 lacks: its SerialPort never raises DataReceived (the
 // event can be subscribed, but nothing fires it). Start(port), called beside the subscription once the port is open,
 // raises the port's DataReceived with SerialData.Chars through Mono's own OnDataReceived whenever bytes arrive, from
-// one thread of its own, as .NET Framework's event thread does. The thread ends when the port closes or is disposed;
+// one thread of its own, as .NET Framework's event thread does. The thread ends when the port closes or is disposed,
+// or when its AppDomain unloads (Mono aborts a thread still polling a port then, and may crash doing so);
 // a second Start on a port already served does nothing. Under .NET Framework, which raises the event itself, it
 // does nothing.
 using System;
@@ -16,17 +17,38 @@ namespace SerialDataEvents
     {
         static readonly bool OnMono = Type.GetType("Mono.Runtime") != null;
         static readonly HashSet<SerialPort> Served = new HashSet<SerialPort>();
+        static readonly List<Thread> Threads = new List<Thread>();
+        static volatile bool unloading;
         static readonly MethodInfo Raise = typeof(SerialPort).GetMethod("OnDataReceived",
             BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(SerialDataReceivedEventArgs) }, null);
+
+        static SerialDataPump()
+        {
+            AppDomain.CurrentDomain.DomainUnload += (sender, args) =>
+            {
+                Thread[] running;
+                lock (Served)
+                {
+                    unloading = true;
+                    running = Threads.ToArray();
+                }
+                foreach (Thread thread in running)
+                    thread.Join(1000);
+            };
+        }
 
         public static void Start(SerialPort port)
         {
             if (!OnMono || port == null || !port.IsOpen)
                 return;
+            var thread = new Thread(() => Run(port)) { IsBackground = true, Name = "SerialDataPump " + port.PortName };
             lock (Served)
+            {
                 if (!Served.Add(port))
                     return;
-            new Thread(() => Run(port)) { IsBackground = true, Name = "SerialDataPump " + port.PortName }.Start();
+                Threads.Add(thread);
+            }
+            thread.Start();
         }
 
         static void Run(SerialPort port)
@@ -38,9 +60,10 @@ namespace SerialDataEvents
             while (true)
             {
                 lock (Served)
-                    if (!port.IsOpen)
+                    if (unloading || !port.IsOpen)
                     {
                         Served.Remove(port);
+                        Threads.Remove(Thread.CurrentThread);
                         return;
                     }
                 try

@@ -15,9 +15,10 @@ namespace CMGateHardware.Tests
     /// J042: a badge scanned at a gate is resolved against the data layer's employees (a SQLite file made from
     /// 012's schema), checked for access to the gate's crib, and answered by a relay pulse and an event row.
     /// </summary>
-    public class GateJobTests : IClassFixture<PtyPairs>
+    public class GateJobTests : IClassFixture<PtyPairs>, IDisposable
     {
         readonly PtyPairs ptys;
+        readonly List<Gate> gates = new List<Gate>();
         static string database;
 
         public GateJobTests(PtyPairs ptys)
@@ -67,7 +68,15 @@ namespace CMGateHardware.Tests
             relay = ptys.Pair(name + "-rly");
             var gate = new Gate(name, crib, reader, relay, 100, 0, GateRelay.RelayProtocol.Pencom);
             gate.GateStatusUpdate += m => { lock (messages) messages.Add(m); };
+            gates.Add(gate);
             return gate;
+        }
+
+        // The readers' ports are closed before their ptys go, so their event threads end before the test domain unloads.
+        public void Dispose()
+        {
+            foreach (Gate gate in gates)
+                ReaderOf(gate).gatePort.Close();
         }
 
         static GateReader ReaderOf(Gate gate)
