@@ -34,6 +34,24 @@ namespace ValviVikCribMasterApp.Tests
             }
         }
 
+        /// <summary>
+        /// Issue 73: an employee without Misc:Options finds System Options > Configuration... and User Defined
+        /// Fields... greyed, as Security Access Codes is for want of its own right.
+        /// </summary>
+        [Fact]
+        public void Commands_inside_a_drop_down_menu_are_greyed_without_their_right()
+        {
+            AppDomain domain = AppDomain.CreateDomain("client", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                Assert.Equal("Configuration...:False, User Defined Fields...:False", ((Client)domain.CreateInstanceAndUnwrap(typeof(Client).Assembly.FullName, typeof(Client).FullName)).SystemOptionsOfARightlessEmployee());
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+
         public class Client : MarshalByRefObject
         {
             private static object Run(string sql)
@@ -56,12 +74,39 @@ namespace ValviVikCribMasterApp.Tests
                 Run("INSERT INTO EMPLOYEE (ID, Name, EmployeeAccessLevel, EmployeePassword) VALUES ('E47', 'Eve', 5, 'pw47'); " +
                     "INSERT INTO FunctionNames (FunctionGrpName, FunctionName, FunctionType) VALUES ('Misc', 'Security', 0); " +
                     "INSERT INTO EmployeeSecurityExt (EmployeeID, FunctionID) SELECT 'E47', FunctionId FROM FunctionNames WHERE FunctionGrpName = 'Misc' AND FunctionName = 'Security'");
+                return OnSystemPage("E47", "pw47", "Broadcast Message", (strip, item) =>
+                {
+                    // a press on Broadcast Message
+                    var press = new MouseEventArgs(MouseButtons.Left, 1, item.Bounds.X + 5, item.Bounds.Y + 5, 0);
+                    Raise(strip, "OnMouseMove", press);
+                    Raise(strip, "OnMouseDown", press);
+                    Assert.True(item.DropDown.Visible, "the drop-down did not open");
+                    var memo = item.DropDownItems.OfType<ToolStripControlHost>().Select(h => h.Control).OfType<DevExpress.XtraEditors.MemoEdit>().Single();
+                    memo.MaskBox.Text = "Issue 47 says hello";
+                    return (string)Run("SELECT String FROM GlobalSettings WHERE KeyName = 'Options_BroadcastMsg'");
+                });
+            }
+
+            /// <summary>E52 holds no right: the System Options menu's two Misc:Options commands, each with whether it is enabled.</summary>
+            public string SystemOptionsOfARightlessEmployee()
+            {
+                TestDatabase.EnsureCreated();
+                return OnSystemPage("E52", "secret", "System Options", (strip, item) =>
+                {
+                    item.ShowDropDown();
+                    return string.Join(", ", item.DropDownItems.Cast<ToolStripItem>().Where(i => i.Text == "Configuration..." || i.Text == "User Defined Fields...").Select(i => i.Text + ":" + i.Enabled));
+                });
+            }
+
+            /// <summary>Starts the client, signs the employee on, selects the System page and gives its item of that caption to the check.</summary>
+            private static string OnSystemPage(string id, string password, string caption, Func<ToolStrip, ToolStripDropDownItem, string> check)
+            {
                 Exception error = null;
                 var ui = new Thread(() => { try { typeof(RibbonFormAlt1).Assembly.EntryPoint.Invoke(null, null); } catch (Exception ex) { error = ex; } });
                 ui.SetApartmentState(ApartmentState.STA);
                 ui.Start();
 
-                // answers the licence notices and Sign On (as E47) until the employee is signed on
+                // answers the licence notices and Sign On until the employee is signed on
                 RibbonFormAlt1 main = null;
                 var clock = Stopwatch.StartNew();
                 while (main == null && clock.Elapsed < TimeSpan.FromSeconds(20) && ui.IsAlive)
@@ -77,12 +122,12 @@ namespace ValviVikCribMasterApp.Tests
                             if (signOn != null)
                             {
                                 var login = signOn.Controls.OfType<ValviVik.CribMaster.UI.Controls.UserLoginControl>().Single();
-                                login.UserID = "E47";
-                                login.Passwd = "pw47";
+                                login.UserID = id;
+                                login.Passwd = password;
                                 signOn.BeginInvoke(new Action(((Button)signOn.AcceptButton).PerformClick));
                                 return false;
                             }
-                            return Application.OpenForms.Count == 1 && WxSystem.UserManager.CurrentUser != null && WxSystem.UserManager.CurrentUser.ID == "E47";
+                            return Application.OpenForms.Count == 1 && WxSystem.UserManager.CurrentUser != null && WxSystem.UserManager.CurrentUser.ID == id;
                         })))
                             main = f;
                     }
@@ -91,22 +136,14 @@ namespace ValviVikCribMasterApp.Tests
                 }
                 try
                 {
-                    Assert.True(main != null, "the client did not sign E47 on: " + error);
+                    Assert.True(main != null, "the client did not sign " + id + " on: " + error);
                     return (string)main.Invoke(new Func<string>(() =>
                     {
                         try
                         {
-                            // the System page, then a press on Broadcast Message
-                            var strip = main.Controls.Cast<Control>().SelectMany(Descendants).OfType<ToolStrip>().First(s => s.Items.Cast<ToolStripItem>().Any(i => i.Text == "Broadcast Message"));
+                            var strip = main.Controls.Cast<Control>().SelectMany(Descendants).OfType<ToolStrip>().First(s => s.Items.Cast<ToolStripItem>().Any(i => i.Text == caption));
                             ((TabControl)strip.Parent.Parent).SelectedTab = (TabPage)strip.Parent;
-                            var item = (ToolStripDropDownItem)strip.Items.Cast<ToolStripItem>().Single(i => i.Text == "Broadcast Message");
-                            var press = new MouseEventArgs(MouseButtons.Left, 1, item.Bounds.X + 5, item.Bounds.Y + 5, 0);
-                            Raise(strip, "OnMouseMove", press);
-                            Raise(strip, "OnMouseDown", press);
-                            Assert.True(item.DropDown.Visible, "the drop-down did not open");
-                            var memo = item.DropDownItems.OfType<ToolStripControlHost>().Select(h => h.Control).OfType<DevExpress.XtraEditors.MemoEdit>().Single();
-                            memo.MaskBox.Text = "Issue 47 says hello";
-                            return (string)Run("SELECT String FROM GlobalSettings WHERE KeyName = 'Options_BroadcastMsg'");
+                            return check(strip, (ToolStripDropDownItem)strip.Items.Cast<ToolStripItem>().Single(i => i.Text == caption));
                         }
                         catch (Exception ex) { return ex.GetBaseException().ToString(); }
                     }));

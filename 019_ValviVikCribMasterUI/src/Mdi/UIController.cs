@@ -104,18 +104,23 @@ namespace ValviVik.CribMaster.UI.Mdi {
         }
 
         /// <summary>
-        /// Enables each button of the ribbon page whose Tag names a command as far as the
-        /// dispatcher allows that command for the current user.
+        /// Enables each button of the ribbon page, and of the drop-down menus on it, whose Tag
+        /// names a command as far as the dispatcher allows that command for the current user.
         /// </summary>
         public static void EnableRibbonPageItems(DevExpress.XtraBars.Ribbon.RibbonPage page) {
             if (page == null)
                 return;
-            foreach (DevExpress.XtraBars.Ribbon.RibbonPageGroup group in page.Groups) {
-                foreach (DevExpress.XtraBars.BarItemLink link in group.ItemLinks) {
-                    string command = link.Item.Tag as string;
-                    if (!string.IsNullOrEmpty(command) && Commands.Dispatcher.CommandTable.ContainsKey(command))
-                        link.Item.Enabled = Commands.Dispatcher.IsEnabled(command, MainForm);
-                }
+            foreach (DevExpress.XtraBars.Ribbon.RibbonPageGroup group in page.Groups)
+                EnableItems(group.ItemLinks);
+        }
+
+        static void EnableItems(DevExpress.XtraBars.BarItemLinkCollection links) {
+            foreach (DevExpress.XtraBars.BarItemLink link in links) {
+                if (link.Item is DevExpress.XtraBars.BarSubItem)
+                    EnableItems(((DevExpress.XtraBars.BarSubItem)link.Item).ItemLinks);
+                string command = link.Item.Tag as string;
+                if (!string.IsNullOrEmpty(command) && Commands.Dispatcher.CommandTable.ContainsKey(command))
+                    link.Item.Enabled = Commands.Dispatcher.IsEnabled(command, MainForm);
             }
         }
 

@@ -377,8 +377,10 @@ namespace DevExpress.XtraBars
     }
     public abstract class BarLinkContainerItemBase : BarItem
     {
-        protected BarLinkContainerItemBase() { ItemLinks = new BarItemLinkCollection(this); LinksPersistInfo = new LinksInfo(); }
-        public BarItemLinkCollection ItemLinks { get; private set; }
+        readonly BarItemLinkCollection itemLinks;
+        protected BarLinkContainerItemBase() { LinksPersistInfo = new LinksInfo(); itemLinks = new BarItemLinkCollection(this); }
+        /// <summary>The links, the designer's saved ones among them once the form has set them.</summary>
+        public BarItemLinkCollection ItemLinks { get { LinksInfo.Apply(LinksPersistInfo, itemLinks); return itemLinks; } }
         public LinksInfo LinksPersistInfo { get; private set; }
         public BarItemLink AddItem(BarItem item) { return ItemLinks.Add(item); }
         public void AddItems(BarItem[] items) { foreach (var i in items) ItemLinks.Add(i); }
