@@ -44,6 +44,8 @@ namespace ValviVik.CribMaster.UI
             {
                 _timer.Stop();
                 DialogResult = DialogResult.Cancel;
+                if (!Modal)
+                    Close();
             }
         }
 
@@ -59,6 +61,16 @@ namespace ValviVik.CribMaster.UI
         {
             if (SplashScreen != null)
                 return;
+
+            // Mono's X11 driver handles a window's events on whichever UI thread reads them, so a
+            // second one races the main form's paint state and kills the program: there the
+            // splash shows on the caller's thread.
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                SplashScreen = new Splash();
+                SplashScreen.Show();
+                return;
+            }
 
             SplashThread = new System.Threading.Thread(ShowForm);
             SplashThread.IsBackground = true;
@@ -112,7 +124,7 @@ namespace ValviVik.CribMaster.UI
             var ctl = SplashScreen;
             if (!SystemInformation.TerminalServerSession)
             {
-                // on the splash's own thread, where the fade's timer then ticks and its close ends ShowDialog
+                // on the splash's own thread, where the fade's timer then ticks and closes it
                 ctl.BeginInvoke(new Action(ctl.FadeOut));
             }
             else

@@ -46,9 +46,7 @@ namespace CribMasterRemote.Tests
             Assert.Contains(Application.OpenForms.OfType<MDIForm>(), f => f.Visible);
             notice.BeginInvoke(new Action(() => notice.DialogResult = DialogResult.Cancel));
 
-            // Exit once the splash has faded out as well: Mono's Application.Exit closes and disposes every open form,
-            // the splash on its own thread too, and that thread then spins without end holding the X lock, which
-            // hangs every later test that makes a window.
+            // Exit once the splash has faded out as well.
             var station = WaitForForm<MDIForm>(f => ValviVik.CribMaster.UI.Mdi.UIController.MdiMgr.Pages.Count == 1 && !Application.OpenForms.OfType<ValviVik.CribMaster.UI.Splash>().Any());
             Assert.Equal("Issue Items", station.Invoke(new Func<string>(() => ValviVik.CribMaster.UI.Mdi.UIController.MdiMgr.Pages[0].Text)));
             station.BeginInvoke(new Action(Application.Exit));
