@@ -23,15 +23,7 @@ namespace ValviVikCribMasterApp.Tests
         [Fact]
         public void A_message_typed_in_the_Broadcast_Message_drop_down_is_sent()
         {
-            AppDomain domain = AppDomain.CreateDomain("client", null, AppDomain.CurrentDomain.SetupInformation);
-            try
-            {
-                Assert.Equal("Issue 47 says hello", ((Client)domain.CreateInstanceAndUnwrap(typeof(Client).Assembly.FullName, typeof(Client).FullName)).TypeABroadcastMessage());
-            }
-            finally
-            {
-                AppDomain.Unload(domain);
-            }
+            Assert.Equal("Issue 47 says hello", InAClient(client => client.TypeABroadcastMessage()));
         }
 
         /// <summary>
@@ -41,10 +33,16 @@ namespace ValviVikCribMasterApp.Tests
         [Fact]
         public void Commands_inside_a_drop_down_menu_are_greyed_without_their_right()
         {
+            Assert.Equal("Configuration...:False, User Defined Fields...:False", InAClient(client => client.SystemOptionsOfARightlessEmployee()));
+        }
+
+        /// <summary>Runs the client in an AppDomain of its own, unloaded afterwards.</summary>
+        private static string InAClient(Func<Client, string> run)
+        {
             AppDomain domain = AppDomain.CreateDomain("client", null, AppDomain.CurrentDomain.SetupInformation);
             try
             {
-                Assert.Equal("Configuration...:False, User Defined Fields...:False", ((Client)domain.CreateInstanceAndUnwrap(typeof(Client).Assembly.FullName, typeof(Client).FullName)).SystemOptionsOfARightlessEmployee());
+                return run((Client)domain.CreateInstanceAndUnwrap(typeof(Client).Assembly.FullName, typeof(Client).FullName));
             }
             finally
             {
