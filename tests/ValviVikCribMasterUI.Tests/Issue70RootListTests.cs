@@ -38,7 +38,9 @@ namespace ValviVikCribMasterUI.Tests
                         var screen = J054IssueReturnTests.Descendants(Open(tabs, "CommonItemNumbers")).OfType<CommonItemNumberControl>().Single();
                         ((BarItem)Field(screen, "barButtonCommonItemOnly")).PerformClick();
                         ((BarButtonItem)Field(screen, "bGridEditMode")).Down = true;
-                        Issue59CommonItemNumbersTests.ClickClass((TreeList)Field(screen, "treeList1"), "I70 Twist");
+                        // the class is focused directly (its click is Issue59CommonItemNumbersTests' job): a new item made while no class is active has no attributes to refuse it
+                        var classes = (TreeList)Field(screen, "treeList1");
+                        classes.FocusedNode = classes.FindNodeByFieldValue("ClassName", "I70 Twist");
                         var view = (ColumnView)((WxGrid)Field(screen, "wxGrid2")).MainView;
                         int rows = view.RowCount;
                         Issue62GridRowTests.ClickAndType(view, rows, "CINumber", "N701");
