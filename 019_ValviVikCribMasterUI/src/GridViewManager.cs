@@ -302,7 +302,7 @@ namespace ValviVik.CribMaster.UI
 			return entityType.Name;
 		}
 
-		private static HashSet<WxGridView> GridViewSet
+		internal static HashSet<WxGridView> GridViewSet
 		{
 			get
 			{

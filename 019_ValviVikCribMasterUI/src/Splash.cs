@@ -44,8 +44,10 @@ namespace ValviVik.CribMaster.UI
             {
                 _timer.Stop();
                 DialogResult = DialogResult.Cancel;
+                // Shown modeless (under Mono) it is disposed: a form disabled by another's modal
+                // box, as the start's licence notice, ignores Close.
                 if (!Modal)
-                    Close();
+                    Dispose();
             }
         }
 

@@ -1400,7 +1400,7 @@ namespace ValviVik.CribMaster.UI
 			ResetColumnInfo();
 		}
 
-		private void ResetColumnInfo()
+		internal void ResetColumnInfo()
 		{
 			bool reset;
 

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using ValviVik.CribMaster.App;
+using ValviVik.CribMaster.UI;
 using ValviVik.CribMaster.UI.Forms;
 using Xunit;
 
@@ -47,6 +48,27 @@ namespace ValviVikCribMasterApp.Tests
                 foreach (Control c in buttons.Concat(new Control[] { message }))
                     Assert.True(notice.ClientRectangle.Contains(notice.RectangleToClient(c.RectangleToScreen(c.ClientRectangle))), c.Text);
             }
+        }
+
+        /// <summary>The splash, closed while the start's licence notice is open (a modal box), goes at the end of its fade.</summary>
+        [Fact]
+        public void The_splash_closed_under_the_licence_notice_goes()
+        {
+            Splash.ShowSplashScreen();
+            using (var notice = new LicenseNotificationForm(string.Empty))
+            using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                int ticks = 0;
+                timer.Tick += (s, e) =>
+                {
+                    if (ticks++ == 0) Splash.CloseSplashScreen();
+                    else if (ticks == 10) notice.Close();
+                };
+                notice.Shown += (s, e) => timer.Start();
+                notice.ShowDialog();
+            }
+            Application.DoEvents();
+            Assert.Empty(Application.OpenForms.OfType<Splash>());
         }
 
         [Fact]

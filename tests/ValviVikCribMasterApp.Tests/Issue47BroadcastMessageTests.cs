@@ -36,6 +36,16 @@ namespace ValviVikCribMasterApp.Tests
             Assert.Equal("Configuration...:False, User Defined Fields...:False", InAClient(client => client.SystemOptionsOfARightlessEmployee()));
         }
 
+        /// <summary>
+        /// Issue 76: System -> Preferences -> Reset Column Headings, with no tab open, shows no error; with Item
+        /// Records open in a saved sort, the list takes its default columns (unsorted) and the saved lists go.
+        /// </summary>
+        [Fact]
+        public void Reset_Column_Headings_gives_an_open_list_its_default_columns()
+        {
+            Assert.Equal("no tab; sorted 1, saved 1; then sorted 0, saved 0", InAClient(client => client.ResetColumnHeadings()));
+        }
+
         /// <summary>Runs the client in an AppDomain of its own, unloaded afterwards.</summary>
         private static string InAClient(Func<Client, string> run)
         {
@@ -93,6 +103,28 @@ namespace ValviVikCribMasterApp.Tests
                 {
                     item.ShowDropDown();
                     return string.Join(", ", item.DropDownItems.Cast<ToolStripItem>().Where(i => i.Text == "Configuration..." || i.Text == "User Defined Fields...").Select(i => i.Text + ":" + i.Enabled));
+                });
+            }
+
+            public string ResetColumnHeadings()
+            {
+                TestDatabase.EnsureCreated();
+                return OnSystemPage("E52", "secret", "Preferences", (strip, item) =>
+                {
+                    item.ShowDropDown();
+                    var reset = item.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Reset Column Headings");
+                    reset.PerformClick();
+                    string seen = "no tab; ";
+                    ValviVik.CribMaster.UI.Commands.Dispatcher.CommandTable["ItemObjectList"].RequiresLicense = false;
+                    ValviVik.CribMaster.UI.Commands.Dispatcher.ExecuteCommand("ItemObjectList", strip.FindForm());
+                    var view = Descendants(ValviVik.CribMaster.UI.Mdi.UIController.MdiMgr.SelectedPage.MdiChild).OfType<WxGrid>().Single().MainGridView;
+                    view.Columns["Description1"].SortOrder = DevExpress.Data.ColumnSortOrder.Descending;
+                    GridViewManager.CacheColumns(view, true);
+                    GridViewManager.SaveCachedColumns(WxSystem.UserManager.CurrentUser);
+                    string saved = "SELECT COUNT(*) FROM BinaryImage WHERE ImageSourceType = 5 AND EmployeeID = 'E52'";
+                    seen += "sorted " + view.SortInfo.Count + ", saved " + Run(saved) + "; ";
+                    reset.PerformClick();
+                    return seen + "then sorted " + view.SortInfo.Count + ", saved " + Run(saved);
                 });
             }
 

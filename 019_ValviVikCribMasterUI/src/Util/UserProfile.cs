@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Xml.Serialization;
 
+using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.Data.Util;
 using ValviVik.CribMaster.Util;
 using ValviVik.CribMaster.UI.Controls;
@@ -128,8 +130,26 @@ namespace ValviVik.CribMaster.UI.Util
 
 		#region Form Layout
 
+		/// <summary>
+		/// Drops the grids' column lists, this session's and the user's saved ones, and gives each
+		/// grid open its default columns, as its own Reset Columns does.
+		/// </summary>
 		public void ClearCachedColumns()
 		{
+			GridViewManager.ColumnCache.Clear();
+			GridViewManager.GridLayoutCache.Clear();
+			BinaryImage saved;
+			while ((saved = BinaryImage.GetFirst("IMAGESOURCETYPE={0} AND EMPLOYEEID={1}", string.Empty,
+				new object[] { (int)BinaryImage.ImageSourceTypes.SavedColumnList, WxSystem.UserManager.CurrentUser.ID })) != null)
+			{
+				saved.Delete();
+				saved.Save();
+			}
+			foreach (WxGridView view in GridViewManager.GridViewSet.ToArray())
+			{
+				if (view.AllowResetColumns)
+					view.ResetColumnInfo();
+			}
 		}
 
 		/// <summary>
