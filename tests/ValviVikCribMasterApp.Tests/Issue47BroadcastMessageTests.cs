@@ -46,6 +46,23 @@ namespace ValviVikCribMasterApp.Tests
             Assert.Equal("no tab; sorted 1, saved 1; then sorted 0, saved 0", InAClient(client => client.ResetColumnHeadings()));
         }
 
+        /// <summary>
+        /// Issue 79: while a second employee is signed on, the first one's open list is hidden inside the client with no
+        /// tab; it comes back as a tab when the first is current again, and is closed when that employee signs off.
+        /// </summary>
+        [Fact]
+        public void An_employees_pages_wait_hidden_while_another_is_current_and_close_at_Sign_Off()
+        {
+            Assert.Equal("E53 current: Item Records hidden in the client, 0 tabs; E52 again: 1 tab; signed off: closed", InAClient(client => client.SwitchUsersWithATabOpen()));
+        }
+
+        /// <summary>Issue 79: Change Users' arrow lists the employees signed on, and choosing one makes that one current.</summary>
+        [Fact]
+        public void Change_Users_lists_the_employees_signed_on_and_makes_the_chosen_one_current()
+        {
+            Assert.Equal("Ann, Bob; Ann current", InAClient(client => client.ChooseFromChangeUsers()));
+        }
+
         /// <summary>Runs the client in an AppDomain of its own, unloaded afterwards.</summary>
         private static string InAClient(Func<Client, string> run)
         {
@@ -126,6 +143,66 @@ namespace ValviVikCribMasterApp.Tests
                     reset.PerformClick();
                     return seen + "then sorted " + view.SortInfo.Count + ", saved " + Run(saved);
                 });
+            }
+
+            public string SwitchUsersWithATabOpen()
+            {
+                TestDatabase.EnsureCreated();
+                Run("INSERT INTO EMPLOYEE (ID, Name, EmployeeAccessLevel, EmployeePassword) VALUES ('E53', 'Bob', 5, 'pw53')");
+                return OnSystemPage("E52", "secret", "Change Users", (strip, item) =>
+                {
+                    var main = strip.FindForm();
+                    var first = WxSystem.UserManager.CurrentUser;
+                    ValviVik.CribMaster.UI.Commands.Dispatcher.CommandTable["ItemObjectList"].RequiresLicense = false;
+                    ValviVik.CribMaster.UI.Commands.Dispatcher.ExecuteCommand("ItemObjectList", main);
+                    Form page = ValviVik.CribMaster.UI.Mdi.UIController.MdiMgr.SelectedPage.MdiChild;
+                    SignOnAsWell(main, "E53", "pw53");
+                    string seen = WxSystem.UserManager.CurrentUser.ID + " current: " + page.Text + (page.Visible ? " shown" : " hidden") + (page.MdiParent == main ? " in the client, " : " on its own, ") + ValviVik.CribMaster.UI.Mdi.UIController.MdiMgr.Pages.Count + " tabs; ";
+                    WxSystem.UserManager.CurrentUser = first;
+                    seen += "E52 again: " + ValviVik.CribMaster.UI.Mdi.UIController.MdiMgr.Pages.Count + " tab; ";
+                    ValviVik.CribMaster.UI.Commands.Dispatcher.ExecuteCommand("SignOffUser", main);
+                    return seen + "signed off: " + (page.IsDisposed ? "closed" : "left open");
+                });
+            }
+
+            public string ChooseFromChangeUsers()
+            {
+                TestDatabase.EnsureCreated();
+                Run("INSERT INTO EMPLOYEE (ID, Name, EmployeeAccessLevel, EmployeePassword) VALUES ('E53', 'Bob', 5, 'pw53')");
+                return OnSystemPage("E52", "secret", "Change Users", (strip, item) =>
+                {
+                    SignOnAsWell(strip.FindForm(), "E53", "pw53");
+                    item.ShowDropDown();
+                    var users = item.DropDownItems.Cast<ToolStripItem>().ToList();
+                    users.Single(i => i.Text == "Ann").PerformClick();
+                    return string.Join(", ", users.Select(i => i.Text)) + "; " + WxSystem.UserManager.CurrentUser.Name + " current";
+                });
+            }
+
+            /// <summary>Signs one more employee on by Sign On..., answering its box and the licence notice as a user does (clicks queued: Mono holds a timer's ticks while its handler runs).</summary>
+            private static void SignOnAsWell(Form main, string id, string password)
+            {
+                bool answered = false;
+                using (var answer = new System.Windows.Forms.Timer { Interval = 100 })
+                {
+                    answer.Tick += (s, e) =>
+                    {
+                        var notice = Application.OpenForms.OfType<LicenseNotificationForm>().FirstOrDefault();
+                        if (notice != null)
+                            notice.BeginInvoke(new Action(notice.CancelButton.PerformClick));
+                        var signOn = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Text == "Sign On");
+                        if (signOn != null && !answered)
+                        {
+                            answered = true;
+                            var login = signOn.Controls.OfType<ValviVik.CribMaster.UI.Controls.UserLoginControl>().Single();
+                            login.UserID = id;
+                            login.Passwd = password;
+                            signOn.BeginInvoke(new Action(((Button)signOn.AcceptButton).PerformClick));
+                        }
+                    };
+                    answer.Start();
+                    ValviVik.CribMaster.UI.Commands.Dispatcher.ExecuteCommand("SignOnNewUser", main);
+                }
             }
 
             /// <summary>Starts the client, signs the employee on, selects the System page and gives its item of that caption to the check.</summary>

@@ -183,6 +183,8 @@ namespace DevExpress.XtraBars
             t.Tag = link;
             Shown.Add(t);
             t.Disposed += (s, e) => Shown.Remove(t);
+            // Mono's drop-down item leaves its drop-down, and the editors in it, to the finalizer, which disposes them off the UI thread
+            if (t is ToolStripDropDownItem d) t.Disposed += (s, e) => { if (d.HasDropDownItems) d.DropDown.Dispose(); };
             UpdateOne(t);
             return t;
         }
@@ -245,7 +247,7 @@ namespace DevExpress.XtraBars
                 // ActAsDropDown: a click anywhere on the button opens its drop-down (Mono's split button misses clicks below a strip's first row)
                 var d = ActAsDropDown ? (ToolStripDropDownItem)new ToolStripDropDownButton() : new ToolStripSplitButton();
                 if (d is ToolStripSplitButton split) split.ButtonClick += (s, e) => PerformClick(link);
-                d.DropDownOpening += (s, e) => { d.DropDownItems.Clear(); pm.Fill(d.DropDownItems); };
+                d.DropDownOpening += (s, e) => { pm.RaiseBeforePopup(); BarManager.ClearItems(d.DropDownItems); pm.Fill(d.DropDownItems); };
                 d.DropDownItems.Add(new ToolStripSeparator());
                 return d;
             }
@@ -356,6 +358,7 @@ namespace DevExpress.XtraBars
             // the bar's editor raises its repository item's KeyDown (e.g. Enter in Issue Items' entry box adds the bin)
             if (Edit != null) editor.KeyDown += (s, e) => Edit.RaiseKeyDown(s, e);
             var host = new ToolStripControlHost(editor) { AutoSize = false, Width = EditWidth, Height = EditHeight > 0 ? EditHeight : editor.Height };
+            host.Disposed += (s, e) => editor.Dispose();   // Mono's host does not dispose its control
             if (inMenu && Caption.Length > 0)
             {
                 // in a menu the item's caption shows before its editor
@@ -394,7 +397,7 @@ namespace DevExpress.XtraBars
         internal override ToolStripItem CreateToolStripItem(BarItemLink link, bool inMenu)
         {
             ToolStripDropDownItem d = inMenu ? (ToolStripDropDownItem)new ToolStripMenuItem() : this is BarSubItem ? new ToolStripDropDownButton() : new ToolStripMenuItem();
-            d.DropDownOpening += (s, e) => { RaisePopup(); d.DropDownItems.Clear(); BarManager.FillItems(d.DropDownItems, AllLinks(), true); };
+            d.DropDownOpening += (s, e) => { RaisePopup(); BarManager.ClearItems(d.DropDownItems); BarManager.FillItems(d.DropDownItems, AllLinks(), true); };
             d.DropDownClosed += (s, e) => RaiseCloseUp();
             d.DropDownItems.Add(new ToolStripSeparator());
             return d;
@@ -877,6 +880,13 @@ namespace DevExpress.XtraBars
             }
             KeepBarsBehind();
         }
+        /// <summary>Takes out the items a drop-down showed last time and disposes them, with their editors, here on the UI thread.</summary>
+        internal static void ClearItems(ToolStripItemCollection items)
+        {
+            var old = items.Cast<ToolStripItem>().ToArray();
+            items.Clear();
+            foreach (var t in old) t.Dispose();
+        }
         /// <summary>Adds the shown items of the links, with separators before groups.</summary>
         internal static void FillItems(ToolStripItemCollection target, IEnumerable<BarItemLink> links, bool inMenu)
         {
@@ -918,7 +928,7 @@ namespace DevExpress.XtraBars
         public event CancelEventHandler BeforePopup;
         public event EventHandler Popup;
         public event EventHandler CloseUp;
-        protected bool RaiseBeforePopup() { var e = new CancelEventArgs(); BeforePopup?.Invoke(this, e); if (e.Cancel) return false; Popup?.Invoke(this, EventArgs.Empty); return true; }
+        protected internal bool RaiseBeforePopup() { var e = new CancelEventArgs(); BeforePopup?.Invoke(this, e); if (e.Cancel) return false; Popup?.Invoke(this, EventArgs.Empty); return true; }
         protected void RaiseCloseUp() { Visible = false; CloseUp?.Invoke(this, EventArgs.Empty); }
     }
     /// <summary>A context menu of bar items, shown as a ContextMenuStrip.</summary>

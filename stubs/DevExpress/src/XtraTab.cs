@@ -323,8 +323,9 @@ namespace DevExpress.XtraTabbedMdi
             child.FormBorderStyle = FormBorderStyle.None;
             child.Bounds = child.Parent.ClientRectangle;
             child.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            // a closed child, or one taken off the parent, leaves its page
+            // a closed child, or one taken off the parent or hidden, leaves its page (shown and activated again, it gets a new one)
             child.ParentChanged += (s, e) => { if (child.Parent == null) Untrack(page); };
+            child.VisibleChanged += (s, e) => { if (!child.Visible) Untrack(page); };
             child.FormClosed += (s, e) => Untrack(page);
             PageAdded?.Invoke(this, new MdiTabPageEventArgs(page));
         }
