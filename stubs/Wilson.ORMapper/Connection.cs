@@ -73,6 +73,7 @@ namespace Wilson.ORMapper.Internals
                 throw new NotSupportedException(string.Format(
                     "The {0} database cannot be reached here; only SQLite stands in (set Provider.SQLite or name SQLite in the connection string).", _requested));
             SQLiteConnection conn = new SQLiteConnection(_connectionString);
+            conn.BusyTimeout = CommandTimeout * 1000; // wait for another connection's lock, as a server database does
             conn.Open();
             Session s = new Session { DbConnection = conn, Owned = true, Id = Guid.NewGuid() };
             if (withTransaction)
