@@ -140,6 +140,8 @@ namespace AccuDrawerCAHardware
 
         public void Dispose()
         {
+            ComStatusTimer?.Dispose();
+            ComReinitTimer?.Dispose();
             if (_port != null)
             {
                 _port.Dispose();
