@@ -606,9 +606,12 @@ namespace AccuDrawerCAHardware
                 TagAdded?.Invoke(this, ea);
                 if (ea.ThrowAwayTag)
                 {
-                    // This removal runs outside _tagListLocker and uses the tag number as it was
-                    // reported, not upper-cased.
-                    _tags.Remove(tag.TagNumber);
+                    // This removal takes _tagListLocker and uses the upper-cased tag number, as
+                    // the list keys do.
+                    lock (_tagListLocker)
+                    {
+                        _tags.Remove(tag.TagNumber.ToUpper());
+                    }
                 }
             }, eventArgs);
         }
@@ -929,6 +932,18 @@ namespace AccuDrawerCAHardware
                 // empty issue so the UI doesn't wait forever.
                 if (!UnlockForIssue())
                 {
+                    if (!TagReader.SinglePassRead)
+                    {
+                        TagReader.StartHarvesting();
+                    }
+                    if (_settings.RescanInterval > 0 && _rescanIntervalStarted != DateTime.MaxValue)
+                    {
+                        _rescanTimer.Change(_settings.RescanInterval * 1000, Timeout.Infinite);
+                    }
+                    if (_settings.PowerSavingMode > 0)
+                    {
+                        _powerSavingTimer.Change((_settings.PowerSavingMode + _settings.RescanInterval) * 1000, Timeout.Infinite);
+                    }
                     if (Scan != null)
                     {
                         Scan(this, TimeSpan.FromSeconds(0));
@@ -1106,7 +1121,7 @@ namespace AccuDrawerCAHardware
                         {
                             if (pio.Quantity == -1)
                             {
-                                tagsRemoved += RemoveFromCurrentTags(pio.OtherId);
+                                tagsRemoved += RemoveFromCurrentTags(pio.OtherId.ToUpper());
                             }
                         }
                         MachineManager.OnDebugLogEvent(this, string.Format("{0} tags removed from internal list", tagsRemoved));
@@ -1192,7 +1207,10 @@ namespace AccuDrawerCAHardware
                         return;
                     }
                     DateTime now = DateTime.Now;
-                    inactiveTags = new List<RFIDTagInfo>((from o in _tags where o.Value.IsInactive(threshold, now) select o.Value));
+                    lock (_tagListLocker)
+                    {
+                        inactiveTags = new List<RFIDTagInfo>((from o in _tags where o.Value.IsInactive(threshold, now) select o.Value));
+                    }
                 }
                 else
                 {
@@ -1252,7 +1270,11 @@ namespace AccuDrawerCAHardware
         {
             _discoverySignaler.Reset();
             _discoveryMode = true;
-            UnlockForIssue();
+            if (!UnlockForIssue())
+            {
+                _discoveryMode = false;
+                return;
+            }
             // Blocks the caller until the door timer after the unlock signals. That means waiting
             // DoorTime plus any time the drawer stays open.
             _discoverySignaler.WaitOne();
@@ -1290,6 +1312,7 @@ namespace AccuDrawerCAHardware
             OnDiscoveryReport(tags);
             reader.TagListChanged -= taglistChanged;
             _discoveryMode = false;
+            _issuing = false;
             reader.DiscoveryMode = false;
             reader.TagListChanged += TagReader_TagListChanged;
         }
