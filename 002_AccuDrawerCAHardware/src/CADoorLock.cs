@@ -100,7 +100,17 @@ namespace AccuDrawerCAHardware
 
         public void Unlock()
         {
-            ThreadPool.QueueUserWorkItem(Unlock);
+            ThreadPool.QueueUserWorkItem(o =>
+            {
+                try
+                {
+                    Unlock(o);
+                }
+                catch (Exception)
+                {
+                    // Already logged in Unlock(object); nothing on a pool thread can handle it.
+                }
+            });
         }
 
         public void Unlock(object o)
