@@ -14,6 +14,7 @@ namespace AccuDrawerCAHardware
     {
         private SwitchState _currentSwitchState;
         private bool _pulseCancelled;
+        private int _pulseGeneration;
         private Timer _openAlarmTimer;
 
         private CABoard _board;
@@ -60,6 +61,7 @@ namespace AccuDrawerCAHardware
 
         public void Dispose()
         {
+            MachineManager.GlobalManager.DoorSwitch -= GlobalManager_DoorSwitch;
             if (_openAlarmTimer != null)
             {
                 _openAlarmTimer.Dispose();
@@ -72,6 +74,7 @@ namespace AccuDrawerCAHardware
             {
                 if (obj == SwitchState.Open)
                 {
+                    Interlocked.Increment(ref _pulseGeneration);
                     _pulseCancelled = false;
                     // Fires once after OpenAlarmDelay ms; Pulse then repeats on its own thread
                     // until the door closes.
@@ -98,9 +101,10 @@ namespace AccuDrawerCAHardware
         {
             // Stops the timer so no second callback starts another loop while this one runs.
             _openAlarmTimer.Change(Timeout.Infinite, Timeout.Infinite);
+            int generation = Volatile.Read(ref _pulseGeneration);
             // Keeps this pool thread busy until the door closes; each round takes
             // OpenAlarmDuration then OpenAlarmInterval.
-            while (!_pulseCancelled)
+            while (!Volatile.Read(ref _pulseCancelled) && generation == Volatile.Read(ref _pulseGeneration))
             {
                 PulseAlarm(OpenAlarmDuration);
                 Thread.Sleep(OpenAlarmInterval);
