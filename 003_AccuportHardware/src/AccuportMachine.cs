@@ -1462,6 +1462,7 @@ namespace AccuportHardware
             // Departing state.
             DelayedTagProcessing();
             ChangePortState(PortState.Arrived);
+            _lastExit = DateTime.Now;
 
             var returns = Global.GetPendingTransactionsInProgress().Where(t => t.Mode != (int)ATRTransType.Issue).Count();
             var issues = Global.GetPendingTransactionsInProgress().Where(t => t.Mode == (int)ATRTransType.Issue).Count();
@@ -2138,12 +2139,15 @@ namespace AccuportHardware
                                                                                                             );
 
 
+                var existingForThis = alreadyExistingData.Where(t => (t.RFIDNo ?? t.OtherRfidNo) == (thisOne.RFIDNo ?? thisOne.OtherRfidNo)
+                                                                     && ((int?)thisOne.Mode == (int?)t.Mode));
+
                 // A default-employee transaction already pending or stored for this tag and mode
                 // is dropped.
                 if (String.Equals(thisOne.EmployeeID, ValviVik.ATR.BOL.Properties.Settings.Default.DefaultEmployee, System.StringComparison.InvariantCultureIgnoreCase))
                 {
                     if (alreadyInPendingBatch.Count() > 0        // EXISTS in the uncommited trans table
-                        || alreadyExistingData.Count() > 0)      // Exists in the local trans table
+                        || existingForThis.Count() > 0)      // Exists in the local trans table
                     {
                         transToBeAdded.Remove(thisOne);
                         continue;
@@ -2162,9 +2166,9 @@ namespace AccuportHardware
                 }
 
                 // Delete failures are ignored.
-                if (alreadyExistingData.Count() > 0)
+                if (existingForThis.Count() > 0)
                 {
-                    foreach (var t in alreadyExistingData.Where(tr => String.Equals(tr.EmployeeID, ValviVik.ATR.BOL.Properties.Settings.Default.DefaultEmployee, System.StringComparison.InvariantCultureIgnoreCase)))
+                    foreach (var t in existingForThis.Where(tr => String.Equals(tr.EmployeeID, ValviVik.ATR.BOL.Properties.Settings.Default.DefaultEmployee, System.StringComparison.InvariantCultureIgnoreCase)))
                     {
                         try
                         {
