@@ -168,9 +168,9 @@ namespace AccuportHardware
         public event Action<SwitchState> DoorSwitch;
 
         /// <summary>
-        /// Starts Locked. Lock and Unlock touch the hardware only on a change of state.
+        /// Starts Unlocked so the first Lock drives the hardware. Lock and Unlock touch the hardware only on a change of state.
         /// </summary>
-        LockState _currentLockState = LockState.Locked;
+        LockState _currentLockState = LockState.Unlocked;
         public void Lock()
         {
             if (_currentLockState != LockState.Locked)

@@ -79,7 +79,7 @@ namespace AccuportHardware.Tests
                 portal.Unlock();
                 WaitFor(() => !relay.IsOn(1));
                 Assert.Equal(new[] { "1 on", "1 off" }, relay.History());
-                lock (states) Assert.Equal(new[] { LockState.Unlocked, LockState.Locked }, states.ToArray());
+                lock (states) Assert.Equal(new[] { LockState.Locked, LockState.Unlocked, LockState.Locked }, states.ToArray());
             }
         }
 
@@ -95,7 +95,7 @@ namespace AccuportHardware.Tests
                 Assert.True(board.IsOn(0), string.Join(" ", board.History()));
                 WaitFor(() => !board.IsOn(0));
                 Assert.Equal(new[] { "0 on", "0 off" }, board.History());
-                lock (states) Assert.Equal(new[] { LockState.Unlocked, LockState.Locked }, states.ToArray());
+                lock (states) Assert.Equal(new[] { LockState.Locked, LockState.Unlocked, LockState.Locked }, states.ToArray());
             }
         }
 
