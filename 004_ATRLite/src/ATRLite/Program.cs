@@ -65,6 +65,7 @@ namespace ATRLite
 						if (DateTime.Now.Subtract(startTime).TotalSeconds > WaitSeconds)
 							return;
 
+						myMutex.Close();
 						myMutex = new Mutex(false, mutexName, out mutexWasCreated);
 					}
 				}
