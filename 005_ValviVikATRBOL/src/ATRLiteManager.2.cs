@@ -736,10 +736,17 @@ namespace ValviVik.ATR.BOL
             if (CurrentlyDownloading || this.SuspendSync) { return; }
             CurrentlyDownloading = true;
             EnforceUICulture();
-            // Upgrades and layouts are checked before the busy section's try block, so a failure
-            // in them escapes this background thread.
-            CheckForUpgrades();
-            CheckForLayouts();
+            // Upgrades and layouts are checked first; a failure in them is logged and the sync
+            // goes on.
+            try
+            {
+                CheckForUpgrades();
+                CheckForLayouts();
+            }
+            catch (Exception e)
+            {
+                Logger.Error("Upgrade or layout check failed", e);
+            }
             try
             {
                 TRANS.InitDatabaseTimeSettings();
