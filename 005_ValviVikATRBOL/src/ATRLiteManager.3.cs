@@ -685,6 +685,8 @@ namespace ValviVik.ATR.BOL
                     // completion is not awaited before the defaults below are applied.
                     ThreadPool.QueueUserWorkItem(state =>
                                                      {
+                                                         try
+                                                         {
                                                          foreach (var t in e.Toolbag)
                                                          {
                                                              ValviVik.ATR.Data.ToolBag.MatchRecord(t);
@@ -695,6 +697,11 @@ namespace ValviVik.ATR.BOL
                                                                  ValviVik.ATR.Data.ToolBagDetail.MatchRecord(
                                                                      td);
                                                              }
+                                                         }
+                                                         }
+                                                         catch (Exception ex)
+                                                         {
+                                                             Logger.Warn("Toolbag record matching failed", ex);
                                                          }
                                                      });
                 }
