@@ -57,9 +57,9 @@ namespace ValviVik.ATR.BOL
             }
             Employee employee = FetchCurrentEmployee();
             Logger.DebugFormat("Getting employee default user values:\r\n{0}", new StackTrace());
-            // When connected, bigEmp is dereferenced, so a null bigEmp with a current employee set
-            // throws here; the exception is caught and the station marked disconnected.
-            if (ATRLiteManager.Connected)
+            // When connected and bigEmp is given, its user values are copied to the current
+            // employee and saved; a failed save marks the station disconnected.
+            if (ATRLiteManager.Connected && bigEmp != null)
             {
                 try
                 {
