@@ -546,8 +546,8 @@ namespace ValviVik.ATR.BOL
                       issueBin.RecheckRules();
                     }
                     // Each serial that fails the rule checks is removed from the list, and the bin
-                    // is opened again for the next choice. If that reopen fails, the same serial
-                    // stays selected and is checked again.
+                    // is opened again for the next choice. If that reopen fails, the issue stops
+                    // with a hardware error.
                     while(receivedSerialIDs.Count > 0
                           && (!OnWarningOrError(issueBin, purgeMessage) || !OnWarningOrError(issueObject, purgeMessage)))
                     {
@@ -562,6 +562,12 @@ namespace ValviVik.ATR.BOL
                           issueBin = cBin;
                           issueBin.SerialID = SerialIdChooser(receivedSerialIDs);
                         }
+                        else
+                        {
+                          hardwareError = true;
+                          success = false;
+                          return false;
+                        }
                       }
                       else
                       {
@@ -569,7 +575,11 @@ namespace ValviVik.ATR.BOL
                       }
                     }
                     // An empty list here means every serial failed the checks. Nothing is
-                    // recorded, and success keeps its earlier value.
+                    // recorded, and the issue fails.
+                    if(receivedSerialIDs.Count == 0)
+                    {
+                      success = false;
+                    }
                     if(receivedSerialIDs.Count > 0)
                     {
                       try
@@ -630,8 +640,7 @@ namespace ValviVik.ATR.BOL
                   try
                   {
                     // Offline, the transaction is created before dispensing. If dispensing fails
-                    // and BookOnHardwareFailure is off, it stays created and success is still
-                    // true.
+                    // and BookOnHardwareFailure is off, it is not booked and the issue fails.
                     var evt = CreateLocalSerialIssue(cribBin, quantity, serialId,duration, defaultReservationNo);
                     if(MachineManager.GlobalManager.Issue(cribBin.CribBin, 1, cribBin.BinQuantity ?? 0) ||
                       Settings.Default.BookOnHardwareFailure)
@@ -644,6 +653,12 @@ namespace ValviVik.ATR.BOL
                         return false;
                       }
                       evt = HandleNewTrans(cribBin, quantity, evt);
+                    }
+                    else
+                    {
+                      hardwareError = true;
+                      success = false;
+                      return false;
                     }
                   }
                   catch(Exception ex)
@@ -773,9 +788,10 @@ namespace ValviVik.ATR.BOL
                     }
                     RemovePendingTransaction(atrLightTran);
                     AtrLiteTrans.DeleteByKey(atrLightTran.Id);
-                    // The quantity is replaced with the count the hardware confirms, so the
-                    // rollback only puts back what did not leave the bin.
-                    MachineManager.GlobalManager.ConfirmQuantityIssued(cribBin.CribBin, ref quantity);
+                    // The hardware is asked to confirm its count, and the whole requested
+                    // quantity is put back because the transaction is deleted.
+                    var confirmedQuantity = quantity;
+                    MachineManager.GlobalManager.ConfirmQuantityIssued(cribBin.CribBin, ref confirmedQuantity);
                     RollbackBinQty(cribBin, quantity);
                     success = false;
                     return false;
