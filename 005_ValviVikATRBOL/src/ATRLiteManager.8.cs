@@ -498,9 +498,12 @@ namespace ValviVik.ATR.BOL
         if (int.TryParse(cribNo, out cribNumber))
           cribFilter = cribFilter.AppendFormat("{0},", cribNumber);
       }
-      // Strips the trailing comma after the last crib. If MyCribs has no numeric entries, this
-      // removes the "(" instead.
-      cribFilter = cribFilter.Remove(cribFilter.Length - 1, 1); // rid last comma
+      // Strips the trailing comma after the last crib. If MyCribs has no numeric entries, the
+      // list holds NULL so that no crib matches.
+      if (cribFilter[cribFilter.Length - 1] == ',')
+        cribFilter = cribFilter.Remove(cribFilter.Length - 1, 1); // rid last comma
+      else
+        cribFilter = cribFilter.Append("NULL");
       cribFilter = cribFilter.Append(")");
 
       if (!string.IsNullOrEmpty(filter))
