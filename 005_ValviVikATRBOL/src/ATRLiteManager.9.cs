@@ -283,9 +283,9 @@ namespace ValviVik.ATR.BOL
 						}
 					}
 
-					// The hardware adjustment runs before the broken rules are checked and before
+					// The hardware adjustment runs after the broken rules are checked and before
 					// the save. The save happens only if the hardware call succeeds.
-					if (lotNumberProceed && getInfoOk && ValviVik.ATR.Hardware.MachineManager.GlobalManager.Adjust(station.CribBin, binChanger.NewBinQuantity))
+					if (lotNumberProceed && getInfoOk)
 					{
 						bool shouldContinue = false;
 						// Errors block the save. Warnings save only if the user answers Yes.
@@ -302,7 +302,7 @@ namespace ValviVik.ATR.BOL
 						{
 							shouldContinue = true;
 						}
-						if(shouldContinue)
+						if(shouldContinue && ValviVik.ATR.Hardware.MachineManager.GlobalManager.Adjust(station.CribBin, binChanger.NewBinQuantity))
 						{
 							station = station.Save();
 
