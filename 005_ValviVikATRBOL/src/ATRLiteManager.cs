@@ -678,6 +678,7 @@ namespace ValviVik.ATR.BOL
             
             lock (_pendingTransSyncer)
             {
+                List<AtrLiteTrans> failed = new List<AtrLiteTrans>();
                 if (_pendingTrans != null && _pendingTrans.Count > 0)
                 {
                     for (int i = 0; i < _pendingTrans.Count; i++)
@@ -714,6 +715,7 @@ namespace ValviVik.ATR.BOL
                             {
                                 t = _pendingTrans[i];
                             }
+                            failed.Add(_pendingTrans[i]);
                             Logger.Error(string.Format("Unable to save transaction {0} locally", t), ex);
                         }
                     }
@@ -723,9 +725,10 @@ namespace ValviVik.ATR.BOL
                     Logger.Info("Null or empty pending transaction list...nothing saved");
                 }
 
-                // The list is always emptied, including entries that failed to save. A failed
-                // transaction is therefore logged and dropped rather than retried.
+                // The list is emptied, then entries that failed to save are put back so they are
+                // retried on the next save.
                 _pendingTrans.Clear();
+                _pendingTrans.AddRange(failed);
                 
             }
             
@@ -754,11 +757,11 @@ namespace ValviVik.ATR.BOL
                     {
                         try
                         {
-                            // The entry is removed before Save, so a transaction that fails to
-                            // save is also dropped from the pending list. Entries for other cribs,
+                            // The entry is removed after Save, so a transaction that fails to
+                            // save stays in the pending list. Entries for other cribs,
                             // and empty entries for this crib, stay pending.
-                            _pendingTrans.Remove(t);
                             var res = t.Save();                                                        
+                            _pendingTrans.Remove(t);
                             AddToCheckOut(res);
 
                             Logger.InfoFormat("Saved transaction {0} locally", res);
