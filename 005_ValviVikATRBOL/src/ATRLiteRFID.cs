@@ -551,10 +551,17 @@ namespace ValviVik.ATR.BOL
                 }
             }
 
-            // The approval delegate is added to the event and never removed, so delegates from
-            // earlier calls still run.
+            // The approval delegate is added to the event for this assignment only and removed
+            // afterwards.
             GlobalManager.TagAssignmentApproval += approval;
-            return GlobalManager.BeginTagAssignment();
+            try
+            {
+                return GlobalManager.BeginTagAssignment();
+            }
+            finally
+            {
+                GlobalManager.TagAssignmentApproval -= approval;
+            }
         }
 
         /// <summary>
@@ -1192,7 +1199,7 @@ namespace ValviVik.ATR.BOL
             LocalRFID t = GlobalManager.LocalRFIDCache.LocateCacheEntry
                 (r => r.LastCrib == ATRLiteManager.Global.ClientCrib &&
                       r.GetStatus == LocalRFID.RFIDStatus.Unavailable &&
-                      r.CribBin.Equals(theDonor.CribBin, StringComparison.CurrentCultureIgnoreCase) &&
+                      r.CribBin != null && r.CribBin.Equals(theDonor.CribBin, StringComparison.CurrentCultureIgnoreCase) &&
                       r.LastEmployee.Equals(theMan, StringComparison.CurrentCultureIgnoreCase));
 
             if (!(t is null))
@@ -1307,6 +1314,11 @@ namespace ValviVik.ATR.BOL
             {
                 _ignoreWhoops = false;
                 ATRLiteManager.Global.CurrentlyDownloading = false;
+                foreach (var machine in MachineManager.GlobalManager.GetRfidMachines())
+                {
+                    machine.TagAdded -= m_TagAdded;
+                    machine.TagAdded += m_TagAdded;
+                }
             }
         }
 
@@ -1448,7 +1460,7 @@ namespace ValviVik.ATR.BOL
                                 ("STATUS = 11 AND (HOMECRIB = {0} OR EXISTS(SELECT * FROM STATION WHERE ITEMSERIAL.CRIBBIN = STATION.CRIBBIN AND STATION.CRIB = {0})) AND EXISTS(SELECT * FROM RFID WHERE ITEMSERIAL.SERIALID = RFID.SERIALID OR ITEMSERIAL.CRIBBIN = RFID.CRIBBIN)",
                                 "", crib)
                                 .Any((u => {
-                                    var serialInfo = GlobalManager.LocalRFIDCache.LocateCacheEntry(r => string.Equals(r.SerialID, u.SerialID, StringComparison.CurrentCultureIgnoreCase) || string.Equals(r.CribBin, u.CribBin));
+                                    var serialInfo = GlobalManager.LocalRFIDCache.LocateCacheEntry(r => string.Equals(r.SerialID, u.SerialID, StringComparison.CurrentCultureIgnoreCase) || (!string.IsNullOrEmpty(u.CribBin) && string.Equals(r.CribBin, u.CribBin)));
                                     return (!(serialInfo is null)) && serialInfo.GetStatus == LocalRFID.RFIDStatus.Available;
                                 })
                             );
