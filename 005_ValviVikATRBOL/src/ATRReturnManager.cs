@@ -261,6 +261,10 @@ namespace ValviVik.ATR.BOL {
                     }
                 }
                 catch(KitInspection.KitCancelException) {
+                    if (removeEmployee) {
+                        ATRLiteManager.Global.CurrentEmployee = null;
+                    }
+                    ContextHelper.ApplicationRole = origRole;
                     return false;
                 }
 
@@ -282,6 +286,10 @@ namespace ValviVik.ATR.BOL {
                     var qty = ATRLiteManager.Global.AskUserQuantity(msg);
                     // -1 from the quantity prompt means the user cancelled.
                     if(qty == -1) {
+                        if (removeEmployee) {
+                            ATRLiteManager.Global.CurrentEmployee = null;
+                        }
+                        ContextHelper.ApplicationRole = origRole;
                         return false;
                     }
                     manager._manager.ReturnList[0].Usage = qty;
