@@ -352,7 +352,7 @@ namespace ValviVik.ATR.BOL
         }
 
         /// <summary>
-        /// Ints and bools are stored in the Int column, with bools as 1 or 0. Strings, fonts and
+        /// Ints and bools are stored in the Int column, with bools as 1 or 0. Strings, fonts, colors and
         /// string collections go in the String column. A null value clears both columns.
         /// </summary>
         private LocalSettings ConvertToSetValue(LocalSettings setting, object theValue)
@@ -364,7 +364,7 @@ namespace ValviVik.ATR.BOL
                 return setting;
             }
 
-            // post conditions:  if the value was not in the int, string, bool, font 
+            // post conditions:  if the value was not in the int, string, bool, font, color 
             // or string collection type, no value will be set.  This will generated a setting 
             // with a null value.
             Type type = theValue.GetType();
@@ -408,6 +408,15 @@ namespace ValviVik.ATR.BOL
                     sb = sb.Remove(sb.Length - 1, 1);
                     setting.String = sb.ToString();
                 }
+                else
+                {
+                    setting.String = string.Empty;
+                }
+            }
+            else if (type == typeof(Color))
+            {
+                var conv = System.ComponentModel.TypeDescriptor.GetConverter(typeof(Color));
+                setting.String = conv.ConvertToInvariantString((Color)theValue);
             }
 
             return setting;
@@ -480,6 +489,11 @@ namespace ValviVik.ATR.BOL
 
                     retVal = ret;
                 }
+            }
+            else if (type == typeof(Color) && !string.IsNullOrEmpty(setting.String))
+            {
+                var conv = System.ComponentModel.TypeDescriptor.GetConverter(typeof(Color));
+                retVal = conv.ConvertFromInvariantString(setting.String);
             }
             else if (type == typeof(System.Collections.Specialized.StringCollection) && !string.IsNullOrEmpty(setting.String))
             {
