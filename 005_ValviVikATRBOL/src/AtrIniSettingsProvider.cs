@@ -151,7 +151,11 @@ namespace ValviVik.ATR.BOL
 
             // When SettingsKey is not numeric, -1 is looked up. If MyCribs exists, the result is 0
             // and no suffix is used. Without MyCribs, "_-1" is appended.
-            cribKey = GetCribIndex(cribKey, ini_settings);
+            var idx = GetCribIndex(cribKey, ini_settings);
+            if (idx != 0)
+            {
+                cribKey = idx;
+            }
 
             foreach (SettingsProperty prop in collection)
             {
@@ -352,7 +356,7 @@ namespace ValviVik.ATR.BOL
 
         /// <summary>
         /// Bools are written as "True" or "False", and the reader accepts that form. An empty
-        /// string collection falls through to the type name returned by ToString.
+        /// string collection is written as an empty string.
         /// </summary>
         private string ConvertToSetValue(object theValue)
         {
@@ -399,6 +403,7 @@ namespace ValviVik.ATR.BOL
                     sb = sb.Remove(sb.Length - 1, 1);
                     return sb.ToString();
                 }
+                return string.Empty;
             }
 
             return theValue.ToString();
