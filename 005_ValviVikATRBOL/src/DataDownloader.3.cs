@@ -99,9 +99,9 @@ namespace ValviVik.ATR.BOL
             Settings.Default.RetScrapReasonRequired = GlobalSettingsCache.Get("Options", "ReasonCode_SCRPR", false);
             Settings.Default.RetSerialStatusUnusableFlag = GlobalSettingsCache.Get("Options", "PromptForStatusRC11", false);
 
-            // cribMember is used here without the null check applied above, so this line depends
-            // on the client crib being found.
-            Settings.Default.MySiteId = cribMember.SiteID;
+            // When the client crib is not found, MySiteId keeps its previous value.
+            if (cribMember != null)
+                Settings.Default.MySiteId = cribMember.SiteID;
             var myParentSite = GetMySiteId();
 
             // Site filtering can be switched on either centrally or locally. A local true is never
@@ -375,7 +375,7 @@ namespace ValviVik.ATR.BOL
         {
             SQLFilterBuilder builder = new SQLFilterBuilder();
             if (ToolBagNo.HasValue)
-                builder.AppendFormat("ToolBagNo={0})", ToolBagNo);
+                builder.AppendFormat("ToolBagNo={0}", ToolBagNo);
 
             StringBuilder cribs = new StringBuilder();
             for (int index = 0; index < Settings.Default.MyCribs.Count; index++)
@@ -475,7 +475,7 @@ namespace ValviVik.ATR.BOL
         {
             SQLFilterBuilder builder = new SQLFilterBuilder();
             if (LotNumberNo.HasValue)
-                builder.AppendFormat("LotNumberNo={0})", LotNumberNo);
+                builder.AppendFormat("LotNumberNo={0}", LotNumberNo);
 
             StringBuilder cribs = new StringBuilder();
             for (int index = 0; index < Settings.Default.MyCribs.Count; index++)
