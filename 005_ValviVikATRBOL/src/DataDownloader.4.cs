@@ -100,7 +100,8 @@ namespace ValviVik.ATR.BOL
                         _empsWithAtrOptionsPermission = new List<string>((from emp in _rightList.Where(e => GetValueOrNull<byte>(e[fEmployee["LoginDisabled"]]) != 1)
                                                                           from opt in securityOptionsList
                                                                           let x = new { sl = opt, id = emp[fEmployee["Id"]] }
-                                                                          where x.sl.eId == EMPLOYEE.PermissionTypes.ATRUserOptions &&
+                                                                          where string.Equals(x.sl.EmpId, GetString(x.id), StringComparison.InvariantCultureIgnoreCase) &&
+                                                                                x.sl.eId == EMPLOYEE.PermissionTypes.ATRUserOptions &&
                                                                                 x.sl.accessPriv == EMPLOYEE.PrivTypes.CanView &&
                                                                                  (x.sl.accessOption == EMPLOYEE.AccessOptions.AllRecords ||
                                                                                     empCribs.Any(ec => string.Equals(x.sl.EmpId, ec.EmployeeID, StringComparison.InvariantCultureIgnoreCase)))
@@ -365,6 +366,7 @@ namespace ValviVik.ATR.BOL
                     {
                         // A failure marks the station disconnected instead of throwing, and the
                         // method returns null.
+                        _mySiteGroupSites = null;
                         ATRLiteManager.SetDisconnected(e);
                     }
                 }
