@@ -377,10 +377,9 @@ namespace ValviVik.ATR.BOL
                 }
                 leftItem.IssuePrice = issuePrice;
 
-                // A null AltBinDesc setting would throw here. Init guards with IsNullOrEmpty but
-                // this line does not.
-                var altBinDesc = Settings.Default.AltBinDesc.ToUpper();
-                if (fStation.ContainsKey(altBinDesc))
+                // An unset AltBinDesc setting is skipped here, as it is in Init.
+                var altBinDesc = Settings.Default.AltBinDesc?.ToUpper();
+                if (!string.IsNullOrEmpty(altBinDesc) && fStation.ContainsKey(altBinDesc))
                     leftItem.AltBinDescription = GetString(rightItem[fStation[altBinDesc]]);
 
                 // Data for delayed issues
