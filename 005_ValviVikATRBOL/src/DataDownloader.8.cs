@@ -320,7 +320,7 @@ namespace ValviVik.ATR.BOL
             {
 
                 if (leftItem.ToolBagNo != rightItem.ToolBagNo)
-                    return -1;
+                    return System.Collections.Comparer.Default.Compare(leftItem.ToolBagNo, rightItem.ToolBagNo);
 
                 return 0;
             }
@@ -429,7 +429,7 @@ namespace ValviVik.ATR.BOL
             {
 
                 if (leftItem.ToolBagDetailNo != rightItem.ToolBagDetailNo)
-                    return -1;
+                    return System.Collections.Comparer.Default.Compare(leftItem.ToolBagDetailNo, rightItem.ToolBagDetailNo);
 
                 return 0;
             }
@@ -538,7 +538,7 @@ namespace ValviVik.ATR.BOL
             {
 
                 if (leftItem.KeywordNo != rightItem.KeywordNo)
-                    return 1;
+                    return System.Collections.Comparer.Default.Compare(leftItem.KeywordNo, rightItem.KeywordNo);
 
                 return 0;
             }
@@ -647,7 +647,7 @@ namespace ValviVik.ATR.BOL
             {
 
                 if (leftItem.LinkedKeywordNo != rightItem.LinkedKeywordNo)
-                    return 1;
+                    return System.Collections.Comparer.Default.Compare(leftItem.LinkedKeywordNo, rightItem.LinkedKeywordNo);
 
                 return 0;
             }
@@ -759,7 +759,7 @@ namespace ValviVik.ATR.BOL
             {
 
                 if (leftItem.LotNo != rightItem.LotNo)
-                    return -1;
+                    return System.Collections.Comparer.Default.Compare(leftItem.LotNo, rightItem.LotNo);
 
                 return 0;
             }
