@@ -262,8 +262,10 @@ namespace ValviVik.ATR.BOL
         }
         public static void OnFreshDownload()
         {
-            // This throws NullReferenceException if no handler has subscribed to FreshDownload.
-            foreach (Action r in FreshDownload.GetInvocationList())
+            // Nothing is started if no handler has subscribed to FreshDownload.
+            Action handlers = FreshDownload;
+            if (handlers == null) return;
+            foreach (Action r in handlers.GetInvocationList())
             {
                 // BeginInvoke runs each handler on the thread pool. Exceptions thrown by handlers
                 // are not observed here.
