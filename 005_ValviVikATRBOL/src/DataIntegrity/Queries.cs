@@ -149,6 +149,8 @@ namespace ValviVik.ATR.BOL.DataIntegrity
                 // A null status, from a tag found nowhere, yields a result marked as not existing.
                 var results = new PerTagResult(status);
                 results.Replies = tag.Reply;
+                if (status == null)
+                    results.Tag = tag.TagNumber;
                 yield return results;
             }
         }
@@ -165,8 +167,7 @@ namespace ValviVik.ATR.BOL.DataIntegrity
     {
         public PerTagResult(VRFIDSTATUS status)
         {
-            // Tag comes from the database row, so an unknown tag reports a null Tag rather than
-            // the read number.
+            // Tag comes from the database row; for an unknown tag the caller sets the read number.
             Tag = status != null ? status.RFID : null;
             if (status == null)
             {
@@ -195,7 +196,7 @@ namespace ValviVik.ATR.BOL.DataIntegrity
             AssignedCribBin = !string.IsNullOrEmpty(status.CRIBBIN) ? status.CRIBBIN : status.SERIALIDCRIBBIN;
         }
 
-        public string Tag { get; private set; }
+        public string Tag { get; internal set; }
         public bool ExistsInDatabase { get; private set; }
         public bool AssignedToThisCabinet
         {
