@@ -27,7 +27,7 @@ namespace ValviVik.ATR.BOL
         /// crib or no bin, item and serial, so they can no longer be applied.
         /// </summary>
         private static readonly string UnassignedTransFilter = String.Intern(
-            "RFIDNO IS NULL OR (UPDATESTATUS <> {0} AND EXISTS(" +
+            "RFIDNO IS NULL OR (UPDATESTATUS = {0} AND EXISTS(" +
             "SELECT * FROM LOCALRFID WHERE LOCALRFID.RFIDNO = ATRLITETRANS.RFIDNO AND " +
             "(ASSIGNEDCRIB IS NULL OR (CRIBBIN IS NULL AND ITEMNUMBER IS NULL AND SERIALID IS NULL))))");
 
