@@ -250,12 +250,11 @@ namespace ValviVik.ATR.BOL
                         var FKRule = Csla.WORMapper.Validation.BrokenRulesAnalyzer.FindBrokenRule(result, "ForeignKeyExists", "EventLogUserID");
 
                         // The reported message text is only taken from FKRule when the collection
-                        // holds exactly one broken rule. The code assumes that one rule is the
-                        // EventLogUserID foreign key; if it is some other rule, FKRule can be
-                        // null.
-                        if (result.Count == 1)
+                        // holds exactly one broken rule and that rule is the EventLogUserID
+                        // foreign key; if it is some other rule, FKRule is null.
+                        if (result.Count == 1 && FKRule != null)
                         {
-                            centralEvent.EventLogMessage = String.Format("Error: " + FKRule.Description + "\n" + centralEvent.EventLogMessage);
+                            centralEvent.EventLogMessage = String.Format("Error: {0}\n{1}", FKRule.Description, centralEvent.EventLogMessage);
                             // Clearing the user lets the event save centrally, with the rule text
                             // prepended to the message, instead of the save failing on the missing
                             // employee.
@@ -868,9 +867,8 @@ namespace ValviVik.ATR.BOL
         {
             nErrorCount = 0;
 
-            // This dereferences ClientMachine before the null check below, so a missing client
-            // machine throws here instead of returning an empty list.
-            int deviceCrib = MachineManager.GlobalManager.ClientMachine.Crib;
+            // A missing client machine gives a crib of 0 here, and an empty list is returned.
+            int deviceCrib = MachineManager.GlobalManager.ClientMachine?.Crib ?? 0;
             List<NetStatX.CheckInObject> col = new List<NetStatX.CheckInObject>();
 
             // If no machines configured, this will be blank.
@@ -1755,13 +1753,12 @@ namespace ValviVik.ATR.BOL
                                 
                                 // Unassign the item number only if the item type is CONSUMPTION      
                                 string itemNumber = dataTrans.Item;
-                                // The item number falls back to the tag's effective item. rfid is
-                                // not null-checked, so a missing tag throws out of the whole
-                                // upload.
-                                if (string.IsNullOrEmpty(itemNumber))
+                                // The item number falls back to the tag's effective item. A tag
+                                // missing centrally is not unassigned.
+                                if (string.IsNullOrEmpty(itemNumber) && rfid != null)
                                     itemNumber = rfid.GetEffectiveItemNumber();
 
-                                if (!String.IsNullOrEmpty(itemNumber))
+                                if (rfid != null && !String.IsNullOrEmpty(itemNumber))
                                 {
                                     var itemType = Inventry.GetField<Byte>("ItemType", itemNumber);
                                     // Item type 0 is the expendable type treated as unassignable
