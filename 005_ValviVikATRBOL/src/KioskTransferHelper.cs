@@ -167,7 +167,7 @@ namespace ValviVik.ATR.BOL
         /// </summary>
         static string GetABinTo(VRFIDSTATUS rfid)
         {
-            WORMapperBusinessListBase<STATION> stations = WORMapperBusinessBase<STATION>.GetList("ITEM = {0} AND CRIBBIN <> {1}", "", rfid.ITEMNUMBER, rfid.SERIALIDCRIBBIN);
+            WORMapperBusinessListBase<STATION> stations = WORMapperBusinessBase<STATION>.GetList("ITEM = {0} AND CRIBBIN <> {1} AND CRIB = {2}", "", rfid.ITEMNUMBER, rfid.SERIALIDCRIBBIN, ATRLiteManager.Global.ClientCrib);
 
             // Throws when no other bin exists, so the transaction is not converted.
             if (stations == null || stations.Count == 0)
