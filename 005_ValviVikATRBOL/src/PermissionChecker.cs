@@ -57,8 +57,10 @@ namespace ValviVik.ATR.BOL
                     {
                         flag = sm.HasPermission(item, cribList);
                     }
-                    catch (Exception)
+                    catch (Exception e)
                     {
+                        ATRLiteManager.SetDisconnected(e);
+                        flag = false;
                     }
                     if (flag)
                     {
