@@ -110,10 +110,15 @@ namespace ValviVik.ATR.BOL
                 // The table is renamed first so the rebuilt script can reuse the original name.
                 // SELECT * copies the rows correctly because only one column's type text changed
                 // and the column order stays the same.
+                var indexScripts = transaction.GetDataSet("SELECT sql FROM sqlite_master WHERE type = 'index' and sql is not null and tbl_name = {0}", TableName).Tables[0].Rows.Cast<DataRow>().Select(r => (string)r["sql"]).ToList();
                 transaction.ExecuteCommand(string.Format("ALTER TABLE {0} RENAME TO {1}", TableName, oldTableName));
                 transaction.ExecuteCommand(updatedSchema);
                 transaction.ExecuteCommand(string.Format("INSERT INTO {0} SELECT * FROM {1}", TableName, oldTableName));
                 transaction.ExecuteCommand(string.Format("DROP TABLE {0}", oldTableName));
+                foreach (var indexScript in indexScripts)
+                {
+                    transaction.ExecuteCommand(indexScript);
+                }
 
             }
             else
@@ -144,10 +149,10 @@ namespace ValviVik.ATR.BOL
                             transaction.ExecuteCommand(comand);
                         }
                     }
-                    // If any Idx_ index was dropped, the column is altered without NOT NULL.
-                    // Otherwise the column held only constraints, and it is declared NOT NULL,
-                    // which a primary key column needs.
-                    if (HasUsIndex)
+                    // The column keeps its current nullability, so a primary key column stays
+                    // NOT NULL and a nullable column stays nullable.
+                    bool isNullable = string.Equals(Convert.ToString(transaction.GetDataSet("SELECT IS_NULLABLE FROM INFORMATION_SCHEMA.COLUMNS WHERE TABLE_NAME = {0} AND COLUMN_NAME = {1}", TableName, ColumnName).Tables[0].Rows[0][0]), "YES", StringComparison.InvariantCultureIgnoreCase);
+                    if (isNullable)
                     {
                         comand = string.Format("alter table [{0}] alter column [{1}] nvarchar({2})", TableName, ColumnName, ColumnSize);
                     }
