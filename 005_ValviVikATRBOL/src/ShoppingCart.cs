@@ -117,10 +117,10 @@ namespace ValviVik.ATR.BOL
 			foreach (STATION s in bins)
 			{
                 this.AddQuantity(s.CribBin, totalQuantity);
-				totalQuantity -= this._itemQuantities[s.CribBin];
-				// Stops only at exactly zero, so a negative remainder carries into the following
+				totalQuantity -= this._itemQuantities[s.CribBin.ToUpper()];
+				// Stops once nothing remains, so no negative remainder carries into the following
 				// bins.
-				if (totalQuantity == 0)
+				if (totalQuantity <= 0)
 				{
 					return;
 				}
@@ -135,8 +135,8 @@ namespace ValviVik.ATR.BOL
 
 		public bool Contains(string id)
 		{
-			// The indexer throws for a key not in the cart; it does not return a negative value.
-			return (this[id.ToUpper()] >= 0);
+			// The indexer throws for a key not in the cart, so the key is checked directly.
+			return (this._itemQuantities.ContainsKey(id.ToUpper()));
 		}
 
 		public void Issue()
