@@ -100,7 +100,7 @@ namespace ValviVik.ATR.BOL
 		}
 
 		private IEnumerable<IGrouping<Inventry, STATION>> _groups;
-		private Dictionary<string, StockerLineItem> _stockerLines = new Dictionary<string, StockerLineItem>();
+		private Dictionary<string, StockerLineItem> _stockerLines = new Dictionary<string, StockerLineItem>(StringComparer.InvariantCultureIgnoreCase);
 
 		public Stocker(List<int> cribs)
 		{
