@@ -222,8 +222,9 @@ namespace ValviVik.ATR.BOL
 
                 if (changePassword)
                 {
-                    // Throws if PasswordChangeValidation was never set and a password has expired.
-                    PasswordChangeValidation();
+                    // The change prompt runs only if PasswordChangeValidation was set.
+                    if (PasswordChangeValidation != null)
+                        PasswordChangeValidation();
                     failMessage = ATRMessage.Your_password_is_expired_Please_change_your_password;
                     // After a prompted change the method returns false and writes no login
                     // history, even though the principal was already logged in.
