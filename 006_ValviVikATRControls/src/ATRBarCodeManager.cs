@@ -95,7 +95,7 @@ namespace ValviVik.ATR.Controls
                     barCode= null;
                     id = BarCodeResolver.GetBarCodeID(data, out barCode);
                     if(!string.IsNullOrEmpty(barCode))
-                        idsAndCodes.Add(id, barCode);
+                        idsAndCodes[id] = barCode;
                 }
                 canHandle = ((IHandleCompositBarcodes)UIController.Global.ActiveScreen).QueryBarcodes(idsAndCodes).Any(pair => pair.Value);
             }
@@ -722,8 +722,8 @@ namespace ValviVik.ATR.Controls
 
 
         /// <summary>
-        /// Passes the scan to the first open handler that is not the active screen's handler. If
-        /// there is none, the active screen handles it.
+        /// Passes the scan to the first open handler, in the same order as the query, that accepts
+        /// it, else to the last one tried. If there is none, the active screen handles it.
         /// </summary>
         public static void LetScreenHandleBarcode(string id, string barcode)
         {
@@ -733,7 +733,8 @@ namespace ValviVik.ATR.Controls
                 if (activeHandler == null || ihb != activeHandler)
                 {
                     activeHandler = ihb;
-                    break;
+                    if (activeHandler.QueryBarcode(id, barcode))
+                        break;
                 }
             }
             if (activeHandler != null)
