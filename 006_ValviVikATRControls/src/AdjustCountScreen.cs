@@ -191,9 +191,17 @@ namespace ValviVik.ATR.Controls
             // The top visible row is captured before the data source is swapped and restored at
             // the end, so a reload does not scroll the touch list back to the start.
             int prevTopRow = gridView1.TopRowIndex;
-            // Child lists are rebuilt lazily by MasterRowGetChildList after a reload, so any count
-            // object held in a cleared list is dropped here and a fresh one is created on the next
-            // expand.
+            // Child lists are rebuilt lazily by MasterRowGetChildList after a reload. Uncounted
+            // auto-created count records are taken out of cycle counting before the lists are
+            // dropped, and a fresh one is created on the next expand.
+            if (_myState == UIController.States.Count && !_counted)
+            {
+                foreach (var childList in _childLists.Values)
+                {
+                    if (childList.SerialCountObject != null && childList.SerialCountObject.AutoCreatedRecord)
+                        childList.SerialCountObject.RemoveFromCycleCounting();
+                }
+            }
             _childLists.Clear();
             var worker = new System.ComponentModel.BackgroundWorker();
             Disposed += (o, ee) => worker.Dispose();
@@ -349,8 +357,9 @@ namespace ValviVik.ATR.Controls
                     int drawerNumber = Convert.ToInt32(parts[2]);
                     string criteria = string.Format("{0}-{1}-%", parts[1], parts[2]);
                     // The LIKE query reads from the database, not from the grid, so bins hidden by
-                    // the permission or serialized filters are still counted.
-                    var stations = CribMaster.Data.STATION.GetList("CRIBBIN LIKE {0}", "", criteria);
+                    // the serialized filter are still counted; bins in cribs without count rights
+                    // are skipped.
+                    var stations = CribMaster.Data.STATION.GetList("CRIBBIN LIKE {0}", "", criteria).Where(s => cribsAllowed != null && cribsAllowed.Contains(s.Crib)).ToList();
                     if (stations.Count == 0)
                     {
                         UIController.Global.UserInteractionRequest(string.Format("No bins to count in drawer {0}-{1}", parts[1], parts[2]), "", MessageBoxButtons.OK);
@@ -578,10 +587,10 @@ namespace ValviVik.ATR.Controls
         private void CountSelectedSerials()
         {
             _counted = true;
-            // Each serialized bin is saved with every serial ticked as present and every unticked
-            // one as absent, including bins that were never expanded. Those get a list built from
-            // their current serial collection with nothing ticked.
-            foreach (var station in _stationList.Where(s => s.IsSerialized))
+            // Each serialized bin in a permitted crib is saved with every serial ticked as present
+            // and every unticked one as absent, including bins that were never expanded. Those get
+            // a list built from their current serial collection with nothing ticked.
+            foreach (var station in _stationList.Where(s => s.IsSerialized && cribsAllowed.Contains(s.Crib)))
             {
                 if (!_childLists.ContainsKey(station.CribBin))
                     _childLists[station.CribBin] = new SerialIDDisplayObject.SerialIDDisplayObjectList(station.SerialIDCollection);
@@ -920,7 +929,8 @@ namespace ValviVik.ATR.Controls
                 if (_selectedItem != null)
                 {
                     _selectedItem.ClearSerialIds();
-                    _childLists[_selectedItem.CribBin] = new SerialIDDisplayObject.SerialIDDisplayObjectList(_selectedItem.SerialIDCollection);
+                    if (_myState != UIController.States.Count)
+                        _childLists[_selectedItem.CribBin] = new SerialIDDisplayObject.SerialIDDisplayObjectList(_selectedItem.SerialIDCollection);
                     var rowHandle = stationBindingSource.IndexOf(_selectedItem);
                     var type = gridView1.GetRowHandle(rowHandle);
                     gridView1.SetMasterRowExpanded(type, false);
