@@ -824,7 +824,7 @@ namespace ValviVik.ATR.Controls
                 // Only the first selected row is used.
                 Employee selectedEmployee = gridView1.GetRow(selectedRows[0]) as Employee;
                 string pw = null;
-                if (_passwordRequired && !ATRPasswordManager.IsPasswordNull(selectedEmployee.Id, selectedEmployee.EmployeePassword))
+                if (_passwordRequired && selectedEmployee != null && !ATRPasswordManager.IsPasswordNull(selectedEmployee.Id, selectedEmployee.EmployeePassword))
                 {
                     var dummy = new Control();
                     TouchKeyboardControl.ShowAsForm(dummy, CommonResources.Keywords.EnterPassword, true, 0, "");
