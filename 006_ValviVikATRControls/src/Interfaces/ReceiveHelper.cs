@@ -64,7 +64,8 @@ namespace ValviVik.ATR.Controls.Interfaces
 						{
 							// Cancelling a prompt skips its bins entirely, and no result is
 							// reported for them.
-							OnReceive(r.CribBin, HardwareAction(r.CribBin));
+							string bin = string.IsNullOrEmpty(r.AlternateCribBinForReceive) ? r.CribBin : r.AlternateCribBinForReceive;
+							OnReceive(bin, HardwareAction(bin));
 						}
 					}
 
@@ -248,11 +249,11 @@ namespace ValviVik.ATR.Controls.Interfaces
 
 						_stationTempQuantities[stat.CribBin] = oldMachine != null && oldMachine.Exclude(stat.CribBin) ? stat.BinCapacity ?? Int32.MaxValue : stat.BinQuantity ?? default(int);
 					}
-					int capacity = stat.BinCapacity ?? item.TsfQuantity;
+					int capacity = stat.BinCapacity ?? (stat.BinQuantity ?? default(int)) + item.TsfQuantity;
 					capacity -= _stationTempQuantities[stat.CribBin];
 					if (capacity < 0) capacity = 0;
 					int inc = stat.EffectiveDefaultQty;
-					capacity = (capacity * inc) / inc;
+					capacity = (capacity / inc) * inc;
 					int remain = item.TsfQuantity - capacity;
 					if (item.TsfQuantity < capacity)
 					{
@@ -389,6 +390,7 @@ namespace ValviVik.ATR.Controls.Interfaces
 		{
 			var candidates = GetCandidateStations(item.CribBin);
 			int remaining = quantity;
+			int startCount = _additionalPos.Count;
 			foreach (var c in candidates)
 			{
 				if (remaining <= 0) break;
@@ -410,6 +412,7 @@ namespace ValviVik.ATR.Controls.Interfaces
 					// by zero.
 					int inc = c.EffectiveDefaultQty == 0 ? 1 : c.EffectiveDefaultQty;
 					actual = ((actual) / inc) * inc;
+					if (actual <= 0) continue;
 
 					var item2 = ReceiveOneItem.Create(item.GetPODetail());
 					item2.AlternateCribBinForReceive = c.CribBin;
@@ -425,7 +428,7 @@ namespace ValviVik.ATR.Controls.Interfaces
 			}
 			// The completion flag moves to the last split line, so the PO detail is closed only
 			// once, after every part is received.
-			if (item.MarkedComplete && _additionalPos.Count > 0)
+			if (item.MarkedComplete && _additionalPos.Count > startCount)
 			{
 				item.MarkedComplete = false;
 				_additionalPos[_additionalPos.Count - 1].MarkedComplete = true;
