@@ -93,7 +93,7 @@ namespace ValviVik.ATR.Controls
             {
                 _ghostInv = new Dictionary<string, bool>();
                 _allLocalSerials = LocalSerial.GetAll();
-                if (_allItems != null || Settings.Default.ListByItem && _itemTotals == null)
+                if (_allItems != null && (!Settings.Default.ListByItem || _itemTotals != null))
                 {
                     string messageOut = string.Empty;
                     foreach (KeyValuePair<string, Inventry> item in _allItems)
@@ -663,7 +663,7 @@ namespace ValviVik.ATR.Controls
                     // frequent first.
                     queryBuilder.AppendFormat("SELECT t3.Item, t3.value FROM (SELECT  t1.Item, t1.value FROM (SELECT COUNT(*) value, Item FROM TRANS WHERE issuedto = {0} and transdate>{1} and (typedescription = 'ISSUE' OR typedescription = 'ISSRT')", ATRLiteManager.Global.CurrentEmployee, DateTime.Now.AddDays(-120));
                     // Filter by the mycribs.
-                    queryBuilder.Append(" AND EXISTS (SELECT * FROM STATION WHERE STATION.ITEM = Item and STATION.Crib in (");
+                    queryBuilder.Append(" AND EXISTS (SELECT * FROM STATION WHERE STATION.ITEM = TRANS.Item and STATION.Crib in (");
                     queryBuilder.Append(cribs);
                     queryBuilder.AppendFormat(")) GROUP BY Item)  t1 ORDER BY t1.value DESC) t3 WHERE ROWNUM < ");
                     // ROWNUM is applied outside the ordered subquery, so "< max + 1" keeps the top
