@@ -400,16 +400,16 @@ namespace ValviVik.ATR.Controls
                         // look up by number, then by work order id
                         ValviVik.CribMaster.Data.WO wo = null;
                         int id1 = -1;
-                        // A non-numeric code, or a number with no match, leaves wo null. CurrentWO
+                        // A code matching neither a WO number nor a WOID leaves wo null. CurrentWO
                         // is then set to null below, clearing any earlier work order. The WO
                         // number is tried first, then the raw text as WOID.
                         if (int.TryParse(barCode, out id1))
                         {
                             wo = ValviVik.CribMaster.Data.WO.Get(id1);
-
-                            if (wo == null)
-                                wo = ValviVik.CribMaster.Data.WO.GetFirst("WOID={0}", "", barCode);
                         }
+
+                        if (wo == null)
+                            wo = ValviVik.CribMaster.Data.WO.GetFirst("WOID={0}", "", barCode);
 
                         ATRLiteManager.Global.CurrentWO = wo;
                         // The user-table context switches to work orders even when no work order
@@ -584,12 +584,13 @@ namespace ValviVik.ATR.Controls
             // Avoid calling multiple times i.e. scan multiple issue barcodes that will call the issue code
             if (Monitor.TryEnter(_issueLock))
             {
+                bool oldTimeout = UIController.Global.UseTimeout;
                 try
                 {
                     // Monitor is reentrant on one thread, so a hyphen-key scan handled on the UI
                     // thread during an issue would get _issueLock again. The _issuing flag and
                     // removing this handler are what stop a second issue there. Exceptions from
-                    // the issue are caught and dropped here.
+                    // the issue are caught and reported here, and the screen is restored.
                     Cursor = Cursors.WaitCursor;
                     this.Enabled = false;
                     issueButton.Enabled = addToCartButton.Enabled = false;
@@ -597,8 +598,13 @@ namespace ValviVik.ATR.Controls
 
                     IssueSelectedItems();
                 }
-                catch
+                catch (Exception ex)
                 {
+                    OnIssued(oldTimeout);
+                    this.Enabled = true;
+                    Cursor = Cursors.Default;
+                    issueButton.ItemClick += issueButton_ItemClick;
+                    ATRLiteManager.Global.OnErrorMessage(ex.Message, true);
                 }
                 finally
                 {
