@@ -781,7 +781,10 @@ namespace ValviVik.ATR.Controls
             // This fills the cache for the key, possibly with null, so the indexer below finds an
             // entry.
             GetImage(key);
-            return _images[key];
+            lock (_imageSync)
+            {
+                return _images[key];
+            }
         }
 
         /// <summary>
