@@ -241,8 +241,9 @@ namespace ValviVik.ATR.Controls
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                BeginInvoke((MethodInvoker)(() => ValviVik.ATR.BOL.ATRLiteManager.Global.OnWarningMessage(ex.Message, MessageBoxButtons.OK)));
             }
         }
 
@@ -262,6 +263,10 @@ namespace ValviVik.ATR.Controls
             if (itemGridLayoutItem.Visible)
             {
                 var inv = _itemBindingSource.Current as Inventry;
+                if (inv == null)
+                {
+                    return;
+                }
                 cart.CartType = BOL.ShoppingCart.ShoppingCartType.ByItem;
                 var qty = inv.DefaultQty.GetValueOrDefault(1);
                 var maxQty = GetQuantityFromAllBins(inv.ItemNumber).Sum(x => x.BinQuantity.GetValueOrDefault(0));
@@ -445,7 +450,7 @@ namespace ValviVik.ATR.Controls
             }
             else if (fieldName.Equals("ItemGroup", StringComparison.OrdinalIgnoreCase))
             {
-                fieldValue = _allItems.ContainsKey(itemNumber) ? _allItems[itemNumber].ItemClassDescription : null;
+                fieldValue = itemNumber != null && _allItems.ContainsKey(itemNumber) ? _allItems[itemNumber].ItemClassDescription : null;
             }
             else if (fieldName.Equals("Qty", StringComparison.OrdinalIgnoreCase))
             {
