@@ -195,9 +195,12 @@ namespace ValviVik.ATR.Controls
 			// Not moved to the lambda because we want to build up the list of allowed keywords over time
 			foreach (string selected in SelectedKeywords)
 			{
-				// A keyword missing from KeywordList gives null here, and the next loop then
-				// throws.
+				// A keyword missing from KeywordList gives null here and adds no linked keywords.
 				Keyword k = KeywordList.FirstOrDefault(x => x.KeywordValue == selected);
+				if (k == null)
+				{
+					continue;
+				}
 
 				foreach (LinkedKeyword linkedKeyword in k.LinkedKeywords)
 				{
