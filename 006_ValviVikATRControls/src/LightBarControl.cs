@@ -65,7 +65,12 @@ namespace ValviVik.ATR.Controls
 		{
 
 			// Toggle spaces that need to blink
-			foreach (EmptySpaceItem space in _blinkies)
+			EmptySpaceItem[] blinking;
+			lock (_blinkies)
+			{
+				blinking = _blinkies.ToArray();
+			}
+			foreach (EmptySpaceItem space in blinking)
 			{
 				if (_on)
 				{
@@ -88,9 +93,12 @@ namespace ValviVik.ATR.Controls
 		/// <param name="item">The item to start blinking</param>
 		private void StartBlinking(EmptySpaceItem item)
 		{
-			if (!_blinkies.Contains(item))
+			lock (_blinkies)
 			{
-				_blinkies.Add(item);
+				if (!_blinkies.Contains(item))
+				{
+					_blinkies.Add(item);
+				}
 			}
 		}
 
@@ -100,9 +108,12 @@ namespace ValviVik.ATR.Controls
 		/// <param name="item">The item to stop blinking</param>
 		private void StopBlinking(EmptySpaceItem item)
 		{
-			if (_blinkies.Contains(item))
+			lock (_blinkies)
 			{
-				_blinkies.Remove(item); 
+				if (_blinkies.Contains(item))
+				{
+					_blinkies.Remove(item); 
+				}
 			}
 			// Always darkens the light, even if it was not blinking, so a steady red or blue is
 			// also cleared.
