@@ -738,7 +738,7 @@ namespace ValviVik.ATR.Controls
         {
             string name = readerType;
 
-            foreach (var attribute in Type.GetType(readerType).GetCustomAttributes(typeof(FriendlyNameAttribute), false))
+            foreach (var attribute in Type.GetType(readerType)?.GetCustomAttributes(typeof(FriendlyNameAttribute), false) ?? new object[0])
             {
                 var nameAtt = attribute as FriendlyNameAttribute;
                 if (nameAtt != null)
