@@ -1537,7 +1537,8 @@ namespace ValviVik.ATR.Controls.Screens
 
             /// <summary>
             /// Each transfer is saved alone, so one failure is reported without stopping the rest.
-            /// Returned transfers replace rows matched by serial ID.
+            /// Returned transfers replace rows matched by serial ID; one without a serial ID replaces
+            /// the row just saved.
             /// </summary>
             public static void SaveXfers(List<CompleteTransfersScreen.XferDisplayObject> xfers)
             {
@@ -1550,7 +1551,7 @@ namespace ValviVik.ATR.Controls.Screens
                         var xferResult = mgr1.Save();
                         foreach (var xfer in xferResult.TransferList)
                         {
-                            var foundItem = xfers.Where(xx => string.Equals(xx.SerialId, 
+                            var foundItem = string.IsNullOrEmpty(xfer.SerialId) ? x : xfers.Where(xx => string.Equals(xx.SerialId, 
                                 xfer.SerialId)).FirstOrDefault();
                             if (foundItem != null)
                             {
