@@ -315,6 +315,7 @@ namespace ValviVik.ATR.Controls.Screens
             {
                 gridControl1.Enabled = false;
                 gridControl1.DataSource = new List<IPrimaryDescription>();
+                _currentGridType = null;
                 if (shouldShowTextBox)
                 {
                     obj.GetKeyboardText();
@@ -469,6 +470,7 @@ namespace ValviVik.ATR.Controls.Screens
                 // lookup below and the Current.Enabled check both depend on that.
                 UserXButtonPressed(userX, false);
                 UserTableHelper helper = new UserTableHelper(userX.UserTableInfo);
+                string localId = null;
                 if (userX.UserTableInfo.IsTableEntry)
                 {
                     IList list = gridControl1.DataSource as IList;
@@ -484,6 +486,7 @@ namespace ValviVik.ATR.Controls.Screens
                             if (user != null)
                             {
                                 row = user;
+                                localId = user.UserLocalID;
                                 barCode = user.Id;
                             }
                         }
@@ -541,9 +544,9 @@ namespace ValviVik.ATR.Controls.Screens
                     int n = Current.UserTableInfo.TableNumber;
                     UserTableHelper.AssignCurrentUser(n, barCode);
                     // For free text and table rows alike, the id and the local id both get the
-                    // scanned text. For a local-id match, barCode already holds the row's Id at
-                    // this point.
-                    UserTableHelper.AssignCurrentUserLocal(n, barCode);
+                    // scanned text. For a local-id match, the id gets the row's Id and the local
+                    // id gets the row's local id.
+                    UserTableHelper.AssignCurrentUserLocal(n, localId ?? barCode);
                     // Refreshes the bound Text and DescriptionText of all six entries from
                     // ATRLiteManager after the assignment.
                     bindingSource1.ResetCurrentItem();
