@@ -74,6 +74,14 @@ namespace ValviVik.ATR.Controls.Screens
             method.BeginInvoke(r =>
             {
                 DataValidationControl control = (DataValidationControl)r.AsyncState;
+                try
+                {
+                    method.EndInvoke(r);
+                }
+                catch (Exception ex)
+                {
+                    control.Queries_ReportLine(ex.Message);
+                }
                 Queries.ReportLine -= control.Queries_ReportLine;
 
                 control._context.Send(state => ((DataValidationControl)state).barLargeButtonItem1.Enabled = true, control);
