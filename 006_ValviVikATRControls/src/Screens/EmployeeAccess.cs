@@ -457,15 +457,20 @@ namespace ValviVik.ATR.Controls.Screens
                         e.Cancel = !CheckCanChangeGroup(admin, grp.SecurityGrpId, bCheckSecondary);
                         break;
                     case GridCheckMarksSelection.SelectionType.SelectAll:
-                        // Walks every group in the source, not just the visible selection. Each
-                        // group is added to the employee as soon as it passes. A refused group
-                        // stops the loop, but groups that passed before it stay added.
+                        // Walks every group in the source, not just the visible selection. No
+                        // group is added unless the user passes the check for every group in the list.
                         foreach (object grp2 in (System.Collections.ICollection)securityGrpBindingSource.DataSource)
                         {
                             grp = grp2 as ValviVik.CribMaster.Data.SecurityGrp;
                             e.Cancel = !CheckCanChangeGroup(admin, grp.SecurityGrpId, bCheckSecondary);
                             if (e.Cancel) break;
-                            current.AddSecurityGroup(grp2 as ValviVik.CribMaster.Data.SecurityGrp, _scopeType);
+                        }
+                        if (!e.Cancel)
+                        {
+                            foreach (object grp2 in (System.Collections.ICollection)securityGrpBindingSource.DataSource)
+                            {
+                                current.AddSecurityGroup(grp2 as ValviVik.CribMaster.Data.SecurityGrp, _scopeType);
+                            }
                         }
                         break;
                     case GridCheckMarksSelection.SelectionType.DeselectAll:
