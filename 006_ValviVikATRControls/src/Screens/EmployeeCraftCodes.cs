@@ -113,7 +113,7 @@ namespace ValviVik.ATR.Controls.Screens
                 CurrentEmployee.EmployeeSiteID.Equals(Settings.Default.MyParentSite, StringComparison.CurrentCultureIgnoreCase))
                 this.craftCodeBindingSource.DataSource = WORMapperBusinessBase<CraftCode>.GetAll("CRAFTCODE");
             else
-                this.craftCodeBindingSource.DataSource = WORMapperBusinessBase<CraftCode>.GetList("EXISTS (SELECT * FROM EMPLOYEE INNER JOIN EmployeeCraft ON ID=EMPLOYEEID WHERE  EMPLOYEESITEID={0})", "CRAFTCODE", CurrentEmployee.EmployeeSiteID);
+                this.craftCodeBindingSource.DataSource = WORMapperBusinessBase<CraftCode>.GetList("CRAFTCODE IN (SELECT EmployeeCraft.CRAFTCODE FROM EMPLOYEE INNER JOIN EmployeeCraft ON ID=EMPLOYEEID WHERE  EMPLOYEESITEID={0})", "CRAFTCODE", CurrentEmployee.EmployeeSiteID);
             // The grid is bound only after the source holds data, and HasCraftCodes uses a null
             // DataSource to mean "not prebound yet".
             this.craftCodeCheckGridControl.DataSource = this.craftCodeBindingSource;
