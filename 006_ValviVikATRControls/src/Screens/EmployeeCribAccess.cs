@@ -211,7 +211,7 @@ namespace ValviVik.ATR.Controls.Screens
                 if (_disabledEditor == null)
                 {
                     _disabledEditor = new RepositoryItemCheckEdit();
-                    cribCheckGridControl.CheckHelper.CheckMarkColumn.ColumnEdit.Assign(_disabledEditor);
+                    _disabledEditor.Assign(cribCheckGridControl.CheckHelper.CheckMarkColumn.ColumnEdit);
                     _disabledEditor.Enabled = false;
                     _disabledEditor.ReadOnly = true;
                     cribCheckGridControl.GridControl.RepositoryItems.Add(_disabledEditor);
