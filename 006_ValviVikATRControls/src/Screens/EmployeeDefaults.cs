@@ -117,6 +117,8 @@ namespace ValviVik.ATR.Controls.Screens
             {
                 layoutGroupGrid.Text = u.Name;
             }
+            if (u == null)
+                return;
             if (u.TableObjectType != null)
             {
                
