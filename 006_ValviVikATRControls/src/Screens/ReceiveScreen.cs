@@ -236,7 +236,10 @@ namespace ValviVik.ATR.Controls.Screens
           // Selection is cleared because the reload replaces every row object.
           _selectedItem = null;
           ToggleEnabled(true);
-          EnableButtons();
+          _context.Send(new SendOrPostCallback(delegate(object state)
+          {
+            ((ReceiveScreen)state).EnableButtons();
+          }), this);
           UIController.Global.LoadingRoutineDone();
           _context.Send(new SendOrPostCallback(delegate(object state)
           {
@@ -244,8 +247,16 @@ namespace ValviVik.ATR.Controls.Screens
           }), this);
           UIController.Global.SetLogoutEnabled(true);
         }
-        catch
+        catch (Exception ex)
         {
+          ATRLiteManager.Global.OnErrorMessage(ex.Message, ex);
+          UIController.Global.LoadingRoutineDone();
+          _context.Send(new SendOrPostCallback(delegate(object state)
+          {
+            ((ReceiveScreen)state).Cursor = Cursors.Default;
+          }), this);
+          ToggleEnabled(true);
+          UIController.Global.SetLogoutEnabled(true);
         }
       });
       worker.RunWorkerAsync();
@@ -549,15 +560,18 @@ namespace ValviVik.ATR.Controls.Screens
         if (_poTags == null) _poTags = new Dictionary<int, List<RFID>>();
         // Tags on a PO line are grouped by lot number. The first lot stays on the original line;
         // each further lot gets its own added line, e.g. 4 tags of lot A and 2 of lot B give
-        // quantities 4 and 2 on two lines.
+        // quantities 4 and 2 on two lines when the bin's default issue quantity is 1.
         foreach (var poTagList in _poTags)
         {
           var groupedTags = poTagList.Value.GroupBy(r => r.LotNo);
           var group = groupedTags.First();
           var po = _poList.Where(p => p.PODetailID == poTagList.Key).First();
+          var binKey = !string.IsNullOrEmpty(po.AlternateCribBinForReceive) ? po.AlternateCribBinForReceive : po.CribBin;
+          int defQty = 1;
+          if (binKey != null && _defaultBinIssueQtys.ContainsKey(binKey) && _defaultBinIssueQtys[binKey] != 0) defQty = _defaultBinIssueQtys[binKey];
           // A tag with no lot number gives lot 0.
           po.LotNo = group.Key.GetValueOrDefault(0);
-          po.RecdQuantity = group.Count();
+          po.RecdQuantity = group.Count() * defQty;
           po.EnforceSingleLotNum = false;
 
           if (groupedTags.Count() > 1)
@@ -566,7 +580,7 @@ namespace ValviVik.ATR.Controls.Screens
             {
               var additionalPO = ReceiveOneItem.Create(po.GetPODetail());
               additionalPO.CribBin = po.CribBin;
-              additionalPO.RecdQuantity = groupKind.Count();
+              additionalPO.RecdQuantity = groupKind.Count() * defQty;
               additionalPO.LotNo = groupKind.Key.GetValueOrDefault(0);
               additionalPO.EnforceSingleLotNum = false;
               _poList.Add(additionalPO);
@@ -585,8 +599,14 @@ namespace ValviVik.ATR.Controls.Screens
           poDetail.Quantity = item.RecdQuantity;
           ReceiveOneItem preserveRecdqty = ReceiveOneItem.Create(poDetail.Save());
           preserveRecdqty.RecdQuantity = preserveRecdqty.Quantity;
-          // The line is replaced by one built from the saved detail, and its received quantity is
-          // set equal to the new ordered quantity.
+          preserveRecdqty.AlternateCribBinForReceive = item.AlternateCribBinForReceive;
+          preserveRecdqty.LotNo = item.LotNo;
+          preserveRecdqty.EnforceSingleLotNum = item.EnforceSingleLotNum;
+          preserveRecdqty.ASNValueSet = item.ASNValueSet;
+          preserveRecdqty.ASNUnitCost = item.ASNUnitCost;
+          preserveRecdqty.ASNDetailID = item.ASNDetailID;
+          // The line is replaced by one built from the saved detail, keeping its bin, lot and ASN
+          // values, and its received quantity is set equal to the new ordered quantity.
           _poList[i] = preserveRecdqty;
         }
       }
@@ -1513,7 +1533,8 @@ namespace ValviVik.ATR.Controls.Screens
       if (MachineManager.GlobalManager.HaveMachineInterfaceType(typeof(ATRHardware.IHaveScales)))
       {
         foreach (ATRHardware.IHaveScales machine in MachineManager.GlobalManager.Machines.Where(m =>
-          m is ATRHardware.IHaveScales || (m.HardwareInterface != null && m.HardwareInterface is ATRHardware.IHaveScales)))
+          m is ATRHardware.IHaveScales || (m.HardwareInterface != null && m.HardwareInterface is ATRHardware.IHaveScales))
+          .Select(m => (m as ATRHardware.IHaveScales) ?? (m.HardwareInterface as ATRHardware.IHaveScales)))
         {
           var crib = machine.Crib;
           // Lines are grouped by effective bin on this machine's scale bins, so the oldest orders
