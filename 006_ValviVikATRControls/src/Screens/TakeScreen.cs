@@ -120,12 +120,13 @@ namespace ValviVik.ATR.Controls.Screens
                      {
                          AtrLiteTrans trans = transes.First();
                          int newQuantity;
-                         if (UiUtilities.AskIssueQuantity(trans.Quantity ?? 0, out newQuantity,
+                         this.GetCurrentBinQuantity(trans.CribBin);
+                         if (UiUtilities.AskIssueQuantity((trans.Quantity ?? 0) / this._defaultIssueQuantities[trans.CribBin], out newQuantity,
                              string.Format(ATRMessage.Issue_Qty_for_Bin_0_1_remaining, trans.CribBin,
                          this.GetCurrentBinQuantity(trans.CribBin)),
                          this.GetCurrentBinQuantity(trans.CribBin)))
                          {
-                             trans.Quantity = newQuantity;
+                             trans.Quantity = newQuantity * this._defaultIssueQuantities[trans.CribBin];
                          }
                      }
                  }
@@ -500,7 +501,7 @@ namespace ValviVik.ATR.Controls.Screens
                         {
                             currBinPlusTransactionQuantity = trans.Quantity.GetValueOrDefault();
                         }
-                        if (currBinQuantity >= (currBinPlusTransactionQuantity + this._defaultIssueQuantities[station.CribBin]))
+                        if (currBinQuantity * this._defaultIssueQuantities[station.CribBin] >= (currBinPlusTransactionQuantity + this._defaultIssueQuantities[station.CribBin]))
                         {
                             cribBin = station.CribBin;
                             if (trans != null)
@@ -568,6 +569,7 @@ namespace ValviVik.ATR.Controls.Screens
                         if (serials.Count == 1)
                         {
                             SelectItemSerial(serials[0].ToString());
+                            return;
                         }
                         else if (serials.Count > 0)
                         {
@@ -588,6 +590,7 @@ namespace ValviVik.ATR.Controls.Screens
                         if (serials.Count == 1)
                         {
                             SelectItemSerial(serials[0].ToString());
+                            return;
                         }
                         else if (serials.Count > 0)
                         {
@@ -904,20 +907,20 @@ namespace ValviVik.ATR.Controls.Screens
         }
         void gridView1_RowCellClick(object sender, RowCellClickEventArgs e)
         {
-            if (this._selectedItem != null && !string.IsNullOrEmpty(this._selectedItem.SerialID) && e.Column.FieldName.Equals("Quantity", StringComparison.CurrentCultureIgnoreCase))
+            if (this._selectedItem != null && string.IsNullOrEmpty(this._selectedItem.SerialID) && e.Column.FieldName.Equals("Quantity", StringComparison.CurrentCultureIgnoreCase))
             {
                 int currQuantity = this.GetCurrentBinQuantity(this._selectedItem.CribBin);
 
                 // Quantity holds pieces while the dialog works in issue units, so the value is
                 // divided here and the answer is multiplied back below. Example: 30 pieces with a
-                // default of 10 shows 3. The first argument passed on is in units, so the undo
-                // value kept for it isn't in pieces.
+                // default of 10 shows 3. The first argument passed on is the row quantity in
+                // pieces, which is the undo value kept for it.
                 int currentQuantity = this._selectedItem.Quantity.GetValueOrDefault(0) / this._defaultIssueQuantities[this._selectedItem.CribBin];
                 int quantity = currentQuantity;
                 if (UiUtilities.AskIssueQuantity(currentQuantity, out quantity,
                     string.Format(ATRMessage.Issue_Qty_for_Bin_0_1_remaining, this._selectedItem.CribBin, currQuantity), int.MaxValue))
                 {
-                    this.ChangeSelectedItemQuantity(currentQuantity, quantity * this._defaultIssueQuantities[this._selectedItem.CribBin]);
+                    this.ChangeSelectedItemQuantity(this._selectedItem.Quantity.GetValueOrDefault(0), quantity * this._defaultIssueQuantities[this._selectedItem.CribBin]);
                 }
             }
         }
@@ -1050,7 +1053,7 @@ namespace ValviVik.ATR.Controls.Screens
                 if (UiUtilities.AskIssueQuantity(currentQuantity, out quantity,
                     string.Format(ATRMessage.Issue_Qty_for_Bin_0_1_remaining, this._selectedItem.CribBin, currQuantity), int.MaxValue))
                 {
-                    this.ChangeSelectedItemQuantity(currentQuantity, quantity * this._defaultIssueQuantities[this._selectedItem.CribBin]);
+                    this.ChangeSelectedItemQuantity(this._selectedItem.Quantity.GetValueOrDefault(0), quantity * this._defaultIssueQuantities[this._selectedItem.CribBin]);
                 }
             }
         }
@@ -1112,8 +1115,8 @@ namespace ValviVik.ATR.Controls.Screens
             {
                 if (s != null)
                 {
-                    // This reads the cache without filling it. It relies on the quantity column
-                    // being computed earlier for the same row.
+                    // The cache is filled first, so this does not rely on the quantity column.
+                    this.GetCurrentBinQuantity(s.CribBin);
                     e.Value = this._defaultIssueQuantities[s.CribBin];
                 }
             }
