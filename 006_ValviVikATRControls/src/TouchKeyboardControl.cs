@@ -228,6 +228,7 @@ namespace ValviVik.ATR.Controls
 
             //get the value from the button clicked
             var text = ((SimpleButton)sender).Text;
+            if (text == "&&") text = "&";
 
             //insert value at index
             textEdit1.Text = textEdit1.Text.Insert(start, text);
@@ -401,10 +402,11 @@ namespace ValviVik.ATR.Controls
 
         private void textEdit1_KeyPress(object sender, KeyPressEventArgs e)
         {
-            // Enter typed on a physical keyboard commits the text but does not set Result.
+            // Enter typed on a physical keyboard commits the text and sets Result to OK.
             if (e.KeyChar == '\r' || e.KeyChar == '\n')
             {
                 _controlToEdit.Text = textEdit1.Text;
+                Result = DialogResult.OK;
                 OnDone();
                 return;
             }
