@@ -2131,7 +2131,7 @@ namespace ValviVik.ATR.Controls
         private static void popup_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
         {
             _buttonClicked = true;
-            _autoReset.Set();
+            _autoReset?.Set();
         }
 
         private static void popup_Click(object sender, EventArgs e)
