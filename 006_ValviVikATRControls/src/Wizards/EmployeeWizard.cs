@@ -813,7 +813,7 @@ namespace ValviVik.ATR.Controls.Wizards
                     _currentEmployeeOffline.UpdateStatus = 1;
                     // The stored password is replaced only when a confirmed, valid offline changer
                     // exists. The new password is encrypted using the employee Id.
-                    if (pwdChgrOffline != null && pwdChgrOffline.IsValid)
+                    if (pwdChgrOffline != null && _currentEmployeeOffline.PasswordChanger != null && pwdChgrOffline.IsValid)
                     {
                         _currentEmployeeOffline.EmployeePassword = ATRPasswordManager.EncryptNewPassword(_currentEmployeeOffline.Id, pwdChgrOffline.NewPasswd);
                     }
