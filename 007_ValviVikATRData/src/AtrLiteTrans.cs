@@ -236,9 +236,9 @@ namespace ValviVik.ATR.Data {
 
         public void SwapRfid(LocalRFID otherRfid)
         {
-            // Only the other tag's RFIDNo is copied. If that tag has no number yet, OtherRfidNo
-            // becomes null.
-            OtherRfidNo = otherRfid.RFIDNo;
+            // The other tag's local number is copied, so TryToFindRFIDNo can resolve the real
+            // RFIDNo from the cache later.
+            OtherRfidNo = otherRfid.LocalRFIDNo;
         }
 
         public string EmployeeName
