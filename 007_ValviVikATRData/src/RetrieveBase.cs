@@ -255,7 +255,10 @@ namespace ValviVik.ATR.Data
 					if (o is Attribute)
 						al.Add(o);
 
-				return new GenericPropertyDescriptor(pi.DeclaringType, pi.PropertyType, pi.Name, (Attribute[])al.ToArray(typeof(Attribute)));
+				Attribute[] attrs = (Attribute[])al.ToArray(typeof(Attribute));
+				GenericPropertyDescriptor pd = new GenericPropertyDescriptor(pi.DeclaringType, pi.PropertyType, pi.Name, attrs);
+				pd.source = TypeDescriptor.CreateProperty(pi.DeclaringType, pi.Name, pi.PropertyType, attrs);
+				return pd;
 			}
 			public GenericPropertyDescriptor(Type componentType, Type propertyType, string name, Attribute[] attrs) : base(name, attrs)
 			{
