@@ -242,6 +242,7 @@ namespace ValviVik.ATR.Data
 
         private void OnItemNumberChanged()
         {            
+            _invItem = null;
             return;
         }
 
