@@ -252,7 +252,7 @@ namespace ValviVik.CmAgentImpl
                 this._stringId = string.Format("BiNo={0}", BiNo);
             else if (ReportScheduleNo > 0)
                 this._stringId = string.Format("RSch={0}", ReportScheduleNo);
-            else if (FileName.Length > 0)
+            else if (!string.IsNullOrEmpty(FileName))
                 this._stringId = FileName;
             else if (MyJob.Job == ProcessingCodes.ImportCribEntries)
                 this._stringId = string.Format("CBin={0}", MyJob.StringParam);
