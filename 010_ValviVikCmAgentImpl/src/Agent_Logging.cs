@@ -251,7 +251,7 @@ namespace ValviVik.CmAgentImpl
 				{
 					ValviVik.CribMaster.Data.EventLog.LogAnEvent(innerRelevantException.Message, error, action, k);
 				}
-				if ((error == EventLogTypes.Success || error == EventLogTypes.Error) & sendEmail)
+				if ((error == EventLogTypes.Error) & sendEmail)
 				{
 					string mailAddress = Agent.AgentEMailNotifications;
 					if (!string.IsNullOrEmpty(mailAddress))
