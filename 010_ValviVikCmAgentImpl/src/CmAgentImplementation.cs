@@ -170,21 +170,20 @@ namespace ValviVik.CmAgentImpl
                                             ie = tm.FileFilename.LastIndexOf('.');
                                             if (ie > -1)
                                             {
-                                                // The index goes before the destination address's
-                                                // last dot, so "out.pdf" with idx 2 becomes
-                                                // "out_2.pdf"; when the address has no dot the
-                                                // output name is left as set by the request.
-                                                ie = tm.DestinationAddress.LastIndexOf('.');
+                                                // The index goes before the file name's last dot,
+                                                // so "out.pdf" with idx 2 becomes "out_2.pdf",
+                                                // keeping the address and subject ahead of it.
+                                                ie = tm.FileFilename.LastIndexOf('.');
                                                 if (ie > -1)
                                                 {
                                                     // add underscore file index
-                                                    crr.OutputFileName = tm.DestinationAddress.Substring(0, ie ) + "_" + idx.ToString() + tm.DestinationAddress.Substring(ie);
+                                                    crr.OutputFileName = tm.DestinationAddress + ":" + tm.EMailSubject + "|" + tm.FileFilename.Substring(0, ie) + "_" + idx.ToString() + tm.FileFilename.Substring(ie);
                                                 }
                                             }
                                             else
                                             {
                                                 // add underscore file index
-                                                crr.OutputFileName = tm.DestinationAddress + "_" + idx.ToString();
+                                                crr.OutputFileName = tm.DestinationAddress + ":" + tm.EMailSubject + "|" + tm.FileFilename + "_" + idx.ToString();
                                             }
                                         }
                                         else if (!string.IsNullOrEmpty(tm.WebFilename))
