@@ -1,6 +1,7 @@
 using log4net;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -167,7 +168,7 @@ namespace CMBatch
                 if (string.IsNullOrEmpty(entry.Employee)) // No E record so this is a count
                 {
                     // Counts have no E field and use the default employee in the third column.
-                    batchBuilder.AppendLine(string.Format("{0}\t{1}\t{2}\tCOUNT\tI{3}\tQ{4}", Sequence, DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss"), DefaultEmployeeID, entry.ItemOrCribbin, entry.Qty));
+                    batchBuilder.AppendLine(string.Format("{0}\t{1}\t{2}\tCOUNT\tI{3}\tQ{4}", Sequence, DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture), DefaultEmployeeID, entry.ItemOrCribbin, entry.Qty));
                     // Sequence is written to the ini file on every increment, so numbering
                     // continues across runs, and one file write happens per record.
                     Sequence++;
@@ -177,7 +178,7 @@ namespace CMBatch
                     StringBuilder sb = new StringBuilder();
                     // Every line in one batch reads the clock separately, so timestamps can differ
                     // by a second within a batch.
-                    sb.Append(string.Format("{0}\t{1}\t{2}\tISSUE\tI{3}\tQ{4}", Sequence, DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss"), DefaultEmployeeID, entry.ItemOrCribbin, entry.Qty));
+                    sb.Append(string.Format("{0}\t{1}\t{2}\tISSUE\tI{3}\tQ{4}", Sequence, DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture), DefaultEmployeeID, entry.ItemOrCribbin, entry.Qty));
                     sb.Append(string.Format("\tE{0}", entry.Employee));
                     // A scanned user value wins over the configured default; when both are empty
                     // the field is omitted entirely, not written empty.
