@@ -563,7 +563,7 @@ namespace ValviVik.CribMaster.Data
             {
                 if (target.IsNew ||
                     target.IsDirtyField("_itemNumber") ||
-                    target.IsDirtyField("blanketPONo"))
+                    target.IsDirtyField("_blanketPONo"))
                 {
                     if (target.Parent is IList<AltVendor> parentList)
                     {
@@ -594,7 +594,7 @@ namespace ValviVik.CribMaster.Data
             {
                 if (target.IsNew ||
                     target.IsDirtyField("_vendorNumber") ||
-                    target.IsDirtyField("blanketPONo"))
+                    target.IsDirtyField("_blanketPONo"))
                 {
                     if (target.Parent is IList<AltVendor> parentList)
                     {
