@@ -138,7 +138,7 @@ namespace ValviVik.CribMaster.Data
         
         protected override void OnSelfSaved(TransactionContext transaction)
         {
-            base.OnSave(transaction);
+            base.OnSelfSaved(transaction);
             // Asset runitems are written to the run units history table
             if (IsDirtyField("_assetRunUnits"))
             {
