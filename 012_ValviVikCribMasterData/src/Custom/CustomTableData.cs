@@ -27,6 +27,7 @@ namespace ValviVik.CribMaster.Data.Custom
          , ICustomTypeDescriptor, IWxCustomFields, IPersist, ICustomTableDataCriteria, IMergable
 	{
       static private PropertyDescriptorCollection _propCache;
+      static private string _propCacheTableName;
       static private FilterCache _filterCache;
       private string[] _customFields;
 
@@ -482,7 +483,8 @@ namespace ValviVik.CribMaster.Data.Custom
       {
          bool filtered = (attributes != null && attributes.Length > 0);
 
-         PropertyDescriptorCollection returnValue = _propCache;
+         string tableName = (RowCriteria != null) ? RowCriteria.TableName : null;
+         PropertyDescriptorCollection returnValue = string.Equals( _propCacheTableName, tableName ) ? _propCache : null;
          FilterCache theFilterCache = _filterCache;
          if( filtered && theFilterCache != null && Equals( RowCriteria, theFilterCache.Criteria ) && theFilterCache.IsValid( attributes ) )
          {
@@ -523,6 +525,8 @@ namespace ValviVik.CribMaster.Data.Custom
          }
          else
          {
+            _propCache = null;
+            _propCacheTableName = tableName;
             _propCache = returnValue;
          }
          return returnValue;
