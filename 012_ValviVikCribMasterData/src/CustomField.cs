@@ -52,7 +52,7 @@ namespace ValviVik.CribMaster.Data
             // as changes to this key.
             if (String.IsNullOrEmpty(e.PropertyName) || String.Equals(e.PropertyName, _key))
             {
-                RaiseChanged(e.PropertyName);
+                RaiseChanged(String.IsNullOrEmpty(e.PropertyName) ? e.PropertyName : "Value");
             }
         }
 
