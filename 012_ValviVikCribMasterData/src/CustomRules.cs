@@ -310,6 +310,7 @@ namespace ValviVik.CribMaster.Data
             if (!string.IsNullOrEmpty(email) && !System.Text.RegularExpressions.Regex.IsMatch(email, @".+@.+\..+"))
             {
                 e.Description = Resource.IDS_MSG_INVALIDEMAILADDRESS;
+                e.Severity = RuleSeverity.Error;
             }
             else
             {
