@@ -76,7 +76,7 @@ namespace ValviVik.CribMaster.Data
             target.CyclecountsettingsUpdateuid = EMPLOYEE.GetCurrentUserId();
             target._cycleCountSettingsNo = _cyclecountsettingsno;
 
-            ValidationRules.CheckRules();
+            target.ValidationRules.CheckRules();
         }
 
         private static WORMapperEditableRootList<CycleCountSettings> _defaults = null;
