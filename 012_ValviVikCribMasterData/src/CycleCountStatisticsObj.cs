@@ -257,8 +257,8 @@ namespace ValviVik.CribMaster.Data
 
         public void CalcBinsToSched()
         {
-            // Bins neither counted this cycle nor already queued.
-            RemainBins = TotalBins - CountedBins - SchedBins;
+            // Bins not counted this cycle; queued bins are taken off at the end.
+            RemainBins = TotalBins - CountedBins;
             if (CacheObject.BinSequenceOption.GetValueOrDefault() == (byte)OrderType.All)
             {
                 // In All mode nothing is queued until the final subcycle, and then every remaining
