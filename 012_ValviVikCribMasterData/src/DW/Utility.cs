@@ -215,11 +215,11 @@ namespace ValviVik.CribMaster.Data.DW
 					else
 					{
 						StaticLogger<Logger>.LogWarn("Skipping possibly duplicate field {0} aliased to property {1}", field.Field, field.PropertyName);
+						continue;
 					}
 				}
 
-				// Applies to the last field in the map, which is only the field just added when
-				// one of the AddField or AddLookup branches ran.
+				// Applies to the last field in the map, which is the field just added.
 				entityMap[entityMap.Fields.Count - 1].SetCustomMemberType(fieldMap.MemberType);
 			}
 
