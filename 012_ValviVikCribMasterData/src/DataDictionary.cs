@@ -254,11 +254,11 @@ namespace ValviVik.CribMaster.Data
 
         private static int CompareByTableAndColumn(DataDictionary x, DataDictionary y)
         {
-            // The true argument makes the comparison case-insensitive, matching how the merge
-            // compares definitions with schema rows.
-            int c = string.Compare(x.BaseTable, y.BaseTable, true);
+            // Ordinal and case-insensitive, matching how the merge compares definitions with
+            // schema rows.
+            int c = string.Compare(x.BaseTable, y.BaseTable, StringComparison.OrdinalIgnoreCase);
             if (c == 0)
-                c = string.Compare(x.ColumnName, y.ColumnName, true);
+                c = string.Compare(x.ColumnName, y.ColumnName, StringComparison.OrdinalIgnoreCase);
             return c;
         }
 
