@@ -91,6 +91,7 @@ namespace ValviVik.CribMaster.Data
 					lock(_connectionLock)
 					{
 						_connectionString = value;
+						_initialCatalog = null;
 						// The ObjectSpace was built for the old connection string, so it is
 						// disposed and cleared; the next ObjectSpace read rebuilds it for the new
 						// one.
@@ -118,12 +119,13 @@ namespace ValviVik.CribMaster.Data
 				// Double-Checked Locking Pattern
 				if (this._objectSpace == null)
 				{
+					lock (this._connectionLock)
 					lock (this._objectLock)
 					{
 						if (this._objectSpace == null)
 						{
-							// Building the ObjectSpace may read ConnectionString, which takes
-							// _connectionLock while _objectLock is held here.
+							// Building the ObjectSpace may read ConnectionString; _connectionLock
+							// is taken first here, in the same order as the setter.
 							this._objectSpace = GetDefaultInstance();
 						}
 					}
@@ -140,8 +142,8 @@ namespace ValviVik.CribMaster.Data
 		{
 			get
 			{
-				// Cached once and never cleared, so it keeps the catalog of the first connection
-				// string read even after ConnectionString is changed.
+				// Cached until ConnectionString is changed, which clears it so the catalog of the
+				// new connection string is read.
 				if (_initialCatalog == null)
 				{
 					lock(_catalogLock)
@@ -181,10 +183,9 @@ namespace ValviVik.CribMaster.Data
                 {
                     // Provided the ORMapper not to autodetect the appropriate data provider, the user has to dynamically provide the information via the ConnectionString
                     Provider connectionProvider = Provider.MSSQL;
-                    // Checks the field directly so a connection string that has not been loaded
-                    // yet keeps the MSSQL default; the later ConnectionString read loads it from
-                    // configuration.
-                    if (this._connectionString != null)
+                    // Reads the property so a connection string still to be loaded from
+                    // configuration is examined as well.
+                    if (this.ConnectionString != null)
                     {
                         DbConnectionStringBuilder builder = new DbConnectionStringBuilder();
                         builder.ConnectionString = this.ConnectionString;
@@ -215,7 +216,7 @@ namespace ValviVik.CribMaster.Data
                         else if (!builder.ContainsKey("initial catalog") && builder.ContainsKey("data source"))
                         {
                             // a Jet connection string always has "data source" but will not have "initial catalog"
-                            connectionProvider = Provider.ODBC;
+                            connectionProvider = Provider.JET;
                         }
                     }
 
