@@ -188,8 +188,8 @@ namespace ValviVik.CribMaster.Data
 		[System.ComponentModel.Browsable(false)]
 		public ItemSerial ItemSerialObject
 		{
-			get { return GetDependencyProperty<ItemSerial, string>(MasterGaugeObjectProperty, SerialID); }
-			internal set { SetDependencyProperty(MasterGaugeObjectProperty, value, out _serialID); }
+			get { return GetDependencyProperty<ItemSerial, string>(ItemSerialObjectProperty, SerialID); }
+			internal set { SetDependencyProperty(ItemSerialObjectProperty, value, out _serialID); }
 		}
 		
 		[System.ComponentModel.Browsable(false)]
