@@ -531,9 +531,9 @@ namespace ValviVik.CribMaster.Data
 		{
 			foreach (AltVendor vendor in AltVendors)
 			{
-				// When blanket POs are allowed, the first supplier in the list is returned
-				// whatever its vendor.
-				if ((vendor.VendorNumber == v.VendorNumber && vendor.BlanketPONo.GetValueOrDefault() == 0) || bAllowBlanketPO)
+				// When blanket POs are allowed, the first supplier of this vendor is returned
+				// whether or not it has a blanket PO.
+				if (vendor.VendorNumber == v.VendorNumber && (vendor.BlanketPONo.GetValueOrDefault() == 0 || bAllowBlanketPO))
 				{
 					return vendor;
 				}
@@ -660,7 +660,7 @@ namespace ValviVik.CribMaster.Data
 		public static bool GetAllowReturnIfNoUniqueBinOption(ItemTypes itemType)
 		{
 			return GlobalSettingsCache.Get("Options",
-										   (itemType == ItemTypes.Gauge) ? "SIDReturnIfNoBin" : "GaugeReturnIfNoBin",
+										   (itemType == ItemTypes.Gauge) ? "GaugeReturnIfNoBin" : "SIDReturnIfNoBin",
 										   false);
 		}
 
