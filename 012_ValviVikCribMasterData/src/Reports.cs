@@ -802,7 +802,7 @@ namespace ValviVik.CribMaster.Data
                         return list;
                     }
                 }
-                else
+                else if (e != null)
                 {
 
                     // Two queries are combined here: reports with no site restriction (site option
