@@ -596,6 +596,7 @@ namespace ValviVik.CribMaster.Data
 		internal RequestStatusHistory RecordStatusHistory (TransactionContext transaction, byte status, String employeeId, DateTime date, String assignedToID, Boolean ApproveRequest)
 		{
 			RequestStatusHistory ret = CreateStatusHistory (employeeId, date, assignedToID, ApproveRequest);
+			ret.ReqStatusNo = status;
 			RecordStatusHistory (transaction, ret);
 			return ret;
 		}
