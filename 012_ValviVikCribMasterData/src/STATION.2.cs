@@ -164,7 +164,8 @@ namespace ValviVik.CribMaster.Data
 		{
 			bool result = true;
 			if (!AutoLocalContext<bool>.GetCurrent("SKIPONELOTPERBINRULE") && target.IsTrackLotNumber
-				&& target.StationLotNo.GetValueOrDefault(0) != 0 && target.BinQuantity > 0)
+				&& target.StationLotNo.GetValueOrDefault(0) != 0 && target.BinQuantity > 0
+				&& target.IsDirtyField("_stationLotNo"))
 			{
 				object originalLotNo;
 				// When the lot goes from none (null or 0) to a value, this is only a confirmation
