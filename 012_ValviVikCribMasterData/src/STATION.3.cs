@@ -441,6 +441,8 @@ namespace ValviVik.CribMaster.Data
                     // if the item's class differs, store it as the override
                     if (InventoryItem.CycleCountClassNo.GetValueOrDefault() != value.CycleCountClassNo)
                         OvrCycleCountClassNo = value.CycleCountClassNo;
+                    else
+                        OvrCycleCountClassNo = null;
                 }
             }
         }
