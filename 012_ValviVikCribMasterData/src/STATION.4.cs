@@ -344,7 +344,7 @@ namespace ValviVik.CribMaster.Data
             if (binToPost.IsBinType(STATION.BinTypes.Primary))
             {
                 // Multi-bins just count the bins
-                newQuantity = binToPost.BinQuantity.GetValueOrDefault(0) + STATION.Sum<int>("BINQUANTITY", "PRIMARYCRIBBIN={0}", PrimaryCribBin);
+                newQuantity = binToPost.BinQuantity.GetValueOrDefault(0) + STATION.Sum<int>("BINQUANTITY", "PRIMARYCRIBBIN={0}", binToPost.CribBin);
             }
             else // BinType = Single(1)
             {
