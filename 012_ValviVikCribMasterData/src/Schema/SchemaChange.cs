@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Data;
 using System.Diagnostics;
 using System.IO;
@@ -494,7 +495,8 @@ namespace ValviVik.CribMaster.Data.Schema
                 idx += "CREATE VIEW".Length;
 
                 // grab the name; it ends w/ AS
-                int idxDescriptionEnd = strSQL.IndexOf("AS", idx) - idx;
+                Match matchAs = Regex.Match(strSQL.Substring(idx), @"(?<=[\s)])AS(?=\s)");
+                int idxDescriptionEnd = matchAs.Success ? matchAs.Index : -1;
                 string strName = strSQL.Substring(idx, idxDescriptionEnd).Trim();
                 idx = strName.IndexOf('(');
                 // A column list right after the view name, as in "V (A, B)", is cut off so that
