@@ -114,7 +114,7 @@ namespace ValviVik.CribMaster.Data.Schema
                     _databaseKey = "WH";
                     _schemaChangeList = WHSchemaChangeList;
                     _revisionSection = "WHDatabase";
-                    _redirect = !DatabaseSettingsInitializer.InSameSchema(SchemaCategory.Base, SchemaCategory.Pending);
+                    _redirect = !DatabaseSettingsInitializer.InSameSchema(SchemaCategory.Base, SchemaCategory.WH);
                     break;
                 default:
                     throw new System.NotImplementedException();
@@ -625,7 +625,7 @@ namespace ValviVik.CribMaster.Data.Schema
                     // start computes pending changes from the stored revision instead of retrying
                     // the resize.
                     StaticLogger<Util.Utilities.Logger>.LogError("Failed to resize field: {0}", ex.Message);
-                    GlobalSettings.WriteSetting(_revisionSection, "AttemptedRevision2", -1);
+                    WriteSetting(_revisionSection, "AttemptedRevision2", -1);
                 }
             }
             return result;
