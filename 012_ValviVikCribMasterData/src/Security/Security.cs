@@ -99,7 +99,7 @@ namespace ValviVik.CribMaster.Data.Security {
 			// The sort order is what the parent-node logic in the loop depends on.
 			ObjectQueryCriteria query = new ObjectQueryCriteria(filter.GetFilterString(), "SITEPROFILE.SITEID, CRIB");
 			query.Parameters = filter.Parameters;
-			IDataReader dataReader = FieldSetHelper.GetDataReader(typeof(EmployeeSiteEx), "SITEPROFILE LEFT JOIN CRIB ON SITEPROFILE.SITEID=CRIB.SITEID", "Base", query);
+			using (IDataReader dataReader = FieldSetHelper.GetDataReader(typeof(EmployeeSiteEx), "SITEPROFILE LEFT JOIN CRIB ON SITEPROFILE.SITEID=CRIB.SITEID", "Base", query)) {
 			string strSiteID = String.Empty;
 			while (dataReader.Read()) {
 				EmployeeSiteEx site = EmployeeSiteEx.CreateChild();
@@ -121,6 +121,7 @@ namespace ValviVik.CribMaster.Data.Security {
 				strSiteID = site.SiteID;
 				site.Init(this);
 				Add(site);
+			}
 			}
 		}
 	}
