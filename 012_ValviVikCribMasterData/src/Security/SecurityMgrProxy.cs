@@ -106,14 +106,14 @@ namespace ValviVik.CribMaster.Data.Security
         }
 
         /// <summary>
-        /// Read-only view types are denied for any request other than Modify; types without
+        /// Read-only view types are denied for any request other than Read; types without
         /// PermissionAttribute, or with no SecurityMgr set, are allowed.
         /// </summary>
         public static bool HasObjectPermission(Type entityType, PermissionType type, int nCrib)
         {
             bool hasAccess = true;
 
-            if (type != PermissionType.Modify && IsView(entityType))
+            if (type != PermissionType.Read && IsView(entityType))
                 return false;
 
             if (SecurityMgr != null && entityType != null)
