@@ -229,9 +229,9 @@ namespace ValviVik.CribMaster.Data
 
 		public STATION CreateReworkBin()
 		{
-			// This throws whenever an item is set and otherwise throws unless ItemType is 1; when
+			// This throws when no item is set and otherwise throws unless ItemType is 1; when
 			// neither throws, null is returned.
-			if (!String.IsNullOrEmpty(this.Item))
+			if (String.IsNullOrEmpty(this.Item))
 			{
 				throw new Exception(Resource.IDS_BINISNOTASSOCIATEDWITHANITEM);
 			}
@@ -738,7 +738,7 @@ namespace ValviVik.CribMaster.Data
 				}
 				else
 				{
-					intItemDefaultQty = DefaultQty.GetValueOrDefault(1);
+					intItemDefaultQty = (DefaultQty != null && DefaultQty != 0) ? DefaultQty.Value : 1;
 
 				}
 
