@@ -42,7 +42,7 @@ namespace ValviVik.CribMaster.Data
     {
       // Only new entries or a changed property are checked, so an unchanged saved entry does not
       // count its own row as a duplicate.
-      if (target.IsNew || target.IsDirtyProperty(e.PropertyName))
+      if (target.IsNew || target.IsDirtyProperty("SVType") || target.IsDirtyProperty("SVNumber"))
       {
         // Any stored row with the same pair fails the rule, e.g. type 2 and number 5 when 2/5
         // already exists.
