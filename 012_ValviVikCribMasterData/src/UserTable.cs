@@ -310,7 +310,7 @@ namespace ValviVik.CribMaster.Data {
                     // after later saves.
                     _auditHistory = _auditHistory = GetList<TableAuditHistory>("TableName={0} AND KeyValue={1}",
                                                                                string.Empty,
-                                                                               "ItemSerial",
+                                                                               typeof(T).Name.ToUpperInvariant(),
                                                                                _id);
                 }
 
