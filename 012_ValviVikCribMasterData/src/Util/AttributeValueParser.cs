@@ -247,6 +247,7 @@ namespace ValviVik.CribMaster.Data.Util
                     case ParseState.sign: _nGuessType = AttributeValueDataType.NOVALUE; break;
                     case ParseState.number: _nGuessType = AttributeValueDataType.INTVALUE; break;
                     case ParseState.possiblefraction: _nGuessType = AttributeValueDataType.NOVALUE; break;
+                    case ParseState.possiblelargefraction: if (string.IsNullOrEmpty(_strNumerator)) { _nGuessType = AttributeValueDataType.INTVALUE; _strValue = _strWholeNumber; } else _nGuessType = AttributeValueDataType.NOVALUE; break;
                     // "5." is classed as decimal and parses to 5; a lone "." parses to 0.
                     case ParseState.possibledecimal: _nGuessType = AttributeValueDataType.DECIMALVALUE; break;
                     case ParseState.indenominator: _nGuessType = AttributeValueDataType.FRACTIONALVALUE; break;
