@@ -108,7 +108,7 @@ namespace ValviVik.CribMaster.Data.Util
 		public static STATION GetBinObjectInArea(int nCrib, string pszItemNumber, bool bIncludeTemporary)
 		{
 			var sqlfilter = GetAreaCribBinFilter(nCrib, pszItemNumber, bIncludeTemporary);
-			return GetBinObjectWithFilter(nCrib, sqlfilter);
+			return GetBinObjectWithFilter(nCrib == 0 ? Crib.CurrentCribNo : nCrib, sqlfilter);
 		}
 
 		/// <summary>
