@@ -102,10 +102,9 @@ namespace ValviVik.CribMaster.Data.Util
 					ItemLimitOption = false;
 				}
 
-				// Assumes _itemLimit exists at this point; setting null on a row that has no limit
-				// throws NullReferenceException. A limit left with no data is marked for deferred
-				// delete rather than removed.
-				_itemLimit.DeferredDelete = (!_itemLimit.HaveData);
+				// A row that has no limit is left without one. A limit left with no data is marked
+				// for deferred delete rather than removed.
+				if (_itemLimit != null) _itemLimit.DeferredDelete = (!_itemLimit.HaveData);
 				this.PropertyHasChanged("Limit");
 			}
 		}
@@ -133,7 +132,7 @@ namespace ValviVik.CribMaster.Data.Util
 					_DefaultInterval = value.Value;
 				}
 
-				_itemLimit.DeferredDelete = (!_itemLimit.HaveData);
+				if (_itemLimit != null) _itemLimit.DeferredDelete = (!_itemLimit.HaveData);
 				this.PropertyHasChanged("Days");
 			}
 		}
@@ -154,9 +153,8 @@ namespace ValviVik.CribMaster.Data.Util
 					_itemLimit.ItemLimitOption = value;
 				}
 
-				// Same null assumption as in Limit: setting false when there is no limit throws
-				// NullReferenceException.
-				_itemLimit.DeferredDelete = (!_itemLimit.HaveData);
+				// As in Limit: setting false when there is no limit leaves the row without one.
+				if (_itemLimit != null) _itemLimit.DeferredDelete = (!_itemLimit.HaveData);
 				this.PropertyHasChanged("ItemLimitOption");
 			}
 		}
