@@ -47,9 +47,8 @@ namespace ValviVik.CribMaster.Data.Util
             image.ImageSourceType = 1;
             image.ImageDescription = Description;
             image.FileExt = "XML";
-            // ASCII encoding turns characters outside ASCII into '?'. The declaration still says
-            // utf-8.
-            ASCIIEncoding encoding = new ASCIIEncoding();
+            // UTF-8 encoding keeps characters outside ASCII and matches the utf-8 declaration.
+            UTF8Encoding encoding = new UTF8Encoding(false);
             image.ImageData = encoding.GetBytes(doc.InnerXml);
             return image;
         }
