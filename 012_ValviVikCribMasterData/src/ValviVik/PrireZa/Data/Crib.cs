@@ -946,7 +946,7 @@ namespace ValviVik.CribMaster.Data
         /// The result always ends with the area condition, and any existing filter or formatted
         /// criteria are wrapped ahead of it. For example, an empty filter with the criteria
         /// "QTY&gt;0" for crib 4 (no area) gives "(QTY&gt;0) AND Crib=4". An existing "A=1" with no
-        /// criteria gives "A=1 AND Crib=4".
+        /// criteria gives "(A=1) AND Crib=4".
         /// </summary>
         public void AppendAreaFilter(ref String strFilter, String strFieldName, String strFormat, params Object[] parameters)
         {
@@ -956,11 +956,12 @@ namespace ValviVik.CribMaster.Data
             // into the SQL text.
             if (!String.IsNullOrEmpty(strFormat)) strCriteriaFilter = String.Format(strFormat, parameters);
 
-            // When a filter is already present it is appended to as is, without parentheses. An
-            // existing filter containing OR therefore binds differently than the formatted
-            // criteria, which are parenthesised.
+            // When a filter is already present it is wrapped in parentheses before anything is
+            // appended, so an existing filter containing OR keeps its own grouping, like the
+            // formatted criteria, which are also parenthesised.
             if (!String.IsNullOrEmpty(strFilter))
             {
+                strFilter = "(" + strFilter + ")";
                 if (!String.IsNullOrEmpty(strCriteriaFilter))
                 {
                     strFilter += " AND (" + strCriteriaFilter + ")";
