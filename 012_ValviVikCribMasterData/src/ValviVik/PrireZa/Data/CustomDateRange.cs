@@ -341,7 +341,7 @@ namespace ValviVik.CribMaster.Data
         /// </summary>
         public static void GetLastCustomRangeDates(DateRangeArgs args)
         {
-            int testRangeType = 0;
+            int testRangeType = args.RangeType.GetValueOrDefault();
             if (args.RangeType >= 20)
                 testRangeType = (args.RangeType.GetValueOrDefault() - 20);
             CustomDateRange customRange = null;
@@ -413,7 +413,7 @@ namespace ValviVik.CribMaster.Data
         /// </summary>
         public static void GetNextCustomRangeDates(DateRangeArgs args)
         {
-            int rangeType = 0;
+            int rangeType = args.RangeType.GetValueOrDefault();
             if (args.RangeType >= 20)
                 rangeType = args.RangeType.GetValueOrDefault() - 20;
 
