@@ -306,17 +306,18 @@ namespace ValviVik.CribMaster.Data.Util
             // An empty value on a stored record deletes the row, and a fresh blank child replaces
             // it so the property is never left pointing at a deleted object. A new record with an
             // empty value still goes through Update.
-            if ((String.IsNullOrEmpty(this.Value)) && !this.IsNew)
+            if ((String.IsNullOrEmpty(this.Value)) && !this.AttributeValueObject.IsNew)
 			{
+                int? ciNo = this.AttributeCINo;
                 this.AttributeValueObject.Delete(transaction);
-                this.LoadProperty(AttributeValueObjectProperty, AttributeValue.CreateChild());
+                this.LoadProperty(AttributeValueObjectProperty, AttributeValue.CreateChild(ciNo, this.AttributeDefNo));
 			}
 			else
 			{
                 this.AttributeValueObject.Update(transaction);
 			}
-            // Marking old after either branch means a replaced blank value is treated as existing
-            // on the next save; its IsNew state is the replacement's own.
+            // Marking old after either branch affects only this wrapper; the delete check reads
+            // the value object's own IsNew state.
             this.MarkOld();
         }
 
@@ -438,8 +439,9 @@ namespace ValviVik.CribMaster.Data.Util
 			{
 				case 1:
 					// Format 1 keeps the first ValueDesc1Len characters; a value shorter than that
-					// length makes Substring throw, and a null length gives an empty string.
-					pszValue = this.Value.Substring(0, (int)ad.ValueDesc1Len.GetValueOrDefault(0));
+					// length is returned whole, and a null value or null length gives an empty string.
+					string pszText = this.Value ?? string.Empty;
+					pszValue = pszText.Substring(0, Math.Min(pszText.Length, (int)ad.ValueDesc1Len.GetValueOrDefault(0)));
 					break;
 
 				case 2:
@@ -489,7 +491,7 @@ namespace ValviVik.CribMaster.Data.Util
 				int nValueType;
 				string pszValue;
 				// With the FValue override on, the type is guessed from the text; otherwise the
-				// text is assumed to be of the attribute's own type.
+				// text is still parsed for FValue but is assumed to be of the attribute's own type.
 				if (target.OvrFValue.GetValueOrDefault(false))
 				{
 					parser.ParseValue(target.Value);
@@ -498,6 +500,7 @@ namespace ValviVik.CribMaster.Data.Util
 				}
 				else
 				{
+					parser.ParseValue(target.Value);
 					nValueType = target.AttributeTypeNo.GetValueOrDefault(0);
 					pszValue = target.Value;
 				}
