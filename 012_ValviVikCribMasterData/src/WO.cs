@@ -1868,7 +1868,7 @@ namespace ValviVik.CribMaster.Data
         WOLocationHistory lastWOLocation = WOLocationHistoryList[WOLocationHistoryList.Count - 1];
         if (string.Equals(this.WOLocationID, lastWOLocation.WOLocationId))
         {
-          if (null == lastWOLocation.WOLocationEndTime)
+          if (null == lastWOLocation.WOLocationEndTime && (flags & LocationFlags.ForceCloseOpenLocation) == 0)
           {
             isLocationChanged = false;
           }
@@ -1885,9 +1885,9 @@ namespace ValviVik.CribMaster.Data
             history.WOLocationEndTime = recordTime;
           }
         }
-        // An empty locationId closes the open rows without starting a new one. Closing a work
-        // order relies on this to end its location history.
-        if (false == string.IsNullOrEmpty(locationId))
+        // An empty locationId, or the ForceCloseOpenLocation flag, closes the open rows without
+        // starting a new one. Closing a work order relies on this to end its location history.
+        if (false == string.IsNullOrEmpty(locationId) && (flags & LocationFlags.ForceCloseOpenLocation) == 0)
         {
           if (isLocationChanged || (flags & LocationFlags.ForceHistoryUpdate) != 0)
           {
@@ -2125,10 +2125,10 @@ namespace ValviVik.CribMaster.Data
         }
         else
         {
-          // Next, tries a bin named after the item number. A station there holding a different
+          // Next, tries a bin named after the item number. A station there already holding this
           // item is reused as it stands.
           station = STATION.GetFirst("Crib={0} AND Bin={1}", "CribBin", resRow.ReservationCrib, itemNumber);
-          if (station != null && string.Compare(station.Item, resRow.ReservationItemNumber, true) != 0)
+          if (station != null && string.Compare(station.Item, resRow.ReservationItemNumber, true) == 0)
           {
             binResult = station.CribBin;
           }
@@ -2474,7 +2474,7 @@ namespace ValviVik.CribMaster.Data
                 schedule.BaseDate = schedule.NextWODate;
                 schedule.OverrideNextWODate = null;
                 schedule.OverrideNextRunUnits = null;
-                if (schedule.NextRunUnits.HasValue)
+                if (schedule.NextRunUnits.HasValue == false)
                 {
                   schedule.LastRunUnits = null;
                 }
@@ -3463,7 +3463,7 @@ namespace ValviVik.CribMaster.Data
     {
       get
       {
-        return GetRelatedChildList<WODefSchedule>(WODefScheduleListProperty, string.Empty, "WOLocationEndTime, WOLocationHistoryNo");
+        return GetRelatedChildList<WODefSchedule>(WODefScheduleListProperty);
       }
     }
     [System.ComponentModel.Browsable(false)]
