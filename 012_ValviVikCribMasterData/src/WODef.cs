@@ -436,7 +436,7 @@ public class WODef : PersistBase<WODef>, ISupportCustomFields, IUserValuePrefix,
         int wodefDescriptionMaxSize = DatabaseHelper.GetColumnSize(typeof(WODef), "WODefDescription");
         // The description is cut to the column width so saving never fails on an over-long task
         // description.
-        if (result.WODefDescription.Length > wodefDescriptionMaxSize) { result.WODefDescription = result.WODefDescription.Substring(0, wodefDescriptionMaxSize); }
+        if (result.WODefDescription != null && result.WODefDescription.Length > wodefDescriptionMaxSize) { result.WODefDescription = result.WODefDescription.Substring(0, wodefDescriptionMaxSize); }
 
 
 
