@@ -84,8 +84,15 @@ namespace ValviVik.CribMaster.Data {
 				// the same ID again does nothing.
 				if (!string.Equals(_assetID, value)) {
 					_assetID = value;
-					if (!string.IsNullOrEmpty(_assetID))
-						AssetObject = Asset.GetFirst("AssetID={0}", string.Empty, value); // AssetObject property will refresh lookups, so cannot be merged with if condition
+					Asset assetObject = string.IsNullOrEmpty(_assetID) ? null : Asset.GetFirst("AssetID={0}", string.Empty, value);
+					if (assetObject != null || string.IsNullOrEmpty(_assetID))
+						AssetObject = assetObject; // AssetObject property will refresh lookups
+					else {
+						// An unknown ID is kept so ValidAssetID can report it; the asset number and details are cleared.
+						_assetNo = null;
+						_assetDescription = null;
+						_assetLocation = null;
+					}
 					PropertyHasChanged("AssetID");
 				}
 			}
