@@ -419,7 +419,7 @@ namespace ValviVik.CribMaster.Data
    [PermissionAttribute(PermissionType.ReadAuthorized, "Work Order:Edit")]
    [PermissionAttribute(PermissionType.ViewAuthorized, "Work Order:Edit")]
    [PermissionAttribute(PermissionType.WriteAuthorized, "Work Order:Edit")]
-   [PermissionAttribute(PermissionType.DeleteAuthorized, "Work Order:View")]
+   [PermissionAttribute(PermissionType.DeleteAuthorized, "Work Order:Edit")]
    [DataObject(true)]
    public class ActionCode : PersistBase<ActionCode>, Wilson.ORMapper.IObjectHelper, IComparable<ActionCode>
    {
