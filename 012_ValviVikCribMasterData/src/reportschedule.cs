@@ -173,10 +173,14 @@ namespace ValviVik.CribMaster.Data
 
 		public void RecomputeNextExecuteDate()
 		{
-			// Interval 2 is the custom interval, so CustomDateType is passed in place of the
-			// interval code.
+			// Interval 2 is the custom interval, so CustomDateType shifted by 20 is passed in
+			// place of the interval code.
+			if (ExecuteInterval == 2 && !CustomDateType.HasValue)
+			{
+				return;
+			}
 			NextExecuteDate = GetNextScheduledReportDate(ExecuteInterval == 2 ?
-											CustomDateType.Value : ExecuteInterval,
+											CustomDateType.Value + 20 : ExecuteInterval,
 											DateTimeHelper.CurrentTime, ExecuteTime);
 		}
 
