@@ -247,7 +247,7 @@ namespace ValviVik.CribMaster.DataPortalSecurity
         {
             return _allowedTypes.Contains(clientRequest.ObjectType) ||
                    (clientRequest.ObjectType.Assembly == this.GetType().Assembly) ||
-                   (clientRequest.ObjectType.Name.StartsWith("Csla.WORMapper.Cfg"));
+                   (clientRequest.ObjectType.FullName.StartsWith("Csla.WORMapper.Cfg"));
         }
 
         private static bool AlreadyValidated()
