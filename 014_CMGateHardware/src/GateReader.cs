@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO.Ports;
 using System.Linq;
 using System.Text;
@@ -33,6 +34,11 @@ namespace CMGateHardware
         /// delivering data.
         /// </summary>
         private System.Timers.Timer COMResetTimer { get; set; }
+
+        /// <summary>
+        /// Keeps a port reset from closing the port while a scan is being read.
+        /// </summary>
+        private readonly object portLock = new object();
 
         /// <summary>
         /// Constructs a gate reader
@@ -78,19 +84,26 @@ namespace CMGateHardware
 
         void gatePort_DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
-            // A spin-count budget, not milliseconds: 2000 loop passes with no sleep, so a slow
-            // sender may be cut off and a partial or empty string delivered.
+            // A time budget in milliseconds to wait for the end of the scan.
             int timeout = 2000;
 
             StringBuilder sb = new StringBuilder();
 
-            while (!sb.ToString().EndsWith("\r\n") && timeout > 0)
+            lock (portLock)
             {
-                if (this.gatePort.BytesToRead > 0)
+                if (!this.gatePort.IsOpen)
                 {
-                    sb.Append(this.gatePort.ReadExisting());
+                    return;
                 }
-                timeout--;
+
+                Stopwatch waited = Stopwatch.StartNew();
+                while (!sb.ToString().EndsWith("\r\n") && waited.ElapsedMilliseconds < timeout)
+                {
+                    if (this.gatePort.BytesToRead > 0)
+                    {
+                        sb.Append(this.gatePort.ReadExisting());
+                    }
+                }
             }
 
             string newScan = sb.ToString();
@@ -104,6 +117,14 @@ namespace CMGateHardware
         }
 
         public void ChangeCOMPort(string newCom)
+        {
+            lock (portLock)
+            {
+                ChangeCOMPortLocked(newCom);
+            }
+        }
+
+        private void ChangeCOMPortLocked(string newCom)
         {
             if (gatePort != null && gatePort.IsOpen)
             {
