@@ -71,14 +71,25 @@ namespace CMGateHardware
                 if (!gatePort.IsOpen)
                     gatePort.Open();
 
-                OpenGate();
-                // Blocks the caller for OpenTime milliseconds; the gate stays unlocked for that
-                // long.
-                System.Threading.Thread.Sleep(OpenTime);
-                LockGate();
-
-                if (gatePort.IsOpen)
-                    gatePort.Close();
+                try
+                {
+                    OpenGate();
+                    // Blocks the caller for OpenTime milliseconds; the gate stays unlocked for that
+                    // long.
+                    System.Threading.Thread.Sleep(OpenTime);
+                }
+                finally
+                {
+                    try
+                    {
+                        LockGate();
+                    }
+                    finally
+                    {
+                        if (gatePort.IsOpen)
+                            gatePort.Close();
+                    }
+                }
             }
             else
             {
@@ -135,11 +146,11 @@ namespace CMGateHardware
             {
                 gatePort.Open();
                 gatePort.Close();
+                GateStatus = RelayStatus.Closed;
             }
             catch (Exception)
             {
-                // A successful probe does not clear a previous BadCOM, so the relay stays unusable
-                // until constructed again.
+                // A failed probe marks the relay unusable until a working port is set.
                 GateStatus = RelayStatus.BadCOM;
             }
         }

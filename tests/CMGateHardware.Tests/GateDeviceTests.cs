@@ -89,9 +89,9 @@ namespace CMGateHardware.Tests
             var e = Assert.Throws<Exception>(() => relay.UnlockGate());
             Assert.Equal(missing + " is not usable", e.Message);
 
-            // A later good port does not clear BadCOM: the relay stays unusable until it is built again.
+            // A later good port clears BadCOM: the relay is usable again.
             relay.ChangeCOMPort(ptys.Pair("late"));
-            Assert.Equal(GateRelay.RelayStatus.BadCOM, relay.GateStatus);
+            Assert.Equal(GateRelay.RelayStatus.Closed, relay.GateStatus);
         }
     }
 }
