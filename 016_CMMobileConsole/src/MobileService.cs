@@ -52,8 +52,9 @@ namespace CMMobileConsole
                     _mgr = new MobileMgr();
                     _mgr.Server();
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    StaticLogger<Debug>.LogInfo("Service initialization failed: " + ex);
                     if (!MobileMgr.RetryServiceStart)
                         break;
                     if (_mgr != null)
@@ -93,7 +94,8 @@ namespace CMMobileConsole
         protected override void OnStop()
         {
             // The listener and the retry wait in MonitorServiceStart both watch this flag.
-            _mgr.ContinueListening = false;
+            if (_mgr != null)
+                _mgr.ContinueListening = false;
             StaticLogger<Debug>.LogInfo("Service stop requested");
             base.OnStop();
         }
