@@ -112,7 +112,7 @@ namespace CMMobileConsole
                 // The installed command line is this executable plus the current command line,
                 // with -INSTALL and -SERVICE passed as the switches to leave out. This way the
                 // running service gets any other switches given at install time.
-                var path = Process.GetCurrentProcess().MainModule.FileName;
+                var path = "\"" + Process.GetCurrentProcess().MainModule.FileName + "\"";
                 var commandLine = CommandLineParser.Global.GetCommandLine(new[] {"-INSTALL", "-SERVICE"});
                 if (!string.IsNullOrEmpty(commandLine))
                     path += " " + commandLine;
