@@ -59,7 +59,7 @@ namespace ValviVik.CribMaster.Mobile
         /// </summary>
         private Thread listenThread;
         /// <summary>
-        /// Locked by AddClient and RemoveClient; other readers, such as ParseMessages and
+        /// Locked by AddClient, RemoveClient and ParseMessages; other readers, such as
         /// LogPipeServer, enumerate it without taking the lock.
         /// </summary>
         private List<MobileClient> _clientList;
@@ -520,6 +520,7 @@ namespace ValviVik.CribMaster.Mobile
                             responseCopy[0] == 'K')
                         {
                             // invalidate the radio device ID from any clients not this one - is null to start
+                            lock (ClientList)
                             foreach (var c in ClientList)
                             {
                                 // A login deactivates every other connection with the same device
