@@ -41,7 +41,7 @@ namespace ValviVik.CribMaster.Mobile
 				}
 				else
 				{
-					SecurityManager.Global.AppendCribAccessFilterEx(pattern, "Crib");
+					SecurityManager.Global.AppendCribAccessFilterEx(ref pattern, "Crib");
 				}
 			}
 			STATION stationFromItem = WORMapperBusinessBase<STATION>.GetFirst(pattern);
