@@ -723,12 +723,12 @@ namespace ValviVik.CribMaster.Mobile
             ItemSerial serial = ItemSerial.Get(Hot.SerialId);
             if (serial != null)
             {
-                // When components are missing, RF_KITNOTCOMPLETESER is set, but the code still
-                // continues. The later SetCurrentAction calls below then replace that action, and
-                // the status is saved as completed.
+                // When components are missing, RF_KITNOTCOMPLETESER is set and the kit is not
+                // marked complete.
                 if (KitManager.KitBOM.HasMissingComponents(serial))
                 {
                     SetCurrentAction(RF_KITNOTCOMPLETESER);
+                    return;
                 }
 
                 // set the status if it is not complete
