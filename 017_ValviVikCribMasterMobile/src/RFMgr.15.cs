@@ -323,7 +323,7 @@ public partial class RFMgr
                 // see if we have a 
                 // match for kit.x -> kit
                 INVENTRY inv1 = INVENTRY.GetFirst("ItemNumber LIKE {0} AND ItemType={1}", string.Empty, Hot.GetKit + "%", ItemTypes.Kit);
-                if (inv1 != null)
+                if (inv1 == null)
                 {
                     NotGetKit();
                     nxt = 3;
