@@ -328,7 +328,7 @@ namespace ValviVik.CribMaster.Mobile
         }
 
         /// <summary>
-        /// F4 cancels back to the source step. F1 is the only key that declines. Any other input,
+        /// F4 cancels back to the source step. F2 is the only key that declines. Any other input,
         /// including an empty one, accepts the reassignment.
         /// </summary>
         private static bool LocateAskHomeCrib(RFMgr mgr, bool fOut)
@@ -348,7 +348,7 @@ namespace ValviVik.CribMaster.Mobile
                     mgr.NotCribBinPrefix();
                     mgr.SetCurrentAction(RF_LOCATESOURCE);
                 }
-                else if (!mgr.RX.StartsWith("*1"))
+                else if (!mgr.RX.StartsWith("*2"))
                 {
                     mgr.Hot.SerialReturnAndAssignOK = true;
                     mgr.SetCurrentAction(RF_LOCATECONFIRM);
