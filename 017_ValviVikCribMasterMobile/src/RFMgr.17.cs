@@ -116,7 +116,7 @@ namespace ValviVik.CribMaster.Mobile {
       {
          int ret = 0;
 
-         EmployeeCraft.Count("EmployeeID={0}", Hot.WOEmployee);
+         ret = EmployeeCraft.Count("EmployeeID={0}", Hot.WOEmployee);
          return ret;
       }
       private bool WOLaborCraftValid(string TheCraft, string TheEmployee) 
