@@ -287,7 +287,7 @@ namespace ValviVik.CribMaster.Mobile
                     {
                         // The 8-character limit keeps the parsed value within int range, since a
                         // string of up to 8 digits is at most 99,999,999.
-                        if (mgr.RX.Length > 8)
+                        if (mgr.RX.Length > 8 || !mgr.IsAllNumeric(mgr.RX))
                         {
                             ok = false;
                         }
