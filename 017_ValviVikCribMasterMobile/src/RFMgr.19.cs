@@ -494,7 +494,7 @@ namespace ValviVik.CribMaster.Mobile
                 ok = false;
             }
             if (ok && fRFIDIgnoreEmployeeTagOnAssignment &&
-                RFID.GetFirst("RFID={0} AND EmployeeID Is Not NULL", string.Empty, Tag) != null)
+                RFID.GetFirst("RFID={0} AND EmployeeID Is Not NULL AND EmployeeID <> ''", string.Empty, Tag) != null)
             {
                 ok = false;
                 RFIDLastIgnoredTag = Tag;
