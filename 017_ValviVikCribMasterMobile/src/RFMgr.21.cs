@@ -426,10 +426,9 @@ namespace ValviVik.CribMaster.Mobile
             }
             else if (mgr.RX.StartsWith("*1"))
             {
-                // Choosing "use anyway" still looks up only lots that are not inactive, so an
-                // inactive lot always ends at the unknown lot step. An expired but active lot does
-                // resolve.
-                var LN = ValviVik.CribMaster.Data.LotNumber.GetFirst(@"LotNumber={0} AND LotItemNumber = {1} AND (LOTINACTIVE IS NULL OR LOTINACTIVE = 0)", string.Empty, mgr.Hot.LotNumber, mgr.Hot.ItemID);
+                // Choosing "use anyway" looks up the lot whether or not it is inactive, so an
+                // inactive lot of this item resolves and is used.
+                var LN = ValviVik.CribMaster.Data.LotNumber.GetFirst(@"LotNumber={0} AND LotItemNumber = {1}", string.Empty, mgr.Hot.LotNumber, mgr.Hot.ItemID);
                 if (LN != null)
                 {
                     mgr.Hot.LotNumberAuto = LN.LotNo;
