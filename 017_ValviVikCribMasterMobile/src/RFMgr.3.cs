@@ -61,7 +61,7 @@ namespace ValviVik.CribMaster.Mobile
             }
 
             // Heartbeat is used only during uploading.  Ignore.
-            if (Message[0] == 'T')
+            if (Message.Length == 0 || Message[0] == 'T')
             {
                 return true;
             }
@@ -711,7 +711,7 @@ namespace ValviVik.CribMaster.Mobile
                 pcItems = cItems;
                 if (cItems == 1)
                 {
-                    STATION s = WORMapperBusinessBase<STATION>.GetFirst("Item={0} and CribBin Like {1}", string.Empty, TheItem, CribBinPrefix + "%");
+                    STATION s = WORMapperBusinessBase<STATION>.GetFirst("Item={0} and CribBin Like {1} and (BinType IS NULL OR BinType <> 1) ", string.Empty, TheItem, CribBinPrefix + "%");
                     if (s != null)
                     {
                         Output = s.CribBin;
