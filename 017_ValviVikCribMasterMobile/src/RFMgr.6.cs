@@ -389,7 +389,7 @@ namespace ValviVik.CribMaster.Mobile
             {
                 mgr.SetDisplay();
             }
-            else if (!mgr.RX.Equals("*4"))
+            else if (mgr.RX.Equals("*4"))
             {
                 mgr.ChangeMasterCrib();
                 mgr.Hot.CancelMasterCrib = true;
