@@ -722,9 +722,13 @@ namespace ValviVik.CribMaster.Mobile
         {
             IssueManager TheIssueManager = IssueManager.Create();
             IssueBin TheIssueBin = TheIssueManager.BinList.AddNew();
-            // A bin is added to the shared manager even when a fresh manager is used for this
+            // A bin is added to the shared manager only when the shared manager is used for this
             // issue.
-            IssueBin TheIssueBinFromMaster = TheGrandIssueManager.BinList.AddNew();
+            IssueBin TheIssueBinFromMaster = null;
+            if (fUsePreLoadedIssueManager && TheGrandIssueManager != null)
+            {
+                TheIssueBinFromMaster = TheGrandIssueManager.BinList.AddNew();
+            }
             bool OwnerOK = false;
             if(fUsePreLoadedIssueManager && TheGrandIssueManager != null && TheIssueBinFromMaster != null)
             {
