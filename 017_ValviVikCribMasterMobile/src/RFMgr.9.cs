@@ -87,29 +87,22 @@ namespace ValviVik.CribMaster.Mobile
                         }
                         /** setup the return bin with the correct returncode**/
                         CoreBOL.Managers.IssueManager.ReturnCodes returnCode;
-                        // Mode 1 is not usable, 2 is return to calibration, 3 is recalibrate,
-                        // anything else is a standard return. The screen handlers pass 2 for
-                        // not-usable returns, 3 for calibration returns and 0 otherwise.
-                        if (mode == 1)
+                        // Modes 1 (scrap) and 2 are not usable, 3 is return to calibration,
+                        // anything else is a standard return. The screen handlers pass 1 for scrap,
+                        // 2 for not-usable returns, 3 for calibration returns and 0 otherwise.
+                        if (mode == 1 || mode == 2)
                         {
                             returnCode = CoreBOL.Managers.IssueManager.ReturnCodes.Not_Usable;
                         }
                         else
                         {
-                            if (mode == 2)
+                            if (mode == 3)
                             {
                                 returnCode = CoreBOL.Managers.IssueManager.ReturnCodes.Return_Calibration;
                             }
                             else
                             {
-                                if (mode == 3)
-                                {
-                                    returnCode = CoreBOL.Managers.IssueManager.ReturnCodes.Return_Recalibrate;
-                                }
-                                else
-                                {
-                                    returnCode = CoreBOL.Managers.IssueManager.ReturnCodes.Return_Standard;
-                                }
+                                returnCode = CoreBOL.Managers.IssueManager.ReturnCodes.Return_Standard;
                             }
                         }
                         bin = returnMgr.ReturnList.Add(check, returnCode);
@@ -247,9 +240,9 @@ namespace ValviVik.CribMaster.Mobile
             {
                 int iRetryCount;
                 string strCribBinWildCard;
-                // With plain Area, a prefix whose crib passes InSameArea against the master crib
+                // With plain Area, a prefix whose crib fails InSameArea against the master crib
                 // is rejected, and the area is kept for the message screen.
-                if (option == (int)Data.ReturnToAltLocationOption.Area && Data.Crib.InSameArea(Hot.MasterCrib, Data.STATION.CribOf(Prefix)))
+                if (option == (int)Data.ReturnToAltLocationOption.Area && !Data.Crib.InSameArea(Hot.MasterCrib, Data.STATION.CribOf(Prefix)))
                 {
                     var Crb = Data.Crib.GetCachedCrib(Data.STATION.CribOf(Prefix));
                     Hot.WrongArea = Crb.CribArea;
@@ -599,9 +592,9 @@ namespace ValviVik.CribMaster.Mobile
                             }
                         }
                     }
-                    // Unlike the other kinds, this wraps to 0 as soon as the last record is
-                    // reached, even if that record starts a new group.
-                    if ((CheckScrollIndex + 1) >= pCheck.Count)
+                    // Unlike the other kinds, this wraps to 0 when no later record starts a new
+                    // group.
+                    if (loopStatus == true)
                         CheckScrollIndex = 0;
                 }
                 if (Ambig == AMBIG_SERIALID)
