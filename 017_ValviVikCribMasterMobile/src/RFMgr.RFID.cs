@@ -550,9 +550,9 @@ namespace ValviVik.CribMaster.Mobile
                 else if (mgr.LikeItemID(mgr.RX))
                 {
                     string theItemId = mgr.RX.Substring(2);
-                    // Scanning the same item that is being moved is handled like a suspect
-                    // destination.
-                    if (theItemId.Equals(mgr.Hot.ItemID, StringComparison.OrdinalIgnoreCase))
+                    // Scanning an item other than the one being moved is handled like a suspect
+                    // destination; the item's own scan lists its bins.
+                    if (!theItemId.Equals(mgr.Hot.ItemID, StringComparison.OrdinalIgnoreCase))
                     {
                         mgr.SetCurrentAction(RF_ASSIGNFISHYDESTINATION);
                     }
