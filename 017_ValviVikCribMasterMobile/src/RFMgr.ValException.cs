@@ -720,10 +720,10 @@ namespace ValviVik.CribMaster.Mobile
         {
             var result = false;
             var crb = WORMapperBusinessBase<STATION>.Get(TheCribBin);
-            if (crb != null)
+            if (crb != null && TheSpace <= short.MaxValue)
             {
-                // The cast to short truncates any value above 32767; the callers check only
-                // against ULONG_MAX.
+                // Values above 32767 do not fit the short column and are not saved; the callers
+                // check only against ULONG_MAX.
                 crb.StorageSpace = new short?((short)TheSpace);
                 crb.BinCapacity = crb.BinQuantity;
                 crb.Save();
@@ -737,7 +737,7 @@ namespace ValviVik.CribMaster.Mobile
         {
             var result = false;
             var crb = WORMapperBusinessBase<STATION>.Get(TheCribBin);
-            if (crb != null)
+            if (crb != null && TheSpace <= short.MaxValue)
             {
                 crb.StorageSpace = new short?((short)TheSpace);
                 crb.Save();
