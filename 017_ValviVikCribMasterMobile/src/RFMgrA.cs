@@ -671,11 +671,12 @@ namespace ValviVik.CribMaster.Mobile
                int iReturn;
                string sDescription;
                // The code is checked against the CalNonexpiring status. The validated value is put
-               // into RX but is not stored in StatusChangeReasonCode on this path.
+               // into RX and stored in StatusChangeReasonCode.
                if (mgr.ValidateStatusChangeReasonCode(mgr.RX, GaugeStatuses.CalNonexpiring, out sDescription))
                {
                   // If the code is valid, it continues the return item request
                   mgr.RX = sDescription;
+                  mgr.Hot.StatusChangeReasonCode = mgr.RX;
 
                   // Pending checklist steps are finished before the return is posted. The
                   // checklist screen then posts the return itself once the last step is confirmed.
