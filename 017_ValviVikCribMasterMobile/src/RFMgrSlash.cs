@@ -160,7 +160,7 @@ namespace ValviVik.CribMaster.Mobile
 						}
 					}
 					if (!fHandledBySlasher) {
-						// When all user IDs are already satisfied, the scan counts as handled, and
+						// When a user ID is still missing, the scan counts as handled, and
 						// no serial, bin or item handling follows.
 						fHandledBySlasher = AllUserIDOK();
 					}
