@@ -514,7 +514,7 @@ namespace ValviVik.CribMaster.Mobile
                 }
                 else if (mgr.RX.StartsWith("*3"))
                 {
-                    mgr.SetCurrentAction(RF_TRANSFERDESTSCROLL);
+                    mgr.SetCurrentAction(RF_TRANSFERSOURCESCROLL);
                 }
                 else if (mgr.RX.StartsWith("*4"))
                 {
@@ -913,7 +913,7 @@ namespace ValviVik.CribMaster.Mobile
                                 mgr.SetCurrentAction(RF_TRANSFERNOPRIMARY1);
                             }
                         }
-                        else if (station.Item.Equals(mgr.Hot.TransferItemNumber, StringComparison.OrdinalIgnoreCase) == true)   /* ok from rollout, this is a 3.5 behavior */
+                        else if (station.Item.Equals(mgr.Hot.TransferItemNumber, StringComparison.OrdinalIgnoreCase) == false)   /* ok from rollout, this is a 3.5 behavior */
                         {
                             mgr.SetCurrentAction(RF_TRANSFERBADMATCH);
                         }
