@@ -268,6 +268,7 @@ namespace ValviVik.CribMaster.Mobile
                         }
                         if (iDone)
                         {
+                            DDScroll.CurrentIndex = i;
                             Hot.InspectColumnName = DD.ColumnName;
                             Hot.InspectJoinedTable = DD.JoinedTable;
                             Hot.InspectColumnLabel = DD.ColumnLabel;
