@@ -245,8 +245,8 @@ namespace ValviVik.CribMaster.Mobile
 				// For receiving, store away the "original location" so it can be
 				// restored when the "ALL" button is pressed during the receive.
 				Hot.ReceiveOriginalCribBin = pPO[0].CribBin; 
-				// Crib.Value throws if the line has no crib.
-				Hot.ReceiveOriginalCrib = pPO[0].Crib.Value;
+				// A line with no crib stores 0.
+				Hot.ReceiveOriginalCrib = pPO[0].Crib.GetValueOrDefault(0);
 
 				// Store away "needs inspection" flag.
 				Hot.ReceiveRequiresInspection = (pPO[0].InventoryItem != null && pPO[0].InventoryItem.RequiresInspection.GetValueOrDefault(0) != 0);
