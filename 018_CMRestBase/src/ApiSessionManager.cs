@@ -293,7 +293,10 @@ namespace CMRestBase
             {
                 DeviceRouting.DeleteByKey("RDC:" + session.DeviceId);
                 BinaryImage.DeleteByKey(session.BinaryImageNo);
-                _sessions.Remove(session.Token);
+                lock (_sessionLock)
+                {
+                    _sessions.Remove(session.Token);
+                }
             }
         }
 
@@ -309,6 +312,8 @@ namespace CMRestBase
 
             if (!String.IsNullOrEmpty(sessionToken))
             {
+                lock (_sessionLock)
+                {
                 if (_sessions != null && _sessions.Count > 0)
                 {
                     CMApiSession cs;
@@ -325,6 +330,7 @@ namespace CMRestBase
                         StaticLogger<APILogger>.LogInfo("Deleted Session Binary Image for device - {0} for Crib - {1} by User - {2}", checkSession.DeviceId, checkSession.Crib, userId);
                         _sessions.Remove(session);
                     }
+                }
                 }
 
                 //remove the device routing record 
@@ -348,6 +354,8 @@ namespace CMRestBase
         public void Unregister(int? crib, string deviceId, string userId)
         {
             StaticLogger<APILogger>.LogDebug("Unregister Crib - {0} ", crib);
+            lock (_sessionLock)
+            {
             if (_sessions != null && _sessions.Count > 0)
             {
                 CMApiSession cs = null;
@@ -373,6 +381,7 @@ namespace CMRestBase
                     _sessions.Remove(session);
                 }
             }
+            }
 
             //Remove all ghost/old sessions for device in binary_images
             ClearGhostSessions(BinaryImage.ImageSourceTypes.ApiSession, deviceId);
@@ -393,7 +402,10 @@ namespace CMRestBase
             CMApiSession.tokenTypes tokenType = CMApiSession.tokenTypes.Temporary;
             Detokenize(token, out userId, out deviceId, out appId, false, out sessionToken, out tokenType);
 
-            _sessions.Remove(sessionToken);
+            lock (_sessionLock)
+            {
+                _sessions.Remove(sessionToken);
+            }
 
             if (!String.IsNullOrEmpty(userId) && !String.IsNullOrEmpty(deviceId))
             {
@@ -498,8 +510,15 @@ namespace CMRestBase
                     Select(s => s.Key).ToList();
                 foreach (string t in expiredTokens)
                 {
-                    BinaryImage.DeleteByKey(_sessions[t].BinaryImageNo);
-                    _sessions.Remove(t);
+                    try
+                    {
+                        BinaryImage.DeleteByKey(_sessions[t].BinaryImageNo);
+                        _sessions.Remove(t);
+                    }
+                    catch (Exception ex)
+                    {
+                        StaticLogger<APILogger>.LogErrorException("Clear expired Session error", ex);
+                    }
                 }
             }
         }
