@@ -159,9 +159,9 @@ namespace CMRestBase
                             LoginInfo info = SetCrib(session, crib);
 
                             // Default SiteId Logic
-                            if (!string.IsNullOrEmpty(siteId) && SiteProfile.Exists(siteId))
+                            if (info == null && !string.IsNullOrEmpty(siteId) && SiteProfile.Exists(siteId))
                                 info = SetSite(session, siteId);
-                            else
+                            else if (info == null)
                                 info = new LoginInfo(emp, emp.EmployeeSiteID, null);
 
                             info.Token = ApiSessionManager.GenerateReturnToken(session.Token);
