@@ -65,7 +65,7 @@ namespace CMRestBase.Models
                 T model = (T)Activator.CreateInstance(typeof(T));
                 foreach (System.Collections.Generic.KeyValuePair<string, string> item in queryModels)
                 {
-                    PropertyInfo p = model.GetType().GetProperty(item.Key.Replace(searchPrefix, ""));
+                    PropertyInfo p = model.GetType().GetProperty(searchPrefix.Length == 0 ? item.Key : item.Key.Replace(searchPrefix, ""));
                     if (p != null)
                     {
                         // ChangeType does not handle nullable properties or enums, so those raise
