@@ -130,7 +130,10 @@ namespace ValviVik.CribMaster.UI.Commands
             else if (e.Target is string)
             {
                 STATION cribBin = STATION.Get(e.Target);
-                cribBins.Add(cribBin);
+                if (cribBin != null)
+                {
+                    cribBins.Add(cribBin);
+                }
                 // A bin chosen by id alone has no owner that could save it later, so the change is
                 // saved at once.
                 autoSave = true;
