@@ -359,7 +359,7 @@ namespace ValviVik.CribMaster.UI.Commands
     internal class PrintKitStatusCommand : UICommand
     {
         public PrintKitStatusCommand()
-            : base("PrintKitStatusReport", OnInvoke)
+            : base("PrintKitStatusReport", OnInvoke, OnEnable)
         {
             Permissions = "Reports:Kits";
             Description = "Kit Status Report";
@@ -691,12 +691,12 @@ namespace ValviVik.CribMaster.UI.Commands
             : base("PrintWO", OnInvoke, OnEnable)
         {
             Description = "Print";
-            Permissions = "Reports:Bin Labels";
+            Permissions = "Reports:Work Orders";
         }
 
         private static void OnEnable(object sender, EnableEventArgs e)
         {
-            e.Enabled = ValviVik.CribMaster.BOL.WxUser.SecurityManager.Global.CurrentUserHasAccessTo("Reports:Work Orders");
+            e.Enabled = e.Target is WO && ValviVik.CribMaster.BOL.WxUser.SecurityManager.Global.CurrentUserHasAccessTo("Reports:Work Orders");
         }
 
         private static void OnInvoke(object sender, InvokeEventArgs e)
