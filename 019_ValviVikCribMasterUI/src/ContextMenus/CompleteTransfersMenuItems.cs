@@ -41,11 +41,11 @@ namespace ValviVik.CribMaster.UI.ContextMenus
             // Copies the requested quantity into the transfer quantity for every visible row in
             // the same TransferBatchId batch, for example a batch of three rows each get
             // TsfQuantity set to their own Quantity. Rows grouped only by SiteTransferBatchId are
-            // matched on TransferBatchId alone.
+            // matched on SiteTransferBatchId as well.
             WxContextMenuManager.AddMenuItem(new WxMenuEventArgs(menu) {  StartNewGroup = true, Caption = "Set Quantity for Group", Enabled=(targetObject!=null && IsGroup( targetObject )), ClickHandler = (sender, evt) => {
                 for (int i = 0; i < gridMenu.View.RowCount; i++) {
                     TransferRequest tr = gridMenu.View.GetRow( i ) as TransferRequest;
-                    if (tr!=null && IsGroup( tr ) && tr.TransferBatchId == targetObject.TransferBatchId) {
+                    if (tr!=null && IsGroup( tr ) && tr.TransferBatchId == targetObject.TransferBatchId && (targetObject.TransferBatchId > 0 || tr.SiteTransferBatchId == targetObject.SiteTransferBatchId)) {
                         tr.TsfQuantity = tr.Quantity;
                     }
                 }
@@ -53,7 +53,7 @@ namespace ValviVik.CribMaster.UI.ContextMenus
             WxContextMenuManager.AddMenuItem(new WxMenuEventArgs(menu) { Caption = "Select Items in Group", Enabled = (targetObject!=null && IsGroup( targetObject )), ClickHandler = (sender, evt) => {
                 for (int i = 0; i < gridMenu.View.RowCount; i++) {
                     TransferRequest tr = gridMenu.View.GetRow( i ) as TransferRequest;
-                    if (tr != null && IsGroup( tr ) && tr.TransferBatchId == targetObject.TransferBatchId) {
+                    if (tr != null && IsGroup( tr ) && tr.TransferBatchId == targetObject.TransferBatchId && (targetObject.TransferBatchId > 0 || tr.SiteTransferBatchId == targetObject.SiteTransferBatchId)) {
                         gridMenu.View.SelectRow( i );
                     }
                 }
