@@ -85,9 +85,9 @@ using IssueManager = ValviVik.CribMaster.BOL.Managers.IssueManager;
                                            STATION p = station.Refresh();
                                            Commands.Dispatcher.ExecuteCommand("BinQuantityChangeCommand", s, p);
 
-                                           // The warnings are checked on the original station, not
-                                           // on the refreshed copy.
-                                           if (p.IsDirty && ExceptionHelper.ShowWarningsOrErrors(station))
+                                           // The warnings are checked on the refreshed copy that
+                                           // holds the change.
+                                           if (p.IsDirty && ExceptionHelper.ShowWarningsOrErrors(p))
                                            {
                                                // Saving yields a new instance, which replaces the
                                                // issue bin's station so later actions see the saved
