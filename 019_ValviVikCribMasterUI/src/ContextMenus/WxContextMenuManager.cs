@@ -117,10 +117,12 @@ namespace ValviVik.CribMaster.UI.ContextMenus
                 CommonMenuItems.AddMenuItems<RequestDetail>(menu);
                 // The menu is passed in as the sender here. So this only finds a RequestDetail if
                 // the menu object is itself a DXMenuItem whose Tag holds one. Otherwise target is
-                // null and the next line throws.
+                // null and the request item is disabled.
                 var target = (RequestDetail)GetObjectFromMenuItem<RequestDetail>(menu);
 
-                AddPropertyByKeyItem(menu, menu.Items, typeof(Request), target.ReqNo).BeginGroup = true;
+                var reqItem = AddPropertyByKeyItem(menu, menu.Items, typeof(Request), target == null ? null : (object)target.ReqNo);
+                reqItem.BeginGroup = true;
+                reqItem.Enabled = reqItem.Enabled && target != null;
             });
 
             ItemAdders.Add(typeof(Reservation), ReservationMenuItems.AddResMenuItems);
