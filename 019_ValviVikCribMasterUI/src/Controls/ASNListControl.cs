@@ -365,6 +365,7 @@ namespace ValviVik.CribMaster.UI.Controls
                 }
             }
             ReloadASNDetails();
+            SetEnabled();
         }
 
         /// <summary>
@@ -389,6 +390,7 @@ namespace ValviVik.CribMaster.UI.Controls
                     }
 
                     ReloadASNDetails();
+                    SetEnabled();
                 }
             }
         }
@@ -400,7 +402,7 @@ namespace ValviVik.CribMaster.UI.Controls
         private void wxGridView2_BeforeLeaveRow(object sender, DevExpress.XtraGrid.Views.Base.RowAllowEventArgs e)
         {
             // apply edits on RecdQty for ASNDetail objects
-            var asnDetail = this._focusedGrid.MainGridView.GetRow(e.RowHandle) as ASNDETAIL;
+            var asnDetail = this.wxGridView2.GetRow(e.RowHandle) as ASNDETAIL;
             if (asnDetail != null && asnDetail.IsDirty)
             {
                 asnDetail.ApplyEdit();
