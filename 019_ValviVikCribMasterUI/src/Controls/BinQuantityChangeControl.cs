@@ -67,7 +67,7 @@ namespace ValviVik.CribMaster.UI.Controls
             this.lotNumberLookUpEdit.Enabled = tracksLotNumbers;
             if (!tracksLotNumbers)
             {
-                this.lotNumberLookUpEdit.Properties.DataSource = null;
+                lotNumberBindingSource.DataSource = null;
             }
 
         }
@@ -120,9 +120,8 @@ namespace ValviVik.CribMaster.UI.Controls
         void CostChanged(object sender, EventArgs e)
         {
             // Validated fires only when focus leaves the cost box, so the event signals once per
-            // edit, not per keystroke. The cast assumes EditValue is a boxed decimal; a null or
-            // non-decimal value throws here.
-            if (costChangedHandler != null && currentCost != (Decimal) unitCOstTextEdit.EditValue)
+            // edit, not per keystroke. A null or non-decimal EditValue is not reported as a change.
+            if (costChangedHandler != null && unitCOstTextEdit.EditValue is Decimal && currentCost != (Decimal) unitCOstTextEdit.EditValue)
             {
                 costChangedHandler.Invoke();
             }
