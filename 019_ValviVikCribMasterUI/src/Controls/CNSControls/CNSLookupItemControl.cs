@@ -102,7 +102,14 @@ namespace ValviVik.CribMaster.UI.Controls.CNSControls
                 // under the keyword filter.
                 if (majors.Count == 1)
                 {
-                    majorClass_lookup.EditValue = majors[0].ClassNo;
+                    if (object.Equals(majorClass_lookup.EditValue, majors[0].ClassNo))
+                    {
+                        majorClass_lookup_EditValueChanged(majorClass_lookup, EventArgs.Empty);
+                    }
+                    else
+                    {
+                        majorClass_lookup.EditValue = majors[0].ClassNo;
+                    }
                 }
                 else
                 {
