@@ -328,7 +328,7 @@ namespace ValviVik.CribMaster.UI.Controls.CNSControls
                     {
                         criteria.AppendFormat("CLASSNO = {0}", minorClass_lookup.EditValue);
                     }
-                    else if (majorClass_lookup.EditValue != null)
+                    else if (majorClass_lookup.EditValue != null && (int)majorClass_lookup.EditValue != 0)
                     {
                         criteria.AppendFormat("CLASSNO IN (SELECT CLASSNO FROM CLASSDEF WHERE PARENTCLASSNO ={0})", majorClass_lookup.EditValue);
                     }
@@ -346,7 +346,7 @@ namespace ValviVik.CribMaster.UI.Controls.CNSControls
             for (int index = 0; index < wxGridView2.RowCount; index++)
             {
                 CommonItem commonItem = wxGridView2.GetRow(wxGridView2.GetVisibleRowHandle(index)) as CommonItem;
-                if (commonItem.IsUpdating)
+                if (commonItem != null && commonItem.IsUpdating)
                 {
                     try
                     {
