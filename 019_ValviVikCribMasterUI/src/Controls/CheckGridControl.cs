@@ -447,6 +447,13 @@ namespace ValviVik.CribMaster.UI.Controls
                 gridView1.Appearance.Row.Combine(ReadOnlyCellAppearance);
                 gridView1.Appearance.Empty.Combine(ReadOnlyCellAppearance);
             }
+            else
+            {
+                gridView1.Appearance.Row.BackColor = Color.Empty;
+                gridView1.Appearance.Row.Options.UseBackColor = false;
+                gridView1.Appearance.Empty.BackColor = Color.Empty;
+                gridView1.Appearance.Empty.Options.UseBackColor = false;
+            }
         }
         public void SetFilteredSelectAllBehavior(bool enabled)
         {
