@@ -194,6 +194,22 @@ namespace ValviVik.CribMaster.UI.Controls
         {
             BarCodeParsingManager.OnQueryBarCode -= BarCodeParsingManager_OnQueryBarCode;
             BarCodeParsingManager.OnBarCode -= BarCodeParsingManager_OnBarCode;
+            base.OnHandleDestroyed(e);
+        }
+
+        /// <summary>
+        /// Hooks the barcode handlers again when the handle is created after binding has run.
+        /// </summary>
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            if (_transferAssistant != null)
+            {
+                BarCodeParsingManager.OnQueryBarCode -= BarCodeParsingManager_OnQueryBarCode;
+                BarCodeParsingManager.OnQueryBarCode += BarCodeParsingManager_OnQueryBarCode;
+                BarCodeParsingManager.OnBarCode -= BarCodeParsingManager_OnBarCode;
+                BarCodeParsingManager.OnBarCode += BarCodeParsingManager_OnBarCode;
+            }
         }
 
         private void wxGridView1_ResettingColumns(object sender, WxGridView.WxGridViewEventArgs e)
@@ -629,7 +645,7 @@ namespace ValviVik.CribMaster.UI.Controls
         private void barItemClearAll_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             //set all tsf qty to 0
-            for (int i = 0; i < wxGridView1.RowCount; i++)
+            for (int i = 0; i < wxGridView1.DataRowCount; i++)
             {
                 var transferRequest = (TransferRequest)wxGridView1.GetRow(i);
                 transferRequest.TsfQuantity = 0;
@@ -787,7 +803,7 @@ namespace ValviVik.CribMaster.UI.Controls
             List<String> IgnoredTransfers = new List<String>();
 
             // Rows are read by plain index; the first rejected row stops the loop.
-            for (int i = 0; i < wxGridView1.RowCount; i++)
+            for (int i = 0; i < wxGridView1.DataRowCount; i++)
             {
                 var tr = (TransferRequest) wxGridView1.GetRow(i);
                 if (!AppendTransfer(mgr, tr, flag, IgnoredTransfers))
@@ -1342,7 +1358,7 @@ namespace ValviVik.CribMaster.UI.Controls
                         {
                             if (counter == api)
                             {
-                                var transferRequest = wxGridView1.GetRow(wxGridView1.GetVisibleRowHandle(index)) as TransferRequest;
+                                var transferRequest = wxGridView1.GetRow(index) as TransferRequest;
                                 if (transferRequest != null)
                                 {
                                     // scroll to this transfer record
