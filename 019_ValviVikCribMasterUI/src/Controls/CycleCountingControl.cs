@@ -235,13 +235,16 @@ namespace ValviVik.CribMaster.UI.Controls
                     // The handler is attached here, after the grid is filled, and inside
                     // BeginUpdate, so selecting the default crib raises one refresh instead of a
                     // refresh per intermediate selection change. If Crib.CurrentCrib is not found,
-                    // the handler is never attached and crib selection never reloads the bins or
-                    // updates the permission buttons.
+                    // the handler is attached without selecting a default crib.
                     wxGridView1.SelectionChanged += wxGridView1_SelectionChanged;
                     wxGridView1.SelectRow(rowhandle);
                     wxGridView1.FocusedRowHandle = rowhandle;
                 }
                 wxGridView1.EndUpdate();
+            }
+            else
+            {
+                wxGridView1.SelectionChanged += wxGridView1_SelectionChanged;
             }
         }
 
@@ -460,6 +463,10 @@ namespace ValviVik.CribMaster.UI.Controls
                     iinv.Delete();
                     iiList.Remove(iinv);
                 }
+                else
+                {
+                    itemInventoryGrid.MainGridView.UnselectRow(rowhandle);
+                }
             }
 
             // Bin data is reinitialized for every selected crib after the deletions and before the
@@ -610,9 +617,9 @@ namespace ValviVik.CribMaster.UI.Controls
 
         public void AdjustAll(object sender, EventArgs e)
         {
-            // The adjustment runs on a pool thread, so every UI access in AdjustAll(object) goes
-            // through _context.Send. RefreshDataSource also marshals to the UI thread itself.
-            ThreadPool.QueueUserWorkItem(AdjustAll);
+            // The adjustment runs on the UI thread, because it reads the bound list and runs a
+            // command owned by this control. RefreshDataSource also marshals to the UI thread itself.
+            AdjustAll((object)null);
         }
 
         public void AdjustAll(object o)
@@ -652,7 +659,7 @@ namespace ValviVik.CribMaster.UI.Controls
 
         public void RemoveAll(object sender, EventArgs e)
         {
-            // Like AdjustAll, the removal runs on a pool thread and reaches the UI only through
+            // The removal runs on a pool thread and reaches the UI only through
             // _context.Send.
             ThreadPool.QueueUserWorkItem(RemoveAll);
         }
