@@ -465,6 +465,7 @@ namespace ValviVik.CribMaster.UI.Controls
 
         public virtual void ForceUpdateBindingSource()
         {
+            _lastDataSource = null;
             DoUpdateBindingSource(BindingSource);
         }
 
