@@ -97,5 +97,35 @@ namespace ValviVikCribMasterUI.Tests
                 form.Close();
             }
         }
+
+        /// <summary>
+        /// With no current crib to select at the start, choosing a crib still lists that crib's
+        /// counts alone.
+        /// </summary>
+        [Fact]
+        public void ChoosingACribListsItsCountsWhenNoCurrentCribWasSelected()
+        {
+            TestDatabase.Execute("INSERT INTO Crib (Crib, Name) VALUES (158, 'Crib 158'), (159, 'Crib 159')");
+            TestDatabase.Execute("INSERT INTO ItemInventory (CribBin, Crib, BinQuantity) VALUES ('158-A1', 158, 1), ('159-A1', 159, 1)");
+            WxPrincipal.Login(WxIdentity.GetATRIdentity("J58EMP", "Jo"));
+            ContextHelper.CurrentCrib = 0;
+
+            using (var form = new Form())
+            {
+                var control = new CycleCountingControl { Dock = DockStyle.Fill };
+                form.Controls.Add(control);
+                form.Show();
+                Application.DoEvents();
+
+                WxGrid cribs = Field<WxGrid>(control, "cribGrid");
+                cribs.MainGridView.SelectRow(cribs.MainGridView.FindRowHandle(o => ((Crib)o).CribMember == 158));
+                Application.DoEvents();
+
+                var counts = ((BindingSource)Field<WxGrid>(control, "itemInventoryGrid").DataSource).DataSource as WORMapperEditableRootList<ItemInventory>;
+                Assert.Contains(counts, c => c.CribBin == "158-A1");
+                Assert.DoesNotContain(counts, c => c.CribBin == "159-A1");
+                form.Close();
+            }
+        }
     }
 }
