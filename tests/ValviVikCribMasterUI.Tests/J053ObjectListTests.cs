@@ -179,5 +179,19 @@ namespace ValviVikCribMasterUI.Tests
             Assert.Equal(0L, TestDatabase.Scalar("SELECT COUNT(*) FROM VENDOR WHERE VendorNumber = 'V532'"));
             Assert.Equal(1L, TestDatabase.Scalar("SELECT COUNT(*) FROM LinkedFiles WHERE KeyName = 'V532'"));
         }
+
+        /// <summary>
+        /// The menu of a request-lines list opened on empty space, with no line under it, is
+        /// built with its request item disabled.
+        /// </summary>
+        [Fact]
+        public void RequestLinesMenuOnEmptySpaceDisablesTheRequestItem()
+        {
+            TestDatabase.EnsureCreated();
+            WxPrincipal.Login(WxIdentity.GetATRIdentity(WxIdentity.SuperUserId, "Superuser"));
+            var menu = new GridViewMenu(new GridView());
+            WxContextMenuManager.AddMenuItems(typeof(RequestDetail), menu);
+            Assert.False(menu.Items.Cast<DXMenuItem>().Single(i => i.Caption.StartsWith("Request ")).Enabled);
+        }
     }
 }
