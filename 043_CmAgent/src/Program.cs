@@ -85,7 +85,7 @@ namespace CmAgent
                 else
                 {
                     // Determine executable path.
-                    string path = Process.GetCurrentProcess().MainModule.FileName;
+                    string path = "\"" + Process.GetCurrentProcess().MainModule.FileName + "\"";
                     // Add any straggling arguments.
                     string parameters =
                         CommandLineParser.Global.GetCommandLine("-INSTALL",
