@@ -60,7 +60,18 @@ namespace AccuDrawerCAHardware
         public void Lock()
         {
             // Runs on a pool thread so relay or serial I/O never blocks the caller.
-            ThreadPool.QueueUserWorkItem(Lock);
+            ThreadPool.QueueUserWorkItem(o =>
+            {
+                try
+                {
+                    Lock(o);
+                }
+                catch (Exception e)
+                {
+                    // Nothing on a pool thread can handle it.
+                    MachineManager.OnLogEvent(this, "Problem locking door", e);
+                }
+            });
         }
 
         public void Lock(object o)
