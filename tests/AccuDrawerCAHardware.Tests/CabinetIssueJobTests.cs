@@ -120,6 +120,65 @@ namespace AccuDrawerCAHardware.Tests
             }
         }
 
+        /// <summary>Tag numbers read in lower case: the taken tag leaves the cabinet's list, so the next issue
+        /// does not count it as taken again.</summary>
+        [Fact]
+        public void TakenTagReadInLowerCaseLeavesTheCabinetList()
+        {
+            var machine = Load("DEBUG");
+            try
+            {
+                MachineManager.GlobalManager.Initialize();
+                var reader = CabinetReader.Last;
+                lock (reader.Tags) reader.Tags.AddRange(new[] { "e200a1", "e200b2" });
+                reader.StartHarvesting();
+                Rig.WaitFor(() => machine.GetCurrentTags().Count() == 2);
+
+                IList<PassiveIssueObject> result = null;
+                var done = new ManualResetEvent(false);
+                machine.EndIssue += (m, list) => { result = list; done.Set(); };
+                Assert.True(machine.BeginIssue());
+                lock (reader.Tags) reader.Tags.Remove("e200b2");
+                Assert.True(done.WaitOne(8000));
+
+                Assert.Equal(new[] { "e200b2 -1" }, result.Select(o => o.OtherId + " " + o.Quantity).ToArray());
+                Assert.Equal(new[] { "e200a1" }, machine.GetCurrentTags().Select(t => t.TagNumber).ToArray());
+            }
+            finally
+            {
+                MachineManager.GlobalManager.Dispose();
+            }
+        }
+
+        /// <summary>The drawer is not shut when an issue or a discovery begins: neither unlocks, the reader goes on
+        /// reading the cabinet and the discovery call returns.</summary>
+        [Fact]
+        public void DrawerThatIsNotShutKeepsTheReaderRunningAndDiscoveryReturns()
+        {
+            var machine = Load(rig.Pair("door-stuck"));
+            try
+            {
+                MachineManager.GlobalManager.Initialize();
+                var reader = CabinetReader.Last;
+                lock (reader.Tags) reader.Tags.Add("E200A1");
+                reader.StartHarvesting();
+                Rig.WaitFor(() => machine.GetCurrentTags().Count() == 1);
+
+                Assert.True(machine.BeginIssue());
+                lock (reader.Tags) reader.Tags.Add("E200F6");
+                Rig.WaitFor(() => machine.GetCurrentTags().Count() == 2);
+                Assert.Equal(new[] { "E200A1", "E200F6" }, machine.GetCurrentTags().Select(t => t.TagNumber).OrderBy(t => t).ToArray());
+
+                var discovery = new Thread(machine.StartDiscovery) { IsBackground = true };
+                discovery.Start();
+                Assert.True(discovery.Join(8000));
+            }
+            finally
+            {
+                MachineManager.GlobalManager.Dispose();
+            }
+        }
+
         /// <summary>A normally-closed door switch whose carrier-detect line is low reads open: the drawer is not
         /// shut, so after about 2.5 s of errors the issue ends empty and the lock never moves.</summary>
         [Fact]
