@@ -43,6 +43,29 @@ namespace CMGateHardware.Tests
             reader.gatePort.Close();
         }
 
+        /// <summary>A badge sent at serial speed, a character at a time, still comes as one whole scan.</summary>
+        [Fact]
+        public void ReaderDeliversABadgeSentACharacterAtATimeAsOneScan()
+        {
+            string port = ptys.Pair("slow");
+            var scans = new List<string>();
+            var reader = new GateReader(new SerialPort(port), 0);
+            reader.ScanEvent += s => { lock (scans) scans.Add(s); };
+            using (var badge = new SerialPort(port + "-dev", 9600))
+            {
+                badge.Open();
+                foreach (char c in "/E20105\r\n")
+                {
+                    badge.Write(c.ToString());
+                    System.Threading.Thread.Sleep(5);
+                }
+                PtyPairs.WaitFor(() => { lock (scans) return scans.Count > 0; });
+                System.Threading.Thread.Sleep(200);
+            }
+            lock (scans) Assert.Equal(new[] { "/E20105\r\n" }, scans);
+            reader.gatePort.Close();
+        }
+
         [Fact]
         public void PencomRelayOpensForTheOpenTimeThenLocks()
         {
