@@ -173,6 +173,30 @@ namespace CMBatch.Tests
         }
 
         [Fact]
+        public void BatchLinesKeepTheirSlashDateOnAMachineWithAnotherDateSeparator()
+        {
+            WriteIni(false);
+            Environment.CurrentDirectory = _work;
+            WriteDump("ITEM42", "Q1", "SA", "EMP9", "ITEM7", "Q3", "SA");
+            var batcher = new CMBatcher();
+            batcher.ImportBatchRecords();
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                Assert.True(batcher.UploadBatches());
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+
+            string[] lines = File.ReadAllLines(Directory.GetFiles(_work, "CMBatch-*.bch").Single());
+            Assert.Equal(3, lines.Length);
+            Assert.All(lines.Skip(1), line => Assert.Matches(@"^\d\d/\d\d/\d{4} \d\d:\d\d:\d\d$", line.Split('\t')[1]));
+        }
+
+        [Fact]
         public void UploadToADatabaseThatCannotBeOpenedFailsAndKeepsTheArchive()
         {
             WriteIni(true);
