@@ -246,6 +246,11 @@ namespace ValviVik.ATR.BOL
                     retVal = ret;
                 }
             }
+            else if (type == typeof(System.Drawing.Color) && !string.IsNullOrEmpty(strValue))
+            {
+                var conv = System.ComponentModel.TypeDescriptor.GetConverter(typeof(System.Drawing.Color));
+                retVal = conv.ConvertFromInvariantString(strValue);
+            }
             else if (type == typeof(System.Collections.Specialized.StringCollection) && !string.IsNullOrEmpty(strValue))
             {
                 var col = new System.Collections.Specialized.StringCollection();
@@ -404,6 +409,11 @@ namespace ValviVik.ATR.BOL
                     return sb.ToString();
                 }
                 return string.Empty;
+            }
+            else if (type == typeof(System.Drawing.Color))
+            {
+                var conv = System.ComponentModel.TypeDescriptor.GetConverter(typeof(System.Drawing.Color));
+                return conv.ConvertToInvariantString((System.Drawing.Color)theValue);
             }
 
             return theValue.ToString();
