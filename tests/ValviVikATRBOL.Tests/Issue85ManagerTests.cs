@@ -1,0 +1,81 @@
+using System;
+using System.Collections.Specialized;
+using System.Configuration;
+using System.IO;
+using ValviVik.ATR.BOL;
+using ValviVik.ATR.BOL.Properties;
+using Xunit;
+
+namespace ValviVikATRBOL.Tests
+{
+    /// <summary>Issue 85: the kiosk manager's options and lists on plain input.</summary>
+    public class Issue85ManagerTests
+    {
+        /// <summary>J016: a crib list emptied in the options stays empty after the settings are read again.</summary>
+        [Fact]
+        public void AnEmptiedCribListStaysEmptyAfterAReload()
+        {
+            Kiosk.Start();
+            StringCollection cribs = Settings.Default.MyCribs;
+            try
+            {
+                ATRLiteOptions.SyncSettings();
+                Settings.Default.MyCribs = new StringCollection { "1", "2" };
+                Settings.Default.Save();
+                Settings.Default.MyCribs = new StringCollection();
+                Settings.Default.Save();
+                Settings.Default.Reload();
+
+                Assert.True(Settings.Default.MyCribs == null || Settings.Default.MyCribs.Count == 0);
+            }
+            finally
+            {
+                Settings.Default.MyCribs = cribs;
+                Settings.Default.Save();
+            }
+        }
+
+        /// <summary>J016: options saved to ATR.ini load back, for a crib not in the crib list and for an emptied crib list.</summary>
+        [Fact]
+        public void OptionsSavedToTheIniFileLoadBack()
+        {
+            Kiosk.Start();
+            StringCollection cribs = Settings.Default.MyCribs;
+            File.WriteAllText(AtrIniSettingsProvider.IniFileName, "MyCribs = 1" + Environment.NewLine);
+            try
+            {
+                var provider = new AtrIniSettingsProvider();
+                var hardware = Settings.Default.Properties["HardwareType"];
+                var crib7 = new SettingsContext { ["SettingsKey"] = "7", ["SettingsAssembly"] = typeof(Settings).Assembly };
+                provider.SetPropertyValues(crib7, new SettingsPropertyValueCollection { new SettingsPropertyValue(hardware) { PropertyValue = "CribSeven.Machine, CribSeven" } });
+                Assert.Equal("CribSeven.Machine, CribSeven", provider.GetPropertyValues(crib7, new SettingsPropertyCollection { hardware })["HardwareType"].PropertyValue);
+
+                var myCribs = Settings.Default.Properties["MyCribs"];
+                var main = new SettingsContext { ["SettingsKey"] = "", ["SettingsAssembly"] = typeof(Settings).Assembly };
+                provider.SetPropertyValues(main, new SettingsPropertyValueCollection { new SettingsPropertyValue(myCribs) { PropertyValue = new StringCollection() } });
+                var read = (StringCollection)provider.GetPropertyValues(main, new SettingsPropertyCollection { myCribs })["MyCribs"].PropertyValue;
+                Assert.True(read == null || read.Count == 0);
+            }
+            finally
+            {
+                File.Delete(AtrIniSettingsProvider.IniFileName);
+                Settings.Default.MyCribs = cribs;
+                Settings.Default.Save();
+            }
+        }
+
+        /// <summary>J013: a kiosk with no crib in its crib list gets an empty receive list.</summary>
+        [Fact]
+        public void AKioskWithoutACribGetsAnEmptyReceiveList()
+        {
+            Kiosk.Start();
+            StringCollection cribs = Settings.Default.MyCribs;
+            try
+            {
+                Settings.Default.MyCribs = new StringCollection();
+                Assert.Empty(ATRLiteManager.GetReceiveList());
+            }
+            finally { Settings.Default.MyCribs = cribs; }
+        }
+    }
+}
