@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Specialized;
 using System.Configuration;
+using System.Data.SQLite;
 using System.IO;
 using ValviVik.ATR.BOL;
 using ValviVik.ATR.BOL.Properties;
@@ -76,6 +77,35 @@ namespace ValviVikATRBOL.Tests
                 Assert.Empty(ATRLiteManager.GetReceiveList());
             }
             finally { Settings.Default.MyCribs = cribs; }
+        }
+
+        /// <summary>J011: a log-in whose employee the server does not return keeps a connected kiosk connected.</summary>
+        [Fact]
+        public void AnEmployeeTheServerDoesNotReturnLeavesTheKioskConnected()
+        {
+            Kiosk.Start();
+            using (var connection = new SQLiteConnection("Data Source=" + LocalDb.File))
+            {
+                connection.Open();
+                using (var insert = new SQLiteCommand("INSERT OR REPLACE INTO Employee(Id, Name) VALUES ('E85', 'Employee 85')", connection))
+                    insert.ExecuteNonQuery();
+            }
+            bool connected = ATRLiteManager.Connected;
+            ATRLiteManager.Global.SuspendSync = true;
+            try
+            {
+                ATRLiteManager.Global.CurrentEmployee = "E85";
+                ATRLiteManager.Connected = true;
+                ATRLiteManager.Global.GetEmployeeDefaultUserValues(null);
+
+                Assert.True(ATRLiteManager.Connected);
+            }
+            finally
+            {
+                ATRLiteManager.Global.CurrentEmployee = null;
+                ATRLiteManager.Connected = connected;
+                ATRLiteManager.Global.SuspendSync = false;
+            }
         }
     }
 }
