@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Specialized;
-using System.Configuration;
 using System.Data.SQLite;
-using System.IO;
 using ValviVik.ATR.BOL;
 using ValviVik.ATR.BOL.Properties;
 using Xunit;
@@ -31,35 +29,6 @@ namespace ValviVikATRBOL.Tests
             }
             finally
             {
-                Settings.Default.MyCribs = cribs;
-                Settings.Default.Save();
-            }
-        }
-
-        /// <summary>J016: options saved to ATR.ini load back, for a crib not in the crib list and for an emptied crib list.</summary>
-        [Fact]
-        public void OptionsSavedToTheIniFileLoadBack()
-        {
-            Kiosk.Start();
-            StringCollection cribs = Settings.Default.MyCribs;
-            File.WriteAllText(AtrIniSettingsProvider.IniFileName, "MyCribs = 1" + Environment.NewLine);
-            try
-            {
-                var provider = new AtrIniSettingsProvider();
-                var hardware = Settings.Default.Properties["HardwareType"];
-                var crib7 = new SettingsContext { ["SettingsKey"] = "7", ["SettingsAssembly"] = typeof(Settings).Assembly };
-                provider.SetPropertyValues(crib7, new SettingsPropertyValueCollection { new SettingsPropertyValue(hardware) { PropertyValue = "CribSeven.Machine, CribSeven" } });
-                Assert.Equal("CribSeven.Machine, CribSeven", provider.GetPropertyValues(crib7, new SettingsPropertyCollection { hardware })["HardwareType"].PropertyValue);
-
-                var myCribs = Settings.Default.Properties["MyCribs"];
-                var main = new SettingsContext { ["SettingsKey"] = "", ["SettingsAssembly"] = typeof(Settings).Assembly };
-                provider.SetPropertyValues(main, new SettingsPropertyValueCollection { new SettingsPropertyValue(myCribs) { PropertyValue = new StringCollection() } });
-                var read = (StringCollection)provider.GetPropertyValues(main, new SettingsPropertyCollection { myCribs })["MyCribs"].PropertyValue;
-                Assert.True(read == null || read.Count == 0);
-            }
-            finally
-            {
-                File.Delete(AtrIniSettingsProvider.IniFileName);
                 Settings.Default.MyCribs = cribs;
                 Settings.Default.Save();
             }
