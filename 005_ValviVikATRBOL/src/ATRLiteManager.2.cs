@@ -325,8 +325,11 @@ namespace ValviVik.ATR.BOL
                             build.AppendFormat("{0},", int.Parse(crib));
                         }
                         // Removes the trailing comma from the crib list; with an empty MyCribs
-                        // this would strip the opening parenthesis instead.
-                        build.Remove(build.Length - 1, 1);
+                        // the list holds NULL so that no crib matches.
+                        if (build[build.Length - 1] == ',')
+                            build.Remove(build.Length - 1, 1);
+                        else
+                            build.Append("NULL");
                         build.Append(")");
                         build.Append(")");
                         result = ValviVik.CribMaster.Data.CHECKOUT.Count(build.GetFilterString(), build.Parameters.ToArray()) > 0;
@@ -338,14 +341,20 @@ namespace ValviVik.ATR.BOL
                             {
                                 build.AppendFormat("{0},", int.Parse(crib));
                             }
-                            build.Remove(build.Length - 1, 1);
+                            if (build[build.Length - 1] == ',')
+                                build.Remove(build.Length - 1, 1);
+                            else
+                                build.Append("NULL");
                             build.Append(")");
                             build.Append(" OR EXISTS(SELECT * FROM STATION WHERE STATION.CRIBBIN = ITEMSERIAL.CRIBBIN AND STATION.CRIB IN (");
                             foreach (string crib in Properties.Settings.Default.MyCribs)
                             {
                                 build.AppendFormat("{0},", int.Parse(crib));
                             }
-                            build.Remove(build.Length - 1, 1);
+                            if (build[build.Length - 1] == ',')
+                                build.Remove(build.Length - 1, 1);
+                            else
+                                build.Append("NULL");
                             build.Append(")))");
                             // Serials with status 1 are excluded from the count; every other
                             // status is treated as out.
