@@ -213,7 +213,11 @@ namespace ValviVik.ATR.BOL
 						filterBuilder.AppendFormat("{0},", int.Parse(crib));
 					}
 					// Removes the trailing comma left by the loop. Example: "1,2," becomes "1,2".
-					filterBuilder.Remove(filterBuilder.Length - 1, 1);
+					// With an empty MyCribs the list holds NULL so that no crib matches.
+					if (filterBuilder[filterBuilder.Length - 1] == ',')
+						filterBuilder.Remove(filterBuilder.Length - 1, 1);
+					else
+						filterBuilder.Append("NULL");
 					filterBuilder.Append(')');
 				}
 				if(beginDate.HasValue)
