@@ -907,8 +907,14 @@ namespace ValviVik.ATR.BOL {
             }
             filter.Append("EXISTS (SELECT * FROM STATION WHERE STATION.CRIBBIN = CHECKOUT.CRIBBIN AND STATION.CRIB IN (");
             MachineManager.GlobalManager.Machines.ForEach(machine => { filter.AppendFormat("{0},", machine.Crib); });
-            // Drops the trailing comma left by the crib list.
-            filter.Remove(filter.Length - 1, 1);
+            // Drops the trailing comma left by the crib list; with no machine the list holds NULL
+            // so that no crib matches.
+            if(filter[filter.Length - 1] == ',') {
+                filter.Remove(filter.Length - 1, 1);
+            }
+            else {
+                filter.Append("NULL");
+            }
             filter.Append("))");
 
             if (OfflineReturn) {
