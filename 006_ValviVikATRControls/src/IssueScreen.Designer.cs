@@ -433,7 +433,7 @@ namespace ValviVik.ATR.Controls
             }
             else if (fieldName.Equals("AltDescField", StringComparison.OrdinalIgnoreCase))
             {
-                var desc = ValviVik.ATR.BOL.AltDescriptionHelper.GetPreferredDescription(_allItems, itemNumber);
+                var desc = itemNumber != null ? ValviVik.ATR.BOL.AltDescriptionHelper.GetPreferredDescription(_allItems, itemNumber) : null;
                 fieldValue = !string.IsNullOrEmpty(desc) ? desc : isItem ? item.Description1 : station.Description1;
             }
             else if (fieldName.Equals("Comments", StringComparison.OrdinalIgnoreCase))
