@@ -259,5 +259,38 @@ namespace ValviVikATRControls.Tests
             Assert.Equal(3, STATION.Get("01-J-12").BinQuantity);
             Assert.Equal(2, AtrLiteTrans.GetReadOnlyList("EmployeeID = {0} AND CribBin = {1}", "", "J012", "01-J-12").Count);
         }
+
+        [Fact]
+        public void J012_AnIssueThatFailsIsReportedAndTheIssueScreenAndLogoutAreGivenBack()
+        {
+            var kit = WORMapperBusinessBase<Inventry>.Create();
+            kit.ItemNumber = "I85-KIT";
+            kit.Description1 = "Service kit";
+            kit.Save();
+            var bin = WORMapperBusinessBase<STATION>.Create();
+            bin.CribBin = "01-K-85";
+            bin.Crib = 1;
+            bin.Item = "I85-KIT";
+            bin.BinQuantity = 2;
+            bin.Save();
+            ScanBadge("I85");
+            var issue = Assert.IsType<IssueScreen>(UIController.Global.ActiveScreen);
+            bool timeout = UIController.Global.UseTimeout;
+            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+
+            // the kit's parts are read from the server, so the offline kiosk cannot issue the kit
+            var view = (DevExpress.XtraGrid.Views.Grid.GridView)typeof(IssueScreen).GetField("gridView1", flags).GetValue(issue);
+            for (int row = 0; row < view.RowCount; row++)
+                if (((STATION)view.GetRow(row)).CribBin == "01-K-85")
+                    view.FocusedRowHandle = row;
+            using (User(new System.Collections.Generic.Queue<string>()))
+                ((DevExpress.XtraBars.BarItem)typeof(IssueScreen).GetField("issueButton", flags).GetValue(issue)).PerformClick();
+
+            Assert.Equal(new[] { "Unable to issue kit in disconnected mode" }, _messages);
+            Assert.Equal(2, STATION.Get("01-K-85").BinQuantity);
+            Assert.True(issue.Enabled);
+            Assert.Equal(timeout, UIController.Global.UseTimeout);
+            Assert.True(((DevExpress.XtraBars.BarItem)typeof(MainControl).GetField("logoutButton", flags).GetValue(_shell.MainControl)).Enabled);
+        }
     }
 }

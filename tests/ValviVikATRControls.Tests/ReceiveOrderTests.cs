@@ -38,6 +38,39 @@ namespace ValviVikATRControls.Tests
             Assert.Equal(new[] { "3-A1", "3-B1" }, transfers.OrderBy(t => t, sorter).Select(t => t.CribBinTo));
         }
 
+        /// <summary>The purchase order lines a machine's receive helper places.</summary>
+        private class Lines : ReceiveHelper
+        {
+            public Lines(params ReceiveOneItem[] lines) : base(new Sorter())
+            {
+                _poList = new ReceiveOneItemList();
+                foreach (var line in lines)
+                    _poList.Add(line);
+            }
+        }
+
+        [Fact]
+        public void ALineReceivedIntoAnAlternateBinIsPlacedAndReportedThere()
+        {
+            var detail = WORMapperBusinessBase<ValviVik.CribMaster.Data.PODETAIL>.Create();
+            detail.CribBin = "01-R-01";
+            detail.Item = "I85-SCREW";
+            detail.Quantity = 30;
+            var primary = ReceiveOneItem.Create(detail);
+            primary.RecdQuantity = 10;
+            var split = ReceiveOneItem.Create(detail);
+            split.AlternateCribBinForReceive = "01-R-02";
+            split.RecdQuantity = 20;
+            var reported = new List<string>();
+            var helper = new Lines(primary, split);
+            helper.Received += (cribBin, success) => reported.Add(cribBin);
+
+            using (new J01xKiosk()) // the user answers the kiosk's prompt for each bin with OK
+                helper.DoReceives();
+
+            Assert.Equal(new[] { "01-R-01", "01-R-02" }, reported);
+        }
+
         private static STATION Bin(string cribBin)
         {
             STATION bin = WORMapperBusinessBase<STATION>.Create();
