@@ -1,0 +1,109 @@
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Csla.WORMapper;
+using DevExpress.XtraEditors;
+using ValviVik.ATR.BOL;
+using ValviVik.ATR.Controls;
+using ValviVik.ATR.Controls.Screens;
+using ValviVik.CribMaster.BOL.Managers;
+using ValviVik.CribMaster.Data;
+using Xunit;
+
+namespace ValviVikATRControls.Tests
+{
+    /// <summary>
+    /// Issue 85: completing transfers keeps each row's own request (J014), and the touch
+    /// keyboard types the symbol on its key (J011).
+    /// </summary>
+    public class Issue85AdminScreenTests
+    {
+        public Issue85AdminScreenTests()
+        {
+            TestDatabase.EnsureCreated();
+            // the suite's mapping registers on its first entity, as the kiosk's does with DataManager
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ValviVik.ATR.Data.DataManager).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(RetrieveBase<Crib>).TypeHandle);
+        }
+
+        [Fact]
+        public void J014_OutgoingTransfersWithoutSerialsSavedTogetherEachKeepTheirOwnRequest()
+        {
+            var errorMessage = ATRLiteManager.Global.ErrorMessage;
+            var messages = new System.Collections.Generic.List<string>();
+            ATRLiteManager.Global.ErrorMessage = (msg, detail, buttons, timeout) => { messages.Add(msg); return System.Windows.Forms.DialogResult.OK; };
+            try
+            {
+                SQLCommandParams.Execute("INSERT INTO INVENTRY (ItemNumber) VALUES ({0})", (object)"I85T");
+                SQLCommandParams.Execute("INSERT INTO STATION (CribBin, Crib, Item, BinQuantity) VALUES ({0}, 85, {1}, 10)", new object[] { "85-A1", "I85T" });
+                SQLCommandParams.Execute("INSERT INTO STATION (CribBin, Crib, Item, BinQuantity) VALUES ({0}, 86, {1}, 0)", new object[] { "86-A1", "I85T" });
+                SQLCommandParams.Execute("INSERT INTO STATION (CribBin, Crib, Item, BinQuantity) VALUES ({0}, 86, {1}, 0)", new object[] { "86-A2", "I85T" });
+                int first = Transfer("86-A1", 2);
+                int second = Transfer("86-A2", 3);
+
+                var rows = new[] { first, second }.Select(counter =>
+                {
+                    var request = TransferRequest.Create(WORMapperBusinessBase<Transfers>.Get(counter));
+                    request.TsfQuantity = request.Quantity;
+                    return new CompleteTransfersScreen.XferDisplayObject(request);
+                }).ToList();
+                CompleteTransfersScreen.XferDisplayObject.SaveXfers(rows);
+
+                Assert.Empty(messages);
+                Assert.Equal(new[] { first, second }, rows.Select(r => r.XferRequest.Counter));
+                Assert.Equal(new[] { "86-A1", "86-A2" }, rows.Select(r => r.XferRequest.CribBinTo));
+            }
+            finally
+            {
+                ATRLiteManager.Global.ErrorMessage = errorMessage;
+                SQLCommandParams.Execute("DELETE FROM TRANS WHERE Item = {0}", (object)"I85T");
+                SQLCommandParams.Execute("DELETE FROM Transfers WHERE ItemNumber = {0}", (object)"I85T");
+                SQLCommandParams.Execute("DELETE FROM STATION WHERE Item = {0}", (object)"I85T");
+                SQLCommandParams.Execute("DELETE FROM INVENTRY WHERE ItemNumber = {0}", (object)"I85T");
+            }
+        }
+
+        [Fact]
+        public void J011_TheShiftedSevenKeyTypesOneAmpersand()
+        {
+            using (var kiosk = new J01xKiosk())
+            {
+                ((Timer)typeof(J01xKiosk).GetField("_user", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(kiosk)).Stop();
+                kiosk.Main.FindForm().Show();
+                UIController.Global.SwitchScreens(new InitialScreen(UIController.States.PreLogin));
+                var user = new Timer { Interval = 20 };
+                user.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
+                    {
+                        var keys = Descendants(f).OfType<SimpleButton>().ToList();
+                        foreach (var key in new[] { "shiftButton", "sevenButton", "oneButton", "enterButton" })
+                            keys.First(b => b.Name == key).PerformClick();
+                    }
+                };
+                user.Start();
+                string typed = TouchKeyboardControl.ShowAsForm(CommonResources.ATRMessage.Enter_Employee_ID, false);
+                user.Dispose();
+
+                Assert.Equal("&1", typed);
+            }
+        }
+
+        private static System.Collections.Generic.IEnumerable<Control> Descendants(Control c)
+        {
+            return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Descendants(x)));
+        }
+
+        private static int Transfer(string cribBinTo, int quantity)
+        {
+            var row = WORMapperBusinessBase<Transfers>.Create();
+            row.ItemNumber = "I85T";
+            row.CribBinFrom = "85-A1";
+            row.CribBinTo = cribBinTo;
+            row.CribFrom = 85;
+            row.CribTo = 86;
+            row.Quantity = quantity;
+            return row.Save().Counter;
+        }
+    }
+}
