@@ -13,8 +13,9 @@ using Xunit;
 namespace ValviVikATRControls.Tests
 {
     /// <summary>
-    /// Issue 85: completing transfers keeps each row's own request (J014), and the touch
-    /// keyboard types the symbol on its key (J011).
+    /// Issue 85: completing transfers keeps each row's own request (J014), the take screen's
+    /// shopping list picks a bin holding enough pieces (J012), and the touch keyboard types the
+    /// symbol on its key (J011).
     /// </summary>
     public class Issue85AdminScreenTests
     {
@@ -61,6 +62,51 @@ namespace ValviVikATRControls.Tests
                 SQLCommandParams.Execute("DELETE FROM STATION WHERE Item = {0}", (object)"I85T");
                 SQLCommandParams.Execute("DELETE FROM INVENTRY WHERE ItemNumber = {0}", (object)"I85T");
             }
+        }
+
+        [Fact]
+        public void J012_AnItemScannedOnTheShoppingListTakesTheBinWithEnoughPieces()
+        {
+            var kioskSettings = ValviVik.ATR.BOL.Properties.Settings.Default;
+            bool shoppingList = kioskSettings.TakeScreenShoppingList;
+            using (var kiosk = new J01xKiosk())
+            {
+                try
+                {
+                    kioskSettings.TakeScreenShoppingList = true;
+                    var item = WORMapperBusinessBase<ValviVik.ATR.Data.Inventry>.Create();
+                    item.ItemNumber = "I85S";
+                    item.Save();
+                    // packs of 10: the first bin holds half a pack, the second three packs
+                    Bin("85-S1", 5);
+                    Bin("85-S2", 30);
+                    using (var screen = new TakeScreen())
+                    {
+                        screen.Refresh();
+                        screen.HandleBarcode("I", "I85S");
+
+                        var list = (System.Collections.Generic.List<ValviVik.ATR.Data.AtrLiteTrans>)((BindingSource)typeof(TakeScreen).GetField("atrLiteTransBindingSource", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(screen)).DataSource;
+                        Assert.Equal(new[] { "85-S2:10" }, list.Where(t => t.Item == "I85S").Select(t => t.CribBin + ":" + t.Quantity));
+                    }
+                }
+                finally
+                {
+                    kioskSettings.TakeScreenShoppingList = shoppingList;
+                    ValviVik.ATR.Data.LocalSQLCommand.Execute(new SQLFilterBuilder("DELETE FROM STATION WHERE Item = {0}", "I85S"));
+                    ValviVik.ATR.Data.LocalSQLCommand.Execute(new SQLFilterBuilder("DELETE FROM Inventry WHERE ItemNumber = {0}", "I85S"));
+                }
+            }
+        }
+
+        private static void Bin(string cribBin, int pieces)
+        {
+            var bin = WORMapperBusinessBase<ValviVik.ATR.Data.STATION>.Create();
+            bin.CribBin = cribBin;
+            bin.Crib = 85;
+            bin.Item = "I85S";
+            bin.BinQuantity = pieces;
+            bin.OverrideDefaultQty = 10;
+            bin.Save();
         }
 
         [Fact]
