@@ -527,10 +527,9 @@ namespace ValviVik.CribMaster.Data.Schema
 					// before this point cannot be rolled back with later ones.
 					transaction.Commit();
 
-                    // The query body starts after the first " AS" in the batch, so the name and
-                    // any column list must not contain " AS".
-                    idx = strSQL.IndexOf(" AS");
-                    String strQuery = strSQL.Substring(idx + " AS".Length).Trim();
+                    // The query body starts after the AS that ends the view name.
+                    idx = strSQL.IndexOf("CREATE VIEW") + "CREATE VIEW".Length + matchAs.Index;
+                    String strQuery = strSQL.Substring(idx + "AS".Length).Trim();
 
                     string strConnStr = Csla.WORMapper.Cfg.GetConnectionString(SchemaChangeProxy.Current.DatabaseKey);
 
