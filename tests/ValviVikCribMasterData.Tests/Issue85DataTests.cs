@@ -1,0 +1,21 @@
+using Csla.WORMapper.Util;
+using ValviVik.CribMaster.Data;
+using ValviVik.CribMaster.Data.Security;
+using Xunit;
+
+namespace ValviVikCribMasterData.Tests
+{
+	/// <summary>
+	/// J036: the data layer's permission rules for read-only views (types that are fetched but
+	/// never saved).
+	/// </summary>
+	public class Issue85DataTests
+	{
+		[Fact]
+		public void AViewCanBeReadButNotModified()
+		{
+			Assert.True(SecurityMgrProxy.HasObjectPermission(typeof(VSecAuditHistory), PermissionType.Read, 0));
+			Assert.False(SecurityMgrProxy.HasObjectPermission(typeof(VSecAuditHistory), PermissionType.Modify, 0));
+		}
+	}
+}
