@@ -1,0 +1,81 @@
+using System;
+using System.Linq;
+using ValviVik.CribMaster.Data;
+using ValviVik.CribMaster.Data.Util;
+using Xunit;
+
+namespace ValviVikCribMasterData.Tests
+{
+	/// <summary>
+	/// Issue 85: a user table record's Audit tab lists its own history rows (J058), an attribute's whole
+	/// number is read with a trailing space or dash, a bin whose item packs by a stored zero
+	/// counts its packages (J036), a report schedule turned to the custom interval.
+	/// </summary>
+	[Collection("database")]
+	public class Issue85MendTests
+	{
+		public Issue85MendTests()
+		{
+			TestDatabase.EnsureCreated();
+		}
+
+		/// <summary>
+		/// The audit writer stores a row under the upper-cased table name (PersistBase.SaveAuditData).
+		/// </summary>
+		[Fact]
+		public void AUserTableRecordListsItsOwnAuditRows()
+		{
+			TestDatabase.Scalar("INSERT OR REPLACE INTO User1 (Id, Name) VALUES ('U85', 'Line 2')");
+			TestDatabase.Scalar("INSERT INTO TableAuditHistory (TableName, FieldName, KeyValue, PreviousValue, CurrentValue, AuditUID) VALUES ('USER1', 'Name', 'U85', 'Line 1', 'Line 2', 'ADMIN')");
+			TestDatabase.Scalar("INSERT INTO TableAuditHistory (TableName, FieldName, KeyValue, PreviousValue, CurrentValue, AuditUID) VALUES ('ITEMSERIAL', 'Comments', 'U85', 'a', 'b', 'ADMIN')");
+
+			TableAuditHistory history = User1.Get("U85").AuditHistory.Single();
+
+			Assert.Equal(new[] { "USER1", "Name", "Line 1", "Line 2" },
+				new[] { history.TableName, history.FieldName, history.PreviousValue, history.CurrentValue });
+		}
+
+		[Fact]
+		public void AWholeNumberWithATrailingSpaceOrDashIsThatNumber()
+		{
+			var parser = new AttributeValueParser();
+			parser.ParseValue("3/8");
+			parser.ParseValue("5 ");
+			Assert.Equal(5m, parser.GetDecimalEquivalent());
+			parser.ParseValue("7-");
+			Assert.Equal(7m, parser.GetDecimalEquivalent());
+		}
+
+		/// <summary>
+		/// A schedule turned to the custom interval takes the first custom date type that allows
+		/// scheduling and runs the day after that type's next range ends.
+		/// </summary>
+		[Fact]
+		public void AScheduleTurnedToTheCustomIntervalRunsAfterItsRange()
+		{
+			TestDatabase.Scalar("INSERT OR REPLACE INTO CustomDateType (CustomDateTypeNo, TypeDescription, AllowRptScheduling) VALUES (1, 'Period', 1)");
+			TestDatabase.Scalar("INSERT INTO CustomDateRange (RangeType, RangeName, BeginDate, EndDate) VALUES (1, 'P1', @p0, @p1)", DateTime.Today.AddDays(1), DateTime.Today.AddDays(3));
+
+			TestDatabase.Scalar("INSERT OR REPLACE INTO ReportSchedule (ReportScheduleNo, ExecuteInterval, ExecuteTime, ReportDescription) VALUES (85, 3, '00:00:00', 'Weekly usage')");
+
+			ReportSchedule schedule = ReportSchedule.Get(85);
+			schedule.ExecuteInterval = 2;
+
+			Assert.Equal(1, schedule.CustomDateType);
+			Assert.Equal(DateTime.Today.AddDays(4), schedule.NextExecuteDate);
+		}
+
+		[Fact]
+		public void ABinWhoseItemPacksByZeroCountsSinglePackages()
+		{
+			TestDatabase.Scalar("INSERT OR REPLACE INTO Crib (Crib, Name) VALUES (85, 'Packs')");
+			TestDatabase.Scalar("INSERT OR REPLACE INTO INVENTRY (ItemNumber, Description1, DefaultQty) VALUES ('PK-0', 'Glove', 0)");
+			TestDatabase.Scalar("INSERT OR REPLACE INTO STATION (CribBin, Crib, Bin, Item, Quantity, BinQuantity) VALUES ('85-A1', 85, 'A1', 'PK-0', 6, 6)");
+
+			STATION bin = STATION.Get("85-A1");
+
+			Assert.Equal(1, bin.EffectiveDefaultQty);
+			Assert.Equal(6, bin.PackageQuantity);
+		}
+	}
+}
