@@ -97,6 +97,15 @@ namespace CMRestBase.Tests
         }
 
         [Fact]
+        public void QueryBinderFillsTheModelFromKeysWithoutTheModelPrefix()
+        {
+            ItemModel model;
+            Assert.True(Bind(new GetModelBinder<ItemModel>(), "?ItemNumber=A-200&Quantity=5", out model));
+            Assert.Equal("A-200", model.ItemNumber);
+            Assert.Equal(5, model.Quantity);
+        }
+
+        [Fact]
         public void CriteriaJsonBecomesAParameterisedFilterAndBadCriteriaAreRefused()
         {
             var criteria = new Criteria("{\"filter\":[{\"field\":\"ItemNumber\",\"op\":\"like\",\"value\":\"A-%' OR 1=1 --\"},{\"field\":\"Quantity\",\"op\":\">\",\"value\":2}],\"sort\":\"ItemNumber\",\"pagesize\":20,\"pageindex\":2}");

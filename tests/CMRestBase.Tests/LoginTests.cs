@@ -76,6 +76,21 @@ namespace CMRestBase.Tests
         }
 
         [Fact]
+        public void J051_AMachineRegisteredForACribLogsInToThatCribOfItsSite()
+        {
+            Employee("LG5", "secret");
+            TestDatabase.Execute("INSERT INTO SiteProfile (SiteID, SiteDescription) VALUES ('S85', 'Plant')");
+            TestDatabase.Execute("INSERT INTO Crib (Crib, Name, SiteID) VALUES (851, 'Front', 'S85')");
+            TestDatabase.Execute("INSERT INTO Crib (Crib, Name, SiteID) VALUES (852, 'Back', 'S85')");
+            TestDatabase.Execute("INSERT INTO DeviceRouting (DeviceID, DeviceInactive, DeviceCrib, DeviceType) VALUES ('RDC:vend-85', 0, 851, 2)");
+
+            LoginInfo info = LoginInfo.RegisterMachine("LG5", "secret", "vend-85", "S85", "app", 852);
+
+            Assert.Equal(852, info.Crib);
+            Assert.Equal("S85", info.SiteId);
+        }
+
+        [Fact]
         public void J051_ATamperedOrForeignTokenFindsNoSession()
         {
             TestDatabase.EnsureCreated();
