@@ -192,6 +192,18 @@ namespace ValviVikCribMasterMobile.Tests
             }
         }
 
+        /// <summary>A blank line from the radio is ignored; the radio stays connected.</summary>
+        [Fact]
+        public void BlankInputLeavesTheRadioConnected()
+        {
+            using (var radio = new Radio())
+            {
+                radio.Ask("L000RADIO2");
+                radio.Send("M000 ");
+                Assert.Contains("NOT LICENSED", radio.Ask("M000KE100"));
+            }
+        }
+
         /// <summary>An X frame signs the radio off: the server closes the connection.</summary>
         [Fact]
         public void SignOffClosesTheConnection()
