@@ -733,7 +733,7 @@ namespace ValviVik.CribMaster.Mobile
                 cItems = GeneralCountMultipleCribBinsWithinSpaceExcludeOneCribBin(TheItem, CribBinPrefix, ExcludeCribBin);
                 if (cItems == 1)
                 {
-                    STATION s = WORMapperBusinessBase<STATION>.GetFirst("Item={0} and CribBin<>{1} and CribBin Like {2}", string.Empty, TheItem, ExcludeCribBin, CribBinPrefix + "%");
+                    STATION s = WORMapperBusinessBase<STATION>.GetFirst("Item={0} and CribBin<>{1} and CribBin Like {2} and (BinType IS NULL OR BinType <> 1) ", string.Empty, TheItem, ExcludeCribBin, CribBinPrefix + "%");
                     if (s != null)
                     {
                         Output = s.CribBin;
