@@ -1,10 +1,12 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using Csla.WORMapper;
 using ValviVik.CribMaster.BOL.Managers;
 using ValviVik.CribMaster.BOL.Managers.IssueManager;
 using ValviVik.CribMaster.BOL.Managers.Receiving;
 using ValviVik.CribMaster.Data;
+using ValviVik.CribMaster.Mobile;
 using Xunit;
 
 namespace ValviVikCribMasterMobile.Tests
@@ -25,6 +27,13 @@ namespace ValviVikCribMasterMobile.Tests
         private static int Quantity(string cribBin)
         {
             return Convert.ToInt32(TestDatabase.Scalar("SELECT BinQuantity FROM STATION WHERE CribBin = @p0", cribBin));
+        }
+
+        private sealed class NoRadio : IMobileClient
+        {
+            public event EventHandler OnClosing { add { } remove { } }
+            public void SendMessage(string message) { }
+            public string ClientID { get { return "WF"; } }
         }
 
         /// <summary>
@@ -120,6 +129,34 @@ namespace ValviVikCribMasterMobile.Tests
             PODETAIL received = PODETAIL.Get(line.ID);
             Assert.NotNull(received.Received);
             Assert.Null(received.ToInspectionDate);
+        }
+
+        /// <summary>A handheld as the server makes it at log-in, with no radio behind it.</summary>
+        private static RFMgr Handheld()
+        {
+            MobileMgr.InitializeIniFile();
+            ValviVik.CribMaster.Data.Security.SecurityMgrProxy.SecurityMgr = ValviVik.CribMaster.BOL.WxUser.SecurityManager.Global;
+            var rf = new RFMgr(new NoRadio());
+            rf.InitActions();
+            return rf;
+        }
+
+        /// <summary>The handheld's reply <paramref name="rx"/> to the screen that <paramref name="screen"/> handles.</summary>
+        private static void Reply(RFMgr rf, string screen, string rx)
+        {
+            typeof(RFMgr).GetField("RX", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(rf, rx);
+            typeof(RFMgr).GetMethod(screen, BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { rf, false });
+        }
+
+        /// <summary>A crib number entered at the handheld's crib prompt becomes its master crib.</summary>
+        [Fact]
+        public void CribEnteredAtTheCribPromptBecomesTheMasterCrib()
+        {
+            TestDatabase.EnsureCreated();
+            TestDatabase.Execute("INSERT OR IGNORE INTO Crib (Crib, Name) VALUES (7, 'Crib 7')");
+            RFMgr rf = Handheld();
+            Reply(rf, "GetMasterCrib", "7");
+            Assert.Equal(7, rf.Hot.MasterCrib);
         }
     }
 }
