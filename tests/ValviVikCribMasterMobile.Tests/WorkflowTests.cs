@@ -158,5 +158,21 @@ namespace ValviVikCribMasterMobile.Tests
             Reply(rf, "GetMasterCrib", "7");
             Assert.Equal(7, rf.Hot.MasterCrib);
         }
+
+        /// <summary>On the reassign-home-crib screen of a relocation F1 is yes and F2 is no.</summary>
+        [Fact]
+        public void HomeCribIsReassignedOnF1AndKeptOnF2()
+        {
+            TestDatabase.EnsureCreated();
+            RFMgr yes = Handheld();
+            Reply(yes, "LocateAskHomeCrib", "*1");
+            Assert.True(yes.Hot.SerialReturnAndAssignOK);
+            Assert.False(yes.Hot.SerialReturnAndAssignNoThanks);
+
+            RFMgr no = Handheld();
+            Reply(no, "LocateAskHomeCrib", "*2");
+            Assert.False(no.Hot.SerialReturnAndAssignOK);
+            Assert.True(no.Hot.SerialReturnAndAssignNoThanks);
+        }
     }
 }
