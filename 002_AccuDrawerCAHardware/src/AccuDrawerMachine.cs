@@ -1262,7 +1262,7 @@ namespace AccuDrawerCAHardware
         {
             lock (_tagListLocker)
             {
-                return (_tags.Remove(rfid)) ? 1 : 0;
+                return (_tags.Remove(rfid.ToUpper())) ? 1 : 0;
             }
         }
 
