@@ -82,6 +82,8 @@ EditManager.Register(_gridHost.Grid);
         {
             BarCodeParsingManager.OnQueryBarCode -= BarCodeParsingManager_OnQueryBarCode;
             BarCodeParsingManager.OnBarCode -= BarCodeParsingManager_OnBarCode;
+
+            base.OnHandleDestroyed(e);
         }
 
         private int BarCodeParsingManager_OnBarCode(object sender, BarCodeEventArgs e)
