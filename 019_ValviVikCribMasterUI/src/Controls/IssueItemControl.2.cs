@@ -84,10 +84,10 @@ namespace ValviVik.CribMaster.UI.Controls
 
         private bool RaiseEmployeeChanged()
         {
-            // Starts true, so with no EmployeeChanging subscriber the change goes ahead. With a
-            // subscriber, the handler's Cancel value is returned as is. A handler that sets Cancel
-            // = true lets the refresh run, and false suppresses it.
-            bool cancel = true;
+            // Starts false, so with no EmployeeChanging subscriber the change goes ahead. With a
+            // subscriber, the handler's Cancel value is returned negated. A handler that sets Cancel
+            // = true suppresses the refresh, and false lets it run.
+            bool cancel = false;
             if (EmployeeChanging != null)
             {
                 EmployeeChangingEventArgs changingEventArgs = new EmployeeChangingEventArgs { EmployeeID = _manager.EmployeeID };
@@ -95,7 +95,7 @@ namespace ValviVik.CribMaster.UI.Controls
                 cancel = changingEventArgs.Cancel;
             }
 
-            return cancel;
+            return !cancel;
         }
 
         private void _manager_TransactionResult(object sender, IssueEventProxy.TransactionEventArgs e)
@@ -550,9 +550,6 @@ namespace ValviVik.CribMaster.UI.Controls
         private void barItemReserve_ItemClick(object sender, ItemClickEventArgs e)
         {
             EndEditing();
-            // List-changed events stay off while BinList is rebuilt and saved; the finally block
-            // turns them back on and resets the bindings.
-            issueManagerBindingSource.RaiseListChangedEvents = false;
 
             // only create a reservation when items are present...
             if (PickList.Count > 0)
@@ -562,10 +559,22 @@ namespace ValviVik.CribMaster.UI.Controls
 
                 // The manager's BinList is replaced with the whole pick list, so the reservation
                 // reflects exactly the current picks.
+                // List-changed events stay off while BinList is rebuilt and saved; the finally block
+                // turns them back on and resets the bindings.
+                issueManagerBindingSource.RaiseListChangedEvents = false;
                 _manager.BinList.Clear();
                 _manager.BinList.AddRange(PickList);
 
-                var reservation = _manager.CreateReservation();
+                Reservation reservation;
+                try
+                {
+                    reservation = _manager.CreateReservation();
+                }
+                catch
+                {
+                    issueManagerBindingSource.RaiseListChangedEvents = true;
+                    throw;
+                }
                 try
                 {
                     if (reservation.IsValid)
