@@ -45,9 +45,9 @@ namespace ValviVik.CribMaster.UI.Controls
 		{
 			if ("DuplicatesExist".Equals(e.PropertyName, StringComparison.OrdinalIgnoreCase))
 			{
-				// Skip is moved to adding quantities once duplicates appear, so the bound choice
-				// never stays on an option that is about to be enabled only for duplicates.
-				if (_hooked.DuplicatesExist && _hooked.MergeOption == MergedKitComponentOption.Skip)
+				// The "no duplicates" choice is moved to adding quantities once duplicates appear,
+				// so the bound choice never stays on an option that is about to be disabled.
+				if (_hooked.DuplicatesExist && _hooked.MergeOption == MergedKitComponentOption.NoDuplicates)
 				{
 					_hooked.MergeOption = MergedKitComponentOption.AddToDestKitCompQty;
 				}
