@@ -187,6 +187,8 @@ namespace ValviVik.CribMaster.UI.Controls
 
                 if (src == null || src.Current == null)
                 {
+                    UnhookPendingOrder();
+
                     // A one-element list holding PendingOrder.Empty keeps the bindings alive while
                     // nothing is selected. The order is not hooked here, so its property changes
                     // drive nothing.
