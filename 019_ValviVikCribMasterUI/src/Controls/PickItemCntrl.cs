@@ -198,7 +198,7 @@ namespace ValviVik.CribMaster.UI.Controls
             // This handler can run each time the columns are rebuilt. The pick column is inserted
             // only once, right after the quantity column. Removing the handler before adding it
             // keeps exactly one subscription.
-            if (!wxGridView1.Columns.Contains(_pickColumn))
+            if (!gridWithQtyControl1.GridControl.MainGridView.Columns.Contains(_pickColumn))
             {
                 gridWithQtyControl1.GridControl.MainGridView.InsertColumn(_pickColumn, gridWithQtyControl1.QuantityColumn.VisibleIndex + 1);
                 gridWithQtyControl1.GridControl.MainGridView.CustomUnboundColumnData -= MainGridView_CustomUnboundColumnData;
