@@ -153,12 +153,13 @@ namespace ValviVik.CribMaster.UI.Controls
 				}
 
 				// The parameter is reassigned to the refreshed and then the saved copy. The
-				// binding source still holds the object it was given, and the hooked field was
-				// cleared just above.
+				// saved copy is then bound and hooked in place of the old object.
 				CurrentOrder = CurrentOrder.Refresh();
 				CurrentOrder.Item = item.ItemNumber;
 				CurrentOrder.CopyFromItem(item, true);
 				CurrentOrder = CurrentOrder.Save();
+				this.pODETAILBindingSource.DataSource = CurrentOrder;
+				HookPODetail(CurrentOrder);
 				// Re-subscribes, because item_Saved detaches itself on every save. A later save of
 				// the same item can then offer the swap again.
 				HookForAddNew(item);
@@ -461,8 +462,9 @@ namespace ValviVik.CribMaster.UI.Controls
 				else
 				{
 					// Without both a vendor and an item there is no filter. The cached filter is
-					// left as it is, so re-selecting the same pair will not reload the list.
+					// cleared, so re-selecting the same pair reloads the list.
 					blanketPOLookUpEdit.Properties.DataSource = null;
+					_prevAltVendorFilter = null;
 				}
 			}
 		}
