@@ -109,7 +109,7 @@ namespace ValviVik.CribMaster.UI.Controls
         {
             // An edit still open in the item grid is posted first, so the assignment run sees the
             // value being typed.
-            if (ps.itemList.IsDirty)
+            if (this.gridView1.IsEditing || ps.itemList.IsDirty)
             {
                 this.gridView1.PostEditor();
             }
