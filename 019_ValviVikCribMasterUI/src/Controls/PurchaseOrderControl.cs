@@ -447,7 +447,10 @@ namespace ValviVik.CribMaster.UI.Controls
                     foreach (int i in view.GetSelectedRows())
                     {
                         PODETAIL pod = view.GetRow(i) as PODETAIL;
-                        toRemove.Add(pod);
+                        if (pod != null)
+                        {
+                            toRemove.Add(pod);
+                        }
                     }
                     foreach (PODETAIL pod in toRemove)
                     {
