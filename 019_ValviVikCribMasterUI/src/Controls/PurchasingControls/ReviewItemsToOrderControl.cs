@@ -437,12 +437,15 @@ public class ReviewItemsToOrderControl : DelayedBindingControl {
     }
 
     /// <summary>
-    /// The status text reports only whether the run was cancelled. Any exception from the task is
-    /// not shown here.
+    /// The status text reports whether the run failed or was cancelled. An exception from the task
+    /// is shown to the user.
     /// </summary>
     private void backgroundWorker1_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e) {
         this.EnableUIForBackGroundTask(true);
-        if (e.Cancelled) {
+        if (e.Error != null) {
+            this.barItemText.Caption = e.Error.Message;
+            XtraMessageBox.Show(e.Error.Message);
+        } else if (e.Cancelled) {
             this.barItemText.Caption = "Cancelled";
         } else {
             this.barItemText.Caption = "Ready";
@@ -812,6 +815,7 @@ public class ReviewItemsToOrderControl : DelayedBindingControl {
         barItemCancel.Id = 21;
         barItemCancel.Name = "barItemCancel";
         barItemCancel.PaintStyle = DevExpress.XtraBars.BarItemPaintStyle.CaptionGlyph;
+        barItemCancel.ItemClick += barItemCancel_ItemClick;
         // 
         // barDockControlTop
         // 
