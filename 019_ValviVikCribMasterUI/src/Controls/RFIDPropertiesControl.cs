@@ -16,6 +16,7 @@ namespace ValviVik.CribMaster.UI.Controls
 
         private string _prevSerialID;
         private string _itemForCribBinLookup;
+        private string _itemForSerialLookup;
         
         private ReadOnlyControlCollection _controls;
 
@@ -66,12 +67,12 @@ namespace ValviVik.CribMaster.UI.Controls
             RFID rfid = CurrentItem;
             if (rfid != null)
             {
-                _itemForCribBinLookup = rfid.ItemNumber;
+                _itemForSerialLookup = rfid.ItemNumber;
                 _prevSerialID = rfid.SerialID;
-                if (! string.IsNullOrEmpty(_itemForCribBinLookup))
+                if (! string.IsNullOrEmpty(_itemForSerialLookup))
                 {
                     args.DataSource = ObjectListFactory.GetLookupList(typeof(ItemSerial), "ItemSerial.ItemNumber={0}",
-                                                                       "SERIALID", _itemForCribBinLookup);
+                                                                       "SERIALID", _itemForSerialLookup);
                 }
                 else
                 {
@@ -85,7 +86,7 @@ namespace ValviVik.CribMaster.UI.Controls
             RFID rfid = CurrentItem;
             if (rfid != null)
             {
-                args.Result = ! string.Equals(_prevSerialID, rfid.SerialID);
+                args.Result = ! string.Equals(_prevSerialID, rfid.SerialID) || ! string.Equals(_itemForSerialLookup, rfid.ItemNumber);
             }
         }
 
