@@ -371,7 +371,7 @@ namespace ValviVik.CribMaster.UI.Controls.Ranger
                     s = item;
                     // Sequence1 is only written back when it differs, ignoring case. This avoids a
                     // needless rebind cycle through the bound lookup.
-                    if ((_rangerBO1.Sequence1 == null) || _rangerBO1.Sequence1.Equals(item.DataName, System.StringComparison.CurrentCultureIgnoreCase))
+                    if ((_rangerBO1.Sequence1 != null) && _rangerBO1.Sequence1.Equals(item.DataName, System.StringComparison.CurrentCultureIgnoreCase))
                     {
                         break;
                     }
