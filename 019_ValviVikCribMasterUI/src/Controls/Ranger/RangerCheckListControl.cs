@@ -60,7 +60,8 @@ namespace ValviVik.CribMaster.UI.Controls.Ranger {
                 checkGridControl1.DataSource = ObjectListFactory.GetNameValueList(NameValueListName);
                 if (_rangerBO1 != null) {
                     ChecksSaver cs = _rangerBO1.GetChecksList(CheckSaverName);
-                    SetChecksFromChecksInCheckSaverList(cs);
+                    if (cs != null)
+                        SetChecksFromChecksInCheckSaverList(cs);
                 }
             }
             // Columns are pulled out, repositioned and captioned, then added back as a set, so the
@@ -188,13 +189,14 @@ namespace ValviVik.CribMaster.UI.Controls.Ranger {
            
             switch (e.Type) {
                 case SelectionType.DeselectAll:
-                    // MyChecksList is used here without a null check, so these branches need the
-                    // saver to exist when the event fires.
-                    MyChecksList.Clear();
+                    // MyChecksList is null until a saver is known, and these branches then do
+                    // nothing.
+                    if (MyChecksList != null)
+                        MyChecksList.Clear();
                     break;
                 case SelectionType.SelectAll:
                     IList aResults = e.Target as IList;
-                    if (aResults != null) {
+                    if ((aResults != null) && (MyChecksList != null)) {
                         MyChecksList.AddAll(aResults);
                     }
                     break;
