@@ -145,7 +145,7 @@ namespace ValviVik.CribMaster.UI.Controls.Ranger
             if (userIsInSequence1Field)
             {
                 LookUpEdit control = (LookUpEdit) sender;
-                if (control.ItemIndex > 0)
+                if (control.ItemIndex >= 0)
                 {
                     //find the selection data for from the labelname
                     RangerSelectionData theseldata = new RangerSelectionData();
@@ -226,7 +226,7 @@ namespace ValviVik.CribMaster.UI.Controls.Ranger
         private void repositoryItemLookUpEdit1_EditValueChanged(object sender, System.EventArgs e)
         {
             LookUpEdit control = (LookUpEdit) sender;
-            if (control.ItemIndex > 0)
+            if (control.ItemIndex >= 0)
             {
                 foreach (RangerSelectionData rsd in _selData)
                 {
