@@ -282,6 +282,7 @@ namespace ValviVik.CribMaster.UI.Controls.Ranger
                 }
 
                 wxGridView1.RefreshData();
+                EnableListToolbarButtons();
             }
         }
 
