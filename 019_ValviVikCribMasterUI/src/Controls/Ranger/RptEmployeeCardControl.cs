@@ -252,6 +252,7 @@ namespace ValviVik.CribMaster.UI.Controls.Ranger
                 }
 
                 this.wxGridView1.RefreshData();
+                this.EnableListToolbarButtons();
             }
         }
 
