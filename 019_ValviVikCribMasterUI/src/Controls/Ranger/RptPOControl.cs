@@ -196,7 +196,7 @@ namespace ValviVik.CribMaster.UI.Controls.Ranger
                     filter.Append(rangerBaseControl1.GetRangerBO().SomeSelectionFormula);
                     _autoSelectAll = true;
                 }
-                else if (rangerBaseControl1.GetRangerBO().EndingPONumber > rangerBaseControl1.GetRangerBO().StartingPONumber)
+                else if (rangerBaseControl1.GetRangerBO().EndingPONumber > 0 && rangerBaseControl1.GetRangerBO().EndingPONumber >= rangerBaseControl1.GetRangerBO().StartingPONumber)
                 {
                     filter.AppendFormat("PONumber >= {0} AND PONumber <= {1}", rangerBaseControl1.GetRangerBO().StartingPONumber, rangerBaseControl1.GetRangerBO().EndingPONumber);
                 }
@@ -288,9 +288,13 @@ namespace ValviVik.CribMaster.UI.Controls.Ranger
                 {
                     int nHandle = wxGridView1.GetVisibleRowHandle(n);
                     PO po = wxGridView1.GetRow(nHandle) as PO;
-                    _checked[po.PONumber] = po;
+                    if (po != null)
+                    {
+                        _checked[po.PONumber] = po;
+                    }
                 }
                 wxGridView1.RefreshData();
+                EnableListToolbarButtons();
             }
         }
 
