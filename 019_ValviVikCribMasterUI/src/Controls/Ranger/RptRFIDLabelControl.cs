@@ -596,7 +596,8 @@ namespace ValviVik.CribMaster.UI.Controls.Ranger
             _allCribs = false;
             // The all-cribs state resets with each type change so a new type always starts limited
             // to the current crib.
-            _rbc.BarLargeButtonAllCribs.Down = false; 
+            if (_rbc != null)
+                _rbc.BarLargeButtonAllCribs.Down = false; 
             SetDataSource();
             SetListColumns();
 
