@@ -274,11 +274,15 @@ namespace ValviVik.CribMaster.UI.Controls.Ranger
                 {
             
                     ItemSerial record = this.wxGridView1.GetRow(this.wxGridView1.GetVisibleRowHandle(i)) as ItemSerial;
-                    this._checked[record.SerialID] = record;
+                    if (record != null)
+                    {
+                        this._checked[record.SerialID] = record;
+                    }
                 }
                 // RefreshData makes the grid request the unbound check values again so the new
                 // ticks show.
                 this.wxGridView1.RefreshData();
+                this.EnableListToolbarButtons();
             }
         }
 
