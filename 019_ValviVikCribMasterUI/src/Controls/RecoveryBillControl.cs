@@ -192,9 +192,11 @@ namespace ValviVik.CribMaster.UI.Controls
         {
 			this.recoveryBillBindingSource.DataSource = src.Current;
 			
-			// force the item popup to reload since the site may have changed
+			// force the item and crib bin popups to reload since the site may have changed
 			if (_itemLookup != null)
 				(_itemLookup.PopupControl as PopupGrid).ForceReload();
+			if (_cribBinLookup != null)
+				(_cribBinLookup.PopupControl as PopupGrid).ForceReload();
 		}
 		
 		protected override void OnHandleDestroyed(EventArgs e)
