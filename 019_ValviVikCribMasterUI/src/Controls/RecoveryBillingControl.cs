@@ -308,7 +308,8 @@ namespace ValviVik.CribMaster.UI.Controls
 		{
 			_nTotal = 0;
 			_nSuccess = 0;
-			List<RecoveryBill> list = GetCheckedRows(nMaxRows);
+			List<RecoveryBill> list = null;
+			Invoke((MethodInvoker)delegate { list = GetCheckedRows(nMaxRows); });
 			if (list.Count > 0)
 			{
 				for (int i = 0; i < list.Count; i++)
@@ -400,7 +401,7 @@ namespace ValviVik.CribMaster.UI.Controls
 
 		bool IsCheckedItem(RecoveryBill i)
 		{
-			return _checked.ContainsKey(i.RecoveryBillNo);
+			return i != null && _checked.ContainsKey(i.RecoveryBillNo);
 		}
 
 		private void wxGridView1_CustomUnboundColumnData(object sender, CustomColumnDataEventArgs e)
@@ -535,12 +536,14 @@ namespace ValviVik.CribMaster.UI.Controls
 			if (bEnable)
 				wxGridView1.RefreshData();
 
-			// This turns every toolbar button on or off. Re-enabling makes all of them available,
-			// regardless of the permission rules in EnableListToolbarButtons.
+			// This turns every toolbar button on or off. On re-enable, the list buttons then get
+			// the permission rules in EnableListToolbarButtons.
 			foreach (BarItemLink link in bar1.VisibleLinks)
 			{
 				link.Item.Enabled = bEnable;
 			}
+			if (bEnable)
+				EnableListToolbarButtons(wxGridView1.GetVisibleRowDataRowCount() > 0);
 		}
 
 		private void barItemCancel_ItemClick(object sender, ItemClickEventArgs e)
