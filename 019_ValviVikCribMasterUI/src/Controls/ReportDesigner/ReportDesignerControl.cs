@@ -137,8 +137,9 @@ namespace ValviVik.CribMaster.UI.Controls.ReportDesigner
         {
             // ******** Unsubscribe from Stimulsoft events 
             StiDesigner.SavingReport -= new StiSavingObjectEventHandler(this.StiDesigner_SavingReport);
-            // LoadedDesigner is subscribed in PrebindControls but is not removed here.
+            // LoadedDesigner is subscribed in PrebindControls and is removed here as well.
             StiDesigner.ClosedDesigner -= new EventHandler(this.StiDesigner_ClosedDesigner);
+            StiDesigner.LoadedDesigner -= new EventHandler(this.StiDesigner_LoadedDesigner);
             StiDesigner.PreviewingReport -= new EventHandler(this.StiDesigner_PreviewingReport);
 
             base.OnHandleDestroyed(e);
@@ -194,10 +195,10 @@ namespace ValviVik.CribMaster.UI.Controls.ReportDesigner
                 string defaultRptType = sections[1];
 
                 // Any report type containing "Label", such as "BinLabels" or "RFIDItemLabel",
-                // marks the report as a label. The flag is only ever set to true here, so it stays
-                // set on this instance until a new CMReport is created.
-                if (defaultRptType.IndexOf("Label", 0, StringComparison.CurrentCultureIgnoreCase) > -1 )
-                    this.reportBase.IsLabel = true;
+                // marks the report as a label. The flag is set on every click, so it always
+                // matches the template picked last.
+                this.reportBase.IsLabel =
+                    defaultRptType.IndexOf("Label", 0, StringComparison.CurrentCultureIgnoreCase) > -1;
 
                 // None of the shown buttons carry "BlankReport". When one does, the section comes
                 // from the user instead of the Tag, and cancelling the dialog aborts without
