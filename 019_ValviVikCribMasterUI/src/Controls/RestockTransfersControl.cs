@@ -659,8 +659,8 @@ namespace ValviVik.CribMaster.UI.Controls
         {
             for (int i = 0; i < wxGridView1.RowCount; i++)
             {
-                var tr = (TransferRequest)wxGridView1.GetRow(i);
-                if (tr.CanChangeRestockQuantity)
+                var tr = wxGridView1.GetRow(wxGridView1.GetVisibleRowHandle(i)) as TransferRequest;
+                if (tr != null && tr.CanChangeRestockQuantity)
                     tr.TsfQuantity = 0;
             }
         }
