@@ -89,10 +89,9 @@ namespace ValviVik.CribMaster.UI.Controls
                 }
                 else
                 {
-                    // Each line is trimmed and joined with a leading space, so batches start with
-                    // a space and lose line breaks; "-- comment" on one line swallows the rest of
-                    // the batch.
-                    strSqlCommand = strSqlCommand + " " + this.memoSql.Lines[index].Trim();
+                    // Each line is trimmed and followed by a space and a line break, so a
+                    // "-- comment" ends at its own line.
+                    strSqlCommand = strSqlCommand + this.memoSql.Lines[index].Trim() + " " + Environment.NewLine;
                 }
             }
 
