@@ -179,9 +179,16 @@ namespace ValviVik.CribMaster.UI.Controls
 
         private void EMailAddrPopupEdit_CloseUp(object sender, DevExpress.XtraEditors.Controls.CloseUpEventArgs e)
         {
-            // This runs on every close, including Cancel. Cancel only closes the popup and never
-            // rebuilds or saves the address.
-            this.transportManagerBindingSource.EndEdit();
+            // This runs on every close, but only an accepted close commits. Cancel discards pending
+            // edits and never rebuilds or saves the address.
+            if (e.AcceptValue)
+            {
+                this.transportManagerBindingSource.EndEdit();
+            }
+            else
+            {
+                this.transportManagerBindingSource.CancelEdit();
+            }
         }
 
         private void InstructionsText_Click(object sender, EventArgs e)
