@@ -168,8 +168,9 @@ namespace ValviVik.CribMaster.UI.Controls
 		}
 
 		/// <summary>
-		/// Keeps UpdatesToInstall in step with the ticks. Select and SelectAll append without
-		/// checking for entries already present, and DeselectAll empties the list.
+		/// Keeps UpdatesToInstall in step with the ticks. Select appends without checking for
+		/// entries already present, SelectAll skips entries already present, and DeselectAll
+		/// empties the list.
 		/// </summary>
 		private void updatesListGrid_SelectionChanged(object sender, CheckEventArgs e) {
 			switch (e.Type) {
@@ -183,7 +184,10 @@ namespace ValviVik.CribMaster.UI.Controls
 						// For SelectAll the target is the whole collection of rows rather than a
 						// single update.
 						foreach (var o in (System.Collections.ICollection) e.Target) {
-							UpdatesToInstall.Add(o as SoftwareUpdateInfo);
+							var info = o as SoftwareUpdateInfo;
+							if (!UpdatesToInstall.Contains(info)) {
+								UpdatesToInstall.Add(info);
+							}
 						}
 						break;
 					case SelectionType.DeselectAll:
