@@ -513,7 +513,10 @@ namespace ValviVik.CribMaster.UI.Controls
             for (int i = 0; i < fromLocationGrid.MainGridView.DataRowCount; i++)
             {
                 // This cast assumes the bin list is bound. It fails if crib summaries are showing.
-                if (((STATION)fromLocationGrid.MainGridView.GetRow(i)).CribBin.Equals(CribBin))
+                object row = fromLocationGrid.MainGridView.GetRow(i);
+                DW_STATION dw_station = row as DW_STATION;
+                string rowCribBin = dw_station != null ? dw_station.CribBin : ((STATION)row).CribBin;
+                if (rowCribBin.Equals(CribBin))
                 {
                     fromLocationGrid.MainGridView.FocusedRowHandle = i;
                     break;
