@@ -342,6 +342,20 @@ namespace ValviVik.CribMaster.UI.Controls
                 {
                     PopupGridEdit editor = this.GetEditor(i);
                     editor.FindEditorButton(true);
+                    editor.EditControl.ButtonClick -= EditControl_ButtonClick;
+
+                    if (!bShow)
+                    {
+                        EditorButtonCollection buttons = editor.EditControl.Properties.Buttons;
+                        for (int j = buttons.Count - 1; j >= 0; --j)
+                        {
+                            if (buttons[j].Kind == ButtonPredefines.Plus)
+                            {
+                                buttons.RemoveAt(j);
+                            }
+                        }
+                        continue;
+                    }
 
                     // Add an edit button if one hasn't been added already
                     if (ButtonEditHelper.FindEditorButton(editor.Properties.Buttons, ButtonPredefines.Plus) == null)
