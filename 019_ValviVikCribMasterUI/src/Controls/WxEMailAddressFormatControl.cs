@@ -106,7 +106,7 @@ namespace ValviVik.CribMaster.UI.Controls
                 // taken from it and not stale values.
                 tm.ParseRawAddress(tm.DecoratedFileName);
 
-                this.transportManagerBindingSource.DataSource = src.DataSource;
+                this.transportManagerBindingSource.DataSource = tm;
                 // Cleared first so recipient lists from an earlier manager do not pile up across
                 // rebinds.
                 this.Last5EmailsComboBox.Properties.Items.Clear();
