@@ -142,7 +142,7 @@ namespace ValviVik.CribMaster.UI.Controls
                         var obj = new ObjectQueryCriteria(newFixedCriteria, string.Empty);
                         // A forced reset always counts as a change and makes the finally block
                         // call Reset on the paged list instead of a plain RefreshData.
-                        criteriaChanged = obj.Equals(pe.FixedCriteria) || nResetType == WxGridView.ResetType.force;
+                        criteriaChanged = !obj.Equals(pe.FixedCriteria) || nResetType == WxGridView.ResetType.force;
                         pe.FixedCriteria = obj;
                     }
                     else
