@@ -668,6 +668,33 @@ namespace ValviVik.CribMaster.UI
             }
         }
 
+        private sealed class CustomViewBinder : System.Runtime.Serialization.SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type t = Type.GetType(typeName + ", " + assemblyName, false);
+                if (t == null || typeof(Delegate).IsAssignableFrom(t) || t.FullName == "System.DelegateSerializationHolder"
+                    || !IsKnownAssembly(t.Assembly)
+                    || (t.Namespace != null && (t.Namespace.StartsWith("System.Security") || t.Namespace.StartsWith("System.Reflection") || t.Namespace.StartsWith("System.Runtime"))))
+                {
+                    throw new System.Runtime.Serialization.SerializationException("Unexpected type in view file: " + typeName);
+                }
+                return t;
+            }
+
+            private static bool IsKnownAssembly(System.Reflection.Assembly a)
+            {
+                if (a == typeof(object).Assembly || a == typeof(Uri).Assembly)
+                    return true;
+                for (Type b = typeof(BinaryImage); b != null; b = b.BaseType)
+                {
+                    if (b.Assembly == a)
+                        return true;
+                }
+                return false;
+            }
+        }
+
         private void barButtonImportCustomView_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             TreeListNode node = treeList1.FocusedNode;
@@ -687,6 +714,7 @@ namespace ValviVik.CribMaster.UI
                         using (var stream = new System.IO.MemoryStream(System.IO.File.ReadAllBytes(s.FileName)))
                         {
                             BinaryFormatter formatter = new BinaryFormatter();
+                            formatter.Binder = new CustomViewBinder();
                             try
                             {
                                 bi = formatter.Deserialize(stream) as BinaryImage;
