@@ -136,10 +136,10 @@ namespace ValviVik.CribMaster.UI
 				list = GetDefaultColumns(entityType);
 				status = CacheStatus.none;
 
-				// Add throws if the key is already present. This branch is reached only when the
-				// key was absent or its cached list was empty, so a cached empty list under this
-				// key would raise an exception here.
-				ColumnCache.Add(key, list);
+				// The indexer stores the defaults whether or not the key is present. This branch
+				// is reached only when the key was absent or its cached list was empty, so a
+				// cached empty list under this key is replaced here.
+				ColumnCache[key] = list;
 			}
 
 			return status;
