@@ -76,16 +76,20 @@ namespace ValviVik.CribMaster.UI.PropertyPage.AssetControls
 			else
 				a = src.Current as Asset;
 
-			// A null asset leaves both data sources pointing at the previous asset instead of
-			// clearing them.
+			// A null asset clears both data sources so no earlier asset stays bound.
 			if (a != null)
 			{
 				assetBindingSource.DataSource = a;
 				customFieldsPanel1.DataSource = a;
 			}
+			else
+			{
+				assetBindingSource.DataSource = typeof(ValviVik.CribMaster.Data.Asset);
+				customFieldsPanel1.DataSource = null;
+			}
 
-			// This runs even when no asset was found, so the read-only state then follows whatever
-			// asset assetBindingSource still holds from before.
+			// This runs even when no asset was found; no Asset is then current, so the read-only
+			// state is left as it was.
 			CheckAssetType();
 		}
 
