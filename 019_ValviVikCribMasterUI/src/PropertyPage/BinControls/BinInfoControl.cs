@@ -1149,7 +1149,7 @@ namespace ValviVik.CribMaster.UI.PropertyPage.BinControls
 			this.binQuantityButtonEdit.Location = new System.Drawing.Point(155, 109);
 			this.binQuantityButtonEdit.Name = "binQuantityButtonEdit";
 			this.binQuantityButtonEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
-            new DevExpress.XtraEditors.Controls.EditorButton()});
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Plus)});
 			this.binQuantityButtonEdit.Size = new System.Drawing.Size(266, 20);
 			this.binQuantityButtonEdit.StyleController = this.layoutControl1;
 			this.binQuantityButtonEdit.TabIndex = 37;
