@@ -151,12 +151,14 @@ namespace ValviVik.CribMaster.UI.PropertyPage.BinControls
 		{
 			// When the page is read-only as a whole, that setting wins; otherwise the summary mode
 			// decides.
-			if (IsReadOnly)
+			if (bReadOnly || !_bCanEdit)
 			{
 				base.SetReadOnly(true);
 			}
 			else
 			{
+				base.SetReadOnly(false);
+				_summaryReadOnly = false;
 				SetSummaryReadOnly();
 			}
 		}
@@ -178,7 +180,7 @@ namespace ValviVik.CribMaster.UI.PropertyPage.BinControls
 			{
 				if (_summaryReadOnly)
 				{
-					SetControlsReadOnly(false);
+					SetControlsReadOnly(IsReadOnly || !_bCanEdit);
 					OnSetReadOnly(true);
 					_summaryReadOnly = false;
 				}
