@@ -175,6 +175,7 @@ namespace ValviVik.CribMaster.UI.PropertyPage.CNSControls
             // get view
             _nViewType = LocalSettingsCache.Get("Options", "CNSViewMode", 0);
             _nSearchMode = LocalSettingsCache.Get("Options", "CNSSearchMode", 0);
+            _filterByClass = (_nSearchMode == SM_BYCLASS);
 
             DataPortal.DataPortalInvokeComplete += DataPortal_DataPortalInvokeComplete;
 
@@ -595,17 +596,20 @@ namespace ValviVik.CribMaster.UI.PropertyPage.CNSControls
 
         private void treeList1_DoubleClick(object sender, EventArgs e)
         {
-            PropertiesButtonClicked(this.treeList1);
+            if (PropertiesButtonClicked != null)
+                PropertiesButtonClicked(this.treeList1);
         }
 
         private void wxGrid1_DoubleClick(object sender, EventArgs e)
         {
-            PropertiesButtonClicked(this.wxGrid1);
+            if (PropertiesButtonClicked != null)
+                PropertiesButtonClicked(this.wxGrid1);
         }
 
         private void wxGrid2_DoubleClick(object sender, EventArgs e)
         {
-            PropertiesButtonClicked(this.wxGrid2);
+            if (PropertiesButtonClicked != null)
+                PropertiesButtonClicked(this.wxGrid2);
         }
 
         private void wxGridView2_ResetColumns(object sender, EventArgs e)
@@ -627,6 +631,8 @@ namespace ValviVik.CribMaster.UI.PropertyPage.CNSControls
             {
                 object selObject = null;
                 selObject = ((WxGrid)_focusedControl).MainGridView.GetSelectedObject();
+                if (selObject == null)
+                    return;
                 // Only attribute and common item rows are deleted from the grids. Inventory rows
                 // in the list view are ignored here.
                 if (selObject.GetType() == typeof(AttributeDef))
