@@ -21,6 +21,7 @@ namespace ValviVik.CribMaster.UI.PropertyPage.CameraControls
         private delegate void ThreadSafeImageUpdate(Image newImage);
         Timer NewImageTimer = new Timer { Interval = 500 };
         private System.Threading.Thread imageThread;
+        private readonly Image notAccessibleImage = Resources.ImageNotAccessible;
 
         bool imWorking;
         bool LiveViewRunning;
@@ -59,7 +60,7 @@ namespace ValviVik.CribMaster.UI.PropertyPage.CameraControls
 
         private void GetCamImage()
         {
-            Image newImage = Resources.ImageNotAccessible;
+            Image newImage = notAccessibleImage;
             CAMERA cam = cAMERABindingSource.Current as CAMERA;
             if (cam != null)
             {
@@ -143,10 +144,10 @@ namespace ValviVik.CribMaster.UI.PropertyPage.CameraControls
 
         private void button_SaveImage_Click(object sender, EventArgs e)
         {
-            // The placeholder is compared by reference, so only the exact Resources instance shown
+            // The placeholder is compared by reference, so only the cached placeholder instance shown
             // after a failed fetch is skipped.
             if (pictureEdit1.Image != null && 
-                pictureEdit1.Image != Resources.ImageNotAccessible)
+                pictureEdit1.Image != notAccessibleImage)
             {
                 var cam = cAMERABindingSource.Current as CAMERA;
                 var img = BinaryImage.Create();
