@@ -330,9 +330,9 @@ namespace ValviVik.CribMaster.UI.PropertyPage.CommonControls
                     }
                     else
                     {
-                        // Otherwise, options whose CribType matches the formatted DBNull value are
-                        // also listed next to those of this type.
-                        filterString = string.Format("[CribType] = '{0}' OR [CribType] = '{1}'", cribType, nullCribType);
+                        // Otherwise, options with no CribType are also listed next to those of
+                        // this type.
+                        filterString = string.Format("[CribType] = '{0}' OR [CribType] Is Null", cribType);
                     }
 
                     //Using a DBNull test for a ColumnFilterInfo column rather then doing a complex string test.
