@@ -32,7 +32,7 @@ namespace ValviVik.CribMaster.UI.PropertyPage.EmployeeTabs {
                 // Clear first, because adding a second binding for the same property throws, and
                 // this runs again each time the binding source changes.
                 this.buyerGroupCheckGridControl.DataBindings.Clear();
-                this.buyerGroupCheckGridControl.DataBindings.Add("AssociationList", this.CurrentEmployee, "EmployeeCribList");
+                this.buyerGroupCheckGridControl.DataBindings.Add("AssociationList", this.CurrentEmployee, "EmployeeBuyerGroupList");
                 // Runs after the association binding so the ticks reflect the employee now
                 // current, not the one before.
                 SelectBuyerGroups();
