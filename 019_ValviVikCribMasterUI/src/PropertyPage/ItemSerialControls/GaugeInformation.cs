@@ -82,10 +82,14 @@ namespace ValviVik.CribMaster.UI.PropertyPage.ItemSerialControls
                     p_currentItemSerial.Gauge = Gauge.CreateChild();
                 gaugeBindingSource.DataSource = p_currentItemSerial.Gauge;
                 // The inventory defaults are optional; when absent, the default-column editors
-                // keep their previous data source.
+                // are cleared of any previous data source.
                 if (p_currentItemSerial.InventryGauge != null)
                 {
                     inventryGaugeBindingSource.DataSource = p_currentItemSerial.InventryGauge;
+                }
+                else
+                {
+                    inventryGaugeBindingSource.DataSource = typeof(ValviVik.CribMaster.Data.InventryGauge);
                 }
             }
         }
