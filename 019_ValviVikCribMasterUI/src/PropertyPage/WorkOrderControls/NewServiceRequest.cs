@@ -149,7 +149,7 @@ namespace ValviVik.CribMaster.UI.PropertyPage.WorkOrderControls {
         // Status is editable only when the user has status-change permission for this WO type.
         // Assignee, due date and craft also need "Work Order:Assign", and all four stay read-only
         // when the page itself is read-only.
-        bool bipass = WO.HasStatusChangePermissionForType((short)(CurrentWO.WOTypeNo ?? 0));
+        bool bipass = WO.HasStatusChangePermissionForType((short)woWOTypeNo);
         wOStatusNameValuePairComboBoxEdit.Properties.ReadOnly = IsReadOnly || !bipass;
 
         bool bReadOnly = IsReadOnly || (!bipass || !SecurityManager.Global.CurrentUserHasAccessTo("Work Order:Assign"));
