@@ -268,7 +268,7 @@ namespace ValviVik.CribMaster.UI.PropertyPage.WorkOrderControls
             {
                 _lastWOType = woTypeNo;
 
-                bool bStatusChange = WO.HasStatusChangePermissionForType(CurrentWO.WOTypeNo.GetValueOrDefault());
+                bool bStatusChange = WO.HasStatusChangePermissionForType((short)woTypeNo);
                 // Status-change permission for the type gates every group below. Assign and Close
                 // each add their own access right on top of it.
                 bool bEditable = (!IsReadOnly) && bStatusChange;
