@@ -334,10 +334,10 @@ namespace ValviVik.CribMaster.UI
                     EMPLOYEE employee = PPC.GetCurrentObject() as EMPLOYEE;
                     if (employee != null)
                     {
-                        // Visibility asks for the RFID number as a nullable int, while the data
-                        // query reads it as a string. The tab shows only when some RFID row holds
+                        // Visibility reads the RFID number as a string, as the data query does.
+                        // The tab shows only when some RFID row holds
                         // this employee ID.
-                        hasRFID = RFID.GetField<int?>("RFIDNo", "EmployeeID", employee.Id).HasValue;
+                        hasRFID = !string.IsNullOrEmpty(RFID.GetField<string>("RFIDNo", "EmployeeID", employee.Id));
                     }
 
                     args.Visible = hasRFID;
@@ -1127,7 +1127,7 @@ namespace ValviVik.CribMaster.UI
                     break;
                 case "$2T":
                     GridWithToolbar labelGrid = s as GridWithToolbar;
-                    WO labelWO = labelGrid != null ? labelGrid.CurrentObject as WO : null;
+                    WO labelWO = labelGrid != null ? labelGrid.CurrentObject as WO : FindPageWO(s as Control);
                     if (labelWO == null)
                     {
                         return 1;
@@ -1164,6 +1164,15 @@ namespace ValviVik.CribMaster.UI
 
             }
             return 1;
+        }
+
+        private static WO FindPageWO(Control c)
+        {
+            while (c != null && !(c is PropertyPageControl))
+            {
+                c = c.Parent;
+            }
+            return c != null ? ((PropertyPageControl) c).GetCurrentObject() as WO : null;
         }
 
         /// <summary>
