@@ -48,11 +48,11 @@ namespace ValviVik.CribMaster.UI
         var cmTransport = ValviVik.CribMaster.BOL.Managers.TransportManager.Create(TransportScheme.Local);
         
         // The setting holds a percentage and is parsed with the invariant culture. For example,
-        // "7.5" becomes 0.075, and "{0:N}" then formats it to two decimals as "0.08".
+        // "7.5" becomes 0.075, and "{0:G}" then formats it in full as "0.075".
         string sSalesTaxRate = GlobalSettingsCache.Get("Options", "SalesTax", "0");
         double real_tax = Convert.ToDouble(sSalesTaxRate, CultureInfo.InvariantCulture);
         real_tax = real_tax/100;
-        sSalesTaxRate= String.Format("{0:N}", real_tax);
+        sSalesTaxRate= String.Format("{0:G}", real_tax);
 
         PO rpPO = PO.Get(PONo);
 
@@ -65,7 +65,7 @@ namespace ValviVik.CribMaster.UI
           {
             // The PO's own tax percent overrides the global setting and is scaled the same way.
             // For example, 6 becomes 0.06.
-            sSalesTaxRate = String.Format("{0:N}",rpPO.SalesTaxPercent/PercentBase);
+            sSalesTaxRate = String.Format("{0:G}",rpPO.SalesTaxPercent/PercentBase);
           }
           VENDOR rpVENDOR = VENDOR.Get(rpPO.Vendor);
           if (rpVENDOR != null)
