@@ -97,12 +97,16 @@ namespace ValviVik.CribMaster.UI.Test
             var doItems = barItemItemTags.Down;
             var doCribBins = barItemCribBinTags.Down;
             var doSerialIDs = barItemSerialIDTags.Down;
+            var tried = new HashSet<int>();
             while (!doneOne)
             {
-                // Loops until a tag of an enabled type is drawn; if all three type buttons are up,
-                // or no loaded tag has an enabled type, this never returns and the timer tick
-                // hangs the UI thread.
+                // Loops until a tag of an enabled type is drawn; if every loaded tag has been
+                // examined without one of an enabled type, null is returned.
+                if (tried.Count >= _list.Count)
+                    return null;
                 int nIndex = _random.Next(_list.Count);
+                if (!tried.Add(nIndex))
+                    continue;
                 rfid = RFID.Get(_list[nIndex].RFIDNo);
 
                 switch (rfid.TagType)
@@ -276,6 +280,11 @@ namespace ValviVik.CribMaster.UI.Test
         private void DoRandomTransaction()
         {
             RFID rfid = GetRandomTag();
+            if (rfid == null)
+            {
+                StopProcessing();
+                return;
+            }
             var rfidTransactionSet = BOL.ATR.RFIDTransactionSet.Create();
             var tr = CreateRFIDTransaction(rfid);
             if (barItemIgnoreState.Down)
