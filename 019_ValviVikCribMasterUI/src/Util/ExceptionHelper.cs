@@ -89,15 +89,15 @@ namespace ValviVik.CribMaster.UI.Util
 			bool bNoConflictForms = IsWorkerThread() ||
 				AutoLocalContext<bool>.GetCurrent("ENABLEEXCEPTIONCANCEL");
 
-			// A persistence failure wrapped in a data portal exception gets the conflict form.
-			// Every other exception gets the plain message box.
-			if (e is Csla.DataPortalException && ValviVik.CribMaster.Util.ExceptionHelper.GetInnermostException(e) is Wilson.ORMapper.PersistenceException)
+			// On the UI thread, a persistence failure wrapped in a data portal exception gets the
+			// conflict form. Every other case gets the plain message box.
+			if (!IsWorkerThread() && e is Csla.DataPortalException && ValviVik.CribMaster.Util.ExceptionHelper.GetInnermostException(e) is Wilson.ORMapper.PersistenceException)
 			{
 				UpdateConflictForm mb = new UpdateConflictForm((Csla.DataPortalException) e);
 				using (mb)
 				{
-					// Cancel is offered only off the UI thread or when the local context flag asks
-					// for it.
+					// This branch runs on the UI thread only, so Cancel is offered only when the local
+					// context flag asks for it.
 					mb.EnableCancel = bNoConflictForms;
 					mb.StartPosition = FormStartPosition.CenterParent;
 					DialogResult res = mb.ShowDialog();
