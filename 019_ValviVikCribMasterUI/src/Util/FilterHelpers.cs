@@ -204,13 +204,19 @@ namespace ValviVik.CribMaster.UI.Util
 				FormatHelper helper = TranslateCriteriaToSql(criteria.Operands[0]);
 				if(criteria.Operands.Count > 1)
 				{
-					newCriteria.Add(helper);
+					if(!string.IsNullOrEmpty(helper.FormattedFilter))
+						newCriteria.Add(helper);
 					for(int i = 1; i < criteria.Operands.Count; i++)
 					{
-						newCriteria.Add(concatenater);
 						FormatHelper nextHelper = TranslateCriteriaToSql(criteria.Operands[i]);
+						if(string.IsNullOrEmpty(nextHelper.FormattedFilter))
+							continue;
+						if(newCriteria.Count > 0)
+							newCriteria.Add(concatenater);
 						newCriteria.Add(nextHelper);
 					}
+					if(newCriteria.Count == 0)
+						return helper;
 				} else
 				{
 					return helper;
