@@ -159,20 +159,31 @@ namespace ValviVik.CribMaster.UI.Util
 
                 if (DisableButtonEditButtons)
                 {
-                    // Button-edit buttons are disabled but never re-enabled here, even when
-                    // bReadOnly is false.
+                    // Button-edit buttons are disabled when read-only and re-enabled otherwise.
                     if (roProperty.Host is RepositoryItemButtonEdit)
-                        DisableButtons((RepositoryItemButtonEdit)roProperty.Host);
+                        SetButtonsReadOnly((RepositoryItemButtonEdit)roProperty.Host, bReadOnly);
                     else if (ctl is TextBoxMaskBox)
                     {
                         TextBoxMaskBox tb = (TextBoxMaskBox)ctl;
                         if (tb.OwnerEdit is ButtonEdit)
                         {
-                            DisableButtons(((ButtonEdit)tb.OwnerEdit).Properties);
+                            SetButtonsReadOnly(((ButtonEdit)tb.OwnerEdit).Properties, bReadOnly);
                         }
                     }
                 }
             }
+        }
+
+        private void SetButtonsReadOnly(RepositoryItemButtonEdit repositoryItemButtonEdit, bool bReadOnly)
+        {
+            if (bReadOnly)
+            {
+                DisableButtons(repositoryItemButtonEdit);
+                return;
+            }
+
+            foreach (EditorButton button in repositoryItemButtonEdit.Buttons)
+                button.Enabled = true;
         }
 
         private void DisableButtons(RepositoryItemButtonEdit repositoryItemButtonEdit)
