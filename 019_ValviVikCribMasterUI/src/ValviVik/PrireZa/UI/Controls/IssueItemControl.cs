@@ -198,7 +198,12 @@ namespace ValviVik.CribMaster.UI.Controls
                     // rather than stock.
                     if (e.Current == null)
                     {
-                        if (STATION.Exists(filter.GetFilterString()))
+                        // The employee's item limits are left out, the crib limit kept.
+                        SQLFilterBuilder unrestricted = new SQLFilterBuilder(prefilter);
+                        unrestricted.Append(" AND (");
+                        unrestricted.Append(_manager.GetBinItemFilter(IssueManager.FilterOptions.LimitToCrib | IssueManager.FilterOptions.AllItems));
+                        unrestricted.Append(')');
+                        if (binList.Count == 0 && STATION.Count(unrestricted.GetFilterString(), unrestricted.Parameters) > 0)
                         {
                             WxMessageBox.Show(Resources.IDS_MSG_ACCESSRESTRICTIONS,
                                                         MessageBoxButtons.OK, MessageBoxIcon.Warning, r.ItemNumber, _manager.EmployeeID);
@@ -358,8 +363,8 @@ namespace ValviVik.CribMaster.UI.Controls
                 for (int i = 0; i < PickList.Count; i++)
                 {
                     IssueBin bin = PickList[i];
-                    // Lines that are already committed are skipped.
-                    if (!bin.IsCommitted && bin.IsFlagSet(IssueBinFlags.HasIncompleteKit))
+                    // Only lines that are committed are reported.
+                    if (bin.IsCommitted && bin.IsFlagSet(IssueBinFlags.HasIncompleteKit))
                     {
                         CmCrystal.PrintAReport("Kit Status.Rpt", global::ValviVik.Crystal.Interface.PrintCode.PrinterNoDialog, "", "",
                                 string.Format("Kit Issued Short - Serial ID = '{0}'", bin.SerialID), "TheItem", bin.ItemNumber, "TheSerialID", bin.SerialID);
@@ -724,11 +729,10 @@ namespace ValviVik.CribMaster.UI.Controls
                                     CheckVerifyZeroQuantity(_manager.SingleBin);
                                     IssueCount += 1;
                                 }
+                                PickList.PostTransactionRefresh(i);
+                                // The manager's SingleBin for this line is put into that slot.
+                                PickList[i] = _manager.SingleBin;
                             }
-                            PickList.PostTransactionRefresh(i);
-                            // This also runs for committed lines, putting the manager's last
-                            // SingleBin into that slot.
-                            PickList[i] = _manager.SingleBin;
                         }
                     }
                 }
