@@ -36,6 +36,7 @@ namespace ValviVik.CribMaster.UI.Controls {
 
 		public LazyChildrenGridControl() {
 			InitializeComponent();
+			_allowNew = wxGridView1.OptionsView.NewItemRowPosition != DevExpress.XtraGrid.Views.Grid.NewItemRowPosition.None;
 		}
 
 		public LazyChildrenGridControl(string listProperty)
