@@ -297,6 +297,7 @@ namespace ValviVik.CribMaster.UI.PropertyPage.CNSControls
 					defaultItemClassLookUpEdit.Properties.DataSource = ItemClassList.GetList();
 					// Since the Primary Key is the visual cue for this list it can be done like below.
 					defaultItemClassLookUpEdit.Text = currentEditValue;
+					e.Handled = true;
 				}
 			}
 		}
