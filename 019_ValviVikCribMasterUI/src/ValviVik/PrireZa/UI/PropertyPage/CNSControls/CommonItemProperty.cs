@@ -224,12 +224,16 @@ namespace ValviVik.CribMaster.UI.PropertyPage.CNSControls
                 }
                 else if (iav.AttributeTypeNo == 1)
                 {
-                    // A bound is set only when the attribute defines one, so a min or max left by
-                    // an earlier row stays on the shared spin editor.
+                    // A bound the attribute does not define is opened to the full decimal range,
+                    // since the spin editor is shared between rows.
                     if (iav.AttributeMinValue != null)
                         repositoryItemSpinEdit1.MinValue = iav.AttributeMinValue.Value;
+                    else
+                        repositoryItemSpinEdit1.MinValue = decimal.MinValue;
                     if (iav.AttributeMaxValue != null)
                         repositoryItemSpinEdit1.MaxValue = iav.AttributeMaxValue.Value;
+                    else
+                        repositoryItemSpinEdit1.MaxValue = decimal.MaxValue;
                     e.RepositoryItem = repositoryItemSpinEdit1;
                 }
             }
