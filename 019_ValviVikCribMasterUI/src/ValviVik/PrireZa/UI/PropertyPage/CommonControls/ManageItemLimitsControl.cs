@@ -1586,7 +1586,7 @@ namespace ValviVik.CribMaster.UI.PropertyPage.CommonControls
         {
             // The selected site profile's ToString becomes both the editor text and _siteID. Every
             // site filter uses that value.
-            bbiSiteID.EditValue = siteProfileBindingSource.Current.ToString();
+            bbiSiteID.EditValue = siteProfileBindingSource.Current == null ? null : siteProfileBindingSource.Current.ToString();
             _siteID = bbiSiteID.EditValue as string;
             ApplySiteFilter();      // this waits until the list re-populates
 
