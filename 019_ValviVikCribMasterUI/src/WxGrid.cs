@@ -37,7 +37,10 @@ namespace ValviVik.CribMaster.UI
 					this.MenuManager = bm;
 				}
 			}
+                this.ProcessGridKey -= new KeyEventHandler(WxGrid_ProcessGridKey);
                 this.ProcessGridKey += new KeyEventHandler(WxGrid_ProcessGridKey);
+            if (ServerMode)
+                HookServerBindingSource();
             EnableDescriptiveToolTips();
         }
 
