@@ -194,10 +194,17 @@ namespace ValviVik.CribMaster.Util
 				IPEndPoint ipe = new IPEndPoint(address, port);
 				Socket tempSocket = new Socket(ipe.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
 				
-				// Connect throws when an address is refused or unreachable, so an exception ends
-				// the loop before later addresses are tried. A socket that fails to connect is not
-				// closed here.
-				tempSocket.Connect(ipe);
+				// Connect throws when an address is refused or unreachable; that socket is closed
+				// and the loop moves on so later addresses are still tried.
+				try
+				{
+					tempSocket.Connect(ipe);
+				}
+				catch (SocketException)
+				{
+					tempSocket.Close();
+					continue;
+				}
 				
 				if(tempSocket.Connected)
 				{
