@@ -186,7 +186,7 @@ namespace ValviVik.CribMaster.Util
         {
             System.IntPtr henv = System.IntPtr.Zero;
             short sRet = 0;
-            StringBuilder sDSNBuffer = new StringBuilder(MAX_DSN_LENGTH);
+            StringBuilder sDSNBuffer = new StringBuilder(256);
             // The attribute block is a series of NUL-terminated "key=value" ASCII strings, ended
             // by a double NUL.
             byte[] sDriverAttrs = new byte[512];
@@ -223,15 +223,16 @@ namespace ValviVik.CribMaster.Util
                             OdbcDriver drv = new OdbcDriver(sDSNBuffer.ToString());
                             drv.DSNType = dsnType;
                             int i = 0;
+                            int attrLength = Math.Min((int)sDriverAttrLength, sDriverAttrs.Length);
                             //parse Driver Attributes string:
                             string memberName;
                             string memberValue;
                             // Each pass through the outer loop reads one NUL-terminated entry. The
                             // for increment then steps past that entry's NUL byte.
-                            for (; i < sDriverAttrLength; i++)
+                            for (; i < attrLength; i++)
                             {
                                 StringBuilder strBld = new StringBuilder();
-                                while (sDriverAttrs[i] != 0 && i < sDriverAttrLength)
+                                while (i < attrLength && sDriverAttrs[i] != 0)
                                 {
                                     strBld.Append((char)(sDriverAttrs[i++]));
                                 }
