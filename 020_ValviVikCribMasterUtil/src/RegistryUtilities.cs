@@ -58,7 +58,7 @@ namespace ValviVik.CribMaster.Util
             {
                 // Copies each value with its original kind, so for example REG_EXPAND_SZ is not
                 // turned into REG_SZ.
-                object objValue = sourceKey.GetValue(valueName);
+                object objValue = sourceKey.GetValue(valueName, null, RegistryValueOptions.DoNotExpandEnvironmentNames);
                 RegistryValueKind valKind = sourceKey.GetValueKind(valueName);
                 destinationKey.SetValue(valueName, objValue, valKind);
             }
