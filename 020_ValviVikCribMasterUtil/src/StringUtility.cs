@@ -282,7 +282,7 @@ namespace ValviVik.CribMaster.Util
       value = value.Replace("--", "").Replace("[", "[[]").Replace("%", "[%]").Replace("@", String.Empty).Replace(";", String.Empty).Replace(@"\" + Environment.NewLine, String.Empty).Replace(@"\" + Environment.NewLine + Environment.NewLine, String.Empty);
 
       String[] unwantedWords = { "xp_ ", "update ", "insert ", "select ", "drop ", "alter ", "create ", "rename ", "delete ", "replace ", "begin ", "cast ", "cursor ", "declare ", "end ", "exec ", "fetch ", "sysobjects ", "kill ", "sys ", " AND ", " OR " };
-      value = Regex.Replace(value, @"\b" + string.Join(@"|", unwantedWords) + @"\b", string.Empty, RegexOptions.IgnoreCase | RegexOptions.Compiled);
+      value = Regex.Replace(value, @"\b(?:" + string.Join(@"|", unwantedWords) + @")\b", string.Empty, RegexOptions.IgnoreCase | RegexOptions.Compiled);
 
       return value;
     }
