@@ -656,16 +656,15 @@ namespace ValviVik.CPPNativeProxy
       int keyDownIndex = -1;
       foreach (IntPtr ptr in _msgList)
       {
-        // Scanning stops only once both indices are above 0; a match at index 0 keeps the search
-        // going.
-        if (keyUpIndex <= 0 || keyDownIndex <= 0)
+        // Scanning stops once both indices have been found, including a match at index 0.
+        if (keyUpIndex < 0 || keyDownIndex < 0)
         {
           uint message = *(uint*)((byte*)ptr.ToPointer() + 4);
-          if (message == WM_KEYUP)
+          if (message == WM_KEYUP && keyUpIndex < 0)
           {
             keyUpIndex = index;
           }
-          else if (message == WM_KEYDOWN)
+          else if (message == WM_KEYDOWN && keyDownIndex < 0)
           {
             keyDownIndex = index;
           }
