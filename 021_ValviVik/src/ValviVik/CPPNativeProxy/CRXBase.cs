@@ -42,6 +42,7 @@ namespace ValviVik.CPPNativeProxy
       CRX* crx = _pCRX;
       if (crx != null)
       {
+        _pCRX = null;
         NativeImports.DestroyCrx(crx);
         NativeImports.Delete(crx);
       }
