@@ -120,7 +120,7 @@ namespace TalleNor
                     // If the name doesn't match, the group is empty and byte.Parse throws. Values
                     // over 255 throw too.
                     var match = r1.Match(message);
-                    result.Channel = (byte)(byte.Parse(match.Groups[1].Value) ^ 0x55);
+                    result.Channel = byte.Parse(match.Groups[1].Value);
                     result.Attempt = csv.GetInt32(1);
 
                     for (int i = 4; i < schema.Count; i++)
@@ -349,14 +349,14 @@ namespace TalleNor
                     var seenCounts = new List<double>();
                     var readings = new List<double>();
                     // Samples are kept up to and including the first one above 95% of the row's
-                    // highest count. Later samples, where the count has levelled off, stay out of
-                    // the fit.
+                    // highest count, and at least three for the quadratic fit. Later samples, where
+                    // the count has levelled off, stay out of the fit.
                     foreach (var s in result.Samples)
                     {
                         seenCounts.Add(s.Count);
                         readings.Add(s.Time);
 
-                        if (s.Count > maxTags * 0.95)
+                        if (s.Count > maxTags * 0.95 && seenCounts.Count >= 3)
                         {
                             break;
                         }

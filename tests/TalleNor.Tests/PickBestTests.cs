@@ -33,11 +33,11 @@ namespace TalleNor.Tests
         [Fact]
         public void ChannelsComeFromYAndAreRankedByMeanFinalCountWithinEachDivision()
         {
-            Write(Row(85, "7->10->15", 1, 1, 2, 3, 4, 10),
-                  Row(85, "7->10->15", 2, 1, 2, 3, 4, 20),
-                  Row(84, "7->10->15", 1, 1, 2, 3, 4, 30),
-                  Row(87, "7->10->15", 1, 1, 2, 3, 4, 35),
-                  Row(86, "7->10->15", 1, 1, 2, 3, 4, 40));
+            Write(Row(0, "7->10->15", 1, 1, 2, 3, 4, 10),
+                  Row(0, "7->10->15", 2, 1, 2, 3, 4, 20),
+                  Row(1, "7->10->15", 1, 1, 2, 3, 4, 30),
+                  Row(2, "7->10->15", 1, 1, 2, 3, 4, 35),
+                  Row(3, "7->10->15", 1, 1, 2, 3, 4, 40));
 
             var byDivision = TalleNor.PickBestChannels(csv, 2, 2);
             var overall = TalleNor.PickBestChannels(csv, 2);
