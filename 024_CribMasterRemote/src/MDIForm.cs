@@ -87,8 +87,6 @@ namespace CribMaster.Remote
 
             CreateIssueControl();
             
-            CustomizeToolbar();
-            
             // Captured after the toolbar is set up and before ShowAssemblyVersion, which reads and
             // rewrites this field.
             _initialCaption = this.Text;
@@ -313,10 +311,13 @@ namespace CribMaster.Remote
             // SQLite has very wonky multithreading support.  This is a workaround.
             if (this.InvokeRequired)
             {
-                Timer t = new Timer();
-                t.Interval = 50;
-                t.Tick += new EventHandler(LoginTimer_Tick);
-                t.Start();
+                this.BeginInvoke(new MethodInvoker(delegate
+                {
+                    Timer t = new Timer();
+                    t.Interval = 50;
+                    t.Tick += new EventHandler(LoginTimer_Tick);
+                    t.Start();
+                }));
             }
             else
             {
