@@ -189,7 +189,7 @@ namespace Csla.WORMapper
 			// The lookup is under the lock, but the fetch below is not, so a slow portal call does
 			// not block readers of other types.
 			bool found;
-			lock (info)
+			lock (_syncLock)
 			{
 				found = info.MappedFieldLookupTable.TryGetValue(type, out list);
 			}
@@ -205,7 +205,7 @@ namespace Csla.WORMapper
 					list = MappedFieldListCommand.Execute(key, type);
 				}
 
-				lock (info)
+				lock (_syncLock)
 				{
 					// Another thread may have stored a list while this one fetched; the first
 					// stored list wins so every caller shares one instance.
@@ -297,13 +297,16 @@ namespace Csla.WORMapper
 			// DatabaseInfo, so any cached entry for the type is checked.
 			DatabaseInfo info = GetDatabaseInfo("Base");
 			DataColumnInfoCollection cInfo;
-			if (info.ColumnInfoCollectionMap.TryGetValue(type, out cInfo))
+			lock (_syncLock)
 			{
-				// A cached collection lacking the column is dropped so the next lookup fetches it
-				// again, e.g. after a column is added at runtime.
-				if (cInfo.FindColumn(columnName) == null)
+				if (info.ColumnInfoCollectionMap.TryGetValue(type, out cInfo))
 				{
-					info.ColumnInfoCollectionMap.Remove(type);
+					// A cached collection lacking the column is dropped so the next lookup fetches it
+					// again, e.g. after a column is added at runtime.
+					if (cInfo.FindColumn(columnName) == null)
+					{
+						info.ColumnInfoCollectionMap.Remove(type);
+					}
 				}
 			}
 		}
