@@ -209,7 +209,7 @@ namespace Csla.WORMapper
                     // A dependency property is filled only when its type is listed in
                     // ChildTypesToPopulate. Unlike child lists, an empty list here means nothing
                     // is loaded.
-                    if (rc.ChildTypesToPopulate.Contains(childType))
+                    if (rc != null && rc.ChildTypesToPopulate != null && rc.ChildTypesToPopulate.Contains(childType))
                     {
                         var childKeyField =
                             prop.GetType().GetProperty("KeyField").GetValue(prop) as string;
@@ -344,7 +344,7 @@ namespace Csla.WORMapper
                         ReflectHelper.SetPropertyValue(
                             critObj,
                             "ChildTypesToPopulate",
-                            rc.ChildTypesToPopulate.Except(new Type[] { typeof(C) }).ToList()
+                            rc.ChildTypesToPopulate == null ? null : rc.ChildTypesToPopulate.Except(new Type[] { typeof(C) }).ToList()
                             );
 
                         var list =
