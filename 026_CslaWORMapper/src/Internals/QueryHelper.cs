@@ -235,7 +235,7 @@ namespace Csla.WORMapper.Internals
 
          //We got to get the types of all our filter fields.  This is so we can set the parameter correctly.
          //Can't be hardcoding goofy parameters names into the statement.
-         string paramDefault = objectSpace.Context.Provider.GetParameterDefault(fieldName);
+         string paramDefault = objectSpace.Context.Provider.GetParameterDefault(fieldName + "_Set");
          helper._updateClause = String.Format("{0} = {1}", commands.GetDelimited(fieldName), paramDefault);
 
          // Slot 0 is reserved for the updated field's value, so filter parameters start at index
