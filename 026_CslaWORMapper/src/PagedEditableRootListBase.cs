@@ -2069,6 +2069,7 @@ namespace Csla.WORMapper
                 n.PropertyChanged -= Child_PropertyChanged;
             }
             InvalidateCache();
+            _internalCount = -1;
             DoListChanged(new ListChangedEventArgs(ListChangedType.ItemDeleted, index));
         }
         #endregion
@@ -2105,14 +2106,14 @@ namespace Csla.WORMapper
         #endregion
         #region IEnumerable Members
         /// <summary>
-        /// Writes the array's own elements back into itself from index onwards, treating them as
-        /// int. It does not copy rows of this list.
+        /// Copies the rows of this list into the array, starting at index. Rows are read through
+        /// the indexer, so pages are loaded as needed.
         /// </summary>
         public void CopyTo(Array array, int index)
         {
-            foreach (int i in array)
+            for (int i = 0; i < Count; i++)
             {
-                array.SetValue(i, index);
+                array.SetValue(this[i], index);
                 index++;
             }
         }

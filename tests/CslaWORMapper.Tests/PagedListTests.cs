@@ -50,6 +50,19 @@ namespace CslaWORMapper.Tests
 		}
 
 		[Fact]
+		public void RemovingASavedRowLowersTheCount()
+		{
+			TestDatabase.EnsureCreated();
+			PagedEditableRootListBase<Widget> list = PagedEditableRootListBase<Widget>.Get("Widget.Qty = {0}", "Widget.WidgetNo", 9);
+			Assert.Equal(25, list.Count);
+
+			list.RemoveAt(0);
+
+			Assert.Equal(24, list.Count);
+			Assert.Equal(19, list[0].WidgetNo);
+		}
+
+		[Fact]
 		public void UnmappedGridColumnAndUnknownDatabaseAreRefused()
 		{
 			PagedEditableRootListBase<Widget> list = GetSmallQuantities();
