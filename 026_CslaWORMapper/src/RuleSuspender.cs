@@ -2,7 +2,8 @@ using System;
 
 namespace Csla.WORMapper {
 	public class RuleSuspender: IDisposable {
-		private static int ruleSuspendedCounter = 0;
+		[ThreadStatic]
+		private static int ruleSuspendedCounter;
 		public RuleSuspender() {
 			ruleSuspendedCounter++;
 		}
