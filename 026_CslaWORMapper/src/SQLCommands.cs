@@ -115,7 +115,7 @@ namespace Csla.WORMapper
 		{
 			get
 			{
-				return _data.GetUpperBound(0);
+				return _data.Length;
 			}
 		}
 	}
@@ -181,7 +181,7 @@ namespace Csla.WORMapper
 		{
 			get
 			{
-				return _data.GetUpperBound(0);
+				return _data.GetLength(0);
 			}
 		}
 	}
@@ -429,6 +429,10 @@ namespace Csla.WORMapper
 		protected SQLCommandScalarParams(string sql, string databaseKey, params object[] parameters) : base(sql, databaseKey)
 		{
 			_parameters = parameters;
+		}
+
+		private SQLCommandScalarParams() : this(String.Empty, "Base")
+		{
 		}
 		#endregion
 
