@@ -96,7 +96,7 @@ namespace Csla.WORMapper
                 }
                 else if (o.GetType() == typeof(decimal))
                 {
-                    escapedObject = ((decimal)o).ToString();
+                    escapedObject = ((decimal)o).ToString(System.Globalization.CultureInfo.InvariantCulture);
                 }
                 else
                 {
@@ -119,7 +119,7 @@ namespace Csla.WORMapper
             if (obj is SQLFilterBuilder)
             {
                 SQLFilterBuilder builder = (SQLFilterBuilder)obj;
-                if (Builder.Equals(builder.Builder))
+                if (String.Equals(Builder.ToString(), builder.Builder.ToString()))
                 {
                     if (ParamArray.Count == builder.ParamArray.Count)
                     {
