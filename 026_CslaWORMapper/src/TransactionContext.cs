@@ -152,10 +152,11 @@ namespace Csla.WORMapper
     private TransactionContext(string databaseKey, ObjectSpace objectSpace, IsolationType isolationType)
     {
       _databaseKey = databaseKey;
-      // On the server every context gets its own isolated object space, whatever isolation was
-      // requested.
+      // On the server an Automatic context gets its own isolated object space; Shared always
+      // shares.
       if (isolationType == IsolationType.Isolated
-          || ApplicationContext.ExecutionLocation == ApplicationContext.ExecutionLocations.Server)
+          || (isolationType == IsolationType.Automatic
+              && ApplicationContext.ExecutionLocation == ApplicationContext.ExecutionLocations.Server))
       {
         _objectSpace = objectSpace.IsolatedContext;
       }
