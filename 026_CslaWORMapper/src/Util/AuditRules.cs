@@ -157,7 +157,12 @@ namespace Csla.WORMapper.Util
         public static bool AuditingEnabled(Type objectType)
         {
             bool res;
-            if (!AuditEnabledCache.TryGetValue(objectType, out res))
+            bool found;
+            lock (_syncLockCache)
+            {
+                found = AuditEnabledCache.TryGetValue(objectType, out res);
+            }
+            if (!found)
             {
                 res = AuditingEnabledCommand.Execute(objectType);
                 lock (_syncLockCache)
