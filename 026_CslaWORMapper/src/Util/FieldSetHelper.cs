@@ -50,12 +50,12 @@ namespace Csla.WORMapper.Util
             string sqlStatement = SQLQuery + " FROM " + tables;
             if (!string.IsNullOrEmpty(queryCriteria.WhereClause))
               sqlStatement += " WHERE " + queryCriteria.WhereClause;
-
-            if (queryCriteria.PageSize > 0 & isOracleDBMS)
-              sqlStatement += (string.IsNullOrEmpty(queryCriteria.WhereClause) ? " WHERE" : " AND") + " rownum <= " + queryCriteria.PageSize;
             
             if (!string.IsNullOrEmpty(queryCriteria.SortClause))
               sqlStatement += " ORDER BY " + queryCriteria.SortClause;
+
+            if (queryCriteria.PageSize > 0 & isOracleDBMS)
+              sqlStatement = "SELECT * FROM (" + sqlStatement + ") WHERE rownum <= " + queryCriteria.PageSize;
 
             if (queryCriteria.Parameters == null)
               rdr = ctx.GetDataReader(sqlStatement);
