@@ -272,8 +272,7 @@ namespace Csla.WORMapper
                     filter.Remove(filter.Length - 1, 1);
                     filter.Append(@")");
                     yield return filter;
-                    filter.Clear();
-                    filter.Append(filterField + @" IN (");
+                    filter = new SQLFilterBuilder(filterField + @" IN (");
                     counter = 0;
                 }
             }
