@@ -506,7 +506,7 @@ namespace Csla.WORMapper.Validation
                 foreach (var brokenRule in child.BrokenRulesCollection)
                 {
                     // The ignore list is compared with the whole rule name, not the method part.
-                    if (null == rulesToIgnore || !rulesToIgnore.Contains(brokenRule.RuleName))
+                    if (brokenRule.Severity <= severity && (null == rulesToIgnore || !rulesToIgnore.Contains(brokenRule.RuleName)))
                     {
                         rslt.Add(brokenRule);
                     }
