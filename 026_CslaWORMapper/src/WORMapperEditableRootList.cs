@@ -222,7 +222,7 @@ namespace Csla.WORMapper
 
         public static WORMapperEditableRootList<C> Get(string property, string value)
         {
-            return DataPortal.Fetch<WORMapperEditableRootList<C>>(new Criteria(property, value));
+            return Get(new string[] { value }, property);
         }
 
         #region Multi-row Get Key
