@@ -174,9 +174,13 @@ namespace Csla.WORMapper
 		/// <returns>The 'Value' attached to key</returns>
 		public static V GetDescription(K key)
 		{
-			// The key is converted to int and used as a position, not looked up; key 3 returns the
-			// fourth pair's value. A key outside the list throws.
-			return GetList()[Convert.ToInt32(key)].Value;
+			// The pair is looked up by its key; a key not in the list returns the default value.
+			foreach( NameValuePair nvp in GetList() )
+			{
+				if( Equals( nvp.Key, key ) )
+					return nvp.Value;
+			}
+			return default( V );
 		}
 
 		public static List<NameValuePair> GetKeyValuePairs()

@@ -884,7 +884,7 @@ CREATE TABLE IF NOT EXISTS "IntervalType" (
   "IntervalTypeDescription" TEXT
 );
 
--- The schedule interval types the code takes by number (WO.IntervalTypes; IntervalTypeList is read by index).
+-- The schedule interval types the code takes by number (WO.IntervalTypes; IntervalTypeList is looked up by key).
 INSERT OR IGNORE INTO "IntervalType" ("IntervalTypeNo", "IntervalTypeDescription") VALUES
   (0, 'Days'), (1, 'Weeks'), (2, 'Months'), (3, 'Years'), (4, 'Semimonthly'), (5, 'Meter'), (6, 'Once'), (7, 'OnRequest');
 
@@ -1192,7 +1192,7 @@ CREATE TABLE IF NOT EXISTS "POStatus" (
   "POStatusDescription" TEXT
 );
 
--- The PO statuses the code takes by number (POStatuses; POStatusList is read by index).
+-- The PO statuses the code takes by number (POStatuses; POStatusList is looked up by key).
 INSERT OR IGNORE INTO "POStatus" ("POStatusNo", "POStatusDescription") VALUES
   (0, 'Ordered'), (1, 'Closed'), (2, 'Partial'), (3, 'Requested'), (4, 'Quote'), (5, 'Approved'), (6, 'Rejected'), (7, 'Error');
 
@@ -1719,7 +1719,7 @@ CREATE TABLE IF NOT EXISTS "SerialStatus" (
   "StatusDescription" TEXT
 );
 
--- The serial statuses the code takes by number (GaugeStatuses; SerialStatusList is read by index).
+-- The serial statuses the code takes by number (GaugeStatuses; SerialStatusList is looked up by key).
 INSERT OR IGNORE INTO "SerialStatus" ("Status", "StatusDescription") VALUES
   (0, 'Unassigned'), (1, 'Checked In'), (2, 'Checked Out'), (3, 'In Calibration'), (4, 'In Repair'), (5, 'Lost'),
   (6, 'Scrapped'), (7, 'Inactive'), (8, 'Unusable'), (9, 'Out Of Service'), (10, 'Off Site'), (11, 'Assembled'),
@@ -2475,7 +2475,7 @@ CREATE TABLE IF NOT EXISTS "WOStatus" (
   "WOStatusDescription" TEXT
 );
 
--- The work order statuses the code takes by number (WOStatus.Statuses; WOStatusList is read by index).
+-- The work order statuses the code takes by number (WOStatus.Statuses; WOStatusList is looked up by key).
 INSERT OR IGNORE INTO "WOStatus" ("WOStatusNo", "WOStatusDescription") VALUES
   (0, 'Open'), (1, 'Assigned'), (2, 'Scheduled'), (3, 'Deferred'), (4, 'PartsNeeded'), (5, 'Closed'), (6, 'Offsite'),
   (7, 'Rejected'), (8, 'Requested');
@@ -2520,7 +2520,7 @@ CREATE TABLE IF NOT EXISTS "WOType" (
   "WOTypeDescription" TEXT
 );
 
--- The work order types the code takes by number (WOTypes; WOTypeList is read by index).
+-- The work order types the code takes by number (WOTypes; WOTypeList is looked up by key).
 INSERT OR IGNORE INTO "WOType" ("WOTypeNo", "WOTypeDescription") VALUES
   (0, 'User'), (1, 'ScheduledMaintenance'), (2, 'ServiceRequest'), (3, 'Manufacturing'), (4, 'EmergencyRepair');
 
