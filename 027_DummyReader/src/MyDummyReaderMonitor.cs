@@ -153,5 +153,14 @@ namespace DummyReader
             // raised.
             Show();
         }
+
+        /// <summary>
+        /// Keeps the window open when the user closes it; an application exit still closes it
+        /// </summary>
+        protected override void OnFormClosing(System.Windows.Forms.FormClosingEventArgs e)
+        {
+            e.Cancel = e.CloseReason == System.Windows.Forms.CloseReason.UserClosing;
+            base.OnFormClosing(e);
+        }
     }
 }
