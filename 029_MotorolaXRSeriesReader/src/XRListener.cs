@@ -36,9 +36,9 @@ namespace MotorolaXRSeriesReader
                         {
                             HandleContext(_listener.GetContext());
                         }
-                        catch
+                        catch (Exception ex)
                         {
-                           break;
+                           MachineManager.OnDebugLogEvent(GlobalListener, string.Format("HTTP LISTENER request failed: {0}", ex.Message));
                         }
                     _listenerWaiter.Set();
                 }
