@@ -348,7 +348,7 @@ namespace VelneTor
             UpdateBooter();
 
             //launch patcher
-            string BooterFileName=string.Format(@"{0}-boot.exe",Path.GetFileNameWithoutExtension(Application.ExecutablePath));
+            string BooterFileName=Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), string.Format(@"{0}-boot.exe",Path.GetFileNameWithoutExtension(Application.ExecutablePath)));
             if (!File.Exists(BooterFileName))
             {
                 return;
@@ -561,7 +561,7 @@ namespace VelneTor
                         if (FilePath.EndsWith(".txt", StringComparison.OrdinalIgnoreCase))
                         {
                             FilePath = RenameObfuscatedPatchFile(FilePath);
-                            if (string.IsNullOrEmpty(FilePath)) continue;
+                            if (string.IsNullOrEmpty(FilePath) || FilePath.EndsWith(".config", StringComparison.OrdinalIgnoreCase)) continue;
                         }
                         if (!PreviouslyApplied(FilePath))
                         {
