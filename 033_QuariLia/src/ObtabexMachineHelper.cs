@@ -292,16 +292,19 @@ namespace QuariLia {
             var cmds = new Dictionary<int, Queue<HardwareOpenCommand>>();
             _commandIsDone = new Dictionary<HardwareOpenCommand, bool>();
             var itemNames = new List<string>();
+            var doneBins = new List<string>();
             foreach (ReceiveOneItem item in items) {
                 if (string.IsNullOrEmpty(item.Item)) { continue; }
                 bool isNewItem = !itemNames.Contains(item.Item);
                 if (isNewItem) { itemNames.Add(item.Item); }
                 var primary = string.IsNullOrEmpty(item.AlternateCribBinForReceive); // does this bin have an alternate to use?
                 var theBin = primary ? item.CribBin : item.AlternateCribBinForReceive;
+                if (doneBins.Contains(theBin)) { continue; }
+                doneBins.Add(theBin);
                 // A receive row joins this bin's command when it targets theBin the same way: by
-                // its own CribBin with no alternate, or by an alternate equal to theBin. Unlike
-                // the transfer overload, no bin is skipped as already done, so two rows for the
-                // same bin each build their own command.
+                // its own CribBin with no alternate, or by an alternate equal to theBin. Like
+                // the transfer overload, a bin already given a command is skipped, so rows for the
+                // same bin share one command.
                 var command = new OpenCommand(new List<ReceiveOneItem>(items.Where(o => primary ? string.IsNullOrEmpty(o.AlternateCribBinForReceive) && o.CribBin.Equals(theBin) || !theBin.Equals(o.CribBin) && theBin.Equals(o.AlternateCribBinForReceive) : theBin.Equals(o.AlternateCribBinForReceive) || o.CribBin.Equals(theBin) && string.IsNullOrEmpty(o.AlternateCribBinForReceive))), theBin);
                 command.IsNewItem = isNewItem;
                 command.WaitForClose = true;
