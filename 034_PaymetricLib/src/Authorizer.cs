@@ -285,7 +285,7 @@ namespace PaymetricLib
                 {
                     ActualInvoicedQuantity = trans.Quantity.ToString(),
                     Description = trans.Description1,
-                    NetValue = args.AuthorizationAmount.ToString(),
+                    NetValue = Math.Round(Convert.ToDouble(trans.Quantity) * Convert.ToDouble(station.IssuePrice), 2).ToString(),
                     SalesDocItemNumber = lineItemCounter++.ToString(),
                     SalesUnit = inventory.IssueUnitOfMeasure,
                     UPC = inventory.UPCCode,
