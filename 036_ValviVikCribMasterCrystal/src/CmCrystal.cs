@@ -408,8 +408,8 @@ namespace ValviVik.CribMaster.Crystal {
 					crr.CheckPO();
 					string fileNameDesired = string.Empty;
 					crr.IsForExport = true;
-					foreach (int ponum in crr.PONumbers) {
-						POManager.IncrementPrintCount(ponum);
+					if (crr.PONumbers.Count > 0) {
+						POManager.IncrementPrintCount(crr.PONumbers[i]);
 					}
 					ExportReturnInfo eri = CmCrystal.RptFileWithData.Execute(crr);
 					if (string.IsNullOrEmpty(eri.FileNameDesired)) {
@@ -840,7 +840,10 @@ namespace ValviVik.CribMaster.Crystal {
 			List<TransportManager.AddedFileInfo> TheFiles = new List<TransportManager.AddedFileInfo>();
 			if (crr.RangerBO1 != null) {
 				for (CmReportRequest cR = crr.GetFirstCrrSingle(); cR != null; cR = cR.GetNextCrrSingle()) {
-					TheFiles.AddRange(RenderReportRequest(cR));
+					List<TransportManager.AddedFileInfo> renderedFiles = RenderReportRequest(cR);
+					if (renderedFiles != null) {
+						TheFiles.AddRange(renderedFiles);
+					}
 				}
 			}
 			return TheFiles;
@@ -870,7 +873,10 @@ namespace ValviVik.CribMaster.Crystal {
 		public static List<TransportManager.AddedFileInfo> RenderList(CmCrystalList cmCrystalList) {
 			List<TransportManager.AddedFileInfo> TheFiles = new List<TransportManager.AddedFileInfo>();
 			foreach (CmReportRequest cReportRequest in cmCrystalList) {
-				TheFiles.AddRange(RenderReportsChosen(cReportRequest));
+				List<TransportManager.AddedFileInfo> renderedFiles = RenderReportsChosen(cReportRequest);
+				if (renderedFiles != null) {
+					TheFiles.AddRange(renderedFiles);
+				}
 			}
 			return TheFiles;
 		}
