@@ -401,8 +401,7 @@ namespace ToolCubeMachine
             if (StatusOk(cubeFlags))
             {
                 // Polls while the board reports a vend in progress. Past LockDrawer seconds it
-                // resets the board on every pass without leaving the loop, so the loop ends only
-                // when the status changes.
+                // resets the board and leaves the loop, reporting the vend as failed.
                 while (StatusOk(cubeFlags)
                     && (cubeFlags & CubeFlags.VendInProgress) == CubeFlags.VendInProgress)
                 {
@@ -412,10 +411,12 @@ namespace ToolCubeMachine
                     if (elapsedTime.TotalSeconds > _mySettings.LockDrawer)
                     {
                         ResetControllerBoard();
+                        result = false;
+                        break;
                     }
                     cubeFlags = GetStatus();
                 }
-                result = StatusOk(cubeFlags);
+                result = result && StatusOk(cubeFlags);
             }
             else
             {
