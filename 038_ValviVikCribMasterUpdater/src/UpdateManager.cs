@@ -402,7 +402,7 @@ namespace ValviVik.CribMaster.Updater
                     {
                         response = req.GetResponse();
                         stream = response.GetResponseStream();
-                        localFileStream = File.Create(localCompressed);
+                        localFileStream = File.Create(localCompressed + ".part");
 
                         // Download in chunks
                         byte[] buffer = new byte[8192];
@@ -435,6 +435,10 @@ namespace ValviVik.CribMaster.Updater
                 catch (System.Exception) { hasDownloadError = true; }
 
                 if (hasDownloadError) return false;
+
+                // only a completely downloaded file takes the final name
+                File.Delete(localCompressed);
+                File.Move(localCompressed + ".part", localCompressed);
 
                 // decompress the updates file, only do this if we didnt have errors 
                 if (isCompressed)
@@ -755,11 +759,8 @@ namespace ValviVik.CribMaster.Updater
                         continue;
                     }
 
-                    // Get the difference of the versions
-                    Version vd = new Version(v2.Major - v1.Major,
-                    v2.Minor - v1.Minor,
-                    v2.Build - v1.Build,
-                    v2.Revision - v1.Revision);
+                    // ordering by the version itself matches ordering by its difference from the requested version
+                    Version vd = v2;
 
                     // if there is not yet a versionDelta, set one
                     // if there already is one, only reset it if the new
@@ -988,9 +989,14 @@ namespace ValviVik.CribMaster.Updater
                             }
 
                             int exitCode = process.ExitCode;
+                            if (exitCode != 0)
+                            {
+                                returnCode = exitCode;
+                            }
                         }
                         catch (System.Exception)
                         {
+                            returnCode = -1;
                         }
                         finally
                         {

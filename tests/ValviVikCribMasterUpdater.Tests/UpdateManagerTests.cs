@@ -81,9 +81,9 @@ namespace ValviVikCribMasterUpdater.Tests
                 Assert.False(Directory.Exists(Path.Combine(UpdatesPath, "9.1", "CM910-05")));
                 Assert.DoesNotContain("/files/old.msp", server.Requests);
 
-                // the installers are started next; neither runs here, and the updater reports its run finished
+                // the installers are started next; neither runs here, and the updater reports that they failed
                 Assert.True(WaitFor(applyDone, 30));
-                Assert.Equal(0, applied);
+                Assert.Equal(-1, applied);
             }
         }
 
