@@ -1005,18 +1005,20 @@ namespace RFIDKioskMachine
 
 		/// <summary>
 		/// Blocks the calling thread for discoverTime (20000 ms = 20 s) while counting replies per
-		/// tag. The collecting handler added here is never removed, and the kiosk handler is not
-		/// re-added, so tag issuing stays off after discovery.
+		/// tag. The collecting handler added here stops collecting when discovery ends, and the
+		/// kiosk handler is re-added and harvesting restarted so tag issuing resumes.
 		/// </summary>
 		public void StartDiscovery()
 		{
 			var knownTags = new List<RFIDTagInfo>();
+			bool collecting = true;
 			// stop the tag reader first
 			_reader.StopHarvesting();
 			int discoverTime = 20000;
 			_reader.TagListChanged -= this._reader_TagListChanged;
 			_reader.TagListChanged += (reader, list) =>
 			                          {
+			                          	if (!collecting) return;
 			                          	foreach (var tagInfo in list)
 			                          	{
 			                          		var t =
@@ -1035,6 +1037,11 @@ namespace RFIDKioskMachine
 			_reader.StartHarvesting();
 			Thread.Sleep(discoverTime);
 			_reader.StopHarvesting();
+			collecting = false;
+
+			_reader.TagListChanged -= this._reader_TagListChanged;
+			_reader.TagListChanged += this._reader_TagListChanged;
+			_reader.StartHarvesting();
 
 			OnDiscoveryReport(knownTags);
 		}
