@@ -130,6 +130,8 @@ namespace MagLockOneInterface
                     result = HardwareStatus.CommunicationError;
                     sent = false;
                 }
+                try
+                {
                 if (sent)
                 {
                     // Try a few times...
@@ -137,7 +139,7 @@ namespace MagLockOneInterface
                     StringBuilder sb = new StringBuilder();
                     // Every branch for a non-empty reply breaks, so the loop only repeats while
                     // ReadLine returns blank lines. A ReadLine timeout throws out of this method,
-                    // because it is not inside the try block.
+                    // because no catch block handles it.
                     for (int i = 0; i < 1000; i++)
                     {
                         sb.Append(_port.ReadLine());
@@ -186,8 +188,12 @@ namespace MagLockOneInterface
                         }
                     }
                 }
-                // The port is closed after every query, so each call reopens it.
-                _port.Close();
+                }
+                finally
+                {
+                    // The port is closed after every query, so each call reopens it.
+                    _port.Close();
+                }
             }
             return result;
         }
@@ -272,6 +278,8 @@ namespace MagLockOneInterface
                 {
                     MachineManager.OnLogEvent(this, "Serial Port Error: {0}\r\n{1}", ex.Message, ex.StackTrace);
                     opened = false;
+                    if (_port.IsOpen)
+                        _port.Close();
                 }
                 if (opened)
                 {
