@@ -203,9 +203,9 @@ namespace ModuLockHardware
                 if (startLock < Int32.Parse(cribBinSplit[1]))
                     startLock = Int32.Parse(cribBinSplit[1]);
 
-                // The door count uses the raw return quantity, capped at the number of empty
+                // The door count uses the returned packs, capped at the number of empty
                 // lockers.
-                repeat = returnQuantity;
+                repeat = returnQuantity / s.EffectiveDefaultQty;
                 if (repeat > offset)
                     repeat = offset;
             }
