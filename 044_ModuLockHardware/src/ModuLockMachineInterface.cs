@@ -360,8 +360,8 @@ namespace ModuLockHardware
                                 if (respString[0] == (byte)0x06)
                                     ok = true;
 
-                                // Runs on every read that got data, ACK or not, so the reset frame
-                                // may go out more than once.
+                                // Runs on the first read that got data, ACK or not; the reset
+                                // closes the port, so reading stops after it.
                                 if (vending)
                                 {
                                     //give the hardware time to declare the open lock
@@ -370,10 +370,13 @@ namespace ModuLockHardware
                                     // The reset frame is written through this same method with
                                     // vending false, so it does not recurse again.
                                     this.ResetControllerBoard();
+                                    break;
                                 }
                                 if (ok)
                                     break;
                         }
+                        else
+                            Thread.Sleep(1);
                     }
                     //test if the response is ACK or NAK.
                     string strResponse = response.ToString();

@@ -163,8 +163,8 @@ namespace ModuLockHardware.Tests
 
             Assert.False(MachineManager.GlobalManager.Issue("5-75", 1, 1));
 
-            // each try's reset frame closes the port behind the read, so the NAK is tried WriteTry (5) times
-            Assert.Equal(Enumerable.Repeat(new[] { "nak", "reset block 0" }, 5).SelectMany(x => x), wall.History());
+            // the NAK ends the tries: the vend frame goes out once, then the block is reset
+            Assert.Equal(new[] { "nak", "reset block 0" }, wall.History());
             Assert.Equal(new[] { CommonResources.ATRMessage.Error_communicating_with_ModuLock_Hardware_No_transaction_booked_2 }, machineErrors);
         }
 
@@ -178,7 +178,7 @@ namespace ModuLockHardware.Tests
 
             Assert.False(MachineManager.GlobalManager.Issue("5-13", 1, 1));
 
-            Assert.InRange(watch.ElapsedMilliseconds, 500, 5000);   // five tries of 100 ms
+            Assert.InRange(watch.ElapsedMilliseconds, 5000, 15000);   // five tries, each reading ReadTry (1000) times 1 ms apart
             Assert.Empty(wall.History());
             Assert.Equal(new[] { CommonResources.ATRMessage.Error_communicating_with_ModuLock_Hardware_No_transaction_booked_2 }, machineErrors);
         }
