@@ -122,8 +122,8 @@ namespace ModuLockHardware
         public int GetHardwareAddressFromCribBin(string cribBin)
         {
             string[] split = cribBin.Split('-');
-            int number = -1;
-			if (!Int32.TryParse(split[1], out number))
+            int number = 0;
+			if (split.Length < 2 || !Int32.TryParse(split[1], out number))
             {
                 GlobalManager.
                     OnMachineError(string.Format(ATRMessage.Invalid_CribBin_Format_0,cribBin),
