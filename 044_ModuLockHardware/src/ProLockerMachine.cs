@@ -159,9 +159,8 @@ namespace ModuLockHardware
                     doors.Add(startLock + i - 1);
             }
             
-            // ModulockCAInterface.VendSelection always returns a boxed bool, so this is true
-            // whenever the call completes.
-            return (this._hardware.VendSelection(doors) != null);
+            // ModulockCAInterface.VendSelection returns a boxed bool; only true counts as opened.
+            return ((this._hardware.VendSelection(doors) as bool?) == true);
         }
 
         public bool UserChoosesIssueQuantity(string cribBin)
@@ -204,7 +203,7 @@ namespace ModuLockHardware
             for (int i = 0; i < noLocksToOpen; i++)
                 doors.Add(startLock + i - 1);
             
-            return (this._hardware.VendSelection(doors) != null);
+            return ((this._hardware.VendSelection(doors) as bool?) == true);
         }
 
         #endregion
