@@ -25,7 +25,7 @@ namespace AMSVendingMachine
         private void ParseString(string responseString)
         {
             // we should now have a CR/LF separated response
-            var lines = responseString.Split(new char[] { '\r' }, StringSplitOptions.RemoveEmptyEntries);
+            var lines = responseString.Split(new char[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
             var responseCodeInfo = lines[0].Split(new char[] { '*' }, StringSplitOptions.RemoveEmptyEntries); // The Response code is on the first line!
 
             int responseCode;
