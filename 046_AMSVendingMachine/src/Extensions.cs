@@ -69,9 +69,9 @@ namespace AMSVendingMachine
                         if (currentBinQty % binSize == 0)
                             tranQty--;
 
-                        // A count past the group size falls back to the first motor rather than
+                        // A count that reaches the group size falls back to the first motor rather than
                         // running off the group.
-                        if (tranQty > binCount)
+                        if (tranQty >= binCount)
                             tranQty = 0;
 
                         if (tranQty < 0)
