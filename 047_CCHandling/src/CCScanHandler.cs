@@ -177,6 +177,13 @@ namespace CCHandling
                 }
                 if (_resetEvent.WaitOne(10))
                 { 
+                    cc = CurrentUser;
+                    if (cc == null)
+                    {
+                        ATRLiteManager.Global.StopeIndefiniteProgressBar();
+                        return null;
+                    }
+                    bt.CCUserNo = cc.CCUserNo;
                     wc = new ManualResetEvent(false);
                     stateObjects = new object[2] { wc, null };
                     ThreadPool.QueueUserWorkItem((state) =>
@@ -308,11 +315,11 @@ namespace CCHandling
                 CardSwiped(sender, e);
             }
 
-            _resetEvent.Set();
             if (!e.Handled)
             {
                 CurrentUser = GetToken(e.Card);
             }
+            _resetEvent.Set();
         }
 
         public Func<CCUser, string> ConfirmEmail { get; set; }
