@@ -119,17 +119,26 @@ namespace CCHandling
             var payload = args[1] as string;
             var wc = args[2] as AutoResetEvent;
             var p2pe = args[3] as P2PE;
-            var transId = p2pe.submitP2PE(sn, payload);
-            if (!String.IsNullOrEmpty(transId))
+            try
             {
-                var resp = p2pe.getResponse(transId);
-                if (resp != null)
+                var transId = p2pe.submitP2PE(sn, payload);
+                if (!String.IsNullOrEmpty(transId))
                 {
-                    args[4] = resp.Token;
-                    args[5] = resp.CardType;
+                    var resp = p2pe.getResponse(transId);
+                    if (resp != null)
+                    {
+                        args[4] = resp.Token;
+                        args[5] = resp.CardType;
+                    }
                 }
             }
-            wc.Set();
+            catch (Exception ex)
+            {
+            }
+            finally
+            {
+                wc.Set();
+            }
         }
     }
 }
