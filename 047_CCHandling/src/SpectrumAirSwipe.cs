@@ -52,9 +52,17 @@ namespace CCHandling
                         }
                         if (len > 0)
                         {
-                            var arr = msg.SkipWhile(b => b != 0x60).ToArray();
+                            var arr = msg.Take(len).SkipWhile(b => b != 0x60).ToArray();
+                            if (arr.Length < 3)
+                            {
+                                continue;
+                            }
                             var dataLen = BitConverter.ToInt16(new byte[] { arr[2], arr[1] }, 0);
                             var dataBytes = arr.Skip(3).Take(dataLen).ToArray();
+                            if (dataBytes.Length < 7)
+                            {
+                                continue;
+                            }
                             var status = dataBytes[0];
                             if ((status == 0x80) || (status == 0x84))
                             {
