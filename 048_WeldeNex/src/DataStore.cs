@@ -58,14 +58,16 @@ namespace WeldeNex
             }
             var response = webRequest.GetResponse();
 
-            // The buffer is sized from Content-Length. The loop stops early if the stream ends,
-            // leaving trailing zero bytes.
-            var data = new byte[response.ContentLength];
+            // The buffer is sized from Content-Length, or the stream is read to its end when the
+            // length is unknown. The loop stops early if the stream ends, leaving trailing zero bytes.
+            var data = new byte[Math.Max(response.ContentLength, 0)];
             using (Stream responseStream = response.GetResponseStream())
             {
                 int offset = 0, read;
                 while (offset < data.Length && (read = responseStream.Read(data, offset, data.Length - offset)) > 0)
                     offset += read;
+                if (response.ContentLength < 0)
+                    using (var buffer = new MemoryStream()) { responseStream.CopyTo(buffer); data = buffer.ToArray(); }
             }
 
             var authResponse = JsonConvert.DeserializeObject<AuthResponse>(Encoding.UTF8.GetString(data));
@@ -89,13 +91,15 @@ namespace WeldeNex
             }
 
             response = webRequest.GetResponse() as HttpWebResponse;
-            data = new byte[response.ContentLength];
+            data = new byte[Math.Max(response.ContentLength, 0)];
 
             using (Stream responseStream = response.GetResponseStream())
             {
                 int offset = 0, read;
                 while (offset < data.Length && (read = responseStream.Read(data, offset, data.Length - offset)) > 0)
                     offset += read;
+                if (response.ContentLength < 0)
+                    using (var buffer = new MemoryStream()) { responseStream.CopyTo(buffer); data = buffer.ToArray(); }
             }
             var gatewayConfigResponse = JsonConvert.DeserializeObject<GatewayConfigResponse>(Encoding.UTF8.GetString(data));
             // A missing body or success=false aborts before any topic or reader setting is
