@@ -111,9 +111,16 @@ namespace WeldeNex
 
         private void _client_ConnectionClosed(object sender, EventArgs e)
         {
-            // Reconnects on every close. If all retries fail, the exception is thrown on the
-            // client's event thread rather than to a caller.
-            this.Connect();
+            // Reconnects on every close. If all retries fail, the exception is logged here
+            // rather than thrown on the client's event thread.
+            try
+            {
+                this.Connect();
+            }
+            catch (Exception cex)
+            {
+                LPRManager.Logger.Error($"Failed to reconnect to DorlaVia MQTT Broker: {cex.Message}");
+            }
         }
 
         public enum LogLevel
