@@ -393,6 +393,7 @@ namespace LPRManagement
             IRFIDTagReader reader = Activator.CreateInstance(readerType) as IRFIDTagReader;
             if (reader != null)
             {
+                reader.IpAddress = ipAddress;
                 AddReader(reader);
             }
         }
@@ -488,6 +489,10 @@ namespace LPRManagement
         private void _readerCollection_TagDirectionEvent(RFIDTagDirection obj)
         {
             ILprTagDirectionHandler dirHandler = _tagHandler as ILprTagDirectionHandler;
+            if (dirHandler == null)
+            {
+                return;
+            }
             
             var tagSeen = _tagSeenInstances.Where(instance => instance.TagNumber.Equals(obj.EPC, StringComparison.OrdinalIgnoreCase)
                                                         && instance.ReaderName.Equals(obj.ReaderID)
@@ -588,9 +593,17 @@ namespace LPRManagement
             _processing = true;
             while (_processing)
             {
-                while (_processQueue.Count > 0)
+                while (true)
                 {
-                    TagSeenInstance instance = _processQueue.Dequeue();
+                    TagSeenInstance instance;
+                    lock (_tagSeenLock)
+                    {
+                        if (_processQueue.Count == 0)
+                        {
+                            break;
+                        }
+                        instance = _processQueue.Dequeue();
+                    }
                     try
                     {
                         ProcessTagInstance(instance);
