@@ -517,12 +517,13 @@ namespace WeighStationUtilities
 			bool flag = false;
 			WeighStationMachineInterface weighStationMachineInterface = (WeighStationMachineInterface)Machine.HardwareInterface;
 			double weight = weighStationMachineInterface.GetWeight(cribBin, false);
-			// Sentinel or NaN readings mean the scale did not answer; the progress bar is left
-			// running in that case.
+			// Sentinel or NaN readings mean the scale did not answer; the progress bar is stopped
+			// before returning in that case.
 			if (double.IsNaN(weight) || weight == double.MaxValue || weight == double.MinValue)
 			{
 				ATRLiteManager.Logger.ErrorFormat("Strange total weight on crib-bin {0} = {1}", cribBin, weight);
 				ATRLiteManager.Logger.Error("Unable to adjust station unit weight");
+				ProgressBarForm.StopIndefinite();
 				return false;
 			}
 			ProgressBarForm.StopIndefinite();
