@@ -46,9 +46,9 @@ namespace LPRManagement
             CribMasterLPRProvider provider = state as CribMasterLPRProvider;
             if (provider != null)
             {
-                List<string> keys = new List<string>(provider._rfidNos.Keys);
                 lock (provider._rfidNosSyncObject)
                 {
+                    List<string> keys = new List<string>(provider._rfidNos.Keys);
                     foreach (string key in keys)
                     {
                         if (!provider._rfidNos[key].HasValue)
@@ -224,11 +224,14 @@ namespace LPRManagement
         {
             LPRManager.Logger.InfoFormat("About to update tag {0} on reader {1}", instance.TagNumber, string.IsNullOrEmpty(instance.ReaderName) ? instance.IpAddress : instance.ReaderName);
             var RFIDNo = 0;
-            if (_rfidNos.ContainsKey(instance.TagNumber))
+            lock (_rfidNosSyncObject)
             {
-                // A tag missing from the cache, or cached as untracked, yields 0. A history row is
-                // never written for it.
-                RFIDNo = _rfidNos[instance.TagNumber] ?? 0;
+                if (_rfidNos.ContainsKey(instance.TagNumber))
+                {
+                    // A tag missing from the cache, or cached as untracked, yields 0. A history row is
+                    // never written for it.
+                    RFIDNo = _rfidNos[instance.TagNumber] ?? 0;
+                }
             }
 
             if (RFIDNo != 0)
