@@ -327,6 +327,8 @@ namespace GenericLLRPTagReader
 
                 }
             }
+            _healthTimer.Change(Timeout.Infinite, Timeout.Infinite);
+            _reInitTimer.Change(Timeout.Infinite, Timeout.Infinite);
         }
 
         public List<UInt16> GetActiveAntennaIds()
@@ -1187,8 +1189,12 @@ namespace GenericLLRPTagReader
                         var writeResultFailureCode = result as PARAM_C1G2WriteOpSpecResult;
                         
                         // SingleOrDefault throws if two open writes share the same EPC. Comparison
-                        // ignores case, and the list is read here without _openWriteSyncObj.
-                        var openWrite = _openWriteCommands.Where(o => o.EPC.Equals(epc, StringComparison.CurrentCultureIgnoreCase)).SingleOrDefault();
+                        // ignores case, and the list is read here under _openWriteSyncObj.
+                        TagData openWrite;
+                        lock (_openWriteSyncObj)
+                        {
+                            openWrite = _openWriteCommands.Where(o => o.EPC.Equals(epc, StringComparison.CurrentCultureIgnoreCase)).SingleOrDefault();
+                        }
 
                         if (openWrite != null && writeResultFailureCode != null)
                         {
@@ -1917,9 +1923,8 @@ namespace GenericLLRPTagReader
 
 
 
-            // This locks the list itself, while the removal in AddTagData locks _openWriteSyncObj,
-            // so the two do not exclude each other.
-            lock (_openWriteCommands)
+            // The add here and the removal in AddTagData both lock _openWriteSyncObj.
+            lock (_openWriteSyncObj)
             {
                 _openWriteCommands.Add(tagData);
             }
@@ -1955,6 +1960,11 @@ namespace GenericLLRPTagReader
                 }
             }
            
+            if (_discovery && _openWriteCommands.Count == 0)
+            {
+                ReaderEnableAccessSpec(READSPECID);
+            }
+
             if (harvesting) StartHarvesting();
         
 
@@ -2028,30 +2038,54 @@ namespace GenericLLRPTagReader
         /// <summary>
         /// Runs once per arming: ReaderOk's setter schedules it with period -1. _timerStarted is
         /// cleared only after the reinit finishes, so failures raised while reconnecting cannot
-        /// queue a second reinit. A reinit that fails leaves ReaderOk false, but the timer is
-        /// re-armed only on the next false assignment after this point.
+        /// queue a second reinit. A reinit that fails sets ReaderOk false again, which re-arms the
+        /// timer.
         /// </summary>
         private void ReinitTimerCallback(object state)
         {
             // Skips the pass if an Initialize call is already running; the timer does not retry on
             // its own in that case.
             if (_initializing)
+            {
+                _timerStarted = false;
                 return;
+            }
 
             if (!ReaderOk)
             {
                 MachineManager.OnLogEvent(this, "Reinitializing RFID Reader");
-                StopHarvesting();
-                if (_lprContext)
+                bool restarted = false;
+                try
                 {
-                    InitializeLPR(_timeGetter);
+                    StopHarvesting();
+                    if (_lprContext)
+                    {
+                        restarted = InitializeLPR(_timeGetter);
+                    }
+                    else
+                    {
+                        restarted = Initialize();
+                    }
+                    _timerStarted = false;
+                    if (restarted)
+                    {
+                        StartHarvesting();
+                    }
                 }
-                else
+                catch (Exception ex)
                 {
-                    Initialize();
+                    restarted = false;
+                    MachineManager.OnLogEvent(this, "Unable to reinitialize RFID Reader: {0}", ex);
                 }
                 _timerStarted = false;
-                StartHarvesting();
+                if (!restarted)
+                {
+                    ReaderOk = false;
+                }
+            }
+            else
+            {
+                _timerStarted = false;
             }
         }
 
