@@ -251,7 +251,7 @@ namespace LPRViewer
 				StringComparison.CurrentCultureIgnoreCase))
 			{
 				DeviceRouting d = sender as DeviceRouting;
-				if (d != null)
+				if (d != null && _currentSettings != null)
 				{
 					_currentSettings.IpAddress = d.DeviceID;
 				}
@@ -297,7 +297,9 @@ namespace LPRViewer
 			{
 				// throwOnError is true, so a ReaderType that no longer resolves raises an
 				// exception instead of returning null.
-				Type t = Type.GetType(s.ReaderType, true);
+				Type t = null;
+				try { t = Type.GetType(s.ReaderType, true); }
+				catch (Exception ex) { reply = ex.Message; }
 				string ip = s.IpAddress;
 
 				if (t != null)
