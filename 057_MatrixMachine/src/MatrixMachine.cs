@@ -268,7 +268,10 @@ namespace MatrixMachine
                                     {
                                         try
                                         {
-                                            MultiHardwareAction(drawers[drawer]);
+                                            if (!MultiHardwareAction(drawers[drawer]))
+                                            {
+                                                tcs.TrySetResult(MatrixMachineInterface.DrawerEventType.Rejected);
+                                            }
                                         }
                                         catch (Exception ex)
                                         {
@@ -374,7 +377,10 @@ namespace MatrixMachine
                                     {
                                         try
                                         {
-                                            MultiHardwareAction(drawers[drawer]);
+                                            if (!MultiHardwareAction(drawers[drawer]))
+                                            {
+                                                tcs.TrySetResult(MatrixMachineInterface.DrawerEventType.Rejected);
+                                            }
                                         }
                                         catch (Exception ex)
                                         {
