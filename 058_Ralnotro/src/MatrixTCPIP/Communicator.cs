@@ -90,7 +90,8 @@ public abstract class Communicator
         {
             lock (m_sentMessages)
             {
-                m_sentMessages.Add(msg);
+                if (!m_sentMessages.Exists(m => ReferenceEquals(m, msg)))
+                    m_sentMessages.Add(msg);
             }
         }
 
@@ -165,7 +166,7 @@ public abstract class Communicator
 
             // Start byte plus two header bytes are enough for the factory to pick the message
             // type.
-            length += ReadData(buffer, length, 2);
+            length += ReadExactly(buffer, length, 2);
             msg = MessageFactory.CreateRawMessage(buffer, 0);
 
             if (msg != null)
@@ -180,8 +181,9 @@ public abstract class Communicator
                     m_handler.OnWrongFormat();
                     continue;
                 }
-                // A single read may return fewer bytes than requested.
-                length += ReadData(buffer, length, frameLength - length);
+                // A single read may return fewer bytes than requested, so reading repeats until the
+                // frame is complete.
+                length += ReadExactly(buffer, length, frameLength - length);
                 break;
             }
         }
@@ -254,6 +256,19 @@ public abstract class Communicator
     private int ReadData(byte[] data, int offset, int length)
     {
         return m_tcpStream.Read(data, offset, length);
+    }
+
+    private int ReadExactly(byte[] data, int offset, int length)
+    {
+        int total = 0;
+        while (total < length)
+        {
+            int read = ReadData(data, offset + total, length - total);
+            if (read == 0)
+                throw new IOException("Connection closed");
+            total += read;
+        }
+        return total;
     }
 
     protected void CloseStream()
