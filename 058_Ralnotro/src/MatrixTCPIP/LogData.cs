@@ -60,7 +60,7 @@ public class LogData
     public string Text
     {
         // With no arguments the message is returned unformatted, so braces in it need no escaping.
-        get { return IFF<string>._If(args == null, m_message, string.Format(m_message, args)); }
+        get { return (args == null || args.Length == 0) ? m_message : string.Format(m_message, args); }
     }
 
     private static DateTime Now
