@@ -156,10 +156,11 @@ namespace Ralnotro.MatrixTCPIP
             {
                 this.CheckDisposed();
 
-                // The event is not reset here, so after a flush it can stay signaled on an empty
-                // queue and the next WaitForItem returns at once.
+                // The event is reset here, so after a flush it is not left signaled on an empty
+                // queue and the next WaitForItem blocks until an item arrives.
                 var returnArray = this.m_queue.ToArray();
                 this.m_queue.Clear();
+                this.m_pulseEvent.Reset();
 
                 return returnArray;
             }
