@@ -166,10 +166,18 @@ namespace LannoNix
         {
             // Waits until the previous command on this carousel has signalled completion. The new
             // event starts signalled so the next wait is not stuck if Done never sets it.
-            if (_carouselStates.ContainsKey(carousel))
-                _carouselStates[carousel].WaitOne();
+            AutoResetEvent previous;
+            lock (_carouselStates)
+            {
+                _carouselStates.TryGetValue(carousel, out previous);
+            }
+            if (previous != null)
+                previous.WaitOne();
 
-            _carouselStates[carousel] = new AutoResetEvent(true);
+            lock (_carouselStates)
+            {
+                _carouselStates[carousel] = new AutoResetEvent(true);
+            }
 
             HardwareOpenCommand command = queue.Dequeue();
             command.RequestUserFeedback += new Func<string, bool>(currentCommand_RequestUserFeedback);
@@ -251,13 +259,16 @@ namespace LannoNix
 
                 List<HardwareOpenCommand> commandsToCancel = new List<HardwareOpenCommand>();
 
-                foreach (KeyValuePair<HardwareOpenCommand, bool> pair in _commandIsDone)
+                lock (commandDoneLocker)
                 {
-                    HardwareOpenCommand key = pair.Key;
-                    if (key.Carousel == obj.Carousel && key.CurrentState == CommandState.Waiting)
+                    foreach (KeyValuePair<HardwareOpenCommand, bool> pair in _commandIsDone)
                     {
-                        commandsToCancel.Add(key);
-                        key.CancelExecution = true;
+                        HardwareOpenCommand key = pair.Key;
+                        if (key.Carousel == obj.Carousel && key.CurrentState == CommandState.Waiting)
+                        {
+                            commandsToCancel.Add(key);
+                            key.CancelExecution = true;
+                        }
                     }
                 }
 
@@ -277,13 +288,19 @@ namespace LannoNix
                 }
 
                 // Dropping the event means the next command for this carousel does not wait on it.
-                _carouselStates.Remove(obj.Carousel);
+                lock (_carouselStates)
+                {
+                    _carouselStates.Remove(obj.Carousel);
+                }
             }
             else
             {
                 // Releases the next command on this carousel; this assumes ProcessQueue has
                 // already created the event.
-                _carouselStates[obj.Carousel].Set();
+                lock (_carouselStates)
+                {
+                    _carouselStates[obj.Carousel].Set();
+                }
             }
 
             obj.RequestUserFeedback -= new Func<string, bool>(currentCommand_RequestUserFeedback);
