@@ -147,7 +147,7 @@ namespace LannoNix
             HardwareStatus status = HardwareStatus.Unknown;
             if (string.IsNullOrEmpty(cribBin))
             {
-                foreach (var zone in this.Helper.GetZoneList(this.Crib))
+                foreach (var zone in this.Helper != null ? this.Helper.GetZoneList(this.Crib) : Enumerable.Empty<int>())
                 {
                     // Seeds a default of 33 so a zone that never answers still counts as
                     // calibratable.
@@ -190,6 +190,7 @@ namespace LannoNix
 
         public void Dispose()
         {
+            if (_calTimer != null) { _calTimer.Dispose(); _calTimer = null; }
             OutboundCommand.DisposePort(this.ComPort);
         }
 
