@@ -98,6 +98,10 @@ namespace LannoNix
                                 _availablePorts.Add(portName);
                             }
                         }
+                        else
+                        {
+                            DisposePort(portName);
+                        }
                     }
                 }
             }
@@ -143,9 +147,9 @@ namespace LannoNix
 
                 MachineManager.OnLogEvent(null, "Adding Comport {0}", comPort);
 
-                _ports[comPort] = serialPort;
-                _portSyncObjects[comPort] = new object();
-                _portCribs[comPort] = crib;
+                _ports[comPort.ToUpper()] = serialPort;
+                _portSyncObjects[comPort.ToUpper()] = new object();
+                _portCribs[comPort.ToUpper()] = crib;
                 serialPort.DataReceived += port_DataReceived;
                 serialPort.ErrorReceived += _port_ErrorReceived;
                 serialPort.Open();
@@ -264,7 +268,17 @@ namespace LannoNix
         /// </summary>
         private static void GetAutoCalResponsesTimerCallback(object state)
         {
-            foreach (KeyValuePair<string, SerialPort> kvp in _ports)
+            KeyValuePair<string, SerialPort>[] ports;
+            try
+            {
+                ports = _ports.ToArray();
+            }
+            catch (Exception)
+            {
+                // The table changed while it was being copied; the next tick tries again.
+                return;
+            }
+            foreach (KeyValuePair<string, SerialPort> kvp in ports)
             {
                 var lockObject = _portSyncObjects[kvp.Key];
                 if (Monitor.TryEnter(lockObject))
@@ -852,9 +866,9 @@ namespace LannoNix
                 responseString.Append((char)r2.Data2);
             }
             int value = -1;
-            // If either reply is missing the string is empty. TryParse then sets value to 0,
-            // overwriting the -1.
-            int.TryParse(responseString.ToString(), out value);
+            // If either reply is missing the string is empty and value stays -1.
+            if (!int.TryParse(responseString.ToString(), out value))
+                value = -1;
             _stopResponse = null;
             return value;
         }
@@ -1131,7 +1145,7 @@ namespace LannoNix
         {
             // This dereferences the reply directly, so a missing reply throws instead of returning
             // -1.
-            int binCount = new OutboundCommand('[', zoneAddress, 0).SendCommand((char)']', comPort).Data2;
+            int binCount = new OutboundCommand('[', zoneAddress, 'L').SendCommand((char)']', comPort).Data2;
 
             List<int> result = new List<int>();
 
@@ -1139,7 +1153,8 @@ namespace LannoNix
             // reported for each index, in order.
             for (int x = 1; x <= binCount; x++)
             {
-                result.Add((int)new OutboundCommand('-', zoneAddress, x).SendCommand((char)'a', comPort).Data2);
+                Response binResponse = new OutboundCommand('-', zoneAddress, x).SendCommand((char)'a', comPort);
+                result.Add(binResponse != null ? (int)binResponse.Data2 : -1);
             }
             return result;
 
