@@ -28,6 +28,7 @@ namespace PelvaBex
         /// endpoint once Connect has run.
         /// </summary>
         private NetMQ.Sockets.DealerSocket socket_out = null;
+        private readonly object _socketLock = new object();
         private Thread connectionThread1 = null;
         private Thread connectionThread2 = null;
         private Thread connectionThread_tag_reads = null;
@@ -150,9 +151,19 @@ namespace PelvaBex
             {
 
                 NetMQMessage message = null;
-                if (socket_out.TryReceiveMultipartMessage(TimeSpan.FromSeconds(5), ref message, 4) && message != null)
+                bool received;
+                lock (_socketLock)
+                {
+                    received = socket_out.TryReceiveMultipartMessage(TimeSpan.Zero, ref message, 4);
+                }
+                if (received && message != null)
                 {
                     MachineManager.OnLogEvent(this, message.ToString());
+                }
+                else
+                {
+                    // Waits outside the lock, so that SendCommand can take the socket meanwhile.
+                    Thread.Sleep(100);
                 }
 
             }
@@ -291,6 +302,8 @@ namespace PelvaBex
                 var jsonSerializer = new DataContractJsonSerializer(typeof(JSonCommand));
                 // The socket identity is set again on every send, from the calling thread's
                 // ToString.
+                lock (_socketLock)
+                {
                 socket_out.Options.Identity = System.Text.Encoding.Unicode.GetBytes(Thread.CurrentThread.ToString());
 
                 using (var dataStream  = new MemoryStream())
@@ -299,6 +312,7 @@ namespace PelvaBex
                     jsonSerializer.WriteObject(dataStream, message);
 
                     socket_out.SendMoreFrame("reader_command").SendFrame(dataStream.ToArray());
+                }
                 }
             }
             catch (Exception exception)
@@ -354,15 +368,23 @@ namespace PelvaBex
         public event EventHandler<DomesticTagRequestEventArgs> DomesticTagRequest;
 
         /// <summary>
-        /// StopHarvesting throws if no reader was ever found, and then _server.Stop is skipped.
+        /// StopHarvesting is skipped if no reader was ever found.
         /// _shutdown is set first, so the loops end anyway.
         /// </summary>
         public void Dispose()
         {
             _shutdown = true;
 
-            StopHarvesting();
+            if (!string.IsNullOrEmpty(_readerId))
+            {
+                StopHarvesting();
+            }
             _server.Stop();
+            if (connectionThread2 != null)
+            {
+                connectionThread2.Join();
+            }
+            Close();
         }
 
         public void DisposeLPR()
