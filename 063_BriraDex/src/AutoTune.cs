@@ -195,7 +195,10 @@ namespace BriraDex
                             if (msg[0].ConvertToString().StartsWith("tag_reads"))
                             {
                                 JSONTag tag = new DataContractJsonSerializer(typeof(JSONTag)).ReadObject(ms) as JSONTag;
-                                tag_reads.AddLast(tag);
+                                lock (tag_reads)
+                                {
+                                    tag_reads.AddLast(tag);
+                                }
                             }
                         }
                     }
@@ -278,7 +281,10 @@ namespace BriraDex
                     // wait for a response
                     while (waiting_for_response)
                     {
-                        socket_out.TryReceiveMultipartMessage(new TimeSpan(1000), ref cmd, 4);
+                        if (!socket_out.TryReceiveMultipartMessage(new TimeSpan(1000), ref cmd, 4))
+                        {
+                            continue;
+                        }
                         using (MemoryStream ms2 = new MemoryStream(cmd[1].ToByteArray()))
                         {
                             JSONCommandResponse commandResponse = new DataContractJsonSerializer(typeof(JSONCommandResponse)).ReadObject(ms2) as JSONCommandResponse;
@@ -325,7 +331,10 @@ namespace BriraDex
                 // wait for a response
                 while (true)
                 {
-                    socket_out.TryReceiveMultipartMessage(new TimeSpan(1000), ref cmd, 4);
+                    if (!socket_out.TryReceiveMultipartMessage(new TimeSpan(1000), ref cmd, 4))
+                    {
+                        continue;
+                    }
                     using (MemoryStream ms2 = new MemoryStream(cmd[1].ToByteArray()))
                     {
                         JSONCommandResponse commandResponse = new DataContractJsonSerializer(typeof(JSONCommandResponse)).ReadObject(ms2) as JSONCommandResponse;
@@ -356,14 +365,18 @@ namespace BriraDex
 
             JSONCommandResponse response = SendCommand(readerID, 100, null);
 
-            // SendCommand returns null on error, so this throws if the reader never acknowledged.
+            // SendCommand waits for the acknowledgement and returns null on error, so this throws then.
             tags_url = response.status_response.url;
 
             tags_running = true;
             ThreadStart ts = new ThreadStart(RunTagReads);
 
-            connectionThread_tag_reads = new Thread(ts);
-            connectionThread_tag_reads.Start();
+            if (connectionThread_tag_reads == null || !connectionThread_tag_reads.IsAlive)
+            {
+                connectionThread_tag_reads = new Thread(ts);
+                connectionThread_tag_reads.IsBackground = true;
+                connectionThread_tag_reads.Start();
+            }
 
             if (inventorySettings == null)
                 return;
@@ -379,7 +392,11 @@ namespace BriraDex
             SendCommandAndWaitForReaderStatus(readerID, 1, 0, inventorySettings);
 
             int max_mux_index = -1;
-            Dictionary<int, LinkedList<JSONTag>> tags_by_mux = Find_tags_by_mux(tag_reads);
+            Dictionary<int, LinkedList<JSONTag>> tags_by_mux;
+            lock (tag_reads)
+            {
+                tags_by_mux = Find_tags_by_mux(tag_reads);
+            }
 
             foreach (int index in tags_by_mux.Keys)
             {
