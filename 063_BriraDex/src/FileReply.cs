@@ -82,7 +82,7 @@ namespace BriraDex
             ret.position(0);
             byte[] r = new byte[size + REPLY_HEADER_SIZE];
 
-            ret.get(r, 0, size);
+            ret.get(r, 0, size + REPLY_HEADER_SIZE);
             return r;
         }
     }
