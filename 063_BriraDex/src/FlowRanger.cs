@@ -133,7 +133,14 @@ namespace BriraDex
         {
             while (true)
             {
-                Run();
+                try
+                {
+                    Run();
+                }
+                catch (Exception ex)
+                {
+                    Logger.Error(ex, "Error while processing direction tags");
+                }
             }
         }
 
