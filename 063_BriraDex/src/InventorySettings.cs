@@ -238,6 +238,7 @@ namespace BriraDex
                 // (DirectoryNotFoundException), other I/O errors and malformed JSON
                 // (JsonException) reach the caller.
                 inventorySettings = GetDefaultSettingsToolChest();
+                SetMultiplexerStates(inventorySettings.multiplexer_states);
                 // This logs through the shared TalvemexLogger logger at Fatal level.
                 TalvemexLogger.logger.Fatal("{0}", ex.ToString());
             }
@@ -468,7 +469,7 @@ namespace BriraDex
             rv.toggle_target = 0;
             rv.trans_packets = 4;
             
-            rv.multiplexer_states = new MultiPlexerState[4];
+            rv.multiplexer_states = new MultiPlexerState[3];
             rv.multiplexer_states[0] = new MultiPlexerState();
             rv.multiplexer_states[0].inventory_period = 1000;
             rv.multiplexer_states[0].switch_state = 14;
