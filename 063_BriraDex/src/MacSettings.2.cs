@@ -43,9 +43,10 @@ namespace BriraDex
         /// </summary>
         public new virtual byte[] GetBytes()
         {
-            byte[] result = new byte[getDataLength()];
-            ByteBuffer bb = ByteBuffer.allocate(getDataLength());
-            bb.put(base.GetBytes(), 0, data_length);
+            byte[] header = base.GetBytes();
+            byte[] result = new byte[header.Length + getDataLength()];
+            ByteBuffer bb = ByteBuffer.allocate(result.Length);
+            bb.put(header, 0, header.Length);
 
             foreach (MacSettings setting in vsettings)
             {
@@ -56,7 +57,7 @@ namespace BriraDex
             }
 
             bb.position(0L);
-            bb.get(result, 0, getDataLength());
+            bb.get(result, 0, result.Length);
             return result;
         }
      }
