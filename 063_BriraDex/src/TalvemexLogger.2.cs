@@ -39,7 +39,7 @@ namespace BriraDex
             if (enablelog)
             {
                 // Targets where to log to: File and Console
-                var logfile = new NLog.Targets.FileTarget("logfile") { FileName = String.Format("Log_{0:yyyyMMdd-HH:mm}", DateTime.Now) };
+                var logfile = new NLog.Targets.FileTarget("logfile") { FileName = String.Format("Log_{0:yyyyMMdd-HHmm}", DateTime.Now) };
                 var logconsole = new NLog.Targets.ConsoleTarget("logconsole");
                 // Rules for mapping loggers to targets            
                 config.AddRule(debugLevel, NLog.LogLevel.Fatal, logconsole, "*");
