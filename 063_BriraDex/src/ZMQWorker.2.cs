@@ -226,12 +226,12 @@ namespace BriraDex
         }
 
         /// <summary>
-        /// The name is taken as given and looked up under the reader_settings folder with a .json
-        /// suffix; a missing file throws FileNotFoundException.
+        /// The name is taken as given and looked up under settings_path (or the reader_settings
+        /// folder when unset) with a .json suffix; a missing file throws FileNotFoundException.
         /// </summary>
         public InventorySettings GetSettings(String filename)
         {
-            using (FileStream stream = File.OpenRead("reader_settings\\\\" + filename + ".json"))
+            using (FileStream stream = File.OpenRead((settings.settings_path ?? "reader_settings\\\\") + filename + ".json"))
             {
                 DataContractJsonSerializer serializer = new DataContractJsonSerializer(typeof(InventorySettings));
                 return (serializer.ReadObject(stream)) as InventorySettings;
