@@ -81,6 +81,8 @@ namespace RFIDManagement.RFID
 
             foreach (var reader in notAnswered)
             {
+              try
+              {
                 string info = String.Empty;
                 // A reader that still answers GetReaderInfo only has its time refreshed; it is
                 // re-initialized only when it does not answer.
@@ -108,6 +110,11 @@ namespace RFIDManagement.RFID
                         _readerCheckinTimes[reader.IpAddress] = DateTime.Now;
                     }
                 }
+              }
+              catch (Exception ex)
+              {
+                  MachineManager.OnLogEvent(this, "Unable to check in with RFID reader at IP {0}\r\n{1}", reader.IpAddress, ex);
+              }
             }
         }
 
