@@ -105,8 +105,8 @@ namespace ScaleLockerMachine
         }
 
         /// <summary>
-        /// Returns null when the bin has no unit weight. Callers must check before using the
-        /// result.
+        /// Returns null when the bin has no unit weight or the scale gives no weight. Callers must
+        /// check before using the result.
         /// </summary>
         internal BinQuantityWithWeight GetBinQuantityAndWeight(string cribBin)
         {
@@ -117,6 +117,11 @@ namespace ScaleLockerMachine
                 var command = new ScaleCommand(_scalePort);
                 var status = ScaleCommand.WeightStatus.UNKNOWN;
                 var weight = command.RequestWeight(scale.Item1, scale.Item2, ref status, 3, 5, ScaleSize.GRAM, Crib, false, (s, i) => double.NegativeInfinity);
+                if (double.IsNegativeInfinity(weight) || double.IsNaN(weight))
+                {
+                    MachineManager.OnLogEvent(this, "Unable to determine quantity! Unable to read weight from Scale " + cribBin);
+                    return null;
+                }
                 var qty = CalculateScaleQuantity(bin, weight);
                 return new BinQuantityWithWeight { Quantity = qty, Weight = weight };
             }
