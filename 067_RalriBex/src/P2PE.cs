@@ -135,7 +135,7 @@ namespace RalriBex
         /// If unsure of productID, then utilize 0.
         /// </param>
         public P2PE(ILog _log, string _clientID = "", string _url = "http://10.10.1.241",
-            string _port = "", int _vendorID = 0x0ACD, int _productID = 0x2620, string _serialPort = "10")
+            string _port = "", int _vendorID = 0x0ACD, int _productID = 0x2620, string _serialPort = "COM10")
         {
             m_log = _log;
             m_clientID = _clientID;
@@ -157,7 +157,7 @@ namespace RalriBex
             sb.Append("]");
             m_log.Debug(sb);
 
-            ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls;
+            ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
 
             if (_vendorID == 0 && 0 == _productID)
             {
@@ -560,7 +560,6 @@ namespace RalriBex
                     m_log.Debug("Closing Serial Port");
                     m_serialPort.Close();
                 }
-                data.inError = false;
                 return data;
             }
             else
@@ -773,7 +772,7 @@ namespace RalriBex
 
                     if (tmp.Contains("Data Not found"))
                     {
-
+                        httpResponse.Close();
                     }
                     else
                     {
