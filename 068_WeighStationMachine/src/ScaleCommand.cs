@@ -287,7 +287,8 @@ namespace WeighStationMachine
             byte[] cmdBytes = CreateCommandBytes("B" + id + sweight);
             var response = SendCommand(cmdBytes);
             double returnValue = -1.0;
-            double.TryParse(response.Data, out returnValue);
+            if (response != null)
+                double.TryParse(response.Data, out returnValue);
             return returnValue;
         }
 
@@ -418,7 +419,7 @@ namespace WeighStationMachine
                 previousWeight = returnValue;
             }
 
-            if(tries >= retryLimit)
+            if(tries > retryLimit && status == WeightStatus.InMotion)
             {
                 status = WeightStatus.InvalidWeight;
                 var scaleChannel = string.Format("{0}-{1}", id, channelNumber + 1);

@@ -147,5 +147,14 @@ namespace WeighStationMachine.Tests
             Assert.Equal(ScaleCommand.WeightStatus.OverCapacity, status);
             Assert.Equal(new[] { Tuple.Create("0102", 3, 30.0) }, over);
         }
+
+        [Fact]
+        public void SteadyWeightWithNoRetriesAllowedIsGood()
+        {
+            rig.Bus["0101"].Channels[0].Load = 2;
+            ScaleCommand.WeightStatus status;
+            Assert.Equal(2, Weight("0101", 0, out status, 1, 0), 3);
+            Assert.Equal(ScaleCommand.WeightStatus.OK, status);
+        }
     }
 }
