@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using CommonResources;
 using ValviVik.ATR.Controls;
@@ -118,7 +119,7 @@ namespace WeighStationMachine.ScaleDiagnostics
                         // leaving Count unchanged.
                         board_rev = new String(board_rev.Where(r => Char.IsDigit(r) || r == '.').ToArray());
                         double board_rev_parsed;
-                        if (Double.TryParse(board_rev, out board_rev_parsed))
+                        if (Double.TryParse(board_rev, NumberStyles.Float, CultureInfo.InvariantCulture, out board_rev_parsed))
                         {
                             string msg = String.Format(ATRMessage.Scale_bin_ID_0_Make_sure_all_items_are_removed_but_leave_the_container_on_the_scale_Press_OK_to_proceed, this.CribBin);
                             // The count must be read with the bin emptied but the container still
