@@ -61,11 +61,11 @@ namespace WeighStationMachine.ScaleDiagnostics
         {
             if (wsSwitch != null)
             {
+                wsSwitch.DoorSwitch -= wsSwitch_DoorSwitch;
                 wsSwitch.Dispose();
             }
 
-            wsSwitch.DoorSwitch -= wsSwitch_DoorSwitch;
-            wsSwitch.ComPort = newcom;
+            wsSwitch = new SerialPortDoorSwitch() { ComPort = newcom };
             wsSwitch.Initialize();
             wsSwitch.DoorSwitch += wsSwitch_DoorSwitch;
         }
@@ -159,7 +159,7 @@ namespace WeighStationMachine.ScaleDiagnostics
                 false,
                 crib,
                 weight);
-            return string.Format("{0}:{1}:{2}", weight, status.ToString(), unit.ToString());
+            return string.Format("{0}:{1}:{2}", newWeight, status.ToString(), unit.ToString());
         }
 
         // Finds the crib of the machine attached to the COM port we're using
