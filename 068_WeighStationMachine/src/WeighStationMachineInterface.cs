@@ -184,8 +184,13 @@ namespace WeighStationMachine
                 // the next call.
                 _staticPorts[comPortName] = port;
             }
+            int users;
+            _portUsers.TryGetValue(comPortName, out users);
+            _portUsers[comPortName] = users + 1;
             return _staticPorts[comPort.ToUpper()];
         }
+
+        static Dictionary<string, int> _portUsers = new Dictionary<string, int>();
 
         static void _port_ErrorReceived(object sender, SerialErrorReceivedEventArgs e)
         {
@@ -682,8 +687,19 @@ namespace WeighStationMachine
         {
             if (_port != null)
             {
-                _port.Close();
-                _port.Dispose();
+                string portName = _port.PortName.ToUpper();
+                int users;
+                _portUsers.TryGetValue(portName, out users);
+                users--;
+                _portUsers[portName] = users;
+                if (users <= 0)
+                {
+                    _portUsers.Remove(portName);
+                    _staticPorts.Remove(portName);
+                    _port.Close();
+                    _port.Dispose();
+                }
+                _port = null;
             }
         }
 
@@ -844,8 +860,8 @@ namespace WeighStationMachine
 
             foreach (var scaleBoard in _allWeights.Keys)
             {
-                // Channels are numbered 0 to count-1 here, not from the stored channel keys.
-                for (int channel = 0; channel < _allWeights[scaleBoard].Values.Count; channel++)
+                // Channels are taken from the stored channel keys.
+                foreach (int channel in _allWeights[scaleBoard].Keys)
                 {
                     try
                     {
