@@ -80,7 +80,7 @@ namespace WeighStationMachine
                     if (weightChange > 0.0)
                         positiveWeight = weightChange;
                     else negativeWeight = weightChange;
-                    WeightChanges.Add(new WeightChange { CribBin = sc.CribBin, Weight = positiveWeight - negativeWeight });
+                    WeightChanges.Add(new WeightChange { CribBin = sc.CribBin, Weight = positiveWeight + negativeWeight });
                 }
             }
 
