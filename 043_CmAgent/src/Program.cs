@@ -91,7 +91,7 @@ namespace CmAgent
                         CommandLineParser.Global.GetCommandLine("-INSTALL",
                             "-SERVICE");
                     // The leftover switches become the service's start arguments, e.g.
-                    // "C:\a\cmagent.exe" plus "-x 1" gives "C:\a\cmagent.exe -x 1".
+                    // C:\a\cmagent.exe plus -x 1 gives "C:\a\cmagent.exe" -x 1.
                     if (!string.IsNullOrEmpty(parameters))
                         path += " " + parameters;
                     // The same name serves as both the service name and the display name.
