@@ -130,6 +130,8 @@ namespace ValviVik.CribMaster.UI.PropertyPage.EmployeeControls
         protected override void OnHandleDestroyed(EventArgs e)
         {
             EMPLOYEE.PasswordChanged -= new EMPLOYEE.PasswordChangedEventHandler(EMPLOYEE_PasswordChanged);
+
+            base.OnHandleDestroyed(e);
         }
 
         /// <summary>
