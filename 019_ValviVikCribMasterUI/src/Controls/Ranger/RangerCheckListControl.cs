@@ -211,7 +211,8 @@ namespace ValviVik.CribMaster.UI.Controls.Ranger {
 
         private void MainGridView_ResetColumns(object sender, EventArgs e) {
             ChecksSaver cs = _rangerBO1.GetChecksList(CheckSaverName);
-            SetChecksFromChecksInCheckSaverList(cs);            
+            if (cs != null)
+                SetChecksFromChecksInCheckSaverList(cs);            
         }
     }
 }
