@@ -1,8 +1,11 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
+using ValviVik.CribMaster.BOL.Managers;
 using ValviVik.CribMaster.BOL.WxUser;
+using ValviVik.CribMaster.Data.Util;
 using ValviVik.CribMaster.UI.Commands;
+using ValviVik.CribMaster.UI.Controls;
 using ValviVik.CribMaster.UI.Forms;
 using Xunit;
 
@@ -109,6 +112,35 @@ namespace ValviVikCribMasterUI.Tests
             });
             Assert.Equal(9, Scalar("SELECT BinQuantity FROM STATION WHERE CribBin = '57-A1'"));
             Assert.Equal(5, Scalar("SELECT Quantity FROM TRANS WHERE CribBin = '57-A1' AND TypeDescription = 'ADJUST' AND Employee = 'J57EMP'"));
+        }
+
+        /// <summary>
+        /// Merge Kit Components: once the destination kit shares a component, "no duplicates" moves
+        /// to adding quantities; Skip, chosen then, stays Skip when duplicates appear again, and
+        /// the merge leaves the shared component's quantity as it was.
+        /// </summary>
+        [Fact]
+        public void KitMergeKeepsSkipWhenDuplicatesAppearAgain()
+        {
+            TestDatabase.Execute("INSERT INTO KIT (KitNumber, ItemNumber, Quantity) VALUES ('J57KA', 'J57C1', 2), ('J57KB', 'J57C1', 5), ('J57KC', 'J57C2', 1)");
+            var merger = new KitComponentMerger { SourceItemNumber = "J57KA" };
+            using (var form = new Form())
+            {
+                var control = new KitMergeControl { Dock = DockStyle.Fill };
+                form.Controls.Add(control);
+                form.Show();
+                control.SetBindingSource(new BindingSource(merger, string.Empty));
+                Application.DoEvents();
+
+                merger.DestItemNumber = "J57KB";
+                Assert.Equal(MergedKitComponentOption.AddToDestKitCompQty, merger.MergeOption);
+                merger.MergeOption = MergedKitComponentOption.Skip;
+                merger.DestItemNumber = "J57KC";
+                merger.DestItemNumber = "J57KB";
+                Assert.Equal(MergedKitComponentOption.Skip, merger.MergeOption);
+            }
+            KitManager.MergeKitComponents(merger);
+            Assert.Equal(5, Scalar("SELECT Quantity FROM KIT WHERE KitNumber = 'J57KB' AND ItemNumber = 'J57C1'"));
         }
     }
 }
