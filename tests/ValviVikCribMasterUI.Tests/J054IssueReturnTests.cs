@@ -132,6 +132,22 @@ namespace ValviVikCribMasterUI.Tests
         /// A pick against a reservation: the Pick Item screen lists the open reservation lines, the
         /// quantity picked (what double clicks on the line count) is issued to the employee it was reserved for.
         /// </summary>
+        /// <summary>Reserve pressed with nothing picked leaves the issue screen's bindings updating.</summary>
+        [Fact]
+        public void ReserveWithNothingPickedKeepsTheScreenBound()
+        {
+            TestDatabase.EnsureCreated();
+            WxPrincipal.Login(WxIdentity.GetATRIdentity(WxIdentity.SuperUserId, "Superuser"));
+            using (var control = new IssueItemControl())
+            {
+                control.CreateControl();
+                if (control.IssueManager == null)
+                    control.Reset();
+                ((DevExpress.XtraBars.BarItem)typeof(IssueItemControl).GetField("barItemReserve", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(control)).PerformClick();
+                Assert.True(((BindingSource)typeof(IssueItemControl).GetField("issueManagerBindingSource", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(control)).RaiseListChangedEvents);
+            }
+        }
+
         [Fact]
         public void PickIssuesAReservedLine()
         {
