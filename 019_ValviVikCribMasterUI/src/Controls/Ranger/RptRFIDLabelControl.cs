@@ -529,6 +529,9 @@ namespace ValviVik.CribMaster.UI.Controls.Ranger
                 // sort and filter.
                 for (int i = 0; i < nMax; i++)
                 {
+                    // Group rows have no record and are skipped.
+                    if (wxGridView1.GetRow(wxGridView1.GetVisibleRowHandle(i)) == null)
+                        continue;
                     switch (dataType)
                     {
                         case RFIDDataType.Bin:
@@ -552,6 +555,7 @@ namespace ValviVik.CribMaster.UI.Controls.Ranger
                     }
                 }
                 wxGridView1.RefreshData(); 
+                EnableListToolbarButtons();
             }
         }
 
