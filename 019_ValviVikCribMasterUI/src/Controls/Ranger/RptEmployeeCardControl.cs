@@ -248,7 +248,10 @@ namespace ValviVik.CribMaster.UI.Controls.Ranger
                 for (int i = 0; i < nMax; i++)
                 {
                     EMPLOYEE item = this.wxGridView1.GetRow(this.wxGridView1.GetVisibleRowHandle(i)) as EMPLOYEE;
-                    this._checked[item.Id] = item;
+                    if (item != null)
+                    {
+                        this._checked[item.Id] = item;
+                    }
                 }
 
                 this.wxGridView1.RefreshData();
