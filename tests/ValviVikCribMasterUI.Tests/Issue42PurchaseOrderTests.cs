@@ -264,12 +264,13 @@ namespace ValviVikCribMasterUI.Tests
             Assert.Equal("Selection\t{PO.PONumber}=" + po, selection);
         }
 
-        /// <summary>Items 8 and 9: Print Approved POs lists and ticks only the signed-on approver's approved POs (status 5); the PO row's status menu names the statuses of a fresh database.</summary>
+        /// <summary>Items 8 and 9: Print Approved POs lists and ticks only the signed-on approver's approved POs (status 5); Print Created POs of one PO (first and last number equal) lists that PO alone; the PO row's status menu names the statuses of a fresh database.</summary>
         [Fact]
         public void PrintApprovedPOs_ListsOnlyTheApproversApprovedPOs_AndTheStatusMenuNamesTheStatuses()
         {
             int approved = NewPO("5");
             NewPO("0");
+            int created = NewPO();
             TestDatabase.Execute("INSERT INTO PO (Vendor, POStatusNo, Type, POApproverID) VALUES ('V42', 5, 2, 'E42B')");
             TestDatabase.Execute("INSERT OR REPLACE INTO ReportSection (ReportSectionId, ReportSectionName) VALUES (@p0, 'Purchase Orders')", (int)ValviVik.CribMaster.Data.Ranger.RptDlg.PoPicker);
             Assert.True(WxSystem.LoadDataSource());
@@ -290,6 +291,11 @@ namespace ValviVikCribMasterUI.Tests
                     var list = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<RptPOControl>().Single();
                     Assert.Equal(new[] { approved }, ((BindingSource)J055PurchasingTests.Field(list, "POBindingSource")).List.Cast<PO>().Select(p => p.PONumber));
                     Assert.Equal(1, list.GetSelectedPOCount());
+
+                    Dispatcher.CommandTable["PrintCreatedPOs"].Invoke(null, new System.Collections.Generic.List<int> { created });
+                    Application.DoEvents();
+                    list = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<RptPOControl>().Single();
+                    Assert.Equal(new[] { created }, ((BindingSource)J055PurchasingTests.Field(list, "POBindingSource")).List.Cast<PO>().Select(p => p.PONumber));
                 }
             }
             finally
