@@ -54,5 +54,27 @@ namespace ValviVikCribMasterUI.Tests
             Assert.Equal("Approve/Deny SQL Command", approval);
             Assert.Equal("After", TestDatabase.Scalar("SELECT Name FROM Crib WHERE Crib = 63"));
         }
+
+        /// <summary>A line comment ends at its line: the WHERE on the next line still limits the UPDATE.</summary>
+        [Fact]
+        public void SQLScriptControl_LineCommentEndsAtItsLine()
+        {
+            TestDatabase.Execute("INSERT OR REPLACE INTO Crib (Crib, Name, SiteID) VALUES (631, 'Before', 'S63'), (632, 'Before', 'S63')");
+            using (var control = new SQLScriptControl())
+            {
+                control.CreateControl();
+                var memo = (DevExpress.XtraEditors.MemoEdit)J055PurchasingTests.Field(control, "memoSql");
+                memo.Text = "UPDATE Crib SET Name = 'After' -- rename one crib\nWHERE Crib = 631";
+                J057InventoryMaintenanceTests.AnswerDialogs(
+                    () => ((DevExpress.XtraBars.BarItem)J055PurchasingTests.Field(control, "barItemExecute")).PerformClick(),
+                    form =>
+                    {
+                        form.DialogResult = DialogResult.Yes;
+                        return true;
+                    });
+            }
+            Assert.Equal("After", TestDatabase.Scalar("SELECT Name FROM Crib WHERE Crib = 631"));
+            Assert.Equal("Before", TestDatabase.Scalar("SELECT Name FROM Crib WHERE Crib = 632"));
+        }
     }
 }
