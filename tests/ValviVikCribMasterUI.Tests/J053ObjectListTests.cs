@@ -193,5 +193,37 @@ namespace ValviVikCribMasterUI.Tests
             WxContextMenuManager.AddMenuItems(typeof(RequestDetail), menu);
             Assert.False(menu.Items.Cast<DXMenuItem>().Single(i => i.Caption.StartsWith("Request ")).Enabled);
         }
+
+        /// <summary>
+        /// A required filter that joins a column condition and a text search gives SQL without a
+        /// dangling AND.
+        /// </summary>
+        [Fact]
+        public void AFilterWithATextSearchGivesSqlWithoutADanglingAnd()
+        {
+            var criteria = new DevExpress.Data.Filtering.GroupOperator(
+                new DevExpress.Data.Filtering.BinaryOperator("ItemNumber", "A-1"),
+                new DevExpress.Data.Filtering.FunctionOperator(DevExpress.Data.Filtering.FunctionOperatorType.Contains,
+                    new DevExpress.Data.Filtering.OperandProperty("Description1"), new DevExpress.Data.Filtering.OperandValue("drill")));
+            string sql = FilterHelpers.TranslateCriteriaToSql(criteria).FormattedFilter;
+            Assert.DoesNotMatch(@"AND\s*\)", sql);
+        }
+
+        /// <summary>
+        /// A list whose cached column set is empty (kept from a view with no columns) gets the
+        /// default columns again.
+        /// </summary>
+        [Fact]
+        public void AnEmptyCachedColumnSetIsReplacedByTheDefaults()
+        {
+            TestDatabase.EnsureCreated();
+            WxPrincipal.Login(WxIdentity.GetATRIdentity(WxIdentity.SuperUserId, "Superuser"));
+            string key = "J053.EmptyCachedColumns";
+            GridViewManager.ColumnCache[key] = new CachedColumnList();
+            CachedColumnList list;
+            GridViewManager.GetCachedOrDefaultColumns(typeof(CraftCode), key, out list);
+            Assert.NotEmpty(list);
+            Assert.Same(list, GridViewManager.ColumnCache[key]);
+        }
     }
 }
