@@ -44,7 +44,7 @@ namespace LannoNix
 
         internal static void GetCribFromComPort(string comPort, out int crib)
         {
-            if (!_portCribs.TryGetValue(comPort, out crib))
+            if (!_portCribs.TryGetValue(comPort.ToUpper(), out crib))
                 crib = 0;
         }
 
@@ -847,7 +847,7 @@ namespace LannoNix
                 SendCommand(disableRotationCommand, r => r.Code == 'S' && r.Data1 == (byte)'p', comPort, 2);
             // The wait is CommandTimeout/10 polls of 10 ms, roughly one more CommandTimeout. For
             // example, 2000 ms gives 200 polls.
-            int tries = ((LannoNix.Properties.Settings)LannoNix.Properties.Settings.Default.GetCribSettings(_portCribs[comPort], typeof(ObtabexMachine))).CommandTimeout / 10;
+            int tries = ((LannoNix.Properties.Settings)LannoNix.Properties.Settings.Default.GetCribSettings(_portCribs[comPort.ToUpper()], typeof(ObtabexMachine))).CommandTimeout / 10;
             while (_stopResponse == null && tries > 0)
             {
                 Thread.Sleep(10);
@@ -953,7 +953,7 @@ namespace LannoNix
 
             if (response1 != null)
             {
-                int tries = ((LannoNix.Properties.Settings)LannoNix.Properties.Settings.Default.GetCribSettings(_portCribs[comPort], typeof(ObtabexMachine))).CommandTimeout / 10;
+                int tries = ((LannoNix.Properties.Settings)LannoNix.Properties.Settings.Default.GetCribSettings(_portCribs[comPort.ToUpper()], typeof(ObtabexMachine))).CommandTimeout / 10;
                 while (_positionResponse == null && tries > 0)
                 {
                     Thread.Sleep(10);
@@ -1004,7 +1004,7 @@ namespace LannoNix
             }, comPort, 2);
             if (r != null)
             {
-                int tries = ((LannoNix.Properties.Settings)LannoNix.Properties.Settings.Default.GetCribSettings(_portCribs[comPort], typeof(ObtabexMachine))).CommandTimeout / 10;
+                int tries = ((LannoNix.Properties.Settings)LannoNix.Properties.Settings.Default.GetCribSettings(_portCribs[comPort.ToUpper()], typeof(ObtabexMachine))).CommandTimeout / 10;
                 MachineManager.OnDebugLogEvent(comPort, "Waiting for offset response");
                 while (_offsetResponse == null && tries > 0)
                 {
