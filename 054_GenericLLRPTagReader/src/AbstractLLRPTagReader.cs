@@ -1688,7 +1688,12 @@ namespace GenericLLRPTagReader
 
             // Duplicates are found by comparing user-data content, not EPC. Writing the same
             // payload to two tags in one batch leaves the second one out.
-            if (_openWriteCommands.Any(t =>
+            List<TagData> openWrites;
+            lock (_openWriteSyncObj)
+            {
+                openWrites = _openWriteCommands.ToList();
+            }
+            if (openWrites.Any(t =>
             {
                 bool retVal = true;
                 retVal = t.UserData != null && tagData.UserData != null && t.UserData.Length == tagData.UserData.Length;
@@ -1948,9 +1953,12 @@ namespace GenericLLRPTagReader
             foreach (var tagData in tagDatas)
             {
 
-                while (_openWriteCommands.Any(s => s.SpecId == spec))
+                lock (_openWriteSyncObj)
                 {
-                    spec++;
+                    while (_openWriteCommands.Any(s => s.SpecId == spec))
+                    {
+                        spec++;
+                    }
                 }
                 tagData.SpecId = spec;
                 if (!WriteTagData(tagData))
