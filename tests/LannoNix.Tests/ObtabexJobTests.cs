@@ -133,6 +133,17 @@ namespace LannoNix.Tests
         }
 
         [Fact]
+        public void DiscoveringALockerModuleListsItsBinsAndOpensNone()
+        {
+            LoadMachine();
+
+            Assert.Equal(new[] { 1, 2, 3, 4 }, OutboundCommand.DiscoverCarousel(Lockers, PtyPair.DriverEnd));
+
+            Assert.Empty(bus.History());
+            Assert.DoesNotContain(true, bus[Lockers].LockerOpen);
+        }
+
+        [Fact]
         public void CalibrationReadsTheTwoFrameEncoderAndOffsetReplies()
         {
             LoadMachine();
