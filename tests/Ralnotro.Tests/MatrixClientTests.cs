@@ -168,6 +168,16 @@ namespace Ralnotro.Tests
                     var ack = new byte[5];
                     for (int got = 0; got < 5; got += s.Read(ack, got, 5 - got)) { }
                     Assert.Equal(new byte[] { 0x06, 8, 0, 0, 0x03 }, ack);
+
+                    // a frame that arrives in two pieces is read whole
+                    byte[] split = { 0x02, 9, 0x3D, 1, 0, 0, 9 ^ 0x3D ^ 1, 0x03 };
+                    s.Write(split, 0, 4);
+                    System.Threading.Thread.Sleep(300);
+                    s.Write(split, 4, 4);
+                    e = host.Next();
+                    Assert.Equal(MessageID.DrawerOpen, e.MessageID);
+                    Assert.Equal(9, e.CommandNum);
+                    Assert.Empty(host.Errors);
                 }
             }
             listener.Stop();
