@@ -130,6 +130,31 @@ namespace GenericLLRPTagReader.Tests
         }
 
         [Fact]
+        public void A_failure_after_the_reader_recovered_before_its_reconnect_still_reconnects()
+        {
+            using (var device = new LLRPReader("127.0.0.31"))
+            {
+                var reader = new Revolution44 { IpAddress = "127.0.0.31" };
+                try
+                {
+                    Assert.True(reader.Initialize());
+
+                    // A failed call, then a report, before the reconnect comes due (2 s).
+                    reader.ReaderOk = false;
+                    reader.ReaderOk = true;
+                    Thread.Sleep(3000);
+                    reader.ReaderOk = false;
+
+                    WaitFor(() => device.Connections == 2, 5000, "the reconnection");
+                }
+                finally
+                {
+                    reader.Dispose();
+                }
+            }
+        }
+
+        [Fact]
         public void Writing_tag_data_writes_the_user_memory_of_that_tag_only_and_reports_success()
         {
             using (var device = new LLRPReader("127.0.0.6"))
