@@ -704,6 +704,7 @@ namespace RalriBex
 
                 HttpWebResponse httpResponse = (HttpWebResponse)httpWebRequest.GetResponse();
                 string result = new StreamReader(httpResponse.GetResponseStream()).ReadToEnd();
+                httpResponse.Close();
 
                 // Parse the returned JSON to get the GUID.
                 m_log.Debug("Received : " + result);
