@@ -304,7 +304,8 @@ namespace WeighStationMachine
             byte[] cmdBytes = CreateCommandBytes("P" + id + channel + sweight);
             var response = SendCommand(cmdBytes);
             double returnValue = -1.0;
-            double.TryParse(response.Data, out returnValue);
+            if (response != null)
+                double.TryParse(response.Data, out returnValue);
             return returnValue;
         }
 
@@ -316,7 +317,8 @@ namespace WeighStationMachine
             var response = SendCommand(cmdBytes);
 
             double returnValue = -1.0;
-            double.TryParse(response.Data, out returnValue);
+            if (response != null)
+                double.TryParse(response.Data, out returnValue);
             return returnValue;
         }
 
@@ -328,7 +330,8 @@ namespace WeighStationMachine
             var response = SendCommand(cmdBytes);
 
             double returnValue = -1.0;
-            double.TryParse(response.Data, out returnValue);
+            if (response != null)
+                double.TryParse(response.Data, out returnValue);
             return returnValue;
         }
 
