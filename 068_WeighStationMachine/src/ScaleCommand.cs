@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.IO.Ports;
 using System.Text;
@@ -479,7 +480,7 @@ namespace WeighStationMachine
                     status == WeightStatus.InMotion)
                 {
                     string testString = result.Substring(0, 9);
-                    Double.TryParse(testString, out resultWeight);
+                    Double.TryParse(testString, NumberStyles.Float, CultureInfo.InvariantCulture, out resultWeight);
 
                     var rawWeight = resultWeight;
 
@@ -633,7 +634,7 @@ namespace WeighStationMachine
                     if (!error)
                     {
                         var testString = weightString.Substring(0, 9);
-                        Double.TryParse(testString, out weight);
+                        Double.TryParse(testString, NumberStyles.Float, CultureInfo.InvariantCulture, out weight);
                     }
                     else
                     {
@@ -735,7 +736,7 @@ namespace WeighStationMachine
                         status == WeightStatus.InMotion)
                     {
                         string testString = result.Substring(0, 9);
-                        Double.TryParse(testString, out resultWeight);
+                        Double.TryParse(testString, NumberStyles.Float, CultureInfo.InvariantCulture, out resultWeight);
                         if (status == WeightStatus.OverCapacity && OverCapacity != null)
                             OverCapacity(id, channelNumber, resultWeight);
                     }
