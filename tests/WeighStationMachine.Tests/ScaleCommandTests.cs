@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using ValviVik.ATR.Hardware;
 using Xunit;
@@ -155,6 +157,24 @@ namespace WeighStationMachine.Tests
             ScaleCommand.WeightStatus status;
             Assert.Equal(2, Weight("0101", 0, out status, 1, 0), 3);
             Assert.Equal(ScaleCommand.WeightStatus.OK, status);
+        }
+
+        [Fact]
+        public void WeightReadsTheSameUnderAGermanLocale()
+        {
+            rig.Bus["0101"].Channels[0].Load = 3.5;
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                ScaleCommand.WeightStatus status;
+                Assert.Equal(3.5, Weight("0101", 0, out status), 3);
+                Assert.Equal(3.5, command.RequestAllWeight("0101", (s, i) => true, 1, 3, (s, i) => ScaleSize.Medium, 1, false, (s, i) => -1)[0], 3);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
     }
 }
