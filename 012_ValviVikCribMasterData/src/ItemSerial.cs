@@ -676,7 +676,7 @@ namespace ValviVik.CribMaster.Data
 				if (IsStatus(t.ToStatus))
 					bFound = true;
 				Csla.NameValueListBase<int, string>.NameValuePair serialStatus =
-					ValviVik.CribMaster.Data.NameValueLists.SerialStatusList.GetList()[(int)t.ToStatus];
+					ValviVik.CribMaster.Data.NameValueLists.SerialStatusList.GetList().GetItemByKey((int)t.ToStatus);
 				nvList.Add(new Csla.NameValueListBase<GaugeStatuses, string>.NameValuePair(
 					(GaugeStatuses)serialStatus.Key, serialStatus.Value));
 			}
@@ -684,7 +684,7 @@ namespace ValviVik.CribMaster.Data
 			if (!bFound)
 			{
 				Csla.NameValueListBase<int, string>.NameValuePair serialStatus =
-					ValviVik.CribMaster.Data.NameValueLists.SerialStatusList.GetList()[(int)(Status ?? 0)];
+					ValviVik.CribMaster.Data.NameValueLists.SerialStatusList.GetList().GetItemByKey((int)(Status ?? 0));
 				nvList.Add(new Csla.NameValueListBase<GaugeStatuses, string>.NameValuePair(
 					(GaugeStatuses)serialStatus.Key, serialStatus.Value));
 			}
@@ -729,12 +729,12 @@ namespace ValviVik.CribMaster.Data
 		public string GetStatusDescription()
 		{
 			// Unlike IsStatus, a null status is looked up as key 0 here.
-			return ValviVik.CribMaster.Data.NameValueLists.SerialStatusList.GetList()[_status ?? 0].Value;
+			return ValviVik.CribMaster.Data.NameValueLists.SerialStatusList.GetList().GetItemByKey(_status ?? 0).Value;
 		}
 
 		public static string GetStatusDescription(GaugeStatuses status)
 		{
-			return ValviVik.CribMaster.Data.NameValueLists.SerialStatusList.GetList()[(int)status].Value;
+			return ValviVik.CribMaster.Data.NameValueLists.SerialStatusList.GetList().GetItemByKey((int)status).Value;
 		}
 
 		public string GetDetailedDescription()
@@ -764,7 +764,7 @@ namespace ValviVik.CribMaster.Data
 			
 			if (!access)
 			{
-				permReq = "Serial ID Status:Change to " + ValviVik.CribMaster.Data.NameValueLists.SerialStatusList.GetList()[(int)(sst.ToStatus)].Value;
+				permReq = "Serial ID Status:Change to " + ValviVik.CribMaster.Data.NameValueLists.SerialStatusList.GetList().GetItemByKey((int)(sst.ToStatus)).Value;
 				access = ValviVik.CribMaster.Data.Security.SecurityMgrProxy.SecurityMgr.CurrentUserHasAccessTo(permReq, GetCrib());
 			}
 
