@@ -148,9 +148,8 @@ namespace ValviVik.CribMaster.Data
 
 		public string TransferStatusDescription
 		{
-			// This indexes the status list by the numeric status, so a null status reads entry 0.
-			// It depends on the list order following the status values.
-			get { return ValviVik.CribMaster.Data.NameValueLists.TransferStatusList.GetList()[(int)TransferStatus.GetValueOrDefault()].Value; }
+			// This looks the status up by its numeric value, so a null status reads key 0.
+			get { return ValviVik.CribMaster.Data.NameValueLists.TransferStatusList.GetList().GetItemByKey((int)TransferStatus.GetValueOrDefault()).Value; }
 		}
 		#endregion
 		
