@@ -929,7 +929,7 @@ namespace ValviVik.CribMaster.Data
       {
         if (_wOTypeNo.HasValue)
         {
-          return WOTypeList.GetList()[_wOTypeNo.GetValueOrDefault()];
+          return WOTypeList.GetList().GetItemByKey(_wOTypeNo.GetValueOrDefault());
         }
         // A missing type gives key -1 with an empty name.
         return new global::Csla.NameValueListBase<short, string>.NameValuePair(-1, "");
@@ -944,7 +944,7 @@ namespace ValviVik.CribMaster.Data
     {
       get
       {
-        return WOStatusList.GetList()[_wOStatusNo.GetValueOrDefault()];
+        return WOStatusList.GetList().GetItemByKey(_wOStatusNo.GetValueOrDefault());
       }
       set
       {
