@@ -55,7 +55,7 @@ public class WODef : PersistBase<WODef>, ISupportCustomFields, IUserValuePrefix,
             {
                 // Nothing is looked up when no type is set; otherwise the byte value is used as
                 // the key into the type list.
-                return WOTypeList.GetList()[WOTypeNo.GetValueOrDefault()];
+                return WOTypeList.GetList().GetItemByKey(WOTypeNo.GetValueOrDefault());
             }
             else
             { return null; }
