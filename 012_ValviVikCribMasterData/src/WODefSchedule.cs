@@ -192,7 +192,7 @@ namespace ValviVik.CribMaster.Data {
 		public NameValueListBase<byte, string>.NameValuePair IntervalTypeObject {
 			get {
 				// A null IntervalType is looked up as 0.
-				return WORMapperNameValueListBase<byte, string, IntervalType, NameValueLists.IntervalTypeList>.GetList()[IntervalType.GetValueOrDefault((byte)0)];
+				return WORMapperNameValueListBase<byte, string, IntervalType, NameValueLists.IntervalTypeList>.GetList().GetItemByKey(IntervalType.GetValueOrDefault((byte)0));
 			}
 			set {
 				// Only the key is stored. The pair's display value is not kept.
