@@ -512,7 +512,7 @@ namespace ValviVik.CribMaster.UI.Controls
         {
           // The status name is looked up by the serial's status value, so Status must be non-null
           // here.
-          WxMessageBox.Show(Resources.IDS_MSG_CHECKOUTSERIALIDSTATUS, MessageBoxButtons.OK, MessageBoxIcon.Error, SerialId, SerialStatusList.GetList()[s.Status.Value]);
+          WxMessageBox.Show(Resources.IDS_MSG_CHECKOUTSERIALIDSTATUS, MessageBoxButtons.OK, MessageBoxIcon.Error, SerialId, SerialStatusList.GetList().GetItemByKey(s.Status.Value));
         }
       }
       else
