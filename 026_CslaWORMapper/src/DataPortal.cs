@@ -167,6 +167,10 @@ namespace Csla.WORMapper
 				_parameters = parameters;
 			}
 
+			private SQLCommandDataTableParams() : this(String.Empty, "Base")
+			{
+			}
+
 			/// <summary>
 			/// Execute the specified Native SQL statement with the specified parameters.
 			/// </summary>
