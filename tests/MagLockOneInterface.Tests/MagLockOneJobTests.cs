@@ -144,6 +144,17 @@ namespace MagLockOneInterface.Tests
         }
 
         [Fact]
+        public void DrawerOpensAfterAQueryThatTimedOut()
+        {
+            LoadMachine(rig.DriverEnd, timeout: 1);
+            rig.Controller.Station = ControllerRig.Station + 1;
+            try { Assert.Throws<TimeoutException>(() => MachineManager.GlobalManager.QueryStatus("1-4")); }
+            finally { rig.Controller.Station = ControllerRig.Station; }
+
+            Assert.True(MachineManager.GlobalManager.Issue("1-4", 1, 5));
+        }
+
+        [Fact]
         public void PortThatIsNotThereIsACommunicationError()
         {
             LoadMachine(Path.Combine(Path.GetTempPath(), "maglockone-missing-port"));
