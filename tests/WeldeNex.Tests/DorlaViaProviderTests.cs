@@ -136,6 +136,20 @@ namespace WeldeNex.Tests
         }
 
         [Fact]
+        public void A_chunked_reply_gives_the_store_its_settings()
+        {
+            _cloud.Chunked = true;
+            try
+            {
+                new DataStore();
+            }
+            finally
+            {
+                _cloud.Chunked = false;
+            }
+        }
+
+        [Fact]
         public void A_device_the_cloud_does_not_know_gets_no_store()
         {
             _cloud.ActiveKey = "other";

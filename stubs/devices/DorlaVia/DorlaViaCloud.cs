@@ -55,6 +55,8 @@ namespace StandIns.DorlaVia
         public string SystemKey { get; set; }
         public string DeviceName { get; set; }
         public string ActiveKey { get; set; }
+        /// <summary>Replies chunked, with no Content-Length.</summary>
+        public bool Chunked { get; set; }
         public string GatewayInitServiceName { get; set; } = "LPRGatewayInit";
         public string DataTopic { get; set; } = "sensor";
         public string MonitorTopic { get; set; } = "monitor";
@@ -169,7 +171,10 @@ namespace StandIns.DorlaVia
             var bytes = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(reply));
             context.Response.StatusCode = status;
             context.Response.ContentType = "application/json";
-            context.Response.ContentLength64 = bytes.Length;
+            if (Chunked)
+                context.Response.SendChunked = true;
+            else
+                context.Response.ContentLength64 = bytes.Length;
             context.Response.OutputStream.Write(bytes, 0, bytes.Length);
             context.Response.OutputStream.Close();
         }
