@@ -158,6 +158,26 @@ namespace ToolCubeMachine.Tests
         }
 
         [Fact]
+        public void DrawerThatStaysInVendFailsTheIssueAfterTheLockTime()
+        {
+            LoadMachine();
+            var settings = (Properties.Settings)Properties.Settings.Default.GetCribSettings(Crib, typeof(ToolCube));
+            settings.LockDrawer = 1;
+            cube.Jam = true;
+            try
+            {
+                var issue = System.Threading.Tasks.Task.Run(() => MachineManager.GlobalManager.Issue("3-4-2-3", 1, 4));
+                Assert.True(issue.Wait(15000));
+                Assert.False(issue.Result);
+            }
+            finally
+            {
+                cube.Jam = false;
+                settings.LockDrawer = 10;
+            }
+        }
+
+        [Fact]
         public void DrawerWhoseHomeSwitchFailsIsNotVended()
         {
             LoadMachine();

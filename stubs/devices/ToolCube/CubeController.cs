@@ -39,6 +39,11 @@ namespace StandIns.ToolCube
         /// <summary>The next vend trips the speed sensor (the drawer was pulled too fast).</summary>
         public bool SpeedFaultOnNextVend { get; set; }
 
+        /// <summary>The drawer of the next vend sticks: it reports a vend in progress, resets notwithstanding,
+        /// until this is set false.</summary>
+        public bool Jam { get; set; }
+        bool jammed;
+
         /// <summary>The next frame arrives with one byte changed on the line (its check bytes no longer match).</summary>
         public bool LineNoiseOnNextFrame { get; set; }
 
@@ -147,6 +152,7 @@ namespace StandIns.ToolCube
             pollsUntilDone = 2;
             faulted = SpeedFaultOnNextVend;
             SpeedFaultOnNextVend = false;
+            jammed = Jam;
         }
 
         byte Status()
@@ -156,6 +162,8 @@ namespace StandIns.ToolCube
                 return (byte)(status | HomeNotDetected);
             if (faulted)
                 return (byte)(status | SpeedFault);
+            if (jammed && Jam)
+                return (byte)(status | VendInProgress);
             if (vended && pollsUntilDone > 0)
             {
                 pollsUntilDone--;
