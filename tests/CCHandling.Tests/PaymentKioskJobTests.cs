@@ -184,6 +184,27 @@ namespace CCHandling.Tests
         }
 
         [Fact]
+        public void DeclinedCardIsReplacedByTheCardSwipedNext()
+        {
+            CCUser good = rig.Swipe("4012888888881881", "DOE/JOHN");
+            rig.Payments.SetCredit(good.Token, 100m);
+            CCUser declined = rig.Swipe("5105105105105100", "ROE/RITA");
+            int swipes = 0;
+            rig.Answer = title =>
+            {
+                if (title == "Card Declined" && swipes++ == 0)
+                    ThreadPool.QueueUserWorkItem(_ => { Thread.Sleep(500); rig.Reader.Swipe("4012888888881881", "DOE/JOHN", "2712"); });
+                return DialogResult.OK;
+            };
+
+            STATION bin;
+            Assert.True(Issue(1, out bin));
+
+            Assert.Equal("Settled", rig.Payments.Transactions.Values.Single(t => t.Token == good.Token).State);
+            Assert.Empty(CCBatchTrans.GetList("CCUSERNO = {0}", "", declined.CCUserNo));
+        }
+
+        [Fact]
         public void PurchaseOverTheBatchSpendLimitIsDeclinedThoughTheCardHasCredit()
         {
             CCUser card = rig.Swipe("378282246310005", "POE/EDGAR");
