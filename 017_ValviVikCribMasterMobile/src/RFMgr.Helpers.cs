@@ -412,7 +412,7 @@ namespace ValviVik.CribMaster.Mobile
                 }
             }
             else
-                mgr.SetCurrentAction(6);
+                mgr.SetCurrentAction(RF_MAIN);
             return true;
         }
 
@@ -430,7 +430,7 @@ namespace ValviVik.CribMaster.Mobile
                         mgr.Fit(WOStatusName(work), 20), mgr.Fit(work.AssignedToEmployee ?? String.Empty, 20)));
             }
             else
-                mgr.SetCurrentAction(6);
+                mgr.SetCurrentAction(RF_MAIN);
             return true;
         }
 
@@ -439,7 +439,7 @@ namespace ValviVik.CribMaster.Mobile
             if (fOut)
                 mgr.SetDisplay();
             else if (mgr.RX.StartsWith("*4"))
-                mgr.SetCurrentAction(6);
+                mgr.SetCurrentAction(RF_MAIN);
             else
             {
                 mgr.Hot.CalByWho = mgr.RX;
@@ -453,7 +453,7 @@ namespace ValviVik.CribMaster.Mobile
             if (fOut)
                 mgr.SetDisplay();
             else if (mgr.RX.StartsWith("*4"))
-                mgr.SetCurrentAction(6);
+                mgr.SetCurrentAction(RF_MAIN);
             else
             {
                 DateTime d;
@@ -478,7 +478,7 @@ namespace ValviVik.CribMaster.Mobile
             if (fOut)
                 mgr.SetDisplay();
             else
-                mgr.SetCurrentAction(6);
+                mgr.SetCurrentAction(RF_MAIN);
             return true;
         }
 
@@ -493,7 +493,7 @@ namespace ValviVik.CribMaster.Mobile
                 mgr.SetDisplay(string.Format("@$_4!NEW CERT DATE IS NOW\r\n{0}\r\nPress Enter Key", sCertDate));
             }
             else
-                mgr.SetCurrentAction(6);
+                mgr.SetCurrentAction(RF_MAIN);
             return true;
         }
 
