@@ -19,13 +19,13 @@ namespace ValviVikCribMasterUI.Tests
     /// set-back database is upgraded and its schema checked, a security group is given a
     /// permission, and the stored passwords are encrypted while the employee still logs in.
     /// </summary>
-    public class Issue26AdministrationPagesTests
+    public class AdministrationPagesTests
     {
         private static T Page<T>(DevExpress.XtraTabbedMdi.XtraTabbedMdiManager tabs, string command) where T : Control
         {
             Dispatcher.CommandTable[command].Invoke(null, null);
             Application.DoEvents();
-            return J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<T>().Single();
+            return IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<T>().Single();
         }
 
         [Fact]
@@ -52,38 +52,38 @@ namespace ValviVikCribMasterUI.Tests
 
                     // Upgrade: the page lists the pending changes; Upgrade, approved, applies them.
                     var upgrade = Page<DatabaseUpgradeControl>(tabs, "DatabaseUpgrade");
-                    Assert.NotEmpty(((ListView)J055PurchasingTests.Field(upgrade, "_pendingListView")).Items);
-                    J057InventoryMaintenanceTests.AnswerDialogs(() => ((SimpleButton)J055PurchasingTests.Field(upgrade, "_upgradeButton")).PerformClick(),
+                    Assert.NotEmpty(((ListView)PurchasingTests.Field(upgrade, "_pendingListView")).Items);
+                    InventoryMaintenanceTests.AnswerDialogs(() => ((SimpleButton)PurchasingTests.Field(upgrade, "_upgradeButton")).PerformClick(),
                         form => { form.DialogResult = DialogResult.Yes; return true; });
                     Assert.Equal(932L, Convert.ToInt64(TestDatabase.Scalar("SELECT Int FROM GlobalSettings WHERE KeyName = 'Database_UpdateRevision2'")));
                     Assert.Equal(1L, TestDatabase.Scalar("SELECT COUNT(*) FROM FunctionNames WHERE FunctionName = 'Lock/Unlock KitBOM'"));
 
                     // Check: every mapped table is listed with its result.
                     var check = Page<SchemaCheckListControl>(tabs, "CheckDatabaseSchema");
-                    var checkButton = (SimpleButton)J055PurchasingTests.Field(check, "startButton");
+                    var checkButton = (SimpleButton)PurchasingTests.Field(check, "startButton");
                     DateTime deadline = DateTime.Now.AddSeconds(60);
                     while (!checkButton.Enabled && DateTime.Now < deadline)
                         Application.DoEvents();
-                    var results = ((ListView)J055PurchasingTests.Field(check, "resultListView")).Items.Cast<ListViewItem>().ToList();
+                    var results = ((ListView)PurchasingTests.Field(check, "resultListView")).Items.Cast<ListViewItem>().ToList();
                     Assert.Contains(results, r => r.Text == "FUNCTIONNAMES" && r.SubItems[1].Text == "OK");
 
                     // Security Access Codes: the group is given the new permission and saved.
                     var security = Page<SecurityGrpPermissionsControl>(tabs, "SecurityAccessCodes");
-                    var groups = ((WxGrid)J055PurchasingTests.Field(security, "groupsGridControl")).MainGridView;
+                    var groups = ((WxGrid)PurchasingTests.Field(security, "groupsGridControl")).MainGridView;
                     groups.FocusedRowHandle = Enumerable.Range(0, groups.RowCount).Single(i => ((SecurityGrp)groups.GetRow(i)).SecurityGrpName == "Clerks 26");
-                    var permissions = (CheckedListBox)J055PurchasingTests.Field(security, "permissionsListBox");
+                    var permissions = (CheckedListBox)PurchasingTests.Field(security, "permissionsListBox");
                     permissions.SetItemChecked(Enumerable.Range(0, permissions.Items.Count).Single(i => permissions.Items[i].ToString().Trim() == "Lock/Unlock KitBOM"), true);
-                    ((SimpleButton)J055PurchasingTests.Field(security, "saveButton")).PerformClick();
+                    ((SimpleButton)PurchasingTests.Field(security, "saveButton")).PerformClick();
                     Assert.Equal(1L, TestDatabase.Scalar("SELECT COUNT(*) FROM SecurityGrpAccess a JOIN SecurityGrp g ON g.SecurityGrpId = a.SecurityGrpId " +
                         "JOIN FunctionNames f ON f.FunctionId = a.FunctionID WHERE g.SecurityGrpName = 'Clerks 26' AND f.FunctionName = 'Lock/Unlock KitBOM'"));
                 }
 
                 // Password Encryption: the stored password is encoded, and the employee still logs in with it.
-                J057InventoryMaintenanceTests.AnswerDialogs(() => Dispatcher.CommandTable["EncryptPasswords"].Invoke(null, null), form =>
+                InventoryMaintenanceTests.AnswerDialogs(() => Dispatcher.CommandTable["EncryptPasswords"].Invoke(null, null), form =>
                 {
                     if (form is EncryptPasswordsForm)
                     {
-                        ((SimpleButton)J055PurchasingTests.Field(form, "encryptButton")).PerformClick();
+                        ((SimpleButton)PurchasingTests.Field(form, "encryptButton")).PerformClick();
                         form.DialogResult = DialogResult.Cancel;
                     }
                     else

@@ -16,7 +16,7 @@ using Xunit;
 namespace ValviVikCribMasterUI.Tests
 {
     /// <summary>Issue 47: System Options values, the explorer's clicks and the RFID capture form (needs a display: xvfb-run -a).</summary>
-    public class Issue47AdministrationTests
+    public class AdministrationTests
     {
         /// <summary>Raises a protected event method of a control as the user's key or mouse does.</summary>
         private static void Raise(Control control, string method, EventArgs e)
@@ -37,7 +37,7 @@ namespace ValviVikCribMasterUI.Tests
                 var options = new OptionTreeControl { Dock = DockStyle.Fill, CategoryType = OptionManager.CategoryType.GeneralSetting };
                 form.Controls.Add(options);
                 form.Show();
-                var tree = (TreeList)J055PurchasingTests.Field(options, "treeList");
+                var tree = (TreeList)PurchasingTests.Field(options, "treeList");
                 tree.FocusedNode = tree.FindNodeByFieldValue("Name", "Greeting");
                 Raise(tree.Controls.OfType<TreeView>().Single(), "OnKeyPress", new KeyPressEventArgs('H'));
                 var editor = (DevExpress.XtraEditors.TextEdit)tree.ActiveEditor;
@@ -47,7 +47,7 @@ namespace ValviVikCribMasterUI.Tests
             Assert.Equal("Hi there", TestDatabase.Scalar("SELECT String FROM GlobalSettings WHERE KeyName = 'I47_Greeting'"));
             using (var options = new OptionTreeControl { CategoryType = OptionManager.CategoryType.GeneralSetting })
             {
-                var tree = (TreeList)J055PurchasingTests.Field(options, "treeList");
+                var tree = (TreeList)PurchasingTests.Field(options, "treeList");
                 Assert.Equal("Hi there", tree.FindNodeByFieldValue("Name", "Greeting").GetValue("Value"));
             }
         }
@@ -66,7 +66,7 @@ namespace ValviVikCribMasterUI.Tests
                 var explorer = new Explorer { Dock = DockStyle.Fill };
                 form.Controls.Add(explorer);
                 form.Show();
-                var tree = (TreeList)J055PurchasingTests.Field(explorer, "treeList1");
+                var tree = (TreeList)PurchasingTests.Field(explorer, "treeList1");
                 var view = tree.Controls.OfType<TreeView>().Single();
                 Func<string, TreeNode> row = text => Flatten(view.Nodes).Single(n => n.Text == text);
                 // the button pressed and let go on the row, as the window system sends them
@@ -80,7 +80,7 @@ namespace ValviVikCribMasterUI.Tests
                 string ran = null;
                 bool held = true; // a click made while the screen opens goes where it was made
                 view.Click += (s, e) => held = view.Capture;
-                J057InventoryMaintenanceTests.AnswerDialogs(() => click(row("Suppliers").Bounds.Location + new Size(5, 5)), f =>
+                InventoryMaintenanceTests.AnswerDialogs(() => click(row("Suppliers").Bounds.Location + new Size(5, 5)), f =>
                 {
                     ran = ((Explorer.ExplorerNode)tree.FocusedNode.Tag).ViewName;
                     f.DialogResult = DialogResult.Cancel;
@@ -92,7 +92,7 @@ namespace ValviVikCribMasterUI.Tests
                 TreeNode purchasing = row("Purchasing");
                 int y = purchasing.Bounds.Y + 5, glyph = Enumerable.Range(0, purchasing.Bounds.X).First(x => view.HitTest(x, y).Location == TreeViewHitTestLocations.PlusMinus);
                 bool asked = false;
-                J057InventoryMaintenanceTests.AnswerDialogs(() => click(new Point(glyph + 2, y)), f => asked = true);
+                InventoryMaintenanceTests.AnswerDialogs(() => click(new Point(glyph + 2, y)), f => asked = true);
                 Assert.False(asked);
                 Assert.False(purchasing.IsExpanded);
             }
@@ -116,15 +116,15 @@ namespace ValviVikCribMasterUI.Tests
 
             bool whole = false;
             string listed = null;
-            J057InventoryMaintenanceTests.AnswerDialogs(() => Dispatcher.CommandTable["AssignRFIDTags"].Invoke(null, bin), form =>
+            InventoryMaintenanceTests.AnswerDialogs(() => Dispatcher.CommandTable["AssignRFIDTags"].Invoke(null, bin), form =>
             {
                 var capture = form as RFIDTagCaptureForm;
                 if (capture == null)
                     return false;
-                var assign = (Button)J055PurchasingTests.Field(capture.RFIDTagCaptureControl, "assignTagsButton");
+                var assign = (Button)PurchasingTests.Field(capture.RFIDTagCaptureControl, "assignTagsButton");
                 whole = capture.ClientRectangle.Contains(capture.RectangleToClient(assign.RectangleToScreen(assign.ClientRectangle)));
-                J062RFIDTagTests.Scan("/" + tag);
-                listed = ((Control)J055PurchasingTests.Field(capture.RFIDTagCaptureControl, "tagInfoEdit")).Text;
+                RFIDTagTests.Scan("/" + tag);
+                listed = ((Control)PurchasingTests.Field(capture.RFIDTagCaptureControl, "tagInfoEdit")).Text;
                 form.BeginInvoke((Action)assign.PerformClick);
                 return true;
             });

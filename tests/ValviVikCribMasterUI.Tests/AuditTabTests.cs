@@ -19,7 +19,7 @@ namespace ValviVikCribMasterUI.Tests
     /// record's). The tab is added only when ContextHelper.IsEnterprise, which the licence
     /// decides, so the item page is built here as PropertyPageHelper builds it behind that check.
     /// </summary>
-    public class Issue25AuditTabTests
+    public class AuditTabTests
     {
         [Fact]
         public void AnItemsAuditTabListsItsOwnAuditRows()
@@ -51,12 +51,12 @@ namespace ValviVikCribMasterUI.Tests
                     UIController.Attach(main, tabs);
                     main.Show();
                     Dispatcher.CommandTable["PropertyPage"].Invoke(null, INVENTRY.Get("I25AU"));
-                    var page = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<PropertyPageControl>().Single();
+                    var page = IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<PropertyPageControl>().Single();
                     var audit = page.Find(typeof(ItemAuditControl));
                     page.SelectPageWithControl(audit);
                     Application.DoEvents();
 
-                    var view = (GridView)J054IssueReturnTests.Descendants(audit).OfType<WxGrid>().Single().MainView;
+                    var view = (GridView)IssueReturnTests.Descendants(audit).OfType<WxGrid>().Single().MainView;
                     var rows = Enumerable.Range(0, view.RowCount).Select(i => view.GetRow(i)).OfType<TableAuditHistory>().ToList();
                     Assert.Equal(2, rows.Count);
                     Assert.All(rows, r => Assert.Equal("I25AU", r.KeyValue));

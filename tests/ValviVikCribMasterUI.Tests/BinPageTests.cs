@@ -21,7 +21,7 @@ namespace ValviVikCribMasterUI.Tests
     /// command) shows the bin on its information and order tabs, and a bin type chosen from the
     /// list is saved.
     /// </summary>
-    public class Issue29BinPageTests
+    public class BinPageTests
     {
         [Fact]
         public void TheBinPageShowsBothTabsAndSavesTheChosenBinType()
@@ -41,17 +41,17 @@ namespace ValviVikCribMasterUI.Tests
             {
                 using (var main = new Form { IsMdiContainer = true })
                 using (var tabs = new DevExpress.XtraTabbedMdi.XtraTabbedMdiManager { MdiParent = main })
-                using (J054IssueReturnTests.Answer(DialogResult.OK, dialogs))
+                using (IssueReturnTests.Answer(DialogResult.OK, dialogs))
                 {
                     UIController.Attach(main, tabs);
                     main.Show();
 
                     Dispatcher.CommandTable["PropertyPage"].Invoke(null, WORMapperBusinessBase<STATION>.Get("29-B1"));
-                    var page = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<PropertyPageControl>().Single();
+                    var page = IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<PropertyPageControl>().Single();
                     Application.DoEvents();
                     Assert.Equal(string.Empty, dialogs.ToString());
 
-                    var binType = J054IssueReturnTests.Descendants(page.Find(typeof(BinInfoControl))).OfType<LookUpEdit>().Single(e => e.Name == "binTypeLookUpEdit");
+                    var binType = IssueReturnTests.Descendants(page.Find(typeof(BinInfoControl))).OfType<LookUpEdit>().Single(e => e.Name == "binTypeLookUpEdit");
                     var chosen = BinTypeList.GetList().Single(t => t.Key == (int)STATION.BinTypes.Primary);
                     binType.EditValue = (byte)chosen.Key;
                     binType.DataBindings[0].WriteValue();
@@ -60,7 +60,7 @@ namespace ValviVikCribMasterUI.Tests
                     Application.DoEvents();
                     Assert.Null(screenError);
                     Assert.Equal(string.Empty, dialogs.ToString());
-                    Assert.Equal(4, J054IssueReturnTests.Descendants(page.Find(typeof(BinOrderInfoControl))).OfType<TextEdit>().Single(e => e.Name == "quantityTextEdit").EditValue);
+                    Assert.Equal(4, IssueReturnTests.Descendants(page.Find(typeof(BinOrderInfoControl))).OfType<TextEdit>().Single(e => e.Name == "quantityTextEdit").EditValue);
 
                     Assert.True(page.SaveCurrentObjectWithErrorDisplay(false), dialogs.ToString());
                     Assert.Equal((long)chosen.Key, TestDatabase.Scalar("SELECT BinType FROM STATION WHERE CribBin = '29-B1'"));

@@ -14,7 +14,7 @@ using Xunit;
 namespace ValviVikCribMasterUI.Tests
 {
     /// <summary>Issue 67 item 2: a supplier's Blanket PO tab (its Blanket box, its items saved, changed and deleted) and the Copy Blanket PO dialog.</summary>
-    public class Issue67BlanketPoTests
+    public class BlanketPoTests
     {
         /// <summary>The supplier's page opened by its key, on its Blanket PO tab, the supplier having blankets BL-{vendor}-1 and -2 and item I67 on the first.</summary>
         private static void OnBlanketTab(string vendor, Action<PropertyPageControl, SupplierBlanketPo> step)
@@ -24,10 +24,10 @@ namespace ValviVikCribMasterUI.Tests
             TestDatabase.Execute("INSERT OR REPLACE INTO INVENTRY (ItemNumber, Description1) VALUES ('I67', 'Drill 67'), ('I67B', 'Tap 67')");
             TestDatabase.Execute("INSERT INTO BlanketPO (BlanketNumber, VendorNumber) VALUES (@p0, @p1), (@p2, @p1)", "BL-" + vendor + "-1", vendor, "BL-" + vendor + "-2");
             TestDatabase.Execute("INSERT INTO AltVendor (ItemNumber, VendorNumber, BlanketPONo, Cost) SELECT 'I67', VendorNumber, BlanketPONo, 10 FROM BlanketPO WHERE BlanketNumber = @p0", "BL-" + vendor + "-1");
-            using (new J055PurchasingTests.DialogCloser())
-                Issue51LayoutTests.OnMain(tabs =>
+            using (new PurchasingTests.DialogCloser())
+                LayoutTests.OnMain(tabs =>
                 {
-                    var page = J054IssueReturnTests.Descendants(Issue51LayoutTests.Open(tabs, "PropertyPageByKey", new PropertyPageViewByKeyCommand.CommandArgs(typeof(VENDOR), vendor))).OfType<PropertyPageControl>().First();
+                    var page = IssueReturnTests.Descendants(LayoutTests.Open(tabs, "PropertyPageByKey", new PropertyPageViewByKeyCommand.CommandArgs(typeof(VENDOR), vendor))).OfType<PropertyPageControl>().First();
                     var tab = (SupplierBlanketPo)page.Find(typeof(SupplierBlanketPo));
                     page.SelectPageWithControl(tab);
                     Application.DoEvents();
@@ -37,7 +37,7 @@ namespace ValviVikCribMasterUI.Tests
 
         private static DevExpress.XtraGrid.Views.Grid.GridView Items(SupplierBlanketPo tab)
         {
-            return (DevExpress.XtraGrid.Views.Grid.GridView)((WxGrid)Issue51LayoutTests.Field(tab, "wxGrid1")).MainView;
+            return (DevExpress.XtraGrid.Views.Grid.GridView)((WxGrid)LayoutTests.Field(tab, "wxGrid1")).MainView;
         }
 
         /// <summary>Item 2a: the Blanket box shows the blanket's number, not its key.</summary>
@@ -45,7 +45,7 @@ namespace ValviVikCribMasterUI.Tests
         public void TheBlanketBoxShowsTheBlanketsNumber()
         {
             OnBlanketTab("V671", (page, tab) =>
-                Assert.Equal("BL-V671-1", ((WxGridLookUpEdit)Issue51LayoutTests.Field(tab, "blanketPOGridLookupEdit")).Text));
+                Assert.Equal("BL-V671-1", ((WxGridLookUpEdit)LayoutTests.Field(tab, "blanketPOGridLookupEdit")).Text));
         }
 
         /// <summary>Item 2b: an item added by Add is saved with the supplier; another added one is deleted.</summary>
@@ -55,17 +55,17 @@ namespace ValviVikCribMasterUI.Tests
             OnBlanketTab("V672", (page, tab) =>
             {
                 var view = Items(tab);
-                ((BarItem)Issue51LayoutTests.Field(tab, "barItemAdd")).PerformClick();
+                ((BarItem)LayoutTests.Field(tab, "barItemAdd")).PerformClick();
                 var added = (AltVendor)view.GetFocusedRow();
                 added.ItemNumber = "I67B";
                 added.VendorItemNumber = "S67";
                 Assert.True(page.SaveCurrentObjectWithErrorDisplay(false));
                 Assert.Equal(1L, TestDatabase.Scalar("SELECT COUNT(*) FROM AltVendor a JOIN BlanketPO b ON a.BlanketPONo = b.BlanketPONo WHERE a.ItemNumber = 'I67B' AND a.VendorNumber = 'V672' AND b.BlanketNumber = 'BL-V672-1'"));
 
-                ((BarItem)Issue51LayoutTests.Field(tab, "barItemAdd")).PerformClick();
+                ((BarItem)LayoutTests.Field(tab, "barItemAdd")).PerformClick();
                 view.FocusedRowHandle = Enumerable.Range(0, view.DataRowCount).Single(r => ((AltVendor)view.GetRow(r)).IsNew); // the added row, clicked
                 Dispatcher.CommandTable["DeleteChildObjectCommand"].RequiresLicense = false;
-                try { ((BarItem)Issue51LayoutTests.Field(tab, "barItemDelete")).PerformClick(); }
+                try { ((BarItem)LayoutTests.Field(tab, "barItemDelete")).PerformClick(); }
                 finally { Dispatcher.CommandTable["DeleteChildObjectCommand"].RequiresLicense = true; }
                 Assert.Equal(2, view.DataRowCount);
             });
@@ -94,7 +94,7 @@ namespace ValviVikCribMasterUI.Tests
             {
                 form.Show();
                 Application.DoEvents();
-                var ok = J054IssueReturnTests.Descendants(form).OfType<DevExpress.XtraEditors.SimpleButton>().Single(b => b.Text == "OK");
+                var ok = IssueReturnTests.Descendants(form).OfType<DevExpress.XtraEditors.SimpleButton>().Single(b => b.Text == "OK");
                 Assert.True(form.ClientRectangle.Contains(form.RectangleToClient(ok.RectangleToScreen(ok.ClientRectangle))), form.ClientSize + " " + form.RectangleToClient(ok.RectangleToScreen(ok.ClientRectangle)));
             }
         }

@@ -18,7 +18,7 @@ using Xunit;
 namespace ValviVikCribMasterUI.Tests
 {
     /// <summary>Issue 55 item 1: a click or Space on a grid's check cell ticks or clears it.</summary>
-    public class Issue55CheckCellTests
+    public class CheckCellTests
     {
         private static readonly MethodInfo WndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
 
@@ -30,7 +30,7 @@ namespace ValviVikCribMasterUI.Tests
 
         private static DataGridView Display(ColumnView view)
         {
-            return J054IssueReturnTests.Descendants(view.GridControl).OfType<DataGridView>().Single();
+            return IssueReturnTests.Descendants(view.GridControl).OfType<DataGridView>().Single();
         }
 
         /// <summary>Clicks the row's cell of the column with the left button, as the window system sends it.</summary>
@@ -46,14 +46,14 @@ namespace ValviVikCribMasterUI.Tests
         /// <summary>Runs the command on a tab of the client's main window and gives the tab's form to the steps.</summary>
         private static void OnTab(string command, Action<Form> steps)
         {
-            J055PurchasingTests.SignIn();
+            PurchasingTests.SignIn();
             TestDatabase.Execute("INSERT OR REPLACE INTO EMPLOYEE (ID, Name) VALUES ('I55EMP', 'Jo')");
             WxSystem.UserManager.Login(WxCredential.Create(EMPLOYEE.Get("I55EMP"), true));
             Dispatcher.Enabled = true;
             GridViewManager.IsAutoPopulate = true; // as the main window does
             try
             {
-                using (var dialogs = new J055PurchasingTests.DialogCloser())
+                using (var dialogs = new PurchasingTests.DialogCloser())
                 using (var main = new Form { IsMdiContainer = true, Width = 1000, Height = 800 })
                 using (var tabs = new DevExpress.XtraTabbedMdi.XtraTabbedMdiManager { MdiParent = main })
                 {
@@ -82,11 +82,11 @@ namespace ValviVikCribMasterUI.Tests
             var previewed = new List<int>();
             OnTab("POReports", tab =>
             {
-                var page = J054IssueReturnTests.Descendants(tab).OfType<RptPOControl>().Single();
-                var view = (ColumnView)J055PurchasingTests.Field(page, "wxGridView1");
-                var select = (GridColumn)J055PurchasingTests.Field(page, "gridColumn1");
-                var buttons = J054IssueReturnTests.Descendants(tab).OfType<RangerButtonsControl>().Single();
-                var preview = (DevExpress.XtraBars.BarItem)J055PurchasingTests.Field(buttons, "barLargeButtonPreview");
+                var page = IssueReturnTests.Descendants(tab).OfType<RptPOControl>().Single();
+                var view = (ColumnView)PurchasingTests.Field(page, "wxGridView1");
+                var select = (GridColumn)PurchasingTests.Field(page, "gridColumn1");
+                var buttons = IssueReturnTests.Descendants(tab).OfType<RangerButtonsControl>().Single();
+                var preview = (DevExpress.XtraBars.BarItem)PurchasingTests.Field(buttons, "barLargeButtonPreview");
                 buttons.OnPrintAction += (s, e) => { previewed.AddRange(e.ReportRequest.PONumbers.Cast<int>()); e.MarkHandled(); };
                 int row = Enumerable.Range(0, view.RowCount).Single(r => ((PO)view.GetRow(r)).PONumber == poNumber);
 
@@ -113,7 +113,7 @@ namespace ValviVikCribMasterUI.Tests
             {
                 OnTab("UserDefinedFieldOptions", tab =>
                 {
-                    var view = (ColumnView)J054IssueReturnTests.Descendants(tab).OfType<DevExpress.XtraGrid.GridControl>().Single().MainView;
+                    var view = (ColumnView)IssueReturnTests.Descendants(tab).OfType<DevExpress.XtraGrid.GridControl>().Single().MainView;
                     var tableEntry = view.Columns.ColumnByFieldName("TableEntry");
                     Assert.IsType<DataGridViewCheckBoxColumn>(Display(view).Columns.Cast<DataGridViewColumn>().Single(c => c.Tag == tableEntry));
                     Click(view, 3, tableEntry);

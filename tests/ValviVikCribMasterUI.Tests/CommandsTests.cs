@@ -11,7 +11,7 @@ using Xunit;
 namespace ValviVikCribMasterUI.Tests
 {
     /// <summary>Issue 27: commands that ran only "NotImplemented", and the supplier delete's link check.</summary>
-    public class Issue27CommandsTests
+    public class CommandsTests
     {
         /// <summary>
         /// J062: Unassign Single Employee RFID Tag offers the employee's tag; Unassign, answered
@@ -27,13 +27,13 @@ namespace ValviVikCribMasterUI.Tests
 
             var asked = new System.Collections.Generic.List<string>();
             Form page = null;
-            J057InventoryMaintenanceTests.AnswerDialogs(() => Dispatcher.CommandTable["UnassignSingleRFIDTag"].Invoke(null, EMPLOYEE.Get("I27EMP")), form =>
+            InventoryMaintenanceTests.AnswerDialogs(() => Dispatcher.CommandTable["UnassignSingleRFIDTag"].Invoke(null, EMPLOYEE.Get("I27EMP")), form =>
             {
                 if (form is UnassignRFIDTagsCommand.UnassignRFIDTagForm)
                 {
                     page = form;
-                    asked.Add(form.Text + ": " + J057InventoryMaintenanceTests.Find<ComboBox>(form).Text);
-                    var unassign = J057InventoryMaintenanceTests.Find<DevExpress.XtraEditors.SimpleButton>(form, b => b.Text == "Unassign");
+                    asked.Add(form.Text + ": " + InventoryMaintenanceTests.Find<ComboBox>(form).Text);
+                    var unassign = InventoryMaintenanceTests.Find<DevExpress.XtraEditors.SimpleButton>(form, b => b.Text == "Unassign");
                     form.BeginInvoke((Action)unassign.PerformClick); // clicked from the page's own loop, so its prompt gets answered
                     return true;
                 }
@@ -61,17 +61,17 @@ namespace ValviVikCribMasterUI.Tests
 
             using (var main = new Form { IsMdiContainer = true })
             using (var tabs = new DevExpress.XtraTabbedMdi.XtraTabbedMdiManager { MdiParent = main })
-            using (J054IssueReturnTests.Answer(DialogResult.Cancel))
+            using (IssueReturnTests.Answer(DialogResult.Cancel))
             {
                 UIController.Attach(main, tabs);
                 main.Show();
                 foreach (string vendor in new[] { "V271", "V272" })
                 {
                     Dispatcher.CommandTable["DeleteObjectRecord"].Invoke(null, VENDOR.Get(vendor));
-                    var confirm = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<DeleteRecordConfirmation>().Single();
-                    var delete = J054IssueReturnTests.Descendants(confirm).OfType<Button>().Single(b => b.Text == "Delete");
+                    var confirm = IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<DeleteRecordConfirmation>().Single();
+                    var delete = IssueReturnTests.Descendants(confirm).OfType<Button>().Single(b => b.Text == "Delete");
                     Assert.Equal(vendor == "V272", delete.Enabled);
-                    J054IssueReturnTests.Descendants(confirm).OfType<Button>().Single(b => b.Text == (delete.Enabled ? "Delete" : "Cancel")).PerformClick();
+                    IssueReturnTests.Descendants(confirm).OfType<Button>().Single(b => b.Text == (delete.Enabled ? "Delete" : "Cancel")).PerformClick();
                 }
             }
             Assert.Equal(1L, TestDatabase.Scalar("SELECT COUNT(*) FROM VENDOR WHERE VendorNumber = 'V271'"));

@@ -22,7 +22,7 @@ namespace ValviVikCribMasterUI.Tests
     /// Issue 59 item 3: Common Item Numbers opens the first commit's screen (class tree, the class's common
     /// items, Update Multiple Items); issue 58 item 2: CNS Update Item's Update ticks reach the items.
     /// </summary>
-    public class Issue59CommonItemNumbersTests
+    public class CommonItemNumbersTests
     {
         private static readonly MethodInfo WndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
 
@@ -51,7 +51,7 @@ namespace ValviVikCribMasterUI.Tests
         /// <summary>Clicks the class's row in the class tree, as the window system sends it.</summary>
         internal static void ClickClass(TreeList tree, string className)
         {
-            var shown = J054IssueReturnTests.Descendants(tree).OfType<TreeView>().Single();
+            var shown = IssueReturnTests.Descendants(tree).OfType<TreeView>().Single();
             var row = All(shown.Nodes).Single(n => (string)((TreeListNode)n.Tag).GetValue("ClassName") == className);
             Click(shown, row.Bounds);
         }
@@ -59,22 +59,22 @@ namespace ValviVikCribMasterUI.Tests
         /// <summary>Clicks the row's cell of the column in the grid, as the window system sends it.</summary>
         private static void ClickCell(ColumnView view, int row, GridColumn column)
         {
-            var display = J054IssueReturnTests.Descendants(view.GridControl).OfType<DataGridView>().Single();
+            var display = IssueReturnTests.Descendants(view.GridControl).OfType<DataGridView>().Single();
             Click(display, display.GetCellDisplayRectangle(display.Columns.Cast<DataGridViewColumn>().Single(c => c.Tag == column).Index, row, false));
         }
 
-        private static object Field(object target, string name) { return J055PurchasingTests.Field(target, name); }
+        private static object Field(object target, string name) { return PurchasingTests.Field(target, name); }
 
         /// <summary>Opens Common Item Numbers on a tab, shows the common items of the class clicked in the tree and gives the screen to the steps.</summary>
         private static void OnClass(string className, Action<CommonItemNumberControl> steps)
         {
-            J055PurchasingTests.SignIn();
+            PurchasingTests.SignIn();
             Dispatcher.Enabled = true;
             Dispatcher.CommandTable["CommonItemNumbers"].RequiresLicense = false;
             GridViewManager.IsAutoPopulate = true; // as the main window does
             try
             {
-                using (var dialogs = new J055PurchasingTests.DialogCloser())
+                using (var dialogs = new PurchasingTests.DialogCloser())
                 using (var main = new Form { IsMdiContainer = true, Width = 1000, Height = 800 })
                 using (var tabs = new DevExpress.XtraTabbedMdi.XtraTabbedMdiManager { MdiParent = main })
                 {
@@ -82,7 +82,7 @@ namespace ValviVikCribMasterUI.Tests
                     main.Show();
                     Dispatcher.CommandTable["CommonItemNumbers"].Invoke(null, null);
                     Application.DoEvents();
-                    var screen = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<CommonItemNumberControl>().Single();
+                    var screen = IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<CommonItemNumberControl>().Single();
                     ((BarItem)Field(screen, "barButtonCommonItemOnly")).PerformClick(); // View > Common Item Numbers Only
                     var filter = (BarButtonItem)Field(screen, "barFilterByClass");
                     if (!filter.Down)
@@ -166,10 +166,10 @@ namespace ValviVikCribMasterUI.Tests
         [Fact]
         public void CommonItemNumbersTabClosesInTheCommonItemNumbersOnlyView()
         {
-            J055PurchasingTests.SignIn();
+            PurchasingTests.SignIn();
             Dispatcher.Enabled = true;
             Dispatcher.CommandTable["CommonItemNumbers"].RequiresLicense = false;
-            using (var dialogs = new J055PurchasingTests.DialogCloser())
+            using (var dialogs = new PurchasingTests.DialogCloser())
             using (var main = new Form { IsMdiContainer = true, Width = 1000, Height = 800 })
             using (var tabs = new DevExpress.XtraTabbedMdi.XtraTabbedMdiManager { MdiParent = main })
             {
@@ -177,7 +177,7 @@ namespace ValviVikCribMasterUI.Tests
                 main.Show();
                 Dispatcher.CommandTable["CommonItemNumbers"].Invoke(null, null);
                 Application.DoEvents();
-                var screen = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<CommonItemNumberControl>().Single();
+                var screen = IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<CommonItemNumberControl>().Single();
                 ((BarItem)Field(screen, "barButtonCommonItemOnly")).PerformClick();
                 Application.DoEvents();
                 WndProc.Invoke(screen, new object[] { Message.Create(screen.Handle, 0x2, IntPtr.Zero, IntPtr.Zero) }); // WM_DESTROY, as the closed tab's window gets it

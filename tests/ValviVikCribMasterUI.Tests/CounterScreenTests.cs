@@ -12,7 +12,7 @@ namespace ValviVikCribMasterUI.Tests
     /// <summary>
     /// Issue 46: the counter screens as a user drives them.
     /// </summary>
-    public class Issue46CounterScreenTests
+    public class CounterScreenTests
     {
         private static long Long(string sql, params object[] values)
         {
@@ -37,7 +37,7 @@ namespace ValviVikCribMasterUI.Tests
             WxPrincipal.Login(WxIdentity.GetATRIdentity(WxIdentity.SuperUserId, "Superuser"));
             ValviVik.CribMaster.BOL.ContextHelper.CurrentCrib = 461;
             var dialogs = new System.Text.StringBuilder();
-            using (J054IssueReturnTests.Answer(DialogResult.OK, dialogs))
+            using (IssueReturnTests.Answer(DialogResult.OK, dialogs))
             using (var control = new IssueItemControl())
             {
                 control.CreateControl();
@@ -59,7 +59,7 @@ namespace ValviVikCribMasterUI.Tests
         [Fact]
         public void AScannedCodeAddsOneToItsReceiveLine()
         {
-            J055PurchasingTests.SignIn();
+            PurchasingTests.SignIn();
             TestDatabase.Execute("INSERT OR REPLACE INTO Crib (Crib, Name, SiteID) VALUES (462, 'C462', 'S462')");
             ValviVik.CribMaster.BOL.ContextHelper.CurrentCrib = 462;
             TestDatabase.Execute("INSERT INTO INVENTRY (ItemNumber, Description1, UPCCode) VALUES ('I462', 'Drill', '0462')");
@@ -72,13 +72,13 @@ namespace ValviVikCribMasterUI.Tests
                 ValviVik.CribMaster.UI.Mdi.UIController.Attach(main, tabs);
                 main.Show();
                 ValviVik.CribMaster.UI.Commands.Dispatcher.CommandTable["ReceiveItems"].Invoke(null, null);
-                var screen = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<ReceiveItemsControl>().Single();
+                var screen = IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<ReceiveItemsControl>().Single();
                 var line = ((System.Collections.IEnumerable)Field<BindingSource>(screen, "receiveListBindingSource").List).Cast<ValviVik.CribMaster.BOL.Managers.Receiving.ReceiveOneItem>().Single(l => l.Item == "I462");
                 int before = line.RecdQuantity;
                 var box = Field<DevExpress.XtraEditors.ButtonEdit>(screen, "uPCorBarCodeButtonEdit");
                 box.Focus();
                 box.MaskBox.Text = "0462";
-                var process = J054IssueReturnTests.Descendants(box).OfType<Button>().Single();
+                var process = IssueReturnTests.Descendants(box).OfType<Button>().Single();
                 process.Focus(); // as the click on it does
                 process.PerformClick();
                 Assert.Equal(before + 1, line.RecdQuantity);
@@ -89,7 +89,7 @@ namespace ValviVikCribMasterUI.Tests
         [Fact]
         public void ATypedQuantityIsTransferredByTheSignedOnEmployee()
         {
-            J055PurchasingTests.SignIn();
+            PurchasingTests.SignIn();
             TestDatabase.Execute("INSERT INTO EMPLOYEE (ID, Name) VALUES ('E464', 'Tom')");
             TestDatabase.Execute("INSERT INTO Crib (Crib, Name) VALUES (464, 'C464')");
             TestDatabase.Execute("INSERT INTO STATION (CribBin, Crib, Bin, Item, BinQuantity) VALUES ('464-A', 464, 'A', 'I464A', 10), ('464-B', 464, 'B', 'I464B', 0)");
@@ -102,7 +102,7 @@ namespace ValviVikCribMasterUI.Tests
                     ValviVik.CribMaster.UI.Mdi.UIController.Attach(main, tabs);
                     main.Show();
                     ValviVik.CribMaster.UI.Commands.Dispatcher.CommandTable["InterItemTransfer"].Invoke(null, ValviVik.CribMaster.Data.STATION.Get("464-A"));
-                    var screen = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<InterItemTransferControl>().Single();
+                    var screen = IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<InterItemTransferControl>().Single();
                     Field<DevExpress.XtraEditors.TextEdit>(screen, "toTextEdit").Text = "464-B";
                     var quantity = Field<DevExpress.XtraEditors.SpinEdit>(screen, "quantitySpinEdit");
                     quantity.Focus();
@@ -127,7 +127,7 @@ namespace ValviVikCribMasterUI.Tests
         [Fact]
         public void AnAdjustFromTheBinMenuWritesOneRow()
         {
-            J055PurchasingTests.SignIn();
+            PurchasingTests.SignIn();
             WxPrincipal.Login(WxIdentity.GetATRIdentity(WxIdentity.SuperUserId, "Superuser"));
             TestDatabase.Execute("INSERT INTO INVENTRY (ItemNumber, Description1) VALUES ('I465', 'Reamer')");
             TestDatabase.Execute("INSERT INTO STATION (CribBin, Crib, Bin, Item, BinQuantity) VALUES ('465-A', 465, 'A', 'I465', 10)");
@@ -141,16 +141,16 @@ namespace ValviVikCribMasterUI.Tests
                 ValviVik.CribMaster.UI.Mdi.UIController.Attach(main, tabs);
                 main.Show();
                 ValviVik.CribMaster.UI.Commands.Dispatcher.CommandTable["CribBinObjectList"].Invoke(null, null);
-                var view = (DevExpress.XtraGrid.Views.Grid.GridView)J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<WxGrid>().First().MainView;
+                var view = (DevExpress.XtraGrid.Views.Grid.GridView)IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<WxGrid>().First().MainView;
                 foreach (string quantity in new[] { "1", "1" })
                 {
                     // the right click on the bin's row focuses it
                     view.FocusedRowHandle = Enumerable.Range(0, view.RowCount).Single(i => (view.GetRow(i) as ValviVik.CribMaster.Data.STATION)?.CribBin == "465-A");
                     var menu = new DevExpress.XtraGrid.Menu.GridViewMenu(view) { Tag = view.GetFocusedRow() };
                     ValviVik.CribMaster.UI.ContextMenus.WxContextMenuManager.AddMenuItems(typeof(ValviVik.CribMaster.Data.STATION), menu);
-                    J057InventoryMaintenanceTests.AnswerDialogs(menu.Items.Cast<DevExpress.Utils.Menu.DXMenuItem>().Single(i => i.Caption == "Adjust Bin Count").GenerateClickEvent, form =>
+                    InventoryMaintenanceTests.AnswerDialogs(menu.Items.Cast<DevExpress.Utils.Menu.DXMenuItem>().Single(i => i.Caption == "Adjust Bin Count").GenerateClickEvent, form =>
                     {
-                        var body = J057InventoryMaintenanceTests.Find<BinQuantityChangeControl>(form);
+                        var body = InventoryMaintenanceTests.Find<BinQuantityChangeControl>(form);
                         Assert.Equal("Reamer", Field<DevExpress.XtraEditors.TextEdit>(body, "descriptionTextEdit").Text);
                         var spin = Field<DevExpress.XtraEditors.SpinEdit>(body, "newBinQuantitySpinEdit");
                         spin.Focus();
@@ -162,7 +162,7 @@ namespace ValviVikCribMasterUI.Tests
                         var reason = Field<DevExpress.XtraEditors.LookUpEdit>(body, "reasonCodeLookUpEdit");
                         reason.Focus();
                         reason.EditValue = "DMG";
-                        var yes = J057InventoryMaintenanceTests.Find<Button>(form, b => b.Text == "Yes");
+                        var yes = InventoryMaintenanceTests.Find<Button>(form, b => b.Text == "Yes");
                         yes.Focus();
                         yes.PerformClick();
                         return true;

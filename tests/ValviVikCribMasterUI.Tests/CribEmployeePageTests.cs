@@ -24,12 +24,12 @@ namespace ValviVikCribMasterUI.Tests
     /// a row added on a list tab are saved with the record; the crib's own rule refuses an empty
     /// site; a data-dictionary custom field is edited on the bin's Custom Fields tab.
     /// </summary>
-    public class Issue25CribEmployeePageTests
+    public class CribEmployeePageTests
     {
         private static PropertyPageControl Open(DevExpress.XtraTabbedMdi.XtraTabbedMdiManager tabs, Type type, object key)
         {
             Dispatcher.CommandTable["PropertyPageByKey"].Invoke(null, new PropertyPageViewByKeyCommand.CommandArgs(type, key));
-            return J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<PropertyPageControl>().Single();
+            return IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<PropertyPageControl>().Single();
         }
 
         /// <summary>Shows the page's tab holding a control of type T, as a click on its header does.</summary>
@@ -50,7 +50,7 @@ namespace ValviVikCribMasterUI.Tests
 
         private static void Type(Control tab, string editor, object value)
         {
-            var edit = J054IssueReturnTests.Descendants(tab).OfType<BaseEdit>().Single(e => e.Name == editor);
+            var edit = IssueReturnTests.Descendants(tab).OfType<BaseEdit>().Single(e => e.Name == editor);
             edit.EditValue = value;
             edit.DataBindings[0].WriteValue(); // as leaving the field does
         }
@@ -80,7 +80,7 @@ namespace ValviVikCribMasterUI.Tests
             {
                 using (var main = new Form { IsMdiContainer = true })
                 using (var tabs = new DevExpress.XtraTabbedMdi.XtraTabbedMdiManager { MdiParent = main })
-                using (J054IssueReturnTests.Answer(DialogResult.OK, dialogs))
+                using (IssueReturnTests.Answer(DialogResult.OK, dialogs))
                 {
                     UIController.Attach(main, tabs);
                     main.Show();
@@ -88,7 +88,7 @@ namespace ValviVikCribMasterUI.Tests
                     // Crib: its information tab shows and edits the crib; a link added on Links is saved with it.
                     PropertyPageControl page = Open(tabs, typeof(Crib), (short)251);
                     var info = Tab<CribInfoControl>(page);
-                    Assert.Equal("Crib 251", J054IssueReturnTests.Descendants(info).OfType<BaseEdit>().Single(e => e.Name == "nameTextEdit").EditValue);
+                    Assert.Equal("Crib 251", IssueReturnTests.Descendants(info).OfType<BaseEdit>().Single(e => e.Name == "nameTextEdit").EditValue);
                     Type(info, "nameTextEdit", "Tool Room");
                     var links = Tab<LinkedFilesPage>(page);
                     ((DevExpress.XtraBars.BarItem)typeof(GridWithToolbar).GetField("_addButton", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(links)).PerformClick();
@@ -116,7 +116,7 @@ namespace ValviVikCribMasterUI.Tests
                     var trans = Tab<GridWithToolbar>(page, g => g.LazyChildrenGridControl.Name.EndsWith("TransactionList"));
                     Assert.Equal("E251", ((System.Collections.IList)trans.GridBindingSource.List).Cast<TRANS>().Single().Employee);
                     var access = Tab<EmployeeCribAccessCntrl>(page);
-                    var grid = J054IssueReturnTests.Descendants(access).OfType<CheckGridControl>().Single();
+                    var grid = IssueReturnTests.Descendants(access).OfType<CheckGridControl>().Single();
                     Crib crib = ((System.Collections.IList)((BindingSource)grid.DataSource).List).Cast<Crib>().Single(c => c.CribMember == 251);
                     grid.CheckHelper.SelectRow(crib, true);
                     Assert.True(page.SaveCurrentObjectWithErrorDisplay());
@@ -164,13 +164,13 @@ namespace ValviVikCribMasterUI.Tests
             {
                 using (var main = new Form { IsMdiContainer = true })
                 using (var tabs = new DevExpress.XtraTabbedMdi.XtraTabbedMdiManager { MdiParent = main })
-                using (J054IssueReturnTests.Answer(DialogResult.OK, new System.Text.StringBuilder()))
+                using (IssueReturnTests.Answer(DialogResult.OK, new System.Text.StringBuilder()))
                 {
                     UIController.Attach(main, tabs);
                     main.Show();
                     Open(tabs, typeof(INVENTRY), "IT252");
                     PropertyPageControl page = Open(tabs, typeof(Crib), (short)252);
-                    var options = J054IssueReturnTests.Descendants(Tab<OptionValueListWithTemplateCntrl>(page)).OfType<OptionValueListCntrl>().Single();
+                    var options = IssueReturnTests.Descendants(Tab<OptionValueListWithTemplateCntrl>(page)).OfType<OptionValueListCntrl>().Single();
                     Assert.Equal(2, options.GridView.RowCount);
                     Tab<CribAdvancedControl>(page);
                     Assert.Null(screenError);
@@ -214,15 +214,15 @@ namespace ValviVikCribMasterUI.Tests
             {
                 using (var main = new Form { IsMdiContainer = true })
                 using (var tabs = new DevExpress.XtraTabbedMdi.XtraTabbedMdiManager { MdiParent = main })
-                using (J054IssueReturnTests.Answer(DialogResult.OK, new System.Text.StringBuilder()))
+                using (IssueReturnTests.Answer(DialogResult.OK, new System.Text.StringBuilder()))
                 {
                     UIController.Attach(main, tabs);
                     main.Show();
                     PropertyPageControl page = Open(tabs, typeof(Crib), (short)253);
                     var tab = Tab<UserOverrideCntrl>(page);
-                    var grid = J054IssueReturnTests.Descendants(tab).OfType<WxGrid>().Single(g => g.Name == "userOverrideGrid");
+                    var grid = IssueReturnTests.Descendants(tab).OfType<WxGrid>().Single(g => g.Name == "userOverrideGrid");
                     Assert.Equal(0, grid.MainGridView.RowCount);
-                    J054IssueReturnTests.Descendants(tab).OfType<CheckEdit>().Single(c => c.Name == "isUserOverrideCheckEdit").EditValue = true;
+                    IssueReturnTests.Descendants(tab).OfType<CheckEdit>().Single(c => c.Name == "isUserOverrideCheckEdit").EditValue = true;
                     Assert.Equal(6, grid.MainGridView.RowCount);
                     grid.MainGridView.SetRowCellValue(0, "Name", "Dept");
                     Assert.True(page.SaveCurrentObjectWithErrorDisplay());

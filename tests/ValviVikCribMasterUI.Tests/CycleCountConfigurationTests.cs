@@ -16,7 +16,7 @@ using Xunit;
 namespace ValviVikCribMasterUI.Tests
 {
     /// <summary>Issue 38 (J058): Cycle Counting Configuration opens the chosen class's settings and saves them once.</summary>
-    public class Issue38CycleCountTests
+    public class CycleCountConfigurationTests
     {
         /// <summary>
         /// Opens Cycle Counting Configuration through its command, clicks the row of the class
@@ -26,7 +26,7 @@ namespace ValviVikCribMasterUI.Tests
         {
             Dispatcher.CommandTable["CycleCountingOptions"].Invoke(null, null);
             Application.DoEvents();
-            var config = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<GridWithProperties>().Single();
+            var config = IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<GridWithProperties>().Single();
             var view = (GridView)config.Grid.MainView;
             view.FocusedRowHandle = Enumerable.Range(0, view.RowCount).Single(i => ((CycleCountSettings)view.GetRow(i)).CycleCountClassNo == classNo);
             config.Host.CurrentPropertiesButton.PerformClick();
@@ -35,7 +35,7 @@ namespace ValviVikCribMasterUI.Tests
             var settings = page.Find(typeof(CycleCountSettingsControl));
             page.SelectPageWithControl(settings);
             Application.DoEvents();
-            return J054IssueReturnTests.Descendants(settings).OfType<BaseEdit>().ToDictionary(e => e.Name);
+            return IssueReturnTests.Descendants(settings).OfType<BaseEdit>().ToDictionary(e => e.Name);
         }
 
         private static void AddClasses(int a, int b)

@@ -19,7 +19,7 @@ using Xunit;
 namespace ValviVikCribMasterUI.Tests
 {
     /// <summary>Issue 34: a class's cycle count settings are edited on Cycle Counting Configuration; the kit menus read as words.</summary>
-    public class Issue34CycleCountSettingsTests
+    public class CycleCountSettingsTests
     {
         /// <summary>
         /// J058: on Cycle Counting Configuration, Properties opens the page of a class's settings:
@@ -60,7 +60,7 @@ namespace ValviVikCribMasterUI.Tests
                     Dispatcher.CommandTable["CycleCountingOptions"].Invoke(null, null);
                     tabs.SelectedPage.MdiChild.WindowState = FormWindowState.Maximized;
                     Application.DoEvents();
-                    var config = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<GridWithProperties>().Single();
+                    var config = IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<GridWithProperties>().Single();
                     config.Host.CurrentPropertiesButton.PerformClick();
                     Application.DoEvents();
                     PropertyPageControl page = config.PropertyPage;
@@ -69,7 +69,7 @@ namespace ValviVikCribMasterUI.Tests
                     var settings = page.Find(typeof(CycleCountSettingsControl));
                     page.SelectPageWithControl(settings);
                     Application.DoEvents();
-                    var editors = J054IssueReturnTests.Descendants(settings).OfType<BaseEdit>().ToDictionary(e => e.Name);
+                    var editors = IssueReturnTests.Descendants(settings).OfType<BaseEdit>().ToDictionary(e => e.Name);
                     Assert.Equal("A34", editors["CycleCountClassIdTextEdit"].EditValue);
                     editors["ExpectedAccuracyTextEdit"].EditValue = "95";
                     editors["ExpectedAccuracyTextEdit"].DataBindings[0].WriteValue(); // as leaving the field does
@@ -79,7 +79,7 @@ namespace ValviVikCribMasterUI.Tests
                     var audit = page.Find(typeof(CycleCountSettingsAuditCntrl));
                     page.SelectPageWithControl(audit);
                     Application.DoEvents();
-                    var view = (GridView)J054IssueReturnTests.Descendants(audit).OfType<WxGrid>().Single().MainView;
+                    var view = (GridView)IssueReturnTests.Descendants(audit).OfType<WxGrid>().Single().MainView;
                     var rows = Enumerable.Range(0, view.RowCount).Select(i => view.GetRow(i)).OfType<TableAuditHistory>().ToList();
                     Assert.Contains(rows, r => r.FieldName == "CycleDuration" && r.KeyValue == "341");
                 }

@@ -16,7 +16,7 @@ using Xunit;
 
 namespace ValviVikCribMasterUI.Tests
 {
-    public class J058CycleCountingTests
+    public class CycleCountingTests
     {
         private static long Scalar(string sql, params object[] values)
         {
@@ -66,7 +66,7 @@ namespace ValviVikCribMasterUI.Tests
                 grid.MainGridView.SelectRow(grid.MainGridView.FindRowHandleByRowObject(a1));
 
                 bool licenceAsked = false;
-                J057InventoryMaintenanceTests.AnswerDialogs(() => control.Adjust(control, EventArgs.Empty), f =>
+                InventoryMaintenanceTests.AnswerDialogs(() => control.Adjust(control, EventArgs.Empty), f =>
                 {
                     if (f.GetType().Name == "MessageBoxForm") // the count saved is outside the expected range: go on
                     {
@@ -84,11 +84,11 @@ namespace ValviVikCribMasterUI.Tests
                 Assert.Equal(6, Scalar("SELECT BinCount FROM ItemInventory WHERE CribBin = '58-A1'"));
 
                 // After a passed check the command posts the count, which closes its row.
-                J057InventoryMaintenanceTests.AnswerDialogs(() => Dispatcher.CommandTable["BinQuantityChangeCommand"].Invoke(control, new[] { new BinQuantityChangerArgs("58-A1", 6, true) }), f =>
+                InventoryMaintenanceTests.AnswerDialogs(() => Dispatcher.CommandTable["BinQuantityChangeCommand"].Invoke(control, new[] { new BinQuantityChangerArgs("58-A1", 6, true) }), f =>
                 {
                     if (!(f is ChangeBinQuantity))
                         return false;
-                    J057InventoryMaintenanceTests.Find<Button>(f, b => b.Text == "Yes").PerformClick();
+                    InventoryMaintenanceTests.Find<Button>(f, b => b.Text == "Yes").PerformClick();
                     return true;
                 });
                 Assert.Equal(6, Scalar("SELECT BinQuantity FROM STATION WHERE CribBin = '58-A1'"));

@@ -22,7 +22,7 @@ using Xunit;
 namespace ValviVikCribMasterUI.Tests
 {
     /// <summary>Issue 43: row sub-menus, list Refresh, serial status history and reason codes, report schedules and sections.</summary>
-    public class Issue43DesktopClientTests
+    public class DesktopClientTests
     {
         /// <summary>Opens a row's sub-menu as the mouse does (it fills as it opens) and returns its entries.</summary>
         internal static ToolStripItemCollection OpenSubMenu(Control owner, DXPopupMenu menu, string caption)
@@ -90,18 +90,18 @@ namespace ValviVikCribMasterUI.Tests
                     main.Show();
                     Dispatcher.CommandTable["PropertyPageByKey"].Invoke(null, new PropertyPageViewByKeyCommand.CommandArgs(typeof(ItemSerial), "TL431-1"));
                     var pageTab = tabs.SelectedPage;
-                    var page = J054IssueReturnTests.Descendants(pageTab.MdiChild).OfType<PropertyPageControl>().Single();
+                    var page = IssueReturnTests.Descendants(pageTab.MdiChild).OfType<PropertyPageControl>().Single();
                     var history = page.Find(typeof(ItemSerialStatusHistoryControl));
                     page.SelectPageWithControl(history);
                     Application.DoEvents();
-                    var historyView = (GridView)J054IssueReturnTests.Descendants(history).OfType<GridControl>().Single().MainView;
+                    var historyView = (GridView)IssueReturnTests.Descendants(history).OfType<GridControl>().Single().MainView;
                     Assert.Equal(0, historyView.RowCount);
                     Dispatcher.CommandTable["SerialIDObjectList"].Invoke(null, null);
                     var listTab = tabs.SelectedPage;
-                    var view = (GridView)J054IssueReturnTests.Descendants(listTab.MdiChild).OfType<WxGrid>().First().MainView;
+                    var view = (GridView)IssueReturnTests.Descendants(listTab.MdiChild).OfType<WxGrid>().First().MainView;
                     Func<ItemSerial> row = () => Enumerable.Range(0, view.RowCount).Select(i => view.GetRow(i)).OfType<ItemSerial>().Single(r => r.SerialID == "TL431-1");
                     var entries = OpenSubMenu(view.GridControl, new GridViewMenu(view) { Tag = row() }, "Set Status");
-                    J057InventoryMaintenanceTests.AnswerDialogs(() => entries.Cast<ToolStripItem>().Single(i => i.Text == "In Repair").PerformClick(), form =>
+                    InventoryMaintenanceTests.AnswerDialogs(() => entries.Cast<ToolStripItem>().Single(i => i.Text == "In Repair").PerformClick(), form =>
                     {
                         form.DialogResult = DialogResult.Yes;
                         return form is StatusChangeForm;
@@ -112,9 +112,9 @@ namespace ValviVikCribMasterUI.Tests
                     tabs.SelectedPage = pageTab; // the serial's page, open in its own tab, shows the change
                     Application.DoEvents();
                     Assert.Equal(1, historyView.RowCount);
-                    var information = J054IssueReturnTests.Descendants(page).OfType<ValviVik.CribMaster.UI.PropertyPage.ItemSerialControls.SerialInformation>().Single();
-                    ((DevExpress.XtraEditors.BaseEdit)J055PurchasingTests.Field(information, "statusLookUpEdit")).EditValue = GaugeStatuses.InCalibration;
-                    var reason = (DevExpress.XtraEditors.LookUpEdit)J055PurchasingTests.Field(information, "statusReasonCodeLookUpEdit");
+                    var information = IssueReturnTests.Descendants(page).OfType<ValviVik.CribMaster.UI.PropertyPage.ItemSerialControls.SerialInformation>().Single();
+                    ((DevExpress.XtraEditors.BaseEdit)PurchasingTests.Field(information, "statusLookUpEdit")).EditValue = GaugeStatuses.InCalibration;
+                    var reason = (DevExpress.XtraEditors.LookUpEdit)PurchasingTests.Field(information, "statusReasonCodeLookUpEdit");
                     reason.MaskBox.Text = "R431"; // typed, then the field is left
                     reason.DoValidate();
                     tabs.SelectedPage = listTab; // leaving the page saves it
@@ -148,10 +148,10 @@ namespace ValviVikCribMasterUI.Tests
                 {
                     main.Show();
                     var entries = OpenSubMenu(main, new DXPopupMenu { Tag = gone }, "Set Status");
-                    J057InventoryMaintenanceTests.AnswerDialogs(() => entries.Cast<ToolStripItem>().Single(i => i.Text == "In Repair").PerformClick(), form =>
+                    InventoryMaintenanceTests.AnswerDialogs(() => entries.Cast<ToolStripItem>().Single(i => i.Text == "In Repair").PerformClick(), form =>
                     {
-                        shown = J057InventoryMaintenanceTests.Find<Label>(form).Text;
-                        Assert.False(J057InventoryMaintenanceTests.Find<Button>(form, b => b.Text == "Yes").Enabled);
+                        shown = InventoryMaintenanceTests.Find<Label>(form).Text;
+                        Assert.False(InventoryMaintenanceTests.Find<Button>(form, b => b.Text == "Yes").Enabled);
                         form.DialogResult = DialogResult.No;
                         return form is StatusChangeForm;
                     });
@@ -182,19 +182,19 @@ namespace ValviVikCribMasterUI.Tests
                     Dispatcher.CommandTable["InventoryReports"].Invoke(null, null);
                     Application.DoEvents();
                     var reportTab = tabs.SelectedPage;
-                    var buttons = J054IssueReturnTests.Descendants(reportTab.MdiChild).OfType<RangerButtonsControl>().Single();
-                    ((DevExpress.XtraBars.BarItem)J055PurchasingTests.Field(buttons, "barLargeButtonSchedule")).PerformClick();
+                    var buttons = IssueReturnTests.Descendants(reportTab.MdiChild).OfType<RangerButtonsControl>().Single();
+                    ((DevExpress.XtraBars.BarItem)PurchasingTests.Field(buttons, "barLargeButtonSchedule")).PerformClick();
                     Application.DoEvents();
-                    var schedule = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).ToList();
-                    var scheduleTab = (DevExpress.XtraTab.XtraTabControl)J055PurchasingTests.Field(schedule.OfType<RangerButtonsControl>().Single(), "xtraTabControl");
+                    var schedule = IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).ToList();
+                    var scheduleTab = (DevExpress.XtraTab.XtraTabControl)PurchasingTests.Field(schedule.OfType<RangerButtonsControl>().Single(), "xtraTabControl");
                     var onSchedule = scheduleTab.SelectedTabPage;
-                    var fields = J054IssueReturnTests.Descendants(onSchedule).OfType<TextBox>().ToList();
+                    var fields = IssueReturnTests.Descendants(onSchedule).OfType<TextBox>().ToList();
                     foreach (var typed in new[] { Tuple.Create(0, "I43 weekly"), Tuple.Create(3, "jo@example.com") }) // Description, E-mail Address
                     {
                         fields[typed.Item1].Text = typed.Item2;
                         fields[typed.Item1].DataBindings[0].WriteValue(); // as leaving the field does
                     }
-                    J057InventoryMaintenanceTests.AnswerDialogs(() => tabs.SelectedPage = reportTab, form => false); // leaving the page saves it
+                    InventoryMaintenanceTests.AnswerDialogs(() => tabs.SelectedPage = reportTab, form => false); // leaving the page saves it
                 }
             }
             finally
@@ -248,7 +248,7 @@ namespace ValviVikCribMasterUI.Tests
                     issue.CreateControl();
                     if (issue.IssueManager == null)
                         issue.Reset();
-                    var userFields = (UserFieldsControl)J055PurchasingTests.Field(issue, "userFieldsControl1");
+                    var userFields = (UserFieldsControl)PurchasingTests.Field(issue, "userFieldsControl1");
                     Assert.True(userFields.DataBindings["UserTableContext"].IsBinding);
                     issue.IssueManager.WONo = Convert.ToInt32(TestDatabase.Scalar("SELECT WONo FROM WO WHERE WOID = 'W431'"));
                     Assert.Equal(ValviVik.CribMaster.Data.Util.UserTableInfo.context.fWO, userFields.UserTableContext);
@@ -260,11 +260,11 @@ namespace ValviVikCribMasterUI.Tests
                     main.Show();
                     Dispatcher.CommandTable["RFIDLabelReports"].Invoke(null, null);
                     Application.DoEvents();
-                    var page = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<RptRFIDLabelControl>().Single();
-                    var tagId = (DevExpress.XtraEditors.BaseEdit)J055PurchasingTests.Field(page, "txtRFIDTagID");
+                    var page = IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<RptRFIDLabelControl>().Single();
+                    var tagId = (DevExpress.XtraEditors.BaseEdit)PurchasingTests.Field(page, "txtRFIDTagID");
                     tagId.EditValue = "0A1";
                     tagId.DataBindings[0].WriteValue(); // as leaving the field does
-                    Assert.Equal("0A1", ((RangerBaseControl)J055PurchasingTests.Field(page, "rangerBaseControl1")).GetRangerBO().RFIDEPCValue);
+                    Assert.Equal("0A1", ((RangerBaseControl)PurchasingTests.Field(page, "rangerBaseControl1")).GetRangerBO().RFIDEPCValue);
                 }
             }
             finally

@@ -16,13 +16,13 @@ using Xunit;
 namespace ValviVikCribMasterUI.Tests
 {
     /// <summary>Issue 38: the Items To Order toolbar's Examine, the new commands' captions, and the WO type refusal.</summary>
-    public class Issue38DesktopCommandsTests
+    public class DesktopCommandsTests
     {
         /// <summary>J055: Examine on the Items To Order toolbar opens the line's item on its suppliers with Set Supplier.</summary>
         [Fact]
         public void Examine_on_the_Items_To_Order_toolbar_offers_Set_Supplier()
         {
-            J055PurchasingTests.SignIn();
+            PurchasingTests.SignIn();
             TestDatabase.Execute("INSERT OR REPLACE INTO Crib (Crib, Name, SiteID) VALUES (38, 'I38', 'S38')");
             ContextHelper.CurrentCrib = 38;
             TestDatabase.Execute("INSERT INTO INVENTRY (ItemNumber, Description1) VALUES ('I38', 'Reamer')");
@@ -36,21 +36,21 @@ namespace ValviVikCribMasterUI.Tests
             Dispatcher.CommandTable["PropertyPageByKey"].RequiresLicense = false;
             try
             {
-                using (var dialogs = new J055PurchasingTests.DialogCloser())
+                using (var dialogs = new PurchasingTests.DialogCloser())
                 using (var main = new Form { IsMdiContainer = true })
                 using (var tabs = new DevExpress.XtraTabbedMdi.XtraTabbedMdiManager { MdiParent = main })
                 {
                     ValviVik.CribMaster.UI.Mdi.UIController.Attach(main, tabs);
                     main.Show();
                     Dispatcher.CommandTable["AuthorizePurchasing"].Invoke(null, null);
-                    var control = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<AuthorizePurchasing>().Single();
-                    var orders = (BindingSource)J055PurchasingTests.Field(control, "ordersBindingSource");
+                    var control = IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<AuthorizePurchasing>().Single();
+                    var orders = (BindingSource)PurchasingTests.Field(control, "ordersBindingSource");
                     orders.Position = orders.IndexOf(orders.List.Cast<EachOrderData>().Single(o => o.Id == pendingId));
 
-                    ((BarItem)J055PurchasingTests.Field(control, "examineBarButton")).PerformClick();
+                    ((BarItem)PurchasingTests.Field(control, "examineBarButton")).PerformClick();
                     Application.DoEvents();
 
-                    var suppliers = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<ItemSuppliersControl>().Single();
+                    var suppliers = IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<ItemSuppliersControl>().Single();
                     Assert.Contains(suppliers.DeleteButton.Manager.Items.Cast<BarItem>(), i => i.Caption == "Set Supplier");
                     Assert.Empty(dialogs.Seen);
                 }
@@ -81,9 +81,9 @@ namespace ValviVikCribMasterUI.Tests
             Assert.Contains("New Item", captions(INVENTRY.Get("I38W")));
 
             string[] help = null;
-            J057InventoryMaintenanceTests.AnswerDialogs(() => Dispatcher.CommandTable["Help"].Invoke(null, null), form =>
+            InventoryMaintenanceTests.AnswerDialogs(() => Dispatcher.CommandTable["Help"].Invoke(null, null), form =>
             {
-                help = J057InventoryMaintenanceTests.Find<TextBox>(form).Lines;
+                help = InventoryMaintenanceTests.Find<TextBox>(form).Lines;
                 form.DialogResult = DialogResult.Cancel;
                 return true;
             });

@@ -19,7 +19,7 @@ namespace ValviVikCribMasterUI.Tests
         [Fact]
         public void PropertiesPanelsOpenAtTheDesignedSplitterPosition()
         {
-            J055PurchasingTests.SignIn();
+            PurchasingTests.SignIn();
             WxPrincipal.Login(WxIdentity.GetATRIdentity(WxIdentity.SuperUserId, "Superuser"));
             Dispatcher.Enabled = true;
             if (!ContextHelper.CustomFieldManager.IsInitialized)
@@ -30,26 +30,26 @@ namespace ValviVikCribMasterUI.Tests
 
             using (var main = new Form { IsMdiContainer = true, Width = 1200, Height = 900 })
             using (var tabs = new DevExpress.XtraTabbedMdi.XtraTabbedMdiManager { MdiParent = main })
-            using (J054IssueReturnTests.Answer(DialogResult.Cancel))
+            using (IssueReturnTests.Answer(DialogResult.Cancel))
             {
                 UIController.Attach(main, tabs);
                 main.Show();
 
                 // Crib Records -> Properties: the list keeps the 516 px its designer gives it, the page takes the rest
                 Dispatcher.CommandTable["CribObjectList"].Invoke(null, null);
-                var list = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<GridWithProperties>().Single();
+                var list = IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<GridWithProperties>().Single();
                 list.Host.CurrentPropertiesButton.PerformClick();
                 Application.DoEvents();
-                var split = J054IssueReturnTests.Descendants(list).OfType<SplitContainerControl>().Single();
+                var split = IssueReturnTests.Descendants(list).OfType<SplitContainerControl>().Single();
                 Assert.Equal(516, split.Panel1.Width);
                 Assert.True(list.PropertyPage.Width > 500, list.PropertyPage.Bounds.ToString());
 
                 // Items To Order -> Properties: the Order Detail opens beside the orders' 578 px
                 Dispatcher.CommandTable["AuthorizePurchasing"].Invoke(null, null);
-                var purchasing = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<AuthorizePurchasing>().Single();
-                ((BarItem)J055PurchasingTests.Field(purchasing, "PropertiesItemBarButton")).PerformClick();
+                var purchasing = IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<AuthorizePurchasing>().Single();
+                ((BarItem)PurchasingTests.Field(purchasing, "PropertiesItemBarButton")).PerformClick();
                 Application.DoEvents();
-                split = (SplitContainerControl)J055PurchasingTests.Field(purchasing, "mainSplitterControl");
+                split = (SplitContainerControl)PurchasingTests.Field(purchasing, "mainSplitterControl");
                 Assert.Equal(578, split.Panel1.Width);
                 Assert.True(split.Panel2.Width > 500, split.Panel2.Bounds.ToString());
             }

@@ -11,7 +11,7 @@ using Xunit;
 namespace ValviVikCribMasterUI.Tests
 {
     /// <summary>Issue 33: the desktop client's pages open as tabs of its main window; a list shows its own toolbar.</summary>
-    public class Issue33DesktopTabsTests
+    public class DesktopTabsTests
     {
         private static void Login()
         {
@@ -30,7 +30,7 @@ namespace ValviVikCribMasterUI.Tests
             Login();
             using (var main = new Form { IsMdiContainer = true, ClientSize = new System.Drawing.Size(900, 700) })
             using (var tabs = new DevExpress.XtraTabbedMdi.XtraTabbedMdiManager { MdiParent = main })
-            using (J054IssueReturnTests.Answer(DialogResult.Cancel))
+            using (IssueReturnTests.Answer(DialogResult.Cancel))
             {
                 UIController.Attach(main, tabs);
                 main.Show();
@@ -64,8 +64,8 @@ namespace ValviVikCribMasterUI.Tests
                 UIController.Attach(main, tabs);
                 main.Show();
                 Dispatcher.CommandTable["SupplierObjectList"].Invoke(null, null);
-                var host = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<WxGridHost>().Single();
-                var bars = J054IssueReturnTests.Descendants(host).OfType<ToolStrip>().Where(s => s.Tag is Bar && s.Visible).ToList();
+                var host = IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<WxGridHost>().Single();
+                var bars = IssueReturnTests.Descendants(host).OfType<ToolStrip>().Where(s => s.Tag is Bar && s.Visible).ToList();
                 Assert.Equal(new[] { "Generic Options" }, bars.Select(s => ((Bar)s.Tag).BarName));
                 Assert.Contains("Search Table", bars[0].Items.Cast<ToolStripItem>().Select(i => i.Text));
             }

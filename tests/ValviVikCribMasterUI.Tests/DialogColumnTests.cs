@@ -23,7 +23,7 @@ namespace ValviVikCribMasterUI.Tests
     /// Issue 52 items 3 and 4: a PO's Send dialog opens whole and centred on the client and takes a typed
     /// address; the Purchase Orders list and a serial's Status History show named columns.
     /// </summary>
-    public class Issue52DialogColumnTests
+    public class DialogColumnTests
     {
         private static void InMainWindow(Action<DevExpress.XtraTabbedMdi.XtraTabbedMdiManager> step)
         {
@@ -66,7 +66,7 @@ namespace ValviVikCribMasterUI.Tests
             int po = Convert.ToInt32(TestDatabase.Scalar("SELECT MAX(PONumber) FROM PO"));
             Rectangle dialog = Rectangle.Empty, owner = Rectangle.Empty;
             string[] cutOff = null;
-            InMainWindow(tabs => J057InventoryMaintenanceTests.AnswerDialogs(() => Dispatcher.CommandTable["SendPO"].Invoke(null, PO.Get(po)), form =>
+            InMainWindow(tabs => InventoryMaintenanceTests.AnswerDialogs(() => Dispatcher.CommandTable["SendPO"].Invoke(null, PO.Get(po)), form =>
             {
                 if (!(form is SendForm))
                     return false;
@@ -74,15 +74,15 @@ namespace ValviVikCribMasterUI.Tests
                 owner = form.Owner == null ? Rectangle.Empty : form.Owner.Bounds;
                 var control = ((SendForm)form).SendDataControl1;
                 // every field of the dialog lies inside it
-                cutOff = J054IssueReturnTests.Descendants(control).Where(c => c.Visible && !form.ClientRectangle.Contains(form.RectangleToClient(c.RectangleToScreen(c.ClientRectangle)))).Select(c => c.Name).ToArray();
-                var address = (TextEdit)J055PurchasingTests.Field(control, "EMailAddrPopupEdit");
+                cutOff = IssueReturnTests.Descendants(control).Where(c => c.Visible && !form.ClientRectangle.Contains(form.RectangleToClient(c.RectangleToScreen(c.ClientRectangle)))).Select(c => c.Name).ToArray();
+                var address = (TextEdit)PurchasingTests.Field(control, "EMailAddrPopupEdit");
                 Click(address.MaskBox);
                 address.MaskBox.SelectAll();
                 foreach (char key in "orders@v52.example")
                     typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(address.MaskBox, new object[] { Message.Create(address.MaskBox.Handle, 0x0102, (IntPtr)key, IntPtr.Zero) });
                 Click(control.SendCheckBox.Controls[0]); // the check box inside the editor
                 Click(control.ServerSendCheckBox.Controls[0]);
-                Click((Control)J055PurchasingTests.Field(form, "okButton"));
+                Click((Control)PurchasingTests.Field(form, "okButton"));
                 return true;
             }));
 
@@ -107,17 +107,17 @@ namespace ValviVikCribMasterUI.Tests
                 {
                     Dispatcher.CommandTable["PoObjectList"].Invoke(null, null);
                     Application.DoEvents();
-                    var list = (GridView)J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<WxGrid>().First().MainView;
+                    var list = (GridView)IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<WxGrid>().First().MainView;
                     Assert.Equal(new[] { "PO No.|VendorPO", "Seq|PONumber", "Supplier|VendorNumber", "Status|POStatusNo", "Date Ordered|PODate", "Date Required|DateRequired" },
                         list.VisibleColumns.Take(6).Select(c => c.Caption + "|" + c.FieldName));
 
                     Dispatcher.CommandTable["PropertyPageByKey"].Invoke(null, new PropertyPageViewByKeyCommand.CommandArgs(typeof(ItemSerial), "TL52-1"));
                     Application.DoEvents();
-                    var page = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<PropertyPageControl>().Single();
+                    var page = IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<PropertyPageControl>().Single();
                     var history = page.Find(typeof(ItemSerialStatusHistoryControl));
                     page.SelectPageWithControl(history);
                     Application.DoEvents();
-                    var view = (GridView)J054IssueReturnTests.Descendants(history).OfType<GridControl>().Single().MainView;
+                    var view = (GridView)IssueReturnTests.Descendants(history).OfType<GridControl>().Single().MainView;
                     Assert.Equal(new[] { "Status", "Status Date", "Reason Code", "Employee ID" }, view.VisibleColumns.Take(4).Select(c => c.Caption));
                     Assert.DoesNotContain("IsRoot", view.VisibleColumns.Select(c => c.FieldName));
                 });

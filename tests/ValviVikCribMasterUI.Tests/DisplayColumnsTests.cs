@@ -12,13 +12,13 @@ using Xunit;
 namespace ValviVikCribMasterUI.Tests
 {
     /// <summary>Issue 63 item 2: a list of a class written here shows the class's display columns, not every property by name.</summary>
-    public class Issue63DisplayColumnsTests
+    public class DisplayColumnsTests
     {
         /// <summary>Recovery Management's list shows, after its Select ticks, the bill's number, invoice number and supplier.</summary>
         [Fact]
         public void RecoveryManagementsListBeginsWithTheBillNumber()
         {
-            J055PurchasingTests.SignIn();
+            PurchasingTests.SignIn();
             TestDatabase.Execute("INSERT OR REPLACE INTO EMPLOYEE (ID, Name) VALUES ('I63EMP', 'Jo')");
             TestDatabase.Execute("INSERT INTO EmployeeSecurityExt (EmployeeID, FunctionID) SELECT 'I63EMP', FunctionId FROM FunctionNames WHERE FunctionGrpName = 'Recovery Bill'");
             TestDatabase.Execute("INSERT INTO RecoveryBill (RecBillNumber, RecBillVendorNumber, RecBillStatusNo) VALUES ('RB63', 'V63', 0)");
@@ -27,7 +27,7 @@ namespace ValviVikCribMasterUI.Tests
             GridViewManager.IsAutoPopulate = true; // as the main window does
             try
             {
-                using (new J055PurchasingTests.DialogCloser())
+                using (new PurchasingTests.DialogCloser())
                 using (var main = new Form { IsMdiContainer = true, Width = 1000, Height = 800 })
                 using (var tabs = new DevExpress.XtraTabbedMdi.XtraTabbedMdiManager { MdiParent = main })
                 {
@@ -35,8 +35,8 @@ namespace ValviVikCribMasterUI.Tests
                     main.Show();
                     Dispatcher.CommandTable["RecoveryBills"].Invoke(null, null);
                     Application.DoEvents();
-                    var page = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<RecoveryBillingControl>().Single();
-                    var view = (GridView)J055PurchasingTests.Field(page, "wxGridView1");
+                    var page = IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<RecoveryBillingControl>().Single();
+                    var view = (GridView)PurchasingTests.Field(page, "wxGridView1");
                     Assert.Equal(new[] { "Select", "No.", "Invoice Number", "Supplier" }, view.VisibleColumns.Take(4).Select(c => c.GetTextCaption()));
                 }
             }

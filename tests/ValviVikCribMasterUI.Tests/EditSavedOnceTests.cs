@@ -36,16 +36,16 @@ namespace ValviVikCribMasterUI.Tests
             {
                 using (var main = new Form { IsMdiContainer = true })
                 using (var tabs = new DevExpress.XtraTabbedMdi.XtraTabbedMdiManager { MdiParent = main })
-                using (J054IssueReturnTests.Answer(DialogResult.Cancel, dialogs))
+                using (IssueReturnTests.Answer(DialogResult.Cancel, dialogs))
                 {
                     UIController.Attach(main, tabs);
                     main.Show();
                     Dispatcher.CommandTable["ItemObjectList"].Invoke(null, null);
                     var listPage = tabs.SelectedPage;
-                    var view = (GridView)J054IssueReturnTests.Descendants(listPage.MdiChild).OfType<WxGrid>().First().MainView;
+                    var view = (GridView)IssueReturnTests.Descendants(listPage.MdiChild).OfType<WxGrid>().First().MainView;
                     var row = Enumerable.Range(0, view.RowCount).Select(i => view.GetRow(i)).OfType<INVENTRY>().Single(r => r.ItemNumber == "E531");
                     Dispatcher.CommandTable["PropertyPage"].Invoke(null, row);
-                    var page = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<PropertyPageControl>().Single().BindingSource;
+                    var page = IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<PropertyPageControl>().Single().BindingSource;
                     ((INVENTRY)page.Current).Description1 = "Drill 6mm";
                     tabs.SelectedPage = listPage;
                 }

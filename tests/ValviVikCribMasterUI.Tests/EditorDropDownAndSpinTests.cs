@@ -11,12 +11,12 @@ using ValviVik.CribMaster.UI.Commands;
 using ValviVik.CribMaster.UI.Controls;
 using ValviVik.CribMaster.UI.Mdi;
 using Xunit;
-using static ValviVikCribMasterUI.Tests.Issue51LayoutTests;
+using static ValviVikCribMasterUI.Tests.LayoutTests;
 
 namespace ValviVikCribMasterUI.Tests
 {
     /// <summary>Issue 66 items 1, 5, 6 and 7: an empty-space layout item, a pick closed by ClosePopup, a drop-down with no room below, Up/Down in a grid's spin cell.</summary>
-    public class Issue66EditorTests
+    public class EditorDropDownAndSpinTests
     {
         /// <summary>Item 1: Manage Item Limits opens with no error, and a limit typed into its limits grid is saved.</summary>
         [Fact]
@@ -25,15 +25,15 @@ namespace ValviVikCribMasterUI.Tests
             TestDatabase.EnsureCreated();
             TestDatabase.Execute("INSERT OR REPLACE INTO INVENTRY (ItemNumber, Description1) VALUES ('I661', 'Item 661'), ('I662', 'Item 662')");
             TestDatabase.Execute("INSERT OR REPLACE INTO CraftCode (CraftCode, CraftDescription) VALUES ('C661', 'Craft 661')");
-            using (var dialogs = new J055PurchasingTests.DialogCloser())
+            using (var dialogs = new PurchasingTests.DialogCloser())
             {
                 OnMain(tabs =>
                 {
-                    var control = J054IssueReturnTests.Descendants(Open(tabs, "ManageItemLimits")).OfType<ValviVik.CribMaster.UI.PropertyPage.CommonControls.ManageItemLimitsControl>().Single();
+                    var control = IssueReturnTests.Descendants(Open(tabs, "ManageItemLimits")).OfType<ValviVik.CribMaster.UI.PropertyPage.CommonControls.ManageItemLimitsControl>().Single();
                     var items = (ColumnView)((WxGrid)Field(control, "wxGridLeft")).MainView;
                     items.FocusedRowHandle = Enumerable.Range(0, items.RowCount).Single(r => (string)items.GetRowCellValue(r, "ItemNumber") == "I661");
                     var limits = (ColumnView)Field(control, "wxGridView2");
-                    Issue62GridRowTests.ClickAndType(limits, Enumerable.Range(0, limits.RowCount).Single(r => (string)limits.GetRowCellValue(r, "CraftCode") == "C661"), "Limit", "7");
+                    GridRowTests.ClickAndType(limits, Enumerable.Range(0, limits.RowCount).Single(r => (string)limits.GetRowCellValue(r, "CraftCode") == "C661"), "Limit", "7");
                     limits.CloseEditor();
                     items.FocusedRowHandle = Enumerable.Range(0, items.RowCount).Single(r => (string)items.GetRowCellValue(r, "ItemNumber") == "I662");
                 });
@@ -49,17 +49,17 @@ namespace ValviVikCribMasterUI.Tests
             TestDatabase.Execute("INSERT OR REPLACE INTO EMPLOYEE (ID, Name) VALUES ('E661', 'Pick 66')");
             OnMain(tabs =>
             {
-                var control = J054IssueReturnTests.Descendants(Open(tabs, "IssueItems")).OfType<IssueItemControl>().Single();
+                var control = IssueReturnTests.Descendants(Open(tabs, "IssueItems")).OfType<IssueItemControl>().Single();
                 var box = ((PopupGridEdit)Field(control, "employeePopupGridEdit")).EditControl;
-                var button = J054IssueReturnTests.Descendants(box).OfType<Button>().Single(b => b.Tag == box.Properties.Buttons[0]);
+                var button = IssueReturnTests.Descendants(box).OfType<Button>().Single(b => b.Tag == box.Properties.Buttons[0]);
                 FromLoop(
                     () => Click(button),
                     () =>
                     {
-                        var grid = J054IssueReturnTests.Descendants(box.Properties.PopupControl).OfType<WxGrid>().First();
+                        var grid = IssueReturnTests.Descendants(box.Properties.PopupControl).OfType<WxGrid>().First();
                         var view = (ColumnView)grid.MainView;
                         view.FocusedRowHandle = Enumerable.Range(0, view.RowCount).Single(r => (string)view.GetRowCellValue(r, "ID") == "E661");
-                        var display = J054IssueReturnTests.Descendants(grid).OfType<DataGridView>().Single();
+                        var display = IssueReturnTests.Descendants(grid).OfType<DataGridView>().Single();
                         typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(display, new object[] { new DataGridViewCellEventArgs(0, display.CurrentCell.RowIndex) });
                     },
                     () => Assert.Equal("Pick 66", ((TextEdit)Field(control, "nameTextEdit")).Text));
@@ -79,12 +79,12 @@ namespace ValviVikCribMasterUI.Tests
             {
                 Dispatcher.CommandTable["PropertyPageByKey"].Invoke(null, new PropertyPageViewByKeyCommand.CommandArgs(typeof(ValviVik.CribMaster.Data.ItemSerial), "T661-1"));
                 Application.DoEvents();
-                var info = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<ValviVik.CribMaster.UI.PropertyPage.ItemSerialControls.SerialInformation>().Single();
+                var info = IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<ValviVik.CribMaster.UI.PropertyPage.ItemSerialControls.SerialInformation>().Single();
                 var box = ((PopupGridEdit)Field(info, "cribBinPopupGridEdit")).EditControl;
                 var main = tabs.MdiParent;
                 main.Top += Screen.FromControl(box).WorkingArea.Bottom - 100 - box.PointToScreen(new Point(0, box.Height)).Y; // 100 px left below the box
                 Application.DoEvents();
-                var button = J054IssueReturnTests.Descendants(box).OfType<Button>().Single(b => b.Tag == box.Properties.Buttons[0]);
+                var button = IssueReturnTests.Descendants(box).OfType<Button>().Single(b => b.Tag == box.Properties.Buttons[0]);
                 FromLoop(
                     () => Click(button),
                     () =>
@@ -108,11 +108,11 @@ namespace ValviVikCribMasterUI.Tests
             {
                 OnMain(tabs =>
                 {
-                    var page = J054IssueReturnTests.Descendants(Open(tabs, "ProStockManager")).OfType<ProstockManager>().Single();
+                    var page = IssueReturnTests.Descendants(Open(tabs, "ProStockManager")).OfType<ProstockManager>().Single();
                     ((LookUpEdit)Field(page, "psCribNumber")).EditValue = (short)661;
                     var drawers = (ColumnView)Field(page, "gridView2");
-                    Issue62GridRowTests.ClickAndType(drawers, 0, "lockerCount", "2");
-                    Issue62GridRowTests.Send(((TextEdit)drawers.ActiveEditor).MaskBox, 0x100, (int)Keys.Down);
+                    GridRowTests.ClickAndType(drawers, 0, "lockerCount", "2");
+                    GridRowTests.Send(((TextEdit)drawers.ActiveEditor).MaskBox, 0x100, (int)Keys.Down);
                     Assert.Equal(2, Convert.ToInt32(drawers.GetRowCellValue(0, "lockerCount")));
                     Assert.Equal(1, drawers.FocusedRowHandle);
                 });

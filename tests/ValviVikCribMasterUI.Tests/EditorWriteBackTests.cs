@@ -12,12 +12,12 @@ using Xunit;
 namespace ValviVikCribMasterUI.Tests
 {
     /// <summary>Issue 51 items 2-3: an editor the user did not touch writes nothing back; a disabled check box keeps its value.</summary>
-    public class Issue51EditorTests
+    public class EditorWriteBackTests
     {
         /// <summary>Opens a record's page in a tabbed main window as the signed-on user, runs the steps on it, and keeps the errors the screens throw.</summary>
         private static void OnPage(string user, Type type, object key, Action<Form> steps)
         {
-            J055PurchasingTests.SignIn();
+            PurchasingTests.SignIn();
             WxPrincipal.Login(WxIdentity.GetATRIdentity(user, user));
             Dispatcher.Enabled = true;
             Exception error = null;
@@ -27,7 +27,7 @@ namespace ValviVikCribMasterUI.Tests
             {
                 using (var main = new Form { IsMdiContainer = true, ClientSize = new System.Drawing.Size(1200, 850) })
                 using (var tabs = new XtraTabbedMdiManager { MdiParent = main })
-                using (J054IssueReturnTests.Answer(DialogResult.OK, new System.Text.StringBuilder()))
+                using (IssueReturnTests.Answer(DialogResult.OK, new System.Text.StringBuilder()))
                 {
                     UIController.Attach(main, tabs);
                     main.Show();
@@ -42,7 +42,7 @@ namespace ValviVikCribMasterUI.Tests
 
         private static T Editor<T>(Control page, string name) where T : Control
         {
-            return J054IssueReturnTests.Descendants(page).OfType<T>().First(e => e.Name == name);
+            return IssueReturnTests.Descendants(page).OfType<T>().First(e => e.Name == name);
         }
 
         /// <summary>Focuses each editor in turn as a click does, types the comment and closes the page's tab (which saves it).</summary>
@@ -94,7 +94,7 @@ namespace ValviVikCribMasterUI.Tests
             {
                 var remove = Editor<CheckEdit>(page, "assetInactiveCheckEdit");
                 Assert.False(remove.Enabled);
-                var key = Message.Create(J054IssueReturnTests.Descendants(page).First(c => c.Focused).Handle, 0x102 /* WM_CHAR */, (IntPtr)'r', IntPtr.Zero);
+                var key = Message.Create(IssueReturnTests.Descendants(page).First(c => c.Focused).Handle, 0x102 /* WM_CHAR */, (IntPtr)'r', IntPtr.Zero);
                 Assert.Equal(PreProcessControlState.MessageProcessed, Control.FromHandle(key.HWnd).PreProcessControlMessage(ref key));
                 Assert.False(remove.Checked);
             });

@@ -18,12 +18,12 @@ namespace ValviVikCribMasterUI.Tests
     /// order line's item on its suppliers, which show the order's supplier; Set Supplier puts another of them on
     /// the order line.
     /// </summary>
-    public class Issue34ExamineSupplierTests
+    public class ExamineSupplierTests
     {
         [Fact]
         public void Examine_from_Authorize_Purchasing_sets_another_supplier_on_the_order_line()
         {
-            J055PurchasingTests.SignIn();
+            PurchasingTests.SignIn();
             TestDatabase.Execute("INSERT OR REPLACE INTO Crib (Crib, Name, SiteID) VALUES (34, 'I34', 'S34')");
             ContextHelper.CurrentCrib = 34;
             TestDatabase.Execute("INSERT INTO INVENTRY (ItemNumber, Description1) VALUES ('I34', 'Tap')");
@@ -39,26 +39,26 @@ namespace ValviVikCribMasterUI.Tests
             Dispatcher.CommandTable["PropertyPageByKey"].RequiresLicense = false;
             try
             {
-                using (var dialogs = new J055PurchasingTests.DialogCloser())
+                using (var dialogs = new PurchasingTests.DialogCloser())
                 using (var main = new Form { IsMdiContainer = true })
                 using (var tabs = new DevExpress.XtraTabbedMdi.XtraTabbedMdiManager { MdiParent = main })
                 {
                     ValviVik.CribMaster.UI.Mdi.UIController.Attach(main, tabs);
                     main.Show();
                     Dispatcher.CommandTable["AuthorizePurchasing"].Invoke(null, null);
-                    var control = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<AuthorizePurchasing>().Single();
-                    var orders = (BindingSource)J055PurchasingTests.Field(control, "ordersBindingSource");
+                    var control = IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<AuthorizePurchasing>().Single();
+                    var orders = (BindingSource)PurchasingTests.Field(control, "ordersBindingSource");
                     var order = orders.List.Cast<EachOrderData>().Single(o => o.Id == pendingId);
                     orders.Position = orders.IndexOf(order);
 
                     // Properties shows the line's Order Detail, whose Examine opens the item
-                    ((BarItem)J055PurchasingTests.Field(control, "PropertiesItemBarButton")).PerformClick();
+                    ((BarItem)PurchasingTests.Field(control, "PropertiesItemBarButton")).PerformClick();
                     Application.DoEvents();
-                    var detail = J054IssueReturnTests.Descendants(control).OfType<EachOrderDataControl>().Single();
-                    ((DevExpress.XtraEditors.SimpleButton)J055PurchasingTests.Field(detail, "examineButton")).PerformClick();
+                    var detail = IssueReturnTests.Descendants(control).OfType<EachOrderDataControl>().Single();
+                    ((DevExpress.XtraEditors.SimpleButton)PurchasingTests.Field(detail, "examineButton")).PerformClick();
                     Application.DoEvents();
 
-                    var suppliers = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<ItemSuppliersControl>().Single();
+                    var suppliers = IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<ItemSuppliersControl>().Single();
                     var view = suppliers.GridControl.MainGridView;
                     Func<long, int> row = rec => Enumerable.Range(0, view.RowCount).Single(r => ((AltVendor)view.GetRow(r)).RecNumber == rec);
                     Func<long, bool> marked = rec => (bool)view.GetRowCellValue(row(rec), "OrderSupplier"); // the column "Order's Supplier"

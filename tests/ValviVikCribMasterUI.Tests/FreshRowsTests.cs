@@ -24,7 +24,7 @@ namespace ValviVikCribMasterUI.Tests
     /// PropertyPageHelper build them); a bin's Order Information tab shows its override
     /// supplier's name and its primary supplier.
     /// </summary>
-    public class Issue34FreshRowsTests
+    public class FreshRowsTests
     {
         [Fact]
         public void CreateFromScheduleWritesTheWorkOrderAndThePagesThatReadTheRowsOpen()
@@ -48,14 +48,14 @@ namespace ValviVikCribMasterUI.Tests
             var dialogs = new System.Text.StringBuilder();
             try
             {
-                using (J054IssueReturnTests.Answer(DialogResult.OK, dialogs))
+                using (IssueReturnTests.Answer(DialogResult.OK, dialogs))
                 using (var form = new Form { Width = 800, Height = 900 })
                 {
                     form.Show();
                     var fromSchedule = new WoFromSchedCntrl { Dock = DockStyle.Fill };
                     form.Controls.Add(fromSchedule);
                     Application.DoEvents();
-                    J054IssueReturnTests.Descendants(fromSchedule).OfType<Button>().Single(b => b.Text == "Create Work Orders").PerformClick();
+                    IssueReturnTests.Descendants(fromSchedule).OfType<Button>().Single(b => b.Text == "Create Work Orders").PerformClick();
                     Assert.Equal(string.Empty, dialogs.ToString());
                     object woNo = TestDatabase.Scalar("SELECT WONo FROM WODefSchedule WHERE WODefNo = @p0", woDefNo);
                     Assert.Equal(1L, TestDatabase.Scalar("SELECT COUNT(*) FROM WO WHERE WONo = @p0 AND WODefNo = @p1 AND WOTypeNo = 1 AND WOStatusNo = 0", woNo, woDefNo));
@@ -108,18 +108,18 @@ namespace ValviVikCribMasterUI.Tests
             {
                 using (var main = new Form { IsMdiContainer = true })
                 using (var tabs = new DevExpress.XtraTabbedMdi.XtraTabbedMdiManager { MdiParent = main })
-                using (J054IssueReturnTests.Answer(DialogResult.OK, dialogs))
+                using (IssueReturnTests.Answer(DialogResult.OK, dialogs))
                 {
                     UIController.Attach(main, tabs);
                     main.Show();
                     Dispatcher.CommandTable["PropertyPage"].Invoke(null, WORMapperBusinessBase<STATION>.Get("34-B1"));
-                    var page = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<PropertyPageControl>().Single();
+                    var page = IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<PropertyPageControl>().Single();
                     var order = page.Find(typeof(BinOrderInfoControl));
                     page.SelectPageWithControl(order);
                     Application.DoEvents();
                     Assert.Null(screenError);
                     Assert.Equal(string.Empty, dialogs.ToString());
-                    var editors = J054IssueReturnTests.Descendants(order).OfType<TextEdit>().ToDictionary(e => e.Name);
+                    var editors = IssueReturnTests.Descendants(order).OfType<TextEdit>().ToDictionary(e => e.Name);
                     Assert.Equal("Acme Tools", editors["primaryVendorOverrideNameTextEdit"].EditValue);
                     Assert.Equal("V343", editors["primaryVendorNumberTextEdit"].EditValue);
                     Assert.Equal("V343", editors["ovrAltVendorNoLookUpEdit"].Text);

@@ -19,12 +19,12 @@ namespace ValviVikCribMasterUI.Tests
     /// tab, a gauge item's shows its gauge record); a link added on a task's Links tab is saved
     /// with the task.
     /// </summary>
-    public class Issue25SweepTests
+    public class GaugeTabAndTaskLinksTests
     {
         private static PropertyPageControl Open(DevExpress.XtraTabbedMdi.XtraTabbedMdiManager tabs, Type type, object key)
         {
             Dispatcher.CommandTable["PropertyPageByKey"].Invoke(null, new PropertyPageViewByKeyCommand.CommandArgs(type, key));
-            return J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<PropertyPageControl>().Single();
+            return IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<PropertyPageControl>().Single();
         }
 
         private static bool HasTab(PropertyPageControl page, Type type)
@@ -46,7 +46,7 @@ namespace ValviVikCribMasterUI.Tests
             var dialogs = new System.Text.StringBuilder();
             using (var main = new Form { IsMdiContainer = true })
             using (var tabs = new DevExpress.XtraTabbedMdi.XtraTabbedMdiManager { MdiParent = main })
-            using (J054IssueReturnTests.Answer(DialogResult.OK, dialogs))
+            using (IssueReturnTests.Answer(DialogResult.OK, dialogs))
             {
                 UIController.Attach(main, tabs);
                 main.Show();
@@ -57,7 +57,7 @@ namespace ValviVikCribMasterUI.Tests
                 var gauge = page.Find(typeof(ItemGaugeControl));
                 page.SelectPageWithControl(gauge);
                 Application.DoEvents();
-                Assert.Equal("Caliper", J054IssueReturnTests.Descendants(gauge).OfType<BaseEdit>().Single(e => e.Name == "gaugeTypeTextEdit").EditValue);
+                Assert.Equal("Caliper", IssueReturnTests.Descendants(gauge).OfType<BaseEdit>().Single(e => e.Name == "gaugeTypeTextEdit").EditValue);
 
                 page = Open(tabs, typeof(Task), taskNo);
                 var links = (GridWithToolbar)page.Find(typeof(LinkedFilesPage));

@@ -15,7 +15,7 @@ using Xunit;
 namespace ValviVikCribMasterUI.Tests
 {
     /// <summary>Issue 51 items 1 and 4: numbers typed into grid cells are posted by Issue, Return, Tab, Up and Down, and the edited cell is drawn again.</summary>
-    public class Issue51GridEditTests
+    public class GridEditTests
     {
         private static readonly MethodInfo WndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
 
@@ -27,7 +27,7 @@ namespace ValviVikCribMasterUI.Tests
 
         private static DataGridView Display(ColumnView view)
         {
-            return J054IssueReturnTests.Descendants(view.GridControl).OfType<DataGridView>().Single();
+            return IssueReturnTests.Descendants(view.GridControl).OfType<DataGridView>().Single();
         }
 
         /// <summary>Clicks a cell with the left button, as the window system sends it.</summary>
@@ -56,10 +56,10 @@ namespace ValviVikCribMasterUI.Tests
         /// <summary>Runs the command on a tab of the client's main window and gives the tab's form to the steps.</summary>
         private static void OnTab(string command, Action<Form> steps)
         {
-            J055PurchasingTests.SignIn();
+            PurchasingTests.SignIn();
             WxPrincipal.Login(WxIdentity.GetATRIdentity(WxIdentity.SuperUserId, "Superuser"));
             Dispatcher.Enabled = true;
-            using (var dialogs = new J055PurchasingTests.DialogCloser())
+            using (var dialogs = new PurchasingTests.DialogCloser())
             using (var main = new Form { IsMdiContainer = true })
             using (var tabs = new DevExpress.XtraTabbedMdi.XtraTabbedMdiManager { MdiParent = main })
             {
@@ -83,8 +83,8 @@ namespace ValviVikCribMasterUI.Tests
             ValviVik.CribMaster.BOL.ContextHelper.CurrentCrib = 511;
             OnTab("IssueItems", tab =>
             {
-                var screen = J054IssueReturnTests.Descendants(tab).OfType<IssueItemControl>().Single();
-                var view = (ColumnView)J055PurchasingTests.Field(screen, "issueBinGridView");
+                var screen = IssueReturnTests.Descendants(tab).OfType<IssueItemControl>().Single();
+                var view = (ColumnView)PurchasingTests.Field(screen, "issueBinGridView");
                 foreach (var key in new[] { Keys.None, Keys.Return, Keys.Tab })
                 {
                     screen.IssueManager.EmployeeID = "E511";
@@ -92,7 +92,7 @@ namespace ValviVikCribMasterUI.Tests
                     Click(view, 0, "Quantity");
                     Type(view, key == Keys.Return ? "3" : key == Keys.Tab ? "2" : "4", key);
                     Assert.True(key == Keys.None || view.ActiveEditor == null);
-                    ((DevExpress.XtraBars.BarItem)J055PurchasingTests.Field(screen, "barItemIssue")).PerformClick();
+                    ((DevExpress.XtraBars.BarItem)PurchasingTests.Field(screen, "barItemIssue")).PerformClick();
                 }
             });
             Assert.Equal(new object[] { 4L, 3L, 2L }, Enumerable.Range(0, 3).Select(i => TestDatabase.Scalar("SELECT Quantity FROM TRANS WHERE CribBin = '511-A1' AND TypeDescription = 'ISSUE' ORDER BY Transnumber LIMIT 1 OFFSET @p0", i)).ToArray());
@@ -112,14 +112,14 @@ namespace ValviVikCribMasterUI.Tests
             ValviVik.CribMaster.Data.Util.GlobalSettingsCache.Write("Options", "AutoReceiveReport", false); // no report files here
             OnTab("ReceiveItems", tab =>
             {
-                var screen = J054IssueReturnTests.Descendants(tab).OfType<ReceiveItemsControl>().Single();
-                var view = (ColumnView)J055PurchasingTests.Field(screen, "wxGridView1");
+                var screen = IssueReturnTests.Descendants(tab).OfType<ReceiveItemsControl>().Single();
+                var view = (ColumnView)PurchasingTests.Field(screen, "wxGridView1");
                 Func<string, int> line = bin => Enumerable.Range(0, view.RowCount).Single(r => (string)view.GetRowCellValue(r, "CribBin") == bin);
                 Click(view, line("512-B"), "RecdQuantity");
                 Type(view, "3", Keys.Return);
                 Click(view, line("512-A"), "RecdQuantity");
                 Type(view, "6", Keys.Return);
-                ((DevExpress.XtraBars.BarItem)J055PurchasingTests.Field(screen, "barItemReceive")).PerformClick();
+                ((DevExpress.XtraBars.BarItem)PurchasingTests.Field(screen, "barItemReceive")).PerformClick();
             });
             Assert.Equal(6L, TestDatabase.Scalar("SELECT BinQuantity FROM STATION WHERE CribBin = '512-A'"));
             Assert.Equal(3L, TestDatabase.Scalar("SELECT BinQuantity FROM STATION WHERE CribBin = '512-B'"));
@@ -132,9 +132,9 @@ namespace ValviVikCribMasterUI.Tests
             TestDatabase.Execute("INSERT INTO VENDOR (VendorNumber, VendorName) VALUES ('V5101', 'Acme 51'), ('V5102', 'Bolt 51')");
             OnTab("SupplierObjectList", tab =>
             {
-                var host = J054IssueReturnTests.Descendants(tab).OfType<WxGridHost>().Single();
-                ((DevExpress.XtraBars.BarButtonItem)J055PurchasingTests.Field(host, "barItemEditGrid")).Down = true;
-                var view = (ColumnView)J054IssueReturnTests.Descendants(tab).OfType<WxGrid>().First().MainView;
+                var host = IssueReturnTests.Descendants(tab).OfType<WxGridHost>().Single();
+                ((DevExpress.XtraBars.BarButtonItem)PurchasingTests.Field(host, "barItemEditGrid")).Down = true;
+                var view = (ColumnView)IssueReturnTests.Descendants(tab).OfType<WxGrid>().First().MainView;
                 int first = Enumerable.Range(0, view.RowCount).Single(r => (string)view.GetRowCellValue(r, "VendorNumber") == "V5101");
                 Click(view, first, "Phone");
                 Type(view, "555-1", Keys.Down);
@@ -152,7 +152,7 @@ namespace ValviVikCribMasterUI.Tests
         {
             OnTab("UserDefinedFieldOptions", tab =>
             {
-                var view = (ColumnView)J054IssueReturnTests.Descendants(tab).OfType<DevExpress.XtraGrid.GridControl>().Single().MainView;
+                var view = (ColumnView)IssueReturnTests.Descendants(tab).OfType<DevExpress.XtraGrid.GridControl>().Single().MainView;
                 var display = Display(view);
                 Click(view, 1, "Name");
                 Type(view, "Dept 51", Keys.Return);

@@ -9,12 +9,12 @@ using ValviVik.CribMaster.UI;
 using ValviVik.CribMaster.UI.Commands;
 using ValviVik.CribMaster.UI.Controls;
 using Xunit;
-using static ValviVikCribMasterUI.Tests.Issue51LayoutTests;
+using static ValviVikCribMasterUI.Tests.LayoutTests;
 
 namespace ValviVikCribMasterUI.Tests
 {
     /// <summary>Issue 62 items 2 and 3: a grid validates an edited row when it is left, and shows the new-item row a record is typed into.</summary>
-    public class Issue62GridRowTests
+    public class GridRowTests
     {
         private static readonly MethodInfo WndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
 
@@ -27,7 +27,7 @@ namespace ValviVikCribMasterUI.Tests
         /// <summary>Clicks a cell of the shown grid's row (the last row is the new-item row), then types the text into the editor the click opened.</summary>
         internal static void ClickAndType(ColumnView view, int row, string field, string text)
         {
-            var display = J054IssueReturnTests.Descendants(view.GridControl).OfType<DataGridView>().Single();
+            var display = IssueReturnTests.Descendants(view.GridControl).OfType<DataGridView>().Single();
             var cell = display.GetCellDisplayRectangle(display.Columns.Cast<DataGridViewColumn>().Single(c => ((GridColumn)c.Tag).FieldName == field).Index, row, false);
             Send(display, 0x201, 1, ((cell.Y + 5) << 16) | (cell.X + 5));
             Send(display, 0x202, 0, ((cell.Y + 5) << 16) | (cell.X + 5));
@@ -39,8 +39,8 @@ namespace ValviVikCribMasterUI.Tests
         internal static ColumnView OpenEmployeeEditGrid(DevExpress.XtraTabbedMdi.XtraTabbedMdiManager tabs)
         {
             var tab = Open(tabs, "EmployeeObjectList");
-            ((DevExpress.XtraBars.BarButtonItem)Field(J054IssueReturnTests.Descendants(tab).OfType<WxGridHost>().Single(), "barItemEditGrid")).Down = true;
-            return (ColumnView)J054IssueReturnTests.Descendants(tab).OfType<WxGrid>().First().MainView;
+            ((DevExpress.XtraBars.BarButtonItem)Field(IssueReturnTests.Descendants(tab).OfType<WxGridHost>().Single(), "barItemEditGrid")).Down = true;
+            return (ColumnView)IssueReturnTests.Descendants(tab).OfType<WxGrid>().First().MainView;
         }
 
         /// <summary>Item 2: ProStock Manager's slot totals count the Locker Count typed into a drawer as soon as its row is left.</summary>
@@ -54,7 +54,7 @@ namespace ValviVikCribMasterUI.Tests
             {
                 OnMain(tabs =>
                 {
-                    var page = J054IssueReturnTests.Descendants(Open(tabs, "ProStockManager")).OfType<ProstockManager>().Single();
+                    var page = IssueReturnTests.Descendants(Open(tabs, "ProStockManager")).OfType<ProstockManager>().Single();
                     ((LookUpEdit)Field(page, "psCribNumber")).EditValue = (short)621;
                     var drawers = (ColumnView)Field(page, "gridView2");
                     ClickAndType(drawers, 0, "lockerCount", "4");
@@ -72,7 +72,7 @@ namespace ValviVikCribMasterUI.Tests
         public void ARecordTypedIntoAnEditGridsNewItemRowIsSaved()
         {
             TestDatabase.Execute("INSERT OR REPLACE INTO EMPLOYEE (ID, Name) VALUES ('E625', 'Doe, J62')");
-            using (new J055PurchasingTests.DialogCloser()) // a refused save's message is closed, not left waiting
+            using (new PurchasingTests.DialogCloser()) // a refused save's message is closed, not left waiting
             OnMain(tabs =>
             {
                 var view = OpenEmployeeEditGrid(tabs);
@@ -91,7 +91,7 @@ namespace ValviVikCribMasterUI.Tests
         public void ARefusedNewItemRowShowsItsMessageOnce()
         {
             TestDatabase.Execute("INSERT OR REPLACE INTO EMPLOYEE (ID, Name) VALUES ('E627', 'Doe, J62')");
-            using (var dialogs = new J055PurchasingTests.DialogCloser())
+            using (var dialogs = new PurchasingTests.DialogCloser())
             {
                 OnMain(tabs =>
                 {

@@ -8,12 +8,12 @@ using ValviVik.CribMaster.UI.Commands;
 using ValviVik.CribMaster.UI.Controls;
 using ValviVik.CribMaster.UI.PropertyPage.WorkOrderControls;
 using Xunit;
-using static ValviVikCribMasterUI.Tests.Issue51LayoutTests;
+using static ValviVikCribMasterUI.Tests.LayoutTests;
 
 namespace ValviVikCribMasterUI.Tests
 {
     /// <summary>Issue 66 items 2 and 4: a grid column with no editor of its own edits in a default one; a PO line typed into the empty last row.</summary>
-    public class Issue66GridTests
+    public class GridTests
     {
         /// <summary>Item 2: on a work order's General tab, a task added by Add and one typed into the empty last row are saved with their TaskNo.</summary>
         [Fact]
@@ -24,18 +24,18 @@ namespace ValviVikCribMasterUI.Tests
             TestDatabase.Execute("INSERT INTO WO (WOID, WODescription, WOStatusNo, WOTypeNo) VALUES ('WO66T', 'Pump 66', 0, 0)");
             object wo = TestDatabase.Scalar("SELECT WONo FROM WO WHERE WOID = 'WO66T'");
             var tasks = TestDatabase.Scalar("SELECT GROUP_CONCAT(TaskNo) FROM (SELECT TaskNo FROM Task WHERE TaskID IN ('K66A', 'K66B') ORDER BY TaskID)").ToString().Split(',');
-            using (new J055PurchasingTests.DialogCloser())
+            using (new PurchasingTests.DialogCloser())
                 OnMain(tabs =>
                 {
                     var page = Open(tabs, "PropertyPageByKey", new PropertyPageViewByKeyCommand.CommandArgs(typeof(WO), Convert.ToInt32(wo)));
-                    var general = J054IssueReturnTests.Descendants(page).OfType<WorkOrderGeneral>().Single();
+                    var general = IssueReturnTests.Descendants(page).OfType<WorkOrderGeneral>().Single();
                     var view = (ColumnView)Field(general, "wxGridView1");
                     ((DevExpress.XtraBars.BarItem)Field(general, "barItemAdd")).PerformClick(); // Add: a new task
-                    Issue62GridRowTests.ClickAndType(view, 0, "TaskNo", tasks[0]);
-                    Issue62GridRowTests.ClickAndType(view, 1, "TaskNo", string.Empty); // the empty last row: this click leaves the edited row,
-                    Issue62GridRowTests.ClickAndType(view, 1, "TaskNo", tasks[1]); // this one opens its editor
-                    Issue62GridRowTests.ClickAndType(view, 0, "WOTaskSequence", string.Empty); // leaves it
-                    J054IssueReturnTests.Descendants(page).OfType<Button>().Single(b => b.Text == "Apply Changes" && b.Visible).PerformClick();
+                    GridRowTests.ClickAndType(view, 0, "TaskNo", tasks[0]);
+                    GridRowTests.ClickAndType(view, 1, "TaskNo", string.Empty); // the empty last row: this click leaves the edited row,
+                    GridRowTests.ClickAndType(view, 1, "TaskNo", tasks[1]); // this one opens its editor
+                    GridRowTests.ClickAndType(view, 0, "WOTaskSequence", string.Empty); // leaves it
+                    IssueReturnTests.Descendants(page).OfType<Button>().Single(b => b.Text == "Apply Changes" && b.Visible).PerformClick();
                     Application.DoEvents();
                 });
             Assert.Equal(string.Join(",", tasks), TestDatabase.Scalar("SELECT GROUP_CONCAT(TaskNo) FROM (SELECT TaskNo FROM WOTask WHERE WONo = @p0 ORDER BY WOTaskNo)", wo));
@@ -52,15 +52,15 @@ namespace ValviVikCribMasterUI.Tests
             TestDatabase.Execute("INSERT INTO PO (Vendor, POStatusNo, Type) VALUES ('V66P', 0, 2)");
             object po = TestDatabase.Scalar("SELECT MAX(PONumber) FROM PO");
             TestDatabase.Execute("INSERT INTO PODETAIL (PONumber, Item, Quantity, VendorNumber) VALUES (@p0, 'I66P', 1, 'V66P')", po);
-            using (new J055PurchasingTests.DialogCloser())
+            using (new PurchasingTests.DialogCloser())
                 OnMain(tabs =>
                 {
                     var page = Open(tabs, "PropertyPageByKey", new PropertyPageViewByKeyCommand.CommandArgs(typeof(PO), Convert.ToInt32(po)));
-                    var control = J054IssueReturnTests.Descendants(page).OfType<PurchaseOrderControl>().Single();
+                    var control = IssueReturnTests.Descendants(page).OfType<PurchaseOrderControl>().Single();
                     var view = (ColumnView)typeof(PurchaseOrderControl).GetProperty("PODetailView", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(control);
-                    Issue62GridRowTests.ClickAndType(view, 1, "Item", "I66Q"); // the empty last row
-                    Issue62GridRowTests.ClickAndType(view, 0, "Quantity", string.Empty); // leaves it
-                    J054IssueReturnTests.Descendants(page).OfType<Button>().Single(b => b.Text == "Apply Changes" && b.Visible).PerformClick();
+                    GridRowTests.ClickAndType(view, 1, "Item", "I66Q"); // the empty last row
+                    GridRowTests.ClickAndType(view, 0, "Quantity", string.Empty); // leaves it
+                    IssueReturnTests.Descendants(page).OfType<Button>().Single(b => b.Text == "Apply Changes" && b.Visible).PerformClick();
                     Application.DoEvents();
                 });
             Assert.Equal("V66P|3.5", TestDatabase.Scalar("SELECT VendorNumber || '|' || Cost FROM PODETAIL WHERE PONumber = @p0 AND Item = 'I66Q'", po));

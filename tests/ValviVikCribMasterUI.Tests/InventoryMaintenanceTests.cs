@@ -11,7 +11,7 @@ using Xunit;
 
 namespace ValviVikCribMasterUI.Tests
 {
-    public class J057InventoryMaintenanceTests
+    public class InventoryMaintenanceTests
     {
         /// <summary>
         /// Runs a step that opens modal dialogs and answers each one as a user would; a dialog

@@ -22,12 +22,12 @@ namespace ValviVikCribMasterUI.Tests
     /// Issue 26: the kit and scrap jobs of the bin records list (J057), run from a bin's context
     /// menu behind the licence check as the client runs them.
     /// </summary>
-    public class Issue26InventoryPagesTests
+    public class InventoryPagesTests
     {
         /// <summary>Opens the bin records list in a main window and runs the job with the bin row's menu.</summary>
         private static void WithBinList(Action<Func<string, string, DXMenuItem>> job)
         {
-            J055PurchasingTests.SignIn();
+            PurchasingTests.SignIn();
             WxPrincipal.Login(WxIdentity.GetATRIdentity(WxIdentity.SuperUserId, "Superuser"));
             if (!ValviVik.CribMaster.BOL.ContextHelper.CustomFieldManager.IsInitialized)
                 ValviVik.CribMaster.BOL.ContextHelper.CustomFieldManager.Initialize(SchemaCategory.Base);
@@ -44,7 +44,7 @@ namespace ValviVikCribMasterUI.Tests
                     UIController.Attach(main, tabs);
                     main.Show();
                     Dispatcher.CommandTable["CribBinObjectList"].Invoke(null, null);
-                    var view = (GridView)J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<WxGrid>().First().MainView;
+                    var view = (GridView)IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<WxGrid>().First().MainView;
                     job((cribBin, caption) =>
                     {
                         object row = Enumerable.Range(0, view.RowCount).Select(i => view.GetRow(i)).OfType<STATION>().Single(b => b.CribBin == cribBin);
@@ -77,10 +77,10 @@ namespace ValviVikCribMasterUI.Tests
             WithBinList(menuItem =>
             {
                 Dispatcher.CommandTable["AssembleKit"].Invoke(null, STATION.Get("261-K1"));
-                var page = J054IssueReturnTests.Descendants(UIController.MdiMgr.SelectedPage.MdiChild).OfType<AssembleKitControl>().Single();
-                Assert.Equal(2, J054IssueReturnTests.Descendants(page).OfType<ListView>().Single().Items.Count);
-                J054IssueReturnTests.Descendants(page).OfType<SpinEdit>().Single().Value = 2;
-                J054IssueReturnTests.Descendants(page).OfType<Button>().Single(b => b.Text == "Assemble").PerformClick();
+                var page = IssueReturnTests.Descendants(UIController.MdiMgr.SelectedPage.MdiChild).OfType<AssembleKitControl>().Single();
+                Assert.Equal(2, IssueReturnTests.Descendants(page).OfType<ListView>().Single().Items.Count);
+                IssueReturnTests.Descendants(page).OfType<SpinEdit>().Single().Value = 2;
+                IssueReturnTests.Descendants(page).OfType<Button>().Single(b => b.Text == "Assemble").PerformClick();
             });
 
             Assert.Equal(2L, TestDatabase.Scalar("SELECT BinQuantity FROM STATION WHERE CribBin = '261-K1'"));
@@ -103,12 +103,12 @@ namespace ValviVikCribMasterUI.Tests
             WithBinList(menuItem =>
             {
                 DXMenuItem item = menuItem("262-S1", "Bin to Scrap");
-                J057InventoryMaintenanceTests.AnswerDialogs(item.GenerateClickEvent, form =>
+                InventoryMaintenanceTests.AnswerDialogs(item.GenerateClickEvent, form =>
                 {
-                    var page = J057InventoryMaintenanceTests.Find<BinToScrapControl>(form);
-                    J054IssueReturnTests.Descendants(page).OfType<SpinEdit>().Single().Value = 4;
-                    J054IssueReturnTests.Descendants(page).OfType<ComboBoxEdit>().Single().Text = "BROKEN";
-                    J054IssueReturnTests.Descendants(page).OfType<SimpleButton>().Single(b => b.Text == "OK").PerformClick();
+                    var page = InventoryMaintenanceTests.Find<BinToScrapControl>(form);
+                    IssueReturnTests.Descendants(page).OfType<SpinEdit>().Single().Value = 4;
+                    IssueReturnTests.Descendants(page).OfType<ComboBoxEdit>().Single().Text = "BROKEN";
+                    IssueReturnTests.Descendants(page).OfType<SimpleButton>().Single(b => b.Text == "OK").PerformClick();
                     return true;
                 });
             });

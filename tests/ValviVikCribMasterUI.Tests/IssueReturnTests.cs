@@ -18,7 +18,7 @@ namespace ValviVikCribMasterUI.Tests
     /// return part of it (the ReturnPartOfTransaction screen, CancelTransactionControl), as the
     /// desktop client runs them behind its licence check.
     /// </summary>
-    public class J054IssueReturnTests
+    public class IssueReturnTests
     {
         /// <summary>Answers the modal dialogs: the first choice of a MultiChoiceForm, else the given result (noting a message box's text in seen).</summary>
         internal static System.Windows.Forms.Timer Answer(DialogResult result, System.Text.StringBuilder seen = null)

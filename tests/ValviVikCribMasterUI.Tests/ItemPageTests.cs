@@ -23,7 +23,7 @@ namespace ValviVikCribMasterUI.Tests
     /// Check List and Limits tabs are saved by the page, and a limit without its days is refused
     /// by the limit's own rule.
     /// </summary>
-    public class Issue25ItemPageTests
+    public class ItemPageTests
     {
         private static DXMenuItem RowMenuItem(GridView view, object row, string caption)
         {
@@ -48,17 +48,17 @@ namespace ValviVikCribMasterUI.Tests
             Application.ThreadException += onError;
             using (var main = new Form { IsMdiContainer = true })
             using (var tabs = new DevExpress.XtraTabbedMdi.XtraTabbedMdiManager { MdiParent = main })
-            using (J054IssueReturnTests.Answer(DialogResult.Cancel, dialogs))
+            using (IssueReturnTests.Answer(DialogResult.Cancel, dialogs))
             {
                 UIController.Attach(main, tabs);
                 main.Show();
                 Dispatcher.CommandTable["ItemObjectList"].Invoke(null, null);
                 var listPage = tabs.SelectedPage;
-                var view = (GridView)J054IssueReturnTests.Descendants(listPage.MdiChild).OfType<WxGrid>().First().MainView;
+                var view = (GridView)IssueReturnTests.Descendants(listPage.MdiChild).OfType<WxGrid>().First().MainView;
                 var row = Enumerable.Range(0, view.RowCount).Select(i => view.GetRow(i)).OfType<INVENTRY>().Single(r => r.ItemNumber == "I25C");
                 var properties = RowMenuItem(view, row, "Properties");
                 Dispatcher.CommandTable["PropertyPage"].Invoke(properties, properties.Tag);
-                var page = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<PropertyPageControl>().Single();
+                var page = IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<PropertyPageControl>().Single();
                 Func<Type, Control> tab = t =>
                 {
                     var control = page.Find(t);
@@ -69,7 +69,7 @@ namespace ValviVikCribMasterUI.Tests
 
                 // Field tab: the item's fields are shown; an edit goes into the item.
                 var info = tab(typeof(ValviVik.CribMaster.UI.PropertyPage.InventoryControls.ItemInfoControl));
-                var editors = J054IssueReturnTests.Descendants(info).OfType<DevExpress.XtraEditors.BaseEdit>().ToDictionary(e => e.Name);
+                var editors = IssueReturnTests.Descendants(info).OfType<DevExpress.XtraEditors.BaseEdit>().ToDictionary(e => e.Name);
                 Assert.Equal("I25C", editors["itemNumberTextEdit"].EditValue);
                 Assert.Equal("Drill", editors["description1TextEdit"].EditValue);
                 editors["description1TextEdit"].EditValue = "Long drill";
@@ -79,7 +79,7 @@ namespace ValviVikCribMasterUI.Tests
                 Func<Type, object> add = t =>
                 {
                     var grid = (GridWithToolbar)tab(t);
-                    J054IssueReturnTests.Descendants(grid).OfType<ToolStrip>().SelectMany(b => b.Items.Cast<ToolStripItem>()).Single(i => i.Text == "Add").PerformClick();
+                    IssueReturnTests.Descendants(grid).OfType<ToolStrip>().SelectMany(b => b.Items.Cast<ToolStripItem>()).Single(i => i.Text == "Add").PerformClick();
                     return grid.GridBindingSource.Current;
                 };
                 var step = (CheckList)add(typeof(ValviVik.CribMaster.UI.PropertyPage.InventoryControls.CheckListControl));

@@ -13,7 +13,7 @@ using Xunit;
 namespace ValviVikCribMasterUI.Tests
 {
     /// <summary>Issue 51 item 5: Items To Order's grid shows its columns, with one to type the quantity to order in.</summary>
-    public class Issue51ItemsToOrderTests
+    public class ItemsToOrderTests
     {
         private static void Send(Control target, int message, IntPtr w, IntPtr l)
         {
@@ -25,7 +25,7 @@ namespace ValviVikCribMasterUI.Tests
         [Fact]
         public void ItemsToOrder_TheQuantityTypedIntoARowIsThePOLines()
         {
-            J055PurchasingTests.SignIn();
+            PurchasingTests.SignIn();
             WxPrincipal.Login(WxIdentity.GetATRIdentity(WxIdentity.SuperUserId, "Superuser"));
             TestDatabase.Execute("INSERT OR REPLACE INTO Crib (Crib, Name, SiteID) VALUES (513, 'C513', 'S513')");
             TestDatabase.Execute("INSERT OR REPLACE INTO VENDOR (VendorNumber, VendorName) VALUES ('V513', 'Supplier 513')");
@@ -34,7 +34,7 @@ namespace ValviVikCribMasterUI.Tests
             GridViewManager.IsAutoPopulate = true; // as the main window does
             try
             {
-                using (new J055PurchasingTests.DialogCloser())
+                using (new PurchasingTests.DialogCloser())
                 using (var main = new Form { IsMdiContainer = true })
                 using (var tabs = new DevExpress.XtraTabbedMdi.XtraTabbedMdiManager { MdiParent = main })
                 {
@@ -42,16 +42,16 @@ namespace ValviVikCribMasterUI.Tests
                     main.Show();
                     Dispatcher.CommandTable["AuthorizePurchasing"].Invoke(null, null);
                     Application.DoEvents();
-                    var control = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<AuthorizePurchasing>().Single();
-                    var view = (ColumnView)J055PurchasingTests.Field(control, "wxGridView1");
-                    var display = J054IssueReturnTests.Descendants(view.GridControl).OfType<DataGridView>().Single();
+                    var control = IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<AuthorizePurchasing>().Single();
+                    var view = (ColumnView)PurchasingTests.Field(control, "wxGridView1");
+                    var display = IssueReturnTests.Descendants(view.GridControl).OfType<DataGridView>().Single();
                     var column = display.Columns.Cast<DataGridViewColumn>().Single(c => c.HeaderText == "Order Qty");
                     Assert.Contains(display.Columns.Cast<DataGridViewColumn>(), c => c.HeaderText == "Item");
                     var cell = display.GetCellDisplayRectangle(column.Index, 0, false);
                     foreach (int message in new[] { 0x201, 0x202 }) // clicked
                         Send(display, message, (IntPtr)(0x202 - message), (IntPtr)(((cell.Y + 5) << 16) | (cell.X + 5)));
-                    Send(J054IssueReturnTests.Descendants(main).Single(c => c.Focused), 0x102, (IntPtr)'4', IntPtr.Zero); // typed into the editor the click opened
-                    ((DevExpress.XtraBars.BarItem)J055PurchasingTests.Field(control, "purchaseBarButton")).PerformClick();
+                    Send(IssueReturnTests.Descendants(main).Single(c => c.Focused), 0x102, (IntPtr)'4', IntPtr.Zero); // typed into the editor the click opened
+                    ((DevExpress.XtraBars.BarItem)PurchasingTests.Field(control, "purchaseBarButton")).PerformClick();
                 }
             }
             finally { GridViewManager.IsAutoPopulate = false; }

@@ -19,7 +19,7 @@ using Xunit;
 namespace ValviVikCribMasterUI.Tests
 {
     /// <summary>Issue 59 item 2: a label run's report selects the label batch the run saved.</summary>
-    public class Issue59LabelBatchTests
+    public class LabelBatchTests
     {
         private static readonly MethodInfo WndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
 
@@ -28,7 +28,7 @@ namespace ValviVikCribMasterUI.Tests
         {
             int row = Enumerable.Range(0, view.RowCount).Single(r => ((STATION)view.GetRow(r)).CribBin == cribBin);
             view.FocusedRowHandle = row;
-            var display = J054IssueReturnTests.Descendants(view.GridControl).OfType<DataGridView>().Single();
+            var display = IssueReturnTests.Descendants(view.GridControl).OfType<DataGridView>().Single();
             var cell = display.GetCellDisplayRectangle(display.Columns.Cast<DataGridViewColumn>().Single(c => c.Tag == select).Index, row, false);
             foreach (int message in new[] { 0x201, 0x202 })
                 WndProc.Invoke(display, new object[] { Message.Create(display.Handle, message, (IntPtr)(message == 0x201 ? 1 : 0), (IntPtr)(((cell.Y + 5) << 16) | (cell.X + 5))) });
@@ -50,7 +50,7 @@ namespace ValviVikCribMasterUI.Tests
             Directory.CreateDirectory(dir);
             File.WriteAllBytes(Path.Combine(dir, "I59BinLabel.Rpt"), new byte[] { 0xD0, 0xCF, 0x11, 0xE0, 1 });
             GlobalSettingsCache.Write("Options", "ReportPath", dir);
-            J055PurchasingTests.SignIn();
+            PurchasingTests.SignIn();
             TestDatabase.Execute("INSERT OR REPLACE INTO EMPLOYEE (ID, Name) VALUES ('I59EMP', 'Jo')");
             WxSystem.UserManager.Login(WxCredential.Create(EMPLOYEE.Get("I59EMP"), true));
             Dispatcher.Enabled = true;
@@ -67,10 +67,10 @@ namespace ValviVikCribMasterUI.Tests
                     Dispatcher.CommandTable["BinLabelReports"].Invoke(null, null);
                     Application.DoEvents();
                     var tab = tabs.SelectedPage.MdiChild;
-                    var page = J054IssueReturnTests.Descendants(tab).OfType<RptBinLabelControl>().Single();
-                    var view = (ColumnView)J055PurchasingTests.Field(page, "wxGridView1");
-                    var select = (GridColumn)J055PurchasingTests.Field(page, "gridColumn1");
-                    var preview = (DevExpress.XtraBars.BarItem)J055PurchasingTests.Field(J054IssueReturnTests.Descendants(tab).OfType<RangerButtonsControl>().Single(), "barLargeButtonPreview");
+                    var page = IssueReturnTests.Descendants(tab).OfType<RptBinLabelControl>().Single();
+                    var view = (ColumnView)PurchasingTests.Field(page, "wxGridView1");
+                    var select = (GridColumn)PurchasingTests.Field(page, "gridColumn1");
+                    var preview = (DevExpress.XtraBars.BarItem)PurchasingTests.Field(IssueReturnTests.Descendants(tab).OfType<RangerButtonsControl>().Single(), "barLargeButtonPreview");
 
                     ClickSelect(view, select, "59-A1");
                     preview.PerformClick();
@@ -79,7 +79,7 @@ namespace ValviVikCribMasterUI.Tests
                     preview.PerformClick();
 
                     var viewer = Application.OpenForms.OfType<ICmCrystalViewer>().Cast<Form>().Last();
-                    var report = (ICmCrystal)((CrystalDecisions.Windows.Forms.CrystalReportViewer)J055PurchasingTests.Field(viewer, "_viewer")).ReportSource;
+                    var report = (ICmCrystal)((CrystalDecisions.Windows.Forms.CrystalReportViewer)PurchasingTests.Field(viewer, "_viewer")).ReportSource;
                     string export = Path.Combine(dir, "export.txt");
                     report.Export(CmExportFormat.Access, export); // tab-separated rows
                     selection = File.ReadAllLines(export).Single(l => l.StartsWith("Selection\t")).Substring("Selection\t".Length);

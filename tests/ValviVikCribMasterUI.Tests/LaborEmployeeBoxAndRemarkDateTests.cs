@@ -13,7 +13,7 @@ using Xunit;
 namespace ValviVikCribMasterUI.Tests
 {
     /// <summary>Screens of the issue 52 jobs as a user sees them.</summary>
-    public class Issue52ScreenTests
+    public class LaborEmployeeBoxAndRemarkDateTests
     {
         /// <summary>
         /// A WO labor page's Employee box fills its place up to the employee's name (Mono kept it at its designed
@@ -22,7 +22,7 @@ namespace ValviVikCribMasterUI.Tests
         [Fact]
         public void LaborEmployeeBoxFillsItsPlaceAndAnEmptyRemarkDateIsBlank()
         {
-            J055PurchasingTests.SignIn();
+            PurchasingTests.SignIn();
             WxPrincipal.Login(WxIdentity.GetATRIdentity(WxIdentity.SuperUserId, "Superuser"));
             Dispatcher.Enabled = true;
             TestDatabase.Execute("INSERT OR REPLACE INTO EMPLOYEE (ID, Name) VALUES ('E52', 'Eve')");
@@ -32,7 +32,7 @@ namespace ValviVikCribMasterUI.Tests
             TestDatabase.Execute("INSERT INTO RequestDetail (ReqNo, ReqDetItemNumber, ReqDetQuantity, ReqDetAltVendorNo, ReqDetStatusNo) SELECT MAX(ReqNo), 'I52', 2, 0, 0 FROM Request");
             using (var main = new Form { IsMdiContainer = true, ClientSize = new System.Drawing.Size(1200, 850) })
             using (var tabs = new XtraTabbedMdiManager { MdiParent = main })
-            using (J054IssueReturnTests.Answer(DialogResult.OK))
+            using (IssueReturnTests.Answer(DialogResult.OK))
             {
                 UIController.Attach(main, tabs);
                 main.Show();
@@ -42,12 +42,12 @@ namespace ValviVikCribMasterUI.Tests
                     Application.DoEvents();
                     return tabs.SelectedPage.MdiChild;
                 };
-                var labor = J054IssueReturnTests.Descendants(open(typeof(WOLabor), "SELECT MAX(WOLaborNo) FROM WOLabor")).ToList();
+                var labor = IssueReturnTests.Descendants(open(typeof(WOLabor), "SELECT MAX(WOLaborNo) FROM WOLabor")).ToList();
                 var employee = labor.OfType<PopupGridEdit>().Single(c => c.Name == "wOLaborEmployeeIDPopupGridEdit");
                 var name = labor.OfType<TextEdit>().Single(c => c.Name == "employeeNameTextEdit");
                 Assert.True(name.Left - employee.Right < 10, employee.Bounds + " beside " + name.Bounds);
                 var line = open(typeof(RequestDetail), "SELECT MAX(ReqDetNo) FROM RequestDetail");
-                Assert.Equal(string.Empty, J054IssueReturnTests.Descendants(line).OfType<DateEdit>().Single(c => c.Name == "reqRemDateDateEdit").Text);
+                Assert.Equal(string.Empty, IssueReturnTests.Descendants(line).OfType<DateEdit>().Single(c => c.Name == "reqRemDateDateEdit").Text);
             }
         }
     }

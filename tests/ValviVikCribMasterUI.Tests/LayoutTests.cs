@@ -20,7 +20,7 @@ using Xunit;
 namespace ValviVikCribMasterUI.Tests
 {
     /// <summary>Issue 51 items 5 and 6: a collapsed layout group opens by its button; layouts keep their designed sizes.</summary>
-    public class Issue51LayoutTests
+    public class LayoutTests
     {
         internal static object Field(object target, string name, Type declaring = null) { return (declaring ?? target.GetType()).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target); }
 
@@ -64,7 +64,7 @@ namespace ValviVikCribMasterUI.Tests
         /// <summary>Runs the step on the tabs of a client's main window, the superuser signed in.</summary>
         internal static void OnMain(Action<DevExpress.XtraTabbedMdi.XtraTabbedMdiManager> step)
         {
-            J055PurchasingTests.SignIn();
+            PurchasingTests.SignIn();
             WxPrincipal.Login(WxIdentity.GetATRIdentity(WxIdentity.SuperUserId, "Superuser"));
             Dispatcher.Enabled = true;
             Dispatcher.CommandTable["PropertyPageByKey"].RequiresLicense = false;
@@ -99,18 +99,18 @@ namespace ValviVikCribMasterUI.Tests
             TestDatabase.Execute("INSERT OR REPLACE INTO VENDOR (VendorNumber, VendorName, Terms) VALUES ('V51', 'Supplier 51', 'Net 10')");
             TestDatabase.Execute("INSERT INTO PendingOrder (VendorNumber, ItemNumber, CribBin, Cost, NeedQuantity, Quantity, Crib, PendingOrderType) VALUES ('V51', 'I51', '51-A', 2.5, 5, 5, 51, 0)");
             ValviVik.CribMaster.BOL.ContextHelper.CurrentCrib = 51;
-            using (new J055PurchasingTests.DialogCloser())
+            using (new PurchasingTests.DialogCloser())
                 OnMain(tabs =>
                 {
-                    var control = J054IssueReturnTests.Descendants(Open(tabs, "AuthorizePurchasing")).OfType<AuthorizePurchasing>().Single();
+                    var control = IssueReturnTests.Descendants(Open(tabs, "AuthorizePurchasing")).OfType<AuthorizePurchasing>().Single();
                     var layout = (LayoutControl)Field(control, "layoutControl1");
                     var terms = (TextEdit)Field(control, "termsTextEdit");
                     Assert.False(terms.Visible);
-                    Raise(J054IssueReturnTests.Descendants(layout).OfType<Label>().Single(l => l.Text == "+" && l.Visible), "OnClick", EventArgs.Empty); // the group's expand button
-                    J054IssueReturnTests.Descendants(layout).OfType<TabControl>().Single(t => t.Visible).SelectedIndex = 1; // Order Instructions
+                    Raise(IssueReturnTests.Descendants(layout).OfType<Label>().Single(l => l.Text == "+" && l.Visible), "OnClick", EventArgs.Empty); // the group's expand button
+                    IssueReturnTests.Descendants(layout).OfType<TabControl>().Single(t => t.Visible).SelectedIndex = 1; // Order Instructions
                     Application.DoEvents();
                     var grid = (Control)Field(control, "allItemsOrderGrid");
-                    var termsCaption = J054IssueReturnTests.Descendants(layout).OfType<Label>().Single(l => l.Text == "Terms:");
+                    var termsCaption = IssueReturnTests.Descendants(layout).OfType<Label>().Single(l => l.Text == "Terms:");
                     Assert.True(terms.Visible && termsCaption.Visible && termsCaption.Right <= terms.Left);
                     Assert.True(terms.Bottom <= grid.Top && ((Control)Field(control, "vendorEditLookup")).Bottom <= terms.Top, terms.Bounds + " " + grid.Bounds);
                     terms.MaskBox.Text = "Net 61"; // typed
@@ -146,32 +146,32 @@ namespace ValviVikCribMasterUI.Tests
                     WxSystem.UserManager.Login(WxCredential.Create(EMPLOYEE.Get("E51"), true)); // the report pages' employee
                     foreach (string command in new[] { "POReports", "RFIDLabelReports" })
                     {
-                        var page = J054IssueReturnTests.Descendants(Open(tabs, command)).ToList();
+                        var page = IssueReturnTests.Descendants(Open(tabs, command)).ToList();
                         var range = page.OfType<RangerBaseNoSequenceControl>().Single();
                         var layout = (LayoutControl)Field(range, "mainLayoutControl", typeof(RangerBaseControl));
                         var printer = (Control)Field(range, "comboBoxPrinter", typeof(RangerBaseControl));
                         Assert.False(layout.HorizontalScroll.Visible || layout.VerticalScroll.Visible, command);
                         Assert.True(printer.Visible && layout.ClientRectangle.Contains(printer.Bounds), command + " " + printer.Bounds);
-                        var choices = page.OfType<RadioGroup>().SelectMany(g => J054IssueReturnTests.Descendants(g).OfType<RadioButton>()).ToList();
+                        var choices = page.OfType<RadioGroup>().SelectMany(g => IssueReturnTests.Descendants(g).OfType<RadioButton>()).ToList();
                         Assert.True(command == "POReports" || choices.Count == 4 && choices.All(b => b.Visible && b.Parent.ClientRectangle.Contains(b.Bounds)), string.Join(" ", choices.Select(b => b.Text + b.Bounds)));
                     }
-                    var reports = J054IssueReturnTests.Descendants(tabs.Pages.Cast<DevExpress.XtraTabbedMdi.XtraMdiTabPage>().First().MdiChild).OfType<RangerReportListControl>().Single();
-                    var ticks = J054IssueReturnTests.Descendants(reports).OfType<DataGridView>().Single();
+                    var reports = IssueReturnTests.Descendants(tabs.Pages.Cast<DevExpress.XtraTabbedMdi.XtraMdiTabPage>().First().MdiChild).OfType<RangerReportListControl>().Single();
+                    var ticks = IssueReturnTests.Descendants(reports).OfType<DataGridView>().Single();
                     Assert.IsType<DataGridViewCheckBoxColumn>(ticks.Columns[0]);
                     Assert.Equal(CheckState.Checked, ticks.Rows[0].Cells[0].Value);
                     Assert.Equal(new object[] { "Report Name", "PO 51" }, new[] { ticks.Columns[1].HeaderText, ticks.Rows[0].Cells[1].Value });
 
-                    var supplier = J054IssueReturnTests.Descendants(Open(tabs, "PropertyPageByKey", new PropertyPageViewByKeyCommand.CommandArgs(typeof(PendingOrder), Convert.ToInt32(pending))))
+                    var supplier = IssueReturnTests.Descendants(Open(tabs, "PropertyPageByKey", new PropertyPageViewByKeyCommand.CommandArgs(typeof(PendingOrder), Convert.ToInt32(pending))))
                         .OfType<ButtonEdit>().First(e => e.Parent.Name == "vendorNumberPopupGridEdit");
                     Assert.True(supplier.MaskBox.Width > supplier.Width / 2, supplier.MaskBox.Width + " of " + supplier.Width);
 
                     var camera = Open(tabs, "PropertyPageByKey", new PropertyPageViewByKeyCommand.CommandArgs(typeof(CAMERA), "CAM51"));
-                    var play = J054IssueReturnTests.Descendants(camera).OfType<SimpleButton>().Single(b => b.Name == "button_PlayPause");
-                    var save = J054IssueReturnTests.Descendants(camera).OfType<SimpleButton>().Single(b => b.Name == "button_SaveImage");
+                    var play = IssueReturnTests.Descendants(camera).OfType<SimpleButton>().Single(b => b.Name == "button_PlayPause");
+                    var save = IssueReturnTests.Descendants(camera).OfType<SimpleButton>().Single(b => b.Name == "button_SaveImage");
                     Assert.True(play.Width >= TextRenderer.MeasureText(play.Text, play.Font).Width && play.Right <= save.Left, play.Text + " " + play.Bounds);
 
                     var list = Open(tabs, "SupplierObjectList");
-                    J057InventoryMaintenanceTests.AnswerDialogs(() => ((BarItem)Field(J054IssueReturnTests.Descendants(list).OfType<WxGridHost>().Single(), "searchTableButton")).PerformClick(), f =>
+                    InventoryMaintenanceTests.AnswerDialogs(() => ((BarItem)Field(IssueReturnTests.Descendants(list).OfType<WxGridHost>().Single(), "searchTableButton")).PerformClick(), f =>
                     {
                         foreach (string name in new[] { "okButton", "applyButton", "cancelButton" })
                         {
@@ -202,7 +202,7 @@ namespace ValviVikCribMasterUI.Tests
             OnMain(tabs =>
             {
                 var page = Open(tabs, "PropertyPageByKey", new PropertyPageViewByKeyCommand.CommandArgs(typeof(ItemSerial), "TL519-1"));
-                var information = J054IssueReturnTests.Descendants(page).OfType<ValviVik.CribMaster.UI.PropertyPage.ItemSerialControls.SerialInformation>().Single();
+                var information = IssueReturnTests.Descendants(page).OfType<ValviVik.CribMaster.UI.PropertyPage.ItemSerialControls.SerialInformation>().Single();
                 var status = (LookUpEdit)Field(information, "statusLookUpEdit");
                 var reason = (LookUpEdit)Field(information, "statusReasonCodeLookUpEdit");
                 FromLoop(

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace ValviVikCribMasterUI.Tests
 {
-    public class J063LicenseStatusTests
+    public class LicenseStatusTests
     {
         /// <summary>J063: the licence page, which needs no licence, shows the state the licence manager holds: here no key.</summary>
         [Fact]
@@ -25,8 +25,8 @@ namespace ValviVikCribMasterUI.Tests
 
                 Dispatcher.CommandTable["LicenseStatus"].Invoke(null, null);
 
-                var page = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<LicenseStatusControl>().Single();
-                var shown = J054IssueReturnTests.Descendants(page).Where(c => !string.IsNullOrEmpty(c.Name)).ToDictionary(c => c.Name, c => c.Text);
+                var page = IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<LicenseStatusControl>().Single();
+                var shown = IssueReturnTests.Descendants(page).Where(c => !string.IsNullOrEmpty(c.Name)).ToDictionary(c => c.Name, c => c.Text);
                 Assert.Equal("No key", shown["License key"]);
                 Assert.Equal("Not licensed", shown["Status"]);
                 Assert.Equal("0", shown["Cribmaster seats"]);

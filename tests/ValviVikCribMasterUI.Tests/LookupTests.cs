@@ -11,12 +11,12 @@ using ValviVik.CribMaster.UI.Commands;
 using ValviVik.CribMaster.UI.Controls;
 using ValviVik.CribMaster.UI.PropertyPage.InventoryControls;
 using Xunit;
-using static ValviVikCribMasterUI.Tests.Issue51LayoutTests;
+using static ValviVikCribMasterUI.Tests.LayoutTests;
 
 namespace ValviVikCribMasterUI.Tests
 {
     /// <summary>Issue 70 item 1: lookups by name that ignore case meet two properties differing only in case (EMPLOYEE ID/Id, KIT KITNUMBER/KitNumber).</summary>
-    public class Issue70LookupTests
+    public class LookupTests
     {
         /// <summary>(a) Issue Items: an employee picked, the Employee box left by Tab and clicked into again, a second employee picked by a double click: the issue goes to the second, with no error.</summary>
         [Fact]
@@ -34,15 +34,15 @@ namespace ValviVikCribMasterUI.Tests
                 OnMain(tabs =>
                 {
                     ValviVik.CribMaster.BOL.ContextHelper.CurrentCrib = 1;
-                    var control = J054IssueReturnTests.Descendants(Open(tabs, "IssueItems")).OfType<IssueItemControl>().Single();
+                    var control = IssueReturnTests.Descendants(Open(tabs, "IssueItems")).OfType<IssueItemControl>().Single();
                     var box = ((PopupGridEdit)Field(control, "employeePopupGridEdit")).EditControl;
-                    var button = J054IssueReturnTests.Descendants(box).OfType<Button>().Single(b => b.Tag == box.Properties.Buttons[0]);
+                    var button = IssueReturnTests.Descendants(box).OfType<Button>().Single(b => b.Tag == box.Properties.Buttons[0]);
                     Action<string> pick = id =>
                     {
-                        var grid = J054IssueReturnTests.Descendants(box.Properties.PopupControl).OfType<WxGrid>().First();
+                        var grid = IssueReturnTests.Descendants(box.Properties.PopupControl).OfType<WxGrid>().First();
                         var view = (ColumnView)grid.MainView;
                         view.FocusedRowHandle = Enumerable.Range(0, view.RowCount).Single(r => (string)view.GetRowCellValue(r, "ID") == id);
-                        var display = J054IssueReturnTests.Descendants(grid).OfType<DataGridView>().Single();
+                        var display = IssueReturnTests.Descendants(grid).OfType<DataGridView>().Single();
                         typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(display, new object[] { new DataGridViewCellEventArgs(0, display.CurrentCell.RowIndex) });
                     };
                     FromLoop(
@@ -68,20 +68,20 @@ namespace ValviVikCribMasterUI.Tests
         {
             TestDatabase.EnsureCreated();
             TestDatabase.Execute("INSERT OR REPLACE INTO INVENTRY (ItemNumber, Description1, ItemType) VALUES ('K70', 'Kit 70', 4), ('K70A', 'Bit 70', 0), ('K70B', 'Key 70', 0)");
-            using (new J055PurchasingTests.DialogCloser())
+            using (new PurchasingTests.DialogCloser())
                 OnMain(tabs =>
                 {
                     var page = Open(tabs, "PropertyPageByKey", new PropertyPageViewByKeyCommand.CommandArgs(typeof(INVENTRY), "K70"));
-                    var property = J054IssueReturnTests.Descendants(page).OfType<PropertyPageControl>().Single();
+                    var property = IssueReturnTests.Descendants(page).OfType<PropertyPageControl>().Single();
                     property.TabbedControl.SelectedTabPage = property.TabbedControl.TabPages.Cast<DevExpress.XtraLayout.LayoutControlGroup>().Single(t => t.Text == "Kit");
                     Application.DoEvents();
-                    var kit = J054IssueReturnTests.Descendants(page).OfType<KitBuildingControl>().Single();
+                    var kit = IssueReturnTests.Descendants(page).OfType<KitBuildingControl>().Single();
                     var view = (ColumnView)((LazyChildrenGridControl)Field(kit, "lazyChildrenGridControl1")).GridControl.MainView;
-                    var display = J054IssueReturnTests.Descendants(view.GridControl).OfType<DataGridView>().Single();
+                    var display = IssueReturnTests.Descendants(view.GridControl).OfType<DataGridView>().Single();
                     for (int row = 0; row < 2; row++)
                     {
-                        Issue62GridRowTests.ClickAndType(view, row, "ItemNumber", row == 0 ? "K70A" : "K70B"); // the empty last row
-                        Issue62GridRowTests.ClickAndType(view, row, "Quantity", "2");
+                        GridRowTests.ClickAndType(view, row, "ItemNumber", row == 0 ? "K70A" : "K70B"); // the empty last row
+                        GridRowTests.ClickAndType(view, row, "Quantity", "2");
                         Press(((TextEdit)view.ActiveEditor).MaskBox, Keys.Enter);
                         Application.DoEvents();
                         Press(display, Keys.End); // to the last cell
@@ -89,7 +89,7 @@ namespace ValviVikCribMasterUI.Tests
                         Press(display, Keys.Enter); // Enter in the last cell ends the row
                         Application.DoEvents();
                     }
-                    J054IssueReturnTests.Descendants(page).OfType<Button>().Single(b => b.Text == "Apply Changes" && b.Visible).PerformClick();
+                    IssueReturnTests.Descendants(page).OfType<Button>().Single(b => b.Text == "Apply Changes" && b.Visible).PerformClick();
                     Application.DoEvents();
                 });
             Assert.Equal("K70A,K70B", TestDatabase.Scalar("SELECT GROUP_CONCAT(ItemNumber) FROM (SELECT ItemNumber FROM KIT WHERE KitNumber = 'K70' ORDER BY KitSequence)"));

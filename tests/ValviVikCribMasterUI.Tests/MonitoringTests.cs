@@ -11,7 +11,7 @@ using Xunit;
 
 namespace ValviVikCribMasterUI.Tests
 {
-    public class J064MonitoringTests
+    public class MonitoringTests
     {
         /// <summary>
         /// API Sessions: the Dispatcher's list reads the stored REST sessions (binary images of the
@@ -41,7 +41,7 @@ namespace ValviVikCribMasterUI.Tests
 
             Application.DoEvents(); // no window message left from an earlier test ends the dialogs below
             var asked = new System.Collections.Generic.List<string>();
-            J057InventoryMaintenanceTests.AnswerDialogs(() => Dispatcher.CommandTable["DeleteApiSession"].Invoke(null, row), form =>
+            InventoryMaintenanceTests.AnswerDialogs(() => Dispatcher.CommandTable["DeleteApiSession"].Invoke(null, row), form =>
             {
                 asked.Add(form.GetType().Name);
                 form.DialogResult = form is LicenseNotificationForm ? DialogResult.Cancel : DialogResult.Yes;

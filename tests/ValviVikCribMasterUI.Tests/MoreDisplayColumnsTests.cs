@@ -11,13 +11,13 @@ using Xunit;
 namespace ValviVikCribMasterUI.Tests
 {
     /// <summary>Issue 63 item 2: more lists of classes written here show the class's display columns, not every property by name.</summary>
-    public class Issue63MoreDisplayColumnsTests
+    public class MoreDisplayColumnsTests
     {
         /// <summary>A gauge certification's Measurements grid shows each measurement's range and readings first.</summary>
         [Fact]
         public void GaugeCertificationsMeasurementsBeginWithTheRangeAndReadings()
         {
-            J055PurchasingTests.SignIn();
+            PurchasingTests.SignIn();
             TestDatabase.Execute("INSERT INTO INVENTRY (ItemNumber, Description1, ItemType) VALUES ('I63C-G', 'Caliper', 3)");
             TestDatabase.Execute("INSERT INTO CalibrationReference (CalibrationReferenceID, Revision) VALUES (631, 1)");
             TestDatabase.Execute("INSERT INTO GaugeMeasurement (CalibrationReferenceID, Standard, MinValue, MaxValue) VALUES (631, 10, 9.9, 10.1)");
@@ -31,7 +31,7 @@ namespace ValviVikCribMasterUI.Tests
             GridViewManager.IsAutoPopulate = true; // as the main window does
             try
             {
-                using (new J055PurchasingTests.DialogCloser())
+                using (new PurchasingTests.DialogCloser())
                 using (var main = new Form { IsMdiContainer = true, Width = 1000, Height = 800 })
                 using (var tabs = new DevExpress.XtraTabbedMdi.XtraTabbedMdiManager { MdiParent = main })
                 {
@@ -39,8 +39,8 @@ namespace ValviVikCribMasterUI.Tests
                     main.Show();
                     Dispatcher.CommandTable["CertifyGaugeCommand"].Invoke(null, "S63C-1");
                     Application.DoEvents();
-                    var page = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<GaugeCalibrationDetailCntrl>().Single();
-                    var view = (GridView)J055PurchasingTests.Field(page, "wxGridView1");
+                    var page = IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<GaugeCalibrationDetailCntrl>().Single();
+                    var view = (GridView)PurchasingTests.Field(page, "wxGridView1");
                     Assert.Equal(new[] { "Min Value", "Max Value", "Pre-Calibration", "Post-Calibration" }, view.VisibleColumns.Take(4).Select(c => c.GetTextCaption()));
                 }
             }

@@ -16,7 +16,7 @@ namespace ValviVikCribMasterUI.Tests
     /// Issue 27: New Bin from a crib and Certify/Calibrate Gauge on a serial open the page of the
     /// new record, which is saved and read back.
     /// </summary>
-    public class Issue27NewRecordPagesTests
+    public class NewRecordPagesTests
     {
         [Fact]
         public void NewBinAndGaugeCertificationAreSavedThroughTheirPages()
@@ -44,18 +44,18 @@ namespace ValviVikCribMasterUI.Tests
             {
                 using (var main = new Form { IsMdiContainer = true })
                 using (var tabs = new DevExpress.XtraTabbedMdi.XtraTabbedMdiManager { MdiParent = main })
-                using (J054IssueReturnTests.Answer(DialogResult.OK, dialogs))
+                using (IssueReturnTests.Answer(DialogResult.OK, dialogs))
                 {
                     UIController.Attach(main, tabs);
                     main.Show();
 
                     // New Bin from crib 271: the new bin of the crib opens on its page and is saved.
                     Dispatcher.CommandTable["NewStationFromCrib"].Invoke(null, Crib.GetCachedCrib(271));
-                    var binPage = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<PropertyPageControl>().Single();
+                    var binPage = IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<PropertyPageControl>().Single();
                     Application.DoEvents();
                     Assert.Null(screenError);
                     var bin = (STATION)binPage.BindingSource.Current;
-                    var binEdit = J054IssueReturnTests.Descendants(binPage).OfType<DevExpress.XtraEditors.TextEdit>().Single(t => t.Name == "binTextEdit");
+                    var binEdit = IssueReturnTests.Descendants(binPage).OfType<DevExpress.XtraEditors.TextEdit>().Single(t => t.Name == "binTextEdit");
                     binEdit.EditValue = "A1"; // typed as a user does
                     binEdit.DataBindings[0].WriteValue();
                     bin.Item = "I27-GAUGE";
@@ -64,7 +64,7 @@ namespace ValviVikCribMasterUI.Tests
 
                     // Certify Gauge on serial S27-1: its certification page opens with a line for the measurement; saved with it.
                     Dispatcher.CommandTable["CertifyGaugeCommand"].Invoke(null, "S27-1");
-                    var certifyPage = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<PropertyPageControl>().Single();
+                    var certifyPage = IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<PropertyPageControl>().Single();
                     Application.DoEvents();
                     Assert.Null(screenError);
                     var certification = (GaugeCertify)certifyPage.BindingSource.Current;

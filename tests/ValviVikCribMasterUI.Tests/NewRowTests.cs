@@ -5,12 +5,12 @@ using DevExpress.XtraGrid.Views.Base;
 using ValviVik.CribMaster.UI.Commands;
 using ValviVik.CribMaster.UI.Controls;
 using Xunit;
-using static ValviVikCribMasterUI.Tests.Issue51LayoutTests;
+using static ValviVikCribMasterUI.Tests.LayoutTests;
 
 namespace ValviVikCribMasterUI.Tests
 {
     /// <summary>Issue 66 item 3 and issue 67 item 3: a row being added in a grid's new-item row is ended by Enter in its last cell and cancelled by Escape, also when its save is refused.</summary>
-    public class Issue67NewRowTests
+    public class NewRowTests
     {
         internal static void Key(Control target, Keys key)
         {
@@ -29,13 +29,13 @@ namespace ValviVikCribMasterUI.Tests
             {
                 OnMain(tabs =>
                 {
-                    var page = J054IssueReturnTests.Descendants(Open(tabs, "ProStockManager")).OfType<ProstockManager>().Single();
+                    var page = IssueReturnTests.Descendants(Open(tabs, "ProStockManager")).OfType<ProstockManager>().Single();
                     ((LookUpEdit)Field(page, "psCribNumber")).EditValue = (short)671;
                     var items = (ColumnView)Field(page, "gridView1");
-                    var display = J054IssueReturnTests.Descendants(items.GridControl).OfType<DataGridView>().Single();
+                    var display = IssueReturnTests.Descendants(items.GridControl).OfType<DataGridView>().Single();
                     for (int row = 0; row < 2; row++)
                     {
-                        Issue62GridRowTests.ClickAndType(items, row, "psMAX", (5 + row).ToString());
+                        GridRowTests.ClickAndType(items, row, "psMAX", (5 + row).ToString());
                         Key(((TextEdit)items.ActiveEditor).MaskBox, Keys.Enter);
                         Key(display, Keys.Right); // to the last cell
                         Key(display, Keys.Enter);
@@ -51,17 +51,17 @@ namespace ValviVikCribMasterUI.Tests
         public void ARefusedNewRowKeepsTheFocusAndEscapeDropsIt()
         {
             TestDatabase.Execute("INSERT OR REPLACE INTO EMPLOYEE (ID, Name) VALUES ('E671', 'Doe, J67')");
-            using (var dialogs = new J055PurchasingTests.DialogCloser())
+            using (var dialogs = new PurchasingTests.DialogCloser())
             {
                 OnMain(tabs =>
                 {
-                    var view = Issue62GridRowTests.OpenEmployeeEditGrid(tabs);
+                    var view = GridRowTests.OpenEmployeeEditGrid(tabs);
                     int rows = view.RowCount;
-                    Issue62GridRowTests.ClickAndType(view, rows, "ID", "E671");
-                    Issue62GridRowTests.ClickAndType(view, rows - 1, "Name", string.Empty);
+                    GridRowTests.ClickAndType(view, rows, "ID", "E671");
+                    GridRowTests.ClickAndType(view, rows - 1, "Name", string.Empty);
                     Assert.True(view.IsNewItemRow(view.FocusedRowHandle));
                     Key(((TextEdit)view.ActiveEditor).MaskBox, Keys.Escape); // the cell's edit (the click opened the row's Name)
-                    Key(J054IssueReturnTests.Descendants(view.GridControl).OfType<DataGridView>().Single(), Keys.Escape); // the row
+                    Key(IssueReturnTests.Descendants(view.GridControl).OfType<DataGridView>().Single(), Keys.Escape); // the row
                     Assert.Equal(rows, view.RowCount);
                 });
                 Assert.Single(dialogs.Texts.Where(t => t.Contains("'E671' already exists")));
@@ -75,17 +75,17 @@ namespace ValviVikCribMasterUI.Tests
             TestDatabase.EnsureCreated();
             TestDatabase.Execute("INSERT INTO WO (WOID, WODescription, WOStatusNo) VALUES ('W671', 'Pump', 0)");
             object wo = TestDatabase.Scalar("SELECT MAX(WONo) FROM WO WHERE WOID = 'W671'");
-            using (var dialogs = new J055PurchasingTests.DialogCloser())
+            using (var dialogs = new PurchasingTests.DialogCloser())
             {
                 OnMain(tabs =>
                 {
                     var form = (Form)Open(tabs, "PropertyPageByKey", new PropertyPageViewByKeyCommand.CommandArgs(typeof(ValviVik.CribMaster.Data.WO), System.Convert.ToInt32(wo)));
-                    var page = J054IssueReturnTests.Descendants(form).OfType<PropertyPageControl>().Single();
+                    var page = IssueReturnTests.Descendants(form).OfType<PropertyPageControl>().Single();
                     page.TabbedControl.SelectedTabPage = page.TabbedControl.TabPages.Cast<DevExpress.XtraLayout.LayoutControlGroup>().Single(t => t.Text == "Tasks");
                     Application.DoEvents();
-                    var tasks = (ColumnView)J054IssueReturnTests.Descendants(page).OfType<GridWithToolbar>().Single(g => g.Visible).GridControl.MainView;
-                    var display = J054IssueReturnTests.Descendants(tasks.GridControl).OfType<DataGridView>().Single();
-                    Issue62GridRowTests.ClickAndType(tasks, 0, "WOTaskComplete", string.Empty);
+                    var tasks = (ColumnView)IssueReturnTests.Descendants(page).OfType<GridWithToolbar>().Single(g => g.Visible).GridControl.MainView;
+                    var display = IssueReturnTests.Descendants(tasks.GridControl).OfType<DataGridView>().Single();
+                    GridRowTests.ClickAndType(tasks, 0, "WOTaskComplete", string.Empty);
                     Key(display, Keys.Escape);
                     Key(display, Keys.Escape);
                     Assert.Equal(0, tasks.RowCount);

@@ -23,7 +23,7 @@ namespace ValviVikCribMasterUI.Tests
     /// through the row's context menu and property pages, as the desktop client runs them behind
     /// its licence check (the menu's commands are run from the command table).
     /// </summary>
-    public class J053ObjectListTests
+    public class ObjectListRecordTests
     {
         private static DXMenuItem RowMenuItem(GridView view, object row, string caption)
         {
@@ -61,7 +61,7 @@ namespace ValviVikCribMasterUI.Tests
                 using (var tabs = new DevExpress.XtraTabbedMdi.XtraTabbedMdiManager { MdiParent = main })
                 {
                     var dialogs = new System.Text.StringBuilder();
-                    using (J054IssueReturnTests.Answer(DialogResult.Cancel, dialogs)) // an unexpected dialog is noted and closed
+                    using (IssueReturnTests.Answer(DialogResult.Cancel, dialogs)) // an unexpected dialog is noted and closed
                     {
                         UIController.Attach(main, tabs);
                         main.Show();
@@ -69,20 +69,20 @@ namespace ValviVikCribMasterUI.Tests
                         // Browse: the list shows the table's rows.
                         Dispatcher.CommandTable["CraftCodeList"].Invoke(null, null);
                         var listPage = tabs.SelectedPage;
-                        var view = (GridView)J054IssueReturnTests.Descendants(listPage.MdiChild).OfType<WxGrid>().First().MainView;
+                        var view = (GridView)IssueReturnTests.Descendants(listPage.MdiChild).OfType<WxGrid>().First().MainView;
                         var rows = Enumerable.Range(0, view.RowCount).Select(i => view.GetRow(i)).OfType<CraftCode>().ToList();
                         Assert.Equal(new[] { "C531", "C532" }, rows.Select(r => r.CraftCodeMember).Where(c => c.StartsWith("C53")).OrderBy(c => c));
 
                         // Edit: the row's property page opens; the change is saved when the user goes back to the list.
                         Run("PropertyPageByKey", RowMenuItem(view, rows.Single(r => r.CraftCodeMember == "C531"), "Edit Properties"));
-                        var page = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<PropertyPageControl>().Single().BindingSource;
+                        var page = IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<PropertyPageControl>().Single().BindingSource;
                         ((CraftCode)page.Current).CraftDescription = "Pipe welder";
                         tabs.SelectedPage = listPage;
                         Assert.Equal("Pipe welder", TestDatabase.Scalar("SELECT CraftDescription FROM CraftCode WHERE CraftCode = 'C531'"));
 
                         // Create: New entry opens an empty page; it is saved the same way.
                         Run("NewObject:CraftCode", RowMenuItem(view, rows[0], "New entry"));
-                        page = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<PropertyPageControl>().Single().BindingSource;
+                        page = IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<PropertyPageControl>().Single().BindingSource;
                         ((CraftCode)page.Current).CraftCodeMember = "C533";
                         ((CraftCode)page.Current).CraftDescription = "Rigger";
                         tabs.SelectedPage = listPage;
@@ -92,8 +92,8 @@ namespace ValviVikCribMasterUI.Tests
                         // the list was reloaded as its tab came back: the row is read again, as a user right-clicks the row shown
                         rows = Enumerable.Range(0, view.RowCount).Select(i => view.GetRow(i)).OfType<CraftCode>().ToList();
                         Run("DeleteObjectRecord", RowMenuItem(view, rows.Single(r => r.CraftCodeMember == "C532"), "Delete"));
-                        var confirm = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<DeleteRecordConfirmation>().Single();
-                        J054IssueReturnTests.Descendants(confirm).OfType<Button>().Single(b => b.Text == "Delete").PerformClick();
+                        var confirm = IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<DeleteRecordConfirmation>().Single();
+                        IssueReturnTests.Descendants(confirm).OfType<Button>().Single(b => b.Text == "Delete").PerformClick();
                         Assert.Equal(0L, TestDatabase.Scalar("SELECT COUNT(*) FROM CraftCode WHERE CraftCode = 'C532'"));
                         Assert.Equal(2L, TestDatabase.Scalar("SELECT COUNT(*) FROM CraftCode WHERE CraftCode LIKE 'C53%'"));
                         Assert.True(dialogs.Length == 0, dialogs.ToString());
@@ -124,7 +124,7 @@ namespace ValviVikCribMasterUI.Tests
                 var tree = (DevExpress.XtraTreeList.TreeList)typeof(Explorer).GetField("treeList1", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(explorer);
                 tree.FocusedNode = tree.FindNode(n => (n.Tag as Explorer.ExplorerNode)?.ViewName == "SupplierObjectList");
                 var view = tree.Controls.OfType<TreeView>().Single(); // what the user clicks
-                J057InventoryMaintenanceTests.AnswerDialogs(() => typeof(Control).GetMethod("OnMouseClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                InventoryMaintenanceTests.AnswerDialogs(() => typeof(Control).GetMethod("OnMouseClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                     .Invoke(view, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) }), f =>
                 {
                     licenceAsked = f is ValviVik.CribMaster.UI.Forms.LicenseNotificationForm;
@@ -155,23 +155,23 @@ namespace ValviVikCribMasterUI.Tests
             var dialogs = new System.Text.StringBuilder();
             using (var main = new Form { IsMdiContainer = true })
             using (var tabs = new DevExpress.XtraTabbedMdi.XtraTabbedMdiManager { MdiParent = main })
-            using (J054IssueReturnTests.Answer(DialogResult.Cancel, dialogs))
+            using (IssueReturnTests.Answer(DialogResult.Cancel, dialogs))
             {
                 UIController.Attach(main, tabs);
                 main.Show();
                 Dispatcher.CommandTable["SupplierObjectList"].Invoke(null, null);
                 var listPage = tabs.SelectedPage;
-                var view = (GridView)J054IssueReturnTests.Descendants(listPage.MdiChild).OfType<WxGrid>().First().MainView;
+                var view = (GridView)IssueReturnTests.Descendants(listPage.MdiChild).OfType<WxGrid>().First().MainView;
                 var rows = Enumerable.Range(0, view.RowCount).Select(i => view.GetRow(i)).OfType<VENDOR>().ToList();
 
                 Run("PropertyPage", RowMenuItem(view, rows.Single(r => r.VendorNumber == "V531"), "Edit properties"));
-                Assert.Equal("V531", ((VENDOR)J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<PropertyPageControl>().Single().BindingSource.Current).VendorNumber);
+                Assert.Equal("V531", ((VENDOR)IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<PropertyPageControl>().Single().BindingSource.Current).VendorNumber);
                 tabs.SelectedPage = listPage;
 
                 rows = Enumerable.Range(0, view.RowCount).Select(i => view.GetRow(i)).OfType<VENDOR>().ToList(); // reloaded as its tab came back
                 Run("DeleteObjectRecord", RowMenuItem(view, rows.Single(r => r.VendorNumber == "V532"), "Delete"));
-                var confirm = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<DeleteRecordConfirmation>().Single();
-                J054IssueReturnTests.Descendants(confirm).OfType<Button>().Single(b => b.Text == "Delete").PerformClick();
+                var confirm = IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<DeleteRecordConfirmation>().Single();
+                IssueReturnTests.Descendants(confirm).OfType<Button>().Single(b => b.Text == "Delete").PerformClick();
             }
             Application.ThreadException -= onError;
             Assert.Null(screenError);

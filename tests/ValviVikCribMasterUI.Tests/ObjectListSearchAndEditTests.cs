@@ -19,7 +19,7 @@ namespace ValviVikCribMasterUI.Tests
     /// typed in an editable grid, Delete of the list's current row, New Bin's typed crib, the Employee list's
     /// columns; a partial quantity typed on Receive; a user table's name typed on User Defined Fields.
     /// </summary>
-    public class Issue45ObjectListTests
+    public class ObjectListSearchAndEditTests
     {
         private static void Login()
         {
@@ -41,7 +41,7 @@ namespace ValviVikCribMasterUI.Tests
 
         private static GridView ListView(Form list)
         {
-            return (GridView)J054IssueReturnTests.Descendants(list).OfType<WxGrid>().First().MainView;
+            return (GridView)IssueReturnTests.Descendants(list).OfType<WxGrid>().First().MainView;
         }
 
         private static string[] Shown(GridView view, string field)
@@ -54,7 +54,7 @@ namespace ValviVikCribMasterUI.Tests
         {
             view.FocusedRowHandle = row;
             view.FocusedColumn = view.Columns[field];
-            var display = J054IssueReturnTests.Descendants(view.GridControl).OfType<DataGridView>().Single();
+            var display = IssueReturnTests.Descendants(view.GridControl).OfType<DataGridView>().Single();
             typeof(Control).GetMethod("OnKeyPress", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(display, new object[] { new KeyPressEventArgs(text[0]) });
             Application.DoEvents();
             ((TextEdit)view.ActiveEditor).MaskBox.Text = text;
@@ -75,11 +75,11 @@ namespace ValviVikCribMasterUI.Tests
 
                 // Search Table opens at its designed size (its layout whole) and the typed words narrow the rows.
                 var searchSize = System.Drawing.Size.Empty;
-                J057InventoryMaintenanceTests.AnswerDialogs(() => ((DevExpress.XtraBars.BarItem)J055PurchasingTests.Field(J054IssueReturnTests.Descendants(list).OfType<WxGridHost>().Single(), "searchTableButton")).PerformClick(), f =>
+                InventoryMaintenanceTests.AnswerDialogs(() => ((DevExpress.XtraBars.BarItem)PurchasingTests.Field(IssueReturnTests.Descendants(list).OfType<WxGridHost>().Single(), "searchTableButton")).PerformClick(), f =>
                 {
                     searchSize = f.ClientSize;
-                    ((MRUEdit)J055PurchasingTests.Field(f, "mruEdit1")).Text = "bolt 45";
-                    ((SimpleButton)J055PurchasingTests.Field(f, "okButton")).PerformClick();
+                    ((MRUEdit)PurchasingTests.Field(f, "mruEdit1")).Text = "bolt 45";
+                    ((SimpleButton)PurchasingTests.Field(f, "okButton")).PerformClick();
                     return true;
                 });
                 Assert.Equal(new System.Drawing.Size(479, 394), searchSize);
@@ -90,7 +90,7 @@ namespace ValviVikCribMasterUI.Tests
                 DXPopupMenu menu = null;
                 view.PopupMenuShowing += (s, e) => { menu = e.Menu; e.Allow = false; };
                 view.Columns["VendorName"].SortOrder = DevExpress.Data.ColumnSortOrder.Ascending;
-                var display = J054IssueReturnTests.Descendants(view.GridControl).OfType<DataGridView>().Single();
+                var display = IssueReturnTests.Descendants(view.GridControl).OfType<DataGridView>().Single();
                 var header = display.GetColumnDisplayRectangle(display.Columns.Cast<DataGridViewColumn>().Single(c => c.HeaderText == "Supplier Name").Index, false);
                 Cursor.Position = display.PointToScreen(new System.Drawing.Point(header.X + 5, header.Y + 5));
                 typeof(Control).GetMethod("OnMouseUp", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
@@ -108,7 +108,7 @@ namespace ValviVikCribMasterUI.Tests
                 view.ClearColumnsFilter();
 
                 // Edit Grid: a typed cell is saved when the row is left.
-                ((DevExpress.XtraBars.BarButtonItem)J055PurchasingTests.Field(J054IssueReturnTests.Descendants(list).OfType<WxGridHost>().Single(), "barItemEditGrid")).Down = true;
+                ((DevExpress.XtraBars.BarButtonItem)PurchasingTests.Field(IssueReturnTests.Descendants(list).OfType<WxGridHost>().Single(), "barItemEditGrid")).Down = true;
                 int row = Array.IndexOf(Shown(view, "VendorNumber"), "V451");
                 Type(view, row, "VendorName", "Acme Tools 45");
                 view.FocusedRowHandle = row == 0 ? 1 : 0;
@@ -125,7 +125,7 @@ namespace ValviVikCribMasterUI.Tests
             var dialogs = new System.Text.StringBuilder();
             using (var main = new Form { IsMdiContainer = true })
             using (var tabs = new DevExpress.XtraTabbedMdi.XtraTabbedMdiManager { MdiParent = main })
-            using (J054IssueReturnTests.Answer(DialogResult.Cancel, dialogs))
+            using (IssueReturnTests.Answer(DialogResult.Cancel, dialogs))
             {
                 UIController.Attach(main, tabs);
                 main.Show();
@@ -134,8 +134,8 @@ namespace ValviVikCribMasterUI.Tests
 
                 view.FocusedRowHandle = Array.IndexOf(Shown(view, "ID"), "E452");
                 Dispatcher.CommandTable["DeleteObjectRecord"].Invoke(null, view.GetFocusedRow());
-                var confirm = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<DeleteRecordConfirmation>().Single();
-                J054IssueReturnTests.Descendants(confirm).OfType<Button>().Single(b => b.Text == "Delete").PerformClick();
+                var confirm = IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<DeleteRecordConfirmation>().Single();
+                IssueReturnTests.Descendants(confirm).OfType<Button>().Single(b => b.Text == "Delete").PerformClick();
                 Assert.Equal(0L, TestDatabase.Scalar("SELECT COUNT(*) FROM EMPLOYEE WHERE ID = 'E452'"));
                 Assert.DoesNotContain("E452", Shown(view, "ID"));
             }
@@ -150,13 +150,13 @@ namespace ValviVikCribMasterUI.Tests
             TestDatabase.Execute("INSERT OR REPLACE INTO Crib (Crib, Name) VALUES (1, 'Main'), (45, 'Crib 45')");
             using (var main = new Form { IsMdiContainer = true })
             using (var tabs = new DevExpress.XtraTabbedMdi.XtraTabbedMdiManager { MdiParent = main })
-            using (J054IssueReturnTests.Answer(DialogResult.Cancel))
+            using (IssueReturnTests.Answer(DialogResult.Cancel))
             {
                 UIController.Attach(main, tabs);
                 main.Show();
-                var info = J054IssueReturnTests.Descendants(Open(tabs, "NewObject:STATION")).OfType<ValviVik.CribMaster.UI.PropertyPage.BinControls.BinInfoControl>().Single();
-                var crib = (LookUpEdit)J055PurchasingTests.Field(info, "cribLookUpEdit");
-                var bin = (TextEdit)J055PurchasingTests.Field(info, "binTextEdit");
+                var info = IssueReturnTests.Descendants(Open(tabs, "NewObject:STATION")).OfType<ValviVik.CribMaster.UI.PropertyPage.BinControls.BinInfoControl>().Single();
+                var crib = (LookUpEdit)PurchasingTests.Field(info, "cribLookUpEdit");
+                var bin = (TextEdit)PurchasingTests.Field(info, "binTextEdit");
                 crib.Focus();
                 crib.MaskBox.Text = "45";
                 bin.Focus();
@@ -173,7 +173,7 @@ namespace ValviVikCribMasterUI.Tests
         [Fact]
         public void APartialQuantityTypedOnReceiveIsReceived()
         {
-            J055PurchasingTests.SignIn();
+            PurchasingTests.SignIn();
             TestDatabase.Execute("INSERT OR REPLACE INTO Crib (Crib, Name, SiteID) VALUES (46, 'I46', 'S46')");
             ValviVik.CribMaster.BOL.ContextHelper.CurrentCrib = 46;
             TestDatabase.Execute("INSERT OR REPLACE INTO STATION (CribBin, Crib, Bin, Item, BinQuantity) VALUES ('46-A', 46, 'A', 'I46', 0)");
@@ -181,16 +181,16 @@ namespace ValviVikCribMasterUI.Tests
             TestDatabase.Execute("INSERT INTO PODETAIL (PONumber, Item, Quantity, CribBin, VendorNumber) SELECT MAX(PONumber), 'I46', 5, '46-A', 'V46' FROM PO");
             object lineId = TestDatabase.Scalar("SELECT MAX(ID) FROM PODETAIL");
             ValviVik.CribMaster.Data.Util.GlobalSettingsCache.Write("Options", "AutoReceiveReport", false);
-            using (var dialogs = new J055PurchasingTests.DialogCloser())
+            using (var dialogs = new PurchasingTests.DialogCloser())
             using (var control = new ReceiveItemsControl())
             using (var form = new Form())
             {
                 form.Controls.Add(control);
                 form.Show();
-                var view = (GridView)J054IssueReturnTests.Descendants(control).OfType<WxGrid>().Single().MainView;
+                var view = (GridView)IssueReturnTests.Descendants(control).OfType<WxGrid>().Single().MainView;
                 Assert.Equal(new[] { "PO Number", "Item" }, view.VisibleColumns.Take(2).Select(c => c.GetCaption()));
                 Type(view, 0, "RecdQuantity", "2");
-                ((DevExpress.XtraBars.BarItem)J055PurchasingTests.Field(control, "barItemReceive")).PerformClick();
+                ((DevExpress.XtraBars.BarItem)PurchasingTests.Field(control, "barItemReceive")).PerformClick();
                 Assert.Empty(dialogs.Texts);
             }
             Assert.Equal(2L, TestDatabase.Scalar("SELECT BinQuantity FROM STATION WHERE CribBin = '46-A'"));
@@ -205,11 +205,11 @@ namespace ValviVikCribMasterUI.Tests
             Login();
             using (var main = new Form { IsMdiContainer = true })
             using (var tabs = new DevExpress.XtraTabbedMdi.XtraTabbedMdiManager { MdiParent = main })
-            using (J054IssueReturnTests.Answer(DialogResult.Cancel))
+            using (IssueReturnTests.Answer(DialogResult.Cancel))
             {
                 UIController.Attach(main, tabs);
                 main.Show();
-                var grid = J054IssueReturnTests.Descendants(Open(tabs, "UserDefinedFieldOptions")).OfType<DevExpress.XtraGrid.GridControl>().Single();
+                var grid = IssueReturnTests.Descendants(Open(tabs, "UserDefinedFieldOptions")).OfType<DevExpress.XtraGrid.GridControl>().Single();
                 var view = (GridView)grid.MainView;
                 Type(view, 3, "Name", "Departments 45");
                 view.CloseEditor();

@@ -15,7 +15,7 @@ namespace ValviVikCribMasterUI.Tests
     /// Issue 25: a shown item page lays its first tab's control over its tab page, below the tab
     /// headers, so the item's fields can be read (not a small strip under the headers).
     /// </summary>
-    public class Issue25PageLayoutTests
+    public class PageLayoutTests
     {
         [Fact]
         public void AShownItemPagesFirstTabFillsItsTabPage()
@@ -26,14 +26,14 @@ namespace ValviVikCribMasterUI.Tests
             Dispatcher.Enabled = true;
             using (var main = new Form { IsMdiContainer = true, Width = 1000, Height = 800 })
             using (var tabs = new DevExpress.XtraTabbedMdi.XtraTabbedMdiManager { MdiParent = main })
-            using (J054IssueReturnTests.Answer(DialogResult.Cancel, new System.Text.StringBuilder()))
+            using (IssueReturnTests.Answer(DialogResult.Cancel, new System.Text.StringBuilder()))
             {
                 UIController.Attach(main, tabs);
                 main.Show();
                 Dispatcher.CommandTable["PropertyPage"].Invoke(null, WORMapperBusinessBase<INVENTRY>.Get("I25L"));
                 tabs.SelectedPage.MdiChild.WindowState = FormWindowState.Maximized;
                 Application.DoEvents();
-                var page = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<PropertyPageControl>().Single();
+                var page = IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<PropertyPageControl>().Single();
                 var info = page.Find(typeof(ItemInfoControl));
                 Assert.True(info.Visible);
                 Assert.True(info.Width > page.Width * 0.9 && info.Height > page.Height * 0.6, info.Bounds + " in " + page.Size);

@@ -4,12 +4,12 @@ using DevExpress.XtraEditors;
 using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.UI.Commands;
 using Xunit;
-using static ValviVikCribMasterUI.Tests.Issue51LayoutTests;
+using static ValviVikCribMasterUI.Tests.LayoutTests;
 
 namespace ValviVikCribMasterUI.Tests
 {
     /// <summary>Issue 51: an open lookup list takes the keys as the real editors' lists do.</summary>
-    public class Issue51PopupKeysTests
+    public class PopupKeysTests
     {
         /// <summary>On a Serial ID page, F4, Up or Down and Enter pick the Status and Reason Code rows beside the shown ones, and Apply Changes saves them.</summary>
         [Fact]
@@ -25,13 +25,13 @@ namespace ValviVikCribMasterUI.Tests
             OnMain(tabs =>
             {
                 var page = Open(tabs, "PropertyPageByKey", new PropertyPageViewByKeyCommand.CommandArgs(typeof(ItemSerial), "TL512-1"));
-                var information = J054IssueReturnTests.Descendants(page).OfType<ValviVik.CribMaster.UI.PropertyPage.ItemSerialControls.SerialInformation>().Single();
+                var information = IssueReturnTests.Descendants(page).OfType<ValviVik.CribMaster.UI.PropertyPage.ItemSerialControls.SerialInformation>().Single();
                 var status = (LookUpEdit)Field(information, "statusLookUpEdit");
                 var reason = (LookUpEdit)Field(information, "statusReasonCodeLookUpEdit");
                 FromLoop(
                     () => { Click(status.MaskBox); Press(status.MaskBox, Keys.F4); Press(status.MaskBox, Keys.Up); Press(status.MaskBox, Keys.Enter); }, // Available is the list's last row
                     () => { Assert.False(status.IsPopupOpen); Assert.Equal(GaugeStatuses.Unusable, status.EditValue); Click(reason.MaskBox); Press(reason.MaskBox, Keys.F4); Press(reason.MaskBox, Keys.Down); Press(reason.MaskBox, Keys.Enter); },
-                    () => { Assert.False(reason.IsPopupOpen); J054IssueReturnTests.Descendants(page).OfType<Button>().Single(b => b.Text == "Apply Changes" && b.Visible).PerformClick(); });
+                    () => { Assert.False(reason.IsPopupOpen); IssueReturnTests.Descendants(page).OfType<Button>().Single(b => b.Text == "Apply Changes" && b.Visible).PerformClick(); });
             });
             Assert.Equal("8 R512", TestDatabase.Scalar("SELECT Status || ' ' || StatusReasonCode FROM ItemSerial WHERE SerialID = 'TL512-1'"));
         }

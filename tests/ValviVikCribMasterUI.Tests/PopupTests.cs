@@ -3,17 +3,17 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using ValviVik.CribMaster.UI.Controls;
 using Xunit;
-using static ValviVikCribMasterUI.Tests.Issue51LayoutTests;
+using static ValviVikCribMasterUI.Tests.LayoutTests;
 
 namespace ValviVikCribMasterUI.Tests
 {
     /// <summary>Issue 62 item 1: a popup grid's drop-down opens at the size its editor asks and closes by Escape, its button and its tab.</summary>
-    public class Issue62PopupTests
+    public class PopupTests
     {
         static PopupContainerEdit EmployeeBox(DevExpress.XtraTabbedMdi.XtraTabbedMdiManager tabs)
         {
             TestDatabase.Execute("INSERT OR REPLACE INTO EMPLOYEE (ID, Name) VALUES ('E621', 'Ann 62'), ('E622', 'Bob 62')");
-            var control = J054IssueReturnTests.Descendants(Open(tabs, "IssueItems")).OfType<IssueItemControl>().Single();
+            var control = IssueReturnTests.Descendants(Open(tabs, "IssueItems")).OfType<IssueItemControl>().Single();
             return ((PopupGridEdit)Field(control, "employeePopupGridEdit")).EditControl;
         }
 
@@ -38,7 +38,7 @@ namespace ValviVikCribMasterUI.Tests
             OnMain(tabs =>
             {
                 var box = EmployeeBox(tabs);
-                var button = J054IssueReturnTests.Descendants(box).OfType<Button>().Single(b => b.Tag == box.Properties.Buttons[0]);
+                var button = IssueReturnTests.Descendants(box).OfType<Button>().Single(b => b.Tag == box.Properties.Buttons[0]);
                 FromLoop(
                     () => { Click(button); },
                     () => { Assert.True(box.IsPopupOpen); Press(box.MaskBox, Keys.Escape); },

@@ -8,12 +8,12 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using ValviVik.CribMaster.UI.Commands;
 using Xunit;
-using static ValviVikCribMasterUI.Tests.Issue51LayoutTests;
+using static ValviVikCribMasterUI.Tests.LayoutTests;
 
 namespace ValviVikCribMasterUI.Tests
 {
     /// <summary>Issue 58 item 1: ProStock Manager's crib lookup lists the rows of its enumerable data source.</summary>
-    public class Issue58ProStockManagerTests
+    public class ProStockManagerTests
     {
         private static readonly MethodInfo WndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
 
@@ -39,10 +39,10 @@ namespace ValviVikCribMasterUI.Tests
             Dispatcher.CommandTable["ProStockManager"].RequiresLicense = false;
             try
             {
-                using (J054IssueReturnTests.Answer(DialogResult.Yes))
+                using (IssueReturnTests.Answer(DialogResult.Yes))
                     OnMain(tabs =>
                     {
-                        var page = J054IssueReturnTests.Descendants(Open(tabs, "ProStockManager")).OfType<ValviVik.CribMaster.UI.Controls.ProstockManager>().Single();
+                        var page = IssueReturnTests.Descendants(Open(tabs, "ProStockManager")).OfType<ValviVik.CribMaster.UI.Controls.ProstockManager>().Single();
                         var crib = (LookUpEdit)Field(page, "psCribNumber");
                         var view = (ColumnView)Field(page, "gridView2");
                         var createEmptyBins = (BarItem)Field(page, "b_CreateEmptyBins");
@@ -68,7 +68,7 @@ namespace ValviVikCribMasterUI.Tests
                         var lockers = (GridColumn)Field(page, "dgLockerCount");
                         for (int drawer = 0; drawer < 3; drawer++) view.SetRowCellValue(drawer, lockers, 2);
                         view.FocusedRowHandle = 1; // drawer 2's Exclude clicked
-                        var display = J054IssueReturnTests.Descendants(view.GridControl).OfType<DataGridView>().Single();
+                        var display = IssueReturnTests.Descendants(view.GridControl).OfType<DataGridView>().Single();
                         var exclude = display.GetCellDisplayRectangle(display.Columns.Cast<DataGridViewColumn>().Single(c => c.Tag == Field(page, "dgDisabled")).Index, 1, false);
                         Send(display, 0x201, 1, ((exclude.Y + 5) << 16) | (exclude.X + 5));
                         Send(display, 0x202, 0, ((exclude.Y + 5) << 16) | (exclude.X + 5));

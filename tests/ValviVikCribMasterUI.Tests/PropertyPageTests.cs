@@ -21,13 +21,13 @@ namespace ValviVikCribMasterUI.Tests
     /// Issue 44: record pages opened as the client opens them (behind its licence check) show their record, save a
     /// field typed there when their tab is closed, keep their tab when the record's rules refuse it, and close.
     /// </summary>
-    public class Issue44PropertyPageTests
+    public class PropertyPageTests
     {
         private static Exception _error;
 
         private static void Login()
         {
-            J055PurchasingTests.SignIn();
+            PurchasingTests.SignIn();
             WxPrincipal.Login(WxIdentity.GetATRIdentity(WxIdentity.SuperUserId, "Superuser"));
             Dispatcher.Enabled = true;
             if (!ValviVik.CribMaster.BOL.ContextHelper.CustomFieldManager.IsInitialized)
@@ -46,7 +46,7 @@ namespace ValviVikCribMasterUI.Tests
             {
                 using (var main = new Form { IsMdiContainer = true, ClientSize = new System.Drawing.Size(1200, 850) })
                 using (var tabs = new XtraTabbedMdiManager { MdiParent = main })
-                using (J054IssueReturnTests.Answer(answer, dialogs))
+                using (IssueReturnTests.Answer(answer, dialogs))
                 {
                     UIController.Attach(main, tabs);
                     main.Show();
@@ -76,7 +76,7 @@ namespace ValviVikCribMasterUI.Tests
 
         private static T Editor<T>(Control page, string name) where T : BaseEdit
         {
-            return J054IssueReturnTests.Descendants(page).OfType<T>().First(e => e.Name == name);
+            return IssueReturnTests.Descendants(page).OfType<T>().First(e => e.Name == name);
         }
 
         /// <summary>Types into an editor as a user does (it takes the focus) and closes the tab with its header's close button.</summary>
@@ -124,8 +124,8 @@ namespace ValviVikCribMasterUI.Tests
             {
                 Dispatcher.CommandTable["CribBinObjectList"].Invoke(null, null);
                 Form list = tabs.SelectedPage.MdiChild;
-                var grid = J054IssueReturnTests.Descendants(list).OfType<GridWithProperties>().Single();
-                var view = (DevExpress.XtraGrid.Views.Grid.GridView)J054IssueReturnTests.Descendants(list).OfType<ValviVik.CribMaster.UI.WxGrid>().First().MainView;
+                var grid = IssueReturnTests.Descendants(list).OfType<GridWithProperties>().Single();
+                var view = (DevExpress.XtraGrid.Views.Grid.GridView)IssueReturnTests.Descendants(list).OfType<ValviVik.CribMaster.UI.WxGrid>().First().MainView;
                 view.FocusedRowHandle = Enumerable.Range(0, view.RowCount).Single(i => ((STATION)view.GetRow(i)).CribBin == "441-A1");
                 grid.Host.CurrentPropertiesButton.PerformClick();
                 Application.DoEvents();
@@ -163,17 +163,17 @@ namespace ValviVikCribMasterUI.Tests
             string dialogs = InMainWindow(DialogResult.OK, tabs =>
             {
                 Dispatcher.CommandTable["AuthorizePurchasing"].Invoke(null, null);
-                var orders = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<AuthorizePurchasing>().Single();
-                ((BarItem)J055PurchasingTests.Field(orders, "PropertiesItemBarButton")).PerformClick();
+                var orders = IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<AuthorizePurchasing>().Single();
+                ((BarItem)PurchasingTests.Field(orders, "PropertiesItemBarButton")).PerformClick();
                 Application.DoEvents();
-                var detail = J054IssueReturnTests.Descendants(orders).OfType<EachOrderDataControl>().Single();
+                var detail = IssueReturnTests.Descendants(orders).OfType<EachOrderDataControl>().Single();
                 Assert.Equal("Reamer", Editor<TextEdit>(detail, "itemDescriptionTextEdit").EditValue);
                 Assert.Equal("Acme", Editor<TextEdit>(detail, "vendorNameTextEdit").Text);
 
                 Form page = Open(tabs, typeof(LotNumber), lot);
                 Assert.Equal("Reamer", Editor<TextEdit>(page, "description1TextEdit").EditValue);
                 Assert.Equal(new DateTime(2024, 2, 3), Editor<DateEdit>(page, "lotLastTransDateDateEdit").EditValue);
-                var lotPage = J054IssueReturnTests.Descendants(page).OfType<PropertyPageControl>().Single();
+                var lotPage = IssueReturnTests.Descendants(page).OfType<PropertyPageControl>().Single();
                 var transactions = (GridWithToolbar)lotPage.Find(typeof(GridWithToolbar));
                 lotPage.SelectPageWithControl(transactions);
                 Application.DoEvents();

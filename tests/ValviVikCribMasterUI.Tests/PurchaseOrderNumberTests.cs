@@ -12,7 +12,7 @@ using Xunit;
 namespace ValviVikCribMasterUI.Tests
 {
     /// <summary>Issue 60: a PO made by Items To Order with its PO # left "Auto" shows its number under the Purchase Orders list's "PO No.".</summary>
-    public class Issue60PurchaseOrderNumberTests
+    public class PurchaseOrderNumberTests
     {
         private static void Send(Control target, int message, IntPtr w, IntPtr l)
         {
@@ -23,7 +23,7 @@ namespace ValviVikCribMasterUI.Tests
         [Fact]
         public void ItemsToOrder_ThePOMadeWithAutoPONumberShowsItsNumberInThePOList()
         {
-            J055PurchasingTests.SignIn();
+            PurchasingTests.SignIn();
             WxPrincipal.Login(WxIdentity.GetATRIdentity(WxIdentity.SuperUserId, "Superuser"));
             TestDatabase.Execute("INSERT OR REPLACE INTO Crib (Crib, Name, SiteID) VALUES (601, 'C601', 'S601')");
             TestDatabase.Execute("INSERT OR REPLACE INTO VENDOR (VendorNumber, VendorName) VALUES ('V601', 'Supplier 601')");
@@ -34,7 +34,7 @@ namespace ValviVikCribMasterUI.Tests
             int po;
             try
             {
-                using (new J055PurchasingTests.DialogCloser())
+                using (new PurchasingTests.DialogCloser())
                 using (var main = new Form { IsMdiContainer = true })
                 using (var tabs = new DevExpress.XtraTabbedMdi.XtraTabbedMdiManager { MdiParent = main })
                 {
@@ -42,18 +42,18 @@ namespace ValviVikCribMasterUI.Tests
                     main.Show();
                     Dispatcher.CommandTable["AuthorizePurchasing"].Invoke(null, null);
                     Application.DoEvents();
-                    var control = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<AuthorizePurchasing>().Single();
-                    var display = J054IssueReturnTests.Descendants(((ColumnView)J055PurchasingTests.Field(control, "wxGridView1")).GridControl).OfType<DataGridView>().Single();
+                    var control = IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<AuthorizePurchasing>().Single();
+                    var display = IssueReturnTests.Descendants(((ColumnView)PurchasingTests.Field(control, "wxGridView1")).GridControl).OfType<DataGridView>().Single();
                     var cell = display.GetCellDisplayRectangle(display.Columns.Cast<DataGridViewColumn>().Single(c => c.HeaderText == "Order Qty").Index, 0, false);
                     foreach (int message in new[] { 0x201, 0x202 }) // clicked
                         Send(display, message, (IntPtr)(0x202 - message), (IntPtr)(((cell.Y + 5) << 16) | (cell.X + 5)));
-                    Send(J054IssueReturnTests.Descendants(main).Single(c => c.Focused), 0x102, (IntPtr)'5', IntPtr.Zero); // typed
-                    ((DevExpress.XtraBars.BarItem)J055PurchasingTests.Field(control, "purchaseBarButton")).PerformClick(); // PO # left "Auto"
+                    Send(IssueReturnTests.Descendants(main).Single(c => c.Focused), 0x102, (IntPtr)'5', IntPtr.Zero); // typed
+                    ((DevExpress.XtraBars.BarItem)PurchasingTests.Field(control, "purchaseBarButton")).PerformClick(); // PO # left "Auto"
                     po = Convert.ToInt32(TestDatabase.Scalar("SELECT MAX(PONumber) FROM PO WHERE Vendor = 'V601'"));
 
                     Dispatcher.CommandTable["PoObjectList"].Invoke(null, null);
                     Application.DoEvents();
-                    var list = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<DataGridView>().First();
+                    var list = IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<DataGridView>().First();
                     var columns = list.Columns.Cast<DataGridViewColumn>().ToList();
                     var row = list.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells[columns.Single(c => c.HeaderText == "Seq").Index].FormattedValue) == po.ToString());
                     shown = Convert.ToString(row.Cells[columns.Single(c => c.HeaderText == "PO No.").Index].FormattedValue);
@@ -67,7 +67,7 @@ namespace ValviVikCribMasterUI.Tests
         [Fact]
         public void ItemsToOrder_WithAllSuppliersThePONumberTakesNoTyping()
         {
-            J055PurchasingTests.SignIn();
+            PurchasingTests.SignIn();
             WxPrincipal.Login(WxIdentity.GetATRIdentity(WxIdentity.SuperUserId, "Superuser"));
             using (var main = new Form { IsMdiContainer = true })
             using (var tabs = new DevExpress.XtraTabbedMdi.XtraTabbedMdiManager { MdiParent = main })
@@ -76,8 +76,8 @@ namespace ValviVikCribMasterUI.Tests
                 main.Show();
                 Dispatcher.CommandTable["AuthorizePurchasing"].Invoke(null, null);
                 Application.DoEvents();
-                var control = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<AuthorizePurchasing>().Single();
-                Assert.False(((Control)J055PurchasingTests.Field(control, "textEdit4")).Enabled);
+                var control = IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<AuthorizePurchasing>().Single();
+                Assert.False(((Control)PurchasingTests.Field(control, "textEdit4")).Enabled);
             }
         }
     }

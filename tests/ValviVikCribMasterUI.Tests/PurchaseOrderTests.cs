@@ -26,7 +26,7 @@ namespace ValviVikCribMasterUI.Tests
     /// Issue 42: a PO's page (PropertyPageByKey) and its lines' pages show and save their values;
     /// Items To Order's header reaches the PO; Print, Send and Print Approved POs; the PO statuses.
     /// </summary>
-    public class Issue42PurchaseOrderTests
+    public class PurchaseOrderTests
     {
         static int NewPO(string status = "0")
         {
@@ -60,7 +60,7 @@ namespace ValviVikCribMasterUI.Tests
                     UIController.Attach(main, tabs);
                     main.Show();
                     var host = new TabbedHost { Tabs = tabs };
-                    J057InventoryMaintenanceTests.AnswerDialogs(() =>
+                    InventoryMaintenanceTests.AnswerDialogs(() =>
                     {
                         Dispatcher.CommandTable["PropertyPageByKey"].Invoke(null, new PropertyPageViewByKeyCommand.CommandArgs(typeof(PO), po));
                         Application.DoEvents();
@@ -80,9 +80,9 @@ namespace ValviVikCribMasterUI.Tests
         internal class TabbedHost
         {
             public DevExpress.XtraTabbedMdi.XtraTabbedMdiManager Tabs;
-            public PropertyPageControl Page { get { return J054IssueReturnTests.Descendants(Tabs.SelectedPage.MdiChild).OfType<PropertyPageControl>().Single(); } }
-            public T Editor<T>(string name) where T : Control { return J054IssueReturnTests.Descendants(Page).OfType<T>().First(c => c.Name == name); }
-            public object Field(string control, string name) { return J055PurchasingTests.Field(J054IssueReturnTests.Descendants(Page).First(c => c.Name == control), name); }
+            public PropertyPageControl Page { get { return IssueReturnTests.Descendants(Tabs.SelectedPage.MdiChild).OfType<PropertyPageControl>().Single(); } }
+            public T Editor<T>(string name) where T : Control { return IssueReturnTests.Descendants(Page).OfType<T>().First(c => c.Name == name); }
+            public object Field(string control, string name) { return PurchasingTests.Field(IssueReturnTests.Descendants(Page).First(c => c.Name == control), name); }
             /// <summary>Types a value into a bound editor as a user leaves it.</summary>
             public void Type(string name, object value)
             {
@@ -91,11 +91,11 @@ namespace ValviVikCribMasterUI.Tests
                 editor.DataBindings[0].WriteValue();
             }
             /// <summary>The navigator's button as it is drawn.</summary>
-            public void Navigator(string caption) { J054IssueReturnTests.Descendants(Page).OfType<Button>().Single(b => b.Text == caption && b.Visible).PerformClick(); }
+            public void Navigator(string caption) { IssueReturnTests.Descendants(Page).OfType<Button>().Single(b => b.Text == caption && b.Visible).PerformClick(); }
             /// <summary>A click on a row of the PO's lines.</summary>
             public void ClickLine(int row)
             {
-                var grid = J054IssueReturnTests.Descendants(Page).OfType<DataGridView>().First(g => g.Visible);
+                var grid = IssueReturnTests.Descendants(Page).OfType<DataGridView>().First(g => g.Visible);
                 typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new DataGridViewCellEventArgs(2, row) });
             }
             public void Bar(string name) { ((BarItem)Field("PurchaseOrderControl", name)).PerformClick(); Application.DoEvents(); }
@@ -182,7 +182,7 @@ namespace ValviVikCribMasterUI.Tests
                 Application.DoEvents();
                 var view = ((LazyChildrenGridControl)page.Field("PurchaseOrderControl", "lazyChildrenGridControl1")).GridControl.MainGridView;
                 TestDatabase.Execute("UPDATE PODETAIL SET Quantity = 2 WHERE PONumber = @p0", po);
-                J054IssueReturnTests.Descendants(page.Page).OfType<SimpleButton>().Single(b => b.Text == "Refresh").PerformClick();
+                IssueReturnTests.Descendants(page.Page).OfType<SimpleButton>().Single(b => b.Text == "Refresh").PerformClick();
                 Assert.Equal(2, ((PODETAIL)view.GetRow(0)).Quantity);
                 page.ClickLine(0);
                 page.Bar("unreceiveItemButton");
@@ -194,33 +194,33 @@ namespace ValviVikCribMasterUI.Tests
         [Fact]
         public void ItemsToOrder_TheSupplierHeaderTypedReachesTheNewPO()
         {
-            J055PurchasingTests.SignIn();
+            PurchasingTests.SignIn();
             TestDatabase.Execute("INSERT OR REPLACE INTO Crib (Crib, Name, SiteID) VALUES (42, 'I42', 'S42')");
             ValviVik.CribMaster.BOL.ContextHelper.CurrentCrib = 42;
             TestDatabase.Execute("INSERT OR REPLACE INTO VENDOR (VendorNumber, VendorName, Terms) VALUES ('V42P', 'Supplier 42P', 'Net 10')");
             TestDatabase.Execute("INSERT INTO PendingOrder (VendorNumber, ItemNumber, CribBin, Cost, NeedQuantity, Quantity, Crib, PendingOrderType) VALUES ('V42P', 'I42', '42-A', 2.5, 5, 5, 42, 0)");
-            using (new J055PurchasingTests.DialogCloser())
+            using (new PurchasingTests.DialogCloser())
             using (var main = new Form { IsMdiContainer = true })
             using (var tabs = new DevExpress.XtraTabbedMdi.XtraTabbedMdiManager { MdiParent = main })
             {
                 UIController.Attach(main, tabs);
                 main.Show();
                 Dispatcher.CommandTable["AuthorizePurchasing"].Invoke(null, null);
-                var control = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<AuthorizePurchasing>().Single();
-                var order = ((BindingSource)J055PurchasingTests.Field(control, "ordersBindingSource")).List.Cast<EachOrderData>().Single(o => o.VendorNumber == "V42P");
+                var control = IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<AuthorizePurchasing>().Single();
+                var order = ((BindingSource)PurchasingTests.Field(control, "ordersBindingSource")).List.Cast<EachOrderData>().Single(o => o.VendorNumber == "V42P");
                 order.OrderQuantity = 5;
-                ((DevExpress.XtraLayout.LayoutControlGroup)J055PurchasingTests.Field(control, "layoutControlGroupVendorInfo")).Expanded = true; // its expand button
+                ((DevExpress.XtraLayout.LayoutControlGroup)PurchasingTests.Field(control, "layoutControlGroupVendorInfo")).Expanded = true; // its expand button
                 Application.DoEvents();
-                var shipTo = (TextEdit)J055PurchasingTests.Field(control, "ShipTo1AddressTextEdit");
+                var shipTo = (TextEdit)PurchasingTests.Field(control, "ShipTo1AddressTextEdit");
                 shipTo.EditValue = "Bay 4";
                 shipTo.DataBindings[0].WriteValue();
-                ((DevExpress.XtraLayout.TabbedControlGroup)J055PurchasingTests.Field(control, "tabbedControlGroup1")).SelectedTabPage = (DevExpress.XtraLayout.LayoutControlGroup)J055PurchasingTests.Field(control, "layoutControlGroup8"); // Order Instructions
+                ((DevExpress.XtraLayout.TabbedControlGroup)PurchasingTests.Field(control, "tabbedControlGroup1")).SelectedTabPage = (DevExpress.XtraLayout.LayoutControlGroup)PurchasingTests.Field(control, "layoutControlGroup8"); // Order Instructions
                 Application.DoEvents();
-                var terms = (TextEdit)J055PurchasingTests.Field(control, "termsTextEdit");
+                var terms = (TextEdit)PurchasingTests.Field(control, "termsTextEdit");
                 Assert.Equal("Net 10", terms.EditValue);
                 terms.EditValue = "Net 60";
                 terms.DataBindings[0].WriteValue();
-                ((BarItem)J055PurchasingTests.Field(control, "purchaseBarButton")).PerformClick();
+                ((BarItem)PurchasingTests.Field(control, "purchaseBarButton")).PerformClick();
             }
             Assert.Equal("Net 60|Bay 4", Scalar("SELECT Terms || '|' || ShipTo1 FROM PO WHERE PONumber = (SELECT MAX(PONumber) FROM PO WHERE Vendor = 'V42P')"));
         }
@@ -240,9 +240,9 @@ namespace ValviVikCribMasterUI.Tests
                 OnPOPage(po, page =>
                 {
                     Dispatcher.CommandTable["SendPO"].Invoke(null, PO.Get(po));
-                    J054IssueReturnTests.Descendants(page.Page).OfType<SimpleButton>().Single(b => b.Text == "Print").PerformClick();
+                    IssueReturnTests.Descendants(page.Page).OfType<SimpleButton>().Single(b => b.Text == "Print").PerformClick();
                     var viewer = Application.OpenForms.OfType<ICmCrystalViewer>().Cast<Form>().Single();
-                    var rpt = (ICmCrystal)((CrystalDecisions.Windows.Forms.CrystalReportViewer)J055PurchasingTests.Field(viewer, "_viewer")).ReportSource;
+                    var rpt = (ICmCrystal)((CrystalDecisions.Windows.Forms.CrystalReportViewer)PurchasingTests.Field(viewer, "_viewer")).ReportSource;
                     string export = Path.Combine(dir, "export.txt");
                     rpt.Export(CmExportFormat.Access, export);
                     selection = File.ReadAllLines(export).Single(l => l.StartsWith("Selection\t"));
@@ -288,14 +288,14 @@ namespace ValviVikCribMasterUI.Tests
                     main.Show();
                     Dispatcher.CommandTable["PrintApprovedPOs"].Invoke(null, null);
                     Application.DoEvents();
-                    var list = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<RptPOControl>().Single();
-                    Assert.Equal(new[] { approved }, ((BindingSource)J055PurchasingTests.Field(list, "POBindingSource")).List.Cast<PO>().Select(p => p.PONumber));
+                    var list = IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<RptPOControl>().Single();
+                    Assert.Equal(new[] { approved }, ((BindingSource)PurchasingTests.Field(list, "POBindingSource")).List.Cast<PO>().Select(p => p.PONumber));
                     Assert.Equal(1, list.GetSelectedPOCount());
 
                     Dispatcher.CommandTable["PrintCreatedPOs"].Invoke(null, new System.Collections.Generic.List<int> { created });
                     Application.DoEvents();
-                    list = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<RptPOControl>().Single();
-                    Assert.Equal(new[] { created }, ((BindingSource)J055PurchasingTests.Field(list, "POBindingSource")).List.Cast<PO>().Select(p => p.PONumber));
+                    list = IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<RptPOControl>().Single();
+                    Assert.Equal(new[] { created }, ((BindingSource)PurchasingTests.Field(list, "POBindingSource")).List.Cast<PO>().Select(p => p.PONumber));
                 }
             }
             finally

@@ -16,7 +16,7 @@ namespace ValviVikCribMasterUI.Tests
     /// command opens it on a tab page) puts a pending order on a new PO; the print that follows goes
     /// through the Dispatcher, which saves the page and meets its licence check, which refuses.
     /// </summary>
-    public class J055PurchasingTests
+    public class PurchasingTests
     {
         [Fact]
         public void J055_AuthorizePurchasing_PurchaseMakesPOAndLicenceRefusesPrint()
@@ -37,7 +37,7 @@ namespace ValviVikCribMasterUI.Tests
                 ValviVik.CribMaster.UI.Mdi.UIController.Attach(main, tabs);
                 main.Show();
                 ValviVik.CribMaster.UI.Commands.Dispatcher.CommandTable["AuthorizePurchasing"].Invoke(null, null);
-                var control = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<AuthorizePurchasing>().Single();
+                var control = IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<AuthorizePurchasing>().Single();
                 var orders = ((BindingSource)Field(control, "ordersBindingSource")).List.Cast<EachOrderData>().ToList();
                 var order = Assert.Single(orders, o => o.Id == pendingId);
                 order.OrderQuantity = 7; // the quantity typed in the grid

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace ValviVikCribMasterUI.Tests
 {
-    public class J062RFIDTagTests
+    public class RFIDTagTests
     {
         /// <summary>
         /// The scanner's keyboard hook is user32-only, so a scan is raised here as the barcode
@@ -36,7 +36,7 @@ namespace ValviVikCribMasterUI.Tests
 
             Application.DoEvents(); // no window message left from an earlier test ends the dialogs below
             bool licenceAsked = false;
-            J057InventoryMaintenanceTests.AnswerDialogs(() => Dispatcher.ExecuteCommand("AssignRFIDTags", null, employee), form =>
+            InventoryMaintenanceTests.AnswerDialogs(() => Dispatcher.ExecuteCommand("AssignRFIDTags", null, employee), form =>
             {
                 licenceAsked |= form is LicenseNotificationForm;
                 form.DialogResult = DialogResult.Cancel;
@@ -45,7 +45,7 @@ namespace ValviVikCribMasterUI.Tests
             Assert.True(licenceAsked);
 
             var asked = new System.Collections.Generic.List<string>();
-            J057InventoryMaintenanceTests.AnswerDialogs(() => Dispatcher.CommandTable["AssignRFIDTags"].Invoke(null, employee), form =>
+            InventoryMaintenanceTests.AnswerDialogs(() => Dispatcher.CommandTable["AssignRFIDTags"].Invoke(null, employee), form =>
             {
                 if (form is RFIDTagCaptureForm)
                 {
@@ -53,7 +53,7 @@ namespace ValviVikCribMasterUI.Tests
                         return false; // the page stayed open
                     asked.Add("capture");
                     Scan("/" + newTag);
-                    var assign = (Button)J055PurchasingTests.Field(((RFIDTagCaptureForm)form).RFIDTagCaptureControl, "assignTagsButton");
+                    var assign = (Button)PurchasingTests.Field(((RFIDTagCaptureForm)form).RFIDTagCaptureControl, "assignTagsButton");
                     form.BeginInvoke((Action)assign.PerformClick); // clicked from the page's own loop, so its prompts get answered
                     return true;
                 }

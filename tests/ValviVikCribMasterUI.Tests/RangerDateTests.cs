@@ -15,7 +15,7 @@ using Xunit;
 
 namespace ValviVikCribMasterUI.Tests
 {
-    public class Issue26RangerDateTests
+    public class RangerDateTests
     {
         /// <summary>
         /// The Serialized Item Reports page, as the Dispatcher opens it: its date part lists the
@@ -49,20 +49,20 @@ namespace ValviVikCribMasterUI.Tests
                 main.Show();
                 Dispatcher.CommandTable["SerialReports"].Invoke(null, null);
                 Application.DoEvents();
-                var page = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).ToList();
+                var page = IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).ToList();
                 var dates = page.OfType<RangerDateControl>().Single();
                 var buttons = page.OfType<RangerButtonsControl>().Single();
                 // The empty sequence From/To, printer and sequence editors go back to the RangerBO as null, so each can be left.
                 Assert.True(page.OfType<RangerBaseControl>().Single().ValidateChildren());
 
-                var field = (LookUpEdit)J055PurchasingTests.Field(dates, "dateFieldLookUpEdit");
+                var field = (LookUpEdit)PurchasingTests.Field(dates, "dateFieldLookUpEdit");
                 field.ItemIndex = 0;
                 Assert.Equal("Last Issue", field.Text);
-                ((DateEdit)J055PurchasingTests.Field(dates, "fromDateEdit")).DateTime = new DateTime(2026, 1, 5);
-                ((DateEdit)J055PurchasingTests.Field(dates, "toDateEdit")).DateTime = new DateTime(2026, 2, 20);
+                ((DateEdit)PurchasingTests.Field(dates, "fromDateEdit")).DateTime = new DateTime(2026, 1, 5);
+                ((DateEdit)PurchasingTests.Field(dates, "toDateEdit")).DateTime = new DateTime(2026, 2, 20);
 
                 buttons.OnPrintAction += (s, e) => { previewed = e.ReportRequest; e.MarkHandled(); };
-                ((DevExpress.XtraBars.BarItem)J055PurchasingTests.Field(buttons, "barLargeButtonPreview")).PerformClick();
+                ((DevExpress.XtraBars.BarItem)PurchasingTests.Field(buttons, "barLargeButtonPreview")).PerformClick();
                 main.Close();
             }
             }

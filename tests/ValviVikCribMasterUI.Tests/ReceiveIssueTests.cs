@@ -11,7 +11,7 @@ using Xunit;
 namespace ValviVikCribMasterUI.Tests
 {
     /// <summary>Issue 52: Receive and Issue Items as a user drives them.</summary>
-    public class Issue52ReceiveIssueTests
+    public class ReceiveIssueTests
     {
         private static long Long(string sql, params object[] values)
         {
@@ -22,7 +22,7 @@ namespace ValviVikCribMasterUI.Tests
         [Fact]
         public void APartlyReceivedLineIsNotReceivedAgain()
         {
-            J055PurchasingTests.SignIn();
+            PurchasingTests.SignIn();
             TestDatabase.Execute("INSERT OR REPLACE INTO Crib (Crib, Name, SiteID) VALUES (521, 'C521', 'S521')");
             ValviVik.CribMaster.BOL.ContextHelper.CurrentCrib = 521;
             TestDatabase.Execute("INSERT INTO STATION (CribBin, Crib, Bin, Item, BinQuantity) VALUES ('521-A', 521, 'A', 'I521', 40)");
@@ -30,18 +30,18 @@ namespace ValviVikCribMasterUI.Tests
             TestDatabase.Execute("INSERT INTO PODETAIL (PONumber, Item, Quantity, CribBin, VendorNumber) SELECT MAX(PONumber), 'I521', 10, '521-A', 'V521' FROM PO");
             object lineId = TestDatabase.Scalar("SELECT MAX(ID) FROM PODETAIL");
             ValviVik.CribMaster.Data.Util.GlobalSettingsCache.Write("Options", "AutoReceiveReport", false); // no report files here
-            using (var dialogs = new J055PurchasingTests.DialogCloser())
+            using (var dialogs = new PurchasingTests.DialogCloser())
             using (var control = new ReceiveItemsControl())
             using (var form = new Form())
             {
                 form.Controls.Add(control);
                 form.Show();
-                var view = (GridView)J054IssueReturnTests.Descendants(control).OfType<WxGrid>().Single().MainView;
+                var view = (GridView)IssueReturnTests.Descendants(control).OfType<WxGrid>().Single().MainView;
                 view.FocusedRowHandle = 0;
                 view.FocusedColumn = view.Columns["RecdQuantity"];
                 view.ShowEditor();
                 ((DevExpress.XtraEditors.TextEdit)view.ActiveEditor).MaskBox.Text = "4";
-                var receive = (DevExpress.XtraBars.BarItem)J055PurchasingTests.Field(control, "barItemReceive");
+                var receive = (DevExpress.XtraBars.BarItem)PurchasingTests.Field(control, "barItemReceive");
                 receive.PerformClick();
                 Assert.Equal(6, view.GetRowCellValue(0, "Quantity"));
                 Assert.Equal(0, view.GetRowCellValue(0, "RecdQuantity"));
@@ -64,7 +64,7 @@ namespace ValviVikCribMasterUI.Tests
             WxPrincipal.Login(WxIdentity.GetATRIdentity(WxIdentity.SuperUserId, "Superuser"));
             ValviVik.CribMaster.BOL.ContextHelper.CurrentCrib = 522;
             var dialogs = new System.Text.StringBuilder();
-            using (J054IssueReturnTests.Answer(DialogResult.OK, dialogs))
+            using (IssueReturnTests.Answer(DialogResult.OK, dialogs))
             using (var control = new IssueItemControl())
             {
                 control.CreateControl();
@@ -72,7 +72,7 @@ namespace ValviVikCribMasterUI.Tests
                     control.Reset();
                 control.IssueManager.EmployeeID = string.Empty; // the Employee box left empty
                 typeof(IssueItemControl).GetMethod("ProcessItemEntry", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { "IT522", true });
-                ((DevExpress.XtraBars.BarItem)J055PurchasingTests.Field(control, "barItemIssue")).PerformClick();
+                ((DevExpress.XtraBars.BarItem)PurchasingTests.Field(control, "barItemIssue")).PerformClick();
             }
             Assert.Contains("Employee required", dialogs.ToString());
             Assert.Equal(10L, Long("SELECT BinQuantity FROM STATION WHERE CribBin = '522-A1'"));

@@ -10,12 +10,12 @@ namespace ValviVikCribMasterUI.Tests
     /// makes it) lists the open PO lines of the crib and, on Receive, the BOL ReceiveSelector puts
     /// the received quantity into the line's bin and closes the line.
     /// </summary>
-    public class J056ReceivingTests
+    public class ReceivingTests
     {
         [Fact]
         public void J056_ReceiveItems_ReceiveMovesQuantityIntoBinAndClosesLine()
         {
-            J055PurchasingTests.SignIn();
+            PurchasingTests.SignIn();
             TestDatabase.Execute("INSERT OR REPLACE INTO Crib (Crib, Name, SiteID) VALUES (56, 'J056', 'S56')");
             ContextHelper.CurrentCrib = 56;
             TestDatabase.Execute("INSERT OR REPLACE INTO STATION (CribBin, Crib, Bin, Item, BinQuantity) VALUES ('56-A', 56, 'A', 'I56', 1)");
@@ -28,15 +28,15 @@ namespace ValviVikCribMasterUI.Tests
             Exception screenError = null;
             System.Threading.ThreadExceptionEventHandler onError = (s, e) => screenError = screenError ?? e.Exception;
             System.Windows.Forms.Application.ThreadException += onError;
-            using (var dialogs = new J055PurchasingTests.DialogCloser())
+            using (var dialogs = new PurchasingTests.DialogCloser())
             using (var control = new ReceiveItemsControl())
             using (var form = new System.Windows.Forms.Form())
             {
                 form.Controls.Add(control);
                 form.Show(); // binds as when the tab shows it
                 // Each listed line comes in whole unless the user types less; a second Receive finds it received.
-                ((DevExpress.XtraBars.BarItem)J055PurchasingTests.Field(control, "barItemReceive")).PerformClick();
-                ((DevExpress.XtraBars.BarItem)J055PurchasingTests.Field(control, "barItemReceive")).PerformClick();
+                ((DevExpress.XtraBars.BarItem)PurchasingTests.Field(control, "barItemReceive")).PerformClick();
+                ((DevExpress.XtraBars.BarItem)PurchasingTests.Field(control, "barItemReceive")).PerformClick();
                 Assert.Empty(dialogs.Texts);
             }
             System.Windows.Forms.Application.ThreadException -= onError;
@@ -50,7 +50,7 @@ namespace ValviVikCribMasterUI.Tests
         [Fact]
         public void J056_ASNList_ReceiveASNsReceivesTheLinkedPOLines()
         {
-            J055PurchasingTests.SignIn();
+            PurchasingTests.SignIn();
             TestDatabase.Execute("INSERT OR REPLACE INTO Crib (Crib, Name, SiteID) VALUES (57, 'J056b', 'S57')");
             ContextHelper.CurrentCrib = 57;
             TestDatabase.Execute("INSERT OR REPLACE INTO STATION (CribBin, Crib, Bin, Item, BinQuantity) VALUES ('57-A', 57, 'A', 'I57', 0)");
@@ -62,20 +62,20 @@ namespace ValviVikCribMasterUI.Tests
             object asnId = TestDatabase.Scalar("SELECT MAX(ASNID) FROM ASN");
             TestDatabase.Execute("INSERT INTO ASNDETAIL (ASNID, PODOriginalSeqNo, Quantity, UnitCost, CurrentStatus) VALUES (@p0, @p1, 3, 1.25, 1)", asnId, lineId);
 
-            using (var dialogs = new J055PurchasingTests.DialogCloser())
+            using (var dialogs = new PurchasingTests.DialogCloser())
             using (var control = new ASNListControl())
             using (var form = new System.Windows.Forms.Form())
             {
                 form.Controls.Add(control);
                 form.Show(); // loads the ASNs and their lines
-                ((System.Windows.Forms.Control)J055PurchasingTests.Field(control, "asnDetailGrid")).Focus(); // the user goes to the lines
+                ((System.Windows.Forms.Control)PurchasingTests.Field(control, "asnDetailGrid")).Focus(); // the user goes to the lines
                 System.Windows.Forms.Application.DoEvents();
-                ((DevExpress.XtraBars.BarItem)J055PurchasingTests.Field(control, "chooseAllButton")).PerformClick();
+                ((DevExpress.XtraBars.BarItem)PurchasingTests.Field(control, "chooseAllButton")).PerformClick();
                 // The toolbar is worked out again when the user moves between the grids.
-                ((System.Windows.Forms.Control)J055PurchasingTests.Field(control, "asnGrid")).Focus();
-                ((System.Windows.Forms.Control)J055PurchasingTests.Field(control, "asnDetailGrid")).Focus();
+                ((System.Windows.Forms.Control)PurchasingTests.Field(control, "asnGrid")).Focus();
+                ((System.Windows.Forms.Control)PurchasingTests.Field(control, "asnDetailGrid")).Focus();
                 System.Windows.Forms.Application.DoEvents();
-                ((DevExpress.XtraBars.BarItem)J055PurchasingTests.Field(control, "receiveASNsButton")).PerformClick();
+                ((DevExpress.XtraBars.BarItem)PurchasingTests.Field(control, "receiveASNsButton")).PerformClick();
                 Assert.Empty(dialogs.Texts);
             }
 

@@ -13,7 +13,7 @@ using Xunit;
 namespace ValviVikCribMasterUI.Tests
 {
     /// <summary>Issue 63 item 1: a recovery bill's status numbers are those of system-value group 38, which its page names.</summary>
-    public class Issue63RecoveryBillStatusTests
+    public class RecoveryBillStatusTests
     {
         private static object StatusName(int bill)
         {
@@ -23,7 +23,7 @@ namespace ValviVikCribMasterUI.Tests
         [Fact]
         public void ARejectedBillStaysListedAndUnprocessed_AndAProcessedApprovedBillIsNamedPaid()
         {
-            J055PurchasingTests.SignIn();
+            PurchasingTests.SignIn();
             TestDatabase.Execute("INSERT OR REPLACE INTO EMPLOYEE (ID, Name) VALUES ('I63EMP', 'Jo')");
             TestDatabase.Execute("INSERT INTO EmployeeSecurityExt (EmployeeID, FunctionID) SELECT 'I63EMP', FunctionId FROM FunctionNames WHERE FunctionGrpName = 'Recovery Bill'");
             int[] bills = new int[2];
@@ -37,7 +37,7 @@ namespace ValviVikCribMasterUI.Tests
             Dispatcher.Enabled = true;
             try
             {
-                using (var dialogs = new J055PurchasingTests.DialogCloser())
+                using (var dialogs = new PurchasingTests.DialogCloser())
                 using (var main = new Form { IsMdiContainer = true, Width = 1000, Height = 800 })
                 using (var tabs = new DevExpress.XtraTabbedMdi.XtraTabbedMdiManager { MdiParent = main })
                 {
@@ -45,13 +45,13 @@ namespace ValviVikCribMasterUI.Tests
                     main.Show();
                     Dispatcher.CommandTable["RecoveryBills"].Invoke(null, null);
                     Application.DoEvents();
-                    var page = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<RecoveryBillingControl>().Single();
-                    var view = (ColumnView)J055PurchasingTests.Field(page, "wxGridView1");
+                    var page = IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<RecoveryBillingControl>().Single();
+                    var view = (ColumnView)PurchasingTests.Field(page, "wxGridView1");
                     Assert.Contains(bills[1], Enumerable.Range(0, view.RowCount).Select(r => ((RecoveryBill)view.GetRow(r)).RecoveryBillNo));
 
-                    ((DevExpress.XtraBars.BarItem)J055PurchasingTests.Field(page, "barItemChooseAll")).PerformClick();
-                    ((DevExpress.XtraBars.BarItem)J055PurchasingTests.Field(page, "barItemProcess")).PerformClick();
-                    var worker = (System.ComponentModel.BackgroundWorker)J055PurchasingTests.Field(page, "backgroundWorker1");
+                    ((DevExpress.XtraBars.BarItem)PurchasingTests.Field(page, "barItemChooseAll")).PerformClick();
+                    ((DevExpress.XtraBars.BarItem)PurchasingTests.Field(page, "barItemProcess")).PerformClick();
+                    var worker = (System.ComponentModel.BackgroundWorker)PurchasingTests.Field(page, "backgroundWorker1");
                     for (int i = 0; i < 1000 && worker.IsBusy; i++)
                     {
                         System.Threading.Thread.Sleep(10);

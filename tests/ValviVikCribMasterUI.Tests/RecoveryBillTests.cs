@@ -15,7 +15,7 @@ using Xunit;
 namespace ValviVikCribMasterUI.Tests
 {
     /// <summary>Issue 59 item 1: in Recovery Management a click on a bill's Select cell ticks it, and Process works that bill alone.</summary>
-    public class Issue59RecoveryBillTests
+    public class RecoveryBillTests
     {
         private static readonly MethodInfo WndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
 
@@ -23,7 +23,7 @@ namespace ValviVikCribMasterUI.Tests
         private static void ClickSelect(ColumnView view, int row, GridColumn select)
         {
             view.FocusedRowHandle = row;
-            var display = J054IssueReturnTests.Descendants(view.GridControl).OfType<DataGridView>().Single();
+            var display = IssueReturnTests.Descendants(view.GridControl).OfType<DataGridView>().Single();
             var cell = display.GetCellDisplayRectangle(display.Columns.Cast<DataGridViewColumn>().Single(c => c.Tag == select).Index, row, false);
             foreach (int message in new[] { 0x201, 0x202 })
             {
@@ -35,7 +35,7 @@ namespace ValviVikCribMasterUI.Tests
         [Fact]
         public void ABillsSelectCellTicksAndClearsByClick_AndProcessSellsThatBillAlone()
         {
-            J055PurchasingTests.SignIn();
+            PurchasingTests.SignIn();
             TestDatabase.Execute("INSERT OR REPLACE INTO EMPLOYEE (ID, Name) VALUES ('I59EMP', 'Jo')");
             TestDatabase.Execute("INSERT INTO EmployeeSecurityExt (EmployeeID, FunctionID) SELECT 'I59EMP', FunctionId FROM FunctionNames WHERE FunctionGrpName = 'Recovery Bill'"); // Process needs Recovery Bill:Close
             TestDatabase.Execute("INSERT OR REPLACE INTO STATION (CribBin, Crib, Item, BinQuantity, ConsignmentOption, ConsignedQuantity) VALUES ('59-A1', 59, 'IT59', 10, 1, 10), ('59-A2', 59, 'IT59', 10, 1, 10)");
@@ -51,7 +51,7 @@ namespace ValviVikCribMasterUI.Tests
             GridViewManager.IsAutoPopulate = true; // as the main window does
             try
             {
-                using (var dialogs = new J055PurchasingTests.DialogCloser())
+                using (var dialogs = new PurchasingTests.DialogCloser())
                 using (var main = new Form { IsMdiContainer = true, Width = 1000, Height = 800 })
                 using (var tabs = new DevExpress.XtraTabbedMdi.XtraTabbedMdiManager { MdiParent = main })
                 {
@@ -59,10 +59,10 @@ namespace ValviVikCribMasterUI.Tests
                     main.Show();
                     Dispatcher.CommandTable["RecoveryBills"].Invoke(null, null);
                     Application.DoEvents();
-                    var page = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<RecoveryBillingControl>().Single();
-                    var view = (ColumnView)J055PurchasingTests.Field(page, "wxGridView1");
-                    var select = (GridColumn)J055PurchasingTests.Field(page, "gridColumn1");
-                    var process = (DevExpress.XtraBars.BarItem)J055PurchasingTests.Field(page, "barItemProcess");
+                    var page = IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<RecoveryBillingControl>().Single();
+                    var view = (ColumnView)PurchasingTests.Field(page, "wxGridView1");
+                    var select = (GridColumn)PurchasingTests.Field(page, "gridColumn1");
+                    var process = (DevExpress.XtraBars.BarItem)PurchasingTests.Field(page, "barItemProcess");
                     int row = Enumerable.Range(0, view.RowCount).Single(r => ((RecoveryBill)view.GetRow(r)).RecoveryBillNo == bills[0]);
 
                     ClickSelect(view, row, select);
@@ -73,13 +73,13 @@ namespace ValviVikCribMasterUI.Tests
                     Assert.True(process.Enabled);
 
                     process.PerformClick();
-                    var worker = (System.ComponentModel.BackgroundWorker)J055PurchasingTests.Field(page, "backgroundWorker1");
+                    var worker = (System.ComponentModel.BackgroundWorker)PurchasingTests.Field(page, "backgroundWorker1");
                     for (int i = 0; i < 1000 && worker.IsBusy; i++) // the batch runs on the worker; its end comes back through the message loop
                     {
                         System.Threading.Thread.Sleep(10);
                         Application.DoEvents();
                     }
-                    Assert.Equal("1 of 1 transactions processed successfully", ((DevExpress.XtraBars.BarItem)J055PurchasingTests.Field(page, "barItemText")).Caption);
+                    Assert.Equal("1 of 1 transactions processed successfully", ((DevExpress.XtraBars.BarItem)PurchasingTests.Field(page, "barItemText")).Caption);
                     Assert.Empty(dialogs.Texts);
                 }
             }

@@ -13,13 +13,13 @@ using Xunit;
 namespace ValviVikCribMasterUI.Tests
 {
     /// <summary>Issue 52: a request line's second remark is saved; a PO made by Items To Order has its date.</summary>
-    public class Issue52RemarkPoDateTests
+    public class RemarkPoDateTests
     {
         /// <summary>Two remarks added on one request line's page (Add, type, Apply Changes) are both saved on the line (the second had key 0 again and, after the first save, no line).</summary>
         [Fact]
         public void TwoRemarksOnOneRequestLineAreBothSaved()
         {
-            J055PurchasingTests.SignIn();
+            PurchasingTests.SignIn();
             WxPrincipal.Login(WxIdentity.GetATRIdentity(WxIdentity.SuperUserId, "Superuser"));
             Dispatcher.Enabled = true;
             TestDatabase.Execute("INSERT INTO Request (ReqCreatedByID) VALUES ('*')");
@@ -27,13 +27,13 @@ namespace ValviVikCribMasterUI.Tests
             object line = TestDatabase.Scalar("SELECT MAX(ReqDetNo) FROM RequestDetail");
             using (var main = new Form { IsMdiContainer = true, ClientSize = new System.Drawing.Size(1200, 850) })
             using (var tabs = new XtraTabbedMdiManager { MdiParent = main })
-            using (J054IssueReturnTests.Answer(DialogResult.OK))
+            using (IssueReturnTests.Answer(DialogResult.OK))
             {
                 UIController.Attach(main, tabs);
                 main.Show();
                 Dispatcher.CommandTable["PropertyPageByKey"].Invoke(null, new PropertyPageViewByKeyCommand.CommandArgs(typeof(RequestDetail), Convert.ToInt32(line)));
                 Application.DoEvents();
-                var page = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).ToList();
+                var page = IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).ToList();
                 foreach (string text in new[] { "first", "second" })
                 {
                     page.OfType<SimpleButton>().Single(c => c.Name == "addRemarkButton").PerformClick();
@@ -51,22 +51,22 @@ namespace ValviVikCribMasterUI.Tests
         [Fact]
         public void ItemsToOrder_ThePOMadeHasItsDateAndSite()
         {
-            J055PurchasingTests.SignIn();
+            PurchasingTests.SignIn();
             Dispatcher.Enabled = true;
             TestDatabase.Execute("INSERT OR REPLACE INTO Crib (Crib, Name, SiteID) VALUES (5252, 'C5252', 'S5252')");
             TestDatabase.Execute("INSERT OR REPLACE INTO VENDOR (VendorNumber, VendorName) VALUES ('V5252', 'Supplier 5252')");
             TestDatabase.Execute("INSERT INTO PendingOrder (VendorNumber, ItemNumber, CribBin, Cost, NeedQuantity, Quantity, Crib, PendingOrderType) VALUES ('V5252', 'I5252', '5252-A', 2.5, 3, 3, 5252, 0)");
             ValviVik.CribMaster.BOL.ContextHelper.CurrentCrib = 5252;
-            using (new J055PurchasingTests.DialogCloser())
+            using (new PurchasingTests.DialogCloser())
             using (var main = new Form { IsMdiContainer = true })
             using (var tabs = new XtraTabbedMdiManager { MdiParent = main })
             {
                 UIController.Attach(main, tabs);
                 main.Show();
                 Dispatcher.CommandTable["AuthorizePurchasing"].Invoke(null, null);
-                var control = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<AuthorizePurchasing>().Single();
-                ((BindingSource)J055PurchasingTests.Field(control, "ordersBindingSource")).List.Cast<ValviVik.CribMaster.BOL.Managers.EachOrderData>().Single(o => o.VendorNumber == "V5252").OrderQuantity = 3;
-                ((DevExpress.XtraBars.BarItem)J055PurchasingTests.Field(control, "purchaseBarButton")).PerformClick();
+                var control = IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<AuthorizePurchasing>().Single();
+                ((BindingSource)PurchasingTests.Field(control, "ordersBindingSource")).List.Cast<ValviVik.CribMaster.BOL.Managers.EachOrderData>().Single(o => o.VendorNumber == "V5252").OrderQuantity = 3;
+                ((DevExpress.XtraBars.BarItem)PurchasingTests.Field(control, "purchaseBarButton")).PerformClick();
             }
             Assert.Equal("S5252|1", TestDatabase.Scalar("SELECT SiteID || '|' || (PODate IS NOT NULL) FROM PO WHERE PONumber = (SELECT PONumber FROM PODETAIL WHERE Item = 'I5252')"));
         }

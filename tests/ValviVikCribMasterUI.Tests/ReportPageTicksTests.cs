@@ -18,7 +18,7 @@ using Xunit;
 
 namespace ValviVikCribMasterUI.Tests
 {
-    public class Issue35ReportPageTicksTests
+    public class ReportPageTicksTests
     {
         const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
 
@@ -48,17 +48,17 @@ namespace ValviVikCribMasterUI.Tests
                     main.Show();
                     Dispatcher.CommandTable["SerialReports"].Invoke(null, null);
                     Application.DoEvents();
-                    var page = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).ToList();
+                    var page = IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).ToList();
                     var reports = page.OfType<RangerReportListControl>().Single().CheckGridReportList;
                     var statuses = page.OfType<RangerCheckListControl>().Single(c => c.CheckSaverName == "SerialStatus");
                     var buttons = page.OfType<RangerButtonsControl>().Single();
 
                     ClickCheckCell(reports, 0);
-                    ClickCheckCell((CheckGridControl)J055PurchasingTests.Field(statuses, "checkGridControl1"), 2);
+                    ClickCheckCell((CheckGridControl)PurchasingTests.Field(statuses, "checkGridControl1"), 2);
                     string status = statuses.MyChecksList.Single().Value;
-                    ((DevExpress.XtraBars.BarItem)J055PurchasingTests.Field(buttons, "barLargeButtonPreview")).PerformClick();
+                    ((DevExpress.XtraBars.BarItem)PurchasingTests.Field(buttons, "barLargeButtonPreview")).PerformClick();
                     var viewer = Application.OpenForms.OfType<ICmCrystalViewer>().Cast<Form>().Single();
-                    var report = (ICmCrystal)((CrystalDecisions.Windows.Forms.CrystalReportViewer)J055PurchasingTests.Field(viewer, "_viewer")).ReportSource;
+                    var report = (ICmCrystal)((CrystalDecisions.Windows.Forms.CrystalReportViewer)PurchasingTests.Field(viewer, "_viewer")).ReportSource;
                     report.Export(CmExportFormat.Access, Path.Combine(dir, "export.txt"));
                     viewer.Close();
                     Assert.Contains("Selection\t{SerialStatus.Status} = '" + status + "'", File.ReadAllLines(Path.Combine(dir, "export.txt")));
@@ -93,16 +93,16 @@ namespace ValviVikCribMasterUI.Tests
             var securityBefore = SignIn();
             try
             {
-                J057InventoryMaintenanceTests.AnswerDialogs(() => Dispatcher.CommandTable["PrintPOLabels"].Invoke(null, PO.Get((int)poNumber)), form =>
+                InventoryMaintenanceTests.AnswerDialogs(() => Dispatcher.CommandTable["PrintPOLabels"].Invoke(null, PO.Get((int)poNumber)), form =>
                 {
                     if (form is RptDialog)
                     {
-                        ((DevExpress.XtraBars.BarItem)J055PurchasingTests.Field(((RptDialog)form).RangerButtons, "barLargeButtonSend")).PerformClick();
+                        ((DevExpress.XtraBars.BarItem)PurchasingTests.Field(((RptDialog)form).RangerButtons, "barLargeButtonSend")).PerformClick();
                         form.DialogResult = DialogResult.OK;
                         return true;
                     }
                     // the address box
-                    J054IssueReturnTests.Descendants(form).OfType<TextBox>().Single().Text = "Txt:" + target;
+                    IssueReturnTests.Descendants(form).OfType<TextBox>().Single().Text = "Txt:" + target;
                     form.AcceptButton.PerformClick();
                     return true;
                 });

@@ -18,7 +18,7 @@ using Xunit;
 namespace ValviVikCribMasterUI.Tests
 {
     /// <summary>Issue 38 (J061): the report pages as the Dispatcher opens them in a window of the client's size.</summary>
-    public class Issue38ReportPagesTests
+    public class ReportPagesTests
     {
         /// <summary>Runs the check on each named report page, opened as a tab of a main window whose tab area is the client's.</summary>
         private static void OnPages(Action<Form, Control, DevExpress.XtraTabbedMdi.XtraTabbedMdiManager, Form> check, params string[] commands)
@@ -45,7 +45,7 @@ namespace ValviVikCribMasterUI.Tests
                     {
                         Dispatcher.CommandTable[command].Invoke(null, null);
                         Application.DoEvents();
-                        check(main, J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<IRptControl>().Cast<Control>().Single(), tabs, tabs.SelectedPage.MdiChild);
+                        check(main, IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<IRptControl>().Cast<Control>().Single(), tabs, tabs.SelectedPage.MdiChild);
                     }
                     main.Close();
                 }
@@ -68,27 +68,27 @@ namespace ValviVikCribMasterUI.Tests
             string previewed = null;
             OnPages((main, page, tabs, child) =>
             {
-                var range = J054IssueReturnTests.Descendants(page).OfType<RangerBaseControl>().Single();
-                var list = J054IssueReturnTests.Descendants(page).OfType<RangerReportListControl>().Single();
-                var layout = (LayoutControl)J055PurchasingTests.Field(range, "mainLayoutControl");
+                var range = IssueReturnTests.Descendants(page).OfType<RangerBaseControl>().Single();
+                var list = IssueReturnTests.Descendants(page).OfType<RangerReportListControl>().Single();
+                var layout = (LayoutControl)PurchasingTests.Field(range, "mainLayoutControl");
                 Rectangle shown = page.RectangleToScreen(page.ClientRectangle);
                 Assert.True(shown.Contains(range.RectangleToScreen(range.ClientRectangle)), page.Name);
                 Assert.True(range.RectangleToScreen(range.ClientRectangle).Bottom <= list.RectangleToScreen(list.ClientRectangle).Top, page.Name);
                 Assert.False(layout.HorizontalScroll.Visible || layout.VerticalScroll.Visible, page.Name);
                 foreach (string editor in new[] { "comboBoxPrinter", "sequenceLookUpEdit", "popupGridEditFrom", "popupGridEditTo" })
                 {
-                    var c = (Control)J055PurchasingTests.Field(range, editor);
+                    var c = (Control)PurchasingTests.Field(range, editor);
                     Assert.True(c.Visible && layout.ClientRectangle.Contains(c.Bounds), page.Name + " " + editor + " " + c.Bounds);
                 }
                 if (page is RptInventoryControl)
                 {
-                    ((LookUpEdit)J055PurchasingTests.Field(range, "sequenceLookUpEdit")).ItemIndex = 1;
-                    ((PopupGridEdit)J055PurchasingTests.Field(range, "popupGridEditFrom")).EditValue = "A100";
-                    ((PopupGridEdit)J055PurchasingTests.Field(range, "popupGridEditTo")).EditValue = "Z900";
+                    ((LookUpEdit)PurchasingTests.Field(range, "sequenceLookUpEdit")).ItemIndex = 1;
+                    ((PopupGridEdit)PurchasingTests.Field(range, "popupGridEditFrom")).EditValue = "A100";
+                    ((PopupGridEdit)PurchasingTests.Field(range, "popupGridEditTo")).EditValue = "Z900";
                     Assert.True(range.ValidateChildren());
-                    var buttons = J054IssueReturnTests.Descendants(child).OfType<RangerButtonsControl>().Single();
+                    var buttons = IssueReturnTests.Descendants(child).OfType<RangerButtonsControl>().Single();
                     buttons.OnPrintAction += (s, e) => { previewed = e.ReportRequest.RangerBO1.GetSelectionFormula(); e.MarkHandled(); };
-                    ((DevExpress.XtraBars.BarItem)J055PurchasingTests.Field(buttons, "barLargeButtonPreview")).PerformClick();
+                    ((DevExpress.XtraBars.BarItem)PurchasingTests.Field(buttons, "barLargeButtonPreview")).PerformClick();
                 }
             }, "InventoryReports", "SerialReports");
 

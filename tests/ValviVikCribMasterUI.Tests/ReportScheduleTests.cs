@@ -11,7 +11,7 @@ using Xunit;
 
 namespace ValviVikCribMasterUI.Tests
 {
-    public class Issue38ReportScheduleTests
+    public class ReportScheduleTests
     {
         /// <summary>
         /// J061: Schedule on Inventory Reports opens the new schedule's page, whose criteria page is rebuilt
@@ -40,15 +40,15 @@ namespace ValviVikCribMasterUI.Tests
                     Dispatcher.CommandTable["InventoryReports"].Invoke(null, null);
                     Application.DoEvents();
                     var reportPage = tabs.SelectedPage;
-                    var buttons = J054IssueReturnTests.Descendants(reportPage.MdiChild).OfType<RangerButtonsControl>().Single();
-                    ((DevExpress.XtraBars.BarItem)J055PurchasingTests.Field(buttons, "barLargeButtonSchedule")).PerformClick();
+                    var buttons = IssueReturnTests.Descendants(reportPage.MdiChild).OfType<RangerButtonsControl>().Single();
+                    ((DevExpress.XtraBars.BarItem)PurchasingTests.Field(buttons, "barLargeButtonSchedule")).PerformClick();
                     Application.DoEvents();
 
                     Assert.NotSame(reportPage, tabs.SelectedPage);
-                    var schedule = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<RangerButtonsControl>().Single();
-                    Assert.Single(J054IssueReturnTests.Descendants(schedule).OfType<RptInventoryControl>());
+                    var schedule = IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<RangerButtonsControl>().Single();
+                    Assert.Single(IssueReturnTests.Descendants(schedule).OfType<RptInventoryControl>());
                     // the new schedule, with no report chosen, is not saved as the window closes
-                    J057InventoryMaintenanceTests.AnswerDialogs(main.Close, form => { form.DialogResult = DialogResult.Cancel; return true; });
+                    InventoryMaintenanceTests.AnswerDialogs(main.Close, form => { form.DialogResult = DialogResult.Cancel; return true; });
                 }
             }
             finally

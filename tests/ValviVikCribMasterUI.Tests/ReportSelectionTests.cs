@@ -17,7 +17,7 @@ using Xunit;
 
 namespace ValviVikCribMasterUI.Tests
 {
-    public class Issue35ReportSelectionTests
+    public class ReportSelectionTests
     {
         /// <summary>
         /// The Serialized Item Reports page as the Dispatcher opens it, its one report chosen by
@@ -55,28 +55,28 @@ namespace ValviVikCribMasterUI.Tests
                     main.Show();
                     Dispatcher.CommandTable["SerialReports"].Invoke(null, null);
                     Application.DoEvents();
-                    var page = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).ToList();
+                    var page = IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).ToList();
                     var range = page.OfType<RangerBaseControl>().Single();
                     var dates = page.OfType<RangerDateControl>().Single();
 
-                    ((LookUpEdit)J055PurchasingTests.Field(range, "sequenceLookUpEdit")).ItemIndex = 1;
-                    ((PopupGridEdit)J055PurchasingTests.Field(range, "popupGridEditFrom")).EditValue = "S100";
-                    ((PopupGridEdit)J055PurchasingTests.Field(range, "popupGridEditTo")).EditValue = "S199";
+                    ((LookUpEdit)PurchasingTests.Field(range, "sequenceLookUpEdit")).ItemIndex = 1;
+                    ((PopupGridEdit)PurchasingTests.Field(range, "popupGridEditFrom")).EditValue = "S100";
+                    ((PopupGridEdit)PurchasingTests.Field(range, "popupGridEditTo")).EditValue = "S199";
                     Assert.True(range.ValidateChildren());
                     var statuses = page.OfType<RangerCheckListControl>().Single(c => c.CheckSaverName == "SerialStatus");
-                    ((CheckGridControl)J055PurchasingTests.Field(statuses, "checkGridControl1")).CheckHelper.SelectRow(0, true);
+                    ((CheckGridControl)PurchasingTests.Field(statuses, "checkGridControl1")).CheckHelper.SelectRow(0, true);
                     status = statuses.MyChecksList.Single().Value;
-                    ((LookUpEdit)J055PurchasingTests.Field(dates, "dateFieldLookUpEdit")).ItemIndex = 0;
-                    ((DateEdit)J055PurchasingTests.Field(dates, "fromDateEdit")).DateTime = new DateTime(2026, 1, 5);
-                    ((DateEdit)J055PurchasingTests.Field(dates, "toDateEdit")).DateTime = new DateTime(2026, 2, 20);
+                    ((LookUpEdit)PurchasingTests.Field(dates, "dateFieldLookUpEdit")).ItemIndex = 0;
+                    ((DateEdit)PurchasingTests.Field(dates, "fromDateEdit")).DateTime = new DateTime(2026, 1, 5);
+                    ((DateEdit)PurchasingTests.Field(dates, "toDateEdit")).DateTime = new DateTime(2026, 2, 20);
 
-                    ((DevExpress.XtraBars.BarItem)J055PurchasingTests.Field(page.OfType<RangerButtonsControl>().Single(), "barLargeButtonPreview")).PerformClick();
+                    ((DevExpress.XtraBars.BarItem)PurchasingTests.Field(page.OfType<RangerButtonsControl>().Single(), "barLargeButtonPreview")).PerformClick();
                     viewers = Application.OpenForms.OfType<ICmCrystalViewer>().Cast<Form>().ToArray();
                     main.Close();
                 }
 
                 Assert.Single(viewers);
-                var report = (ICmCrystal)((CrystalDecisions.Windows.Forms.CrystalReportViewer)J055PurchasingTests.Field(viewers[0], "_viewer")).ReportSource;
+                var report = (ICmCrystal)((CrystalDecisions.Windows.Forms.CrystalReportViewer)PurchasingTests.Field(viewers[0], "_viewer")).ReportSource;
                 string export = Path.Combine(dir, "export.txt");
                 report.Export(CmExportFormat.Access, export); // tab-separated rows
                 string selection = File.ReadAllLines(export).Single(l => l.StartsWith("Selection\t")).Substring("Selection\t".Length);

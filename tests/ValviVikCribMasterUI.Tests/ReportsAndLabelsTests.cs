@@ -13,7 +13,7 @@ using Xunit;
 
 namespace ValviVikCribMasterUI.Tests
 {
-    public class J061ReportsAndLabelsTests
+    public class ReportsAndLabelsTests
     {
         /// <summary>
         /// Print Bin Label on one bin: the Dispatcher's licence check refuses it; behind it the
@@ -44,7 +44,7 @@ namespace ValviVikCribMasterUI.Tests
             {
                 Application.DoEvents(); // no window message left from an earlier test ends the dialogs below
                 bool licenceAsked = false;
-                J057InventoryMaintenanceTests.AnswerDialogs(() => Dispatcher.ExecuteCommand("PrintOneBinLabel", null, "61-A1"), form =>
+                InventoryMaintenanceTests.AnswerDialogs(() => Dispatcher.ExecuteCommand("PrintOneBinLabel", null, "61-A1"), form =>
                 {
                     licenceAsked |= form is LicenseNotificationForm;
                     form.DialogResult = DialogResult.Cancel;
@@ -52,14 +52,14 @@ namespace ValviVikCribMasterUI.Tests
                 });
                 Assert.True(licenceAsked);
 
-                J057InventoryMaintenanceTests.AnswerDialogs(() => Dispatcher.CommandTable["PrintOneBinLabel"].Invoke(null, "61-A1"), form =>
+                InventoryMaintenanceTests.AnswerDialogs(() => Dispatcher.CommandTable["PrintOneBinLabel"].Invoke(null, "61-A1"), form =>
                 {
                     if (!(form is RptDialog))
                         return false;
                     var buttons = ((RptDialog)form).RangerButtons;
                     try
                     {
-                        ((DevExpress.XtraBars.BarItem)J055PurchasingTests.Field(buttons, "barLargeButtonPrint")).PerformClick();
+                        ((DevExpress.XtraBars.BarItem)PurchasingTests.Field(buttons, "barLargeButtonPrint")).PerformClick();
                     }
                     catch (Exception e)
                     {

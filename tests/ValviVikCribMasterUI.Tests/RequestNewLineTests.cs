@@ -17,14 +17,14 @@ using Xunit;
 namespace ValviVikCribMasterUI.Tests
 {
     /// <summary>Issue 55 item 2: a request's new line takes typing in its cells.</summary>
-    public class Issue55RequestNewLineTests
+    public class RequestNewLineTests
     {
         private static readonly MethodInfo WndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
 
         /// <summary>Sends the message to the focused control as the message loop passes it (a key down first to the parents).</summary>
         private static void Send(Form form, int message, int wParam, int lParam = 0)
         {
-            var target = J054IssueReturnTests.Descendants(form).Single(c => c.Focused);
+            var target = IssueReturnTests.Descendants(form).Single(c => c.Focused);
             var m = Message.Create(target.Handle, message, (IntPtr)wParam, (IntPtr)lParam);
             if (message != 0x100 || target.PreProcessControlMessage(ref m) != PreProcessControlState.MessageProcessed)
                 WndProc.Invoke(target, new object[] { m });
@@ -40,7 +40,7 @@ namespace ValviVikCribMasterUI.Tests
         /// <summary>Clicks the cell with the left button, as the window system sends it.</summary>
         private static void Click(ColumnView view, string field)
         {
-            var display = J054IssueReturnTests.Descendants(view.GridControl).OfType<DataGridView>().Single();
+            var display = IssueReturnTests.Descendants(view.GridControl).OfType<DataGridView>().Single();
             var cell = display.GetCellDisplayRectangle(display.Columns.Cast<DataGridViewColumn>().Single(c => ((GridColumn)c.Tag).FieldName == field).Index, view.FocusedRowHandle, false);
             foreach (int message in new[] { 0x201, 0x202 })
                 WndProc.Invoke(display, new object[] { Message.Create(display.Handle, message, (IntPtr)(0x202 - message), (IntPtr)(((cell.Y + 5) << 16) | (cell.X + 5))) });
@@ -55,7 +55,7 @@ namespace ValviVikCribMasterUI.Tests
         [Fact]
         public void ANewLineTypedIntoItsCellsIsSavedWithItsCost()
         {
-            J055PurchasingTests.SignIn();
+            PurchasingTests.SignIn();
             WxPrincipal.Login(WxIdentity.GetATRIdentity(WxIdentity.SuperUserId, "Superuser"));
             Dispatcher.Enabled = true;
             Dispatcher.CommandTable["ChildListPropertyPageByKey"].RequiresLicense = false; // the line's page opens behind the licence check
@@ -69,16 +69,16 @@ namespace ValviVikCribMasterUI.Tests
             {
                 using (var main = new Form { IsMdiContainer = true, ClientSize = new System.Drawing.Size(1200, 850) })
                 using (var tabs = new XtraTabbedMdiManager { MdiParent = main })
-                using (J054IssueReturnTests.Answer(DialogResult.OK, seen))
+                using (IssueReturnTests.Answer(DialogResult.OK, seen))
                 {
                     UIController.Attach(main, tabs);
                     main.Show();
                     Dispatcher.CommandTable["PropertyPageByKey"].Invoke(null, new PropertyPageViewByKeyCommand.CommandArgs(typeof(Request), Convert.ToInt32(request)));
                     Application.DoEvents();
-                    var page = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).ToList();
+                    var page = IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).ToList();
                     var lines = page.OfType<RequestInfoControl>().Single();
-                    var view = ((LazyChildrenGridControl)J055PurchasingTests.Field(lines, "lazyChildrenGridControl1")).GridControl.MainGridView;
-                    ((DevExpress.XtraBars.BarItem)J055PurchasingTests.Field(lines, "barItemAdd")).PerformClick();
+                    var view = ((LazyChildrenGridControl)PurchasingTests.Field(lines, "lazyChildrenGridControl1")).GridControl.MainGridView;
+                    ((DevExpress.XtraBars.BarItem)PurchasingTests.Field(lines, "barItemAdd")).PerformClick();
                     Application.DoEvents();
                     Send(main, 0x100, (int)Keys.Right);
                     Send(main, 0x100, (int)Keys.F2);
@@ -94,9 +94,9 @@ namespace ValviVikCribMasterUI.Tests
                     Application.DoEvents();
                     // the saved line opened on its own page (Properties): a comment applied there is saved with its request
                     view.FocusedRowHandle = view.RowCount - 1; // the new line, as a click on it chooses it
-                    ((DevExpress.XtraBars.BarItem)J055PurchasingTests.Field(lines, "barItemProperties")).PerformClick();
+                    ((DevExpress.XtraBars.BarItem)PurchasingTests.Field(lines, "barItemProperties")).PerformClick();
                     Application.DoEvents();
-                    var linePage = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).ToList();
+                    var linePage = IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).ToList();
                     var comments = linePage.OfType<DevExpress.XtraEditors.MemoEdit>().Single(e => e.Name == "reqDetCommentsMemoEdit");
                     comments.Focus();
                     comments.EditValue = "Rush";

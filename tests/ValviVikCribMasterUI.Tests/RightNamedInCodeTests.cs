@@ -13,7 +13,7 @@ namespace ValviVikCribMasterUI.Tests
     /// Issue 67, item 1: a right the code names ("Supplier:View Supplier") is listed on a fresh
     /// database's Security Access Codes page, and an employee of the group it is given to holds it.
     /// </summary>
-    public class Issue67RightsTests
+    public class RightNamedInCodeTests
     {
         [Fact]
         public void ARightTheCodeNamesIsGivenOnSecurityAccessCodesAndHeld()
@@ -22,15 +22,15 @@ namespace ValviVikCribMasterUI.Tests
             TestDatabase.Execute("INSERT INTO SecurityGrp (SecurityGrpName) VALUES ('Buyers 67')");
             TestDatabase.Execute("INSERT OR REPLACE INTO EMPLOYEE (ID, Name) VALUES ('E671', 'Ida')");
             TestDatabase.Execute("INSERT INTO EmployeeSecurity (EmployeeID, SecurityGrpId, ScopeType) SELECT 'E671', SecurityGrpId, 0 FROM SecurityGrp WHERE SecurityGrpName = 'Buyers 67'");
-            Issue51LayoutTests.OnMain(tabs =>
+            LayoutTests.OnMain(tabs =>
             {
-                Issue51LayoutTests.Open(tabs, "SecurityAccessCodes");
-                var security = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<SecurityGrpPermissionsControl>().Single();
-                var groups = ((WxGrid)J055PurchasingTests.Field(security, "groupsGridControl")).MainGridView;
+                LayoutTests.Open(tabs, "SecurityAccessCodes");
+                var security = IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<SecurityGrpPermissionsControl>().Single();
+                var groups = ((WxGrid)PurchasingTests.Field(security, "groupsGridControl")).MainGridView;
                 groups.FocusedRowHandle = Enumerable.Range(0, groups.RowCount).Single(i => ((SecurityGrp)groups.GetRow(i)).SecurityGrpName == "Buyers 67");
-                var permissions = (CheckedListBox)J055PurchasingTests.Field(security, "permissionsListBox");
+                var permissions = (CheckedListBox)PurchasingTests.Field(security, "permissionsListBox");
                 permissions.SetItemChecked(Enumerable.Range(0, permissions.Items.Count).Single(i => permissions.Items[i].ToString().Trim() == "View Supplier"), true);
-                ((SimpleButton)J055PurchasingTests.Field(security, "saveButton")).PerformClick();
+                ((SimpleButton)PurchasingTests.Field(security, "saveButton")).PerformClick();
             });
 
             Assert.True(SecurityManager.Global.UserHasPermission("E671", "Supplier:View Supplier"));

@@ -14,7 +14,7 @@ namespace ValviVikCribMasterUI.Tests
     /// Type:User - Add", "Serial ID Status:Change to In Repair") are given to a group added on a fresh database's
     /// Security Access Codes page, and an employee of the group holds them and no others.
     /// </summary>
-    public class Issue70RightsTests
+    public class RightsNamedFromShippedRowsTests
     {
         [Fact]
         public void RightsNamedFromTheShippedTypesAndStatusesAreGivenOnSecurityAccessCodesAndHeld()
@@ -24,20 +24,20 @@ namespace ValviVikCribMasterUI.Tests
             TestDatabase.Execute("INSERT INTO INVENTRY (ItemNumber, Description1, ItemType, Serialized) VALUES ('TL701', 'Drill', 1, 1)");
             TestDatabase.Execute("INSERT INTO STATION (CribBin, Crib, Item, BinQuantity) VALUES ('701-A1', 1, 'TL701', 1)");
             TestDatabase.Execute("INSERT INTO ItemSerial (SerialID, ItemNumber, ItemType, SerialNumber, CribBin, Status) VALUES ('TL701-1', 'TL701', 1, '1', '701-A1', 1)");
-            Issue51LayoutTests.OnMain(tabs =>
+            LayoutTests.OnMain(tabs =>
             {
-                Issue51LayoutTests.Open(tabs, "SecurityAccessCodes");
-                var security = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<SecurityGrpPermissionsControl>().Single();
-                var groups = ((WxGrid)J055PurchasingTests.Field(security, "groupsGridControl")).MainGridView;
+                LayoutTests.Open(tabs, "SecurityAccessCodes");
+                var security = IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<SecurityGrpPermissionsControl>().Single();
+                var groups = ((WxGrid)PurchasingTests.Field(security, "groupsGridControl")).MainGridView;
                 groups.FocusedRowHandle = DevExpress.XtraGrid.GridControl.NewItemRowHandle;
-                Issue62GridRowTests.ClickAndType(groups, groups.RowCount, "SecurityGrpName", "Techs 70"); // the group typed into the empty last row
-                Issue51LayoutTests.Press(((TextEdit)groups.ActiveEditor).MaskBox, Keys.Enter);
+                GridRowTests.ClickAndType(groups, groups.RowCount, "SecurityGrpName", "Techs 70"); // the group typed into the empty last row
+                LayoutTests.Press(((TextEdit)groups.ActiveEditor).MaskBox, Keys.Enter);
                 Application.DoEvents();
                 groups.FocusedRowHandle = Enumerable.Range(0, groups.RowCount).Single(i => ((SecurityGrp)groups.GetRow(i)).SecurityGrpName == "Techs 70");
-                var permissions = (CheckedListBox)J055PurchasingTests.Field(security, "permissionsListBox");
+                var permissions = (CheckedListBox)PurchasingTests.Field(security, "permissionsListBox");
                 foreach (string right in new[] { "User - Add", "Change to In Repair" })
                     permissions.SetItemChecked(Enumerable.Range(0, permissions.Items.Count).Single(i => permissions.Items[i].ToString().Trim() == right), true);
-                ((SimpleButton)J055PurchasingTests.Field(security, "saveButton")).PerformClick();
+                ((SimpleButton)PurchasingTests.Field(security, "saveButton")).PerformClick();
             });
             TestDatabase.Execute("INSERT INTO EmployeeSecurity (EmployeeID, SecurityGrpId, ScopeType) SELECT 'E701', SecurityGrpId, 0 FROM SecurityGrp WHERE SecurityGrpName = 'Techs 70'");
 

@@ -10,13 +10,13 @@ using ValviVik.CribMaster.UI.Mdi;
 using ValviVik.CribMaster.UI.PropertyPage.CNSControls;
 using ValviVik.CribMaster.UI.PropertyPage.CommonControls;
 using Xunit;
-using static ValviVikCribMasterUI.Tests.Issue51LayoutTests;
-using static ValviVikCribMasterUI.Tests.Issue67NewRowTests;
+using static ValviVikCribMasterUI.Tests.LayoutTests;
+using static ValviVikCribMasterUI.Tests.NewRowTests;
 
 namespace ValviVikCribMasterUI.Tests
 {
     /// <summary>Issue 70 item 2: a row of a list that saves each row by itself, refused by a rule as it is saved.</summary>
-    public class Issue70RootListTests
+    public class RootListTests
     {
         /// <summary>In Common Item Numbers' Edit mode a number typed into the items grid's new-item row without attributes is refused once as the row is left; the row keeps the focus, two Escapes drop it and nothing is saved.</summary>
         [Fact]
@@ -31,23 +31,23 @@ namespace ValviVikCribMasterUI.Tests
             GridViewManager.IsAutoPopulate = true; // as the main window does
             try
             {
-                using (var dialogs = new J055PurchasingTests.DialogCloser())
+                using (var dialogs = new PurchasingTests.DialogCloser())
                 {
                     OnMain(tabs =>
                     {
-                        var screen = J054IssueReturnTests.Descendants(Open(tabs, "CommonItemNumbers")).OfType<CommonItemNumberControl>().Single();
+                        var screen = IssueReturnTests.Descendants(Open(tabs, "CommonItemNumbers")).OfType<CommonItemNumberControl>().Single();
                         ((BarItem)Field(screen, "barButtonCommonItemOnly")).PerformClick();
                         ((BarButtonItem)Field(screen, "bGridEditMode")).Down = true;
-                        // the class is focused directly (its click is Issue59CommonItemNumbersTests' job): a new item made while no class is active has no attributes to refuse it
+                        // the class is focused directly (its click is CommonItemNumbersTests' job): a new item made while no class is active has no attributes to refuse it
                         var classes = (TreeList)Field(screen, "treeList1");
                         classes.FocusedNode = classes.FindNodeByFieldValue("ClassName", "I70 Twist");
                         var view = (ColumnView)((WxGrid)Field(screen, "wxGrid2")).MainView;
                         int rows = view.RowCount;
-                        Issue62GridRowTests.ClickAndType(view, rows, "CINumber", "N701");
-                        Issue62GridRowTests.ClickAndType(view, rows - 1, "CINumber", string.Empty); // N700's row: the new one is left
+                        GridRowTests.ClickAndType(view, rows, "CINumber", "N701");
+                        GridRowTests.ClickAndType(view, rows - 1, "CINumber", string.Empty); // N700's row: the new one is left
                         Assert.True(view.IsNewItemRow(view.FocusedRowHandle));
                         Key(((TextEdit)view.ActiveEditor).MaskBox, Keys.Escape); // the cell's edit
-                        Key(J054IssueReturnTests.Descendants(view.GridControl).OfType<DataGridView>().Single(), Keys.Escape); // the row
+                        Key(IssueReturnTests.Descendants(view.GridControl).OfType<DataGridView>().Single(), Keys.Escape); // the row
                         Assert.Equal(rows, view.RowCount);
                     });
                     Assert.True(dialogs.Texts.Count(t => t.Contains("Attribute required")) == 1, string.Join(" / ", dialogs.Texts));
@@ -66,21 +66,21 @@ namespace ValviVikCribMasterUI.Tests
             TestDatabase.Execute("INSERT OR REPLACE INTO CraftCode (CraftCode, CraftDescription) VALUES ('C701', 'Craft 701')");
             TestDatabase.Execute("DELETE FROM ITEMLIMIT WHERE ItemNumber = 'I701'");
             TestDatabase.Execute("INSERT INTO ITEMLIMIT (CraftCode, ItemNumber, ItemLimit, ItemLimitInterval, ItemLimitIntervalType, ItemLimitOption) VALUES ('C701', 'I701', 5, 1, 0, 0)");
-            using (var dialogs = new J055PurchasingTests.DialogCloser())
+            using (var dialogs = new PurchasingTests.DialogCloser())
             {
                 OnMain(tabs =>
                 {
-                    var control = J054IssueReturnTests.Descendants(Open(tabs, "ManageItemLimits")).OfType<ManageItemLimitsControl>().Single();
+                    var control = IssueReturnTests.Descendants(Open(tabs, "ManageItemLimits")).OfType<ManageItemLimitsControl>().Single();
                     var items = (ColumnView)((WxGrid)Field(control, "wxGridLeft")).MainView;
                     int i701 = Enumerable.Range(0, items.RowCount).Single(r => (string)items.GetRowCellValue(r, "ItemNumber") == "I701");
                     items.FocusedRowHandle = i701;
                     var limits = (ColumnView)Field(control, "wxGridView2");
                     int c701 = Enumerable.Range(0, limits.RowCount).Single(r => (string)limits.GetRowCellValue(r, "CraftCode") == "C701");
-                    Issue62GridRowTests.ClickAndType(limits, c701, "Limit", "-2");
+                    GridRowTests.ClickAndType(limits, c701, "Limit", "-2");
                     limits.CloseEditor();
                     items.FocusedRowHandle = Enumerable.Range(0, items.RowCount).Single(r => (string)items.GetRowCellValue(r, "ItemNumber") == "I702");
                     Assert.Equal(i701, items.FocusedRowHandle);
-                    var shown = J054IssueReturnTests.Descendants(items.GridControl).OfType<DataGridView>().Single();
+                    var shown = IssueReturnTests.Descendants(items.GridControl).OfType<DataGridView>().Single();
                     Assert.True(shown.Focused); // the item keeps the focus once the message is closed
                     Key(shown, Keys.Escape);
                     Key(shown, Keys.Escape);

@@ -19,12 +19,12 @@ namespace ValviVikCribMasterUI.Tests
     /// Issue 60: a serial's Reason Code still shows after Apply Changes; the bin list's columns
     /// come in the order their layout gives.
     /// </summary>
-    public class Issue60SerialAndBinListTests
+    public class SerialAndBinListTests
     {
         /// <summary>Opens the command's screen in a main window, as the superuser, and runs the step on its tab.</summary>
         static void OnScreen(Action<DevExpress.XtraTabbedMdi.XtraTabbedMdiManager> open)
         {
-            J055PurchasingTests.SignIn();
+            PurchasingTests.SignIn();
             ValviVik.CribMaster.BOL.Managers.SerialItemManager.GaugeDateCalculator.Initialize(); // as the client does at start
             ValviVik.CribMaster.BOL.Managers.SerialItemManager.ItemSerialRules.Initialize();
             WxPrincipal.Login(WxIdentity.GetATRIdentity(WxIdentity.SuperUserId, "Superuser"));
@@ -68,13 +68,13 @@ namespace ValviVikCribMasterUI.Tests
             {
                 Dispatcher.CommandTable["PropertyPageByKey"].Invoke(null, new PropertyPageViewByKeyCommand.CommandArgs(typeof(ItemSerial), "TL601-1"));
                 Application.DoEvents();
-                var page = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<PropertyPageControl>().Single();
-                var information = J054IssueReturnTests.Descendants(page).OfType<SerialInformation>().Single();
-                ((BaseEdit)J055PurchasingTests.Field(information, "statusLookUpEdit")).EditValue = GaugeStatuses.InRepair;
-                var reason = (LookUpEdit)J055PurchasingTests.Field(information, "statusReasonCodeLookUpEdit");
+                var page = IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<PropertyPageControl>().Single();
+                var information = IssueReturnTests.Descendants(page).OfType<SerialInformation>().Single();
+                ((BaseEdit)PurchasingTests.Field(information, "statusLookUpEdit")).EditValue = GaugeStatuses.InRepair;
+                var reason = (LookUpEdit)PurchasingTests.Field(information, "statusReasonCodeLookUpEdit");
                 reason.MaskBox.Text = "R601B"; // typed, then the field is left
                 reason.DoValidate();
-                J054IssueReturnTests.Descendants(page).OfType<Button>().Single(b => b.Text == "Apply Changes" && b.Visible).PerformClick();
+                IssueReturnTests.Descendants(page).OfType<Button>().Single(b => b.Text == "Apply Changes" && b.Visible).PerformClick();
                 Application.DoEvents();
                 Assert.Equal("4 R601B", TestDatabase.Scalar("SELECT Status || ' ' || ifnull(StatusReasonCode,'-') FROM ItemSerial WHERE SerialID = 'TL601-1'"));
                 Assert.Equal("R601B", reason.EditValue);
@@ -92,7 +92,7 @@ namespace ValviVikCribMasterUI.Tests
             {
                 Dispatcher.CommandTable["CribBinObjectList"].Invoke(null, null);
                 Application.DoEvents();
-                var view = (GridView)J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<WxGrid>().First().MainView;
+                var view = (GridView)IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<WxGrid>().First().MainView;
                 Assert.Equal(new[] { "Crib-Bin", "Item", "Bin Qty", "Bin Type", "Comment" }, view.VisibleColumns.Take(5).Select(c => c.GetTextCaption()));
             });
         }

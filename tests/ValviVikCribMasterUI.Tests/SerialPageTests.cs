@@ -19,7 +19,7 @@ namespace ValviVikCribMasterUI.Tests
     /// Issue 25: a gauge serial's property page (opened as the client opens it, behind its licence
     /// check) opens and its information tab shows the serial.
     /// </summary>
-    public class Issue25SerialPageTests
+    public class SerialPageTests
     {
         [Fact]
         public void AGaugeSerialsPageOpensAndShowsTheSerial()
@@ -40,16 +40,16 @@ namespace ValviVikCribMasterUI.Tests
             {
                 using (var main = new Form { IsMdiContainer = true })
                 using (var tabs = new DevExpress.XtraTabbedMdi.XtraTabbedMdiManager { MdiParent = main })
-                using (J054IssueReturnTests.Answer(DialogResult.OK, new System.Text.StringBuilder()))
+                using (IssueReturnTests.Answer(DialogResult.OK, new System.Text.StringBuilder()))
                 {
                     UIController.Attach(main, tabs);
                     main.Show();
                     Dispatcher.CommandTable["PropertyPageByKey"].Invoke(null, new PropertyPageViewByKeyCommand.CommandArgs(typeof(ItemSerial), "GA252-1"));
-                    PropertyPageControl page = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<PropertyPageControl>().Single();
+                    PropertyPageControl page = IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<PropertyPageControl>().Single();
                     Application.DoEvents();
-                    var info = J054IssueReturnTests.Descendants(page).OfType<SerialInformation>().Single();
-                    Assert.Equal("GA252-1", J054IssueReturnTests.Descendants(info).OfType<BaseEdit>().Single(e => e.Name == "serialIdTextEdit").EditValue);
-                    Assert.Equal("Shelf 4", J054IssueReturnTests.Descendants(info).OfType<BaseEdit>().Single(e => e.Name == "commentsMemoEdit").EditValue);
+                    var info = IssueReturnTests.Descendants(page).OfType<SerialInformation>().Single();
+                    Assert.Equal("GA252-1", IssueReturnTests.Descendants(info).OfType<BaseEdit>().Single(e => e.Name == "serialIdTextEdit").EditValue);
+                    Assert.Equal("Shelf 4", IssueReturnTests.Descendants(info).OfType<BaseEdit>().Single(e => e.Name == "commentsMemoEdit").EditValue);
                 }
             }
             finally
@@ -86,7 +86,7 @@ namespace ValviVikCribMasterUI.Tests
             {
                 using (var main = new Form { IsMdiContainer = true })
                 using (var tabs = new DevExpress.XtraTabbedMdi.XtraTabbedMdiManager { MdiParent = main })
-                using (J054IssueReturnTests.Answer(DialogResult.OK, dialogs))
+                using (IssueReturnTests.Answer(DialogResult.OK, dialogs))
                 {
                     UIController.Attach(main, tabs);
                     main.Show();
@@ -101,7 +101,7 @@ namespace ValviVikCribMasterUI.Tests
                     // A save writes the status setter's status date: neither page, left unedited, saved.
                     Assert.Equal(0L, TestDatabase.Scalar("SELECT COUNT(*) FROM ItemSerial WHERE SerialID IN ('GA253-1', 'TL253-1') AND StatusDate IS NOT NULL"));
 
-                    var comments = J054IssueReturnTests.Descendants(gaugeTab.MdiChild).OfType<BaseEdit>().Single(e => e.Name == "commentsMemoEdit");
+                    var comments = IssueReturnTests.Descendants(gaugeTab.MdiChild).OfType<BaseEdit>().Single(e => e.Name == "commentsMemoEdit");
                     comments.EditValue = "Shelf 9";
                     comments.DataBindings[0].WriteValue();
                     tabs.SelectedPage = toolTab;

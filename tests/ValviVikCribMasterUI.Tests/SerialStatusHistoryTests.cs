@@ -21,7 +21,7 @@ namespace ValviVikCribMasterUI.Tests
     /// page's Status History tab. The licence check refuses the command first, and the page it saves
     /// before asking, left unedited, records nothing.
     /// </summary>
-    public class Issue38SerialStatusHistoryTests
+    public class SerialStatusHistoryTests
     {
         [Fact]
         public void SetStatusAddsOneRowToTheStatusHistoryTab()
@@ -49,17 +49,17 @@ namespace ValviVikCribMasterUI.Tests
                     Dispatcher.CommandTable["PropertyPageByKey"].Invoke(null, new PropertyPageViewByKeyCommand.CommandArgs(typeof(ItemSerial), "TL381-1"));
                     Application.DoEvents();
 
-                    var setStatus = Issue43DesktopClientTests.OpenSubMenu(main, new DXPopupMenu { Tag = ItemSerial.Get("TL381-1") }, "Set Status");
+                    var setStatus = DesktopClientTests.OpenSubMenu(main, new DXPopupMenu { Tag = ItemSerial.Get("TL381-1") }, "Set Status");
                     DXMenuItem inRepair = (DXMenuItem)setStatus.Cast<ToolStripItem>().Single(i => i.Text == "In Repair").Tag;
 
-                    J057InventoryMaintenanceTests.AnswerDialogs(() => inRepair.GenerateClickEvent(), form =>
+                    InventoryMaintenanceTests.AnswerDialogs(() => inRepair.GenerateClickEvent(), form =>
                     {
                         if (!(form is LicenseNotificationForm))
                             return false;
                         form.DialogResult = DialogResult.Cancel;
                         return true;
                     });
-                    J057InventoryMaintenanceTests.AnswerDialogs(() => Dispatcher.CommandTable["ItemSerialStatusChangeCommand"].Invoke(inRepair, inRepair.Tag), form =>
+                    InventoryMaintenanceTests.AnswerDialogs(() => Dispatcher.CommandTable["ItemSerialStatusChangeCommand"].Invoke(inRepair, inRepair.Tag), form =>
                     {
                         if (!(form is StatusChangeForm))
                             return false;
@@ -67,11 +67,11 @@ namespace ValviVikCribMasterUI.Tests
                         return true;
                     });
 
-                    var page = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<PropertyPageControl>().Single();
+                    var page = IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<PropertyPageControl>().Single();
                     var history = page.Find(typeof(ItemSerialStatusHistoryControl));
                     page.SelectPageWithControl(history);
                     Application.DoEvents();
-                    var view = (GridView)J054IssueReturnTests.Descendants(history).OfType<GridControl>().Single().MainView;
+                    var view = (GridView)IssueReturnTests.Descendants(history).OfType<GridControl>().Single().MainView;
                     Assert.Equal(1, view.RowCount);
                     Assert.Equal((int)GaugeStatuses.InRepair, ((SerialStatusHistory)view.GetRow(0)).Status);
                 }

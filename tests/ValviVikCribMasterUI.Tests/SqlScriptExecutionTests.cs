@@ -7,7 +7,7 @@ using Xunit;
 
 namespace ValviVikCribMasterUI.Tests
 {
-    public class J063AdministrationTests
+    public class SqlScriptExecutionTests
     {
         /// <summary>
         /// SQL Script Execution: the Dispatcher's licence check refuses the page; behind it the
@@ -21,7 +21,7 @@ namespace ValviVikCribMasterUI.Tests
 
             Application.DoEvents(); // no window message left from an earlier test ends the dialogs below
             bool licenceAsked = false;
-            J057InventoryMaintenanceTests.AnswerDialogs(() => Dispatcher.ExecuteCommand("SQLScriptExecution", null), form =>
+            InventoryMaintenanceTests.AnswerDialogs(() => Dispatcher.ExecuteCommand("SQLScriptExecution", null), form =>
             {
                 licenceAsked |= form is LicenseNotificationForm;
                 form.DialogResult = DialogResult.Cancel;
@@ -33,11 +33,11 @@ namespace ValviVikCribMasterUI.Tests
             using (var control = new SQLScriptControl())
             {
                 control.CreateControl(); // loads the database list as when the tab shows it
-                var memo = (DevExpress.XtraEditors.MemoEdit)J055PurchasingTests.Field(control, "memoSql");
+                var memo = (DevExpress.XtraEditors.MemoEdit)PurchasingTests.Field(control, "memoSql");
                 memo.Text = "UPDATE Crib SET Name = 'After'\nWHERE Crib = 63\nGO";
 
-                J057InventoryMaintenanceTests.AnswerDialogs(
-                    () => ((DevExpress.XtraBars.BarItem)J055PurchasingTests.Field(control, "barItemExecute")).PerformClick(),
+                InventoryMaintenanceTests.AnswerDialogs(
+                    () => ((DevExpress.XtraBars.BarItem)PurchasingTests.Field(control, "barItemExecute")).PerformClick(),
                     form =>
                     {
                         approval = form.Text;
@@ -46,7 +46,7 @@ namespace ValviVikCribMasterUI.Tests
                     });
 
                 // The results grid shows the first command's outcome: the rows it changed.
-                var grid = (DevExpress.XtraGrid.GridControl)J055PurchasingTests.Field(control, "gridResults");
+                var grid = (DevExpress.XtraGrid.GridControl)PurchasingTests.Field(control, "gridResults");
                 var shown = (System.Data.DataTable)grid.DataSource;
                 Assert.Equal("rowsAffected", shown.Columns[0].ColumnName);
                 Assert.Equal(1, Convert.ToInt32(shown.Rows[0][0]));
@@ -63,10 +63,10 @@ namespace ValviVikCribMasterUI.Tests
             using (var control = new SQLScriptControl())
             {
                 control.CreateControl();
-                var memo = (DevExpress.XtraEditors.MemoEdit)J055PurchasingTests.Field(control, "memoSql");
+                var memo = (DevExpress.XtraEditors.MemoEdit)PurchasingTests.Field(control, "memoSql");
                 memo.Text = "UPDATE Crib SET Name = 'After' -- rename one crib\nWHERE Crib = 631";
-                J057InventoryMaintenanceTests.AnswerDialogs(
-                    () => ((DevExpress.XtraBars.BarItem)J055PurchasingTests.Field(control, "barItemExecute")).PerformClick(),
+                InventoryMaintenanceTests.AnswerDialogs(
+                    () => ((DevExpress.XtraBars.BarItem)PurchasingTests.Field(control, "barItemExecute")).PerformClick(),
                     form =>
                     {
                         form.DialogResult = DialogResult.Yes;

@@ -12,7 +12,7 @@ using Xunit;
 
 namespace ValviVikCribMasterUI.Tests
 {
-    public class Issue26StartPageTests
+    public class StartPageTests
     {
         /// <summary>
         /// The start page shows its panels for the current crib and follows the crib the user makes current.
@@ -35,7 +35,7 @@ namespace ValviVikCribMasterUI.Tests
                     main.Show();
                     Dispatcher.CommandTable["StartPage"].Invoke(null, null);
                     Application.DoEvents();
-                    var bins = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<BinsAtZeroQty>().Single();
+                    var bins = IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<BinsAtZeroQty>().Single();
                     Assert.Equal(new[] { "2601-A1" }, bins.Rows.Rows.Cast<DataRow>().Select(r => (string)r["CribBin"]));
 
                     ContextHelper.CurrentCrib = 2602;

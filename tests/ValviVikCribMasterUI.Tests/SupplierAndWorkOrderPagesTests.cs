@@ -24,11 +24,11 @@ namespace ValviVikCribMasterUI.Tests
     /// record: the task's information and items (a row added is saved), the work order's location
     /// history, and the template whose ID, left empty, is refused by the template's own rule.
     /// </summary>
-    public class Issue25OtherPagesTests
+    public class SupplierAndWorkOrderPagesTests
     {
         private static T Editor<T>(Control page, string name) where T : BaseEdit
         {
-            return J054IssueReturnTests.Descendants(page).OfType<T>().Single(e => e.Name == name);
+            return IssueReturnTests.Descendants(page).OfType<T>().Single(e => e.Name == name);
         }
 
         private static void Type(BaseEdit edit, object value)
@@ -74,7 +74,7 @@ namespace ValviVikCribMasterUI.Tests
             {
                 using (var main = new Form { IsMdiContainer = true })
                 using (var tabs = new DevExpress.XtraTabbedMdi.XtraTabbedMdiManager { MdiParent = main })
-                using (J054IssueReturnTests.Answer(DialogResult.OK, dialogs))
+                using (IssueReturnTests.Answer(DialogResult.OK, dialogs))
                 {
                     UIController.Attach(main, tabs);
                     main.Show();
@@ -82,7 +82,7 @@ namespace ValviVikCribMasterUI.Tests
                     // The supplier's page opens on its record; the Purchasing Info tab shows its terms and a change is saved by the page.
                     var supplier = WORMapperBusinessBase<VENDOR>.Get("V251");
                     Dispatcher.CommandTable["PropertyPage"].Invoke(null, supplier);
-                    var supplierPage = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<PropertyPageControl>().Single();
+                    var supplierPage = IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<PropertyPageControl>().Single();
                     supplierPage.SelectPageWithControl(supplierPage.Find(typeof(SupplierPurchasingInfo)));
                     Application.DoEvents();
                     var terms = Editor<TextEdit>(supplierPage, "TermsTextEdit");
@@ -95,7 +95,7 @@ namespace ValviVikCribMasterUI.Tests
                     var blanket = supplierPage.Find(typeof(SupplierBlanketPo));
                     supplierPage.SelectPageWithControl(blanket);
                     Application.DoEvents();
-                    var blanketView = (DevExpress.XtraGrid.Views.Grid.GridView)J054IssueReturnTests.Descendants(blanket).OfType<WxGrid>().Single().MainView;
+                    var blanketView = (DevExpress.XtraGrid.Views.Grid.GridView)IssueReturnTests.Descendants(blanket).OfType<WxGrid>().Single().MainView;
                     Assert.Equal("Drill", ((AltVendor)blanketView.GetRow(0)).Description1);
 
                     using (var form = new Form { Width = 800, Height = 900 })
@@ -106,7 +106,7 @@ namespace ValviVikCribMasterUI.Tests
                         var task = WORMapperBusinessBase<Task>.GetFirst("TaskID={0}", string.Empty, "K251");
                         var taskPage = Open(form, PropertyPageHelper.CreateTaskControl(), task);
                         Assert.Equal("K251", Editor<TextEdit>(taskPage, "TaskIDTextEdit").EditValue);
-                        var items = J054IssueReturnTests.Descendants(taskPage).OfType<GridWithToolbar>().Single(g => g.ListProperty == "TaskItemList");
+                        var items = IssueReturnTests.Descendants(taskPage).OfType<GridWithToolbar>().Single(g => g.ListProperty == "TaskItemList");
                         var added = (TaskItem)items.GridBindingSource.AddNew();
                         added.ItemNumber = "I251";
                         added.TaskQuantity = 2;
@@ -118,7 +118,7 @@ namespace ValviVikCribMasterUI.Tests
                         var history = woPage.Find(typeof(WorkOrderLocationHistory));
                         woPage.SelectPageWithControl(history);
                         Application.DoEvents();
-                        var historyView = (DevExpress.XtraGrid.Views.Grid.GridView)J054IssueReturnTests.Descendants(history).OfType<WxGrid>().Single().MainView;
+                        var historyView = (DevExpress.XtraGrid.Views.Grid.GridView)IssueReturnTests.Descendants(history).OfType<WxGrid>().Single().MainView;
                         Assert.Equal("L251", ((WOLocationHistory)historyView.GetRow(0)).WOLocationId);
 
                         // Template: its ID shows; left empty, the template's own rule refuses the save.

@@ -35,11 +35,11 @@ namespace ValviVikCribMasterUI.Tests
                     main.Show();
                     Dispatcher.CommandTable["TableAuditingOptions"].Invoke(null, null);
                     Application.DoEvents();
-                    var host = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<GridWithProperties>().Single().Host;
+                    var host = IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<GridWithProperties>().Single().Host;
                     var view = (GridView)host.Grid.MainView;
                     Assert.Equal(new[] { "Table Name", "Audit Type" }, view.VisibleColumns.Select(c => c.Caption).ToArray());
 
-                    ((BarButtonItem)J055PurchasingTests.Field(host, "newGenericButton")).PerformClick();
+                    ((BarButtonItem)PurchasingTests.Field(host, "newGenericButton")).PerformClick();
                     int added = view.FocusedRowHandle;
                     view.SetFocusedRowCellValue("TableName", "INVENTRY");
                     view.SetFocusedRowCellValue("TableAuditType", 2);

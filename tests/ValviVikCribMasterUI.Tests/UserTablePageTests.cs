@@ -22,7 +22,7 @@ namespace ValviVikCribMasterUI.Tests
     /// check and shows the record on every tab; an item ticked on "Assigned Items" and an employee
     /// ticked on "Employee Assignments" are saved by the page and read back.
     /// </summary>
-    public class Issue25UserTablePageTests
+    public class UserTablePageTests
     {
         private static void Setting(string key, object value)
         {
@@ -34,7 +34,7 @@ namespace ValviVikCribMasterUI.Tests
 
         private static void Tick(Control page, string itemValue)
         {
-            var list = J054IssueReturnTests.Descendants(page).OfType<CheckedListBoxControl>().Single();
+            var list = IssueReturnTests.Descendants(page).OfType<CheckedListBoxControl>().Single();
             int index = Enumerable.Range(0, list.ItemCount).Single(i => (string)list.Items[i].Value == itemValue);
             list.SetItemChecked(index, true);
             Application.DoEvents(); // the control raises ItemCheck through the message loop
@@ -70,14 +70,14 @@ namespace ValviVikCribMasterUI.Tests
             {
                 using (var main = new Form { IsMdiContainer = true })
                 using (var tabs = new DevExpress.XtraTabbedMdi.XtraTabbedMdiManager { MdiParent = main })
-                using (J054IssueReturnTests.Answer(DialogResult.OK, dialogs))
+                using (IssueReturnTests.Answer(DialogResult.OK, dialogs))
                 {
                     UIController.Attach(main, tabs);
                     main.Show();
 
                     Dispatcher.CommandTable["PropertyPage"].Invoke(null, WORMapperBusinessBase<User6>.Get("U251"));
-                    var page = J054IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<PropertyPageControl>().Single();
-                    Assert.Equal("U251", J054IssueReturnTests.Descendants(page).OfType<TextEdit>().Single(e => e.Name == "IdTextEdit").EditValue);
+                    var page = IssueReturnTests.Descendants(tabs.SelectedPage.MdiChild).OfType<PropertyPageControl>().Single();
+                    Assert.Equal("U251", IssueReturnTests.Descendants(page).OfType<TextEdit>().Single(e => e.Name == "IdTextEdit").EditValue);
 
                     foreach (var tab in page.TabbedControl.TabPages.Cast<DevExpress.XtraLayout.LayoutGroup>().ToList())
                     {

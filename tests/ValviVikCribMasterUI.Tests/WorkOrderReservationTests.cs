@@ -16,7 +16,7 @@ using Xunit;
 namespace ValviVikCribMasterUI.Tests
 {
     /// <summary>J060: work orders and PM behind the PM licence; reservations and their substitute items.</summary>
-    public class J060WorkOrderReservationTests
+    public class WorkOrderReservationTests
     {
         /// <summary>
         /// PM screens are refused without a PM licence (the licence stand-in refuses): the work
@@ -70,17 +70,17 @@ namespace ValviVikCribMasterUI.Tests
                 {
                     page.SetControlData(reservation);
                     Assert.NotEqual(IntPtr.Zero, page.Handle);
-                    J057InventoryMaintenanceTests.AnswerDialogs(
+                    InventoryMaintenanceTests.AnswerDialogs(
                         () => page.GetType().GetMethod("barItemSubstitute_ItemClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { null, null }),
                         form =>
                         {
                             if (!(form is SubstituteItemsForm))
                                 return false;
-                            DataGridView grid = J057InventoryMaintenanceTests.Find<DataGridView>(form);
+                            DataGridView grid = InventoryMaintenanceTests.Find<DataGridView>(form);
                             if (grid.Rows.Count == 0)
                                 return false;
                             grid.Rows[0].Cells["Quantity"].Value = 3;
-                            J057InventoryMaintenanceTests.Find<Button>(form, b => b.Text == "OK").PerformClick();
+                            InventoryMaintenanceTests.Find<Button>(form, b => b.Text == "OK").PerformClick();
                             return true;
                         });
                 }
