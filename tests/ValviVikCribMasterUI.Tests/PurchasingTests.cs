@@ -19,7 +19,7 @@ namespace ValviVikCribMasterUI.Tests
     public class PurchasingTests
     {
         [Fact]
-        public void J055_AuthorizePurchasing_PurchaseMakesPOAndLicenceRefusesPrint()
+        public void AuthorizePurchasing_PurchaseMakesPOAndLicenceRefusesPrint()
         {
             SignIn();
             TestDatabase.Execute("INSERT OR REPLACE INTO Crib (Crib, Name, SiteID) VALUES (55, 'J055', 'S55')");

@@ -13,7 +13,7 @@ namespace ValviVikCribMasterUI.Tests
     public class ReceivingTests
     {
         [Fact]
-        public void J056_ReceiveItems_ReceiveMovesQuantityIntoBinAndClosesLine()
+        public void ReceiveItems_ReceiveMovesQuantityIntoBinAndClosesLine()
         {
             PurchasingTests.SignIn();
             TestDatabase.Execute("INSERT OR REPLACE INTO Crib (Crib, Name, SiteID) VALUES (56, 'J056', 'S56')");
@@ -48,7 +48,7 @@ namespace ValviVikCribMasterUI.Tests
         }
 
         [Fact]
-        public void J056_ASNList_ReceiveASNsReceivesTheLinkedPOLines()
+        public void ASNList_ReceiveASNsReceivesTheLinkedPOLines()
         {
             PurchasingTests.SignIn();
             TestDatabase.Execute("INSERT OR REPLACE INTO Crib (Crib, Name, SiteID) VALUES (57, 'J056b', 'S57')");

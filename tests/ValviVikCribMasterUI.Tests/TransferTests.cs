@@ -27,7 +27,7 @@ namespace ValviVikCribMasterUI.Tests
         }
 
         [Fact]
-        public void J059_ScheduledTransferIsCompletedAndTheStockMoves()
+        public void ScheduledTransferIsCompletedAndTheStockMoves()
         {
             TestDatabase.EnsureCreated();
             Assert.True(WxSystem.LoadDataSource());

@@ -24,7 +24,7 @@ namespace ValviVikCribMasterUI.Tests
         /// it, which needs no PM, is enabled.
         /// </summary>
         [Fact]
-        public void J060_PMScreensAreRefusedWithoutAPMLicence()
+        public void PMScreensAreRefusedWithoutAPMLicence()
         {
             TestDatabase.EnsureCreated();
             Assert.True(WxSystem.LoadDataSource());
@@ -48,7 +48,7 @@ namespace ValviVikCribMasterUI.Tests
         /// item chosen there become a line of their own and the line replaced keeps the rest.
         /// </summary>
         [Fact]
-        public void J060_SubstituteItemsReplacePartOfAReservationLine()
+        public void SubstituteItemsReplacePartOfAReservationLine()
         {
             TestDatabase.EnsureCreated();
             Assert.True(WxSystem.LoadDataSource());
