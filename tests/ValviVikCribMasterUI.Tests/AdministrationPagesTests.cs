@@ -15,7 +15,7 @@ using Xunit;
 namespace ValviVikCribMasterUI.Tests
 {
     /// <summary>
-    /// J063 administration, as the desktop client runs its pages behind the licence check: a
+    /// Administration, as the desktop client runs its pages behind the licence check: a
     /// set-back database is upgraded and its schema checked, a security group is given a
     /// permission, and the stored passwords are encrypted while the employee still logs in.
     /// </summary>

@@ -15,7 +15,7 @@ using Xunit;
 
 namespace ValviVikCribMasterUI.Tests
 {
-    /// <summary>Issue 47: System Options values, the explorer's clicks and the RFID capture form (needs a display: xvfb-run -a).</summary>
+    /// <summary>System Options values, the explorer's clicks and the RFID capture form (needs a display: xvfb-run -a).</summary>
     public class AdministrationTests
     {
         /// <summary>Raises a protected event method of a control as the user's key or mouse does.</summary>

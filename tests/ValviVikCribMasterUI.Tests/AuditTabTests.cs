@@ -15,7 +15,7 @@ using Xunit;
 namespace ValviVikCribMasterUI.Tests
 {
     /// <summary>
-    /// Issue 25: an item page's Audit tab lists the item's table audit rows (and no other
+    /// An item page's Audit tab lists the item's table audit rows (and no other
     /// record's). The tab is added only when ContextHelper.IsEnterprise, which the licence
     /// decides, so the item page is built here as PropertyPageHelper builds it behind that check.
     /// </summary>

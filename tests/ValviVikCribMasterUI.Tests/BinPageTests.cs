@@ -17,7 +17,7 @@ using Xunit;
 namespace ValviVikCribMasterUI.Tests
 {
     /// <summary>
-    /// Issues 25/29: on a database made from the schema, a bin's page (opened by the PropertyPage
+    /// On a database made from the schema, a bin's page (opened by the PropertyPage
     /// command) shows the bin on its information and order tabs, and a bin type chosen from the
     /// list is saved.
     /// </summary>

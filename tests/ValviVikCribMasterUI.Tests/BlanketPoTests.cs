@@ -13,7 +13,7 @@ using Xunit;
 
 namespace ValviVikCribMasterUI.Tests
 {
-    /// <summary>Issue 67 item 2: a supplier's Blanket PO tab (its Blanket box, its items saved, changed and deleted) and the Copy Blanket PO dialog.</summary>
+    /// <summary>A supplier's Blanket PO tab (its Blanket box, its items saved, changed and deleted) and the Copy Blanket PO dialog.</summary>
     public class BlanketPoTests
     {
         /// <summary>The supplier's page opened by its key, on its Blanket PO tab, the supplier having blankets BL-{vendor}-1 and -2 and item I67 on the first.</summary>
@@ -40,7 +40,7 @@ namespace ValviVikCribMasterUI.Tests
             return (DevExpress.XtraGrid.Views.Grid.GridView)((WxGrid)LayoutTests.Field(tab, "wxGrid1")).MainView;
         }
 
-        /// <summary>Item 2a: the Blanket box shows the blanket's number, not its key.</summary>
+        /// <summary>The Blanket box shows the blanket's number, not its key.</summary>
         [Fact]
         public void TheBlanketBoxShowsTheBlanketsNumber()
         {
@@ -48,7 +48,7 @@ namespace ValviVikCribMasterUI.Tests
                 Assert.Equal("BL-V671-1", ((WxGridLookUpEdit)LayoutTests.Field(tab, "blanketPOGridLookupEdit")).Text));
         }
 
-        /// <summary>Item 2b: an item added by Add is saved with the supplier; another added one is deleted.</summary>
+        /// <summary>An item added by Add is saved with the supplier; another added one is deleted.</summary>
         [Fact]
         public void AnItemAddedIsSavedAndAnotherDeleted()
         {
@@ -73,7 +73,7 @@ namespace ValviVikCribMasterUI.Tests
             TestDatabase.Execute("DELETE FROM AltVendor WHERE VendorNumber = 'V672'");
         }
 
-        /// <summary>Item 2c: a saved item's cost change is taken (its open-PO check reads PODETAIL.ReturnedDate) and saved.</summary>
+        /// <summary>A saved item's cost change is taken (its open-PO check reads PODETAIL.ReturnedDate) and saved.</summary>
         [Fact]
         public void ASavedItemsCostChangeIsSaved()
         {
@@ -86,7 +86,7 @@ namespace ValviVikCribMasterUI.Tests
             });
         }
 
-        /// <summary>Item 2d: Copy Blanket PO opens with its OK inside the window.</summary>
+        /// <summary>Copy Blanket PO opens with its OK inside the window.</summary>
         [Fact]
         public void CopyBlanketPoShowsItsOk()
         {

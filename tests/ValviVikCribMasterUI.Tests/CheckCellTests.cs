@@ -17,7 +17,7 @@ using Xunit;
 
 namespace ValviVikCribMasterUI.Tests
 {
-    /// <summary>Issue 55 item 1: a click or Space on a grid's check cell ticks or clears it.</summary>
+    /// <summary>A click or Space on a grid's check cell ticks or clears it.</summary>
     public class CheckCellTests
     {
         private static readonly MethodInfo WndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
@@ -105,7 +105,7 @@ namespace ValviVikCribMasterUI.Tests
             });
         }
 
-        /// <summary>Item 2: User Defined Fields shows Table Entry as check boxes, and a click on one saves the setting.</summary>
+        /// <summary>User Defined Fields shows Table Entry as check boxes, and a click on one saves the setting.</summary>
         [Fact]
         public void UserDefinedFieldsTableEntryIsACheckBoxThatAClickSaves()
         {

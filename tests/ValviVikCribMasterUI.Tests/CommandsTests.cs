@@ -10,11 +10,11 @@ using Xunit;
 
 namespace ValviVikCribMasterUI.Tests
 {
-    /// <summary>Issue 27: commands that ran only "NotImplemented", and the supplier delete's link check.</summary>
+    /// <summary>Commands that ran only "NotImplemented", and the supplier delete's link check.</summary>
     public class CommandsTests
     {
         /// <summary>
-        /// J062: Unassign Single Employee RFID Tag offers the employee's tag; Unassign, answered
+        /// Unassign Single Employee RFID Tag offers the employee's tag; Unassign, answered
         /// Yes, lets the tag go of the employee (the tag stays defined).
         /// </summary>
         [Fact]
@@ -48,7 +48,7 @@ namespace ValviVikCribMasterUI.Tests
         }
 
         /// <summary>
-        /// J053: a supplier that an item still names cannot be deleted (Delete is off on its
+        /// A supplier that an item still names cannot be deleted (Delete is off on its
         /// confirmation page); one that nothing names can.
         /// </summary>
         [Fact]

@@ -19,8 +19,8 @@ using Xunit;
 namespace ValviVikCribMasterUI.Tests
 {
     /// <summary>
-    /// Issue 59 item 3: Common Item Numbers opens the first commit's screen (class tree, the class's common
-    /// items, Update Multiple Items); issue 58 item 2: CNS Update Item's Update ticks reach the items.
+    /// Common Item Numbers opens the first commit's screen (class tree, the class's common
+    /// items, Update Multiple Items); CNS Update Item's Update ticks reach the items.
     /// </summary>
     public class CommonItemNumbersTests
     {
@@ -107,7 +107,7 @@ namespace ValviVikCribMasterUI.Tests
         }
 
         /// <summary>
-        /// Issue 59 item 3: the command opens the first commit's screen, whose tree holds the database's major and
+        /// The command opens the first commit's screen, whose tree holds the database's major and
         /// minor classes; a click on a minor class lists its common items; Update Multiple Items opens CNS Update
         /// Item for that class.
         /// </summary>
@@ -136,7 +136,7 @@ namespace ValviVikCribMasterUI.Tests
         }
 
         /// <summary>
-        /// Issue 58 item 2: in CNS Update Item two items' Update ticked by clicks mark those two items (CommonItem.IsUpdating,
+        /// In CNS Update Item two items' Update ticked by clicks mark those two items (CommonItem.IsUpdating,
         /// which Update Now reads) and not the unticked one.
         /// </summary>
         [Fact]
@@ -160,7 +160,7 @@ namespace ValviVikCribMasterUI.Tests
         }
 
         /// <summary>
-        /// Issue 62 item 5: in the Common Item Numbers Only view the screen's window is destroyed, as when its tab closes,
+        /// In the Common Item Numbers Only view the screen's window is destroyed, as when its tab closes,
         /// with no error (the screen then removes the inventory view's HasCINumber column, which this view has not).
         /// </summary>
         [Fact]

@@ -10,7 +10,7 @@ using Xunit;
 namespace ValviVikCribMasterUI.Tests
 {
     /// <summary>
-    /// Issue 46: the counter screens as a user drives them.
+    /// The counter screens as a user drives them.
     /// </summary>
     public class CounterScreenTests
     {

@@ -19,7 +19,7 @@ using Xunit;
 namespace ValviVikCribMasterUI.Tests
 {
     /// <summary>
-    /// Issue 25: a crib's, an employee's and a bin's property pages (opened as the client opens
+    /// A crib's, an employee's and a bin's property pages (opened as the client opens
     /// them, behind its licence check) show their record on their tabs; an edit on a field tab and
     /// a row added on a list tab are saved with the record; the crib's own rule refuses an empty
     /// site; a data-dictionary custom field is edited on the bin's Custom Fields tab.
@@ -139,7 +139,7 @@ namespace ValviVikCribMasterUI.Tests
             Assert.Null(screenError);
         }
             /// <summary>
-        /// Issue 25: after an item page, a crib's ATR Options tab lists its options of every crib
+        /// After an item page, a crib's ATR Options tab lists its options of every crib
         /// type and its Advanced tab shows without a binding error; a link added on a bin's page is
         /// stored with the bins' table type the kiosk download reads (11).
         /// </summary>
@@ -193,7 +193,7 @@ namespace ValviVikCribMasterUI.Tests
         }
 
         /// <summary>
-        /// Issue 25: ticking "Override User Defined Fields" on a crib's User Defined Field
+        /// Ticking "Override User Defined Fields" on a crib's User Defined Field
         /// Configuration tab lists the six user fields; a name edited there is saved with the crib.
         /// </summary>
         [Fact]

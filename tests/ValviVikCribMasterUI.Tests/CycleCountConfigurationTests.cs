@@ -15,7 +15,7 @@ using Xunit;
 
 namespace ValviVikCribMasterUI.Tests
 {
-    /// <summary>Issue 38 (J058): Cycle Counting Configuration opens the chosen class's settings and saves them once.</summary>
+    /// <summary>Cycle Counting Configuration opens the chosen class's settings and saves them once.</summary>
     public class CycleCountConfigurationTests
     {
         /// <summary>

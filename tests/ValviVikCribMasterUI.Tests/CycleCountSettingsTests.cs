@@ -18,11 +18,11 @@ using Xunit;
 
 namespace ValviVikCribMasterUI.Tests
 {
-    /// <summary>Issue 34: a class's cycle count settings are edited on Cycle Counting Configuration; the kit menus read as words.</summary>
+    /// <summary>A class's cycle count settings are edited on Cycle Counting Configuration; the kit menus read as words.</summary>
     public class CycleCountSettingsTests
     {
         /// <summary>
-        /// J058: on Cycle Counting Configuration, Properties opens the page of a class's settings:
+        /// On Cycle Counting Configuration, Properties opens the page of a class's settings:
         /// an edit on its Cycle Counting tab is saved by the page; its Audit tab lists their audit. The Audit
         /// tab is added only when ContextHelper.IsEnterprise, which the licence decides, so the page is built
         /// here as PropertyPageHelper builds it behind that check.

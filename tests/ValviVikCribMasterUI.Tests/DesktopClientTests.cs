@@ -21,7 +21,7 @@ using Xunit;
 
 namespace ValviVikCribMasterUI.Tests
 {
-    /// <summary>Issue 43: row sub-menus, list Refresh, serial status history and reason codes, report schedules and sections.</summary>
+    /// <summary>Row sub-menus, list Refresh, serial status history and reason codes, report schedules and sections.</summary>
     public class DesktopClientTests
     {
         /// <summary>Opens a row's sub-menu as the mouse does (it fills as it opens) and returns its entries.</summary>
@@ -65,7 +65,7 @@ namespace ValviVikCribMasterUI.Tests
         }
 
         /// <summary>
-        /// Items 1-4: Set Status on a Serial ID row lists the transitions and sets the one picked, and the
+        /// Set Status on a Serial ID row lists the transitions and sets the one picked, and the
         /// list shows it; a status with its reason code set on the serial's page is saved and is on its
         /// Status History tab.
         /// </summary>
@@ -132,7 +132,7 @@ namespace ValviVikCribMasterUI.Tests
             Assert.Null(screenError);
         }
 
-        /// <summary>Item 5: Set Status on a serial ID that no longer exists is refused, naming why.</summary>
+        /// <summary>Set Status on a serial ID that no longer exists is refused, naming why.</summary>
         [Fact]
         public void SetStatusOnASerialThatIsGoneNamesTheReason()
         {
@@ -164,7 +164,7 @@ namespace ValviVikCribMasterUI.Tests
             Assert.StartsWith("Serial ID 'TL432-1' does not exist.", shown);
         }
 
-        /// <summary>Item 6: a new report schedule with a ticked report is saved, with its employee, as its tab closes.</summary>
+        /// <summary>A new report schedule with a ticked report is saved, with its employee, as its tab closes.</summary>
         [Fact]
         public void AScheduleWithATickedReportIsSaved()
         {
@@ -205,7 +205,7 @@ namespace ValviVikCribMasterUI.Tests
             Assert.Equal("I43SCH", TestDatabase.Scalar("SELECT EmployeeID FROM ReportSchedule WHERE ReportDescription = 'I43 weekly'"));
         }
 
-        /// <summary>Item 7: every report page opens on a fresh database (its section row is shipped), e.g. Purchase Order Reports.</summary>
+        /// <summary>Every report page opens on a fresh database (its section row is shipped), e.g. Purchase Order Reports.</summary>
         [Fact]
         public void EveryReportPageOpensOnAFreshDatabase()
         {
@@ -235,7 +235,7 @@ namespace ValviVikCribMasterUI.Tests
             }
         }
 
-        /// <summary>Item 9: Issue Items' user fields follow the issue's work order; RFID Label Reports' Tag ID reaches the run.</summary>
+        /// <summary>Issue Items' user fields follow the issue's work order; RFID Label Reports' Tag ID reaches the run.</summary>
         [Fact]
         public void IssueItemsAndRfidLabelPagesBindTheirMembers()
         {

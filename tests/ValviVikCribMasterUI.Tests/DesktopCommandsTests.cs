@@ -15,10 +15,10 @@ using Xunit;
 
 namespace ValviVikCribMasterUI.Tests
 {
-    /// <summary>Issue 38: the Items To Order toolbar's Examine, the new commands' captions, and the WO type refusal.</summary>
+    /// <summary>The Items To Order toolbar's Examine, the new commands' captions, and the WO type refusal.</summary>
     public class DesktopCommandsTests
     {
-        /// <summary>J055: Examine on the Items To Order toolbar opens the line's item on its suppliers with Set Supplier.</summary>
+        /// <summary>Examine on the Items To Order toolbar opens the line's item on its suppliers with Set Supplier.</summary>
         [Fact]
         public void Examine_on_the_Items_To_Order_toolbar_offers_Set_Supplier()
         {
@@ -91,7 +91,7 @@ namespace ValviVikCribMasterUI.Tests
             Assert.Contains("SerialItemCountCommand - Serial ID Count", help);
         }
 
-        /// <summary>J060: a new work order of a type the signed-on employee may not create is refused, naming the type.</summary>
+        /// <summary>A new work order of a type the signed-on employee may not create is refused, naming the type.</summary>
         [Fact]
         public void A_WO_of_a_type_the_user_may_not_create_is_refused_naming_the_type()
         {

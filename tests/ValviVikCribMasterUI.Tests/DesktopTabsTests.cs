@@ -10,7 +10,7 @@ using Xunit;
 
 namespace ValviVikCribMasterUI.Tests
 {
-    /// <summary>Issue 33: the desktop client's pages open as tabs of its main window; a list shows its own toolbar.</summary>
+    /// <summary>The desktop client's pages open as tabs of its main window; a list shows its own toolbar.</summary>
     public class DesktopTabsTests
     {
         private static void Login()

@@ -20,7 +20,7 @@ using Xunit;
 namespace ValviVikCribMasterUI.Tests
 {
     /// <summary>
-    /// Issue 52 items 3 and 4: a PO's Send dialog opens whole and centred on the client and takes a typed
+    /// A PO's Send dialog opens whole and centred on the client and takes a typed
     /// address; the Purchase Orders list and a serial's Status History show named columns.
     /// </summary>
     public class DialogColumnTests

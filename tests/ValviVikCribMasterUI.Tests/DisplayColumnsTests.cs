@@ -11,7 +11,7 @@ using Xunit;
 
 namespace ValviVikCribMasterUI.Tests
 {
-    /// <summary>Issue 63 item 2: a list of a class written here shows the class's display columns, not every property by name.</summary>
+    /// <summary>A list of a class written here shows the class's display columns, not every property by name.</summary>
     public class DisplayColumnsTests
     {
         /// <summary>Recovery Management's list shows, after its Select ticks, the bill's number, invoice number and supplier.</summary>

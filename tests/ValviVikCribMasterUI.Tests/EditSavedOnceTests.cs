@@ -12,7 +12,7 @@ using Xunit;
 namespace ValviVikCribMasterUI.Tests
 {
     /// <summary>
-    /// J053: an item edited on its property page, opened from the item list, is saved once when the
+    /// An item edited on its property page, opened from the item list, is saved once when the
     /// user goes back to the list; with the items table audited field by field that is one history row.
     /// </summary>
     public class EditSavedOnceTests

@@ -15,10 +15,10 @@ using static ValviVikCribMasterUI.Tests.LayoutTests;
 
 namespace ValviVikCribMasterUI.Tests
 {
-    /// <summary>Issue 66 items 1, 5, 6 and 7: an empty-space layout item, a pick closed by ClosePopup, a drop-down with no room below, Up/Down in a grid's spin cell.</summary>
+    /// <summary>An empty-space layout item, a pick closed by ClosePopup, a drop-down with no room below, Up/Down in a grid's spin cell.</summary>
     public class EditorDropDownAndSpinTests
     {
-        /// <summary>Item 1: Manage Item Limits opens with no error, and a limit typed into its limits grid is saved.</summary>
+        /// <summary>Manage Item Limits opens with no error, and a limit typed into its limits grid is saved.</summary>
         [Fact]
         public void ManageItemLimitsOpensAndALimitTypedInItsGridIsSaved()
         {
@@ -42,7 +42,7 @@ namespace ValviVikCribMasterUI.Tests
             Assert.Equal(7L, TestDatabase.Scalar("SELECT ItemLimit FROM ITEMLIMIT WHERE ItemNumber = 'I661' AND CraftCode = 'C661'"));
         }
 
-        /// <summary>Item 5: an employee picked by a double-click in Issue Items' drop-down fills the name at once.</summary>
+        /// <summary>An employee picked by a double-click in Issue Items' drop-down fills the name at once.</summary>
         [Fact]
         public void IssueItems_AnEmployeePickedByADoubleClickFillsTheNameAtOnce()
         {
@@ -66,7 +66,7 @@ namespace ValviVikCribMasterUI.Tests
             });
         }
 
-        /// <summary>Item 6: a serial's Crib-Bin drop-down with no room below its box opens above it, leaving the box and its button uncovered.</summary>
+        /// <summary>A serial's Crib-Bin drop-down with no room below its box opens above it, leaving the box and its button uncovered.</summary>
         [Fact]
         public void ASerialsCribBinDropDownWithNoRoomBelowOpensAboveItsBox()
         {
@@ -97,7 +97,7 @@ namespace ValviVikCribMasterUI.Tests
             });
         }
 
-        /// <summary>Item 7: in ProStock Manager, 2 typed into a drawer's Locker Count followed by Down is kept.</summary>
+        /// <summary>In ProStock Manager, 2 typed into a drawer's Locker Count followed by Down is kept.</summary>
         [Fact]
         public void ProStockALockerCountTypedThenDownIsKept()
         {

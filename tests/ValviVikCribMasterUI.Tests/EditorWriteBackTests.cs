@@ -11,7 +11,7 @@ using Xunit;
 
 namespace ValviVikCribMasterUI.Tests
 {
-    /// <summary>Issue 51 items 2-3: an editor the user did not touch writes nothing back; a disabled check box keeps its value.</summary>
+    /// <summary>An editor the user did not touch writes nothing back; a disabled check box keeps its value.</summary>
     public class EditorWriteBackTests
     {
         /// <summary>Opens a record's page in a tabbed main window as the signed-on user, runs the steps on it, and keeps the errors the screens throw.</summary>
@@ -57,7 +57,7 @@ namespace ValviVikCribMasterUI.Tests
         }
 
         /// <summary>
-        /// Item 2: editors the focus only passed through on the way to the comment write nothing back: a labor line's date
+        /// Editors the focus only passed through on the way to the comment write nothing back: a labor line's date
         /// (shown without its time) keeps its time, a request line's empty cost (a spin editor) stays empty.
         /// </summary>
         [Fact]
@@ -82,7 +82,7 @@ namespace ValviVikCribMasterUI.Tests
             Assert.Equal("Soon|40", TestDatabase.Scalar("SELECT ReqDetComments || '|' || ReqDetCost FROM RequestDetail WHERE ReqDetNo = @p0", priced));
         }
 
-        /// <summary>Item 3: on an Asset page of an employee without Asset rights (its editors disabled) a typed R, as the message loop passes it on, leaves "&amp;Remove from active asset list" clear.</summary>
+        /// <summary>On an Asset page of an employee without Asset rights (its editors disabled) a typed R, as the message loop passes it on, leaves "&amp;Remove from active asset list" clear.</summary>
         [Fact]
         public void ADisabledCheckBoxIgnoresItsMnemonic()
         {

@@ -14,7 +14,7 @@ using Xunit;
 namespace ValviVikCribMasterUI.Tests
 {
     /// <summary>
-    /// Issue 34 (J055): Examine in the Order Detail of the Items To Order screen (AuthorizePurchasing) opens the
+    /// Examine in the Order Detail of the Items To Order screen (AuthorizePurchasing) opens the
     /// order line's item on its suppliers, which show the order's supplier; Set Supplier puts another of them on
     /// the order line.
     /// </summary>

@@ -17,7 +17,7 @@ using Xunit;
 namespace ValviVikCribMasterUI.Tests
 {
     /// <summary>
-    /// Issue 34: on a fresh database (no rows added for work order statuses, types, interval or
+    /// On a fresh database (no rows added for work order statuses, types, interval or
     /// relationship types), Create on Work Orders from Schedule writes the due schedule's work
     /// order, and the work order's page, the template's Schedules tab and the item's XREF Items
     /// tab open (the PM screens, which need the refused PM licence, built as the Dispatcher and

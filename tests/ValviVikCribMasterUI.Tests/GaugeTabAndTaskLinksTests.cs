@@ -14,7 +14,7 @@ using Xunit;
 namespace ValviVikCribMasterUI.Tests
 {
     /// <summary>
-    /// Issue 25 sweep: pages opened as the client opens them (behind its licence check). A tab
+    /// Pages opened as the client opens them (behind its licence check). A tab
     /// whose visibility rule refuses the record leaves the page's tabs (a plain item has no Gauge
     /// tab, a gauge item's shows its gauge record); a link added on a task's Links tab is saved
     /// with the task.

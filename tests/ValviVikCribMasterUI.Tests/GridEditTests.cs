@@ -14,7 +14,7 @@ using Xunit;
 
 namespace ValviVikCribMasterUI.Tests
 {
-    /// <summary>Issue 51 items 1 and 4: numbers typed into grid cells are posted by Issue, Return, Tab, Up and Down, and the edited cell is drawn again.</summary>
+    /// <summary>Numbers typed into grid cells are posted by Issue, Return, Tab, Up and Down, and the edited cell is drawn again.</summary>
     public class GridEditTests
     {
         private static readonly MethodInfo WndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
@@ -72,7 +72,7 @@ namespace ValviVikCribMasterUI.Tests
             }
         }
 
-        /// <summary>Item 1: the quantity typed into Issue Items' pick line is issued, whether Issue, Return or Tab ends it.</summary>
+        /// <summary>The quantity typed into Issue Items' pick line is issued, whether Issue, Return or Tab ends it.</summary>
         [Fact]
         public void IssueItemsIssuesTheQuantityTypedIntoThePickLine()
         {
@@ -99,7 +99,7 @@ namespace ValviVikCribMasterUI.Tests
             Assert.Equal(9L, TestDatabase.Scalar("SELECT SUM(Quantity) FROM CHECKOUT WHERE Employee = 'E511'"));
         }
 
-        /// <summary>Item 1: Receive takes the number typed on each line, the second line first; each Return posts its line.</summary>
+        /// <summary>Receive takes the number typed on each line, the second line first; each Return posts its line.</summary>
         [Fact]
         public void ReceiveTakesTheNumbersTypedOnEachLineInAnyOrder()
         {
@@ -125,7 +125,7 @@ namespace ValviVikCribMasterUI.Tests
             Assert.Equal(3L, TestDatabase.Scalar("SELECT BinQuantity FROM STATION WHERE CribBin = '512-B'"));
         }
 
-        /// <summary>Item 1: in a list's Edit Grid, Down and Up save the row typed into and move to the next one.</summary>
+        /// <summary>In a list's Edit Grid, Down and Up save the row typed into and move to the next one.</summary>
         [Fact]
         public void EditGridDownAndUpSaveTheRowAndMove()
         {
@@ -146,7 +146,7 @@ namespace ValviVikCribMasterUI.Tests
             Assert.Equal("555-2", TestDatabase.Scalar("SELECT Phone FROM VENDOR WHERE VendorNumber = 'V5102'"));
         }
 
-        /// <summary>Item 4: a User Defined Fields name typed and Return shows as typed (the shown grid took Return and moved its row, and the cell was not drawn again).</summary>
+        /// <summary>A User Defined Fields name typed and Return shows as typed (the shown grid took Return and moved its row, and the cell was not drawn again).</summary>
         [Fact]
         public void AUserDefinedFieldsNameShowsAsTyped()
         {

@@ -13,7 +13,7 @@ using static ValviVikCribMasterUI.Tests.LayoutTests;
 
 namespace ValviVikCribMasterUI.Tests
 {
-    /// <summary>Issue 62 items 2 and 3: a grid validates an edited row when it is left, and shows the new-item row a record is typed into.</summary>
+    /// <summary>A grid validates an edited row when it is left, and shows the new-item row a record is typed into.</summary>
     public class GridRowTests
     {
         private static readonly MethodInfo WndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
@@ -43,7 +43,7 @@ namespace ValviVikCribMasterUI.Tests
             return (ColumnView)IssueReturnTests.Descendants(tab).OfType<WxGrid>().First().MainView;
         }
 
-        /// <summary>Item 2: ProStock Manager's slot totals count the Locker Count typed into a drawer as soon as its row is left.</summary>
+        /// <summary>ProStock Manager's slot totals count the Locker Count typed into a drawer as soon as its row is left.</summary>
         [Fact]
         public void ProStockSlotTotalsCountALockerCountWhenItsRowIsLeft()
         {
@@ -67,7 +67,7 @@ namespace ValviVikCribMasterUI.Tests
             finally { Dispatcher.CommandTable["ProStockManager"].RequiresLicense = true; }
         }
 
-        /// <summary>Item 3: in the employee list's Edit Grid, a record typed into the new-item row is saved when the row is left.</summary>
+        /// <summary>In the employee list's Edit Grid, a record typed into the new-item row is saved when the row is left.</summary>
         [Fact]
         public void ARecordTypedIntoAnEditGridsNewItemRowIsSaved()
         {

@@ -12,10 +12,10 @@ using static ValviVikCribMasterUI.Tests.LayoutTests;
 
 namespace ValviVikCribMasterUI.Tests
 {
-    /// <summary>Issue 66 items 2 and 4: a grid column with no editor of its own edits in a default one; a PO line typed into the empty last row.</summary>
+    /// <summary>A grid column with no editor of its own edits in a default one; a PO line typed into the empty last row.</summary>
     public class GridTests
     {
-        /// <summary>Item 2: on a work order's General tab, a task added by Add and one typed into the empty last row are saved with their TaskNo.</summary>
+        /// <summary>On a work order's General tab, a task added by Add and one typed into the empty last row are saved with their TaskNo.</summary>
         [Fact]
         public void WorkOrderTasksTypedIntoTheGeneralTabsGridAreSavedWithTheirTaskNo()
         {
@@ -41,7 +41,7 @@ namespace ValviVikCribMasterUI.Tests
             Assert.Equal(string.Join(",", tasks), TestDatabase.Scalar("SELECT GROUP_CONCAT(TaskNo) FROM (SELECT TaskNo FROM WOTask WHERE WONo = @p0 ORDER BY WOTaskNo)", wo));
         }
 
-        /// <summary>Item 4: a PO line typed into the empty last row of the PO page's lines is saved with the PO's supplier and the item's cost from that supplier, as one made by Add.</summary>
+        /// <summary>A PO line typed into the empty last row of the PO page's lines is saved with the PO's supplier and the item's cost from that supplier, as one made by Add.</summary>
         [Fact]
         public void APOLineTypedIntoTheEmptyLastRowIsSavedWithThePOsSupplierAndTheItemsCost()
         {

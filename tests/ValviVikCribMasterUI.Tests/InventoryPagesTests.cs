@@ -19,7 +19,7 @@ using Xunit;
 namespace ValviVikCribMasterUI.Tests
 {
     /// <summary>
-    /// Issue 26: the kit and scrap jobs of the bin records list (J057), run from a bin's context
+    /// The kit and scrap jobs of the bin records list, run from a bin's context
     /// menu behind the licence check as the client runs them.
     /// </summary>
     public class InventoryPagesTests

@@ -14,7 +14,7 @@ using Xunit;
 namespace ValviVikCribMasterUI.Tests
 {
     /// <summary>
-    /// J054: issue at the crib counter, then cancel the issue whole (CancelTransactionCommand) or
+    /// Issue at the crib counter, then cancel the issue whole (CancelTransactionCommand) or
     /// return part of it (the ReturnPartOfTransaction screen, CancelTransactionControl), as the
     /// desktop client runs them behind its licence check.
     /// </summary>

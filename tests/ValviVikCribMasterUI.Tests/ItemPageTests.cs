@@ -18,7 +18,7 @@ using Xunit;
 namespace ValviVikCribMasterUI.Tests
 {
     /// <summary>
-    /// Issue 25: an item's property page, opened from the item list behind the licence check,
+    /// An item's property page, opened from the item list behind the licence check,
     /// shows the item on its tabs; an edit on the Item Information tab and rows added on the
     /// Check List and Limits tabs are saved by the page, and a limit without its days is refused
     /// by the limit's own rule.

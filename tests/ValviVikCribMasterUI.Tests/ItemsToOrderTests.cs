@@ -12,7 +12,7 @@ using Xunit;
 
 namespace ValviVikCribMasterUI.Tests
 {
-    /// <summary>Issue 51 item 5: Items To Order's grid shows its columns, with one to type the quantity to order in.</summary>
+    /// <summary>Items To Order's grid shows its columns, with one to type the quantity to order in.</summary>
     public class ItemsToOrderTests
     {
         private static void Send(Control target, int message, IntPtr w, IntPtr l)

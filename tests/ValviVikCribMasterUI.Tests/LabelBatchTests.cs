@@ -18,7 +18,7 @@ using Xunit;
 
 namespace ValviVikCribMasterUI.Tests
 {
-    /// <summary>Issue 59 item 2: a label run's report selects the label batch the run saved.</summary>
+    /// <summary>A label run's report selects the label batch the run saved.</summary>
     public class LabelBatchTests
     {
         private static readonly MethodInfo WndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);

@@ -12,7 +12,7 @@ using Xunit;
 
 namespace ValviVikCribMasterUI.Tests
 {
-    /// <summary>Screens of the issue 52 jobs as a user sees them.</summary>
+    /// <summary>Screens as a user sees them.</summary>
     public class LaborEmployeeBoxAndRemarkDateTests
     {
         /// <summary>

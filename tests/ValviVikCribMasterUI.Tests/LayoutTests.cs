@@ -19,7 +19,7 @@ using Xunit;
 
 namespace ValviVikCribMasterUI.Tests
 {
-    /// <summary>Issue 51 items 5 and 6: a collapsed layout group opens by its button; layouts keep their designed sizes.</summary>
+    /// <summary>A collapsed layout group opens by its button; layouts keep their designed sizes.</summary>
     public class LayoutTests
     {
         internal static object Field(object target, string name, Type declaring = null) { return (declaring ?? target.GetType()).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target); }
@@ -88,7 +88,7 @@ namespace ValviVikCribMasterUI.Tests
             return tabs.SelectedPage.MdiChild;
         }
 
-        /// <summary>Item 5: Order Details opens by a click on its expand button, below the supplier and above the orders; the Terms typed there are the new PO's.</summary>
+        /// <summary>Order Details opens by a click on its expand button, below the supplier and above the orders; the Terms typed there are the new PO's.</summary>
         [Fact]
         public void ItemsToOrder_OrderDetailsOpensByItsButton_AndTheTypedTermsReachTheNewPO()
         {
@@ -121,7 +121,7 @@ namespace ValviVikCribMasterUI.Tests
         }
 
         /// <summary>
-        /// Item 6: Purchase Order and RFID Label Reports show their one-row Printer part whole, RFID Label Reports its
+        /// Purchase Order and RFID Label Reports show their one-row Printer part whole, RFID Label Reports its
         /// four choices whole, and a report list its ticks as check boxes beside the report names; the Pending Order
         /// page's supplier box is wider than its buttons; the camera's Play/Pause button and Search Table's buttons
         /// are as wide as their text.
@@ -188,7 +188,7 @@ namespace ValviVikCribMasterUI.Tests
             Assert.Empty(searchButtons);
         }
 
-        /// <summary>Item 6: on a Serial ID page, after a status picked from the list F4 opened, F4 in Reason Code opens its list.</summary>
+        /// <summary>On a Serial ID page, after a status picked from the list F4 opened, F4 in Reason Code opens its list.</summary>
         [Fact]
         public void SerialPage_F4InReasonCodeOpensItsList()
         {

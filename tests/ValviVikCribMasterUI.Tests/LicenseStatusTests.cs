@@ -10,7 +10,7 @@ namespace ValviVikCribMasterUI.Tests
 {
     public class LicenseStatusTests
     {
-        /// <summary>J063: the licence page, which needs no licence, shows the state the licence manager holds: here no key.</summary>
+        /// <summary>The licence page, which needs no licence, shows the state the licence manager holds: here no key.</summary>
         [Fact]
         public void LicenseStatusPageShowsThatThereIsNoKey()
         {

@@ -15,7 +15,7 @@ using static ValviVikCribMasterUI.Tests.LayoutTests;
 
 namespace ValviVikCribMasterUI.Tests
 {
-    /// <summary>Issue 70 item 1: lookups by name that ignore case meet two properties differing only in case (EMPLOYEE ID/Id, KIT KITNUMBER/KitNumber).</summary>
+    /// <summary>Lookups by name that ignore case meet two properties differing only in case (EMPLOYEE ID/Id, KIT KITNUMBER/KitNumber).</summary>
     public class LookupTests
     {
         /// <summary>(a) Issue Items: an employee picked, the Employee box left by Tab and clicked into again, a second employee picked by a double click: the issue goes to the second, with no error.</summary>

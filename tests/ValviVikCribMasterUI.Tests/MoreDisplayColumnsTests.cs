@@ -10,7 +10,7 @@ using Xunit;
 
 namespace ValviVikCribMasterUI.Tests
 {
-    /// <summary>Issue 63 item 2: more lists of classes written here show the class's display columns, not every property by name.</summary>
+    /// <summary>More lists of classes written here show the class's display columns, not every property by name.</summary>
     public class MoreDisplayColumnsTests
     {
         /// <summary>A gauge certification's Measurements grid shows each measurement's range and readings first.</summary>

@@ -13,7 +13,7 @@ using Xunit;
 namespace ValviVikCribMasterUI.Tests
 {
     /// <summary>
-    /// Issue 27: New Bin from a crib and Certify/Calibrate Gauge on a serial open the page of the
+    /// New Bin from a crib and Certify/Calibrate Gauge on a serial open the page of the
     /// new record, which is saved and read back.
     /// </summary>
     public class NewRecordPagesTests

@@ -9,7 +9,7 @@ using static ValviVikCribMasterUI.Tests.LayoutTests;
 
 namespace ValviVikCribMasterUI.Tests
 {
-    /// <summary>Issue 66 item 3 and issue 67 item 3: a row being added in a grid's new-item row is ended by Enter in its last cell and cancelled by Escape, also when its save is refused.</summary>
+    /// <summary>A row being added in a grid's new-item row is ended by Enter in its last cell and cancelled by Escape, also when its save is refused.</summary>
     public class NewRowTests
     {
         internal static void Key(Control target, Keys key)

@@ -19,7 +19,7 @@ using Xunit;
 namespace ValviVikCribMasterUI.Tests
 {
     /// <summary>
-    /// J053: a business table browsed in its object list, its rows edited, created and deleted
+    /// A business table browsed in its object list, its rows edited, created and deleted
     /// through the row's context menu and property pages, as the desktop client runs them behind
     /// its licence check (the menu's commands are run from the command table).
     /// </summary>

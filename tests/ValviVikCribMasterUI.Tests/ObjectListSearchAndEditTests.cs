@@ -15,7 +15,7 @@ using Xunit;
 namespace ValviVikCribMasterUI.Tests
 {
     /// <summary>
-    /// Issue 45 (with 46.3 and 47.3): the object lists' Search Table, column menu and auto-filter row, a cell
+    /// The object lists' Search Table, column menu and auto-filter row, a cell
     /// typed in an editable grid, Delete of the list's current row, New Bin's typed crib, the Employee list's
     /// columns; a partial quantity typed on Receive; a user table's name typed on User Defined Fields.
     /// </summary>
@@ -169,7 +169,7 @@ namespace ValviVikCribMasterUI.Tests
             }
         }
 
-        /// <summary>46.3: the Receive lines show as the screen names them; a quantity typed on a line is received, the rest stays open.</summary>
+        /// <summary>The Receive lines show as the screen names them; a quantity typed on a line is received, the rest stays open.</summary>
         [Fact]
         public void APartialQuantityTypedOnReceiveIsReceived()
         {
@@ -198,7 +198,7 @@ namespace ValviVikCribMasterUI.Tests
             Assert.Equal(2L, TestDatabase.Scalar("SELECT SUM(Quantity) FROM TRANS WHERE CribBin = '46-A' AND TypeDescription = 'RECEIVE'"));
         }
 
-        /// <summary>47.3: a user table's name typed in User Defined Fields is saved.</summary>
+        /// <summary>A user table's name typed in User Defined Fields is saved.</summary>
         [Fact]
         public void AUserTableNameTypedOnUserDefinedFieldsIsSaved()
         {

@@ -12,7 +12,7 @@ using Xunit;
 namespace ValviVikCribMasterUI.Tests
 {
     /// <summary>
-    /// Issue 25: a shown item page lays its first tab's control over its tab page, below the tab
+    /// A shown item page lays its first tab's control over its tab page, below the tab
     /// headers, so the item's fields can be read (not a small strip under the headers).
     /// </summary>
     public class PageLayoutTests

@@ -8,7 +8,7 @@ using static ValviVikCribMasterUI.Tests.LayoutTests;
 
 namespace ValviVikCribMasterUI.Tests
 {
-    /// <summary>Issue 51: an open lookup list takes the keys as the real editors' lists do.</summary>
+    /// <summary>An open lookup list takes the keys as the real editors' lists do.</summary>
     public class PopupKeysTests
     {
         /// <summary>On a Serial ID page, F4, Up or Down and Enter pick the Status and Reason Code rows beside the shown ones, and Apply Changes saves them.</summary>

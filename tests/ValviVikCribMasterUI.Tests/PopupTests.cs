@@ -7,7 +7,7 @@ using static ValviVikCribMasterUI.Tests.LayoutTests;
 
 namespace ValviVikCribMasterUI.Tests
 {
-    /// <summary>Issue 62 item 1: a popup grid's drop-down opens at the size its editor asks and closes by Escape, its button and its tab.</summary>
+    /// <summary>A popup grid's drop-down opens at the size its editor asks and closes by Escape, its button and its tab.</summary>
     public class PopupTests
     {
         static PopupContainerEdit EmployeeBox(DevExpress.XtraTabbedMdi.XtraTabbedMdiManager tabs)

@@ -12,7 +12,7 @@ using static ValviVikCribMasterUI.Tests.LayoutTests;
 
 namespace ValviVikCribMasterUI.Tests
 {
-    /// <summary>Issue 58 item 1: ProStock Manager's crib lookup lists the rows of its enumerable data source.</summary>
+    /// <summary>ProStock Manager's crib lookup lists the rows of its enumerable data source.</summary>
     public class ProStockManagerTests
     {
         private static readonly MethodInfo WndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);

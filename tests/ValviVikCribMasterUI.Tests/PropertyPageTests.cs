@@ -18,7 +18,7 @@ using Xunit;
 namespace ValviVikCribMasterUI.Tests
 {
     /// <summary>
-    /// Issue 44: record pages opened as the client opens them (behind its licence check) show their record, save a
+    /// Record pages opened as the client opens them (behind its licence check) show their record, save a
     /// field typed there when their tab is closed, keep their tab when the record's rules refuse it, and close.
     /// </summary>
     public class PropertyPageTests
@@ -94,7 +94,7 @@ namespace ValviVikCribMasterUI.Tests
         }
 
         /// <summary>
-        /// Items 1-2 (issue 45 item 5): a tag's page (its serial ID popup empty) closes and saves the RFID typed there; an empty
+        /// A tag's page (its serial ID popup empty) closes and saves the RFID typed there; an empty
         /// RFID is refused with its message and the tab stays. A bin edited in Bin Records' Properties panel is saved when the
         /// list is closed; a new employee closed with only an ID typed is saved with no name.
         /// </summary>
@@ -140,7 +140,7 @@ namespace ValviVikCribMasterUI.Tests
         }
 
         /// <summary>
-        /// Items 3-4 (issue 43 item 9): Items To Order's Order Detail, the lot, CNS class and batch transaction pages show
+        /// Items To Order's Order Detail, the lot, CNS class and batch transaction pages show
         /// their record's members; the lot's transactions tab lists its transactions, a lot comment is saved on close; a
         /// transaction's page takes typing.
         /// </summary>
@@ -196,7 +196,7 @@ namespace ValviVikCribMasterUI.Tests
         }
 
         /// <summary>
-        /// Items 5-7: a WO template's schedule and a request line's page open with no error; closing a camera's page stops its
+        /// A WO template's schedule and a request line's page open with no error; closing a camera's page stops its
         /// live image (the page's timer asked the camera again after the page was gone, and then threw).
         /// </summary>
         [Fact]

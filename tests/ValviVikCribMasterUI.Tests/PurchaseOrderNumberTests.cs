@@ -11,7 +11,7 @@ using Xunit;
 
 namespace ValviVikCribMasterUI.Tests
 {
-    /// <summary>Issue 60: a PO made by Items To Order with its PO # left "Auto" shows its number under the Purchase Orders list's "PO No.".</summary>
+    /// <summary>A PO made by Items To Order with its PO # left "Auto" shows its number under the Purchase Orders list's "PO No.".</summary>
     public class PurchaseOrderNumberTests
     {
         private static void Send(Control target, int message, IntPtr w, IntPtr l)

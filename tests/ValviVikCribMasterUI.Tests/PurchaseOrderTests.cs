@@ -23,7 +23,7 @@ using Xunit;
 namespace ValviVikCribMasterUI.Tests
 {
     /// <summary>
-    /// Issue 42: a PO's page (PropertyPageByKey) and its lines' pages show and save their values;
+    /// A PO's page (PropertyPageByKey) and its lines' pages show and save their values;
     /// Items To Order's header reaches the PO; Print, Send and Print Approved POs; the PO statuses.
     /// </summary>
     public class PurchaseOrderTests
@@ -101,7 +101,7 @@ namespace ValviVikCribMasterUI.Tests
             public void Bar(string name) { ((BarItem)Field("PurchaseOrderControl", name)).PerformClick(); Application.DoEvents(); }
         }
 
-        /// <summary>Items 1 and 3: the page shows the PO; Terms, Shipping, the approver and a ship-to line typed there are saved by Apply Changes.</summary>
+        /// <summary>The page shows the PO; Terms, Shipping, the approver and a ship-to line typed there are saved by Apply Changes.</summary>
         [Fact]
         public void POPage_ShowsThePO_AndApplyChangesSavesTheTypedHeader()
         {
@@ -120,7 +120,7 @@ namespace ValviVikCribMasterUI.Tests
             Assert.Equal("Net 45|FedEx|Gate 7|E42B", Scalar("SELECT Terms || '|' || Shipping || '|' || ShipTo2 || '|' || POApproverID FROM PO WHERE PONumber = @p0", po));
         }
 
-        /// <summary>Item 2: Add on the PO opens the new line's page, showing its quantity 1; the item and quantity chosen there are saved.</summary>
+        /// <summary>Add on the PO opens the new line's page, showing its quantity 1; the item and quantity chosen there are saved.</summary>
         [Fact]
         public void POLine_AddedFromThePOPage_SavesItsItemAndQuantity()
         {
@@ -138,7 +138,7 @@ namespace ValviVikCribMasterUI.Tests
             Assert.Equal("I42|4|Drill 42|42-A", Scalar("SELECT Item || '|' || Quantity || '|' || ItemDescription || '|' || CribBin FROM PODETAIL WHERE PONumber = @p0", po));
         }
 
-        /// <summary>Item 4: Remove asks first and the line goes on Apply; Unreceive of a received line of 1 takes 1 from its bin and keeps the line's quantity.</summary>
+        /// <summary>Remove asks first and the line goes on Apply; Unreceive of a received line of 1 takes 1 from its bin and keeps the line's quantity.</summary>
         [Fact]
         public void POLines_RemoveAsksFirst_UnreceiveKeepsTheQuantity()
         {
@@ -190,7 +190,7 @@ namespace ValviVikCribMasterUI.Tests
             }, form => { form.DialogResult = DialogResult.OK; return form is UnReceiveConfirmationForm; });
         }
 
-        /// <summary>Item 5: the header typed in Items To Order's supplier panel is the new PO's header.</summary>
+        /// <summary>The header typed in Items To Order's supplier panel is the new PO's header.</summary>
         [Fact]
         public void ItemsToOrder_TheSupplierHeaderTypedReachesTheNewPO()
         {
@@ -225,7 +225,7 @@ namespace ValviVikCribMasterUI.Tests
             Assert.Equal("Net 60|Bay 4", Scalar("SELECT Terms || '|' || ShipTo1 FROM PO WHERE PONumber = (SELECT MAX(PONumber) FROM PO WHERE Vendor = 'V42P')"));
         }
 
-        /// <summary>Items 6 and 7: Send on a PO opens its dialog; Print on the PO's page opens the PO.Rpt viewer selecting that PO.</summary>
+        /// <summary>Send on a PO opens its dialog; Print on the PO's page opens the PO.Rpt viewer selecting that PO.</summary>
         [Fact]
         public void POSendAndPrint_TheDialogOpens_AndThePrintIsThePOReportOfThatPO()
         {
@@ -264,7 +264,7 @@ namespace ValviVikCribMasterUI.Tests
             Assert.Equal("Selection\t{PO.PONumber}=" + po, selection);
         }
 
-        /// <summary>Items 8 and 9: Print Approved POs lists and ticks only the signed-on approver's approved POs (status 5); Print Created POs of one PO (first and last number equal) lists that PO alone; the PO row's status menu names the statuses of a fresh database.</summary>
+        /// <summary>Print Approved POs lists and ticks only the signed-on approver's approved POs (status 5); Print Created POs of one PO (first and last number equal) lists that PO alone; the PO row's status menu names the statuses of a fresh database.</summary>
         [Fact]
         public void PrintApprovedPOs_ListsOnlyTheApproversApprovedPOs_AndTheStatusMenuNamesTheStatuses()
         {

@@ -12,7 +12,7 @@ using Xunit;
 namespace ValviVikCribMasterUI.Tests
 {
     /// <summary>
-    /// J055 purchasing: the Items To Order screen (AuthorizePurchasing, as the "AuthorizePurchasing"
+    /// Purchasing: the Items To Order screen (AuthorizePurchasing, as the "AuthorizePurchasing"
     /// command opens it on a tab page) puts a pending order on a new PO; the print that follows goes
     /// through the Dispatcher, which saves the page and meets its licence check, which refuses.
     /// </summary>

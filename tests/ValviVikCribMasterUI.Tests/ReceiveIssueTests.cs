@@ -10,7 +10,7 @@ using Xunit;
 
 namespace ValviVikCribMasterUI.Tests
 {
-    /// <summary>Issue 52: Receive and Issue Items as a user drives them.</summary>
+    /// <summary>Receive and Issue Items as a user drives them.</summary>
     public class ReceiveIssueTests
     {
         private static long Long(string sql, params object[] values)
@@ -18,7 +18,7 @@ namespace ValviVikCribMasterUI.Tests
             return Convert.ToInt64(TestDatabase.Scalar(sql, values));
         }
 
-        /// <summary>52.1: after 4 of 10 are received the line shows 6 open and no Recd; Receive again with nothing typed writes nothing.</summary>
+        /// <summary>After 4 of 10 are received the line shows 6 open and no Recd; Receive again with nothing typed writes nothing.</summary>
         [Fact]
         public void APartlyReceivedLineIsNotReceivedAgain()
         {
@@ -53,7 +53,7 @@ namespace ValviVikCribMasterUI.Tests
             Assert.Equal(1L, Long("SELECT COUNT(*) FROM TRANS WHERE CribBin = '521-A' AND TypeDescription = 'RECEIVE'"));
         }
 
-        /// <summary>52.2: Issue with the Employee box empty is refused with the checkout's rule message and writes nothing.</summary>
+        /// <summary>Issue with the Employee box empty is refused with the checkout's rule message and writes nothing.</summary>
         [Fact]
         public void AnIssueWithNoEmployeeIsRefused()
         {

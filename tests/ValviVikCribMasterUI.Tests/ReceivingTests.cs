@@ -6,7 +6,7 @@ using Xunit;
 namespace ValviVikCribMasterUI.Tests
 {
     /// <summary>
-    /// J056 receiving: the Receive Items screen (ReceiveItemsControl, as the "ReceiveItems" command
+    /// Receiving: the Receive Items screen (ReceiveItemsControl, as the "ReceiveItems" command
     /// makes it) lists the open PO lines of the crib and, on Receive, the BOL ReceiveSelector puts
     /// the received quantity into the line's bin and closes the line.
     /// </summary>

@@ -12,7 +12,7 @@ using Xunit;
 
 namespace ValviVikCribMasterUI.Tests
 {
-    /// <summary>Issue 63 item 1: a recovery bill's status numbers are those of system-value group 38, which its page names.</summary>
+    /// <summary>A recovery bill's status numbers are those of system-value group 38, which its page names.</summary>
     public class RecoveryBillStatusTests
     {
         private static object StatusName(int bill)

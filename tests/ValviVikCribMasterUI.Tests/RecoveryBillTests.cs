@@ -14,7 +14,7 @@ using Xunit;
 
 namespace ValviVikCribMasterUI.Tests
 {
-    /// <summary>Issue 59 item 1: in Recovery Management a click on a bill's Select cell ticks it, and Process works that bill alone.</summary>
+    /// <summary>In Recovery Management a click on a bill's Select cell ticks it, and Process works that bill alone.</summary>
     public class RecoveryBillTests
     {
         private static readonly MethodInfo WndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);

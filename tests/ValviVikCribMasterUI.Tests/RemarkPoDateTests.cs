@@ -12,7 +12,7 @@ using Xunit;
 
 namespace ValviVikCribMasterUI.Tests
 {
-    /// <summary>Issue 52: a request line's second remark is saved; a PO made by Items To Order has its date.</summary>
+    /// <summary>A request line's second remark is saved; a PO made by Items To Order has its date.</summary>
     public class RemarkPoDateTests
     {
         /// <summary>Two remarks added on one request line's page (Add, type, Apply Changes) are both saved on the line (the second had key 0 again and, after the first save, no line).</summary>

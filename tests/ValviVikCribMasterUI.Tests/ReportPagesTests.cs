@@ -17,7 +17,7 @@ using Xunit;
 
 namespace ValviVikCribMasterUI.Tests
 {
-    /// <summary>Issue 38 (J061): the report pages as the Dispatcher opens them in a window of the client's size.</summary>
+    /// <summary>The report pages as the Dispatcher opens them in a window of the client's size.</summary>
     public class ReportPagesTests
     {
         /// <summary>Runs the check on each named report page, opened as a tab of a main window whose tab area is the client's.</summary>

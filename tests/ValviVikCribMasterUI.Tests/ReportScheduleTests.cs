@@ -14,7 +14,7 @@ namespace ValviVikCribMasterUI.Tests
     public class ReportScheduleTests
     {
         /// <summary>
-        /// J061: Schedule on Inventory Reports opens the new schedule's page, whose criteria page is rebuilt
+        /// Schedule on Inventory Reports opens the new schedule's page, whose criteria page is rebuilt
         /// (by type name, from the client's CMUserInterface assembly) as the page the selection was made on.
         /// </summary>
         [Fact]

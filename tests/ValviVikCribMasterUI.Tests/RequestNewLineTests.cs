@@ -16,7 +16,7 @@ using Xunit;
 
 namespace ValviVikCribMasterUI.Tests
 {
-    /// <summary>Issue 55 item 2: a request's new line takes typing in its cells.</summary>
+    /// <summary>A request's new line takes typing in its cells.</summary>
     public class RequestNewLineTests
     {
         private static readonly MethodInfo WndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);

@@ -10,7 +10,7 @@ using Xunit;
 namespace ValviVikCribMasterUI.Tests
 {
     /// <summary>
-    /// Issue 67, item 1: a right the code names ("Supplier:View Supplier") is listed on a fresh
+    /// A right the code names ("Supplier:View Supplier") is listed on a fresh
     /// database's Security Access Codes page, and an employee of the group it is given to holds it.
     /// </summary>
     public class RightNamedInCodeTests

@@ -10,7 +10,7 @@ using Xunit;
 namespace ValviVikCribMasterUI.Tests
 {
     /// <summary>
-    /// Issue 70, item 3: the rights named from the shipped WOType and SerialStatus rows ("Work Order
+    /// The rights named from the shipped WOType and SerialStatus rows ("Work Order
     /// Type:User - Add", "Serial ID Status:Change to In Repair") are given to a group added on a fresh database's
     /// Security Access Codes page, and an employee of the group holds them and no others.
     /// </summary>

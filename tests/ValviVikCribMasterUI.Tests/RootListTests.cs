@@ -15,7 +15,7 @@ using static ValviVikCribMasterUI.Tests.NewRowTests;
 
 namespace ValviVikCribMasterUI.Tests
 {
-    /// <summary>Issue 70 item 2: a row of a list that saves each row by itself, refused by a rule as it is saved.</summary>
+    /// <summary>A row of a list that saves each row by itself, refused by a rule as it is saved.</summary>
     public class RootListTests
     {
         /// <summary>In Common Item Numbers' Edit mode a number typed into the items grid's new-item row without attributes is refused once as the row is left; the row keeps the focus, two Escapes drop it and nothing is saved.</summary>

@@ -16,7 +16,7 @@ using Xunit;
 namespace ValviVikCribMasterUI.Tests
 {
     /// <summary>
-    /// Issue 60: a serial's Reason Code still shows after Apply Changes; the bin list's columns
+    /// A serial's Reason Code still shows after Apply Changes; the bin list's columns
     /// come in the order their layout gives.
     /// </summary>
     public class SerialAndBinListTests
@@ -55,7 +55,7 @@ namespace ValviVikCribMasterUI.Tests
             Assert.True(screenError == null, screenError?.ToString());
         }
 
-        /// <summary>Item 1: the reason code chosen with a new status is saved by Apply Changes and still shown after it.</summary>
+        /// <summary>The reason code chosen with a new status is saved by Apply Changes and still shown after it.</summary>
         [Fact]
         public void TheReasonCodeStillShowsAfterApplyChanges()
         {
@@ -82,7 +82,7 @@ namespace ValviVikCribMasterUI.Tests
             });
         }
 
-        /// <summary>Item 2: a new user's bin list shows Crib-Bin, Item and Bin Qty first, in the order the bin's columns give.</summary>
+        /// <summary>A new user's bin list shows Crib-Bin, Item and Bin Qty first, in the order the bin's columns give.</summary>
         [Fact]
         public void TheBinListShowsItsColumnsInTheirLayoutOrder()
         {

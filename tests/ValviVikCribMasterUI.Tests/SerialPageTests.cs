@@ -16,7 +16,7 @@ using Xunit;
 namespace ValviVikCribMasterUI.Tests
 {
     /// <summary>
-    /// Issue 25: a gauge serial's property page (opened as the client opens it, behind its licence
+    /// A gauge serial's property page (opened as the client opens it, behind its licence
     /// check) opens and its information tab shows the serial.
     /// </summary>
     public class SerialPageTests
@@ -60,7 +60,7 @@ namespace ValviVikCribMasterUI.Tests
         }
 
         /// <summary>
-        /// Issue 25: a serial's page opened and left unedited does not save (it read as changed and
+        /// A serial's page opened and left unedited does not save (it read as changed and
         /// its save recursed without end); a comment typed on a gauge serial is saved when left.
         /// </summary>
         [Fact]

@@ -17,7 +17,7 @@ using Xunit;
 namespace ValviVikCribMasterUI.Tests
 {
     /// <summary>
-    /// Issue 38: Set Status on a serial ID (its page open, the serial in a bin) adds one row to the
+    /// Set Status on a serial ID (its page open, the serial in a bin) adds one row to the
     /// page's Status History tab. The licence check refuses the command first, and the page it saves
     /// before asking, left unedited, records nothing.
     /// </summary>

@@ -18,7 +18,7 @@ using Xunit;
 namespace ValviVikCribMasterUI.Tests
 {
     /// <summary>
-    /// Issue 25: a supplier's Purchasing Info tab shows and saves its fields, its Blanket PO tab lists the blanket's items (the page opened by the
+    /// A supplier's Purchasing Info tab shows and saves its fields, its Blanket PO tab lists the blanket's items (the page opened by the
     /// PropertyPage command as the client does behind its licence check); the work order pages,
     /// which need the refused PM licence, built as PropertyPageHelper builds them, show their
     /// record: the task's information and items (a row added is saved), the work order's location

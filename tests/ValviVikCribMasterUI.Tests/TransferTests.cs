@@ -12,7 +12,7 @@ using Xunit;
 
 namespace ValviVikCribMasterUI.Tests
 {
-    /// <summary>J059: a transfer scheduled on the transfer screen, then completed on the complete-transfers screen.</summary>
+    /// <summary>A transfer scheduled on the transfer screen, then completed on the complete-transfers screen.</summary>
     public class TransferTests
     {
         private static void Click(Control control, string handler)

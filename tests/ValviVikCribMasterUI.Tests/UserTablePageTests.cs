@@ -17,7 +17,7 @@ using Xunit;
 namespace ValviVikCribMasterUI.Tests
 {
     /// <summary>
-    /// Issue 25: a user table record's page (User6 set up as a menu table whose values restrict
+    /// A user table record's page (User6 set up as a menu table whose values restrict
     /// items and are assigned to employees) opens by the PropertyPage command behind the licence
     /// check and shows the record on every tab; an item ticked on "Assigned Items" and an employee
     /// ticked on "Employee Assignments" are saved by the page and read back.

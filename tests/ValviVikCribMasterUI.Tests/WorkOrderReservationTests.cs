@@ -15,7 +15,7 @@ using Xunit;
 
 namespace ValviVikCribMasterUI.Tests
 {
-    /// <summary>J060: work orders and PM behind the PM licence; reservations and their substitute items.</summary>
+    /// <summary>Work orders and PM behind the PM licence; reservations and their substitute items.</summary>
     public class WorkOrderReservationTests
     {
         /// <summary>
