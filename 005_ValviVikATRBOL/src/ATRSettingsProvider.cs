@@ -416,7 +416,7 @@ namespace ValviVik.ATR.BOL
             else if (type == typeof(Color))
             {
                 var conv = System.ComponentModel.TypeDescriptor.GetConverter(typeof(Color));
-                setting.String = conv.ConvertToInvariantString((Color)theValue);
+                setting.String = conv.ConvertToInvariantString(theValue);
             }
 
             return setting;

@@ -413,7 +413,7 @@ namespace ValviVik.ATR.BOL
             else if (type == typeof(System.Drawing.Color))
             {
                 var conv = System.ComponentModel.TypeDescriptor.GetConverter(typeof(System.Drawing.Color));
-                return conv.ConvertToInvariantString((System.Drawing.Color)theValue);
+                return conv.ConvertToInvariantString(theValue);
             }
 
             return theValue.ToString();
