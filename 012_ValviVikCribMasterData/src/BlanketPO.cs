@@ -155,11 +155,11 @@ namespace ValviVik.CribMaster.Data
         public void UpdateItemExpirationDatesSQL(bool updateAll, DateTime? previousExpiration)
         {
             if (updateAll)
-                SQLCommandParams.Execute("UPDATE ALTVENDOR SET PriceExpiration = @p0 WHERE BLANKETPONO = @p1", "Base", (object)ExpirationDate, BlanketPONo);
+                SQLCommandParams.Execute("UPDATE ALTVENDOR SET PriceExpiration = @p0 WHERE BLANKETPONO = @p1", "Base", ExpirationDate, BlanketPONo);
             else if (previousExpiration.HasValue)
-                SQLCommandParams.Execute("UPDATE ALTVENDOR SET PriceExpiration = @p0 WHERE BLANKETPONO = @p1 AND PriceExpiration = @p2", "Base", (object)ExpirationDate, BlanketPONo, previousExpiration.Value);
+                SQLCommandParams.Execute("UPDATE ALTVENDOR SET PriceExpiration = @p0 WHERE BLANKETPONO = @p1 AND PriceExpiration = @p2", "Base", ExpirationDate, BlanketPONo, previousExpiration.Value);
             else
-                SQLCommandParams.Execute("UPDATE ALTVENDOR SET PriceExpiration = @p0 WHERE BLANKETPONO = @p1 AND PriceExpiration IS NULL", "Base", (object)ExpirationDate, BlanketPONo);
+                SQLCommandParams.Execute("UPDATE ALTVENDOR SET PriceExpiration = @p0 WHERE BLANKETPONO = @p1 AND PriceExpiration IS NULL", "Base", ExpirationDate, BlanketPONo);
         }
 
         /// <summary>The same on lines in memory (saved with them).</summary>
