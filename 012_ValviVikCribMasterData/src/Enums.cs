@@ -63,7 +63,7 @@ namespace ValviVik.CribMaster.Data
         OffSite = 10,
         Assembled = 11,
         AssemblyCheckout = 12,
-        // A serial in its bin: the first commit issues Available and puts a serial into a bin CheckedIn.
+        // A serial in its bin: the code names it Available where it issues and CheckedIn where it puts a serial into a bin.
         Available = CheckedIn,
         Active = 14,
         Salvaged = 15,
