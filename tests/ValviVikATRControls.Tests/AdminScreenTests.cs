@@ -17,9 +17,9 @@ namespace ValviVikATRControls.Tests
     /// shopping list picks a bin holding enough pieces (J012), and the touch keyboard types the
     /// symbol on its key (J011).
     /// </summary>
-    public class Issue85AdminScreenTests
+    public class AdminScreenTests
     {
-        public Issue85AdminScreenTests()
+        public AdminScreenTests()
         {
             TestDatabase.EnsureCreated();
             // the suite's mapping registers on its first entity, as the kiosk's does with DataManager
@@ -28,7 +28,7 @@ namespace ValviVikATRControls.Tests
         }
 
         [Fact]
-        public void J014_OutgoingTransfersWithoutSerialsSavedTogetherEachKeepTheirOwnRequest()
+        public void OutgoingTransfersWithoutSerialsSavedTogetherEachKeepTheirOwnRequest()
         {
             var errorMessage = ATRLiteManager.Global.ErrorMessage;
             var messages = new System.Collections.Generic.List<string>();
@@ -65,11 +65,11 @@ namespace ValviVikATRControls.Tests
         }
 
         [Fact]
-        public void J012_AnItemScannedOnTheShoppingListTakesTheBinWithEnoughPieces()
+        public void AnItemScannedOnTheShoppingListTakesTheBinWithEnoughPieces()
         {
             var kioskSettings = ValviVik.ATR.BOL.Properties.Settings.Default;
             bool shoppingList = kioskSettings.TakeScreenShoppingList;
-            using (var kiosk = new J01xKiosk())
+            using (var kiosk = new KioskShell())
             {
                 try
                 {
@@ -110,11 +110,11 @@ namespace ValviVikATRControls.Tests
         }
 
         [Fact]
-        public void J011_TheShiftedSevenKeyTypesOneAmpersand()
+        public void TheShiftedSevenKeyTypesOneAmpersand()
         {
-            using (var kiosk = new J01xKiosk())
+            using (var kiosk = new KioskShell())
             {
-                ((Timer)typeof(J01xKiosk).GetField("_user", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(kiosk)).Stop();
+                ((Timer)typeof(KioskShell).GetField("_user", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(kiosk)).Stop();
                 kiosk.Main.FindForm().Show();
                 UIController.Global.SwitchScreens(new InitialScreen(UIController.States.PreLogin));
                 var user = new Timer { Interval = 20 };

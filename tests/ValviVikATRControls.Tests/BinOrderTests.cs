@@ -19,18 +19,18 @@ namespace ValviVikATRControls.Tests
     /// client's Order Information tab, which binds the bin's primary supplier number, case size
     /// and override supplier's name) and Finish saves the bin.
     /// </summary>
-    public class Issue34BinOrderTests
+    public class BinOrderTests
     {
         private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
 
         [Fact]
-        public void J017_EditBinOpensItsOrderPageAndSavesTheBin()
+        public void EditBinOpensItsOrderPageAndSavesTheBin()
         {
             StringCollection cribs = BolSettings.Default.MyCribs;
             System.Exception screenError = null;
             ThreadExceptionEventHandler onError = (s, e) => screenError = screenError ?? e.Exception;
             Application.ThreadException += onError;
-            using (var kiosk = new J01xKiosk())
+            using (var kiosk = new KioskShell())
             {
                 try
                 {

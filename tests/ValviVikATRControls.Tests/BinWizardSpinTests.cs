@@ -21,7 +21,7 @@ namespace ValviVikATRControls.Tests
     /// on the number pad that a spin edit opens leave the wizard working: Next and Finish take
     /// the mouse click, and the bin is saved with both.
     /// </summary>
-    public class Issue39BinWizardSpinTests
+    public class BinWizardSpinTests
     {
         private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
 
@@ -40,10 +40,10 @@ namespace ValviVikATRControls.Tests
         }
 
         [Fact]
-        public void J017_ACapacityAndMaximumTypedOnThePadAreSavedWithTheBin()
+        public void ACapacityAndMaximumTypedOnThePadAreSavedWithTheBin()
         {
             StringCollection cribs = BolSettings.Default.MyCribs;
-            using (var kiosk = new J01xKiosk())
+            using (var kiosk = new KioskShell())
             {
                 var typed = new Queue<string>(new[] { "12", "30" });
                 var user = new Timer { Interval = 20 };
@@ -60,7 +60,7 @@ namespace ValviVikATRControls.Tests
                 };
                 try
                 {
-                    ((Timer)typeof(J01xKiosk).GetField("_user", Private).GetValue(kiosk)).Stop();
+                    ((Timer)typeof(KioskShell).GetField("_user", Private).GetValue(kiosk)).Stop();
                     user.Start();
                     BolSettings.Default.MyCribs = new StringCollection { "1" };
                     SQLCommandParams.Execute("INSERT OR REPLACE INTO Crib (Crib, Name, SiteID) VALUES ({0}, {1}, {2})", 1, "Kiosk crib", "S1");

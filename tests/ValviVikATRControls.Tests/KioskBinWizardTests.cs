@@ -37,10 +37,10 @@ namespace ValviVikATRControls.Tests
         }
 
         [Fact]
-        public void J017_EditBinInformationPageKeepsItsFieldsApart()
+        public void EditBinInformationPageKeepsItsFieldsApart()
         {
             StringCollection cribs = BolSettings.Default.MyCribs;
-            using (var kiosk = new J01xKiosk())
+            using (var kiosk = new KioskShell())
             {
                 try
                 {

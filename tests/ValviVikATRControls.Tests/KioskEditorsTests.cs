@@ -15,7 +15,7 @@ namespace ValviVikATRControls.Tests
     /// Issue 25: the kiosk's Edit Item editor hosts the desktop's Item Information tab; the item
     /// chosen is shown in its fields, trimmed as the editor trims it.
     /// </summary>
-    public class Issue25KioskItemEditorTests
+    public class KioskItemEditorTests
     {
         private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
 
@@ -32,7 +32,7 @@ namespace ValviVikATRControls.Tests
         [Fact]
         public void TheEditItemEditorShowsTheChosenItemsFields()
         {
-            using (var kiosk = new J01xKiosk())
+            using (var kiosk = new KioskShell())
             {
                 var item = WORMapperBusinessBase<INVENTRY>.Create();
                 item.ItemNumber = "K25";
@@ -50,7 +50,7 @@ namespace ValviVikATRControls.Tests
                 steps.GetType().GetMethod("GoNext", Private).Invoke(steps, null);
                 var editor = (ItemEditControl)typeof(EditItemWizard).GetField("itemEditControl1", Private).GetValue(wizard);
                 var info = Descendants(editor).OfType<ItemInfoControl>().Single();
-                J01xKiosk.PumpUntil(() => info.IsHandleCreated);
+                KioskShell.PumpUntil(() => info.IsHandleCreated);
                 Application.DoEvents();
 
                 var shown = Descendants(info).OfType<DevExpress.XtraEditors.BaseEdit>().Where(e => e.Visible).ToDictionary(e => e.Name, e => e.EditValue);

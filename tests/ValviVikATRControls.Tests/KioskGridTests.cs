@@ -20,7 +20,7 @@ namespace ValviVikATRControls.Tests
     /// focused bin to the cart and opens its item's substitutes; Setup's bin chooser lists the
     /// kiosk's bins.
     /// </summary>
-    public class Issue33KioskGridTests
+    public class KioskGridTests
     {
         private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
 
@@ -28,7 +28,7 @@ namespace ValviVikATRControls.Tests
         public void TheBinListAddsTheFocusedBinToTheCartAndOpensItsItemsSubstitutes()
         {
             StringCollection cribs = BolSettings.Default.MyCribs;
-            using (var kiosk = new J01xKiosk())
+            using (var kiosk = new KioskShell())
             {
                 try
                 {
@@ -55,7 +55,7 @@ namespace ValviVikATRControls.Tests
                     UIController.Global.SwitchScreens(new InitialScreen());
                     ((InitialScreen)UIController.Global.ActiveScreen).HandleBarcode("E", "B-I33");
                     var loader = typeof(IssueScreen).GetField("dataGetterBackgroundWorker", Private);
-                    J01xKiosk.PumpUntil(() => UIController.Global.ActiveScreen is IssueScreen s && !((System.ComponentModel.BackgroundWorker)loader.GetValue(s)).IsBusy);
+                    KioskShell.PumpUntil(() => UIController.Global.ActiveScreen is IssueScreen s && !((System.ComponentModel.BackgroundWorker)loader.GetValue(s)).IsBusy);
                     var issue = Assert.IsType<IssueScreen>(UIController.Global.ActiveScreen);
                     var view = (GridView)typeof(IssueScreen).GetField("gridView1", Private).GetValue(issue);
                     for (int row = 0; row < view.RowCount; row++)
@@ -83,7 +83,7 @@ namespace ValviVikATRControls.Tests
         public void SetupsBinChooserListsTheKiosksBins()
         {
             StringCollection cribs = BolSettings.Default.MyCribs;
-            using (new J01xKiosk())
+            using (new KioskShell())
             {
                 try
                 {

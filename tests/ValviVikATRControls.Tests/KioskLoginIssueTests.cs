@@ -17,7 +17,7 @@ namespace ValviVikATRControls.Tests
     /// offline with no machine for its crib (the issue stands without a device, as for every
     /// crib that has none).
     /// </summary>
-    public class J011J012KioskLoginIssueTests : IDisposable
+    public class KioskLoginIssueTests : IDisposable
     {
         /// <summary>The kiosk's main form in the form 004's MainForm has: a MainControl it switches screens in.</summary>
         private class Shell : Form, ISwitchScreens, IActiveScreen
@@ -38,7 +38,7 @@ namespace ValviVikATRControls.Tests
         private Func<string, string, MessageBoxButtons, bool, DialogResult> _errorMessage;
         private Func<string, MessageBoxButtons, bool, DialogResult> _warningMessage;
 
-        public J011J012KioskLoginIssueTests()
+        public KioskLoginIssueTests()
         {
             TestDatabase.EnsureCreated();
             _shell = new Shell();
@@ -107,7 +107,7 @@ namespace ValviVikATRControls.Tests
         }
 
         [Fact]
-        public void J011_ABadgeScanLogsTheEmployeeInAndOpensTheIssueScreen()
+        public void ABadgeScanLogsTheEmployeeInAndOpensTheIssueScreen()
         {
             ScanBadge("J011");
 
@@ -149,7 +149,7 @@ namespace ValviVikATRControls.Tests
         }
 
         [Fact]
-        public void J011_J012_ATypedIdAndPinLogInAtTheHomeScreenAndTheIssueTakesTheChosenBin()
+        public void ATypedIdAndPinLogInAtTheHomeScreenAndTheIssueTakesTheChosenBin()
         {
             foreach (var row in new[] { new { Bin = "01-J-21", Qty = 4 }, new { Bin = "01-J-22", Qty = 6 } })
             {
@@ -205,7 +205,7 @@ namespace ValviVikATRControls.Tests
         }
 
         [Fact]
-        public void J011_AnEmployeeLogsInThoughNoUserFieldInfoWasDownloadedForTheirEmptyFields()
+        public void AnEmployeeLogsInThoughNoUserFieldInfoWasDownloadedForTheirEmptyFields()
         {
             var cache = typeof(BinaryImage).GetField("_userTableInfoList", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
             object downloaded = cache.GetValue(null);
@@ -228,7 +228,7 @@ namespace ValviVikATRControls.Tests
         }
 
         [Fact]
-        public void J012_AnIssueFromABinTakesItsQuantityOutAndTheReturnBehindTheLicenceGoesBackOffline()
+        public void AnIssueFromABinTakesItsQuantityOutAndTheReturnBehindTheLicenceGoesBackOffline()
         {
             var item = WORMapperBusinessBase<Inventry>.Create();
             item.ItemNumber = "J012-ITEM";
@@ -261,7 +261,7 @@ namespace ValviVikATRControls.Tests
         }
 
         [Fact]
-        public void J012_AnIssueThatFailsIsReportedAndTheIssueScreenAndLogoutAreGivenBack()
+        public void AnIssueThatFailsIsReportedAndTheIssueScreenAndLogoutAreGivenBack()
         {
             var kit = WORMapperBusinessBase<Inventry>.Create();
             kit.ItemNumber = "I85-KIT";

@@ -15,7 +15,7 @@ namespace ValviVikATRControls.Tests
     /// Issue 62 item 4: in the kiosk's Options a setting with a list of choices opens its row's own editor, a lookup
     /// whose drop-down lists the choices; a click on one reaches the page's handler, which writes it to the setting.
     /// </summary>
-    public class Issue62KioskOptionsTests
+    public class KioskOptionsTests
     {
         private static readonly MethodInfo WndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
 
@@ -31,7 +31,7 @@ namespace ValviVikATRControls.Tests
         public void CardImageSizeIsPickedFromItsRowsDropDown()
         {
             int size = BolSettings.Default.CardImageSize;
-            using (var kiosk = new J01xKiosk())
+            using (var kiosk = new KioskShell())
             {
                 try
                 {

@@ -19,7 +19,7 @@ namespace ValviVikATRControls.Tests
     /// reaches them (J017 set-up, J082 Find Item, J088 after-issue screen), on the unlicensed
     /// (so disconnected) kiosk of the other J01x tests.
     /// </summary>
-    public class Issue29KioskScreensTests
+    public class KioskScreensTests
     {
         private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
 
@@ -35,7 +35,7 @@ namespace ValviVikATRControls.Tests
             employee.Save();
             UIController.Global.SwitchScreens(new InitialScreen());
             ((InitialScreen)UIController.Global.ActiveScreen).HandleBarcode("E", "B-" + id);
-            J01xKiosk.PumpUntil(() => ATRLiteManager.Global.CurrentEmployee == id);
+            KioskShell.PumpUntil(() => ATRLiteManager.Global.CurrentEmployee == id);
         }
 
         private static void Next(Control wizard)
@@ -45,9 +45,9 @@ namespace ValviVikATRControls.Tests
         }
 
         [Fact]
-        public void J017_TheSetupScreensNewBinWizardAddsTheBin()
+        public void TheSetupScreensNewBinWizardAddsTheBin()
         {
-            using (new J01xKiosk())
+            using (new KioskShell())
             {
                 try
                 {
@@ -81,10 +81,10 @@ namespace ValviVikATRControls.Tests
         }
 
         [Fact]
-        public void J017_ARowClickInTheEmployeeListOpensThatRow()
+        public void ARowClickInTheEmployeeListOpensThatRow()
         {
             bool offlineUpdate = BolSettings.Default.AllowOfflineEmployeeUpdate;
-            using (new J01xKiosk())
+            using (new KioskShell())
             {
                 try
                 {
@@ -119,9 +119,9 @@ namespace ValviVikATRControls.Tests
         }
 
         [Fact]
-        public void J082_FindItemFromTheTransactionHistoryListsTheItemsBins()
+        public void FindItemFromTheTransactionHistoryListsTheItemsBins()
         {
-            using (new J01xKiosk())
+            using (new KioskShell())
             {
                 try
                 {
@@ -141,7 +141,7 @@ namespace ValviVikATRControls.Tests
                     UIController.Global.ShowTransactionHistory();
                     Assert.IsType<TransactionScreen>(UIController.Global.ActiveScreen);
                     UIController.Global.TransitionState(UIController.States.TransactionHistory, UIController.Transitions.ShowFindItems);
-                    J01xKiosk.PumpUntil(() => UIController.Global.ActiveScreen is FindItemsScreen);
+                    KioskShell.PumpUntil(() => UIController.Global.ActiveScreen is FindItemsScreen);
 
                     var find = Assert.IsType<FindItemsScreen>(UIController.Global.ActiveScreen);
                     var grid = (DevExpress.XtraGrid.GridControl)find.Controls.OfType<DevExpress.XtraGrid.GridControl>().Single();
@@ -159,9 +159,9 @@ namespace ValviVikATRControls.Tests
         }
 
         [Fact]
-        public void J088_TheScreenAfterAnRfidIssueListsTheRowsJustBooked()
+        public void TheScreenAfterAnRfidIssueListsTheRowsJustBooked()
         {
-            using (new J01xKiosk())
+            using (new KioskShell())
             {
                 var tag = WORMapperBusinessBase<AtrLiteTrans>.Create();
                 try

@@ -15,7 +15,7 @@ namespace ValviVikATRControls.Tests
     /// The kiosk's main form for J014-J019 (as 004's MainForm: a MainControl the screens switch
     /// in) and a user at it who answers each modal message box with OK, noting its text.
     /// </summary>
-    internal sealed class J01xKiosk : IDisposable
+    internal sealed class KioskShell : IDisposable
     {
         private class Shell : Form, ISwitchScreens, IActiveScreen
         {
@@ -31,7 +31,7 @@ namespace ValviVikATRControls.Tests
         private readonly Timer _user = new Timer { Interval = 50 };
         public readonly List<string> Messages = new List<string>();
 
-        public J01xKiosk()
+        public KioskShell()
         {
             TestDatabase.EnsureCreated();
             UIController.Global.MainForm = _shell;

@@ -12,14 +12,14 @@ namespace ValviVikATRControls.Tests
     /// Issue 52 item 3: the kiosk's number pad opens in a form of its keys' size (148x308), centred on the
     /// kiosk, not in a larger blank form covering the page; its keys enter the quantity.
     /// </summary>
-    public class Issue52NumericalPadTests
+    public class NumericalPadTests
     {
         [Fact]
         public void ThePadsFormIsItsKeysSizeAndTakesTheQuantity()
         {
-            using (var kiosk = new J01xKiosk())
+            using (var kiosk = new KioskShell())
             {
-                ((Timer)typeof(J01xKiosk).GetField("_user", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(kiosk)).Stop();
+                ((Timer)typeof(KioskShell).GetField("_user", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(kiosk)).Stop();
                 var main = kiosk.Main.FindForm();
                 main.Size = new Size(1024, 768);
                 main.Show();

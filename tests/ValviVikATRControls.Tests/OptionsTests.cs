@@ -12,14 +12,14 @@ namespace ValviVikATRControls.Tests
     /// J016: from the log-in screen the Options transition opens the OptionsScreen; its "reset
     /// device name" button frees the kiosk's crib from the computer it was bound to.
     /// </summary>
-    public class J016OptionsTests
+    public class OptionsTests
     {
         [Fact]
-        public void J016_SaveKeepsTheCribMachineAndTheOtherOptions()
+        public void SaveKeepsTheCribMachineAndTheOtherOptions()
         {
             var settings = BolSettings.Default;
             StringCollection cribs = settings.MyCribs;
-            using (var kiosk = new J01xKiosk())
+            using (var kiosk = new KioskShell())
             {
                 var warnings = new System.Collections.Generic.List<string>();
                 var warning = ValviVik.ATR.BOL.ATRLiteManager.Global.WarningMessage;
@@ -42,7 +42,7 @@ namespace ValviVikATRControls.Tests
                     UIController.Global.SwitchScreens(typeof(OptionsScreen));
                     var options = Assert.IsType<OptionsScreen>(UIController.Global.ActiveScreen);
                     var machines = (MachineAdderControl)typeof(OptionsScreen).GetField("machineAdderControl1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(options);
-                    J01xKiosk.PumpUntil(() => machines.ListBox.ItemCount > 0);
+                    KioskShell.PumpUntil(() => machines.ListBox.ItemCount > 0);
                     var save = (DevExpress.XtraBars.BarItem)typeof(OptionsScreen)
                         .GetField("saveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(options);
                     save.PerformClick();
@@ -62,10 +62,10 @@ namespace ValviVikATRControls.Tests
         }
 
         [Fact]
-        public void J016_ResetDeviceNameFreesTheCribFromItsComputer()
+        public void ResetDeviceNameFreesTheCribFromItsComputer()
         {
             StringCollection cribs = BolSettings.Default.MyCribs;
-            using (var kiosk = new J01xKiosk())
+            using (var kiosk = new KioskShell())
             {
                 try
                 {

@@ -65,7 +65,7 @@ namespace ValviVikATRControls.Tests
             var helper = new Lines(primary, split);
             helper.Received += (cribBin, success) => reported.Add(cribBin);
 
-            using (new J01xKiosk()) // the user answers the kiosk's prompt for each bin with OK
+            using (new KioskShell()) // the user answers the kiosk's prompt for each bin with OK
                 helper.DoReceives();
 
             Assert.Equal(new[] { "01-R-01", "01-R-02" }, reported);

@@ -12,15 +12,15 @@ namespace ValviVikATRControls.Tests
     /// MQTT link's status. No broker is reachable here (the link's stand-in never connects), so
     /// SetQRCode shows the "remote vending unavailable" picture and names no message topic.
     /// </summary>
-    public class J019RemoteVendingTests
+    public class RemoteVendingTests
     {
         [Fact]
-        public void J019_WithNoBrokerTheKioskShowsNoVendingCode()
+        public void WithNoBrokerTheKioskShowsNoVendingCode()
         {
             var settings = BolSettings.Default;
             bool vending = settings.RemoteVending;
             string api = settings.CMMobileApiUrl, url = settings.MqttBrokerUrl, key = settings.MqttBrokerKey;
-            using (var kiosk = new J01xKiosk())
+            using (var kiosk = new KioskShell())
             {
                 MqttMessageHandler.MQTTBrokerConnectionHandler follow = kiosk.Main.SetQRState;
                 try

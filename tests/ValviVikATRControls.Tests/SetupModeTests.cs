@@ -18,15 +18,15 @@ namespace ValviVikATRControls.Tests
     /// confirms the employee wizard; the employee is saved to the kiosk's database, marked for
     /// upload. (The online-only pages, craft codes among them, stay behind the licence.)
     /// </summary>
-    public class J017SetupModeTests
+    public class SetupModeTests
     {
         private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
 
         [Fact]
-        public void J017_AnEmployeeAddedInSetupModeIsSavedForUpload()
+        public void AnEmployeeAddedInSetupModeIsSavedForUpload()
         {
             bool offlineUpdate = BolSettings.Default.AllowOfflineEmployeeUpdate;
-            using (var kiosk = new J01xKiosk())
+            using (var kiosk = new KioskShell())
             {
                 try
                 {
@@ -40,7 +40,7 @@ namespace ValviVikATRControls.Tests
                     BolSettings.Default.AllowOfflineEmployeeUpdate = true;
                     UIController.Global.SwitchScreens(new InitialScreen());
                     ((InitialScreen)UIController.Global.ActiveScreen).HandleBarcode("E", "B-J017A");
-                    J01xKiosk.PumpUntil(() => ATRLiteManager.Global.CurrentEmployee == "J017A");
+                    KioskShell.PumpUntil(() => ATRLiteManager.Global.CurrentEmployee == "J017A");
 
                     // Admin, then the admin screen's setup tile.
                     UIController.Global.TransitionState(UIController.Global.CurrentState, UIController.Transitions.ShowAdminMode);

@@ -10,14 +10,14 @@ using ValviVik.ATR.Controls.Wizards;
 using ValviVik.ATR.Controls.Wizards.BinWizard;
 using ValviVik.CribMaster.Data;
 using Xunit;
-using static ValviVikATRControls.Tests.Issue39BinWizardSpinTests;
-using static ValviVikATRControls.Tests.Issue62KioskOptionsTests;
+using static ValviVikATRControls.Tests.BinWizardSpinTests;
+using static ValviVikATRControls.Tests.KioskOptionsTests;
 using BolSettings = ValviVik.ATR.BOL.Properties.Settings;
 
 namespace ValviVikATRControls.Tests
 {
     /// <summary>Issue 70 item 5: in Edit Bin, a number typed into a spin box then Up steps from the typed number, and the bin is saved with it.</summary>
-    public class Issue70SpinTests
+    public class SpinTests
     {
         private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
 
@@ -25,7 +25,7 @@ namespace ValviVikATRControls.Tests
         public void ACapacityTypedThenUpIsSavedOneHigher()
         {
             StringCollection cribs = BolSettings.Default.MyCribs;
-            using (var kiosk = new J01xKiosk())
+            using (var kiosk = new KioskShell())
             {
                 try
                 {

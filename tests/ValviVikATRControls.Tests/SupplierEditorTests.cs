@@ -13,7 +13,7 @@ namespace ValviVikATRControls.Tests
     /// Issue 25: the kiosk's supplier editor hosts the desktop Purchasing Info tab and keeps its
     /// auto purchase order method: the supplier's order method and days are shown, nothing else.
     /// </summary>
-    public class Issue25SupplierEditorTests
+    public class SupplierEditorTests
     {
         private static IEnumerable<Control> Descendants(Control c)
         {

@@ -21,7 +21,7 @@ namespace ValviVikATRControls.Tests
     /// comes from the RFID machines), lists them, and OK assigns them; Cancel assigns none, and
     /// OK with no tag read is refused with the capture's rule.
     /// </summary>
-    public class Issue39TagCaptureTests
+    public class TagCaptureTests
     {
         private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
 
@@ -29,9 +29,9 @@ namespace ValviVikATRControls.Tests
         /// A user at the kiosk: answers each message box with OK, noting its text, and takes the
         /// next step at the tag capture dialog while no message box is over it.
         /// </summary>
-        private static List<string> AtTheDialog(J01xKiosk kiosk, Action open, params Action<TagCaptureDialog>[] steps)
+        private static List<string> AtTheDialog(KioskShell kiosk, Action open, params Action<TagCaptureDialog>[] steps)
         {
-            ((Timer)typeof(J01xKiosk).GetField("_user", Private).GetValue(kiosk)).Stop();
+            ((Timer)typeof(KioskShell).GetField("_user", Private).GetValue(kiosk)).Stop();
             var messages = new List<string>();
             var todo = new Queue<Action<TagCaptureDialog>>(steps);
             bool busy = false;
@@ -78,10 +78,10 @@ namespace ValviVikATRControls.Tests
         }
 
         [Fact]
-        public void J017_AssignBinTakesTheTagsReadWhileTheDialogIsOpen()
+        public void AssignBinTakesTheTagsReadWhileTheDialogIsOpen()
         {
             var cribs = BolSettings.Default.MyCribs;
-            using (var kiosk = new J01xKiosk())
+            using (var kiosk = new KioskShell())
             {
                 try
                 {
@@ -120,10 +120,10 @@ namespace ValviVikATRControls.Tests
         }
 
         [Fact]
-        public void J013_TheReceiveScreensAssignmentTakesTheTagsReadWhileTheDialogIsOpen()
+        public void TheReceiveScreensAssignmentTakesTheTagsReadWhileTheDialogIsOpen()
         {
             var cribs = BolSettings.Default.MyCribs;
-            using (var kiosk = new J01xKiosk())
+            using (var kiosk = new KioskShell())
             {
                 try
                 {
@@ -134,7 +134,7 @@ namespace ValviVikATRControls.Tests
                     BolSettings.Default.MyCribs = new System.Collections.Specialized.StringCollection { "39" };
                     UIController.Global.SwitchScreens(typeof(ReceiveScreen));
                     var screen = Assert.IsType<ReceiveScreen>(UIController.Global.ActiveScreen);
-                    J01xKiosk.PumpUntil(() => screen.POList != null && screen.POList.Count > 0 && screen.Cursor == Cursors.Default);
+                    KioskShell.PumpUntil(() => screen.POList != null && screen.POList.Count > 0 && screen.Cursor == Cursors.Default);
                     var lines = (DevExpress.XtraGrid.Views.Grid.GridView)typeof(ReceiveScreen).GetField("gridView1", Private).GetValue(screen);
                     lines.FocusInvalidRow();
                     lines.FocusedRowHandle = 0;

@@ -15,10 +15,10 @@ namespace ValviVikATRControls.Tests
     /// and harvests; a tool put on the reader is looked up only while the kiosk is connected,
     /// which the licence check (in force here) does not allow, so the kiosk says so instead.
     /// </summary>
-    public class J018ToolHomeScanTests
+    public class ToolHomeScanTests
     {
         [Fact]
-        public void J018_AToolPutOnTheReaderIsNotLookedUpByAnUnlicensedKiosk()
+        public void AToolPutOnTheReaderIsNotLookedUpByAnUnlicensedKiosk()
         {
             string driverEnd = "/dev/ttyUSBidentix" + Process.GetCurrentProcess().Id;
             string deviceEnd = Path.Combine(Path.GetTempPath(), "identix-" + Process.GetCurrentProcess().Id + "-dev");
@@ -28,14 +28,14 @@ namespace ValviVikATRControls.Tests
             {
                 for (int i = 0; i < 50 && !(File.Exists(driverEnd) && File.Exists(deviceEnd)); i++)
                     Thread.Sleep(100);
-                using (var kiosk = new J01xKiosk())
+                using (var kiosk = new KioskShell())
                 using (var harvester = new Harvester(deviceEnd) { Round = 100 })
                 {
                     Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
                     ToolHomeScan.Initialize();
                     harvester.Add("3005fb63ac1f3681ec880468");
 
-                    J01xKiosk.PumpUntil(() => kiosk.Messages.Contains("Unable to find tool in disconnected mode"));
+                    KioskShell.PumpUntil(() => kiosk.Messages.Contains("Unable to find tool in disconnected mode"));
                     Assert.True(harvester.InventoryRunning);
                     Assert.Contains("Unable to find tool in disconnected mode", kiosk.Messages);
                     Assert.False(ATRLiteManager.Connected);

@@ -12,14 +12,14 @@ namespace ValviVikATRControls.Tests
     /// Issue 55 item 3: the kiosk's touch keyboard fits its 825x450 form: every key lies whole in the form's
     /// client area and no scroll bar shows; its keys type the text.
     /// </summary>
-    public class Issue55TouchKeyboardTests
+    public class TouchKeyboardTests
     {
         [Fact]
         public void TheKeyboardShowsEveryKeyWholeAndTypesByItsKeys()
         {
-            using (var kiosk = new J01xKiosk())
+            using (var kiosk = new KioskShell())
             {
-                ((Timer)typeof(J01xKiosk).GetField("_user", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(kiosk)).Stop();
+                ((Timer)typeof(KioskShell).GetField("_user", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(kiosk)).Stop();
                 kiosk.Main.FindForm().Show();
                 UIController.Global.SwitchScreens(new InitialScreen(UIController.States.PreLogin));   // the log-in screen the keyboard opens over
                 Rectangle client = Rectangle.Empty;

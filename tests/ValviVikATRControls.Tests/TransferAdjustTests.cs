@@ -10,12 +10,12 @@ namespace ValviVikATRControls.Tests
     /// only after the licence check passes. The licence stays in force here, so the connect
     /// attempt stops at the refusal and admin mode offers none of these screens.
     /// </summary>
-    public class J014J015TransferAdjustTests
+    public class TransferAdjustTests
     {
         [Fact]
-        public void J014_J015_AnUnlicensedKioskOffersNoTransferAdjustOrCountScreens()
+        public void AnUnlicensedKioskOffersNoTransferAdjustOrCountScreens()
         {
-            using (new J01xKiosk())
+            using (new KioskShell())
             {
                 DataUploader.UploadPendingTransactions(true, null);
 
