@@ -13,9 +13,9 @@ using Xunit;
 namespace ValviVikATRControls.Tests
 {
     /// <summary>
-    /// Issue 85: completing transfers keeps each row's own request (J014), the take screen's
-    /// shopping list picks a bin holding enough pieces (J012), and the touch keyboard types the
-    /// symbol on its key (J011).
+    /// Completing transfers keeps each row's own request, the take screen's
+    /// shopping list picks a bin holding enough pieces, and the touch keyboard types the
+    /// symbol on its key.
     /// </summary>
     public class AdminScreenTests
     {

@@ -15,7 +15,7 @@ using BolSettings = ValviVik.ATR.BOL.Properties.Settings;
 namespace ValviVikATRControls.Tests
 {
     /// <summary>
-    /// Issue 34 (J017): on the kiosk's window, Setup's Edit Bin opens its order page (the desktop
+    /// On the kiosk's window, Setup's Edit Bin opens its order page (the desktop
     /// client's Order Information tab, which binds the bin's primary supplier number, case size
     /// and override supplier's name) and Finish saves the bin.
     /// </summary>

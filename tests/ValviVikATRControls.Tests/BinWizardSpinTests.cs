@@ -17,7 +17,7 @@ using BolSettings = ValviVik.ATR.BOL.Properties.Settings;
 namespace ValviVikATRControls.Tests
 {
     /// <summary>
-    /// Issue 39 (J017): in Edit Bin, a Bin Capacity and a Maximum (int? members of the bin) typed
+    /// In Edit Bin, a Bin Capacity and a Maximum (int? members of the bin) typed
     /// on the number pad that a spin edit opens leave the wizard working: Next and Finish take
     /// the mouse click, and the bin is saved with both.
     /// </summary>

@@ -6,7 +6,7 @@ using Xunit;
 namespace ValviVikATRControls.Tests
 {
     /// <summary>
-    /// J017: the setup screens change an employee's security groups (primary and non-primary
+    /// The setup screens change an employee's security groups (primary and non-primary
     /// cribs), crib access and craft codes on the EMPLOYEE; saving the employee writes them.
     /// </summary>
     public class EmployeeAccessTests

@@ -18,7 +18,7 @@ using BolSettings = ValviVik.ATR.BOL.Properties.Settings;
 namespace ValviVikATRControls.Tests
 {
     /// <summary>
-    /// J017: Setup's Edit Bin shows the bin's information page (its Cycle Counting section among
+    /// Setup's Edit Bin shows the bin's information page (its Cycle Counting section among
     /// the rows) with no field over another, though the kiosk's window is smaller than the page:
     /// the layout scrolls rather than squeezing its rows.
     /// </summary>

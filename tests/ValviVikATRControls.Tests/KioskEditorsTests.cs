@@ -12,7 +12,7 @@ using Xunit;
 namespace ValviVikATRControls.Tests
 {
     /// <summary>
-    /// Issue 25: the kiosk's Edit Item editor hosts the desktop's Item Information tab; the item
+    /// The kiosk's Edit Item editor hosts the desktop's Item Information tab; the item
     /// chosen is shown in its fields, trimmed as the editor trims it.
     /// </summary>
     public class KioskItemEditorTests

@@ -16,7 +16,7 @@ using BolSettings = ValviVik.ATR.BOL.Properties.Settings;
 namespace ValviVikATRControls.Tests
 {
     /// <summary>
-    /// Issue 33: the issue screen's bin list (its item list hidden to customization) adds the
+    /// The issue screen's bin list (its item list hidden to customization) adds the
     /// focused bin to the cart and opens its item's substitutes; Setup's bin chooser lists the
     /// kiosk's bins.
     /// </summary>
@@ -33,7 +33,7 @@ namespace ValviVikATRControls.Tests
                 try
                 {
                     BolSettings.Default.MyCribs = new StringCollection { "1" };
-                    // the kiosk's user fields come down from its crib, as the J011 tests have them
+                    // the kiosk's user fields come down from its crib, as the log-in tests have them
                     SQLCommandParams.Execute("INSERT OR REPLACE INTO Crib (Crib, Name, SiteID) VALUES ({0}, {1}, {2})", 1, "Kiosk crib", "S1");
                     ValviVik.CribMaster.BOL.ContextHelper.CurrentCrib = ATRLiteManager.Global.ClientCrib;
                     BinaryImage.SaveUserTableInfo();

@@ -11,7 +11,7 @@ using Xunit;
 namespace ValviVikATRControls.Tests
 {
     /// <summary>
-    /// J011/J012 through UIController.Global: a badge scanned at the InitialScreen logs the
+    /// Log-in and issue through UIController.Global: a badge scanned at the InitialScreen logs the
     /// employee in and opens the issue screen; an issue from a bin there takes the quantity out
     /// of the bin, and the tool's return (licence refused) goes back in offline. The kiosk runs
     /// offline with no machine for its crib (the issue stands without a device, as for every

@@ -12,7 +12,7 @@ using BolSettings = ValviVik.ATR.BOL.Properties.Settings;
 namespace ValviVikATRControls.Tests
 {
     /// <summary>
-    /// Issue 62 item 4: in the kiosk's Options a setting with a list of choices opens its row's own editor, a lookup
+    /// In the kiosk's Options a setting with a list of choices opens its row's own editor, a lookup
     /// whose drop-down lists the choices; a click on one reaches the page's handler, which writes it to the setting.
     /// </summary>
     public class KioskOptionsTests

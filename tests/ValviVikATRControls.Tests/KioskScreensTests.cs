@@ -15,9 +15,9 @@ using BolSettings = ValviVik.ATR.BOL.Properties.Settings;
 namespace ValviVikATRControls.Tests
 {
     /// <summary>
-    /// Issue 29: the kiosk screens and set-up wizards that were empty shells, driven as the kiosk
-    /// reaches them (J017 set-up, J082 Find Item, J088 after-issue screen), on the unlicensed
-    /// (so disconnected) kiosk of the other J01x tests.
+    /// The kiosk screens and set-up wizards that were empty shells, driven as the kiosk
+    /// reaches them (set-up, Find Item, the after-issue screen), on the unlicensed
+    /// (so disconnected) kiosk of the other kiosk tests.
     /// </summary>
     public class KioskScreensTests
     {

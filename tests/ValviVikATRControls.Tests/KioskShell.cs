@@ -12,7 +12,7 @@ using ValviVik.ATR.Data;
 namespace ValviVikATRControls.Tests
 {
     /// <summary>
-    /// The kiosk's main form for J014-J019 (as 004's MainForm: a MainControl the screens switch
+    /// The kiosk's main form (as 004's MainForm: a MainControl the screens switch
     /// in) and a user at it who answers each modal message box with OK, noting its text.
     /// </summary>
     internal sealed class KioskShell : IDisposable

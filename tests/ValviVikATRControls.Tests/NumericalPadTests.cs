@@ -9,7 +9,7 @@ using Xunit;
 namespace ValviVikATRControls.Tests
 {
     /// <summary>
-    /// Issue 52 item 3: the kiosk's number pad opens in a form of its keys' size (148x308), centred on the
+    /// The kiosk's number pad opens in a form of its keys' size (148x308), centred on the
     /// kiosk, not in a larger blank form covering the page; its keys enter the quantity.
     /// </summary>
     public class NumericalPadTests

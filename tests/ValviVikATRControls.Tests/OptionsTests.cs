@@ -9,7 +9,7 @@ using BolSettings = ValviVik.ATR.BOL.Properties.Settings;
 namespace ValviVikATRControls.Tests
 {
     /// <summary>
-    /// J016: from the log-in screen the Options transition opens the OptionsScreen; its "reset
+    /// From the log-in screen the Options transition opens the OptionsScreen; its "reset
     /// device name" button frees the kiosk's crib from the computer it was bound to.
     /// </summary>
     public class OptionsTests

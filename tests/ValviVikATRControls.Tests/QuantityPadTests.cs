@@ -5,7 +5,7 @@ using Xunit;
 namespace ValviVikATRControls.Tests
 {
     /// <summary>
-    /// J012/J015: quantities are entered on the numeric pad, by touch or by scanning "Q" quantity
+    /// Quantities are entered on the numeric pad, by touch or by scanning "Q" quantity
     /// and ENTER/EXIT command barcodes; Enter takes no quantity above the pad's maximum.
     /// </summary>
     public class QuantityPadTests

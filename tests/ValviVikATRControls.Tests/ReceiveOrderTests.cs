@@ -10,7 +10,7 @@ using Xunit;
 namespace ValviVikATRControls.Tests
 {
     /// <summary>
-    /// J013/J014: receiving and completing transfers fill the bins in bin order; the machine
+    /// Receiving and completing transfers fill the bins in bin order; the machine
     /// helpers order their bins, purchase order lines and transfer requests with Sorter.
     /// </summary>
     public class ReceiveOrderTests

@@ -8,7 +8,7 @@ using BolSettings = ValviVik.ATR.BOL.Properties.Settings;
 namespace ValviVikATRControls.Tests
 {
     /// <summary>
-    /// J019 as 004's MainForm starts it: with remote vending on, the main control follows the
+    /// Remote vending as 004's MainForm starts it: with remote vending on, the main control follows the
     /// MQTT link's status. No broker is reachable here (the link's stand-in never connects), so
     /// SetQRCode shows the "remote vending unavailable" picture and names no message topic.
     /// </summary>

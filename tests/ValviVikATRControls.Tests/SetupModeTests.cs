@@ -13,7 +13,7 @@ using BolSettings = ValviVik.ATR.BOL.Properties.Settings;
 namespace ValviVikATRControls.Tests
 {
     /// <summary>
-    /// J017 as an unlicensed (so disconnected) kiosk runs it with AllowOfflineEmployeeUpdate:
+    /// Setup mode as an unlicensed (so disconnected) kiosk runs it with AllowOfflineEmployeeUpdate:
     /// a logged-in employee with the options right opens admin mode, taps its setup tile, presses "new employee" and
     /// confirms the employee wizard; the employee is saved to the kiosk's database, marked for
     /// upload. (The online-only pages, craft codes among them, stay behind the licence.)

@@ -16,7 +16,7 @@ using BolSettings = ValviVik.ATR.BOL.Properties.Settings;
 
 namespace ValviVikATRControls.Tests
 {
-    /// <summary>Issue 70 item 5: in Edit Bin, a number typed into a spin box then Up steps from the typed number, and the bin is saved with it.</summary>
+    /// <summary>In Edit Bin, a number typed into a spin box then Up steps from the typed number, and the bin is saved with it.</summary>
     public class SpinTests
     {
         private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;

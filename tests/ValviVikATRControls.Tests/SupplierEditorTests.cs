@@ -10,7 +10,7 @@ using Xunit;
 namespace ValviVikATRControls.Tests
 {
     /// <summary>
-    /// Issue 25: the kiosk's supplier editor hosts the desktop Purchasing Info tab and keeps its
+    /// The kiosk's supplier editor hosts the desktop Purchasing Info tab and keeps its
     /// auto purchase order method: the supplier's order method and days are shown, nothing else.
     /// </summary>
     public class SupplierEditorTests

@@ -16,7 +16,7 @@ using BolSettings = ValviVik.ATR.BOL.Properties.Settings;
 namespace ValviVikATRControls.Tests
 {
     /// <summary>
-    /// Issue 39 item 2 (J017, J013): the tag capture dialog of an RFID assignment takes the tags
+    /// The tag capture dialog of an RFID assignment takes the tags
     /// the readers read while it is open (in assign mode each read comes to ATRLiteRFID as it
     /// comes from the RFID machines), lists them, and OK assigns them; Cancel assigns none, and
     /// OK with no tag read is refused with the capture's rule.

@@ -10,7 +10,7 @@ using Xunit;
 namespace ValviVikATRControls.Tests
 {
     /// <summary>
-    /// J018: ToolHomeScan loads IdentixReader.dll by name from the kiosk's folder, finds the
+    /// ToolHomeScan loads IdentixReader.dll by name from the kiosk's folder, finds the
     /// reader (the harvester stand-in at the far end of a socat pty linked as /dev/ttyUSB...)
     /// and harvests; a tool put on the reader is looked up only while the kiosk is connected,
     /// which the licence check (in force here) does not allow, so the kiosk says so instead.

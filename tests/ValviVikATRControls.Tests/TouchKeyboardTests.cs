@@ -9,7 +9,7 @@ using Xunit;
 namespace ValviVikATRControls.Tests
 {
     /// <summary>
-    /// Issue 55 item 3: the kiosk's touch keyboard fits its 825x450 form: every key lies whole in the form's
+    /// The kiosk's touch keyboard fits its 825x450 form: every key lies whole in the form's
     /// client area and no scroll bar shows; its keys type the text.
     /// </summary>
     public class TouchKeyboardTests

@@ -5,7 +5,7 @@ using Xunit;
 namespace ValviVikATRControls.Tests
 {
     /// <summary>
-    /// J014/J015: completing transfers, adjusting and counting bins are offered in admin mode
+    /// Completing transfers, adjusting and counting bins are offered in admin mode
     /// only while the kiosk is connected, and the kiosk connects (DataUploader's connect step)
     /// only after the licence check passes. The licence stays in force here, so the connect
     /// attempt stops at the refusal and admin mode offers none of these screens.
