@@ -8,7 +8,7 @@ using Xunit;
 namespace ValviVikATRBOL.Tests
 {
     /// <summary>Issue 85: the kiosk manager's options and lists on plain input.</summary>
-    public class Issue85ManagerTests
+    public class ManagerTests
     {
         /// <summary>J016: a crib list emptied in the options stays empty after the settings are read again.</summary>
         [Fact]

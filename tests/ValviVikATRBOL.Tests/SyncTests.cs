@@ -10,7 +10,7 @@ using Xunit;
 namespace ValviVikATRBOL.Tests
 {
     /// <summary>Issue 85: the kiosk's sync (J020) and tag report (J021) on plain data.</summary>
-    public class Issue85SyncTests
+    public class SyncTests
     {
         static void Local(string sql)
         {
