@@ -5,7 +5,7 @@ using Xunit;
 
 namespace ValviVikATRBOL.Tests
 {
-    /// <summary>J025: while the kiosk is disconnected, event-log entries are written locally.</summary>
+    /// <summary>While the kiosk is disconnected, event-log entries are written locally.</summary>
     public class EventLoggerTests
     {
         [Fact]

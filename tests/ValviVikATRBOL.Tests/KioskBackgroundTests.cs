@@ -30,7 +30,7 @@ namespace ValviVikATRBOL.Tests
             return port;
         }
 
-        /// <summary>J020: after start-up a sync runs its upload and goes on to the download.</summary>
+        /// <summary>After start-up a sync runs its upload and goes on to the download.</summary>
         [Fact]
         public void AfterStartUpASyncRunsPastItsUpload()
         {
@@ -50,7 +50,7 @@ namespace ValviVikATRBOL.Tests
             finally { ATRLiteManager.Global.Syncing -= seen; }
         }
 
-        /// <summary>J025: a machine's event-log entry is written, a driver's log line reaches the kiosk log, and a machine error reaches the kiosk's error handler.</summary>
+        /// <summary>A machine's event-log entry is written, a driver's log line reaches the kiosk log, and a machine error reaches the kiosk's error handler.</summary>
         [Fact]
         public void MachineEventsAndDriverLinesReachTheKiosk()
         {
@@ -70,7 +70,7 @@ namespace ValviVikATRBOL.Tests
             Assert.Equal("Drawer Open", shown);
         }
 
-        /// <summary>J080: the kiosk's update checker asks the update server, and its error reaches the kiosk log.</summary>
+        /// <summary>The kiosk's update checker asks the update server, and its error reaches the kiosk log.</summary>
         [Fact]
         public void AnUnreachableUpdateServerIsReported()
         {
@@ -83,7 +83,7 @@ namespace ValviVikATRBOL.Tests
             Assert.False(ATRLiteManager.Global.UpgradeReady);
         }
 
-        /// <summary>J024: the downloaded camera of the crib is found, and a capture from it is stored.</summary>
+        /// <summary>The downloaded camera of the crib is found, and a capture from it is stored.</summary>
         [Fact]
         public void TheCribsCameraIsFoundAndACaptureIsStored()
         {
@@ -153,7 +153,7 @@ namespace ValviVikATRBOL.Tests
             }
         }
 
-        /// <summary>J019: the remote-vending link connects to the broker, listens on the QR topic and reports a lost broker.</summary>
+        /// <summary>The remote-vending link connects to the broker, listens on the QR topic and reports a lost broker.</summary>
         [Fact]
         public void TheRemoteVendingLinkFollowsTheBroker()
         {

@@ -7,10 +7,10 @@ using Xunit;
 
 namespace ValviVikATRBOL.Tests
 {
-    /// <summary>Issue 85: the kiosk manager's options and lists on plain input.</summary>
+    /// <summary>The kiosk manager's options and lists on plain input.</summary>
     public class ManagerTests
     {
-        /// <summary>J016: a crib list emptied in the options stays empty after the settings are read again.</summary>
+        /// <summary>A crib list emptied in the options stays empty after the settings are read again.</summary>
         [Fact]
         public void AnEmptiedCribListStaysEmptyAfterAReload()
         {
@@ -34,7 +34,7 @@ namespace ValviVikATRBOL.Tests
             }
         }
 
-        /// <summary>J013: a kiosk with no crib in its crib list gets an empty receive list.</summary>
+        /// <summary>A kiosk with no crib in its crib list gets an empty receive list.</summary>
         [Fact]
         public void AKioskWithoutACribGetsAnEmptyReceiveList()
         {
@@ -48,7 +48,7 @@ namespace ValviVikATRBOL.Tests
             finally { Settings.Default.MyCribs = cribs; }
         }
 
-        /// <summary>J011: a log-in whose employee the server does not return keeps a connected kiosk connected.</summary>
+        /// <summary>A log-in whose employee the server does not return keeps a connected kiosk connected.</summary>
         [Fact]
         public void AnEmployeeTheServerDoesNotReturnLeavesTheKioskConnected()
         {

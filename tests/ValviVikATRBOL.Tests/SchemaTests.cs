@@ -32,7 +32,7 @@ namespace ValviVikATRBOL.Tests
         }
     }
 
-    /// <summary>J010: at start-up the kiosk checks its local schema and creates what is missing.</summary>
+    /// <summary>At start-up the kiosk checks its local schema and creates what is missing.</summary>
     public class SchemaTests
     {
         [Fact]

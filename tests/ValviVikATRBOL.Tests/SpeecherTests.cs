@@ -6,7 +6,7 @@ using Xunit;
 
 namespace ValviVikATRBOL.Tests
 {
-    /// <summary>J025: spoken prompts reach the speech event only when speech is enabled.</summary>
+    /// <summary>Spoken prompts reach the speech event only when speech is enabled.</summary>
     public class SpeecherTests
     {
         [Fact]

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace ValviVikATRBOL.Tests
 {
-    /// <summary>Issue 85: the kiosk's sync (J020) and tag report (J021) on plain data.</summary>
+    /// <summary>The kiosk's sync and tag report on plain data.</summary>
     public class SyncTests
     {
         static void Local(string sql)
@@ -22,7 +22,7 @@ namespace ValviVikATRBOL.Tests
             }
         }
 
-        /// <summary>J020: a keyword download keeps the local keywords still in use, adds the new one and drops the old one.</summary>
+        /// <summary>A keyword download keeps the local keywords still in use, adds the new one and drops the old one.</summary>
         [Fact]
         public void AKeywordDownloadKeepsTheKeywordsStillInUse()
         {
@@ -45,7 +45,7 @@ namespace ValviVikATRBOL.Tests
             Assert.Equal(1, LocalDb.Count("SELECT COUNT(*) FROM Keyword WHERE KeywordNo = 8503"));
         }
 
-        /// <summary>J021: a harvested tag that no table holds is reported by its number.</summary>
+        /// <summary>A harvested tag that no table holds is reported by its number.</summary>
         [Fact]
         public void AnUnknownTagIsReportedByItsNumber()
         {
@@ -56,7 +56,7 @@ namespace ValviVikATRBOL.Tests
             Assert.Equal("E2008599", result.Tag);
         }
 
-        /// <summary>J020: the heartbeat of a kiosk with no client machine reports the missing machine.</summary>
+        /// <summary>The heartbeat of a kiosk with no client machine reports the missing machine.</summary>
         [Fact]
         public void TheHeartbeatWithoutAClientMachineReportsIt()
         {

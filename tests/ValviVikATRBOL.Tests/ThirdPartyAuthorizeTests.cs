@@ -10,7 +10,7 @@ using Xunit;
 namespace ValviVikATRBOL.Tests
 {
     /// <summary>
-    /// J023: third-party ("CEPA") authorization of an issue. The stand-in service knows one API key
+    /// Third-party ("CEPA") authorization of an issue. The stand-in service knows one API key
     /// and one employee; it answers 200 for that employee, a "detail" reason for an unknown one and
     /// a "fault" for a wrong key, as the service the code talks to does.
     /// </summary>

@@ -10,7 +10,7 @@ using Xunit;
 namespace ValviVikATRBOL.Tests
 {
     /// <summary>
-    /// J022: the kiosk asks a vending PLC, over TCP in ASCII, where an item is. The stand-in PLC
+    /// The kiosk asks a vending PLC, over TCP in ASCII, where an item is. The stand-in PLC
     /// answers the location it keeps for the item number it reads (its own little table).
     /// </summary>
     public class VendingPlcTests
