@@ -12,9 +12,9 @@ namespace ValviVikCribMasterData.Tests
 	/// counts its packages (J036), a report schedule turned to the custom interval.
 	/// </summary>
 	[Collection("database")]
-	public class Issue85MendTests
+	public class RecordRulesTests
 	{
-		public Issue85MendTests()
+		public RecordRulesTests()
 		{
 			TestDatabase.EnsureCreated();
 		}

@@ -13,12 +13,12 @@ namespace ValviVikCribMasterData.Tests
 	/// (Crib's and SiteProfile's name SecAuditHistory). Run in an application domain of its own: the
 	/// rules, once read, hold for the process and would check other tests' rows.
 	/// </summary>
-	public class Issue28SchemaCheckTests
+	public class SchemaCheckTests
 	{
 		[Fact]
 		public void AFreshDatabasePassesTheSchemaCheckListWithItsRulesRead()
 		{
-			AppDomain domain = AppDomain.CreateDomain("Issue28SchemaCheck", null, AppDomain.CurrentDomain.SetupInformation);
+			AppDomain domain = AppDomain.CreateDomain("SchemaCheck", null, AppDomain.CurrentDomain.SetupInformation);
 			try
 			{
 				domain.DoCallBack(CheckAFreshDatabase);

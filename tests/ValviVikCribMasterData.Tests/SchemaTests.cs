@@ -14,9 +14,9 @@ namespace ValviVikCribMasterData.Tests
 	/// NOT NULL is NOT NULL here too.
 	/// </summary>
 	[Collection("database")]
-	public class Issue28SchemaTests
+	public class SchemaTests
 	{
-		public Issue28SchemaTests()
+		public SchemaTests()
 		{
 			TestDatabase.EnsureCreated();
 		}

@@ -9,7 +9,7 @@ namespace ValviVikCribMasterData.Tests
 	/// J036: the data layer's permission rules for read-only views (types that are fetched but
 	/// never saved).
 	/// </summary>
-	public class Issue85DataTests
+	public class ViewPermissionTests
 	{
 		[Fact]
 		public void AViewCanBeReadButNotModified()
