@@ -7,7 +7,7 @@ using Xunit;
 namespace ValviVikCribMasterData.Tests
 {
 	/// <summary>
-	/// J053/J058: a table audited field by field (a TableAudit row, as the Table Auditing Options
+	/// A table audited field by field (a TableAudit row, as the Table Auditing Options
 	/// page saves it) writes one TableAuditHistory row for a changed field, which the item's Audit
 	/// tab lists.
 	/// </summary>

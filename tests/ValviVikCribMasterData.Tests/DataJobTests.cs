@@ -11,9 +11,9 @@ using Xunit;
 namespace ValviVikCribMasterData.Tests
 {
 	/// <summary>
-	/// J036/J037: the data layer's jobs through its own classes on a SQLite file made from its
-	/// schema: fetch, save with rules, list, name-value list, settings cache, a queued server job
-	/// (J039), schema check; a lot created under a property named apart from its column; an employee read for log-in (J051).
+	/// The data layer's jobs through its own classes on a SQLite file made from its
+	/// schema: fetch, save with rules, list, name-value list, settings cache, a queued server job,
+	/// schema check; a lot created under a property named apart from its column; an employee read for log-in.
 	/// </summary>
 	[Collection("database")]
 	public class DataJobTests
@@ -156,7 +156,7 @@ namespace ValviVikCribMasterData.Tests
 			Assert.Equal(4, employee.EmployeeCribList.First(c => c.CribAccessOption > 0).Crib);
 		}
 
-		/// <summary>J036: a bin below its order point (2 of 10) orders its order quantity now.</summary>
+		/// <summary>A bin below its order point (2 of 10) orders its order quantity now.</summary>
 		[Fact]
 		public void ABinBelowItsOrderPointNeedsAnOrder()
 		{
@@ -171,7 +171,7 @@ namespace ValviVikCribMasterData.Tests
 		}
 
 		/// <summary>
-		/// J037: a database set back two revisions is brought to the current one by the automatic
+		/// A database set back two revisions is brought to the current one by the automatic
 		/// engine; the five changes run (the 932 permission is there again).
 		/// </summary>
 		[Fact]

@@ -6,7 +6,7 @@ using Xunit;
 namespace ValviVikCribMasterData.Tests
 {
 	/// <summary>
-	/// J040: per-user settings kept in an INI file through LocalSettingsCache.
+	/// Per-user settings kept in an INI file through LocalSettingsCache.
 	/// </summary>
 	public class LocalSettingsTests
 	{

@@ -7,9 +7,9 @@ using Xunit;
 namespace ValviVikCribMasterData.Tests
 {
 	/// <summary>
-	/// Issue 85: a user table record's Audit tab lists its own history rows (J058), an attribute's whole
+	/// A user table record's Audit tab lists its own history rows, an attribute's whole
 	/// number is read with a trailing space or dash, a bin whose item packs by a stored zero
-	/// counts its packages (J036), a report schedule turned to the custom interval.
+	/// counts its packages, a report schedule turned to the custom interval.
 	/// </summary>
 	[Collection("database")]
 	public class RecordRulesTests

@@ -8,7 +8,7 @@ using Xunit;
 namespace ValviVikCribMasterData.Tests
 {
 	/// <summary>
-	/// Issue 28, J037: a fresh database made from schema.sql passes the whole schema check list once
+	/// A fresh database made from schema.sql passes the whole schema check list once
 	/// the tables' referential integrity rules are read, as the Referential Integrity List reads them
 	/// (Crib's and SiteProfile's name SecAuditHistory). Run in an application domain of its own: the
 	/// rules, once read, hold for the process and would check other tests' rows.

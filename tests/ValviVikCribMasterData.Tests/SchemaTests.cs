@@ -10,7 +10,7 @@ using Xunit;
 namespace ValviVikCribMasterData.Tests
 {
 	/// <summary>
-	/// Issue 28, J037: a database upgraded to 932 has nothing a fresh one lacks, and a key SQL Server keeps
+	/// A database upgraded to 932 has nothing a fresh one lacks, and a key SQL Server keeps
 	/// NOT NULL is NOT NULL here too.
 	/// </summary>
 	[Collection("database")]

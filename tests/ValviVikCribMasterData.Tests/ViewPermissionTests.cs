@@ -6,7 +6,7 @@ using Xunit;
 namespace ValviVikCribMasterData.Tests
 {
 	/// <summary>
-	/// J036: the data layer's permission rules for read-only views (types that are fetched but
+	/// The data layer's permission rules for read-only views (types that are fetched but
 	/// never saved).
 	/// </summary>
 	public class ViewPermissionTests
