@@ -14,7 +14,7 @@ using Xunit;
 namespace ValviVikCribMasterApp.Tests
 {
     /// <summary>Issue 47 (J063): the ribbon's Broadcast Message (needs a display: xvfb-run -a).</summary>
-    public class Issue47BroadcastMessageTests
+    public class BroadcastMessageTests
     {
         /// <summary>
         /// A user who holds Misc:Security clicks System -> Broadcast Message: its drop-down opens with the message box,

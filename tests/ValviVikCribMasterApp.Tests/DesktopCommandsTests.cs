@@ -12,7 +12,7 @@ using Xunit;
 namespace ValviVikCribMasterApp.Tests
 {
     /// <summary>Issue 38 (J061): report schedules in the client (needs a display: xvfb-run -a).</summary>
-    public class Issue38DesktopCommandsTests
+    public class DesktopCommandsTests
     {
         /// <summary>
         /// A new user signs on to the client and runs Print Approved POs: its page opens with the PO list, and the

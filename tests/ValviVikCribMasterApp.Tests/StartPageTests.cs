@@ -19,7 +19,7 @@ using Xunit;
 namespace ValviVikCribMasterApp.Tests
 {
     /// <summary>Issue 34 (J052): the Show Start Page preference (needs a display: xvfb-run -a).</summary>
-    public class Issue34StartPageTests
+    public class StartPageTests
     {
         /// <summary>
         /// A new user signs on, ticks Show Start Page and signs off (the profile is saved); signing on again opens
