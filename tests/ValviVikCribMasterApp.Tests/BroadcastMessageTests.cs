@@ -13,7 +13,7 @@ using Xunit;
 
 namespace ValviVikCribMasterApp.Tests
 {
-    /// <summary>Issue 47 (J063): the ribbon's Broadcast Message (needs a display: xvfb-run -a).</summary>
+    /// <summary>The ribbon's Broadcast Message (needs a display: xvfb-run -a).</summary>
     public class BroadcastMessageTests
     {
         /// <summary>
@@ -27,7 +27,7 @@ namespace ValviVikCribMasterApp.Tests
         }
 
         /// <summary>
-        /// Issue 73: an employee without Misc:Options finds System Options > Configuration... and User Defined
+        /// An employee without Misc:Options finds System Options > Configuration... and User Defined
         /// Fields... greyed, as Security Access Codes is for want of its own right.
         /// </summary>
         [Fact]
@@ -37,7 +37,7 @@ namespace ValviVikCribMasterApp.Tests
         }
 
         /// <summary>
-        /// Issue 76: System -> Preferences -> Reset Column Headings, with no tab open, shows no error; with Item
+        /// System -> Preferences -> Reset Column Headings, with no tab open, shows no error; with Item
         /// Records open in a saved sort, the list takes its default columns (unsorted) and the saved lists go.
         /// </summary>
         [Fact]
@@ -47,7 +47,7 @@ namespace ValviVikCribMasterApp.Tests
         }
 
         /// <summary>
-        /// Issue 79: while a second employee is signed on, the first one's open list is hidden inside the client with no
+        /// While a second employee is signed on, the first one's open list is hidden inside the client with no
         /// tab; it comes back as a tab when the first is current again, and is closed when that employee signs off.
         /// </summary>
         [Fact]
@@ -56,7 +56,7 @@ namespace ValviVikCribMasterApp.Tests
             Assert.Equal("E53 current: Item Records hidden in the client, 0 tabs; E52 again: 1 tab; signed off: closed", InAClient(client => client.SwitchUsersWithATabOpen()));
         }
 
-        /// <summary>Issue 79: Change Users' arrow lists the employees signed on, and choosing one makes that one current.</summary>
+        /// <summary>Change Users' arrow lists the employees signed on, and choosing one makes that one current.</summary>
         [Fact]
         public void Change_Users_lists_the_employees_signed_on_and_makes_the_chosen_one_current()
         {

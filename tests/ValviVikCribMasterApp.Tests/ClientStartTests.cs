@@ -10,7 +10,7 @@ using Xunit;
 
 namespace ValviVikCribMasterApp.Tests
 {
-    /// <summary>J052 start (needs a display: xvfb-run -a).</summary>
+    /// <summary>The client's start (needs a display: xvfb-run -a).</summary>
     public class ClientStartTests
     {
         static Thread ui;

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace ValviVikCribMasterApp.Tests
 {
-    /// <summary>Issue 38 (J061): report schedules in the client (needs a display: xvfb-run -a).</summary>
+    /// <summary>Report schedules in the client (needs a display: xvfb-run -a).</summary>
     public class DesktopCommandsTests
     {
         /// <summary>

@@ -18,7 +18,7 @@ using Xunit;
 
 namespace ValviVikCribMasterApp.Tests
 {
-    /// <summary>Issue 34 (J052): the Show Start Page preference (needs a display: xvfb-run -a).</summary>
+    /// <summary>The Show Start Page preference (needs a display: xvfb-run -a).</summary>
     public class StartPageTests
     {
         /// <summary>
