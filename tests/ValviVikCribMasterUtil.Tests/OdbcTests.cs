@@ -14,7 +14,7 @@ namespace ValviVikCribMasterUtil.Tests
     /// Issue 28, J066 on Mono: the ODBC driver list and a DSN's connection string, read through unixODBC (its
     /// installer library mapped in ValviVikCribMasterUtil.dll.config) from an odbcinst.ini and odbc.ini of the test's own.
     /// </summary>
-    public class Issue28OdbcTests
+    public class OdbcTests
     {
         [Fact]
         public void DriversAndADsnsConnectionStringComeFromUnixOdbc()
