@@ -83,7 +83,7 @@ namespace ValviVikCribMasterUtil.Tests
         }
     }
 
-    // J067: identify the reader by its firmware message, switch its paper sensor on, and take a
+    // Identify the reader by its firmware message, switch its paper sensor on, and take a
     // presented tag from the reader's byte stream. Mono cannot open a pty as a SerialPort (it
     // sets DTR on open and a pty refuses that ioctl), so the bytes go between the driver's own
     // packet builder / frame parser and the reader stand-in without the serial line.

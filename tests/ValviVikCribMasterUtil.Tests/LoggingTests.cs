@@ -5,7 +5,7 @@ using Xunit;
 
 namespace ValviVikCribMasterUtil.Tests
 {
-    // J065: log4net configured from the program's configuration file, exceptions kept in the
+    // log4net configured from the program's configuration file, exceptions kept in the
     // in-memory buffer, and a logger that never throws.
     public class LoggingTests
     {

@@ -11,7 +11,7 @@ using Xunit;
 namespace ValviVikCribMasterUtil.Tests
 {
     /// <summary>
-    /// Issue 28, J066 on Mono: the ODBC driver list and a DSN's connection string, read through unixODBC (its
+    /// On Mono: the ODBC driver list and a DSN's connection string, read through unixODBC (its
     /// installer library mapped in ValviVikCribMasterUtil.dll.config) from an odbcinst.ini and odbc.ini of the test's own.
     /// </summary>
     public class OdbcTests

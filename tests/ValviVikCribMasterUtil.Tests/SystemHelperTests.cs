@@ -12,7 +12,7 @@ using Xunit;
 
 namespace ValviVikCribMasterUtil.Tests
 {
-    // J066: the reflection, serialisation, string, list, network and connection-string helpers as
+    // The reflection, serialisation, string, list, network and connection-string helpers as
     // the other parts call them.
     public class SystemHelperTests
     {
