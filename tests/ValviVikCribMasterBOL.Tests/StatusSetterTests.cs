@@ -6,7 +6,7 @@ using Xunit;
 
 namespace ValviVikCribMasterBOL.Tests
 {
-    public class Issue28StatusSetterTests
+    public class StatusSetterTests
     {
         /// <summary>
         /// Issue 28: the kiosk's status dialog fills a setter from the serial and clears its concurrency cache;
