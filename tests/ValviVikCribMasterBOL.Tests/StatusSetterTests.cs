@@ -9,7 +9,7 @@ namespace ValviVikCribMasterBOL.Tests
     public class StatusSetterTests
     {
         /// <summary>
-        /// Issue 28: the kiosk's status dialog fills a setter from the serial and clears its concurrency cache;
+        /// The kiosk's status dialog fills a setter from the serial and clears its concurrency cache;
         /// the serial's row the setter held is forgotten.
         /// </summary>
         [Fact]

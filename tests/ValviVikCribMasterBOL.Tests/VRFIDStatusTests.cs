@@ -5,7 +5,7 @@ using Xunit;
 namespace ValviVikCribMasterBOL.Tests
 {
     /// <summary>
-    /// Issue 22: the VRFIDSTATUS view that the portal's tag lookup, the kiosk's tool scan and the RFID Tag
+    /// The VRFIDSTATUS view that the portal's tag lookup, the kiosk's tool scan and the RFID Tag
     /// Status list read: a serial's tag with its serial's bin, crib, status, descriptions and last employee.
     /// </summary>
     public class VRFIDStatusTests
