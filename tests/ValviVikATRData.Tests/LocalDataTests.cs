@@ -8,7 +8,7 @@ using Xunit;
 namespace ValviVikATRData.Tests
 {
 	/// <summary>
-	/// J026: the kiosk's items, bins, transactions, employees and RFID tags saved, read back and
+	/// The kiosk's items, bins, transactions, employees and RFID tags saved, read back and
 	/// listed through their ValviVik.ATR.Data entities.
 	/// </summary>
 	public class LocalDataTests

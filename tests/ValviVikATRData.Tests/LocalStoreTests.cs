@@ -10,7 +10,7 @@ using Xunit;
 namespace ValviVikATRData.Tests
 {
 	/// <summary>
-	/// J026: the kiosk's settings, options, logins, events, kits, keywords, linked files and card
+	/// The kiosk's settings, options, logins, events, kits, keywords, linked files and card
 	/// batches saved, read back and listed through their ValviVik.ATR.Data entities; the bulk
 	/// insert; DataManager. All on a SQLite file made from the part's own schema and reached through
 	/// its own mapping ("ATR").
