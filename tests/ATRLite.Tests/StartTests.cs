@@ -8,7 +8,7 @@ using Xunit;
 
 namespace ATRLite.Tests
 {
-    /// <summary>J010: the kiosk starts through its own Main, on a UI thread of its own, under Xvfb.</summary>
+    /// <summary>The kiosk starts through its own Main, on a UI thread of its own, under Xvfb.</summary>
     public class StartTests
     {
         [Fact]
