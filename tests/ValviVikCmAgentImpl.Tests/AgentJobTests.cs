@@ -22,7 +22,7 @@ namespace ValviVikCmAgentImpl.Tests
         }
 
         /// <summary>
-        /// J031: a CSV file dropped for the agent is imported by the rule file named like it
+        /// A CSV file dropped for the agent is imported by the rule file named like it
         /// (Imports\Crib.Rul for Crib-anything.csv): new keys are inserted, known keys updated; a
         /// file without a rule file imports nothing.
         /// </summary>
@@ -47,7 +47,7 @@ namespace ValviVikCmAgentImpl.Tests
         }
 
         /// <summary>
-        /// J031: with more sites than the licence allows (an unlicensed agent allows none) a batch
+        /// With more sites than the licence allows (an unlicensed agent allows none) a batch
         /// file is refused before it is read.
         /// </summary>
         [Fact]
@@ -64,7 +64,7 @@ namespace ValviVikCmAgentImpl.Tests
             Assert.Contains("license violation", e.Message);
         }
 
-        /// <summary>J032: a plain mail job goes out over SMTP to its address, copy and subject.</summary>
+        /// <summary>A plain mail job goes out over SMTP to its address, copy and subject.</summary>
         [Fact]
         public void PlainMailIsSentOverSmtp()
         {
@@ -93,7 +93,7 @@ namespace ValviVikCmAgentImpl.Tests
         }
 
         /// <summary>
-        /// J030: the daily transfer check removes purchasing transfers whose PO line was received
+        /// The daily transfer check removes purchasing transfers whose PO line was received
         /// or is gone, and keeps those of open lines and ordinary transfers.
         /// </summary>
         [Fact]
@@ -109,7 +109,7 @@ namespace ValviVikCmAgentImpl.Tests
         }
 
         /// <summary>
-        /// J033/J034: a server job saved for the agent is a PJB BinaryImage row that reads back as
+        /// A server job saved for the agent is a PJB BinaryImage row that reads back as
         /// the same job (what the agent and CmAgentPrint do with it).
         /// </summary>
         [Fact]
@@ -133,7 +133,7 @@ namespace ValviVikCmAgentImpl.Tests
         }
 
         /// <summary>
-        /// J029: the console start runs the agent's timers (the fill at once, the first
+        /// The console start runs the agent's timers (the fill at once, the first
         /// assignment after about six seconds); its database check becomes ready, but with no
         /// licence it takes no job: a file dropped in its Update folder stays there and is not
         /// imported. Its start copies its config to CmAgentPrint's.

@@ -27,7 +27,7 @@ namespace ValviVikCmAgentImpl.Tests
         }
 
         /// <summary>
-        /// J032: the agent's "copy file to FTP location" job puts the file on the FTP server named by
+        /// The agent's "copy file to FTP location" job puts the file on the FTP server named by
         /// the job's address (pyftpdlib, Debian's python3-pyftpdlib); a wrong password is the job's error.
         /// </summary>
         [Fact]
