@@ -8,7 +8,7 @@ using Xunit;
 
 namespace ValviVik.Tests
 {
-    // J068: rules of the barcode manager that the applications rely on once a code is captured:
+    // Rules of the barcode manager that the applications rely on once a code is captured:
     // code-type prefixes, RFID tag shape, mapping suspension, and dispatch to the keyboard
     // handlers, where one failing handler does not stop the others.
     [Collection("BarCodeParsingManager statics")]

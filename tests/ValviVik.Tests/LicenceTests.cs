@@ -4,7 +4,7 @@ using Xunit;
 
 namespace ValviVik.Tests
 {
-    // J069: the licence key is decoded and validated against the key device; without one no key
+    // The licence key is decoded and validated against the key device; without one no key
     // passes, and the licence policy built on the key refuses.
     public class LicenceTests
     {

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace ValviVik.Tests
 {
-    // J070: the radio link object the mobile server puts every packet through, and the password
+    // The radio link object the mobile server puts every packet through, and the password
     // option rule.
     public class RadioLinkTests
     {
