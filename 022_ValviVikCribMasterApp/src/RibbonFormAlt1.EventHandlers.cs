@@ -19,8 +19,8 @@ using ValviVik.CribMaster.UI.Util;
 namespace ValviVik.CribMaster.App
 {
     /// <summary>
-    /// The main window's handlers that the first commit names but lacks: ribbon buttons, skins,
-    /// user switching, preferences, the scanner callbacks and the inactivity count.
+    /// The main window's handlers: ribbon buttons, skins, user switching, preferences, the
+    /// scanner callbacks and the inactivity count.
     /// </summary>
     public partial class RibbonFormAlt1
     {

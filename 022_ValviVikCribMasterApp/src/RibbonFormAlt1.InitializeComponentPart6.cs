@@ -1,8 +1,8 @@
 namespace ValviVik.CribMaster.App {
     public partial class RibbonFormAlt1 {
         /// <summary>
-        /// The tail of the designer code, which the first commit lacks: the report and help page
-        /// groups, the status bar, the explorer dock panel, the tabbed MDI area and the form itself.
+        /// The tail of the designer code: the report and help page groups, the status bar, the
+        /// explorer dock panel, the tabbed MDI area and the form itself.
         /// </summary>
         private void InitializeComponentPart6() {
             this.rpgRpts.ItemLinks.Add(this.barButtonReportInventory);

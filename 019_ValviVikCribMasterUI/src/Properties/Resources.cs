@@ -6,7 +6,7 @@ namespace ValviVik.CribMaster.UI.Properties
 {
     /// <summary>
     /// Toolbar and button images of the client, read through ResourceManager from the embedded
-    /// resources. The first commit ships no image files, so every image reads as null and the
+    /// resources. This build ships no image files, so every image reads as null and the
     /// buttons show their captions only.
     /// </summary>
     public class Resources

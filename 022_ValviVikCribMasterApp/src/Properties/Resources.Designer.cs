@@ -4,8 +4,8 @@ using System.Resources;
 
 namespace ValviVik.CribMaster.App.Properties {
     /// <summary>
-    /// The ribbon's images, read through ResourceManager from the embedded resources. The first
-    /// commit ships no image files, so every image reads as null and the buttons show their
+    /// The ribbon's images, read through ResourceManager from the embedded resources. This
+    /// build ships no image files, so every image reads as null and the buttons show their
     /// captions only.
     /// </summary>
     public partial class Resources {
