@@ -619,7 +619,7 @@ namespace ValviVik.CribMaster.UI.Controls
         {
             // The adjustment runs on the UI thread, because it reads the bound list and runs a
             // command owned by this control. RefreshDataSource also marshals to the UI thread itself.
-            AdjustAll((object)null);
+            AdjustAll(null);
         }
 
         public void AdjustAll(object o)
