@@ -16,7 +16,7 @@ namespace ACAB.Tests
     /// transaction.
     /// </summary>
     [Collection("ACAB")]
-    public class Issue28AcabIssueTests : IDisposable
+    public class AcabIssueTests : IDisposable
     {
         const string TagA = "E2003411B802011803175A01";
         const string TagB = "E2003411B802011803175A02";
@@ -27,7 +27,7 @@ namespace ACAB.Tests
         readonly Process _socat;
         ATRSocket _socket;
 
-        public Issue28AcabIssueTests(AcabFixture fixture)
+        public AcabIssueTests(AcabFixture fixture)
         {
             _fixture = fixture;
             _socat = Process.Start(new ProcessStartInfo("socat", "pty,raw,echo=0,link=" + _door + " pty,raw,echo=0,link=" + _door + "-dev") { UseShellExecute = false });

@@ -6,11 +6,11 @@ namespace AccuDrawerCAHardware.Tests
 {
     /// <summary>Issue 28, J004: the kiosk's harvest asks the cabinet light for On; relay 1 closes as for LightOn.</summary>
     [Collection("rig")]
-    public class Issue28CabinetLightTests
+    public class CabinetLightTests
     {
         readonly Rig rig;
 
-        public Issue28CabinetLightTests(Rig rig) { this.rig = rig; }
+        public CabinetLightTests(Rig rig) { this.rig = rig; }
 
         [Fact]
         public void TheKiosksOnTurnsTheCabinetLightOn()

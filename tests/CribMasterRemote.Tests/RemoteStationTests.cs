@@ -13,7 +13,7 @@ using Xunit;
 namespace CribMasterRemote.Tests
 {
     /// <summary>J072: the remote station's sign-on from a badge and its pick list (needs a display: xvfb-run -a).</summary>
-    public class Issue27RemoteStationTests
+    public class RemoteStationTests
     {
         private static void Execute(string sql)
         {

@@ -13,7 +13,7 @@ namespace GenericLLRPTagReader.Tests
     /// Issue 28, J098: a tag seen on antenna 1, then on 2, raises its direction with the antenna of the sighting
     /// already reported (1), the one the LPR engine finds its history row by.
     /// </summary>
-    public class Issue28TagDirectionTests
+    public class TagDirectionTests
     {
         const string Epc = "E20034120000000000002801";
 
