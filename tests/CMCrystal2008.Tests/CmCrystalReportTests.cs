@@ -85,7 +85,7 @@ namespace CMCrystal2008.Tests
         }
 
         [Fact]
-        public void J094_OpenLogOnSetFormulasSortAndExport()
+        public void OpenLogOnSetFormulasSortAndExport()
         {
             string output = Path.Combine(_dir, "Stock.csv");
             using (ICmCrystal report = OpenStockReport())

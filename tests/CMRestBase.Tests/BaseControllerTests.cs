@@ -85,7 +85,7 @@ namespace CMRestBase.Tests
         private static string Criteria(string json) { return "api/devices?criteria=" + System.Uri.EscapeDataString(json); }
 
         [Fact]
-        public void J050_CreateListCountGetUpdateDeleteThroughTheController()
+        public void CreateListCountGetUpdateDeleteThroughTheController()
         {
             using (var client = Client())
             {

@@ -44,7 +44,7 @@ namespace CMRestBase.Tests
         }
 
         [Fact]
-        public void J050_ResponseCarriesOnlyTheSelectedFieldsAndTheNextRequestAllOfThem()
+        public void ResponseCarriesOnlyTheSelectedFieldsAndTheNextRequestAllOfThem()
         {
             var config = new HttpConfiguration();
             config.Formatters.Clear();

@@ -10,7 +10,7 @@ namespace CMRestBase.Tests
     public class LicenceTests
     {
         [Fact]
-        public void J051_ApiLicenceChecksRefuseWithoutAKey()
+        public void ApiLicenceChecksRefuseWithoutAKey()
         {
             TestDatabase.EnsureCreated();
             var manager = new ApiLicenseManager("DEVICE-1");

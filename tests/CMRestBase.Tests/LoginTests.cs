@@ -33,7 +33,7 @@ namespace CMRestBase.Tests
         }
 
         [Fact]
-        public void J051_ScannerLoginRegistersTheDeviceButNoSessionIsKeptWithoutALicence()
+        public void ScannerLoginRegistersTheDeviceButNoSessionIsKeptWithoutALicence()
         {
             Employee("LG1", "secret");
 
@@ -53,7 +53,7 @@ namespace CMRestBase.Tests
         }
 
         [Fact]
-        public void J051_LoginRefusesABadPasswordAnExpiredOneAndAnUnknownEmployee()
+        public void LoginRefusesABadPasswordAnExpiredOneAndAnUnknownEmployee()
         {
             Employee("LG2", "secret");
             Employee("LG3", "secret", "2001-01-01 00:00:00");
@@ -67,7 +67,7 @@ namespace CMRestBase.Tests
         }
 
         [Fact]
-        public void J051_ANewRadioIsNotRegisteredWithoutMobileServiceSeats()
+        public void ANewRadioIsNotRegisteredWithoutMobileServiceSeats()
         {
             Employee("LG4", "secret");
 
@@ -76,7 +76,7 @@ namespace CMRestBase.Tests
         }
 
         [Fact]
-        public void J051_AMachineRegisteredForACribLogsInToThatCribOfItsSite()
+        public void AMachineRegisteredForACribLogsInToThatCribOfItsSite()
         {
             Employee("LG5", "secret");
             TestDatabase.Execute("INSERT INTO SiteProfile (SiteID, SiteDescription) VALUES ('S85', 'Plant')");
@@ -91,7 +91,7 @@ namespace CMRestBase.Tests
         }
 
         [Fact]
-        public void J051_ATamperedOrForeignTokenFindsNoSession()
+        public void ATamperedOrForeignTokenFindsNoSession()
         {
             TestDatabase.EnsureCreated();
             string token = XmlDataObject.EncryptStringAES("LG1:SCAN-01:app:Temporary", TokenKey);

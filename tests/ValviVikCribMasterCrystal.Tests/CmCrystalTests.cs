@@ -72,7 +72,7 @@ namespace ValviVikCribMasterCrystal.Tests
         }
 
         [Fact]
-        public void J085_RenderEMail_ExportsThroughTheEngineAndMailsTheFile()
+        public void RenderEMail_ExportsThroughTheEngineAndMailsTheFile()
         {
             var crr = new CmReportRequest("Stock.Rpt", PrintCode.EMail, "{Stock.Qty} > 0", "Csv:ops@example.com");
             crr.Subject = "Stock list";
