@@ -11,7 +11,7 @@ using Xunit;
 namespace ACAB.Tests
 {
     /// <summary>
-    /// Issue 28, J001: the cabinet as ACAB starts it, its door switch on a pty (carrier detect set through the
+    /// The cabinet as ACAB starts it, its door switch on a pty (carrier detect set through the
     /// shim's lines file): the host's UNLOCK, the door opened, a tag taken and the door shut end in the host's
     /// transaction.
     /// </summary>

@@ -9,7 +9,7 @@ using Xunit;
 namespace ACAB.Tests
 {
     /// <summary>
-    /// J001: ATRSocket between a cabinet and the ATR Classic stand-in.
+    /// ATRSocket between a cabinet and the ATR Classic stand-in.
     /// </summary>
     [Collection("ACAB")]
     public class BridgeTests : IDisposable

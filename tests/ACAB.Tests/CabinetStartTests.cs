@@ -11,7 +11,7 @@ using Xunit;
 namespace ACAB.Tests
 {
     /// <summary>
-    /// J001 as the program starts it: the cabinet's machine from its settings (the RFIDManagement ones: door
+    /// The cabinet as the program starts it: its machine from its settings (the RFIDManagement ones: door
     /// switch DEBUG; the default reader type, pointed at an LLRP reader stand-in), its tags to the host.
     /// </summary>
     [Collection("ACAB")]

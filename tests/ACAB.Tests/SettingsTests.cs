@@ -7,7 +7,7 @@ using Xunit;
 namespace ACAB.Tests
 {
     /// <summary>
-    /// J002: ACAB.ini through INISettingsProvider and the RFIDManagement mirror.
+    /// ACAB.ini through INISettingsProvider and the RFIDManagement mirror.
     /// </summary>
     [Collection("ACAB")]
     public class SettingsTests : IDisposable

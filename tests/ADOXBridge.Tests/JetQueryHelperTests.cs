@@ -17,7 +17,7 @@ namespace ADOXBridge.Tests
             return catalog.Views.Cast<ADOX.View>().Select(v => v.Name + ": " + ((ADODB.Command)v.Command).CommandText).ToArray();
         }
 
-        /// <summary>J101: a view is created in the database file, and created again under its name (in any case) replaces it.</summary>
+        /// <summary>A view is created in the database file, and created again under its name (in any case) replaces it.</summary>
         [Fact]
         public void CreateView_AddsTheView_AndReplacesOneOfTheSameName()
         {

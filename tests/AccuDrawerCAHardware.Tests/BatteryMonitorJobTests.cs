@@ -10,7 +10,7 @@ using Xunit;
 
 namespace AccuDrawerCAHardware.Tests
 {
-    /// <summary>J007: the battery pushes "B:NN" at 115200; the monitor reports each new charge.</summary>
+    /// <summary>The battery pushes "B:NN" at 115200; the monitor reports each new charge.</summary>
     [Collection("rig")]
     public class BatteryMonitorJobTests
     {

@@ -51,7 +51,7 @@ namespace AccuDrawerCAHardware.Tests
     }
 
     /// <summary>
-    /// J003: the passive cabinet as GlobalManager loads it, its lock on the two-relay board stand-in. The door
+    /// The passive cabinet as GlobalManager loads it, its lock on the two-relay board stand-in. The door
     /// switch port is "DEBUG" (a pty has no carrier-detect line to drive), which the machine counts as a door
     /// that opened and closed.
     /// </summary>

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace AccuDrawerCAHardware.Tests
 {
-    /// <summary>Issue 28, J004: the kiosk's harvest asks the cabinet light for On; relay 1 closes as for LightOn.</summary>
+    /// <summary>The kiosk's harvest asks the cabinet light for On; relay 1 closes as for LightOn.</summary>
     [Collection("rig")]
     public class CabinetLightTests
     {

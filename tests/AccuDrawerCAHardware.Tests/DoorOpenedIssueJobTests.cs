@@ -11,7 +11,7 @@ using Xunit;
 namespace AccuDrawerCAHardware.Tests
 {
     /// <summary>
-    /// J003 with a real door switch: its carrier-detect line, set through the pty shim's lines file, opens and
+    /// The passive cabinet's issue with a real door switch: its carrier-detect line, set through the pty shim's lines file, opens and
     /// closes the drawer during the issue while a user is signed in.
     /// </summary>
     [Collection("rig")]

@@ -13,7 +13,7 @@ using Xunit;
 namespace AccuDrawerCAHardware.Tests
 {
     /// <summary>
-    /// J006: the switch reads carrier detect. On a pty every modem line reads low (the pty shim sets none), so these
+    /// The switch reads carrier detect. On a pty every modem line reads low (the pty shim sets none), so these
     /// check what the switch makes of a low line.
     /// </summary>
     [Collection("rig")]

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace AccuDrawerCAHardware.Tests
 {
-    /// <summary>J004: lock, alarm, cabinet light and light bar through the relay board stand-ins.</summary>
+    /// <summary>Lock, alarm, cabinet light and light bar through the relay board stand-ins.</summary>
     [Collection("rig")]
     public class RelayBoardJobTests
     {

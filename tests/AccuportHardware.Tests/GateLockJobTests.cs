@@ -18,7 +18,7 @@ using Xunit;
 namespace AccuportHardware.Tests
 {
     /// <summary>
-    /// J008/J005: the portal's hardware interface drives the gate's magnetic lock (Pencom or NCD relay on a socat
+    /// The portal's hardware interface drives the gate's magnetic lock (Pencom or NCD relay on a socat
     /// pty) and relocks it after DoorTime. The mats sit on "DEBUG" (a pty has no carrier-detect line to drive).
     /// </summary>
     public class GateLockJobTests : IDisposable

@@ -14,7 +14,7 @@ using Xunit;
 namespace AccuportHardware.Tests
 {
     /// <summary>
-    /// J009: with BadgeReaderDictatesDirection the portal's badge readers (each on a socat pty) set the direction:
+    /// With BadgeReaderDictatesDirection the portal's badge readers (each on a socat pty) set the direction:
     /// a badge at the outside reader starts an entry, one at the inside reader an exit. The kiosk's simulated
     /// reader stands in for the RFID reader; mats, beam, gate switch and lock sit on "DEBUG". Nobody answers the
     /// kiosk's login notice, which closes itself after SafeTimeout.

@@ -115,7 +115,7 @@ namespace CCHandling.Tests
         }
     }
 
-    /// <summary>J096: a card is swiped, tokenised and stored; an issue at the payment kiosk is priced with tax,
+    /// <summary>A card is swiped, tokenised and stored; an issue at the payment kiosk is priced with tax,
     /// confirmed, authorised, dispensed and captured, or undone when the card is declined.</summary>
     public class PaymentKioskJobTests : IClassFixture<KioskRig>
     {

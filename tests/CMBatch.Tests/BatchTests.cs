@@ -10,7 +10,7 @@ using Xunit;
 namespace CMBatch.Tests
 {
     /// <summary>
-    /// J035: a scanner dump at a drive root ("/" here) is read by CMBatch.exe and uploaded as a
+    /// A scanner dump at a drive root ("/" here) is read by CMBatch.exe and uploaded as a
     /// .bch file or a BinaryImage row. The dump sits in /Scanned Barcodes, so these tests run one
     /// after another in this one class and leave the folder as they found it.
     /// </summary>

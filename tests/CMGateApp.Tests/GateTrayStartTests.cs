@@ -9,7 +9,7 @@ using Xunit;
 
 namespace CMGateApp.Tests
 {
-    /// <summary>J107 start and data source (needs a display: xvfb-run -a, and unixODBC). Expects no CMGateService installed on this machine.</summary>
+    /// <summary>The gate tray program's start and data source (needs a display: xvfb-run -a, and unixODBC). Expects no CMGateService installed on this machine.</summary>
     public class GateTrayStartTests
     {
         static T Field<T>(object o, string name)

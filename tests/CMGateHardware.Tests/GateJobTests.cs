@@ -12,7 +12,7 @@ using Xunit;
 namespace CMGateHardware.Tests
 {
     /// <summary>
-    /// J042: a badge scanned at a gate is resolved against the data layer's employees (a SQLite file made from
+    /// A badge scanned at a gate is resolved against the data layer's employees (a SQLite file made from
     /// 012's schema), checked for access to the gate's crib, and answered by a relay pulse and an event row.
     /// </summary>
     public class GateJobTests : IClassFixture<PtyPairs>, IDisposable

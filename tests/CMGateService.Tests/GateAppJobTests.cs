@@ -8,7 +8,7 @@ using Xunit;
 
 namespace CMGateService.Tests
 {
-    /// <summary>J107: the tray program's gate window, fed by the gate-service client over the control channel.</summary>
+    /// <summary>The tray program's gate window, fed by the gate-service client over the control channel.</summary>
     public class GateAppJobTests : IClassFixture<ServiceRig>
     {
         readonly ServiceRig rig;

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace CMGateService.Tests
 {
-    /// <summary>J108: the gate service managed over its control channel, with its gates on socat ptys.</summary>
+    /// <summary>The gate service managed over its control channel, with its gates on socat ptys.</summary>
     public class GateServiceJobTests : IClassFixture<ServiceRig>
     {
         readonly ServiceRig rig;

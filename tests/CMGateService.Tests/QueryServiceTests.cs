@@ -3,7 +3,7 @@ using Xunit;
 namespace CMGateService.Tests
 {
     /// <summary>
-    /// Issue 16: QueryService pings the suite database (key Base, in the config); the service registers the
+    /// QueryService pings the suite database (key Base, in the config); the service registers the
     /// data layer's mappings at its start, so a good database answers without any other program's start before it.
     /// </summary>
     public class QueryServiceTests : IClassFixture<ServiceRig>

@@ -59,7 +59,7 @@ namespace CMRestBase.Tests
     }
 
     /// <summary>
-    /// J050 in-process: Web API 2's own pipeline (attribute routes, binding, formatters) in an
+    /// BaseController in-process: Web API 2's own pipeline (attribute routes, binding, formatters) in an
     /// HttpServer, over the 012 entities on the SQLite stand-in.
     /// </summary>
     public class BaseControllerTests

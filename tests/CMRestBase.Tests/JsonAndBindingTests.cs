@@ -29,7 +29,7 @@ namespace CMRestBase.Tests
     }
 
     /// <summary>
-    /// J050's pieces that build today (BaseController itself waits on 070): JSON with selected
+    /// The REST base's pieces that build today (BaseController itself waits on 070): JSON with selected
     /// fields only, query-string model binding, criteria JSON and the compression filter, as
     /// Web API 2 runs them in-process.
     /// </summary>

@@ -4,7 +4,7 @@ using Xunit;
 namespace CMRestBase.Tests
 {
     /// <summary>
-    /// J051's licence gate: the key comes from 021's KeyStone stand-in, which finds none, so the
+    /// The API's licence gate: the key comes from 021's KeyStone stand-in, which finds none, so the
     /// integration and mobile-services licence checks refuse.
     /// </summary>
     public class LicenceTests

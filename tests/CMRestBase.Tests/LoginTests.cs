@@ -7,7 +7,7 @@ using Xunit;
 namespace CMRestBase.Tests
 {
     /// <summary>
-    /// J051: an employee logs in from a hand-held through LoginInfo, which checks the password,
+    /// An employee logs in from a hand-held through LoginInfo, which checks the password,
     /// registers the device and starts an API session through ApiSessionManager; the session is
     /// only kept while its licence holds, and the licence stand-in finds no key.
     /// </summary>

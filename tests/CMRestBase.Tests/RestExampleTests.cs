@@ -5,7 +5,7 @@ using Xunit;
 
 namespace CMRestBase.Tests
 {
-    /// <summary>J050/J051 over HTTP: the REST example (073) self-hosted on OWIN, as its README calls it.</summary>
+    /// <summary>The REST controllers and the log-in over HTTP: the REST example (073) self-hosted on OWIN, as its README calls it.</summary>
     public class RestExampleTests
     {
         [Fact]

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace CribMasterRemote.Tests
 {
-    /// <summary>J072 start (needs a display: xvfb-run -a).</summary>
+    /// <summary>The remote station's start (needs a display: xvfb-run -a).</summary>
     public class RemoteStartTests
     {
         static Thread ui;

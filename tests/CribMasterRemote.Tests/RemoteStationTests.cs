@@ -12,7 +12,7 @@ using Xunit;
 
 namespace CribMasterRemote.Tests
 {
-    /// <summary>J072: the remote station's sign-on from a badge and its pick list (needs a display: xvfb-run -a).</summary>
+    /// <summary>The remote station's sign-on from a badge and its pick list (needs a display: xvfb-run -a).</summary>
     public class RemoteStationTests
     {
         private static void Execute(string sql)
@@ -86,7 +86,7 @@ namespace CribMasterRemote.Tests
         }
 
         /// <summary>
-        /// J072: a work order entered on Issue Items shows its description in the box beside it
+        /// A work order entered on Issue Items shows its description in the box beside it
         /// (not the manager's type name) and goes on the issue's TRANS row.
         /// </summary>
         [Fact]

@@ -12,7 +12,7 @@ using Xunit;
 namespace CribMasterWebService.Tests
 {
     /// <summary>
-    /// J073: the diagnostic pages served by the ASP.NET runtime itself (Mono's System.Web, in an
+    /// The diagnostic pages served by the ASP.NET runtime itself (Mono's System.Web, in an
     /// application domain of their own), from a site folder laid out as installed: the part's
     /// .aspx files, Global.asax and Web.config, the part and what it loads in bin/, the database in
     /// App_Data/. (Debian's xsp4 4.2 does not start on Mono 6.8: it needs a Mono.Security TLS type

@@ -14,7 +14,7 @@ using Xunit;
 namespace CribMasterWebService.Tests
 {
     /// <summary>
-    /// J075: a client whose data portal is remote (App.config) works through the portal server that the
+    /// A client whose data portal is remote (App.config) works through the portal server that the
     /// web host stand-in serves; the server's 013 authorizer lets only a registered client through.
     /// </summary>
     public class RemotePortalTests : IDisposable

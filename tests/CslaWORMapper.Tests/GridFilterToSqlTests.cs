@@ -8,7 +8,7 @@ using Xunit;
 namespace CslaWORMapper.Tests
 {
 	/// <summary>
-	/// J074: a DevExpress grid filter becomes a parameterised SQL where clause (SQLHelper), which
+	/// A DevExpress grid filter becomes a parameterised SQL where clause (SQLHelper), which
 	/// SQLFilterBuilder turns into the native SQL the database runs.
 	/// </summary>
 	public class GridFilterToSqlTests

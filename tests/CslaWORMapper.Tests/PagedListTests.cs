@@ -8,7 +8,7 @@ using Xunit;
 namespace CslaWORMapper.Tests
 {
 	/// <summary>
-	/// J074: the server-mode list a grid pages through: counts with the SQL filter, reads rows page
+	/// The server-mode list a grid pages through: counts with the SQL filter, reads rows page
 	/// by page in the grid's sort order, and narrows to the grid's filter on top of its own.
 	/// </summary>
 	public class PagedListTests

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace DummyReader.Tests
 {
-    // J076: the kiosk loads the simulated reader by its type name, the reader opens its monitor
+    // The kiosk loads the simulated reader by its type name, the reader opens its monitor
     // beside the kiosk's main window, and tags added, removed or broken from the monitor show in
     // the tag lists the reader reports every 750 ms. Needs a display (xvfb-run -a).
     public class DummyReaderTests

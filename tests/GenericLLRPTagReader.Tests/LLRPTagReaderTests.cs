@@ -15,7 +15,7 @@ using Xunit;
 namespace GenericLLRPTagReader.Tests
 {
     /// <summary>
-    /// J102: AbstractLLRPTagReader, as the suite's reader Revolution44, against the LLRP reader stand-in. Each test's
+    /// AbstractLLRPTagReader, as the suite's reader Revolution44, against the LLRP reader stand-in. Each test's
     /// reader sits on a loopback address of its own (port 5084), so a disposed driver's timers never reach another
     /// test's reader.
     /// </summary>

@@ -10,7 +10,7 @@ using Xunit;
 namespace GenericLLRPTagReader.Tests
 {
     /// <summary>
-    /// Issue 28, J098: a tag seen on antenna 1, then on 2, raises its direction with the antenna of the sighting
+    /// A tag seen on antenna 1, then on 2, raises its direction with the antenna of the sighting
     /// already reported (1), the one the LPR engine finds its history row by.
     /// </summary>
     public class TagDirectionTests

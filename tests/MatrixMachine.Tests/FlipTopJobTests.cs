@@ -18,7 +18,7 @@ using Xunit;
 
 namespace MatrixMachine.Tests
 {
-    /// <summary>J105: the FlipTop plug-in's hardware interface against the Matrix controller stand-in on loopback.</summary>
+    /// <summary>The FlipTop plug-in's hardware interface against the Matrix controller stand-in on loopback.</summary>
     public class FlipTopJobTests
     {
         class Cabinet : IDisposable

@@ -14,7 +14,7 @@ using Settings = MotorolaXRSeriesReader.Properties.Settings;
 
 namespace MotorolaXRSeriesReader.Tests
 {
-    // J078: the reader stand-in serves the cgi-bin on 127.0.0.1:80 (the reader's own HTTP port), the
+    // The reader stand-in serves the cgi-bin on 127.0.0.1:80 (the reader's own HTTP port), the
     // IpAddress setting points the driver there, the ListenerAddress and ListenerPort settings move its
     // push listener to 127.0.0.1 and off 722. The tests run one at a time: they share the stand-in's port and the global listener.
     public class XRReaderTests

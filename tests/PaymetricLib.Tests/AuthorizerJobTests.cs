@@ -51,7 +51,7 @@ namespace PaymetricLib.Tests
         }
     }
 
-    /// <summary>J084: card payments authorised, captured and voided at the payment service through the
+    /// <summary>Card payments authorised, captured and voided at the payment service through the
     /// authorizer that the kiosk picks by its PaymentAuthorization setting.</summary>
     public class AuthorizerJobTests : IClassFixture<ServiceRig>
     {

@@ -15,7 +15,7 @@ using Xunit;
 
 namespace PelvaBex.Tests
 {
-    /// <summary>J110 (b): the plug-in's out-of-process reader server, started as ReaderServer/TopShelfService.exe.</summary>
+    /// <summary>The plug-in's out-of-process reader server, started as ReaderServer/TopShelfService.exe.</summary>
     public class TopShelfServiceTests : IDisposable
     {
         const long ReaderId = 0x0000A1B2C3D4E5F7;

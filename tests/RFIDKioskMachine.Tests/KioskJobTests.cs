@@ -111,7 +111,7 @@ namespace RFIDKioskMachine.Tests
             return ATRLiteManager.Global.GetPendingTransactionsInProgress().ToArray();
         }
 
-        // J088: with an employee signed in, a tool laid on the counter becomes one pending issue of its bin for that
+        // With an employee signed in, a tool laid on the counter becomes one pending issue of its bin for that
         // employee, waiting for the sync; the employee's own badge and a second read of the same tool add nothing.
         [Fact]
         public void ToolOnTheCounterBecomesOnePendingIssueForTheSignedInEmployee()

@@ -10,7 +10,7 @@ namespace RFIDManagementRFID.Tests
     [Collection("RFIDManagement settings")]
     public class RFIDOptionsTests
     {
-        // J113: options come in as text pairs (a line of a file) and land, typed, in the user
+        // Options come in as text pairs (a line of a file) and land, typed, in the user
         // settings; a change not saved is discarded again.
         [Fact]
         public void TextPairsSetTypedOptionsUntilChangesAreCleared()

@@ -64,7 +64,7 @@ namespace RFIDManagementRFID.Tests
         static readonly FieldInfo CheckinTimes = typeof(TagReaderCollection).GetField("_readerCheckinTimes", BindingFlags.Instance | BindingFlags.NonPublic);
         static readonly MethodInfo CheckIn = typeof(TagReaderCollection).GetMethod("CheckInWithReaders", BindingFlags.Instance | BindingFlags.NonPublic);
 
-        // J113: the LPR service joins several readers into one; a reader that cannot start LPR is
+        // The LPR service joins several readers into one; a reader that cannot start LPR is
         // dropped, the others harvest and their tag lists come out of the collection.
         [Fact]
         public void ReadersJoinedAsOneHarvestAndReportTheirTags()

@@ -65,7 +65,7 @@ namespace ScaleLockerMachine.Tests
         }
 
         /// <summary>
-        /// J114: the bench is a program of its own (here an application domain of its own, where nothing has
+        /// The bench is a program of its own (here an application domain of its own, where nothing has
         /// registered the local data mapping that the scales read their offsets through); SCALES R prints the weights.
         /// </summary>
         [Fact]

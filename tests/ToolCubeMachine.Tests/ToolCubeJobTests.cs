@@ -78,7 +78,7 @@ namespace ToolCubeMachine.Tests
         }
     }
 
-    /// <summary>J086: a ToolCube added to GlobalManager for crib 3 drives the controller stand-in (station 2)
+    /// <summary>A ToolCube added to GlobalManager for crib 3 drives the controller stand-in (station 2)
     /// on the other end of the pty.</summary>
     public class ToolCubeJobTests : IClassFixture<PtyPair>, IDisposable
     {

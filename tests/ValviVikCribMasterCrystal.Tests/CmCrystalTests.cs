@@ -16,7 +16,7 @@ using Xunit;
 namespace ValviVikCribMasterCrystal.Tests
 {
     /// <summary>
-    /// J085 through CmCrystal as the agent and the UI call it: the report engine is 045 on the
+    /// Reports rendered through CmCrystal as the agent and the UI call it: the report engine is 045 on the
     /// report-engine stand-in, loaded by its type name; mail goes to a loopback SMTP server.
     /// </summary>
     public class CmCrystalTests : IDisposable
@@ -160,7 +160,7 @@ namespace ValviVikCribMasterCrystal.Tests
         }
 
         /// <summary>
-        /// J033/J034: in CmAgentPrint's role a server e-mail job for a PO, queued with no report
+        /// In CmAgentPrint's role a server e-mail job for a PO, queued with no report
         /// name as the desktop's "Server Send PO" queues it, mails the PO report as its attachment.
         /// </summary>
         [Fact]

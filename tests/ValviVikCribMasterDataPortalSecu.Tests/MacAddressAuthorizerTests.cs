@@ -9,7 +9,7 @@ using Role = ValviVik.CribMaster.BOL.ContextHelper.ApplicationRoleType;
 namespace ValviVikCribMasterDataPortalSecu.Tests
 {
 	/// <summary>
-	/// J041: the data portal server lets a client's requests through only when its token matches its
+	/// The data portal server lets a client's requests through only when its token matches its
 	/// address and the address is registered (an active DeviceRouting "RDC:" row). Each test uses its
 	/// own address, since accepted tokens stay cached in the process.
 	/// </summary>

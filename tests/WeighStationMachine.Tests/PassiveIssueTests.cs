@@ -18,7 +18,7 @@ using Xunit;
 namespace WeighStationMachine.Tests
 {
     /// <summary>
-    /// J117/J091/J099: the scale bins of a crib hold 40 bolts (0.25 lb each, 10 lb) and 10 nuts (0.1 lb each, 1 lb);
+    /// The scale bins of a crib hold 40 bolts (0.25 lb each, 10 lb) and 10 nuts (0.1 lb each, 1 lb);
     /// a visit takes 4 bolts and puts back 2 nuts.
     /// </summary>
     public class PassiveIssueTests : IClassFixture<ScaleRig>

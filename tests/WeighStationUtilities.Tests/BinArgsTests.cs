@@ -8,7 +8,7 @@ using Xunit;
 namespace WeighStationUtilities.Tests
 {
     /// <summary>
-    /// J099: the weigh station turns a weight change into a quantity with the bin values the helper reads from the
+    /// The weigh station turns a weight change into a quantity with the bin values the helper reads from the
     /// local STATION row: unit weight, the weight at the last transaction, the bin quantity and the default issue
     /// quantity.
     /// </summary>

@@ -39,7 +39,7 @@ namespace ZalbeDor.Tests
         }
     }
 
-    // J077: the near-field reader plug-in finds the GenTop reader on the port its setting names,
+    // The near-field reader plug-in finds the GenTop reader on the port its setting names,
     // switches the paper sensor on, and reports each tag laid on the reader, and each barcode
     // scanned, as a one-tag list.
     public class FenvarexReaderTests

@@ -12,7 +12,7 @@ using Xunit;
 
 namespace ZalroMex.Tests
 {
-    /// <summary>J082: the eDrawer Gen2 as the kiosk loads it (by type, crib settings, the global machine manager).</summary>
+    /// <summary>The eDrawer Gen2 as the kiosk loads it (by type, crib settings, the global machine manager).</summary>
     [Collection("drawer")]
     public class DrawerJobTests
     {
