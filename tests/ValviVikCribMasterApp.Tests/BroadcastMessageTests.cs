@@ -23,7 +23,7 @@ namespace ValviVikCribMasterApp.Tests
         [Fact]
         public void A_message_typed_in_the_Broadcast_Message_drop_down_is_sent()
         {
-            Assert.Equal("Issue 47 says hello", InAClient(client => client.TypeABroadcastMessage()));
+            Assert.Equal("The crib says hello", InAClient(client => client.TypeABroadcastMessage()));
         }
 
         /// <summary>
@@ -107,7 +107,7 @@ namespace ValviVikCribMasterApp.Tests
                     Raise(strip, "OnMouseDown", press);
                     Assert.True(item.DropDown.Visible, "the drop-down did not open");
                     var memo = item.DropDownItems.OfType<ToolStripControlHost>().Select(h => h.Control).OfType<DevExpress.XtraEditors.MemoEdit>().Single();
-                    memo.MaskBox.Text = "Issue 47 says hello";
+                    memo.MaskBox.Text = "The crib says hello";
                     return (string)Run("SELECT String FROM GlobalSettings WHERE KeyName = 'Options_BroadcastMsg'");
                 });
             }
