@@ -1,7 +1,6 @@
 // A piece of WeighStation (WeighStation.cs holds the rest): the door time, the scale deltas,
 // the drift and the crib bin of a scale channel, which the scale protocol (ScaleCommand) and the
-// hardware interface use. They stand here so that the protocol builds while WeighStation.cs waits
-// for the kiosk types (005 ATRLiteManager/EventLogger, 006 UIController).
+// hardware interface use.
 using System;
 using System.Linq;
 using ValviVik.ATR.Hardware;
