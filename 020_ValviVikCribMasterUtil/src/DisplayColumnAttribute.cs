@@ -41,9 +41,8 @@ namespace ValviVik.CribMaster.Util
                     list.Add(new KeyValuePair<PropertyDescriptor, DisplayColumnAttribute>(prop, attr));
                 }
             }
-            List<KeyValuePair<PropertyDescriptor, DisplayColumnAttribute>> sorted = new List<KeyValuePair<PropertyDescriptor, DisplayColumnAttribute>>(
+            return new List<KeyValuePair<PropertyDescriptor, DisplayColumnAttribute>>(
                 System.Linq.Enumerable.OrderBy(list, kvp => kvp.Value.VisibilityIndex));
-            return sorted;
         }
     }
 

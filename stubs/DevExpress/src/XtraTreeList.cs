@@ -716,8 +716,7 @@ namespace DevExpress.XtraTreeList.Nodes
         public string GetDisplayText(TreeListColumn column)
         {
             var v = GetValue(column);
-            var text = column.ColumnEdit != null ? column.ColumnEdit.GetDisplayText(v) : column.Format.GetDisplayText(v);
-            return text;
+            return column.ColumnEdit != null ? column.ColumnEdit.GetDisplayText(v) : column.Format.GetDisplayText(v);
         }
         public string GetDisplayText(string fieldName) { var c = TreeList?.Columns.ColumnByFieldName(fieldName); return c == null ? Convert.ToString(GetValue(fieldName)) : GetDisplayText(c); }
         public string GetDisplayText(int columnIndex) { var t = TreeList; return t == null || columnIndex >= t.Columns.Count ? string.Empty : GetDisplayText(t.Columns[columnIndex]); }
