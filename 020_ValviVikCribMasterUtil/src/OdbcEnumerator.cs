@@ -223,7 +223,7 @@ namespace ValviVik.CribMaster.Util
                             OdbcDriver drv = new OdbcDriver(sDSNBuffer.ToString());
                             drv.DSNType = dsnType;
                             int i = 0;
-                            int attrLength = Math.Min((int)sDriverAttrLength, sDriverAttrs.Length);
+                            int attrLength = Math.Min(sDriverAttrLength, sDriverAttrs.Length);
                             //parse Driver Attributes string:
                             string memberName;
                             string memberValue;

@@ -67,7 +67,7 @@ namespace ValviVik.CribMaster.BOL.Managers
                     continue;
 
                 ReservationDetail line = reservation.ReservationDetailList.AddNew();
-                line.Initialize((int)bin.Crib, bin.Item, bin.CribBin, selection.Value);
+                line.Initialize(bin.Crib, bin.Item, bin.CribBin, selection.Value);
                 if (detail != null)
                 {
                     line.OriginalItemNumber = detail.ReservationItemNumber;
