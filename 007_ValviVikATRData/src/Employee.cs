@@ -118,11 +118,11 @@ namespace ValviVik.ATR.Data
 				new Csla.NameValueListBase<int, string>.NameValuePair (2, "2 - FOD Restricted")
 			};
 
-		// The name the uploader gives the uploaded UpdateStatus of employees and their logins (2, as
-		// for transactions).
+		// The name the uploader gives the uploaded UpdateStatus of employees and their logins (the
+		// value transactions use).
 		public enum UpdateStatusValues : byte
 		{
-			Uploaded = 2,
+			Uploaded = (byte)AtrLiteTrans.TransUpdateStatus.Uploaded,
 		}
 
 		#region Business Methods
