@@ -186,7 +186,7 @@ namespace StandIns.LLRP
 
         byte[] ConnectionEvent(int status)
         {
-            var w = new W();
+            var w = new Writer();
             int data = w.Begin(246);
             int ts = w.Begin(128);
             w.U64((ulong)(DateTime.UtcNow - new DateTime(1970, 1, 1)).Ticks / 10);
@@ -294,7 +294,7 @@ namespace StandIns.LLRP
 
         byte[] Capabilities(int requestedData)
         {
-            var w = new W();
+            var w = new Writer();
             w.Raw(Status(Success, ""));
             if (requestedData == 0 || requestedData == 3)
             {
@@ -326,7 +326,7 @@ namespace StandIns.LLRP
 
         byte[] ReaderConfig()
         {
-            var w = new W();
+            var w = new Writer();
             w.Raw(Status(Success, ""));
             for (int a = 1; a <= 4; a++)
             {
@@ -339,7 +339,7 @@ namespace StandIns.LLRP
             return w.ToArray();
         }
 
-        byte[] SetReaderConfig(List<P> ps)
+        byte[] SetReaderConfig(List<Parameter> ps)
         {
             var gpoWrites = new List<Tuple<int, bool>>();
             var powers = new Dictionary<int, int>();
@@ -390,7 +390,7 @@ namespace StandIns.LLRP
             if (SendKeepalives) Send(Frame(62, NextId(), new byte[0]));
         }
 
-        byte[] AddRoSpec(List<P> body)
+        byte[] AddRoSpec(List<Parameter> body)
         {
             var p = body.FirstOrDefault(x => x.Type == 177);
             if (p == null) return Status(ParameterError, "ADD_ROSPEC without a ROSpec");
@@ -441,7 +441,7 @@ namespace StandIns.LLRP
 
         byte[] GetRoSpecs()
         {
-            var w = new W();
+            var w = new Writer();
             w.Raw(Status(Success, ""));
             lock (sync)
                 foreach (var r in roSpecs)
@@ -453,7 +453,7 @@ namespace StandIns.LLRP
             return w.ToArray();
         }
 
-        byte[] AddAccessSpec(List<P> body)
+        byte[] AddAccessSpec(List<Parameter> body)
         {
             var p = body.FirstOrDefault(x => x.Type == 207);
             if (p == null) return Status(ParameterError, "ADD_ACCESSSPEC without an AccessSpec");
@@ -528,7 +528,7 @@ namespace StandIns.LLRP
 
         byte[] GetAccessSpecs()
         {
-            var w = new W();
+            var w = new Writer();
             w.Raw(Status(Success, ""));
             lock (sync)
                 foreach (var a in accessSpecs)
@@ -580,7 +580,7 @@ namespace StandIns.LLRP
 
         byte[] TagReport(RoSpec r, Tag t)
         {
-            var w = new W();
+            var w = new Writer();
             int at = w.Begin(240);
             if (t.EpcBits.Length == 96)
             {
@@ -606,7 +606,7 @@ namespace StandIns.LLRP
             if (on(7)) { w.U8(0x80 | 4); w.U64(now); }
             if (on(8)) { w.U8(0x80 | 8); w.U16(Math.Min(t.SeenCount, 0xFFFF)); }
 
-            var results = new W();
+            var results = new Writer();
             uint accessSpecId = Access(r, t, results);
             if (on(9)) { w.U8(0x80 | 16); w.U32(accessSpecId); }
             w.Raw(results.ToArray());
@@ -615,7 +615,7 @@ namespace StandIns.LLRP
         }
 
         /// <summary>Runs the first active AccessSpec that targets the tag; its results go to w.</summary>
-        uint Access(RoSpec r, Tag t, W w)
+        uint Access(RoSpec r, Tag t, Writer w)
         {
             var a = accessSpecs.FirstOrDefault(x => x.Active && (x.RoSpecId == 0 || x.RoSpecId == r.Id)
                                                     && (x.Antenna == 0 || x.Antenna == t.Antenna) && Targets(x, t));
@@ -682,7 +682,7 @@ namespace StandIns.LLRP
         // ---------------- wire ----------------
 
         /// <summary>One parsed parameter: its type, where its fields start and where it ends.</summary>
-        class P
+        class Parameter
         {
             public int Type, Start, V, End;
             public byte[] B;
@@ -698,9 +698,9 @@ namespace StandIns.LLRP
         static readonly int[] TvLength = { 0, 2, 8, 8, 8, 8, 1, 2, 2, 4, 2, 2, 2, 12, 2, 2, 4, 2, 4 };
 
         /// <summary>The parameters from pos to end, or null when they don't parse.</summary>
-        static List<P> Parse(byte[] b, int pos, int end)
+        static List<Parameter> Parse(byte[] b, int pos, int end)
         {
-            var list = new List<P>();
+            var list = new List<Parameter>();
             try
             {
                 while (pos < end)
@@ -708,13 +708,13 @@ namespace StandIns.LLRP
                     if ((b[pos] & 0x80) != 0)
                     {
                         int type = b[pos] & 0x7F;
-                        list.Add(new P { Type = type, Start = pos, V = pos + 1, End = pos + 1 + TvLength[type], B = b });
+                        list.Add(new Parameter { Type = type, Start = pos, V = pos + 1, End = pos + 1 + TvLength[type], B = b });
                     }
                     else
                     {
                         int len = U16(b, pos + 2);
                         if (len < 4) return list;
-                        list.Add(new P { Type = U16(b, pos) & 0x3FF, Start = pos, V = pos + 4, End = pos + len, B = b });
+                        list.Add(new Parameter { Type = U16(b, pos) & 0x3FF, Start = pos, V = pos + 4, End = pos + len, B = b });
                     }
                     pos = list[list.Count - 1].End;
                 }
@@ -753,7 +753,7 @@ namespace StandIns.LLRP
 
         static byte[] Status(int code, string description)
         {
-            var w = new W();
+            var w = new Writer();
             int at = w.Begin(287);
             w.U16(code);
             var text = Encoding.UTF8.GetBytes(description);
@@ -765,7 +765,7 @@ namespace StandIns.LLRP
 
         static byte[] Frame(int type, uint id, byte[] body)
         {
-            var w = new W();
+            var w = new Writer();
             w.U16((1 << 10) | type);
             w.U32((uint)(10 + body.Length));
             w.U32(id);
@@ -785,7 +785,7 @@ namespace StandIns.LLRP
             return true;
         }
 
-        class W
+        class Writer
         {
             readonly MemoryStream ms = new MemoryStream();
 
