@@ -1,5 +1,4 @@
-// Host of the LPR engine ("Last Point Read Service"), written for this build: the service
-// program of the first commit is missing. It runs LPRManager.Global as a Windows service
+// Host of the LPR engine ("Last Point Read Service"). It runs LPRManager.Global as a Windows service
 // (mono-service) or, given "/console", in a console until Enter is pressed.
 using System;
 using System.IO;

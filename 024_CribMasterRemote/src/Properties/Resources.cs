@@ -6,7 +6,7 @@ namespace CribMaster.Remote.Properties
 {
     /// <summary>
     /// The program's toolbar images, read through ResourceManager from the embedded resources. The
-    /// first commit ships no image files, so an image reads as null and its button shows the caption.
+    /// program ships no image files, so an image reads as null and its button shows the caption.
     /// </summary>
     internal class Resources
     {

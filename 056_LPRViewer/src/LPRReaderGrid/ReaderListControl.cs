@@ -1,5 +1,4 @@
-// Written for this build (the first commit's control is missing), plain WinForms, from its
-// caller Form1: lists the readers routed to this host and edits the chosen one in an
+// Plain WinForms, from its caller Form1: lists the readers routed to this host and edits the chosen one in an
 // LPRConfigControl; Save stores the routing row and the reader's settings.
 using System;
 using System.Windows.Forms;

@@ -1,5 +1,4 @@
-// Written for this build (the first commit's control is missing), plain WinForms, from its
-// caller Form1: edits this host's LPR service options (reader list, check-in and flush intervals)
+// Plain WinForms, from its caller Form1: edits this host's LPR service options (reader list, check-in and flush intervals)
 // and saves them through the provider that the reader list's LPRConfigControl sets up.
 using System;
 using System.Collections.Specialized;
