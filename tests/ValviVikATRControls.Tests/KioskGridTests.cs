@@ -33,10 +33,6 @@ namespace ValviVikATRControls.Tests
                 try
                 {
                     BolSettings.Default.MyCribs = new StringCollection { "1" };
-                    // the kiosk's user fields come down from its crib, as the log-in tests have them
-                    SQLCommandParams.Execute("INSERT OR REPLACE INTO Crib (Crib, Name, SiteID) VALUES ({0}, {1}, {2})", 1, "Kiosk crib", "S1");
-                    ValviVik.CribMaster.BOL.ContextHelper.CurrentCrib = ATRLiteManager.Global.ClientCrib;
-                    BinaryImage.SaveUserTableInfo();
                     var item = WORMapperBusinessBase<Inventry>.Create();
                     item.ItemNumber = "I33-ITEM";
                     item.Description1 = "Reamer";

@@ -35,7 +35,7 @@ namespace ValviVikATRControls.Tests
             employee.Save();
             UIController.Global.SwitchScreens(new InitialScreen());
             ((InitialScreen)UIController.Global.ActiveScreen).HandleBarcode("E", "B-" + id);
-            KioskShell.PumpUntil(() => ATRLiteManager.Global.CurrentEmployee == id);
+            KioskShell.PumpUntilLoggedIn();
         }
 
         private static void Next(Control wizard)

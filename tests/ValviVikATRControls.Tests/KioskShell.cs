@@ -43,6 +43,10 @@ namespace ValviVikATRControls.Tests
                 // and the suite's mapping registers on its first entity, which the program has read by now
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ValviVik.CribMaster.Data.RetrieveBase<ValviVik.CribMaster.Data.Crib>).TypeHandle);
                 ATRLiteManager.Global.Initialize();
+                // the kiosk's user fields, as its download stores them from its crib
+                Csla.WORMapper.SQLCommandParams.Execute("INSERT OR REPLACE INTO Crib (Crib, Name, SiteID) VALUES ({0}, {1}, {2})", 1, "Kiosk crib", "S1");
+                ValviVik.CribMaster.BOL.ContextHelper.CurrentCrib = 1;
+                BinaryImage.SaveUserTableInfo();
                 _started = true;
             }
             _user.Tick += (s, e) =>
@@ -64,6 +68,15 @@ namespace ValviVikATRControls.Tests
             var clock = Stopwatch.StartNew();
             while (!done() && clock.ElapsedMilliseconds < 5000)
                 Application.DoEvents();
+        }
+
+        /// <summary>
+        /// A badge's login ends on a timer tick; it is let run here, not in a later test.
+        /// </summary>
+        public static void PumpUntilLoggedIn()
+        {
+            FieldInfo delayed = typeof(UserManager).GetField("_delayedUser", BindingFlags.NonPublic | BindingFlags.Instance);
+            PumpUntil(() => delayed.GetValue(UserManager.Global) == null);
         }
 
         public void Dispose()

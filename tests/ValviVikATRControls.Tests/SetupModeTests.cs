@@ -40,7 +40,7 @@ namespace ValviVikATRControls.Tests
                     BolSettings.Default.AllowOfflineEmployeeUpdate = true;
                     UIController.Global.SwitchScreens(new InitialScreen());
                     ((InitialScreen)UIController.Global.ActiveScreen).HandleBarcode("E", "B-J017A");
-                    KioskShell.PumpUntil(() => ATRLiteManager.Global.CurrentEmployee == "J017A");
+                    KioskShell.PumpUntilLoggedIn();
 
                     // Admin, then the admin screen's setup tile.
                     UIController.Global.TransitionState(UIController.Global.CurrentState, UIController.Transitions.ShowAdminMode);
