@@ -302,12 +302,15 @@ namespace ValviVikCribMasterUI.Tests
             {
                 EMPLOYEE.CurrentUserIDProvider = null;
                 WxSystem.UserManager.LogOffAll(false);
-                ValviVik.CribMaster.Data.Security.SecurityMgrProxy.SecurityMgr = securityBefore;
             }
 
-            var menu = new DXSubMenuItem("Set Status") { Tag = PO.Get(approved) };
-            ValviVik.CribMaster.UI.ContextMenus.POMenuItems.SetStatusSubMenu(menu, EventArgs.Empty);
-            Assert.Equal(new[] { "Approved", "Ordered", "Requested", "Rejected", "Quote" }, menu.Items.Cast<DXMenuItem>().Select(i => i.Caption));
+            try
+            {
+                var menu = new DXSubMenuItem("Set Status") { Tag = PO.Get(approved) };
+                ValviVik.CribMaster.UI.ContextMenus.POMenuItems.SetStatusSubMenu(menu, EventArgs.Empty);
+                Assert.Equal(new[] { "Approved", "Ordered", "Requested", "Rejected", "Quote" }, menu.Items.Cast<DXMenuItem>().Select(i => i.Caption));
+            }
+            finally { ValviVik.CribMaster.Data.Security.SecurityMgrProxy.SecurityMgr = securityBefore; }
         }
     }
 }
