@@ -2611,7 +2611,11 @@ namespace Csla.WORMapper {
             get {
                 //make sure that _databaseKey is set
                 if (_databaseKey == null)
+                {
+                  // the type's static constructor sets the schema category that SetDatabaseKey reads
+                  System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(T).TypeHandle);
                   typeof(T).CallMethodIfImplemented("SetDatabaseKey",BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
+                }
                   
                 return _databaseKey;
             }

@@ -24,6 +24,7 @@ namespace ValviVikCribMasterData.Tests
 				domain.DoCallBack(CheckAFreshDatabase);
 				Assert.Contains("SECAUDITHISTORY", (string[])domain.GetData("checked"));
 				Assert.Equal(string.Empty, domain.GetData("failed"));
+				Assert.Equal("CNS", domain.GetData("attributeTypeKey")); // a CNS class the check reads before any is made keeps its database
 			}
 			finally
 			{
@@ -45,6 +46,7 @@ namespace ValviVikCribMasterData.Tests
 			SchemaCheckList checks = SchemaCheckList.GetList();
 			AppDomain.CurrentDomain.SetData("checked", checks.Select(c => c.ObjectName).ToArray());
 			AppDomain.CurrentDomain.SetData("failed", string.Join("; ", checks.Where(c => !c.Success).Select(c => c.ObjectName + ": " + c.Message)));
+			AppDomain.CurrentDomain.SetData("attributeTypeKey", WORMapperBusinessBase<ValviVik.CribMaster.Data.AttributeType>.DefaultDatabaseKey);
 		}
 	}
 }
