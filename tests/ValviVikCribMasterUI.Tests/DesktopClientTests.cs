@@ -49,6 +49,8 @@ namespace ValviVikCribMasterUI.Tests
         private static ValviVik.CribMaster.Data.Security.ICurrentUserPermissions SignOnEmployee()
         {
             TestDatabase.Execute("INSERT OR REPLACE INTO EMPLOYEE (ID, Name) VALUES ('I43SCH', 'Jo')");
+            ValviVik.CribMaster.BOL.Managers.SerialItemManager.GaugeDateCalculator.Initialize(); // as the client does at start
+            ValviVik.CribMaster.BOL.Managers.SerialItemManager.ItemSerialRules.Initialize();
             var securityBefore = ValviVik.CribMaster.Data.Security.SecurityMgrProxy.SecurityMgr;
             ValviVik.CribMaster.Data.Security.SecurityMgrProxy.SecurityMgr = SecurityManager.Global;
             WxSystem.UserManager.Login(WxCredential.Create(EMPLOYEE.Get("I43SCH"), true));
