@@ -287,7 +287,7 @@ namespace ValviVik.CribMaster.Updater
         private bool IsValidURI(Uri uri)
         {
             return (uri != null && uri.IsWellFormedOriginalString()
-                && (uri.Scheme.Equals(Uri.UriSchemeFile) || uri.Scheme.Equals(Uri.UriSchemeFtp) || uri.Scheme.Equals(Uri.UriSchemeHttp)));
+                && (uri.Scheme.Equals(Uri.UriSchemeFile) || uri.Scheme.Equals(Uri.UriSchemeFtp) || uri.Scheme.Equals(Uri.UriSchemeHttp) || uri.Scheme.Equals(Uri.UriSchemeHttps)));
         }
 
         private bool IsValid
@@ -380,7 +380,7 @@ namespace ValviVik.CribMaster.Updater
         }
         private bool DownloadFileFromURL(Uri urlToDownloadFrom, string localFilename)
         {
-            if (urlToDownloadFrom.Scheme == Uri.UriSchemeHttp)
+            if (urlToDownloadFrom.Scheme == Uri.UriSchemeHttp || urlToDownloadFrom.Scheme == Uri.UriSchemeHttps)
             {
                 bool isCompressed = urlToDownloadFrom.ToString().EndsWith(".gz");
                 string localCompressed = localFilename;

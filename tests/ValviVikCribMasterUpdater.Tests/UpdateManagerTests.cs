@@ -169,6 +169,11 @@ namespace ValviVikCribMasterUpdater.Tests
                 Assert.True(noIndex.SetDownloadURL("9.1", new Uri(server.BaseUri, "nothing-here/"), Installed, new DateTime(2026, 12, 31)));
                 Assert.Empty(noIndex.ListAvailableUpdates());
 
+                // an https source is taken too; nothing listens there, so nothing is listed
+                var secure = new UpdateManager();
+                Assert.True(secure.SetDownloadURL("9.1", new Uri("https://localhost:1/"), Installed, new DateTime(2026, 12, 31)));
+                Assert.Empty(secure.ListAvailableUpdates());
+
                 server.Add("CM911", "9.1.1.0", new DateTime(2026, 1, 10), "gone.msi", Bytes("x"));
                 server.Missing.Add("gone.msi");
                 var updater = new UpdateManager();
