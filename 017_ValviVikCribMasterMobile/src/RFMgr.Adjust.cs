@@ -438,7 +438,7 @@ namespace ValviVik.CribMaster.Mobile
                     bqc.Comment = Hot.TransReasonCodeDesc;
                     bqc.LotNumber = Hot.LotNumber;
                     bqc.LotNo = Hot.LotNumberAuto;
-
+                    bqc.IncludeAdjustment = AdjustUsageFlg;
 
                     // A failure here is only logged; the user sees the problem screen and nothing
                     // is added to the session list.

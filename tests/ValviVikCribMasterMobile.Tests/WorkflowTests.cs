@@ -148,6 +148,26 @@ namespace ValviVikCribMasterMobile.Tests
             typeof(RFMgr).GetMethod(screen, BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { rf, false });
         }
 
+        /// <summary>
+        /// A bin adjustment answered "include in usage" (F1 while the Purchasing setting is off)
+        /// adds the lost stock to the bin's usage this month.
+        /// </summary>
+        [Fact]
+        public void AdjustmentIncludedInUsageAddsTheLossToTheUsage()
+        {
+            TestDatabase.EnsureCreated();
+            Bin("1-WF-U", "WF-ITEM-U", 10);
+            TestDatabase.Execute("UPDATE STATION SET UsageThisMonth = 5 WHERE CribBin = '1-WF-U'");
+            RFMgr rf = Handheld();
+            typeof(RFMgr).GetField("fAskAdjustUsage", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(rf, true);
+            rf.Hot.LoginID = "E201";
+            rf.Hot.CribBin = "1-WF-U";
+            rf.Hot.ItemQuantity = 8;
+            Reply(rf, "AdjustUsage", "*1");
+            Assert.Equal(8, Quantity("1-WF-U"));
+            Assert.Equal(7L, TestDatabase.Scalar("SELECT UsageThisMonth FROM STATION WHERE CribBin = '1-WF-U'"));
+        }
+
         /// <summary>A crib number entered at the handheld's crib prompt becomes its master crib.</summary>
         [Fact]
         public void CribEnteredAtTheCribPromptBecomesTheMasterCrib()
