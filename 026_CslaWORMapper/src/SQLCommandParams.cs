@@ -39,6 +39,17 @@ namespace Csla.WORMapper
         }
 
         /// <summary>
+        /// Executes a SQL statement with one text parameter against the default database, so that
+        /// the value is not taken for a database key.
+        /// </summary>
+        /// <param name="sqlText">SQL statement</param>
+        /// <param name="parameter">The value of the statement's only parameter</param>
+        public static int Execute(string sqlText, string parameter)
+        {
+            return Execute(sqlText, "Base", parameter);
+        }
+
+        /// <summary>
         /// Executes a SQL statement with optional parameters for data manipulation.
         /// </summary>
         /// <param name="databaseKey">The database key for mapping to the correct connection string.</param>

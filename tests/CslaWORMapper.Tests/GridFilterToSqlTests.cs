@@ -62,6 +62,13 @@ namespace CslaWORMapper.Tests
 		}
 
 		[Fact]
+		public void CommandWithOneTextValueRunsAgainstTheDefaultDatabase()
+		{
+			TestDatabase.EnsureCreated();
+			Assert.Equal(1, SQLCommandParams.Execute("UPDATE Widget SET Qty = Qty WHERE Name = {0}", "W250"));
+		}
+
+		[Fact]
 		public void AppendedFilterParametersAreRenumbered()
 		{
 			SQLFilterBuilder where = new SQLFilterBuilder("Widget.Qty = {0}", 3);
