@@ -122,15 +122,16 @@ namespace ValviVik.ATR.BOL
                                 }
                                 if (!success)
                                 {
-                                    // Only the scanning handle is removed; the ending handle
-                                    // stays, and WaitAll on the ending handles waits until that
-                                    // crib raises EndIssue.
-                                    _scanningWaitHandles.Remove(m.Crib);
+                                    // The failed crib and the machines after it, which are
+                                    // never told to begin, leave both wait sets.
+                                    foreach (var rest in myMachines.SkipWhile((x) => x != m))
+                                    {
+                                        _scanningWaitHandles.Remove(rest.Crib);
+                                        _endingWaitHandles.Remove(rest.Crib);
+                                    }
                                     ((IPassiveIssue)m).EndIssue -= PassiveIssueManager_EndIssue;
                                     ((IPassiveIssue)m).Scan -= PassiveIssueManager_Scan;
-                                    // The first failure stops the loop, so later machines are
-                                    // never told to begin, yet their scanning handles remain in
-                                    // the wait set.
+                                    // The first failure stops the loop.
                                     break;
                                 }
                             }

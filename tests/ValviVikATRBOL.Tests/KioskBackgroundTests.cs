@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Drawing;
 using System.Drawing.Imaging;
@@ -12,6 +13,9 @@ using StandIns.MqttBroker;
 using ValviVik.ATR.BOL;
 using ValviVik.ATR.BOL.Properties;
 using ValviVik.ATR.Hardware;
+using ValviVik.ATR.MachineManagement;
+using ValviVik.ATR.MachineManagement.Hardware;
+using ValviVik.ATR.MachineManagement.MachineSpecificBL;
 using ValviVik.CribMaster.BOL.MqttMessaging;
 using Xunit;
 using BinaryImage = ValviVik.ATR.Data.BinaryImage;
@@ -28,6 +32,43 @@ namespace ValviVikATRBOL.Tests
             int port = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
             return port;
+        }
+
+        /// <summary>A passive machine whose BeginIssue returns false.</summary>
+        class RefusingPassiveMachine : IPassiveIssue
+        {
+            public event Action<IPassiveIssue, IList<PassiveIssueObject>> EndIssue { add { } remove { } }
+            public event Action<IPassiveIssue, TimeSpan> Scan { add { } remove { } }
+            public bool BeginIssue() { return false; }
+            public bool Adjust(string cribBin, int newQuantity) { return false; }
+            public void Initialize() { }
+            public void Dispose() { }
+            public IMachineHardwareInterface HardwareInterface { get; set; }
+            public int Crib { get; set; }
+            public IssueMode MachineIssueMode { get { return default(IssueMode); } }
+            public int CribType { get { return 0; } }
+        }
+
+        /// <summary>When a crib fails to begin passive issue, the session still ends.</summary>
+        [Fact]
+        public void APassiveIssueEndsWhenACribFailsToBegin()
+        {
+            Kiosk.Start();
+            var first = new RefusingPassiveMachine();
+            var second = new RefusingPassiveMachine();
+            MachineManager.GlobalManager.AddMachine(first, 91);
+            MachineManager.GlobalManager.AddMachine(second, 92);
+            var ended = new ManualResetEventSlim();
+            try
+            {
+                new PassiveIssueManager().BeginPassiveIssue(mgr => ended.Set());
+                Assert.True(ended.Wait(10000));
+            }
+            finally
+            {
+                MachineManager.GlobalManager.Machines.Remove(first);
+                MachineManager.GlobalManager.Machines.Remove(second);
+            }
         }
 
         /// <summary>After start-up a sync runs its upload and goes on to the download.</summary>
