@@ -33,7 +33,7 @@ namespace ValviVik.ATR.BOL
 
                 using (TcpClient client = new TcpClient(hostname, port))
                 {
-                    
+                    client.ReceiveTimeout = 5000;
                     ATRLiteManager.Logger.Debug("Opening connection to PLC '" + vendingPlcAddress + "'");
 
                     byte[] data = System.Text.Encoding.ASCII.GetBytes(value);
@@ -45,11 +45,11 @@ namespace ValviVik.ATR.BOL
                     data = new byte[256];
                     string responseData = String.Empty;
 
-                    // A single Read with a 256-byte buffer: a longer reply, or one that arrives in
-                    // several TCP segments, is cut short. Read blocks until data arrives or the
-                    // peer closes the connection.
-                    int bytes = stream.Read(data, 0, data.Length);
-                    responseData = Encoding.ASCII.GetString(data, 0, bytes);
+                    // The PLC closes the connection after its reply, so read until it does; a
+                    // Read that waits past the receive timeout throws and the call fails.
+                    int bytes;
+                    while ((bytes = stream.Read(data, 0, data.Length)) > 0)
+                        responseData += Encoding.ASCII.GetString(data, 0, bytes);
                     ATRLiteManager.Logger.DebugFormat("Received response from PLC: '{0}'", responseData);
 
                     vendingPlcResponse.Content = responseData;

@@ -56,6 +56,39 @@ namespace ValviVikATRBOL.Tests
         }
 
         [Fact]
+        public void QueryVendingPLC_ReplyLongerThan256Bytes_IsReadWhole()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            try
+            {
+                int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+                Settings.Default.VendingPLCAddress = "127.0.0.1:" + port;
+                string location = new string('L', 300);
+                Task served = Task.Run(() =>
+                {
+                    using (TcpClient c = listener.AcceptTcpClient())
+                    {
+                        NetworkStream s = c.GetStream();
+                        s.Read(new byte[256], 0, 256);
+                        byte[] reply = Encoding.ASCII.GetBytes(location);
+                        s.Write(reply, 0, reply.Length);
+                    }
+                });
+
+                VendingPLCResponse r = VendingPLCController.QueryVendingPLC("ITEM-7");
+
+                Assert.True(served.Wait(5000));
+                Assert.True(r.Success);
+                Assert.Equal(location, r.Content);
+            }
+            finally
+            {
+                listener.Stop();
+            }
+        }
+
+        [Fact]
         public void QueryVendingPLC_NoDeviceListening_FailsWithTheReason()
         {
             var probe = new TcpListener(IPAddress.Loopback, 0);
