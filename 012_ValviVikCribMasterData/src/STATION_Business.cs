@@ -78,9 +78,8 @@ namespace ValviVik.CribMaster.Data
                 }
                 else
                 {
-                    // Without an item there is nothing to price or order. Note the early return
-                    // happens only when CribBin is set; otherwise execution continues and
-                    // InventoryItem is dereferenced below.
+                    // Without an item there is nothing to price or order, so the method returns
+                    // early; pending orders are removed only when CribBin is set.
                     if (string.IsNullOrEmpty(Item) || InventoryItem == null)
                     {
                         if (!string.IsNullOrEmpty(CribBin))
@@ -90,9 +89,8 @@ namespace ValviVik.CribMaster.Data
                             RemovePendingOrders(po => po.Type == (int)PendingOrderType.Types.Auto || po.Type == (int)PendingOrderType.Types.OffSiteAvailable);
                             if (strOut != null)
                                 strOut.Append("This Bin has no Item Number");
-
-                            return;
                         }
+                        return;
                     }
                 }
 

@@ -170,6 +170,16 @@ namespace ValviVikCribMasterData.Tests
 			Assert.Equal(20, bin.OrderNowQuantity);
 		}
 
+		/// <summary>A new bin with no item and no CribBin yet is recalculated without ordering.</summary>
+		[Fact]
+		public void ANewBinWithoutItemOrCribBinIsRecalculatedWithoutOrdering()
+		{
+			STATION bin = STATION.Create();
+			bin.ComputeOrderNeed();
+
+			Assert.Equal(0, bin.OrderNowQuantity);
+		}
+
 		/// <summary>
 		/// A database set back two revisions is brought to the current one by the automatic
 		/// engine; the five changes run (the 932 permission is there again).
