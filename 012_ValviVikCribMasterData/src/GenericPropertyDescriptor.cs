@@ -17,6 +17,7 @@ namespace ValviVik.CribMaster.Data
         {
             this.componentType = componentType;
             this.propertyType = propertyType;
+            source = TypeDescriptor.CreateProperty(componentType, name, propertyType, attrs);
         }
 
         private Type propertyType;
@@ -26,6 +27,8 @@ namespace ValviVik.CribMaster.Data
             this.componentType = componentType;
             this.propertyType = propertyType;
             custom = isCustom;
+            if (!isCustom)
+                source = TypeDescriptor.CreateProperty(componentType, name, propertyType, attrs);
         }
 
         public GenericPropertyDescriptor(PropertyDescriptor source, Attribute[] attrs)

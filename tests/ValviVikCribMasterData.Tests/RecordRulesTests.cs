@@ -77,5 +77,19 @@ namespace ValviVikCribMasterData.Tests
 			Assert.Equal(1, bin.EffectiveDefaultQty);
 			Assert.Equal(6, bin.PackageQuantity);
 		}
+
+		/// <summary>
+		/// A descriptor made from a type and property name (GenericPropertyDescriptor is internal)
+		/// reads that property.
+		/// </summary>
+		[Fact]
+		public void ADescriptorMadeFromATypeAndNameReadsTheProperty()
+		{
+			Type type = typeof(STATION).Assembly.GetType("ValviVik.CribMaster.Data.GenericPropertyDescriptor");
+			var descriptor = (System.ComponentModel.PropertyDescriptor)Activator.CreateInstance(type,
+				typeof(System.Collections.Generic.List<int>), typeof(int), "Count", new Attribute[0]);
+
+			Assert.Equal(2, descriptor.GetValue(new System.Collections.Generic.List<int> { 4, 5 }));
+		}
 	}
 }
