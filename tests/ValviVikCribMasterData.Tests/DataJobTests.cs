@@ -180,6 +180,17 @@ namespace ValviVikCribMasterData.Tests
 			Assert.Equal(0, bin.OrderNowQuantity);
 		}
 
+		/// <summary>A key search that runs out of tries leaves the stored key as it was.</summary>
+		[Fact]
+		public void AKeySearchThatRunsOutOfTriesKeepsTheStoredKey()
+		{
+			GlobalSettingsCache.Write("Default_Keys", "WOType", "40");
+			var generator = new KeyGeneratorHelper { PrecheckKey = key => false };
+
+			Assert.Equal(string.Empty, generator.GetNextKey<WOType>());
+			Assert.Equal("40", GlobalSettingsCache.Get("Default_Keys", "WOType", "0"));
+		}
+
 		/// <summary>
 		/// A database set back two revisions is brought to the current one by the automatic
 		/// engine; the five changes run (the 932 permission is there again).

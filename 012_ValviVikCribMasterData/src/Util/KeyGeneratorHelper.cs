@@ -120,12 +120,11 @@ namespace ValviVik.CribMaster.Data.Util
         {
             string next = GetNextKey(GetKeyGroup<T>());
             
-            // On failure the empty string is returned, and it is also what gets saved when
-            // AutoSaveKey is true.
+            // On failure the empty string is returned, and the stored key is left as it was.
             if (!this.CollisionIncrementKey<T>(ref next))
                 next = string.Empty;
 
-            if(AutoSaveKey)
+            if(AutoSaveKey && !string.IsNullOrEmpty(next))
                 this.SetNextKey<T>(next);
 
             return next;
