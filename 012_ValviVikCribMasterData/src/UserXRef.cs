@@ -65,10 +65,10 @@ namespace ValviVik.CribMaster.Data
                 {
                     if (target.FromIDType.HasValue)
                     {
-                        // The count query does not exclude this row's own UserXRefNo. A saved
-                        // record that is re-validated unchanged may therefore match itself.
-                        if (Count("TOID={0} AND FROMID={1} AND TOIDTYPE={2} AND FROMIDTYPE={3}",
-                                        target.ToID, target.FromID, target.ToIDType, target.FromIDType) > 0)
+                        // The count query excludes this row's own UserXRefNo, so a saved record
+                        // that is re-validated unchanged does not match itself.
+                        if (Count("TOID={0} AND FROMID={1} AND TOIDTYPE={2} AND FROMIDTYPE={3} AND USERXREFNO<>{4}",
+                                        target.ToID, target.FromID, target.ToIDType, target.FromIDType, target.UserXRefNo) > 0)
                         {
                             // Example message key values: FromID "A", ToID "B" gives "A, B"; types
                             // 1 and 2 give "1, 2".

@@ -91,5 +91,18 @@ namespace ValviVikCribMasterData.Tests
 
 			Assert.Equal(2, descriptor.GetValue(new System.Collections.Generic.List<int> { 4, 5 }));
 		}
+
+		/// <summary>A saved cross-reference re-checked with its own four values is not its own duplicate.</summary>
+		[Fact]
+		public void ASavedCrossReferenceIsNotADuplicateOfItself()
+		{
+			TestDatabase.Scalar("INSERT OR REPLACE INTO UserXRef (UserXRefNo, FromID, FromIDType, ToID, ToIDType) VALUES (85, 'F1', 1, 'T1', 2)");
+
+			UserXRef xref = UserXRef.Get(85);
+			xref.ToID = "T2";
+			xref.ToID = "T1";
+
+			Assert.True(xref.IsValid);
+		}
 	}
 }
