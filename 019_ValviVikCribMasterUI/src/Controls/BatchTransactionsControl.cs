@@ -281,10 +281,10 @@ namespace ValviVik.CribMaster.UI.Controls
 		/// </summary>
 		private void barItemClearAll_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
-			this._checked.Clear();
 			int nMax;
 			if (CheckServerModeRowCount(out nMax))
 			{
+				this._checked.Clear();
 				for (int index = 0; index < nMax; index++)
 				{
 					BatchLog item = this.wxGridView1.GetRow(this.wxGridView1.GetVisibleRowHandle(index)) as BatchLog;

@@ -1,0 +1,41 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraBars;
+using ValviVik.CribMaster.Data;
+using ValviVik.CribMaster.UI;
+using ValviVik.CribMaster.UI.Controls;
+using Xunit;
+
+namespace ValviVikCribMasterUI.Tests
+{
+    /// <summary>Batch Transactions' check marks; an employee's and a supplier's tabs.</summary>
+    public class BatchAndEmployeeFindsTests
+    {
+        /// <summary>In server mode over 1000 rows, Clear All answered No leaves the check marks as they were.</summary>
+        [Fact]
+        public void ClearAllAnsweredNoKeepsTheChecks()
+        {
+            TestDatabase.EnsureCreated();
+            TestDatabase.Execute("WITH RECURSIVE n(i) AS (SELECT 14001 UNION ALL SELECT i + 1 FROM n WHERE i < 15010) INSERT INTO BatchLog (BatchLogNo, BatchItemQualifier, BatchQuantity, BatchTransDate) SELECT i, '/I14', 1, '2001-01-01' FROM n");
+            try
+            {
+                LayoutTests.OnMain(tabs =>
+                {
+                    var control = IssueReturnTests.Descendants(LayoutTests.Open(tabs, "BatchTransactionList")).OfType<BatchTransactionsControl>().Single();
+                    ((WxGrid)LayoutTests.Field(control, "batchLogWxGrid")).ServerMode = true;
+                    var checks = (Dictionary<int, BatchLog>)LayoutTests.Field(control, "_checked");
+                    var row = (BatchLog)((DevExpress.XtraGrid.Views.Grid.GridView)LayoutTests.Field(control, "wxGridView1")).GetRow(0);
+                    checks[row.BatchLogNo] = row; // checked by the user
+                    using (IssueReturnTests.Answer(DialogResult.No))
+                        ((BarItem)LayoutTests.Field(control, "barItemClearAll")).PerformClick();
+                    Assert.Same(row, checks[row.BatchLogNo]);
+                });
+            }
+            finally
+            {
+                TestDatabase.Execute("DELETE FROM BatchLog WHERE BatchLogNo BETWEEN 14001 AND 15010");
+            }
+        }
+    }
+}
