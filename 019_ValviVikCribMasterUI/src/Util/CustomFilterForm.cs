@@ -38,8 +38,8 @@ namespace ValviVik.CribMaster.UI.Util
         }
 
         /// <summary>
-        /// Loads the advanced filter editor from the view's current filter. The checked list of
-        /// fields to search is filled only inside the look-and-feel branch below.
+        /// Loads the advanced filter editor from the view's current filter and fills the checked
+        /// list of fields to search.
         /// </summary>
         public CustomFilterForm(FilterColumnCollection columns, DevExpress.Utils.Menu.IDXMenuManager manager, UserLookAndFeel lookAndFeel, ColumnView view, FilterColumn fColumn) : this()
         {
@@ -51,8 +51,8 @@ namespace ValviVik.CribMaster.UI.Util
             if (view.GridControl != null && !view.GridControl.FormsUseDefaultLookAndFeel)
             {
                 filterControl1.LookAndFeel.Assign(lookAndFeel);
-                GetColumnList();
             }
+            GetColumnList();
 
             // Reopens with the last text search if the view remembers one. Otherwise, if the view
             // already has a filter, the dialog opens on the Advanced tab so that filter is
