@@ -4,6 +4,7 @@ using Csla.Validation;
 using Csla.WORMapper;
 using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.Data.NameValueLists;
+using ValviVik.CribMaster.Data.Ranger;
 using ValviVik.CribMaster.Data.Schema;
 using ValviVik.CribMaster.Data.Util;
 using Xunit;
@@ -111,6 +112,21 @@ namespace ValviVikCribMasterData.Tests
 			Assert.Equal(((short)ProcessingCodes.RebuildBuildTimesForSupplier).ToString(), xml.SelectSingleNode("/serverrequest/serverjob/processingcode").InnerText);
 			Assert.Equal("V100", xml.SelectSingleNode("/serverrequest/serverjob/stringparam").InnerText);
 			Assert.Equal("0", xml.SelectSingleNode("/serverrequest/serverjob/numericparam2").InnerText);
+		}
+
+		/// <summary>A processing job queued with a list of action items carries them after its header.</summary>
+		[Fact]
+		public void AProcessingJobQueuedWithActionItemsCarriesThem()
+		{
+			var items = new System.Collections.Generic.List<ActionItem> { new ActionItem(ActionItem.AIAction.Start, 7, DateTime.Today, DateTime.Today) };
+			MarkProcessingNeededFunctions.MarkProcessingNeeded(ProcessingCodes.UpdateBin, 0, 0, 0, "B1", null, items);
+
+			byte[] data = (byte[])TestDatabase.Scalar("SELECT ImageData FROM BinaryImage WHERE ImageDescription = 'Mpn Job' ORDER BY BinaryImageNo DESC LIMIT 1");
+			var stream = new System.IO.MemoryStream(data);
+			new ProcessingNeeded().ReadStream(stream);
+			var read = new ActionItems();
+			read.ReadStream(stream);
+			Assert.Equal(7, read.Single().L1);
 		}
 
 		[Fact]

@@ -83,11 +83,17 @@ namespace ValviVik.CribMaster.Data.Util
             {
                 try
                 {
-                    // The order matters: PN is written first and the optional action item after it
-                    // in the same stream. The AIS list is never written.
+                    // The order matters: PN is written first and the optional action item or
+                    // AIS list after it in the same stream.
                     PN.WriteStream(MS);
                     if (AI != null)
                         AI.WriteStream(MS);
+                    if (AIS != null)
+                    {
+                        ActionItems items = new ActionItems();
+                        items.AddRange(AIS);
+                        items.WriteStream(MS);
+                    }
 
                     Image.ImageData = MS.ToArray();
                 }
