@@ -114,6 +114,20 @@ namespace ValviVikCribMasterData.Tests
 			Assert.Equal("0", xml.SelectSingleNode("/serverrequest/serverjob/numericparam2").InnerText);
 		}
 
+		[Fact]
+		public void ServerJobCarriesItsFloatParameter()
+		{
+			ServerJobXMLRequest job = ServerJobXMLRequest.Create(ProcessingCodes.UpdateBin, 0, 0);
+			job.Description = "Float job";
+			job.FloatParam = 2.5m;
+			job.Save();
+
+			byte[] data = (byte[])TestDatabase.Scalar("SELECT ImageData FROM BinaryImage WHERE ImageDescription = @p0", "Float job");
+			var xml = new System.Xml.XmlDocument();
+			xml.LoadXml(System.Text.Encoding.ASCII.GetString(data));
+			Assert.Equal("2.5", xml.SelectSingleNode("/serverrequest/serverjob/floatparam")?.InnerText);
+		}
+
 		/// <summary>A processing job queued with a list of action items carries them after its header.</summary>
 		[Fact]
 		public void AProcessingJobQueuedWithActionItemsCarriesThem()

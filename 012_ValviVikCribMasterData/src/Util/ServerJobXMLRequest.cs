@@ -121,6 +121,13 @@ namespace ValviVik.CribMaster.Data.Util
                 eParam.AppendChild(doc.CreateTextNode(NumericParam2.ToString()));
             }
 
+            if (FloatParam.HasValue)
+            {
+                XmlElement eParam = doc.CreateElement("floatparam");
+                eJob.AppendChild(eParam);
+                eParam.AppendChild(doc.CreateTextNode(FloatParam.Value.ToString(System.Globalization.CultureInfo.InvariantCulture)));
+            }
+
             return doc;
         }
     }
