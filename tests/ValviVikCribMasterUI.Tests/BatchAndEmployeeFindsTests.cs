@@ -9,7 +9,7 @@ using Xunit;
 
 namespace ValviVikCribMasterUI.Tests
 {
-    /// <summary>Batch Transactions' check marks; an employee's and a supplier's tabs.</summary>
+    /// <summary>Batch Transactions' check marks.</summary>
     public class BatchAndEmployeeFindsTests
     {
         /// <summary>In server mode over 1000 rows, Clear All answered No leaves the check marks as they were.</summary>
