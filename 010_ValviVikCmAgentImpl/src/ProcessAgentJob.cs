@@ -1076,6 +1076,7 @@ namespace ValviVik.CmAgentImpl {
 
     private void ProcessRequestNotifications(TransactionContext context, int bino) {
       var c = TransactionalCommand<DoRequestNotificationCommand, BinaryImage>.CreateCommand(BinaryImage.Get(bino));
+      ((IExecuteInTransaction)c).Execute(context);
     }
 
     private bool RebuildBuildTime(TransactionContext context, string VendorNumber) {

@@ -92,6 +92,19 @@ namespace ValviVikCmAgentImpl.Tests
             }
         }
 
+        /// <summary>A request-notifications job on a stored record with no notifications deletes that record.</summary>
+        [Fact]
+        public void RequestNotificationsJobWorksOffItsRecord()
+        {
+            TestDatabase.Execute("INSERT INTO BinaryImage (BinaryImageNo, ImageSourceType, EmployeeID) VALUES (701, @p0, 'E1')", (int)BinaryImage.ImageSourceTypes.NotificationRequest);
+            var job = new AgentJob(ProcessingCodes.ProcessRequestNotifications);
+            job.PersistantJob1.BiNo = 701;
+
+            Run(job);
+
+            Assert.Equal(0L, TestDatabase.Scalar("SELECT COUNT(*) FROM BinaryImage WHERE BinaryImageNo = 701"));
+        }
+
         /// <summary>
         /// The daily transfer check removes purchasing transfers whose PO line was received
         /// or is gone, and keeps those of open lines and ordinary transfers.
