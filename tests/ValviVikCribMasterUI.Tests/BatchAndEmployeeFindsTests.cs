@@ -1,10 +1,14 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
+using ValviVik.CribMaster.BOL.WxUser;
 using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.UI;
+using ValviVik.CribMaster.UI.Commands;
 using ValviVik.CribMaster.UI.Controls;
+using ValviVik.CribMaster.UI.PropertyPage.EmployeeControls;
 using Xunit;
 
 namespace ValviVikCribMasterUI.Tests
@@ -36,6 +40,28 @@ namespace ValviVikCribMasterUI.Tests
             {
                 TestDatabase.Execute("DELETE FROM BatchLog WHERE BatchLogNo BETWEEN 14001 AND 15010");
             }
+        }
+
+        /// <summary>An employee's tab bound first to no record, then to an employee, lets a user with Change Password set the password's expiration.</summary>
+        [Fact]
+        public void PasswordExpirationIsEnabledOnceAChangeableEmployeeIsBound()
+        {
+            TestDatabase.EnsureCreated();
+            TestDatabase.Execute("INSERT INTO EMPLOYEE (ID, Name) VALUES ('E1417', 'Doe, John')");
+            LayoutTests.OnMain(tabs =>
+            {
+                ValviVik.CribMaster.Data.Security.SecurityMgrProxy.SecurityMgr = SecurityManager.Global; // as the main window does
+                var page = IssueReturnTests.Descendants(LayoutTests.Open(tabs, "PropertyPageByKey", new PropertyPageViewByKeyCommand.CommandArgs(typeof(EMPLOYEE), "E1417"))).OfType<PropertyPageControl>().First();
+                var info = (EmployeeInfoControl)page.Find(typeof(EmployeeInfoControl));
+                page.SelectPageWithControl(info);
+                Application.DoEvents();
+                var employee = ((BindingSource)LayoutTests.Field(info, "eMPLOYEEBindingSource")).Current;
+                var bind = typeof(EmployeeInfoControl).GetMethod("UpdateBindingSource", BindingFlags.Instance | BindingFlags.NonPublic);
+                bind.Invoke(info, new object[] { new BindingSource() });
+                bind.Invoke(info, new object[] { new BindingSource { DataSource = new List<object> { employee } } });
+                Assert.True(((Control)LayoutTests.Field(info, "passwordExpirationDateEdit")).Enabled);
+                Assert.True(((Control)LayoutTests.Field(info, "checkEditExpirePassword")).Enabled);
+            });
         }
     }
 }

@@ -226,6 +226,7 @@ namespace ValviVik.CribMaster.UI.PropertyPage.EmployeeControls
             if ((CurrentEmployee != null) && CurrentEmployee.CurrentUserCanChangePassword())
             {
                 employeePasswordTextEdit.Properties.ReadOnly = false;
+                passwordExpirationDateEdit.Enabled = checkEditExpirePassword.Enabled = true;
                 if (_pwdMgr.GetEncryptionOption != PasswordManager.EncryptionOption.None)
                     employeePasswordTextEdit.Properties.PasswordChar = '*';
                 else
