@@ -63,5 +63,26 @@ namespace ValviVikCribMasterUI.Tests
                 Assert.True(((Control)LayoutTests.Field(info, "checkEditExpirePassword")).Enabled);
             });
         }
+
+        /// <summary>Tool bag management opened for an employee shows, and its bags' employee cannot be changed.</summary>
+        [Fact]
+        public void ToolBagsForAnEmployeeOpenWithTheEmployeeLocked()
+        {
+            TestDatabase.EnsureCreated();
+            LayoutTests.OnMain(tabs =>
+            {
+                using (var form = new Form())
+                {
+                    var control = new ToolBagManagementControl { EmployeeID = "E1416" };
+                    form.Controls.Add(control);
+                    form.Show();
+                    Application.DoEvents();
+                    var grid = (WxGrid)LayoutTests.Field(control, "toolbagGrid");
+                    Assert.NotNull(LayoutTests.Field(control, "_tbdetailBindingSource")); // its wiring ran to the end
+                    var view = (WxGridView)grid.MainGridView;
+                    Assert.True(view.IsReadOnly(0, view.Columns["EmployeeID"]));
+                }
+            });
+        }
     }
 }

@@ -91,7 +91,7 @@ namespace ValviVik.CribMaster.UI.Controls
 
 
                 // if employeeid was passed in and recorded and Driver then don't allow them to change it.
-                toolbagGrid.MainGridView.Columns["EmployeeID"].ColumnEdit.ReadOnly = !string.IsNullOrEmpty(EmployeeID);
+                toolbagGrid.MainGridView.Columns["EmployeeID"].OptionsColumn.ReadOnly = !string.IsNullOrEmpty(EmployeeID);
                 // Loads the bags before EditManager registers the grid, so the column editors are
                 // set up against a populated grid.
                 wxGridView1.ReloadDataSource();
