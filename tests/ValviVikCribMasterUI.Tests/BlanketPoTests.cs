@@ -86,6 +86,19 @@ namespace ValviVikCribMasterUI.Tests
             });
         }
 
+        /// <summary>A Case Size typed in an item's row is saved.</summary>
+        [Fact]
+        public void AnItemsCaseSizeIsSaved()
+        {
+            OnBlanketTab("V674", (page, tab) =>
+            {
+                var view = Items(tab);
+                view.SetRowCellValue(0, view.Columns.Cast<DevExpress.XtraGrid.Columns.GridColumn>().Single(c => c.Caption == "Case Size"), 6);
+                Assert.True(page.SaveCurrentObjectWithErrorDisplay(false));
+                Assert.Equal(6L, TestDatabase.Scalar("SELECT CaseSize FROM AltVendor WHERE VendorNumber = 'V674'"));
+            });
+        }
+
         /// <summary>Copy Blanket PO opens with its OK inside the window.</summary>
         [Fact]
         public void CopyBlanketPoShowsItsOk()

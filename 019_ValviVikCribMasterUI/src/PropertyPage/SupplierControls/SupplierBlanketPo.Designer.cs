@@ -406,6 +406,7 @@ namespace ValviVik.CribMaster.UI.PropertyPage.SupplierControls {
             // gridColumn8
             // 
             this.gridColumn8.Caption = "Case Size";
+            this.gridColumn8.FieldName = "CaseSize";
             this.gridColumn8.Name = "gridColumn8";
             this.gridColumn8.Visible = true;
             this.gridColumn8.VisibleIndex = 7;
