@@ -11,6 +11,7 @@ using DevExpress.XtraTreeList.Nodes;
 using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.UI;
 using ValviVik.CribMaster.UI.Commands;
+using ValviVik.CribMaster.UI.Controls;
 using ValviVik.CribMaster.UI.Controls.CNSControls;
 using ValviVik.CribMaster.UI.Mdi;
 using ValviVik.CribMaster.UI.PropertyPage.CNSControls;
@@ -183,6 +184,25 @@ namespace ValviVikCribMasterUI.Tests
                 WndProc.Invoke(screen, new object[] { Message.Create(screen.Handle, 0x2, IntPtr.Zero, IntPtr.Zero) }); // WM_DESTROY, as the closed tab's window gets it
                 Assert.True(dialogs.Texts.Count == 0, string.Join(" / ", dialogs.Texts));
             }
+        }
+
+        /// <summary>Save and New on a common item's page makes a new common item in the current one's class.</summary>
+        [Fact]
+        public void ANewCommonItemMadeFromACommonItemsPageTakesItsClass()
+        {
+            TestDatabase.EnsureCreated();
+            TestDatabase.Execute("INSERT OR REPLACE INTO ClassDef (ClassNo, ParentClassNo, ClassIDCode, ClassName) VALUES (5701, 0, 'R', 'I57 Reamers'), (5702, 5701, 'H', 'I57 Hand')");
+            TestDatabase.Execute("INSERT INTO CommonItem (CINumber, ClassNo, CIRevision) VALUES ('I57-H1', 5702, 1)");
+            object ci = TestDatabase.Scalar("SELECT CINo FROM CommonItem WHERE CINumber = 'I57-H1'");
+            using (new PurchasingTests.DialogCloser())
+                LayoutTests.OnMain(tabs =>
+                {
+                    var page = LayoutTests.Open(tabs, "PropertyPageByKey", new PropertyPageViewByKeyCommand.CommandArgs(typeof(CommonItem), Convert.ToInt32(ci)));
+                    var control = IssueReturnTests.Descendants(page).OfType<PropertyPageControl>().Single();
+                    var current = typeof(PropertyPageControl).GetMethod("GetCurrentObject", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, null);
+                    var made = (CommonItem)typeof(PropertyPageControl).GetMethod("CreateNewObject", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new[] { current });
+                    Assert.Equal(5702, made.ClassNo);
+                });
         }
     }
 }

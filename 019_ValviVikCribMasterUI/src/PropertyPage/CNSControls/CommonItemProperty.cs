@@ -70,6 +70,7 @@ namespace ValviVik.CribMaster.UI.PropertyPage.CNSControls
                 CommonItem currentCI = (CommonItem)args.CurrentObject;
                 CommonItem newCI = CommonItem.Create();
                 newCI.ClassNo = currentCI.ClassNo;
+                args.NewObject = newCI;
             }
             else if (args.CurrentObject is INVENTRY)
             {
@@ -79,6 +80,7 @@ namespace ValviVik.CribMaster.UI.PropertyPage.CNSControls
                     INVENTRY newItem = INVENTRY.Create();
                     newItem.CommonItemObject = WORMapperBusinessBase<CommonItem>.CreateChild();
                     newItem.CommonItemObject.ClassNo = currentItem.CommonItemObject.ClassNo;
+                    args.NewObject = newItem;
                 }
             }
         }
