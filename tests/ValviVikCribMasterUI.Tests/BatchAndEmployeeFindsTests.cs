@@ -13,7 +13,7 @@ using Xunit;
 
 namespace ValviVikCribMasterUI.Tests
 {
-    /// <summary>Batch Transactions' check marks.</summary>
+    /// <summary>Batch Transactions' check marks, an employee's password expiration, and the tool bags opened for an employee.</summary>
     public class BatchAndEmployeeFindsTests
     {
         /// <summary>In server mode over 1000 rows, Clear All answered No leaves the check marks as they were.</summary>
