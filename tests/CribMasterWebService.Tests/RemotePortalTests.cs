@@ -3,8 +3,6 @@ using System.Data.SQLite;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net.Sockets;
-using System.Threading;
 using Csla;
 using ValviVik.CribMaster.BOL.Util;
 using ValviVik.CribMaster.Data;
@@ -19,7 +17,8 @@ namespace CribMasterWebService.Tests
     /// </summary>
     public class RemotePortalTests : IDisposable
     {
-        private const int Port = 47982;
+        // Below the kernel's ephemeral range, so no outgoing connection holds it.
+        private const int Port = 27982;
         private static readonly string OutputDir = Path.GetDirectoryName(new Uri(typeof(RemotePortalTests).Assembly.CodeBase).LocalPath);
         private readonly string _site = Path.Combine(Path.GetTempPath(), "cmportal-" + Guid.NewGuid().ToString("N"));
         private readonly Process _host;
@@ -45,13 +44,13 @@ namespace CribMasterWebService.Tests
             _host = Process.Start(new ProcessStartInfo("mono", "AspNetHostStandIn.exe " + Port + " \"" + _site + "\"")
             {
                 WorkingDirectory = OutputDir,
-                UseShellExecute = false
+                UseShellExecute = false,
+                RedirectStandardOutput = true
             });
-            for (DateTime until = DateTime.UtcNow.AddSeconds(20); ; Thread.Sleep(200))
-            {
-                try { using (new TcpClient("127.0.0.1", Port)) break; }
-                catch (SocketException) { if (DateTime.UtcNow > until) throw; }
-            }
+            // The host says "Serving" once it listens (a probe connection could meet another socket on the port).
+            string line;
+            while ((line = _host.StandardOutput.ReadLine()) != null && !line.StartsWith("Serving")) { }
+            Assert.NotNull(line);
         }
 
         public void Dispose()
