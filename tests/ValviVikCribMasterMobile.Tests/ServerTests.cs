@@ -12,7 +12,7 @@ namespace ValviVikCribMasterMobile.Tests
     /// </summary>
     public sealed class MobileServiceFixture : IDisposable
     {
-        public const int Port = 47711;
+        public const int Port = 27711;
         private readonly object _service;
 
         public MobileServiceFixture()
