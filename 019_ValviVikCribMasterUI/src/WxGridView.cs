@@ -61,6 +61,7 @@ namespace ValviVik.CribMaster.UI
 		private WxGridView.RowCellReadOnlyEventArgs _readOnlyEventArgs = new WxGridView.RowCellReadOnlyEventArgs(0, null);
 		private bool _allowResetColumns = true;
 		private bool _autoBestFitColumns = true;
+		private bool _inBestFit;
 		private bool _enableContextMenu = true;
 		private bool _inactiveRecordDisplay;
 
@@ -222,6 +223,10 @@ namespace ValviVik.CribMaster.UI
 		protected override void OnColumnWidthChanged(GridColumn column)
 		{
 			base.OnColumnWidthChanged(column);
+
+			// The best fit that turning automatic best fit on runs is no manual resize.
+			if (_inBestFit)
+				return;
 
 			// Any manual resize turns automatic best fit off, and AutoBestFitChanged records that
 			// in the column cache straight away. Without this the next load would best-fit again
@@ -1065,7 +1070,9 @@ namespace ValviVik.CribMaster.UI
 			{
 				// Best fit runs at once when the option is turned on. The setting is saved into
 				// the column cache in both directions.
+				_inBestFit = true;
 				this.BestFitColumns();
+				_inBestFit = false;
 			}
 
 			//Save the AutoBestFit change directly in the CacheColumnList

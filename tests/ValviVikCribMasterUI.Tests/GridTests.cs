@@ -1,8 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
+using ValviVik.CribMaster.UI;
 using ValviVik.CribMaster.Data;
 using ValviVik.CribMaster.UI.Commands;
 using ValviVik.CribMaster.UI.Controls;
@@ -12,7 +15,7 @@ using static ValviVikCribMasterUI.Tests.LayoutTests;
 
 namespace ValviVikCribMasterUI.Tests
 {
-    /// <summary>A grid column with no editor of its own edits in a default one; a PO line typed into the empty last row.</summary>
+    /// <summary>A grid column with no editor of its own edits in a default one; a PO line typed into the empty last row; automatic best fit turned on from the column menu.</summary>
     public class GridTests
     {
         /// <summary>On a work order's General tab, a task added by Add and one typed into the empty last row are saved with their TaskNo.</summary>
@@ -64,6 +67,27 @@ namespace ValviVikCribMasterUI.Tests
                     Application.DoEvents();
                 });
             Assert.Equal("V66P|3.5", TestDatabase.Scalar("SELECT VendorNumber || '|' || Cost FROM PODETAIL WHERE PONumber = @p0 AND Item = 'I66Q'", po));
+        }
+
+        /// <summary>A view whose best fit reports each column's new width, as DevExpress's does.</summary>
+        class WidthReportingView : WxGridView
+        {
+            public WidthReportingView(WxGrid grid) : base(grid) { }
+            public override void BestFitColumns() { base.BestFitColumns(); foreach (GridColumn c in Columns) OnColumnWidthChanged(c); }
+        }
+
+        /// <summary>Turning automatic best fit on from the column menu keeps it on, though its best fit changes the widths.</summary>
+        [Fact]
+        public void AutomaticBestFitTurnedOnFromTheColumnMenuStaysOn()
+        {
+            using (var grid = new WxGrid())
+            {
+                var view = new WidthReportingView(grid) { AutoBestFitColumns = false };
+                grid.MainView = view;
+                grid.DataSource = new List<CustomFilterFormTests.Row> { new CustomFilterFormTests.Row { Name = "red bolt" } };
+                typeof(WxGridView).GetMethod("autoBestFit_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { null, EventArgs.Empty });
+                Assert.True(view.AutoBestFitColumns);
+            }
         }
     }
 }
