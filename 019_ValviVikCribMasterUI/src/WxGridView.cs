@@ -224,7 +224,7 @@ namespace ValviVik.CribMaster.UI
 		{
 			base.OnColumnWidthChanged(column);
 
-			// The best fit that turning automatic best fit on runs is no manual resize.
+			// The best fit that automatic best fit runs is no manual resize.
 			if (_inBestFit)
 				return;
 
@@ -800,7 +800,9 @@ namespace ValviVik.CribMaster.UI
 		{
 			if (AutoBestFitColumns)
 			{
+				_inBestFit = true;
 				GridManager.BestFitColumns(this);
+				_inBestFit = false;
 				return;
 			}
 
@@ -815,7 +817,9 @@ namespace ValviVik.CribMaster.UI
 
 			if (bBestFit)
 			{
+				_inBestFit = true;
 				GridManager.BestFitColumns(this);
+				_inBestFit = false;
 			}
 		}
 		
