@@ -16,7 +16,7 @@ namespace ValviVikCribMasterUI.Tests
     /// <summary>
     /// Issue at the crib counter, then cancel the issue whole (CancelTransactionCommand) or
     /// return part of it (the ReturnPartOfTransaction screen, CancelTransactionControl), as the
-    /// desktop client runs them behind its licence check.
+    /// desktop client runs them behind its licence check, and what the cancel screen shows.
     /// </summary>
     public class IssueReturnTests
     {
@@ -126,6 +126,21 @@ namespace ValviVikCribMasterUI.Tests
             Assert.Equal((long)TRANS.TRANS_STATUS_WITH_CANCEL_NOFIFOADJ, Long("SELECT Status FROM TRANS WHERE Transnumber = @p0", transnumber));
             Assert.Equal(-3L, Long("SELECT SUM(Quantity) FROM TRANS WHERE CribBin = '541-A1' AND TypeDescription = 'CANCL'"));
             Assert.False(Dispatcher.CommandTable["CancelTransactionCommand"].IsEnabled(null, TRANS.Get(transnumber)));
+        }
+
+        /// <summary>The cancel screen of a transaction issued to another employee shows that employee's name as Issued To.</summary>
+        [Fact]
+        public void CancelScreenShowsTheIssuedToName()
+        {
+            TestDatabase.EnsureCreated();
+            TestDatabase.Execute("INSERT INTO EMPLOYEE (ID, Name) VALUES ('E543', 'Clerk'), ('R543', 'Receiver')");
+            TestDatabase.Execute("INSERT INTO TRANS (Item, Employee, IssuedTo, Quantity, TypeDescription) VALUES ('IT543', 'E543', 'R543', 1, 'ISSUE')");
+            TRANS trans = TRANS.Get((int)Long("SELECT Transnumber FROM TRANS WHERE Item = 'IT543'"));
+            LayoutTests.OnMain(tabs =>
+            {
+                var screen = Descendants(LayoutTests.Open(tabs, "ReturnPartOfTransaction", trans)).OfType<CancelTransactionControl>().Single();
+                Assert.Equal("Receiver", ((DevExpress.XtraEditors.TextEdit)LayoutTests.Field(screen, "issuedToNameTextEdit")).Text);
+            });
         }
 
         /// <summary>

@@ -513,7 +513,7 @@ namespace ValviVik.CribMaster.UI.Controls
 			// 
 			// issuedToNameTextEdit
 			// 
-			this.issuedToNameTextEdit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.transactionCancellerBindingSource, "TransEmployeeName", true));
+			this.issuedToNameTextEdit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.transactionCancellerBindingSource, "IssuedToName", true));
 			this.issuedToNameTextEdit.Location = new System.Drawing.Point(411, 156);
 			this.issuedToNameTextEdit.Name = "issuedToNameTextEdit";
 			this.issuedToNameTextEdit.Properties.ReadOnly = true;

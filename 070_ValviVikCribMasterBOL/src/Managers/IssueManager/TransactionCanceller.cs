@@ -97,6 +97,7 @@ namespace ValviVik.CribMaster.BOL.Managers.IssueManager
         public string TransEmployee { get { return _trans.Employee; } }
         public string TransEmployeeName { get { return _trans.EmployeeName; } }
         public string IssuedTo { get { return _trans.IssuedTo; } }
+        public string IssuedToName { get { return _trans.IssuedToName; } }
         public int? TransUsage { get { return _trans.TransUsage; } }
         public short? RepairCalCycle { get { return _trans.RepairCalCycle; } }
 
