@@ -166,9 +166,9 @@ namespace ValviVik.CribMaster.UI
                 else
                 {
                   string wrote = string.Empty;
-                  if (printCode == PrintCode.Email && String.IsNullOrEmpty(OverrideEMailAddress))
+                  if (printCode == PrintCode.Email)
                   {
-                    var email = rpPO.EMailAddress;
+                    cmTransport.ParseRawAddress(String.IsNullOrEmpty(OverrideEMailAddress) ? rpPO.EMailAddress : OverrideEMailAddress);
                   }
 
                   TransportScheme theScheme = rangerBo.ExportToDiskFile(crystal, cmTransport , ref wrote, PONo);

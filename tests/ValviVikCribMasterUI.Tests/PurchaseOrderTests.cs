@@ -312,5 +312,28 @@ namespace ValviVikCribMasterUI.Tests
             }
             finally { ValviVik.CribMaster.Data.Security.SecurityMgrProxy.SecurityMgr = securityBefore; }
         }
+
+        /// <summary>A PO e-mailed to an address the caller gives goes to that address (here a file), not only to a local export.</summary>
+        [Fact]
+        public void APOEMailedToAGivenAddressIsSentThere()
+        {
+            int po = NewPO();
+            string dir = Path.Combine(Path.GetTempPath(), "i42e-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            File.WriteAllBytes(Path.Combine(dir, "Po.Rpt"), new byte[] { 0xD0, 0xCF, 0x11, 0xE0, 1 });
+            GlobalSettingsCache.Write("Options", "ReportPath", dir);
+            // The report takes its company name from the DEFAULT site (dropped again: a site row counts against the licence).
+            TestDatabase.Execute("INSERT OR IGNORE INTO SiteProfile (SiteID, SiteDescription) VALUES ('DEFAULT', 'Main')");
+            try
+            {
+                RangerUI.PrintOnePO(po, PrintCode.Email, Path.Combine(dir, "sent.pdf"), null);
+                Assert.True(File.Exists(Path.Combine(dir, "sent.pdf")));
+            }
+            finally
+            {
+                TestDatabase.Execute("DELETE FROM SiteProfile WHERE SiteID = 'DEFAULT'");
+                Directory.Delete(dir, true);
+            }
+        }
     }
 }
