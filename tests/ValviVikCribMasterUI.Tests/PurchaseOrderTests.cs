@@ -322,7 +322,7 @@ namespace ValviVikCribMasterUI.Tests
             Directory.CreateDirectory(dir);
             File.WriteAllBytes(Path.Combine(dir, "Po.Rpt"), new byte[] { 0xD0, 0xCF, 0x11, 0xE0, 1 });
             GlobalSettingsCache.Write("Options", "ReportPath", dir);
-            // The report takes its company name from the DEFAULT site (dropped again: a site row counts against the licence).
+            // The report takes its company name from the DEFAULT site (dropped again, row and cache: a site counts against the licence).
             TestDatabase.Execute("INSERT OR IGNORE INTO SiteProfile (SiteID, SiteDescription) VALUES ('DEFAULT', 'Main')");
             try
             {
@@ -332,6 +332,7 @@ namespace ValviVikCribMasterUI.Tests
             finally
             {
                 TestDatabase.Execute("DELETE FROM SiteProfile WHERE SiteID = 'DEFAULT'");
+                SiteProfile.SiteProfileCache.ClearCache();
                 Directory.Delete(dir, true);
             }
         }
