@@ -78,7 +78,7 @@ namespace CMGateApp
 							trayIcon.Icon = Properties.Resources.GateBad;
 							// The exception text becomes the tooltip, so the user sees why the
 							// start failed without a dialog.
-							trayIcon.Text = ex.Message;
+							trayIcon.Text = ex.Message.Length > 63 ? ex.Message.Substring(0, 63) : ex.Message;
 							trayMenu.MenuItems[0].Enabled = false;
 						}
 					}

@@ -93,5 +93,30 @@ namespace CMGateApp.Tests
             Assert.Null(error);
             System.IO.File.Delete(odbcIni);
         }
+
+        [Fact]
+        public void A_failed_service_start_with_a_long_message_shows_in_the_tooltip()
+        {
+            // Installed, but mono-service cannot be found: the start fails with a long message.
+            string record = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "CribMaster", "CMGateService.service");
+            string path = Environment.GetEnvironmentVariable("PATH");
+            System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(record));
+            System.IO.File.WriteAllText(record, "/nonexistent/MGateService.exe");
+            Environment.SetEnvironmentVariable("PATH", System.IO.Path.GetTempPath());
+            string text = null;
+            Exception error = null;
+            var ui = new Thread(() =>
+            {
+                try { using (var tray = new CMGateTray()) text = Field<NotifyIcon>(tray, "trayIcon").Text; }
+                catch (Exception ex) { error = ex; }
+            });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.Start();
+            ui.Join();
+            Environment.SetEnvironmentVariable("PATH", path);
+            System.IO.File.Delete(record);
+            Assert.Null(error);
+            Assert.Equal(63, text.Length);
+        }
     }
 }
