@@ -79,13 +79,14 @@ namespace BriraDex
         }
 
         /// <summary>
-        /// settings_path is not used here. Settings start from defaults until loadSettings is
-        /// called.
+        /// Records settings_path as the settings folder. Every other setting starts from its default
+        /// until loadSettings is called.
         /// </summary>
         public BriraDex(string settings_path, bool loggingenabled)
         {
             this.loggingenabled = loggingenabled;
             settings = new BriraDexSettings();
+            settings.settings_path = settings_path;
         }
 
         /// <summary>
