@@ -112,13 +112,15 @@ namespace ValviVik.CribMaster.UI.Controls {
         }
 
         private void ShowStatusHistoryPropertyTab() {
-            // With nothing selected, the button and a double-click do nothing; with several rows
-            // selected, only the first selected handle is opened.
+            // With nothing selected, or a group row first, the button and a double-click do nothing;
+            // with several rows selected, only the first selected handle is opened.
             if (wxGridView.SelectedRowsCount > 0) {
                 int[] selectedRowHandles = wxGridView.GetSelectedRows();
                 SerialStatusHistory historyRecord = wxGridView.GetRow(selectedRowHandles[0]) as SerialStatusHistory;
-                PropertyPageViewByKeyCommand.CommandArgs args = new PropertyPageViewByKeyCommand.CommandArgs(typeof(SerialStatusHistory), historyRecord.SerialStatusHistoryNo);
-                Dispatcher.ExecuteCommand("PropertyPageByKey", this, args);
+                if (historyRecord != null) {
+                    PropertyPageViewByKeyCommand.CommandArgs args = new PropertyPageViewByKeyCommand.CommandArgs(typeof(SerialStatusHistory), historyRecord.SerialStatusHistoryNo);
+                    Dispatcher.ExecuteCommand("PropertyPageByKey", this, args);
+                }
             }
         }
 
