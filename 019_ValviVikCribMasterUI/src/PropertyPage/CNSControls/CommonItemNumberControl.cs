@@ -340,7 +340,7 @@ namespace ValviVik.CribMaster.UI.PropertyPage.CNSControls
         /// <summary>
         /// Grid edit mode is only switched off when the user can create none of the three types.
         /// Each view is then made read-only by its own create permission. The class add buttons
-        /// depend on the delete permission for ClassDef.
+        /// depend on the create permission for ClassDef.
         /// </summary>
         private void SetSecurityStates()
         {
@@ -356,7 +356,7 @@ namespace ValviVik.CribMaster.UI.PropertyPage.CNSControls
             if (SecurityMgrProxy.HasObjectPermission(typeof(ClassDef), PermissionType.Create) == false)
                 this.treeList1.OptionsBehavior.Editable = false;
 
-            if (SecurityMgrProxy.HasObjectPermission(typeof(ClassDef), PermissionType.Delete) == false)
+            if (SecurityMgrProxy.HasObjectPermission(typeof(ClassDef), PermissionType.Create) == false)
             {
                 this.barItemAddMajor.Enabled =
                 this.barItemAddMinor.Enabled = false;
