@@ -108,5 +108,18 @@ namespace ValviVikCribMasterUI.Tests
                 Assert.True(child.IsDisposed);
             }, "SerialReports");
         }
+
+        /// <summary>Employee Card Reports' list, reloaded, shows an employee added after the page opened.</summary>
+        [Fact]
+        public void EmployeeCardListReloadShowsAnAddedEmployee()
+        {
+            OnPages((main, page, tabs, child) =>
+            {
+                var view = (WxGridView)PurchasingTests.Field(page, "wxGridView1");
+                TestDatabase.Execute("INSERT OR REPLACE INTO EMPLOYEE (ID, Name) VALUES ('I46EMP', 'Al')");
+                view.ReloadDataSource();
+                Assert.Contains("I46EMP", Enumerable.Range(0, view.RowCount).Select(r => ((EMPLOYEE)view.GetRow(r)).ID));
+            }, "EmployeeCardReports");
+        }
     }
 }

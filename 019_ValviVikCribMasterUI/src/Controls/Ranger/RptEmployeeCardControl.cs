@@ -60,7 +60,7 @@ namespace ValviVik.CribMaster.UI.Controls.Ranger
             }
 
             // Set up the grids DataGenerator before setting the BindingSource.
-            wxGrid1.DataGenerator = new ValviVik.CribMaster.BOL.Util.DataGeneratorHandler(() => { return (System.Collections.IList)GetEmployeeList(); });
+            wxGrid1.DataGenerator = new ValviVik.CribMaster.BOL.Util.DataGeneratorHandler(() => { this._employeeList = null; return (System.Collections.IList)GetEmployeeList(); });
             wxGridView1.EntityType = typeof(ValviVik.CribMaster.Data.EMPLOYEE);
             SetListColumns();
             wxGridView1.ResetColumns += new WxGridView.GridViewEventHandler(wxGridView1_ResetColumns);
@@ -173,8 +173,8 @@ namespace ValviVik.CribMaster.UI.Controls.Ranger
 
         private IList<EMPLOYEE> GetEmployeeList()
         {
-            // Built once and cached. Later calls, including the DataGenerator callback, return the
-            // same list.
+            // Built once and cached. Later calls return the same list; the DataGenerator callback
+            // drops it first, so a reload reads the employees again.
             if (this._employeeList == null)
             {
                 if (ObjectListFactory.ServerModeRecommended(typeof(EMPLOYEE), String.Empty))
