@@ -906,7 +906,7 @@ namespace ValviVik.CribMaster.UI
 			base.ApplyLevelDefaults(newGV, defaultView, di, levelName);
 
 			//Force repositioning components of the detail view that wouldn't otherwise be set
-			WxGridView gv = di.DetailOwner as WxGridView;
+			WxGridView gv = newGV as WxGridView;
 			if (gv != null)
 			{
 				gv.SetDefaultViewOptions();

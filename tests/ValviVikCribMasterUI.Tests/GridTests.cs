@@ -89,5 +89,19 @@ namespace ValviVikCribMasterUI.Tests
                 Assert.True(view.AutoBestFitColumns);
             }
         }
+
+        /// <summary>A detail view made when a master row expands gets the grid's view defaults itself.</summary>
+        [Fact]
+        public void ADetailViewMadeForAnExpandedMasterRowGetsTheViewDefaults()
+        {
+            using (var grid = new WxGrid())
+            {
+                var master = new WxGridView(grid) { Name = "master" };
+                var detail = new WxGridView(grid) { Name = string.Empty };
+                typeof(WxGridView).GetMethod("ApplyLevelDefaults", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(master, new object[] { detail, null, new DevExpress.Data.Details.DetailInfo(0, "Lines") { DetailOwner = master }, "Lines" });
+                Assert.Equal("gridView1", detail.Name);
+            }
+        }
     }
 }
