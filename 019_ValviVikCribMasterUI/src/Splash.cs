@@ -15,6 +15,7 @@ namespace ValviVik.CribMaster.UI
         private static int FadeIncrement = 50;
         private static Splash SplashScreen = null;
         private static System.Threading.Thread SplashThread = null;
+        private static readonly System.Threading.AutoResetEvent SplashShown = new System.Threading.AutoResetEvent(false);
         private static Form _parent = null;
         private Timer _timer;
         private double _opacityDec;
@@ -80,6 +81,9 @@ namespace ValviVik.CribMaster.UI
             // background thread it never keeps the process alive.
             SplashThread.SetApartmentState(System.Threading.ApartmentState.STA);
             SplashThread.Start();
+            // Returns once the splash thread has set SplashScreen and shown it, so a Close made
+            // right after finds it.
+            SplashShown.WaitOne();
         }
 
         private static void ShowForm()
@@ -100,6 +104,7 @@ namespace ValviVik.CribMaster.UI
                 _timer.Start();
             else
                 Opacity = 1;
+            SplashShown.Set();
             Application.DoEvents();
         }
 
