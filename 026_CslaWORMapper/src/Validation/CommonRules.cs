@@ -120,9 +120,10 @@ namespace Csla.WORMapper.Validation
             string tableName = typeof(T).Name;
 
             object propertyValue = ReflectHelper.GetPropertyValue(target, e.PropertyName);
+            var entity = target as WORMapperBusinessBase<T>;
 
-            // Only validate the type if it exists.
-            if (!EntityKey.IsNull(propertyValue, false))
+            // Only validate the type if it exists, and not for a saved record whose value is unchanged.
+            if (!EntityKey.IsNull(propertyValue, false) && (entity == null || entity.IsNew || entity.IsDirtyProperty(e.PropertyName)))
             {
                 // Check for existance of the string value within the lookup table.
                 var cmd = new WORMapperBusinessBase<T>.ExistsCommand();
@@ -144,8 +145,6 @@ namespace Csla.WORMapper.Validation
                     // Already exists
                     e.Description = String.Format(Resources.IDS_MSG_RECORDALREADYEXISTS, typeof(T).Name,
                                                    cmd.FieldName, propertyValue);
-                    // Any match counts as a duplicate, including the saved row of the object being
-                    // edited.
                     return false;
                 }
             }
