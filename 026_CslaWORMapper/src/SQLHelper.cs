@@ -51,7 +51,7 @@ namespace Csla.WORMapper
                     string operandString = "{0}";
 
                     DevExpress.Data.Filtering.Helpers.CriteriaToStringVisitResult leftPart = Process(operand.LeftOperand);
-                    string value = operand.RightOperand.LegacyToString().Replace("True", " 1").Replace("False", " 0");
+                    string value = operand.RightOperand.LegacyToString();
                     if (value.Length > 2 && value[0] == '\'')
                     {
                         value = value.Substring(1, value.Length - 2).Replace("''", "'");

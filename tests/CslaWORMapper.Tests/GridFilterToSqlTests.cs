@@ -62,6 +62,12 @@ namespace CslaWORMapper.Tests
 		}
 
 		[Fact]
+		public void LegacyEqualsFilterKeepsTheWordsTrueAndFalseInText()
+		{
+			Assert.Equal("Widget.Name LIKE 'True or False'", SQLHelper.GetWhereClause(new BinaryOperator("Name", "True or False"), Column));
+		}
+
+		[Fact]
 		public void CommandWithOneTextValueRunsAgainstTheDefaultDatabase()
 		{
 			TestDatabase.EnsureCreated();
