@@ -130,10 +130,10 @@ namespace ValviVik.CribMaster.Util
 
         public static void MoveDown(IList<T> source, T element, int nStartIndex, Comparison<T> comparer)
         {
+            List<T> elements = GetSortedList(source, true, nStartIndex, comparer);
             // The last valid sequence is Count-1+nStartIndex. For 4 items from 1, that is 4.
             if (element.Sequence < source.Count - 1 + nStartIndex)
             {
-                List<T> elements = GetSortedList(source, true, nStartIndex, comparer);
                 int nElementIndex = elements.IndexOf(element);
                 // If the element is not in the list, IndexOf returns -1, and the neighbour at
                 // index 0 is the one that gets shifted.

@@ -82,6 +82,17 @@ namespace ValviVikCribMasterUtil.Tests
         }
 
         [Fact]
+        public void ResequenceHelperMovesDownAnElementWithAHighSequence()
+        {
+            var a = new Seq { Name = "a", Sequence = 10 };
+            var b = new Seq { Name = "b", Sequence = 20 };
+            var list = new List<Seq> { a, b, new Seq { Name = "c", Sequence = 30 } };
+
+            ResequenceHelper<Seq>.MoveDown(list, a, 1);
+            Assert.Equal("bac", string.Concat(ResequenceHelper<Seq>.GetSortedList(list).Select(s => s.Name)));
+        }
+
+        [Fact]
         public void ConnectSocketReachesALoopbackListener()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
