@@ -545,7 +545,14 @@ namespace CabLockHardware
             return ThreadPool.QueueUserWorkItem(state =>
             {
                 var bin = (string) state;
-                Open(bin);
+                try
+                {
+                    Open(bin);
+                }
+                catch (Exception ex)
+                {
+                    MachineManager.GlobalManager.OnMachineError(ex.Message, ex);
+                }
             }, cribBin);
         }
         #endregion

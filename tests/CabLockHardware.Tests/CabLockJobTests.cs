@@ -187,6 +187,19 @@ namespace CabLockHardware.Tests
         }
 
         [Fact]
+        public void BinWithoutADashIsReportedInsteadOfEndingTheProgram()
+        {
+            LoadMachine("MultiStore", "4-01");
+
+            Assert.True(MachineManager.GlobalManager.Return("4", 1));
+
+            for (int i = 0; i < 40 && machineErrors.Count == 0; i++)
+                Thread.Sleep(50);
+            Assert.Single(machineErrors);
+            Assert.Empty(board.History());
+        }
+
+        [Fact]
         public void AfterAMultiStoreIssueTheStockedBinsBehindTheSameDoorAreListed()
         {
             pty.KioskDatabase("4-02-A", 2, "4-02-B", 0, "4-02-C", 5, "4-03-A", 1, "4-020-A", 1);
