@@ -181,7 +181,7 @@ namespace MagLockOneInterface
                                 else
                                 {
                                     // Any other status code leaves the result as Busy, and
-                                    // OpenMaglock keeps polling while it sees Busy.
+                                    // OpenMaglock keeps polling while it sees Busy, up to Timeout.
                                     break;
                                 }
                             }
@@ -287,8 +287,10 @@ namespace MagLockOneInterface
                     // is polled.
                     Thread.Sleep(500);
                     // QueryStatus takes _syncObject again while it is already held here. This
-                    // works because lock is re-entrant on the same thread.
-                    while (QueryStatus(cribBin) == HardwareStatus.Busy)
+                    // works because lock is re-entrant on the same thread. Polling stops after the
+                    // configured Timeout, so a controller stuck in another status does not hold the lock.
+                    var polling = System.Diagnostics.Stopwatch.StartNew();
+                    while (QueryStatus(cribBin) == HardwareStatus.Busy && polling.ElapsedMilliseconds < _port.ReadTimeout)
                     {
                         Thread.Sleep(_sleepTry);
                     }

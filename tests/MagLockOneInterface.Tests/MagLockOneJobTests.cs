@@ -108,6 +108,18 @@ namespace MagLockOneInterface.Tests
         }
 
         [Fact]
+        public void DrawerThatIsNeverPulledOpenFailsAfterTheTimeout()
+        {
+            rig.Controller.PullDelay = -1;   // waits for the open until the stand-in relocks, 5 s on
+            LoadMachine(rig.DriverEnd, timeout: 1);
+            var watch = Stopwatch.StartNew();
+            try { Assert.False(MachineManager.GlobalManager.Issue("1-4", 1, 5)); }
+            finally { rig.Controller.PullDelay = 0; rig.Controller.Close(); }
+
+            Assert.InRange(watch.ElapsedMilliseconds, 0, 3000);
+        }
+
+        [Fact]
         public void OpenThatTheControllerRejectsFails()
         {
             LoadMachine(rig.DriverEnd);
