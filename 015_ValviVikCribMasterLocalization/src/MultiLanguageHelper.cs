@@ -430,9 +430,7 @@ namespace ValviVik.CribMaster.Localization
         }
 
         /// <summary>
-        /// Applies Keywords resources by control name. The loop breaks after the first control that
-        /// is neither a LayoutControl nor a GridControl, so later siblings in that collection are
-        /// not visited.
+        /// Applies Keywords resources by control name.
         /// </summary>
         private static void ControlCollection(Control.ControlCollection controlCollection)
         {
@@ -477,7 +475,6 @@ namespace ValviVik.CribMaster.Localization
 
                                 // set form control also
                                 _resources.ApplyResources(ctl, ctl.Name);
-                                break;
 
                             }
                         }

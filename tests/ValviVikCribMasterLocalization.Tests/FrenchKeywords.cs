@@ -19,6 +19,8 @@ namespace ValviVikCribMasterLocalization.Tests
             { "Qty", "Qté" },
             { "EnterPassword", "Saisir le mot de passe" },
             { "Options", "Options" },
+            { "lblFirst.Text", "Premier" },
+            { "lblSecond.Text", "Second" },
         };
 
         private static bool _written;

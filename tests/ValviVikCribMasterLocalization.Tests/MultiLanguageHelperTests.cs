@@ -77,6 +77,22 @@ namespace ValviVikCribMasterLocalization.Tests
         }
 
         [Fact]
+        public void ControlModeAppliesTheNamedResourcesToEverySibling()
+        {
+            var screen = new UserControl();
+            var panel = new Panel();
+            var first = new Label { Name = "lblFirst", Text = "First" };
+            var second = new Label { Name = "lblSecond", Text = "2nd" };
+            panel.Controls.AddRange(new Control[] { first, second });
+            screen.Controls.Add(panel);
+
+            MultiLanguageHelper.SetUICulture("fr");
+            MultiLanguageHelper.Translate(screen, MultiLanguageHelper.TranslationMode.Control);
+            Assert.Equal("Premier", first.Text);
+            Assert.Equal("Second", second.Text);
+        }
+
+        [Fact]
         public void LocalizeFindsKeysInCaptionsAndWrapsLongText()
         {
             // the key is the caption without spaces and punctuation, found regardless of case
