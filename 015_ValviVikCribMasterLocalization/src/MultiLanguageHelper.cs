@@ -660,7 +660,7 @@ namespace ValviVik.CribMaster.Localization
             {
                 _resources = new ComponentResourceManager(typeof(Keywords));
 
-                foreach (DevExpress.XtraLayout.LayoutControlItem item in layoutControlGroup.Items)
+                foreach (DevExpress.XtraLayout.BaseLayoutItem item in layoutControlGroup.Items)
                 {
                     _resources.ApplyResources(item, item.Name);
                 }

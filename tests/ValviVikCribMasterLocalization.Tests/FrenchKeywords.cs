@@ -21,6 +21,7 @@ namespace ValviVikCribMasterLocalization.Tests
             { "Options", "Options" },
             { "lblFirst.Text", "Premier" },
             { "lblSecond.Text", "Second" },
+            { "lciAfter.Text", "Après" },
         };
 
         private static bool _written;

@@ -93,6 +93,19 @@ namespace ValviVikCribMasterLocalization.Tests
         }
 
         [Fact]
+        public void ControlModeLocalizesLayoutItemsAfterANestedGroup()
+        {
+            var layout = new LayoutControl();
+            layout.Root.AddGroup("Nested").Name = "grpNested";
+            LayoutControlItem after = layout.AddItem("After", new TextBox());
+            after.Name = "lciAfter";
+
+            MultiLanguageHelper.SetUICulture("fr");
+            MultiLanguageHelper.Translate(layout.Root, MultiLanguageHelper.TranslationMode.Control);
+            Assert.Equal("Après", after.Text);
+        }
+
+        [Fact]
         public void LocalizeFindsKeysInCaptionsAndWrapsLongText()
         {
             // the key is the caption without spaces and punctuation, found regardless of case
