@@ -28,6 +28,12 @@ namespace CMRestBase.Tests
         public int Quantity { get; set; }
     }
 
+    public class StockModel
+    {
+        public int? Quantity { get; set; }
+        public DayOfWeek CountDay { get; set; }
+    }
+
     /// <summary>
     /// The REST base's pieces that build today (BaseController itself waits on 070): JSON with selected
     /// fields only, query-string model binding, criteria JSON and the compression filter, as
@@ -65,7 +71,7 @@ namespace CMRestBase.Tests
             Assert.Equal(3, all.Properties().Count());
         }
 
-        private static bool Bind(IModelBinder binder, string query, out ItemModel model)
+        private static bool Bind<T>(IModelBinder binder, string query, out T model) where T : class
         {
             var request = new HttpRequestMessage(HttpMethod.Get, "http://localhost/api/items" + query);
             var controllerContext = new HttpControllerContext { Request = request, Configuration = new HttpConfiguration() };
@@ -73,11 +79,11 @@ namespace CMRestBase.Tests
             var bindingContext = new ModelBindingContext
             {
                 ModelName = "model",
-                ModelMetadata = new EmptyModelMetadataProvider().GetMetadataForType(null, typeof(ItemModel)),
+                ModelMetadata = new EmptyModelMetadataProvider().GetMetadataForType(null, typeof(T)),
                 ValueProvider = new QueryStringValueProvider(actionContext, CultureInfo.InvariantCulture)
             };
             bool bound = binder.BindModel(actionContext, bindingContext);
-            model = bindingContext.Model as ItemModel;
+            model = bindingContext.Model as T;
             return bound;
         }
 
@@ -103,6 +109,15 @@ namespace CMRestBase.Tests
             Assert.True(Bind(new GetModelBinder<ItemModel>(), "?ItemNumber=A-200&Quantity=5", out model));
             Assert.Equal("A-200", model.ItemNumber);
             Assert.Equal(5, model.Quantity);
+        }
+
+        [Fact]
+        public void QueryBinderFillsNullableAndEnumProperties()
+        {
+            StockModel model;
+            Assert.True(Bind(new GetModelBinder<StockModel>(), "?Quantity=7&CountDay=Friday", out model));
+            Assert.Equal(7, model.Quantity);
+            Assert.Equal(DayOfWeek.Friday, model.CountDay);
         }
 
         [Fact]

@@ -68,9 +68,9 @@ namespace CMRestBase.Models
                     PropertyInfo p = model.GetType().GetProperty(searchPrefix.Length == 0 ? item.Key : item.Key.Replace(searchPrefix, ""));
                     if (p != null)
                     {
-                        // ChangeType does not handle nullable properties or enums, so those raise
-                        // an error, which makes the binding return false.
-                        p.SetValue(model, System.Convert.ChangeType(item.Value, p.PropertyType), null);
+                        // A nullable property takes its underlying type; an enum is parsed by name.
+                        Type type = Nullable.GetUnderlyingType(p.PropertyType) ?? p.PropertyType;
+                        p.SetValue(model, type.IsEnum ? Enum.Parse(type, item.Value, true) : System.Convert.ChangeType(item.Value, type), null);
                     }
                 }
 
