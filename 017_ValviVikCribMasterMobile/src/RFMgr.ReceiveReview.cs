@@ -238,6 +238,7 @@ namespace ValviVik.CribMaster.Mobile
 				{
 					FreeConflictWindow = false;
 				}
+				Seed = KeyGenerator.GenerateNextKeyValue(Seed);
 			}
 
 			return FreeConflictWindow;

@@ -168,6 +168,19 @@ namespace ValviVikCribMasterMobile.Tests
             Assert.Equal(7L, TestDatabase.Scalar("SELECT UsageThisMonth FROM STATION WHERE CribBin = '1-WF-U'"));
         }
 
+        /// <summary>A seed serial conflicts when any serial of the run it starts already exists.</summary>
+        [Fact]
+        public void SeedSerialConflictsWithAnExistingSerialLaterInTheRun()
+        {
+            TestDatabase.EnsureCreated();
+            TestDatabase.Execute("INSERT INTO ItemSerial (SerialID) VALUES ('WFS0003')");
+            ValviVik.CribMaster.BOL.Managers.SerialItemManager.ItemSerialRules.Initialize();   // as the server does at start
+            RFMgr rf = Handheld();
+            MethodInfo check = typeof(RFMgr).GetMethod("SerialSeedConflicts", BindingFlags.Instance | BindingFlags.NonPublic);
+            Assert.False((bool)check.Invoke(rf, new object[] { "WFS0001", 3 }));
+            Assert.True((bool)check.Invoke(rf, new object[] { "WFS0004", 3 }));
+        }
+
         /// <summary>A crib number entered at the handheld's crib prompt becomes its master crib.</summary>
         [Fact]
         public void CribEnteredAtTheCribPromptBecomesTheMasterCrib()
