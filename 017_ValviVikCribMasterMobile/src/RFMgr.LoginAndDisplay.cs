@@ -180,8 +180,10 @@ namespace ValviVik.CribMaster.Mobile
 
                 if (flag && flag2 && !fWOAcceptUnassignedEmployees)
                 {
-                    ValviVik.CribMaster.Data.WO.GetAssignedEmployeeFilter(Hot.WONo).AppendFormat("AND ID={0}", employee.Id);
+                    var filter = ValviVik.CribMaster.Data.WO.GetAssignedEmployeeFilter(Hot.WONo);
+                    filter.AppendFormat("AND ID={0}", employee.Id);
                     flag2 = true;
+                    employee = ValviVik.CribMaster.Data.EMPLOYEE.GetFirst(filter.GetFilterString(), string.Empty, filter.Parameters);
                     if (employee != null)
                     {
                         flag3 = true;

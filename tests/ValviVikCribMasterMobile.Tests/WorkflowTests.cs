@@ -181,6 +181,27 @@ namespace ValviVikCribMasterMobile.Tests
             Assert.True((bool)check.Invoke(rf, new object[] { "WFS0004", 3 }));
         }
 
+        /// <summary>
+        /// On a work-order issue that takes assigned employees only, an active employee not on the
+        /// order's labor is refused and one on it is accepted.
+        /// </summary>
+        [Fact]
+        public void WorkOrderIssueAcceptsOnlyTheOrdersAssignedEmployees()
+        {
+            TestDatabase.EnsureCreated();
+            TestDatabase.Execute("INSERT INTO EMPLOYEE (ID, EmployeeInactive) VALUES ('E-WO-IN', 0), ('E-WO-OUT', 0)");
+            TestDatabase.Execute("INSERT INTO WOLabor (WONo, WOLaborEmployeeID) VALUES (951, 'E-WO-IN')");
+            MethodInfo setEmployee = typeof(RFMgr).GetMethod("IssueSetHotEmployeeID", BindingFlags.Instance | BindingFlags.NonPublic);
+            foreach (string id in new[] { "E-WO-OUT", "E-WO-IN" })
+            {
+                RFMgr rf = Handheld();
+                rf.Hot.UserContext = (ValviVik.CribMaster.Data.Util.UserTableInfo.context)2;
+                rf.Hot.WONo = "951";
+                try { setEmployee.Invoke(rf, new object[] { id }); } catch (TargetInvocationException) { }
+                Assert.Equal(id == "E-WO-IN" ? id : null, rf.Hot.TentativeEmployeeID);
+            }
+        }
+
         /// <summary>A crib number entered at the handheld's crib prompt becomes its master crib.</summary>
         [Fact]
         public void CribEnteredAtTheCribPromptBecomesTheMasterCrib()
