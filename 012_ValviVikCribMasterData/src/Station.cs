@@ -632,6 +632,7 @@ namespace ValviVik.CribMaster.Data
 				_description1 = item.Description1;
 				_description2 = item.Description2;
 				_mfrNumber = item.MfrNumber;
+				_serialized = item.Serialized;
 				_defaultQty = item.DefaultQty;
 				_reworkedItemNumber = item.ReworkedItemNumber;
 				_itemType = item.ItemType;
@@ -645,7 +646,6 @@ namespace ValviVik.CribMaster.Data
 				_description1 = string.Empty;
 				_description2 = string.Empty;
 				_mfrNumber = string.Empty;
-				// _serialized is cleared here but is not copied in the branch above.
 				_serialized = null;
 				_defaultQty = null;
 				_reworkedItemNumber = string.Empty;

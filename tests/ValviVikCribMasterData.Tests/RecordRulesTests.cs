@@ -78,6 +78,19 @@ namespace ValviVikCribMasterData.Tests
 			Assert.Equal(6, bin.PackageQuantity);
 		}
 
+		[Fact]
+		public void ABinTurnedToASerializedItemIsSerialized()
+		{
+			TestDatabase.Scalar("INSERT OR REPLACE INTO INVENTRY (ItemNumber, Description1, Serialized) VALUES ('SR-0', 'Nut', 0)");
+			TestDatabase.Scalar("INSERT OR REPLACE INTO INVENTRY (ItemNumber, Description1, Serialized) VALUES ('SR-1', 'Drill', 1)");
+			TestDatabase.Scalar("INSERT OR REPLACE INTO STATION (CribBin, Crib, Bin, Item) VALUES ('85-S1', 85, 'S1', 'SR-0')");
+
+			STATION bin = STATION.Get("85-S1");
+			bin.Item = "SR-1";
+
+			Assert.True(bin.IsSerialized);
+		}
+
 		/// <summary>
 		/// A descriptor made from a type and property name (GenericPropertyDescriptor is internal)
 		/// reads that property.
