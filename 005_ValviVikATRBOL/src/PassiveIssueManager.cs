@@ -78,11 +78,13 @@ namespace ValviVik.ATR.BOL
             {
                 ThreadPool.QueueUserWorkItem((state) =>
                     {
-                        // Runs on a pool thread, so both handle maps are reset here rather than in
-                        // the caller; a previous session's handles would otherwise make WaitAll
-                        // wait on cribs that are no longer part of this session.
+                        // Runs on a pool thread, so both handle maps and the collected items are
+                        // reset here rather than in the caller; a previous session's handles would
+                        // otherwise make WaitAll wait on cribs that are no longer part of this
+                        // session, and its items would be processed again.
                         _scanningWaitHandles.Clear();
                         _endingWaitHandles.Clear();
+                        _issues.Clear();
 
                         // first subscribe to events for each machine
                         foreach (var m in myMachines)
@@ -245,8 +247,7 @@ namespace ValviVik.ATR.BOL
 			arg1.Scan -= PassiveIssueManager_Scan;
 			arg1.EndIssue -= PassiveIssueManager_EndIssue;
 
-			// _issues is never cleared after construction, so on a reused manager the items from
-			// every earlier session stay and are processed again.
+			// _issues is cleared when a session begins, so it holds only this session's items.
 			_issues.AddRange(arg2);
 			ATRLiteManager.Logger.InfoFormat("Added {0} transactions to our trans queue at:\r\n{1}", arg2.Count, new System.Diagnostics.StackTrace());
 			// Setting this handle lets the worker thread move past the second WaitAll once every

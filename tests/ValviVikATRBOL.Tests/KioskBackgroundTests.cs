@@ -71,6 +71,47 @@ namespace ValviVikATRBOL.Tests
             }
         }
 
+        /// <summary>A passive machine that reports one taken tag as soon as it begins.</summary>
+        class TakingPassiveMachine : IPassiveIssue
+        {
+            public event Action<IPassiveIssue, IList<PassiveIssueObject>> EndIssue;
+            public event Action<IPassiveIssue, TimeSpan> Scan;
+            public bool BeginIssue()
+            {
+                Scan(this, TimeSpan.Zero);
+                EndIssue(this, new List<PassiveIssueObject> { new PassiveIssueObject { OtherId = "E200TAKEN", Quantity = -1 } });
+                return true;
+            }
+            public bool Adjust(string cribBin, int newQuantity) { return false; }
+            public void Initialize() { }
+            public void Dispose() { }
+            public IMachineHardwareInterface HardwareInterface { get; set; }
+            public int Crib { get; set; }
+            public IssueMode MachineIssueMode { get { return default(IssueMode); } }
+            public int CribType { get { return 0; } }
+        }
+
+        /// <summary>A manager used for a second session hands on only that session's items.</summary>
+        [Fact]
+        public void AReusedPassiveIssueManagerHandsOnOnlyItsLatestSession()
+        {
+            Kiosk.Start();
+            var machine = new TakingPassiveMachine();
+            MachineManager.GlobalManager.AddMachine(machine, 93);
+            var mgr = new PassiveIssueManager();
+            var counts = new BlockingCollection<int>();
+            try
+            {
+                mgr.BeginPassiveIssue(m => counts.Add(m.Issues.Count));
+                Assert.True(counts.TryTake(out int first, 10000));
+                Thread.Sleep(500);
+                mgr.BeginPassiveIssue(m => counts.Add(m.Issues.Count));
+                Assert.True(counts.TryTake(out int second, 10000));
+                Assert.Equal(new[] { 1, 1 }, new[] { first, second });
+            }
+            finally { MachineManager.GlobalManager.Machines.Remove(machine); }
+        }
+
         /// <summary>After start-up a sync runs its upload and goes on to the download.</summary>
         [Fact]
         public void AfterStartUpASyncRunsPastItsUpload()
