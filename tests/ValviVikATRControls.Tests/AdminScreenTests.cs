@@ -135,6 +135,29 @@ namespace ValviVikATRControls.Tests
             }
         }
 
+        /// <summary>The validation grid reads only the copy of the findings handed over with a report line, never the list the worker is filling.</summary>
+        [Fact]
+        public void TheValidationGridShowsTheFindingsHandedOverWithAReport()
+        {
+            var previous = System.Threading.SynchronizationContext.Current;
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            ValviVik.ATR.BOL.DataIntegrity.Queries.Results.Clear();
+            using (var screen = new DataValidationControl())
+            try
+            {
+                var grid = (DevExpress.XtraGrid.Views.Grid.GridView)typeof(DataValidationControl).GetField("gridView1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(screen);
+                var worker = new System.Threading.Thread(() => ValviVik.ATR.BOL.DataIntegrity.Queries.Results.Add(new ValviVik.ATR.BOL.DataIntegrity.PerTagResult(null)));
+                worker.Start();
+                worker.Join();
+                grid.RefreshData();
+                Assert.Equal(0, grid.RowCount);
+
+                typeof(DataValidationControl).GetMethod("Queries_ReportLine", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen, new object[] { "E200AA01" });
+                Assert.Equal(1, grid.RowCount);
+            }
+            finally { System.Threading.SynchronizationContext.SetSynchronizationContext(previous); }
+        }
+
         private static System.Collections.Generic.IEnumerable<Control> Descendants(Control c)
         {
             return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Descendants(x)));

@@ -39,7 +39,7 @@ namespace ValviVik.ATR.Controls.Screens
                 CribMaster.Localization.MultiLanguageHelper.Translate(barManager1);
             }
 
-            _data = new BindingSource(Queries.Results, string.Empty);
+            _data = new BindingSource(Queries.Results.ToArray(), string.Empty);
             gridControl1.DataSource = _data;
 
             _data.ListChanged += _data_ListChanged;
@@ -48,8 +48,8 @@ namespace ValviVik.ATR.Controls.Screens
 
         private void _data_ListChanged(object sender, System.ComponentModel.ListChangedEventArgs e)
         {
-            // ListChanged can fire on the worker thread that fills Results, so the grid refresh is
-            // sent to the UI thread.
+            // ListChanged fires when a report hands the grid a new copy of Results; the grid refresh
+            // is sent to the UI thread.
             _context.Send(state => ((GridControl)state).RefreshDataSource(), gridControl1);
         }
 
@@ -104,6 +104,8 @@ namespace ValviVik.ATR.Controls.Screens
                 string str = (string)parameters[1];
                 // Insert at 0 puts the newest line on top and rebuilds the whole text each time.
                 me.memoEdit1.Text = me.memoEdit1.Text.Insert(0, string.Format("{0}\r\n", str));
+                // The worker waits in Send, so Results is copied here while nothing writes to it.
+                me._data.DataSource = Queries.Results.ToArray();
             }, parametersToSend);
         }
 
