@@ -113,7 +113,7 @@ namespace ValviVik.ATR.BOL
           {
             atrLiteTrans = AtrLiteTrans.Create();
             atrLiteTrans.EmployeeID = ATRLiteManager.DefaultEmployee;
-            atrLiteTrans.Mode = 0;
+            atrLiteTrans.Mode = (byte)AtrLiteTrans.Modes.Issue;
             atrLiteTrans.RFIDNo = leftItem.RFIDNo;
             atrLiteTrans.TransTime = LocalDateTimeHelper.CurrentTime;
             atrLiteTrans.UpdateStatus = (byte)LocalRFID.RFIDStatus.Return;

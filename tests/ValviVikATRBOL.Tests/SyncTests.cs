@@ -56,6 +56,24 @@ namespace ValviVikATRBOL.Tests
             Assert.Equal("E2008599", result.Tag);
         }
 
+        /// <summary>Before start-up is done, a returned tag no reader sees is booked by a saved issue transaction.</summary>
+        [Fact]
+        public void AnUnseenReturnedTagIsBookedAsAnIssueBeforeStartUpIsDone()
+        {
+            Kiosk.Start();
+            Local("DELETE FROM AtrLiteTrans WHERE RFIDNo = 8598");
+            var tag = ATRLiteRFID.GlobalManager.LocalRFIDCache.AddNew("E2008598");
+            tag.RFIDNo = 8598;
+            tag.Status = (short)ValviVik.ATR.Data.LocalRFID.RFIDStatus.Return;
+            ATRLiteRFID.GlobalManager.LocalRFIDCache.WriteCache("E2008598", tag);
+            var initialized = typeof(ATRLiteManager).GetProperty("Initialized", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            initialized.SetValue(ATRLiteManager.Global, false);
+            try { DataSync.MergeHarvestListToLocalRfid(); }
+            finally { initialized.SetValue(ATRLiteManager.Global, true); }
+
+            Assert.Equal(1, LocalDb.Count("SELECT COUNT(*) FROM AtrLiteTrans WHERE RFIDNo = 8598 AND Mode = 1"));
+        }
+
         /// <summary>The heartbeat of a kiosk with no client machine reports the missing machine.</summary>
         [Fact]
         public void TheHeartbeatWithoutAClientMachineReportsIt()
