@@ -34,12 +34,19 @@ namespace ValviVikATRBOL.Tests
             return port;
         }
 
-        /// <summary>A passive machine whose BeginIssue returns false.</summary>
-        class RefusingPassiveMachine : IPassiveIssue
+        /// <summary>A passive machine whose BeginIssue returns false, or with Takes reports one taken tag at once.</summary>
+        class PassiveMachine : IPassiveIssue
         {
-            public event Action<IPassiveIssue, IList<PassiveIssueObject>> EndIssue { add { } remove { } }
-            public event Action<IPassiveIssue, TimeSpan> Scan { add { } remove { } }
-            public bool BeginIssue() { return false; }
+            public bool Takes;
+            public event Action<IPassiveIssue, IList<PassiveIssueObject>> EndIssue;
+            public event Action<IPassiveIssue, TimeSpan> Scan;
+            public bool BeginIssue()
+            {
+                if (!Takes) return false;
+                Scan(this, TimeSpan.Zero);
+                EndIssue(this, new List<PassiveIssueObject> { new PassiveIssueObject { OtherId = "E200TAKEN", Quantity = -1 } });
+                return true;
+            }
             public bool Adjust(string cribBin, int newQuantity) { return false; }
             public void Initialize() { }
             public void Dispose() { }
@@ -54,8 +61,8 @@ namespace ValviVikATRBOL.Tests
         public void APassiveIssueEndsWhenACribFailsToBegin()
         {
             Kiosk.Start();
-            var first = new RefusingPassiveMachine();
-            var second = new RefusingPassiveMachine();
+            var first = new PassiveMachine();
+            var second = new PassiveMachine();
             MachineManager.GlobalManager.AddMachine(first, 91);
             MachineManager.GlobalManager.AddMachine(second, 92);
             var ended = new ManualResetEventSlim();
@@ -71,32 +78,12 @@ namespace ValviVikATRBOL.Tests
             }
         }
 
-        /// <summary>A passive machine that reports one taken tag as soon as it begins.</summary>
-        class TakingPassiveMachine : IPassiveIssue
-        {
-            public event Action<IPassiveIssue, IList<PassiveIssueObject>> EndIssue;
-            public event Action<IPassiveIssue, TimeSpan> Scan;
-            public bool BeginIssue()
-            {
-                Scan(this, TimeSpan.Zero);
-                EndIssue(this, new List<PassiveIssueObject> { new PassiveIssueObject { OtherId = "E200TAKEN", Quantity = -1 } });
-                return true;
-            }
-            public bool Adjust(string cribBin, int newQuantity) { return false; }
-            public void Initialize() { }
-            public void Dispose() { }
-            public IMachineHardwareInterface HardwareInterface { get; set; }
-            public int Crib { get; set; }
-            public IssueMode MachineIssueMode { get { return default(IssueMode); } }
-            public int CribType { get { return 0; } }
-        }
-
         /// <summary>A manager used for a second session hands on only that session's items.</summary>
         [Fact]
         public void AReusedPassiveIssueManagerHandsOnOnlyItsLatestSession()
         {
             Kiosk.Start();
-            var machine = new TakingPassiveMachine();
+            var machine = new PassiveMachine { Takes = true };
             MachineManager.GlobalManager.AddMachine(machine, 93);
             var mgr = new PassiveIssueManager();
             var counts = new BlockingCollection<int>();
