@@ -471,8 +471,10 @@ namespace WeighStationMachine
             var currentWeight = this.GetWeight(cribBin, false);
             var binArgs = Helper.GetBinArgs(cribBin);
             // The result is truncated toward zero. For example, 10.7 divided by a 0.5 item weight
-            // is 21.4, which gives 21. The helper must be set and know this bin.
-            return (int)(currentWeight / binArgs.SingleItemWeight);
+            // is 21.4, which gives 21. The helper must be set and know this bin. A failed reading
+            // (already reported by GetWeight) or an unusable item weight gives -1.
+            var quantity = currentWeight / binArgs.SingleItemWeight;
+            return double.IsNaN(quantity) ? -1 : (int)quantity;
         }
 
         public IWeighStationHelper Helper { get; set; }

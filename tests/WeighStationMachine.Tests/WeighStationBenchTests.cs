@@ -29,5 +29,12 @@ namespace WeighStationMachine.Tests
             Assert.True(bench.SampleLoad("0102", 5));
             Assert.Equal("5:OK:", bench.GetWeight("0102", 5));
         }
+
+        [Fact]
+        public void ACribBinThatDoesNotParseMeasuresMinusOne()
+        {
+            var scales = new WeighStationMachineInterface { Helper = new WeighStationUtilities.WeighStationHelper() };
+            Assert.Equal(-1, scales.GetMeasuredBinQuantity("1-A-1"));
+        }
     }
 }
