@@ -68,6 +68,12 @@ namespace CslaWORMapper.Tests
 		}
 
 		[Fact]
+		public void LegacyEqualsFilterComparesTwoProperties()
+		{
+			Assert.Equal("Widget.Name = Widget.Code", SQLHelper.GetWhereClause(new BinaryOperator(new OperandProperty("Name"), new OperandProperty("Code"), BinaryOperatorType.Equal), Column));
+		}
+
+		[Fact]
 		public void CommandWithOneTextValueRunsAgainstTheDefaultDatabase()
 		{
 			TestDatabase.EnsureCreated();
