@@ -213,7 +213,7 @@ namespace Csla.WORMapper
 
             public override DevExpress.Data.Filtering.Helpers.CriteriaToStringVisitResult Visit(DevExpress.Data.Filtering.BinaryOperator operand)
             {
-                if (operand.OperatorType == DevExpress.Data.Filtering.BinaryOperatorType.Equal)
+                if (operand.OperatorType == DevExpress.Data.Filtering.BinaryOperatorType.Equal && operand.RightOperand is DevExpress.Data.Filtering.OperandValue)
                 {
                     string operandString = "{0}";
 

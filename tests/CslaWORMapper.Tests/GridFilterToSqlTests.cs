@@ -62,6 +62,15 @@ namespace CslaWORMapper.Tests
 		}
 
 		[Fact]
+		public void EqualsFilterComparingTwoPropertiesSelectsTheRows()
+		{
+			object[] parameters;
+			string sql = SQLHelper.SQLLegacyToStringWithParametersProcessor.ToString(new BinaryOperator(new OperandProperty("Qty"), new OperandProperty("WidgetNo"), BinaryOperatorType.Equal), Column, 0, out parameters);
+
+			Assert.Equal(new[] { "W001", "W002", "W003", "W004", "W005", "W006", "O'Hara", "W008", "W009" }, SelectNames(new SQLFilterBuilder(sql, parameters)));
+		}
+
+		[Fact]
 		public void LegacyEqualsFilterKeepsTheWordsTrueAndFalseInText()
 		{
 			Assert.Equal("Widget.Name LIKE 'True or False'", SQLHelper.GetWhereClause(new BinaryOperator("Name", "True or False"), Column));
