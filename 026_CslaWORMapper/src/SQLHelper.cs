@@ -302,7 +302,8 @@ namespace Csla.WORMapper
                         }
                     case DevExpress.Data.Filtering.FunctionOperatorType.IsNullOrEmpty:
                         {
-                            return new DevExpress.Data.Filtering.Helpers.CriteriaToStringVisitResult(base.Visit(operand).Result.Replace("IsNullOrEmpty(", string.Empty).Replace(")", string.Empty) + " IS NULL");
+                            string column = Process(operand.Operands[0]).Result;
+                            return new DevExpress.Data.Filtering.Helpers.CriteriaToStringVisitResult("(" + column + " IS NULL OR " + column + " = " + Process(new DevExpress.Data.Filtering.OperandValue(string.Empty)).Result + ")");
                         }
                     default:
                         if ((int)operand.OperatorType >= 54 && (int)operand.OperatorType <= 105)

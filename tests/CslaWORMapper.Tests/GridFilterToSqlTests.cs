@@ -71,6 +71,16 @@ namespace CslaWORMapper.Tests
 		}
 
 		[Fact]
+		public void IsNullOrEmptyFilterOnAnExpressionMatchesEmptyText()
+		{
+			object[] parameters;
+			string sql = SQLHelper.SQLLegacyToStringWithParametersProcessor.ToString(new FunctionOperator(FunctionOperatorType.IsNullOrEmpty,
+				new FunctionOperator(FunctionOperatorType.Substring, new OperandProperty("Name"), new OperandValue(5))), Column, 0, out parameters);
+
+			Assert.Equal(TestDatabase.Rows - 1, SelectNames(new SQLFilterBuilder(sql, parameters)).Count);
+		}
+
+		[Fact]
 		public void LegacyEqualsFilterKeepsTheWordsTrueAndFalseInText()
 		{
 			Assert.Equal("Widget.Name LIKE 'True or False'", SQLHelper.GetWhereClause(new BinaryOperator("Name", "True or False"), Column));
