@@ -494,11 +494,11 @@ namespace ValviVik.CribMaster.Localization
                 // used to tranlate devExpress control resources
                 string keyword = "";
                 // set the wap text length
-                if (_wrapTextLength == 0) _wrapTextLength = 8;
+                Int16 wrapTextLength = _wrapTextLength == 0 ? (Int16)8 : _wrapTextLength;
 
                 foreach (BarItem item in barmanager.Items)
                 {
-                    keyword = MultiLanguageHelper.Localize(item.Caption, _wrapTextLength);
+                    keyword = MultiLanguageHelper.Localize(item.Caption, wrapTextLength);
 
                     if (!string.IsNullOrEmpty(keyword) && keyword != item.Caption)
                         item.Caption = keyword;
@@ -886,7 +886,7 @@ namespace ValviVik.CribMaster.Localization
 
         public static string Localize(string keyword)
         {
-            // Uses whatever wrap length the last Translate or bar-manager pass left in the shared
+            // Uses whatever wrap length the last Translate(string, Int16) call left in the shared
             // field.
             return Localize(keyword, _wrapTextLength);
         }

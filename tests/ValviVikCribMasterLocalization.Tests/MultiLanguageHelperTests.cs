@@ -77,6 +77,19 @@ namespace ValviVikCribMasterLocalization.Tests
         }
 
         [Fact]
+        public void CaptionsTranslatedAfterABarManagerAreNotWrapped()
+        {
+            var bars = new BarManager();
+            new BarButtonItem(bars, "Items Out");
+            var label = new Label { Text = "Items Out" };
+
+            MultiLanguageHelper.SetUICulture("fr");
+            MultiLanguageHelper.Translate(bars);
+            MultiLanguageHelper.Translate(label);
+            Assert.Equal("Articles sortis", label.Text);
+        }
+
+        [Fact]
         public void ControlModeAppliesTheNamedResourcesToEverySibling()
         {
             var screen = new UserControl();
