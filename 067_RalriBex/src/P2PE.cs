@@ -185,6 +185,7 @@ namespace RalriBex
                 m_serialPort.Parity = Parity.None;
                 m_serialPort.DataBits = 8;
                 m_serialPort.StopBits = StopBits.One;
+                isInError = false;
             }
             else
             {

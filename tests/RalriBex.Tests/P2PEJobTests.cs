@@ -54,6 +54,12 @@ namespace RalriBex.Tests
         }
 
         [Fact]
+        public void SerialReaderIsNotInErrorOnceSetUp()
+        {
+            Assert.False(SerialReader(rig.Gateway.Port).isInError);
+        }
+
+        [Fact]
         public void SwipeIsReadFromTheSerialReaderAndTokenizedAtTheGateway()
         {
             var p2pe = SerialReader(rig.Gateway.Port);
