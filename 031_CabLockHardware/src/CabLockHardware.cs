@@ -497,7 +497,7 @@ namespace CabLockHardware
             outputIdentifier = -1;
             
             // The prompt is found by its window title, so it is only closed when it is the active
-            // form titled "Open Drawer".
+            // form titled "Open Drawer". It is closed on its own UI thread.
             CloseMessageBox();
         }
 
@@ -508,7 +508,7 @@ namespace CabLockHardware
         {
             Form currentForm = Form.ActiveForm;
             if (currentForm != null && currentForm.Text.Equals("Open Drawer"))
-                currentForm.Close();
+                currentForm.BeginInvoke(new Action(currentForm.Close));
         }
 
         /// <summary>
