@@ -778,7 +778,8 @@ namespace ValviVik.ATR.BOL
                   Logger.ErrorFormat("Machine error: {0}", hardwareStatus.ToString());
                   hardwareError = true;
                   // The issue is undone only when BookOnHardwareFailure is off. Otherwise the
-                  // transaction stays booked, and success keeps the value it had before.
+                  // transaction stays booked, its accepted payment is captured, and success keeps
+                  // the value it had before.
                   if (Settings.Default.BookOnHardwareFailure == false)
                   {
                     if (Settings.Default.PaymentKiosk)
@@ -796,11 +797,13 @@ namespace ValviVik.ATR.BOL
                     success = false;
                     return false;
                   }
+                  if (Settings.Default.PaymentKiosk && authorizedPayment.Status == CCAuthArgs.ApprovalStatus.Accepted)
+                    CapturePayment(authorizedPayment);
                 }
                 else
                 {
-                  // Payment is captured only after a successful dispense, and only if
-                  // authorisation was accepted.
+                  // Payment is captured only after a dispense (or a booked failed one), and only
+                  // if authorisation was accepted.
                   if (Settings.Default.PaymentKiosk && authorizedPayment.Status == CCAuthArgs.ApprovalStatus.Accepted)
                   {
                     CapturePayment(authorizedPayment);

@@ -219,6 +219,35 @@ namespace CCHandling.Tests
             Assert.Equal(5.40m, CCBatchTrans.GetList("CCUSERNO = {0}", "", card.CCUserNo).Single().TotalPrice);
         }
 
+        private class JammedPou : PointOfUseMachine.PouMachine
+        {
+            public override bool Issue(string cribBin, int quantity, int currentBinQty) { return false; }
+        }
+
+        [Fact]
+        public void AnIssueBookedThoughTheDispenserFailedIsCaptured()
+        {
+            CCUser card = rig.Swipe("6011111111111117", "DOE/JOAN");
+            rig.Payments.SetCredit(card.Token, 100m);
+            var jammed = new JammedPou { Crib = KioskRig.Crib };
+            MachineManager.GlobalManager.Machines.Insert(0, jammed);
+            bool book = BOLSettings.Default.BookOnHardwareFailure;
+            BOLSettings.Default.BookOnHardwareFailure = true;
+            try
+            {
+                STATION bin;
+                Issue(1, out bin);
+            }
+            finally
+            {
+                BOLSettings.Default.BookOnHardwareFailure = book;
+                MachineManager.GlobalManager.Machines.Remove(jammed);
+            }
+
+            Assert.Single(AtrLiteTrans.GetList("CCUSERNO = {0}", "ID", card.CCUserNo));
+            Assert.Equal("Settled", rig.Payments.Transactions.Values.Single(t => t.Token == card.Token).State);
+        }
+
         /// <summary>The kiosk's main form, as 004's MainForm: a MainControl that the screens switch in.</summary>
         private class Shell : Form, ValviVik.ATR.Controls.ISwitchScreens, ValviVik.ATR.Controls.IActiveScreen
         {
