@@ -119,6 +119,40 @@ namespace ValviVikATRControls.Tests
         }
 
         [Fact]
+        public void BackOnTheSupervisorLookupReturnsToTheEmployeeWithoutTheLookupPage()
+        {
+            bool offlineUpdate = BolSettings.Default.AllowOfflineEmployeeUpdate;
+            using (new KioskShell())
+            {
+                try
+                {
+                    BolSettings.Default.AllowOfflineEmployeeUpdate = true;
+                    LogIn("J017E100");
+                    UIController.Global.SwitchScreens(typeof(EmployeeWizard), UIController.Mode.Edit);
+                    var wizard = Assert.IsType<EmployeeWizard>(UIController.Global.ActiveScreen);
+                    var search = (EmployeeSearch)typeof(EmployeeWizard).GetField("employeeSearch", Private).GetValue(wizard);
+                    int e100 = Enumerable.Range(0, search.gridView1.RowCount).Single(r => ((Employee)search.gridView1.GetRow(r)).Id == "J017E100");
+                    typeof(DevExpress.XtraGrid.Views.Grid.GridView).GetMethod("RaiseRowCellClick", Private).Invoke(search.gridView1, new object[] { e100, 0 });
+                    var info = (EmployeeInfo)typeof(EmployeeWizard).GetField("employeeInfo", Private).GetValue(wizard);
+                    typeof(Control).GetMethod("OnClick", Private).Invoke(info.employeeSupervisorLookUpEdit, new object[] { EventArgs.Empty });
+                    var control = (DevExpress.XtraWizard.WizardControl)typeof(EmployeeWizard).GetField("wizardControl", Private).GetValue(wizard);
+                    var lookup = control.SelectedPage;
+
+                    typeof(DevExpress.XtraWizard.WizardControl).GetMethod("GoBack", Private).Invoke(control, null);
+
+                    Assert.False(control.Pages.Contains(lookup));
+                    Assert.Same(typeof(EmployeeWizard).GetField("pageEmployeeInfo", Private).GetValue(wizard), control.SelectedPage);
+                }
+                finally
+                {
+                    ATRLiteManager.Global.Logout();
+                    WORMapperBusinessBase<Employee>.DeleteByKey("J017E100");
+                    BolSettings.Default.AllowOfflineEmployeeUpdate = offlineUpdate;
+                }
+            }
+        }
+
+        [Fact]
         public void FindItemFromTheTransactionHistoryListsTheItemsBins()
         {
             using (new KioskShell())

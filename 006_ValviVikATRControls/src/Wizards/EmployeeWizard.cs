@@ -346,7 +346,7 @@ namespace ValviVik.ATR.Controls.Wizards
             pageCustomScreen.Text = wizardControl.Text;
             pageCustomScreen.DescriptionText = HeaderText;
             // Next is disabled so the lookup can only be left by selecting a row, which calls
-            // searchScreen_RowSelected.
+            // searchScreen_RowSelected, or by Back, which calls RemoveCustomPage as well.
             pageCustomScreen.AllowNext = false;
             pageCustomScreen.Controls.Add(searchScreen);
             wizardControl.Pages.Insert(1, pageCustomScreen);
@@ -853,7 +853,7 @@ namespace ValviVik.ATR.Controls.Wizards
             }
 
             // Custom lookup and confirmation pages can only be left through their own selection
-            // events.
+            // events or Back.
             if (wizardControl.SelectedPage == pageCustomScreen)
             {
                 e.Handled = true;
@@ -876,7 +876,11 @@ namespace ValviVik.ATR.Controls.Wizards
 
         private void wizardControl_PrevClick(object sender, WizardCommandButtonClickEventArgs e)
         {
-
+            if (wizardControl.SelectedPage == pageCustomScreen)
+            {
+                RemoveCustomPage();
+                e.Handled = true;
+            }
         }
 
         /// <summary>
@@ -936,6 +940,7 @@ namespace ValviVik.ATR.Controls.Wizards
             this.wizardControl.CancelClick += new System.ComponentModel.CancelEventHandler(this.wizardControl1_CancelClick);
             this.wizardControl.FinishClick += new System.ComponentModel.CancelEventHandler(this.wizardControl1_FinishClick);
             this.wizardControl.NextClick += new DevExpress.XtraWizard.WizardCommandButtonClickEventHandler(this.wizardControl1_NextClick);
+            this.wizardControl.PrevClick += new DevExpress.XtraWizard.WizardCommandButtonClickEventHandler(this.wizardControl_PrevClick);
             // 
             // EmployeeWizard
             // 
