@@ -157,5 +157,49 @@ namespace ValviVikATRControls.Tests
                 }
             }
         }
+
+        [Fact]
+        public void CancellingTheSingleLotConfirmationReceivesNothing()
+        {
+            var cribs = BolSettings.Default.MyCribs;
+            using (var kiosk = new KioskShell())
+            using (var user = new Timer { Interval = 50 })
+            {
+                System.ComponentModel.BackgroundWorker worker = null;
+                try
+                {
+                    SQLCommandParams.Execute("INSERT INTO INVENTRY (ItemNumber) VALUES ({0})", (object)"I39L");
+                    SQLCommandParams.Execute("INSERT INTO STATION (CribBin, Crib, Item, BinQuantity) VALUES ({0}, 39, {1}, 0)", new object[] { "39-L1", "I39L" });
+                    SQLCommandParams.Execute("INSERT INTO PODETAIL (PONumber, Item, CribBin, Quantity) VALUES (3940, {0}, {1}, 2)", new object[] { "I39L", "39-L1" });
+                    ValviVik.ATR.Data.LocalSQLCommand.Execute(new SQLFilterBuilder("INSERT INTO Inventry (ItemNumber, Serialized, TrackLotNumber) VALUES ({0}, 0, 1)", "I39L"));
+                    ValviVik.ATR.Data.LocalSQLCommand.Execute(new SQLFilterBuilder("INSERT INTO STATION (CribBin, Crib, PrimaryCribBin) VALUES ({0}, 39, {1})", "39-L2", "39-L1"));
+                    BolSettings.Default.MyCribs = new System.Collections.Specialized.StringCollection { "39" };
+                    UIController.Global.SwitchScreens(typeof(ReceiveScreen));
+                    var screen = Assert.IsType<ReceiveScreen>(UIController.Global.ActiveScreen);
+                    worker = (System.ComponentModel.BackgroundWorker)typeof(ReceiveScreen).GetField("receiveBackgroundWorker", Private).GetValue(screen);
+                    KioskShell.PumpUntil(() => screen.POList != null && screen.POList.Count > 0 && screen.Cursor == Cursors.Default);
+                    screen.POList[0].RecdQuantity = 1;
+
+                    // the user answers Cancel to the single-lot confirmation and to the adjust dialog after it
+                    ((Timer)typeof(KioskShell).GetField("_user", Private).GetValue(kiosk)).Stop();
+                    user.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList().ForEach(f => f.DialogResult = DialogResult.Cancel);
+                    user.Start();
+                    typeof(ReceiveScreen).GetMethod("Receive", Private).Invoke(screen, new object[] { false });
+                    Assert.False(worker.IsBusy);
+                }
+                finally
+                {
+                    KioskShell.PumpUntil(() => worker == null || !worker.IsBusy);
+                    BolSettings.Default.MyCribs = cribs;
+                    UIController.Global.SwitchScreens(new InitialScreen());
+                    SQLCommandParams.Execute("DELETE FROM PODETAIL WHERE PONumber = 3940");
+                    ValviVik.ATR.Data.LocalSQLCommand.Execute(new SQLFilterBuilder("DELETE FROM Inventry WHERE ItemNumber = {0}", "I39L"));
+                    ValviVik.ATR.Data.LocalSQLCommand.Execute(new SQLFilterBuilder("DELETE FROM STATION WHERE CribBin = {0}", "39-L2"));
+                    SQLCommandParams.Execute("DELETE FROM STATION WHERE CribBin = {0}", (object)"39-L1");
+                    SQLCommandParams.Execute("DELETE FROM INVENTRY WHERE ItemNumber = {0}", (object)"I39L");
+                }
+            }
+        }
+
     }
 }

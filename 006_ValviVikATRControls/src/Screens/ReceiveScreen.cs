@@ -547,10 +547,12 @@ namespace ValviVik.ATR.Controls.Screens
             if (dr == DialogResult.Cancel)
             {
               this.Cursor = Cursors.Default;
+              _bindingSource.RaiseListChangedEvents = true;
               UIController.Global.SetLogoutEnabled(true);
               ToggleEnabled(true);
-              // After this the receive still goes on with whatever quantity the dialog leaves.
+              // The receive is abandoned; the user may adjust the quantity and receive again.
               adjustButton_ItemClick(this, null);
+              return;
             }
           }
         }
