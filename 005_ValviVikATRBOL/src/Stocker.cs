@@ -272,6 +272,7 @@ namespace ValviVik.ATR.BOL
 						catch (Exception ex)
 						{
 							ATRLiteManager.SetDisconnected(ex);
+							throw;
 						}
 
 						if (bSaveSuccess)
