@@ -35,7 +35,7 @@ namespace ValviVikATRBOL.Tests
         }
 
         /// <summary>A passive machine whose BeginIssue returns false, or with Takes reports one taken tag at once.</summary>
-        class PassiveMachine : IPassiveIssue
+        internal class PassiveMachine : IPassiveIssue
         {
             public bool Takes;
             public event Action<IPassiveIssue, IList<PassiveIssueObject>> EndIssue;

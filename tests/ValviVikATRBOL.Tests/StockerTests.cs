@@ -16,17 +16,10 @@ namespace ValviVikATRBOL.Tests
     public class StockerTests
     {
         /// <summary>A machine that stocks every bin it is given in full.</summary>
-        class StockingMachine : IMachine, IStockable
+        class StockingMachine : KioskBackgroundTests.PassiveMachine, IStockable
         {
             public Dictionary<string, int> Stocked;
             public Dictionary<string, int> Stock(Dictionary<string, int> binQuanties) { Stocked = binQuanties; return new Dictionary<string, int>(binQuanties); }
-            public bool Adjust(string cribBin, int newQuantity) { return false; }
-            public void Initialize() { }
-            public void Dispose() { }
-            public IMachineHardwareInterface HardwareInterface { get; set; }
-            public int Crib { get; set; }
-            public IssueMode MachineIssueMode { get { return default(IssueMode); } }
-            public int CribType { get { return 0; } }
         }
 
         /// <summary>Items the machine stocked but whose transactions the server did not save make stocking fail.</summary>
